@@ -1,0 +1,34 @@
+using Sybase.PowerBuilder;
+/// <summary>
+/// UTF-16 layout of the same three strings; it must keep the field order of the ANSI form.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack=1, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public struct c__name_types_details_unicode {
+	public string name_type;
+	public string name_type_desc;
+	public string input_add;
+
+	public static implicit operator c__name_types_details_unicode (c__name_types_details other)
+	{
+		return new c__name_types_details_unicode()
+		{ 
+			name_type = (string)other.name_type
+, 
+			name_type_desc = (string)other.name_type_desc
+, 
+			input_add = (string)other.input_add
+		};
+	}
+
+	/// <summary>
+	/// Creates a new c__name_types_details from the UTF-16 copy.
+	/// </summary>
+	public static implicit operator c__name_types_details (c__name_types_details_unicode other)
+	{
+		c__name_types_details a = new c__name_types_details();
+		a.name_type = (PBString)other.name_type;
+		a.name_type_desc = (PBString)other.name_type_desc;
+		a.input_add = (PBString)other.input_add;
+		return a;
+	}
+}

@@ -1,0 +1,159 @@
+using System;
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.DB;
+using Sybase.PowerBuilder.Web;
+
+public partial class c__nvo_name_search : PBNonVisualObject
+{
+
+//##########################################################################
+//							nvo_name_search
+//
+//	Description:
+//
+//		retrieves property details from AV_PROPERTY table ic owner_nar = il_name_ctr
+//              and packs them in dw_addr_list
+//##########################################################################
+[PBFunction("of_get_authority_addr_dets", FunctionType.Public)]
+	public virtual void of_get_authority_addr_dets()
+	{
+		PBLong li_parcel = PBLong.DefaultValue;
+		PBLong li_sql_error = PBLong.DefaultValue;
+		PBLong li_next_row = PBLong.DefaultValue;
+		PBLong li_house_no = PBLong.DefaultValue;
+		PBLong li_house_no_end = PBLong.DefaultValue;
+		PBLong li_unit_no = PBLong.DefaultValue;
+		PBString lstr_house_no = PBString.DefaultValue;
+		PBString lstr_street_name = PBString.DefaultValue;
+		PBString lstr_street_type = PBString.DefaultValue;
+		PBString lstr_locality = PBString.DefaultValue;
+		PBString lstr_postcode = PBString.DefaultValue;
+		PBString lstr_conf_ind = PBString.DefaultValue;
+		PBString lstr_prop_number = PBString.DefaultValue;
+		PBString lstr_house_no_end_ind = PBString.DefaultValue;
+		PBString lstr_house_no_end_suffix = PBString.DefaultValue;
+		PBString lstr_house_no_suffix = PBString.DefaultValue;
+		PBString lstr_conf_flag = PBString.DefaultValue;
+		DBCursor __tmp_DBCursor_1;
+
+
+		// distinct works on the whole selected row, so a parcel shows up more than once if its
+		// other columns differ. The owner is matched against il_name_ctr through proptransobj.
+		__tmp_DBCursor_1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   select distinct (parcel_number),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " " }, new IPBValue[] { il_name_ctr }, proptransobj);
+		if (__tmp_DBCursor_1 == null)
+		{
+			__tmp_DBCursor_1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   select distinct (parcel_number),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " " }, new IPBValue[] { il_name_ctr }, proptransobj);
+		}
+		PBSQL.Open(PBSession.CurrentSession.rtthis, __tmp_DBCursor_1);
+
+		// The loop is seeded with 0 so that the first fetch runs. If the cursor returns no rows,
+		// nothing is added to dw_addr_list.
+		li_sql_error = (PBLong)new PBInt(0);
+
+		while((bool)(li_sql_error == (PBLong)new PBInt(0)))
+		{
+			IPBValue[] __tmpArray_20 = new IPBValue[10];
+			__tmpArray_20[0] = (IPBValue)(li_parcel);
+			__tmpArray_20[1] = (IPBValue)(li_house_no);
+			__tmpArray_20[2] = (IPBValue)(lstr_house_no_suffix);
+			__tmpArray_20[3] = (IPBValue)(li_house_no_end);
+			__tmpArray_20[4] = (IPBValue)(lstr_house_no_end_suffix);
+			__tmpArray_20[5] = (IPBValue)(li_unit_no);
+			__tmpArray_20[6] = (IPBValue)(lstr_street_name);
+			__tmpArray_20[7] = (IPBValue)(lstr_street_type);
+			__tmpArray_20[8] = (IPBValue)(lstr_locality);
+			__tmpArray_20[9] = (IPBValue)(lstr_postcode);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, 
+				__tmp_DBCursor_1, 
+				new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), 
+				new PBDataType[] { PBDataType.Get(typeof(int)), PBDataType.Get(typeof(int)), PBDataType.Get(typeof(string)), PBDataType.Get(typeof(int)), PBDataType.Get(typeof(string)), PBDataType.Get(typeof(int)), PBDataType.Get(typeof(string)), PBDataType.Get(typeof(string)), PBDataType.Get(typeof(string)), PBDataType.Get(typeof(string)) },
+				__tmpArray_20);
+			li_parcel = (PBLong)__tmpArray_20[0];
+			li_house_no = (PBLong)__tmpArray_20[1];
+			lstr_house_no_suffix = (PBString)__tmpArray_20[2];
+			li_house_no_end = (PBLong)__tmpArray_20[3];
+			lstr_house_no_end_suffix = (PBString)__tmpArray_20[4];
+			li_unit_no = (PBLong)__tmpArray_20[5];
+			lstr_street_name = (PBString)__tmpArray_20[6];
+			lstr_street_type = (PBString)__tmpArray_20[7];
+			lstr_locality = (PBString)__tmpArray_20[8];
+			lstr_postcode = (PBString)__tmpArray_20[9];
+			// The loop keeps going while SQLCode is 0. A value of 100 means there are no more
+			// rows, and a negative value means an error. Either one ends the loop without adding a
+			// row, so a failed fetch just stops quietly.
+			li_sql_error = proptransobj.SQLCode;
+			if((bool)(li_sql_error == (PBLong)new PBInt(0)))
+			{
+				lstr_conf_ind = (PBString)(new PBString(""));
+				lstr_house_no_end_ind = (PBString)(new PBString(""));
+				// A null house number becomes an empty string so that the joins below never take a
+				// null. Note that house_alpha is fetched into lstr_house_no_suffix but is never
+				// joined onto the number.
+				if(((bool)PBSystemFunctions.IsNull(li_house_no)))
+				{lstr_house_no = (PBString)(new PBString(""));}
+				else
+				{lstr_house_no = (PBString)(PBSystemFunctions.String(li_house_no));}
+				// A null end number leaves the end part empty, so no range is shown for that row.
+				if((bool)(!((bool)PBSystemFunctions.IsNull(li_house_no_end))))
+				{lstr_house_no_end_ind = (PBString)(PBSystemFunctions.String(li_house_no_end));}
+				// The end suffix is added only when it is present and not empty, so an end number
+				// of 107 with suffix A gives "107A". A suffix can also stand alone when the end
+				// number is null.
+				if((bool)(!((bool)(PBSystemFunctions.IsNull(lstr_house_no_end_suffix) | lstr_house_no_end_suffix == new PBString("")))))
+				{lstr_house_no_end_ind = lstr_house_no_end_ind + lstr_house_no_end_suffix;}
+				// With a unit, the prefix restarts as unit/house, for example unit 12 at number
+				// 105 gives "12/105". Without a unit it stays empty, and an end of range on its
+				// own then gives "-107A".
+				if((bool)(!((bool)PBSystemFunctions.IsNull(li_unit_no))))
+				{lstr_conf_ind = (PBString)(PBSystemFunctions.String(li_unit_no) + new PBString("/") + lstr_house_no);}
+				if((bool)(!((bool)(PBSystemFunctions.IsNull(lstr_house_no_end_ind) | lstr_house_no_end_ind == new PBString("")))))
+				{lstr_conf_ind = lstr_conf_ind + new PBString("-") + lstr_house_no_end_ind;}
+				// The prefix is empty only when there is no unit and no end of range, and then the
+				// plain house number is used. Otherwise it is cut to its first 25 characters, so
+				// 12/105-107A becomes "12/105-107A" and anything longer loses its tail.
+				if((bool)(PBSystemFunctions.IsNull(lstr_conf_ind) | lstr_conf_ind == new PBString("")))
+				{lstr_conf_ind = (PBString)(lstr_house_no);}
+				else
+				{lstr_conf_ind = (PBString)(PBSystemFunctions.Mid(lstr_conf_ind, (PBLong)new PBInt(1), (PBLong)new PBInt(25)));}
+				// Null text columns become empty strings before Trim and WordCap, so every column
+				// written below holds a string and never a null.
+				if((bool)(PBSystemFunctions.IsNull(lstr_street_name)))
+				{lstr_street_name = (PBString)(new PBString(""));}
+				if((bool)(PBSystemFunctions.IsNull(lstr_street_type)))
+				{lstr_street_type = (PBString)(new PBString(""));}
+				if((bool)(PBSystemFunctions.IsNull(lstr_locality)))
+				{lstr_locality = (PBString)(new PBString(""));}
+				// The postcode is trimmed but its case is left as it is, unlike street, type and
+				// suburb.
+				if((bool)(PBSystemFunctions.IsNull(lstr_postcode)))
+				{lstr_postcode = (PBString)(new PBString(""));}
+				lstr_street_name = (PBString)(PBSystemFunctions.Trim(lstr_street_name));
+				lstr_street_type = (PBString)(PBSystemFunctions.Trim(lstr_street_type));
+				lstr_locality = (PBString)(PBSystemFunctions.Trim(lstr_locality));
+				lstr_postcode = (PBString)(PBSystemFunctions.Trim(lstr_postcode));
+				lstr_prop_number = (PBString)(PBSystemFunctions.String(li_parcel));
+				lstr_street_name = (PBString)(PBSystemFunctions.WordCap(lstr_street_name));
+				lstr_street_type = (PBString)(PBSystemFunctions.WordCap(lstr_street_type));
+				lstr_locality = (PBString)(PBSystemFunctions.WordCap(lstr_locality));
+				// Each property is added after the rows already in dw_addr_list, so earlier rows
+				// from other sources are kept.
+				li_next_row = (PBLong)(dw_addr_list.RowCount() + (PBLong)new PBInt(1));
+				(dw_addr_list.Object)[new PBString("house_number"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(lstr_house_no);
+				(dw_addr_list.Object)[new PBString("house_no_suffix"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(lstr_conf_ind);
+				(dw_addr_list.Object)[new PBString("street_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(lstr_street_name);
+				(dw_addr_list.Object)[new PBString("type_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(lstr_street_type);
+				(dw_addr_list.Object)[new PBString("locality_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(lstr_locality);
+				(dw_addr_list.Object)[new PBString("postcode"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(lstr_postcode);
+				(dw_addr_list.Object)[new PBString("property_no"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(lstr_prop_number);
+				(dw_addr_list.Object)[new PBString("address_id"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(new PBInt(0));
+				(dw_addr_list.Object)[new PBString("address_ctr"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(li_parcel);
+				(dw_addr_list.Object)[new PBString("conf_ind"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(lstr_conf_flag);
+				(dw_addr_list.Object)[new PBString("prop_sys"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(new PBString("V"));
+				(dw_addr_list.Object)[new PBString("prop_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(istr_prop_sys_name);
+				(dw_addr_list.Object)[new PBString("order_no"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(new PBInt(2));
+			}
+		}
+		// The cursor is closed after the loop whatever SQLCode ended it.
+		PBSQL.Close(PBSession.CurrentSession.rtthis, __tmp_DBCursor_1);
+	}
+}

@@ -1,0 +1,451 @@
+using System;
+using System.ComponentModel;
+using System.Data.Sql;
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.DB;
+using Sybase.PowerBuilder.Web;
+public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualObject // C__U_RS_NVO_ACT_PROCESS
+{
+
+	[Sybase.PowerBuilder.PBFunctionAttribute("uf_upd_sr_sum_officer", Sybase.PowerBuilder.PBModifier.eModPublic, Sybase.PowerBuilder.PBFunctionType.eFunctionLong, "")]
+	public virtual Sybase.PowerBuilder.PBLong uf_upd_sr_sum_officer(Sybase.PowerBuilder.PBString a_resp, Sybase.PowerBuilder.PBString a_type, Sybase.PowerBuilder.PBDateTime a_datetime, Sybase.PowerBuilder.PBString a_service, Sybase.PowerBuilder.PBString a_request, Sybase.PowerBuilder.PBString a_function, Sybase.PowerBuilder.PBString a_action, Sybase.PowerBuilder.PBLong a_call, Sybase.PowerBuilder.PBLong a_refer, Sybase.PowerBuilder.PBLong a_count, Sybase.PowerBuilder.PBLong a_open, Sybase.PowerBuilder.PBLong a_closed, Sybase.PowerBuilder.PBLong a_outtime, Sybase.PowerBuilder.PBLong a_escalate)
+	{
+		Sybase.PowerBuilder.PBLong ll_error = Sybase.PowerBuilder.PBLong.DefaultValue; 
+		Sybase.PowerBuilder.PBString ls_setting = Sybase.PowerBuilder.PBString.DefaultValue; 
+
+
+		// this function sets the data in the SR_SUM_OFFICER table
+		// pass in the values you need to update in the registers
+		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>((Sybase.PowerBuilder.PBString)c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
+		// Statistics are written unless the CalculateStats setting is "N" in any case, since the
+		// value is upper-cased first; a missing setting falls back to "Y", so an empty or absent
+		// entry still writes the row.
+		if (Sybase.PowerBuilder.PBBoolean.op_inequality(Sybase.PowerBuilder.PBString.Assign(Sybase.PowerBuilder.PBSystemFunctions.Upper(Sybase.PowerBuilder.PBString.Assign(ls_setting))), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"N")))) 
+		{
+			// AutoCommit is switched off so the UPDATE runs inside a transaction that the explicit
+			// Commit below ends; it is set back to true afterwards, so callers find the shared
+			// SQLCA connection as it was.
+			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
+
+			var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+			IntPtr __pbthisptr_tempPBSession_0 = tempPBSession.rtthis;
+			// The literal pieces alternate with the fourteen values in tempObject_3, so each value
+			// fills the gap after its piece: the seven counters in SET order, then officer, type,
+			// date, service, request, function and action in WHERE order. Adding or moving a
+			// column means changing both arrays together.
+			String[] tempString_5 = { "update sr_sum_officer    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (officer_code = ", ")"+"AND    (officer_type = ", ")"+"AND    (sum_date = ", ")"+"AND    (service_code = ", ")"+"AND    (request_code = ", ")"+"AND    (function_code = ", ")"+"AND    (action_code = ", ")" };
+			// The order must match the gaps in tempString_5 exactly; swapping two counters here
+			// would write, for example, the referral count into call_no without any error.
+			Sybase.PowerBuilder.IPBValue[] tempObject_3 = new Sybase.PowerBuilder.IPBValue[14]
+			{
+				  a_call
+				, a_refer
+				, a_count
+				, a_open
+				, a_closed
+				, a_outtime
+				, a_escalate
+				, a_resp
+				, a_type
+				, a_datetime
+				, a_service
+				, a_request
+				, a_function
+				, a_action
+			};
+			DBStatement tempDbStatement_11 = new Sybase.PowerBuilder.DB.DBStatement(tempString_5, tempObject_3);
+			// This is the same list passed a second time to the Update call, and it has to stay
+			// identical to tempObject_3.
+			Sybase.PowerBuilder.IPBValue[] tempObject_4 = new Sybase.PowerBuilder.IPBValue[14]
+			{
+				  a_call
+				, a_refer
+				, a_count
+				, a_open
+				, a_closed
+				, a_outtime
+				, a_escalate
+				, a_resp
+				, a_type
+				, a_datetime
+				, a_service
+				, a_request
+				, a_function
+				, a_action
+			};
+			// The UPDATE sets absolute values rather than adding to them, so callers pass in the
+			// final totals. If no row matches the seven key columns, nothing is written; the
+			// matching uf_ins_ function has to create the row first.
+			Sybase.PowerBuilder.DB.PBSQL.Update(__pbthisptr_tempPBSession_0, tempDbStatement_11, tempObject_4, c__traveller.GetCurrentApplication().sqlca);
+			// SQLCode is captured here but overwritten after the commit below, so a failed UPDATE
+			// is hidden whenever the commit itself succeeds; the caller only ever sees the
+			// commit's status.
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+			// AutoCommit is only restored inside this branch because it was only switched off
+			// inside it; when statistics are disabled the connection is never touched.
+			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
+		}
+
+		// When statistics are disabled, ll_error keeps its default value, so the caller gets the
+		// same result as a successful call and cannot tell that nothing was written.
+		return Sybase.PowerBuilder.PBLong.Assign(ll_error);
+	}
+
+	/// <summary>
+	/// This creates the daily SR_SUM_OUTCOME row for one outcome, date, service, request and
+	/// function, with all seven counters starting at zero, so that uf_upd_sr_sum_outcome has a row
+	/// to set.
+	/// </summary>
+	[Sybase.PowerBuilder.PBFunctionAttribute("uf_ins_sr_sum_outcome", Sybase.PowerBuilder.PBModifier.eModPublic, Sybase.PowerBuilder.PBFunctionType.eFunctionLong, "")]
+	public virtual Sybase.PowerBuilder.PBLong uf_ins_sr_sum_outcome(Sybase.PowerBuilder.PBString a_outcome, Sybase.PowerBuilder.PBDateTime a_datetime, Sybase.PowerBuilder.PBString a_service, Sybase.PowerBuilder.PBString a_request, Sybase.PowerBuilder.PBString a_function)
+	{
+		Sybase.PowerBuilder.PBLong ll_error = Sybase.PowerBuilder.PBLong.DefaultValue; 
+		Sybase.PowerBuilder.PBString ls_setting = Sybase.PowerBuilder.PBString.DefaultValue; 
+
+
+		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>((Sybase.PowerBuilder.PBString)c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
+		if (Sybase.PowerBuilder.PBBoolean.op_inequality(Sybase.PowerBuilder.PBString.Assign(Sybase.PowerBuilder.PBSystemFunctions.Upper(Sybase.PowerBuilder.PBString.Assign(ls_setting))), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"N")))) 
+		{
+			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
+
+			var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+			IntPtr __pbthisptr_tempPBSession_1 = tempPBSession.rtthis;
+			// The five values fill the key columns in order, and the seven trailing zeros match
+			// the seven counter columns listed. Inserting a key that already exists depends on the
+			// table's constraints; SQLCode from that insert is overwritten after the commit below.
+			String[] tempString_8 = { "insert INTO sr_sum_outcome    (outcome_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   0,   0,   0,   0,   0,   0,   0)" };
+			Sybase.PowerBuilder.IPBValue[] tempObject_5 = new Sybase.PowerBuilder.IPBValue[5]
+			{
+				  a_outcome
+				, a_datetime
+				, a_service
+				, a_request
+				, a_function
+			};
+			DBStatement tempDbStatement_12 = new Sybase.PowerBuilder.DB.DBStatement(tempString_8, tempObject_5);
+			Sybase.PowerBuilder.IPBValue[] tempObject_6 = new Sybase.PowerBuilder.IPBValue[5]
+			{
+				  a_outcome
+				, a_datetime
+				, a_service
+				, a_request
+				, a_function
+			};
+			Sybase.PowerBuilder.DB.PBSQL.Insert(__pbthisptr_tempPBSession_1, tempDbStatement_12, tempObject_6, c__traveller.GetCurrentApplication().sqlca);
+			// This value is replaced after the commit, so only the commit's status is returned.
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
+		}
+
+		return Sybase.PowerBuilder.PBLong.Assign(ll_error);
+	}
+
+	/// <summary>
+	/// This sets the seven counters of an existing SR_SUM_OUTCOME row to the values passed in; it
+	/// does not add to them. Unlike the officer table, this key has no officer or type column.
+	/// </summary>
+	[Sybase.PowerBuilder.PBFunctionAttribute("uf_upd_sr_sum_outcome", Sybase.PowerBuilder.PBModifier.eModPublic, Sybase.PowerBuilder.PBFunctionType.eFunctionLong, "")]
+	public virtual Sybase.PowerBuilder.PBLong uf_upd_sr_sum_outcome(Sybase.PowerBuilder.PBString a_outcome, Sybase.PowerBuilder.PBDateTime a_date, Sybase.PowerBuilder.PBString a_service, Sybase.PowerBuilder.PBString a_request, Sybase.PowerBuilder.PBString a_function, Sybase.PowerBuilder.PBLong a_call, Sybase.PowerBuilder.PBLong a_refer, Sybase.PowerBuilder.PBLong a_count, Sybase.PowerBuilder.PBLong a_open, Sybase.PowerBuilder.PBLong a_closed, Sybase.PowerBuilder.PBLong a_outtime, Sybase.PowerBuilder.PBLong a_escalate)
+	{
+		Sybase.PowerBuilder.PBLong ll_error = Sybase.PowerBuilder.PBLong.DefaultValue; 
+		Sybase.PowerBuilder.PBString ls_setting = Sybase.PowerBuilder.PBString.DefaultValue; 
+
+
+		// this function updates the data in the SR_SUM_OUTCOME table
+		// pass in the values you need to update in the registers
+		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>((Sybase.PowerBuilder.PBString)c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
+		if (Sybase.PowerBuilder.PBBoolean.op_inequality(Sybase.PowerBuilder.PBString.Assign(Sybase.PowerBuilder.PBSystemFunctions.Upper(Sybase.PowerBuilder.PBString.Assign(ls_setting))), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"N")))) 
+		{
+			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
+
+			var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+			IntPtr __pbthisptr_tempPBSession_2 = tempPBSession.rtthis;
+			// The twelve values in tempObject_7 line up with these gaps: seven counters, then
+			// outcome, date, service, request and function.
+			String[] tempString_10 = { "update sr_sum_outcome    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (outcome_code = ", ")"+"AND    (sum_date = ", ")"+"AND    (service_code = ", ")"+"AND    (request_code = ", ")"+"AND    (function_code = ", ")" };
+			Sybase.PowerBuilder.IPBValue[] tempObject_7 = new Sybase.PowerBuilder.IPBValue[12]
+			{
+				  a_call
+				, a_refer
+				, a_count
+				, a_open
+				, a_closed
+				, a_outtime
+				, a_escalate
+				, a_outcome
+				, a_date
+				, a_service
+				, a_request
+				, a_function
+			};
+			DBStatement tempDbStatement_13 = new Sybase.PowerBuilder.DB.DBStatement(tempString_10, tempObject_7);
+			Sybase.PowerBuilder.IPBValue[] tempObject_8 = new Sybase.PowerBuilder.IPBValue[12]
+			{
+				  a_call
+				, a_refer
+				, a_count
+				, a_open
+				, a_closed
+				, a_outtime
+				, a_escalate
+				, a_outcome
+				, a_date
+				, a_service
+				, a_request
+				, a_function
+			};
+			// If the key matches no row, nothing changes, and the commit's SQLCode is what the
+			// caller receives.
+			Sybase.PowerBuilder.DB.PBSQL.Update(__pbthisptr_tempPBSession_2, tempDbStatement_13, tempObject_8, c__traveller.GetCurrentApplication().sqlca);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
+		}
+
+		return Sybase.PowerBuilder.PBLong.Assign(ll_error);
+	}
+
+	/// <summary>
+	/// This creates the zeroed SR_SUM_ACTION row for one action, date, service, request and
+	/// function before uf_upd_sr_sum_action sets its counters.
+	/// </summary>
+	[Sybase.PowerBuilder.PBFunctionAttribute("uf_ins_sr_sum_action", Sybase.PowerBuilder.PBModifier.eModPublic, Sybase.PowerBuilder.PBFunctionType.eFunctionLong, "")]
+	public virtual Sybase.PowerBuilder.PBLong uf_ins_sr_sum_action(Sybase.PowerBuilder.PBString a_action, Sybase.PowerBuilder.PBDateTime a_datetime, Sybase.PowerBuilder.PBString a_service, Sybase.PowerBuilder.PBString a_request, Sybase.PowerBuilder.PBString a_function)
+	{
+		Sybase.PowerBuilder.PBLong ll_error = Sybase.PowerBuilder.PBLong.DefaultValue; 
+		Sybase.PowerBuilder.PBString ls_setting = Sybase.PowerBuilder.PBString.DefaultValue; 
+
+
+		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>((Sybase.PowerBuilder.PBString)c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
+		if (Sybase.PowerBuilder.PBBoolean.op_inequality(Sybase.PowerBuilder.PBString.Assign(Sybase.PowerBuilder.PBSystemFunctions.Upper(Sybase.PowerBuilder.PBString.Assign(ls_setting))), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"N")))) 
+		{
+			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
+
+			var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+			IntPtr __pbthisptr_tempPBSession_3 = tempPBSession.rtthis;
+			// The column list puts count_no before refer_no, unlike the outcome insert. The values
+			// are all zero, so the order has no effect here, but it would matter if nonzero
+			// defaults were ever passed.
+			String[] tempString_12 = { "insert INTO sr_sum_action    (action_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   count_no,   refer_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   0,   0,   0,   0,   0,   0,   0)" };
+			Sybase.PowerBuilder.IPBValue[] tempObject_9 = new Sybase.PowerBuilder.IPBValue[5]
+			{
+				  a_action
+				, a_datetime
+				, a_service
+				, a_request
+				, a_function
+			};
+			DBStatement tempDbStatement_14 = new Sybase.PowerBuilder.DB.DBStatement(tempString_12, tempObject_9);
+			Sybase.PowerBuilder.IPBValue[] tempObject_10 = new Sybase.PowerBuilder.IPBValue[5]
+			{
+				  a_action
+				, a_datetime
+				, a_service
+				, a_request
+				, a_function
+			};
+			Sybase.PowerBuilder.DB.PBSQL.Insert(__pbthisptr_tempPBSession_3, tempDbStatement_14, tempObject_10, c__traveller.GetCurrentApplication().sqlca);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
+		}
+
+		return Sybase.PowerBuilder.PBLong.Assign(ll_error);
+	}
+
+	/// <summary>
+	/// This sets the SR_SUM_ACTION counters to absolute values. The parameters map by position:
+	/// a_vol to call_no, a_ref to refer_no, a_enq to count_no, a_ost to open_no, a_com to
+	/// closed_no, a_out to out_time_no and a_esc to escalated_no.
+	/// </summary>
+	[Sybase.PowerBuilder.PBFunctionAttribute("uf_upd_sr_sum_action", Sybase.PowerBuilder.PBModifier.eModPublic, Sybase.PowerBuilder.PBFunctionType.eFunctionLong, "")]
+	public virtual Sybase.PowerBuilder.PBLong uf_upd_sr_sum_action(Sybase.PowerBuilder.PBString a_action, Sybase.PowerBuilder.PBDateTime a_datetime, Sybase.PowerBuilder.PBString a_service, Sybase.PowerBuilder.PBString a_request, Sybase.PowerBuilder.PBString a_function, Sybase.PowerBuilder.PBLong a_vol, Sybase.PowerBuilder.PBLong a_ref, Sybase.PowerBuilder.PBLong a_enq, Sybase.PowerBuilder.PBLong a_ost, Sybase.PowerBuilder.PBLong a_com, Sybase.PowerBuilder.PBLong a_out, Sybase.PowerBuilder.PBLong a_esc)
+	{
+		Sybase.PowerBuilder.PBLong ll_error = Sybase.PowerBuilder.PBLong.DefaultValue; 
+		Sybase.PowerBuilder.PBString ls_setting = Sybase.PowerBuilder.PBString.DefaultValue; 
+
+
+		// this function sets the data into the SR_SUM_ACTION table
+		// pass in the values you need to update in the registers
+		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>((Sybase.PowerBuilder.PBString)c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
+		if (Sybase.PowerBuilder.PBBoolean.op_inequality(Sybase.PowerBuilder.PBString.Assign(Sybase.PowerBuilder.PBSystemFunctions.Upper(Sybase.PowerBuilder.PBString.Assign(ls_setting))), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"N")))) 
+		{
+			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
+
+			var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+			IntPtr __pbthisptr_tempPBSession_4 = tempPBSession.rtthis;
+			String[] tempString_14 = { "update sr_sum_action    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (action_code = ", ")"+"AND    (sum_date = ", ")"+"AND    (service_code = ", ")"+"AND    (request_code = ", ")"+"AND    (function_code = ", ")" };
+			// This is the positional mapping onto tempString_14; the parameter names do not match
+			// the column names, so keep the order when editing.
+			Sybase.PowerBuilder.IPBValue[] tempObject_11 = new Sybase.PowerBuilder.IPBValue[12]
+			{
+				  a_vol
+				, a_ref
+				, a_enq
+				, a_ost
+				, a_com
+				, a_out
+				, a_esc
+				, a_action
+				, a_datetime
+				, a_service
+				, a_request
+				, a_function
+			};
+			DBStatement tempDbStatement_15 = new Sybase.PowerBuilder.DB.DBStatement(tempString_14, tempObject_11);
+			Sybase.PowerBuilder.IPBValue[] tempObject_12 = new Sybase.PowerBuilder.IPBValue[12]
+			{
+				  a_vol
+				, a_ref
+				, a_enq
+				, a_ost
+				, a_com
+				, a_out
+				, a_esc
+				, a_action
+				, a_datetime
+				, a_service
+				, a_request
+				, a_function
+			};
+			Sybase.PowerBuilder.DB.PBSQL.Update(__pbthisptr_tempPBSession_4, tempDbStatement_15, tempObject_12, c__traveller.GetCurrentApplication().sqlca);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
+		}
+
+		return Sybase.PowerBuilder.PBLong.Assign(ll_error);
+	}
+
+	/// <summary>
+	/// This deletes every text row for one action in its own transaction. It is not gated by
+	/// CalculateStats, and deleting zero rows is not reported as an error by the returned value.
+	/// </summary>
+	[Sybase.PowerBuilder.PBFunctionAttribute("uf_del_sr_action_text", Sybase.PowerBuilder.PBModifier.eModPublic, Sybase.PowerBuilder.PBFunctionType.eFunctionLong, "")]
+	public virtual Sybase.PowerBuilder.PBLong uf_del_sr_action_text(Sybase.PowerBuilder.PBLong a_act_id)
+	{
+		Sybase.PowerBuilder.PBLong ll_error = Sybase.PowerBuilder.PBLong.DefaultValue; 
+		Sybase.PowerBuilder.PBLong ll_action = Sybase.PowerBuilder.PBLong.DefaultValue; 
+
+
+		// The parameter is copied into a local variable, and that local is what gets bound into
+		// the DELETE.
+		ll_action = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)a_act_id);
+		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
+
+		var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+		IntPtr __pbthisptr_tempPBSession_5 = tempPBSession.rtthis;
+		// The action id is the only filter, so all text rows belonging to that action are removed
+		// together.
+		String[] tempString_16 = { "delete from sr_action_text WHERE (action_id = ", ")" };
+		Sybase.PowerBuilder.IPBValue[] tempObject_13 = new Sybase.PowerBuilder.IPBValue[1]
+		{
+			  ll_action
+		};
+		DBStatement tempDbStatement_16 = new Sybase.PowerBuilder.DB.DBStatement(tempString_16, tempObject_13);
+		Sybase.PowerBuilder.IPBValue[] tempObject_14 = new Sybase.PowerBuilder.IPBValue[1]
+		{
+			  ll_action
+		};
+		Sybase.PowerBuilder.DB.PBSQL.Delete(__pbthisptr_tempPBSession_5, tempDbStatement_16, tempObject_14, c__traveller.GetCurrentApplication().sqlca);
+		ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+		// The commit's SQLCode replaces the DELETE's, so the caller sees only the commit's status.
+		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+		ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
+		return Sybase.PowerBuilder.PBLong.Assign(ll_error);
+	}
+
+	/// <summary>
+	/// This removes all assignment rows for one action and commits straight away. It runs whatever
+	/// the statistics setting is.
+	/// </summary>
+	[Sybase.PowerBuilder.PBFunctionAttribute("uf_del_sr_assigned_to_3", Sybase.PowerBuilder.PBModifier.eModPublic, Sybase.PowerBuilder.PBFunctionType.eFunctionLong, "")]
+	public virtual Sybase.PowerBuilder.PBLong uf_del_sr_assigned_to_3(Sybase.PowerBuilder.PBLong a_act_id)
+	{
+		Sybase.PowerBuilder.PBLong ll_result = Sybase.PowerBuilder.PBLong.DefaultValue; 
+
+
+		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
+
+		var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+		IntPtr __pbthisptr_tempPBSession_6 = tempPBSession.rtthis;
+		// There is no filter other than action_id, so every assignee of the action is deleted.
+		String[] tempString_18 = { "delete from sr_assigned_to WHERE action_id = ", " " };
+		Sybase.PowerBuilder.IPBValue[] tempObject_15 = new Sybase.PowerBuilder.IPBValue[1]
+		{
+			  a_act_id
+		};
+		DBStatement tempDbStatement_17 = new Sybase.PowerBuilder.DB.DBStatement(tempString_18, tempObject_15);
+		Sybase.PowerBuilder.IPBValue[] tempObject_16 = new Sybase.PowerBuilder.IPBValue[1]
+		{
+			  a_act_id
+		};
+		Sybase.PowerBuilder.DB.PBSQL.Delete(__pbthisptr_tempPBSession_6, tempDbStatement_17, tempObject_16, c__traveller.GetCurrentApplication().sqlca);
+		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
+		return Sybase.PowerBuilder.PBLong.Assign(ll_result);
+	}
+
+	/// <summary>
+	/// This sets escalated_ind to a_yes on every assignment row of the action and commits; the
+	/// value is written exactly as passed in, so the caller decides which flag value is used.
+	/// </summary>
+	[Sybase.PowerBuilder.PBFunctionAttribute("uf_upd_sr_assigned_to_5", Sybase.PowerBuilder.PBModifier.eModPublic, Sybase.PowerBuilder.PBFunctionType.eFunctionLong, "")]
+	public virtual Sybase.PowerBuilder.PBLong uf_upd_sr_assigned_to_5(Sybase.PowerBuilder.PBLong a_act_id, Sybase.PowerBuilder.PBString a_yes)
+	{
+		Sybase.PowerBuilder.PBLong ll_result = Sybase.PowerBuilder.PBLong.DefaultValue; 
+
+
+		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
+
+		var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+		IntPtr __pbthisptr_tempPBSession_7 = tempPBSession.rtthis;
+		// Values bind in order: a_yes fills the SET gap, and a_act_id fills the WHERE gap.
+		String[] tempString_20 = { "update sr_assigned_to    SET escalated_ind = ", "    WHERE action_id = ", " " };
+		Sybase.PowerBuilder.IPBValue[] tempObject_17 = new Sybase.PowerBuilder.IPBValue[2]
+		{
+			  a_yes
+			, a_act_id
+		};
+		DBStatement tempDbStatement_18 = new Sybase.PowerBuilder.DB.DBStatement(tempString_20, tempObject_17);
+		Sybase.PowerBuilder.IPBValue[] tempObject_18 = new Sybase.PowerBuilder.IPBValue[2]
+		{
+			  a_yes
+			, a_act_id
+		};
+		// When the action has no assignments, no rows change; the commit's SQLCode is what gets
+		// returned.
+		Sybase.PowerBuilder.DB.PBSQL.Update(__pbthisptr_tempPBSession_7, tempDbStatement_18, tempObject_18, c__traveller.GetCurrentApplication().sqlca);
+		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+
+		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
+		return Sybase.PowerBuilder.PBLong.Assign(ll_result);
+	}
+}

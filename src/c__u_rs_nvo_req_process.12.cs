@@ -1,0 +1,428 @@
+using System;
+using Sybase.PowerBuilder;
+
+public partial class c__u_rs_nvo_req_process:
+    PBNonVisualObject
+{
+    /// <summary>
+    /// Adds one zeroed daily summary row for a client name type, unless the CalculateStats setting
+    /// turns statistics off. The caller supplies the key values and the counters start at zero. The
+    /// return value is the SQLCode of the commit, so the insert's own SQLCode is not reported.
+    /// </summary>
+    [
+        Sybase.PowerBuilder.PBFunction("uf_ins_sr_sum_client", (PBModifier)0, (PBFunctionType)4)]
+    public virtual
+        PBLong uf_ins_sr_sum_client
+        (PBString a_type,
+         PBDateTime a_datetime,
+         PBString a_service,
+         PBString a_request,
+         PBString a_function)
+    {
+        PBLong ll_rows = PBLong.DefaultValue;
+        PBString ls_calculate = PBString.DefaultValue;
+        // A missing CalculateStats entry falls back to "Y", so statistics are on unless the
+        // setting says otherwise.
+        ls_calculate = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("CalculateStats"), new PBString("Y"));
+        // The comparison is made on the upper-cased value, so both "N" and "n" switch statistics
+        // off. Any other value, including an empty one, leaves them on.
+        if (PBSystemFunctions.Upper(ls_calculate) != new PBString("N"))
+        {
+            // Autocommit is switched off so that the insert is only made permanent by the explicit
+            // Commit below. Afterwards it is set back to true whatever it was before the call.
+            c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
+            nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+            // The SQL fragments interleave with the bound values: n values need n + 1 fragments.
+            // Here 5 values (type, date, service, request, function) sit between 6 fragments, in
+            // the column order of the insert. Adding a column means adding both a fragment and a
+            // value at the same position.
+            string[] statementArray_5 = new string[] {
+                                                         "insert INTO sr_sum_client    (name_type,   sum_date,   service_code,   request_code,   function_code,   call_no,   count_no,   refer_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",
+                                                         ",   ",
+                                                         ",   ",
+                                                         ",   ",
+                                                         ",   ",
+                                                         ",   0,   0,   0,   0,   0,   0,      0)"};
+            // This array must list the same values in the same order as values_5 below. Otherwise
+            // the statement text and the bound data drift apart.
+            Sybase.PowerBuilder.IPBValue[] statementParams_5 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                                      a_type,
+                                                                                                      a_datetime,
+                                                                                                      a_service,
+                                                                                                      a_request,
+                                                                                                      a_function};
+            Sybase.PowerBuilder.DB.DBStatement dbstatement_5 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_5, statementParams_5);
+            Sybase.PowerBuilder.IPBValue[] values_5 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                              a_type,
+                                                                                              a_datetime,
+                                                                                              a_service,
+                                                                                              a_request,
+                                                                                              a_function};
+            Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, dbstatement_5, values_5, c__traveller.GetCurrentApplication().sqlca);
+            // This SQLCode is overwritten straight after the commit. 0 means success and -1 means
+            // error, but only the commit's code reaches the caller.
+            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+        }
+        // When statistics are off, nothing is written and ll_rows keeps its default value.
+        return ll_rows;
+    }
+
+    /// <summary>
+    /// Locality version of the client summary insert, with the same statistics switch and the same
+    /// commit handling. It is keyed additionally by postcode.
+    /// </summary>
+    [
+        Sybase.PowerBuilder.PBFunction("uf_ins_sr_sum_locality", (PBModifier)0, (PBFunctionType)4)]
+    public virtual
+        PBLong
+        uf_ins_sr_sum_locality
+        (PBString a_type,
+         PBDateTime a_datetime,
+         PBString a_service,
+         PBString a_request,
+         PBString a_function,
+         PBString a_pcode)
+    {
+        PBLong ll_rows = PBLong.DefaultValue;
+        PBString ls_calculate = PBString.DefaultValue;
+        ls_calculate = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("CalculateStats"), new PBString("Y"));
+        if (PBSystemFunctions.Upper(ls_calculate) != new PBString("N"))
+        {
+            c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
+            nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+            // There are 6 bound values between 7 fragments. The order is locality, date, service,
+            // request, function, postcode, matching the column list. The counters follow postcode
+            // in a different order from the client table, and all of them are zero.
+            string[] statementArray_7 = new string[] {
+                                                         "insert INTO sr_sum_locality    (locality_code,   sum_date,   service_code,   request_code,   function_code,   postcode,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",
+                                                         ",   ",
+                                                         ",   ",
+                                                         ",   ",
+                                                         ",   ",
+                                                         ",   ",
+                                                         ",   0,   0,   0,   0,   0,   0,   0)"};
+            // This array must stay in step with values_7 in both order and count.
+            Sybase.PowerBuilder.IPBValue[] statementParams_7 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                                      a_type,
+                                                                                                      a_datetime,
+                                                                                                      a_service,
+                                                                                                      a_request,
+                                                                                                      a_function,
+                                                                                                      a_pcode};
+            Sybase.PowerBuilder.DB.DBStatement dbstatement_7 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_7, statementParams_7);
+            Sybase.PowerBuilder.IPBValue[] values_7 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                              a_type,
+                                                                                              a_datetime,
+                                                                                              a_service,
+                                                                                              a_request,
+                                                                                              a_function,
+                                                                                              a_pcode};
+            Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, dbstatement_7, values_7, c__traveller.GetCurrentApplication().sqlca);
+            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            // Autocommit is restored to true even if it was false when the method was entered.
+            c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+        }
+        return ll_rows;
+    }
+    /// <summary>
+    /// Adds a status type. Both letter_code and log_letter are always stored as the same empty
+    /// string, so any letter data must be set elsewhere.
+    /// </summary>
+    [
+        Sybase.PowerBuilder.PBFunction("uf_ins_sr_status_types", (PBModifier)0, (PBFunctionType)4)]
+    public virtual
+        PBLong
+        uf_ins_sr_status_types
+        (PBString a_status_code,
+         PBString a_status_name,
+         PBString a_finalised)
+    {
+        PBLong ll_rows = PBLong.DefaultValue;
+        PBString ls_lettercode = PBString.DefaultValue;
+        // This one empty string fills two columns, which is why it appears twice in each value
+        // array.
+        ls_lettercode = new PBString("");
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
+        nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+        // 5 values sit between 6 fragments: code, name, finalised flag, letter code and log
+        // letter.
+        string[] statementArray_9 = new string[] {
+                                                     "insert INTO sr_status_types    (status_code,   status_name,   finalised_ind,   letter_code,   log_letter)   VALUES (",
+                                                     ",   ",
+                                                     ",   ",
+                                                     ",   ",
+                                                     ",   ",
+                                                     ")"};
+        Sybase.PowerBuilder.IPBValue[] statementParams_9 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                                  a_status_code,
+                                                                                                  a_status_name,
+                                                                                                  a_finalised,
+                                                                                                  ls_lettercode,
+                                                                                                  ls_lettercode};
+        Sybase.PowerBuilder.DB.DBStatement dbstatement_9 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_9, statementParams_9);
+        Sybase.PowerBuilder.IPBValue[] values_9 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                          a_status_code,
+                                                                                          a_status_name,
+                                                                                          a_finalised,
+                                                                                          ls_lettercode,
+                                                                                          ls_lettercode};
+        Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, dbstatement_9, values_9, c__traveller.GetCurrentApplication().sqlca);
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+        // The caller sees the commit's SQLCode, not the insert's, so a duplicate status_code
+        // reported by the insert is not what is returned.
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+        return ll_rows;
+    }
+
+    /// <summary>
+    /// Sets escalated_ind on a single request and commits. The flag value comes from the caller and
+    /// is not checked here.
+    /// </summary>
+    [
+        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_6", (PBModifier)0, (PBFunctionType)4)]
+    public virtual
+        PBLong uf_upd_sr_requests_6
+        (PBLong a_req_id,
+         PBString a_yes)
+    {
+        PBLong ll_rows = PBLong.DefaultValue;
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
+        nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+        // 2 values between 3 fragments: the flag first, then the request id for the WHERE clause.
+        string[] statementArray_19 = new string[] {
+                                                      "update sr_requests    SET escalated_ind = ",
+                                                      "    WHERE request_id = ",
+                                                      " "};
+        Sybase.PowerBuilder.IPBValue[] statementParams_19 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                                   a_yes,
+                                                                                                   a_req_id};
+        Sybase.PowerBuilder.DB.DBStatement dbstatement_19 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_19, statementParams_19);
+        Sybase.PowerBuilder.IPBValue[] values_19 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                           a_yes,
+                                                                                           a_req_id};
+        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_19, values_19, c__traveller.GetCurrentApplication().sqlca);
+        // An id that matches no row gives SQLCode 100 here, but the commit below replaces it, so a
+        // missing request is not reported to the caller.
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+        return ll_rows;
+    }
+
+    /// <summary>
+    /// Sets in_time_ind on a single request and commits. Apart from the column it touches, it is
+    /// built the same way as uf_upd_sr_requests_6.
+    /// </summary>
+    [
+        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_7", (PBModifier)0, (PBFunctionType)4)]
+    public virtual
+        PBLong uf_upd_sr_requests_7
+        (PBLong a_req_id,
+         PBString a_no)
+    {
+        PBLong ll_rows = PBLong.DefaultValue;
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
+        nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+        // The flag comes first and the request id last, matching the fragment order.
+        string[] statementArray_20 = new string[] {
+                                                      "update sr_requests    SET in_time_ind = ",
+                                                      "    WHERE request_id = ",
+                                                      " "};
+        Sybase.PowerBuilder.IPBValue[] statementParams_20 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                                   a_no,
+                                                                                                   a_req_id};
+        Sybase.PowerBuilder.DB.DBStatement dbstatement_20 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_20, statementParams_20);
+        Sybase.PowerBuilder.IPBValue[] values_20 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                           a_no,
+                                                                                           a_req_id};
+        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_20, values_20, c__traveller.GetCurrentApplication().sqlca);
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+        return ll_rows;
+    }
+
+    /// <summary>
+    /// Writes the full status outcome of one request in a single statement, including count_only,
+    /// which uf_upd_sr_requests_3 leaves untouched. Date and time are passed as separate values and
+    /// stored in separate columns.
+    /// </summary>
+    [
+        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_8", (PBModifier)0, (PBFunctionType)4)]
+    public virtual
+        PBLong uf_upd_sr_requests_8
+        (PBLong a_req_id,
+         PBString a_status_code,
+         PBString a_finalised_ind,
+         PBString a_count_only,
+         PBDateTime a_status_date,
+         PBDateTime a_status_time,
+         PBString a_escalated_ind,
+         PBString a_in_time_ind,
+         PBInt a_taken_hrs,
+         PBInt a_over_hrs,
+         PBInt a_under_hrs)
+    {
+        PBLong ll_rows = PBLong.DefaultValue;
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
+        nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+        // 11 values between 12 fragments. The ten SET values come in the listed column order, and
+        // request_id comes last for the WHERE clause.
+        string[] statementArray_21 = new string[] {
+                                                      "update sr_requests    SET status_code = ",
+                                                      ",   finalised_ind = ",
+                                                      ",   count_only = ",
+                                                      ",   status_date = ",
+                                                      ",   status_time = ",
+                                                      ",   escalated_ind = ",
+                                                      ",   in_time_ind = ",
+                                                      ",   taken_hrs = ",
+                                                      ",   over_hrs = ",
+                                                      ",   under_hrs = ",
+                                                      "    WHERE (request_id = ",
+                                                      ")"};
+        // The position of each value must match its fragment. Swapping, for example, over_hrs and
+        // under_hrs here would silently store each in the other's column.
+        Sybase.PowerBuilder.IPBValue[] statementParams_21 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                                   a_status_code,
+                                                                                                   a_finalised_ind,
+                                                                                                   a_count_only,
+                                                                                                   a_status_date,
+                                                                                                   a_status_time,
+                                                                                                   a_escalated_ind,
+                                                                                                   a_in_time_ind,
+                                                                                                   a_taken_hrs,
+                                                                                                   a_over_hrs,
+                                                                                                   a_under_hrs,
+                                                                                                   a_req_id};
+        Sybase.PowerBuilder.DB.DBStatement dbstatement_21 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_21, statementParams_21);
+        Sybase.PowerBuilder.IPBValue[] values_21 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                           a_status_code,
+                                                                                           a_finalised_ind,
+                                                                                           a_count_only,
+                                                                                           a_status_date,
+                                                                                           a_status_time,
+                                                                                           a_escalated_ind,
+                                                                                           a_in_time_ind,
+                                                                                           a_taken_hrs,
+                                                                                           a_over_hrs,
+                                                                                           a_under_hrs,
+                                                                                           a_req_id};
+        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_21, values_21, c__traveller.GetCurrentApplication().sqlca);
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+        // Only the commit's SQLCode is returned to the caller.
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+        return ll_rows;
+    }
+
+    /// <summary>
+    /// Same as uf_upd_sr_requests_8 but without count_only, and with finalised_ind placed after
+    /// in_time_ind. The value arrays follow this method's own column order, not that of _8.
+    /// </summary>
+    [
+        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_3", (PBModifier)0, (PBFunctionType)4)]
+    public virtual
+        PBLong uf_upd_sr_requests_3
+        (PBLong a_req_id,
+         PBString a_status,
+         PBDateTime a_dt_ocome_date,
+         PBDateTime a_dt_ocome_time,
+         PBString a_esc,
+         PBString a_intime,
+         PBString a_final,
+         PBInt a_taken,
+         PBInt a_over,
+         PBInt a_under)
+    {
+        PBLong ll_rows = PBLong.DefaultValue;
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
+        nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+        // 10 values between 11 fragments: status, date, time, escalated, in-time, finalised,
+        // taken, over, under, then request id.
+        string[] statementArray_22 = new string[] {
+                                                      "update sr_requests    SET status_code = ",
+                                                      ",   status_date = ",
+                                                      ",   status_time = ",
+                                                      ",   escalated_ind = ",
+                                                      ",   in_time_ind = ",
+                                                      ",   finalised_ind = ",
+                                                      ",   taken_hrs = ",
+                                                      ",   over_hrs = ",
+                                                      ",   under_hrs = ",
+                                                      "    WHERE request_id = ",
+                                                      " "};
+        // These values must follow the SET order above. Here the finalised flag is sixth, unlike
+        // in uf_upd_sr_requests_8.
+        Sybase.PowerBuilder.IPBValue[] statementParams_22 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                                   a_status,
+                                                                                                   a_dt_ocome_date,
+                                                                                                   a_dt_ocome_time,
+                                                                                                   a_esc,
+                                                                                                   a_intime,
+                                                                                                   a_final,
+                                                                                                   a_taken,
+                                                                                                   a_over,
+                                                                                                   a_under,
+                                                                                                   a_req_id};
+        Sybase.PowerBuilder.DB.DBStatement dbstatement_22 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_22, statementParams_22);
+        Sybase.PowerBuilder.IPBValue[] values_22 = new Sybase.PowerBuilder.IPBValue[] {
+                                                                                           a_status,
+                                                                                           a_dt_ocome_date,
+                                                                                           a_dt_ocome_time,
+                                                                                           a_esc,
+                                                                                           a_intime,
+                                                                                           a_final,
+                                                                                           a_taken,
+                                                                                           a_over,
+                                                                                           a_under,
+                                                                                           a_req_id};
+        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_22, values_22, c__traveller.GetCurrentApplication().sqlca);
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+        return ll_rows;
+    }
+
+    /// <summary>
+    /// Stores the next action id. The statement has no WHERE clause, so every row in sr_parameters
+    /// receives the value.
+    /// </summary>
+    [
+        Sybase.PowerBuilder.PBFunction("uf_upd_sr_parameters_2", (PBModifier)0, (PBFunctionType)4)]
+    public virtual
+        PBLong uf_upd_sr_parameters_2
+        (PBLong a_next_id)
+    {
+        PBLong ll_rows = PBLong.DefaultValue;
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
+        nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+        // 1 value between 2 fragments.
+        string[] statementArray_23 = new string[] {
+                                                      "update sr_parameters    SET next_action_id = ",
+                                                      " "};
+        Sybase.PowerBuilder.IPBValue[] statementParams_23 = new Sybase.PowerBuilder.IPBValue[] {a_next_id};
+        Sybase.PowerBuilder.DB.DBStatement dbstatement_23 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_23, statementParams_23);
+        Sybase.PowerBuilder.IPBValue[] values_23 = new Sybase.PowerBuilder.IPBValue[] {a_next_id};
+        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_23, values_23, c__traveller.GetCurrentApplication().sqlca);
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+        // As in the other methods, the caller receives only the commit's SQLCode.
+        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+        return ll_rows;
+    }
+
+
+}

@@ -1,0 +1,661 @@
+using System;
+using System.Data;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.DB;
+
+
+public partial class c__ws_elrilin_admin : PBNonVisualObject
+{
+
+
+    /// <summary>
+    /// Checks the credentials with f_check_login and counts failed attempts per user in
+    /// sr_elrilin_ini under the name TRAVELLERLOGINATTEMPTS. Three or more failures in a row mark the
+    /// pb_user row inactive and terminate the matching sr_responsible row. A success resets the
+    /// counter to 0, fills the profile and writes a log entry. The counter is stored as text in
+    /// ini_data and converted to a number on each failure.
+    /// </summary>
+    [PBFunction("ws_elrilin_login", PBModifier.Public, PBFunctionType.Function)]
+    public virtual c__login_result ws_elrilin_login(PBString user_id, PBString password)
+    {
+        PBLong lserrorcode = PBLong.DefaultValue;
+        PBLong lilogin = PBLong.DefaultValue;
+        PBString lsstatus = PBString.DefaultValue;
+        PBString lssurname = PBString.DefaultValue;
+        PBString lsresponsiblecode = PBString.DefaultValue;
+        PBString lsclasscode = PBString.DefaultValue;
+        PBString lssecuritygrpfrompb = PBString.DefaultValue;
+        PBString lsinitials = PBString.DefaultValue;
+        PBString lsdatagroup = PBString.DefaultValue;
+        PBString lsstartwindow = PBString.DefaultValue;
+        PBString lsinitialscreen = PBString.DefaultValue;
+        PBString lsfacsvehcenter = PBString.DefaultValue;
+        PBString lshowreceived = PBString.DefaultValue;
+        PBString lsdivision = PBString.DefaultValue;
+        PBString lsdepartment = PBString.DefaultValue;
+        PBString lsinsure = PBString.DefaultValue;
+        PBString lsavailableind = PBString.DefaultValue;
+        PBString lsalternateofficer = PBString.DefaultValue;
+        PBString lsdecodedname = PBString.DefaultValue;
+        PBString lspasswordfrompb = PBString.DefaultValue;
+        PBString lsusercode = PBString.DefaultValue;
+        PBString lsattempts = PBString.DefaultValue;
+        PBDateTime ldtavailable_from = PBDateTime.DefaultValue;
+        PBDateTime ldtavailable_to = PBDateTime.DefaultValue;
+        PBBoolean lbnterminated = PBBoolean.DefaultValue;
+        c__login_result luservalidation = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+        c__login_result lnvo_external = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+        // Works on a copy of the f_check_login result, so the fields read below belong to this
+        // call only.
+        lnvo_external = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.@f_check_login(user_id, password));
+        // Despite its name, lbnterminated holds the validated flag: false means the credentials
+        // were rejected, and the failure counting below runs.
+        lbnterminated = lnvo_external.validated;
+        lserrorcode = lnvo_external.ws_status;
+        lsstatus = lnvo_external.ws_message;
+        // On failure the caller gets only the status and message from the check; validated keeps
+        // its default value.
+        if (((bool)(lbnterminated == (PBBoolean)(new PBBoolean(false)))))
+        {
+            {
+                luservalidation.ws_status = lserrorcode;
+                luservalidation.ws_message = lsstatus;
+                IPBValue[] __args1 = new IPBValue[]
+                {
+                    (IPBValue)(lilogin)
+                };
+                nint __ref2 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                // Counts rows rather than selecting the value, so a user with no counter row yet
+                // can be told apart from one whose counter is stored.
+                string[] __val3 = new string[]
+                {
+                    "select count (*)    from sr_elrilin_ini    where upper (ini_group)= upper (",
+                    ")   and upper (ini_name)= 'TRAVELLERLOGINATTEMPTS' "
+                };
+                IPBValue[] __val4 = new IPBValue[]
+                {
+                    (IPBValue)(user_id)
+                };
+                DBStatement __val5 = new DBStatement(new DBStatement(__val3, __val4), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                IPBValue[] __args6 = new IPBValue[]
+                {
+                    (IPBValue)(user_id)
+                };
+                IPBValue[] __args7 = __args1;
+                PBDataType[] __val8 = new PBDataType[]
+                {
+                    PBDataType.DT_LONG
+                };
+                PBSQL.Select(__ref2, __val5, __args6, __args7, __val8, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                lilogin = (PBLong)__args1[0];
+                // No counter row yet: this is the first failure, so the row is created with 1 and
+                // no read or increment is needed.
+                if (((bool)(lilogin == (PBLong)(new PBInt(0)))))
+                {
+                    {
+                        ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(false);
+                        nint __ref9 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                        string[] __val10 = new string[]
+                        {
+                            "insert into sr_elrilin_ini (ini_group,ini_name,ini_data)   values (",
+                            ",'TRAVELLERLOGINATTEMPTS','1')"
+                        };
+                        IPBValue[] __val11 = new IPBValue[]
+                        {
+                            (IPBValue)(user_id)
+                        };
+                        DBStatement __val12 = new DBStatement(__val10, __val11);
+                        IPBValue[] __val13 = new IPBValue[]
+                        {
+                            (IPBValue)(user_id)
+                        };
+                        PBSQL.Insert(__ref9, __val12, __val13, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        // AutoCommit is off, so the insert has to be committed explicitly; on a
+                        // SQL error it is rolled back.
+                        if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        // Set by hand because no value was read back from the table; the lockout
+                        // test below relies on it.
+                        lilogin = (PBLong)(new PBInt(1));
+                    }
+                }
+                else
+                {
+                    {
+                        // A counter row exists: read the stored text, add one and write it back.
+                        // For example, a stored "2" becomes 3, is saved as "3", and leads to the
+                        // lockout below.
+                        IPBValue[] __args14 = new IPBValue[]
+                        {
+                            (IPBValue)(lsattempts)
+                        };
+                        nint __ref15 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                        string[] __val16 = new string[]
+                        {
+                            "select ini_data     from sr_elrilin_ini    where upper (ini_group)= upper (",
+                            ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' "
+                        };
+                        IPBValue[] __val17 = new IPBValue[]
+                        {
+                            (IPBValue)(user_id)
+                        };
+                        DBStatement __val18 = new DBStatement(new DBStatement(__val16, __val17), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                        IPBValue[] __args19 = new IPBValue[]
+                        {
+                            (IPBValue)(user_id)
+                        };
+                        IPBValue[] __args20 = __args14;
+                        PBDataType[] __val21 = new PBDataType[]
+                        {
+                            PBDataType.DT_STRING
+                        };
+                        PBSQL.Select(__ref15, __val18, __args19, __args20, __val21, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        lsattempts = (PBString)__args14[0];
+                        // Integer() converts the stored text to a number before the increment, so
+                        // the column has to hold digits.
+                        lilogin = (PBLong)PBSystemFunctions.Integer((PBAny)(lsattempts));
+                        lilogin++;
+                        lsattempts = PBSystemFunctions.String((PBAny)(lilogin));
+                        ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(false);
+                        nint __ref22 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                        string[] __val23 = new string[]
+                        {
+                            "update sr_elrilin_ini    set ini_data = ",
+                            "    where upper (ini_group)= upper (",
+                            ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' "
+                        };
+                        IPBValue[] __val24 = new IPBValue[]
+                        {
+                            (IPBValue)(lsattempts),
+                            (IPBValue)(user_id)
+                        };
+                        DBStatement __val25 = new DBStatement(__val23, __val24);
+                        IPBValue[] __val26 = new IPBValue[]
+                        {
+                            (IPBValue)(lsattempts),
+                            (IPBValue)(user_id)
+                        };
+                        // Two concurrent failed logins can read the same value, and each then
+                        // writes the same incremented count.
+                        PBSQL.Update(__ref22, __val25, __val26, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                    }
+                }
+                // Lockout threshold. The test is >= rather than ==, so every failure after the
+                // third repeats the deactivation.
+                if (((bool)(lilogin >= (PBLong)(new PBInt(3)))))
+                {
+                    {
+                        // The login is disabled in pb_user first. The sr_responsible row is
+                        // changed only if this update succeeds.
+                        nint __ref27 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                        string[] __val28 = new string[]
+                        {
+                            "update pb_user    set active_flag = 'I'    where upper (login_id)= upper (",
+                            ")"
+                        };
+                        IPBValue[] __val29 = new IPBValue[]
+                        {
+                            (IPBValue)(user_id)
+                        };
+                        DBStatement __val30 = new DBStatement(__val28, __val29);
+                        IPBValue[] __val31 = new IPBValue[]
+                        {
+                            (IPBValue)(user_id)
+                        };
+                        PBSQL.Update(__ref27, __val30, __val31, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0)))))
+                        {
+                            {
+                                // The pb_user change is committed on its own, so it stays in place
+                                // even if the sr_responsible update that follows is rolled back.
+                                PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                                IPBValue[] __args32 = new IPBValue[]
+                                {
+                                    (IPBValue)(lsusercode)
+                                };
+                                // Looks up the responsible_code for this login, because
+                                // sr_responsible is updated by that code and not by user_id.
+                                nint __ref33 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                                string[] __val34 = new string[]
+                                {
+                                    "select responsible_code     from sr_responsible    where upper (user_id)= upper (",
+                                    ")"
+                                };
+                                IPBValue[] __val35 = new IPBValue[]
+                                {
+                                    (IPBValue)(user_id)
+                                };
+                                DBStatement __val36 = new DBStatement(new DBStatement(__val34, __val35), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                                IPBValue[] __args37 = new IPBValue[]
+                                {
+                                    (IPBValue)(user_id)
+                                };
+                                IPBValue[] __args38 = __args32;
+                                PBDataType[] __val39 = new PBDataType[]
+                                {
+                                    PBDataType.DT_STRING
+                                };
+                                PBSQL.Select(__ref33, __val36, __args37, __args38, __val39, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                                lsusercode = (PBString)__args32[0];
+                                nint __ref40 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                                string[] __val41 = new string[]
+                                {
+                                    "update sr_responsible    set terminate_ind = 'Y',   status_ind = 'N'    where responsible_code = ",
+                                    " "
+                                };
+                                IPBValue[] __val42 = new IPBValue[]
+                                {
+                                    (IPBValue)(lsusercode)
+                                };
+                                DBStatement __val43 = new DBStatement(__val41, __val42);
+                                IPBValue[] __val44 = new IPBValue[]
+                                {
+                                    (IPBValue)(lsusercode)
+                                };
+                                PBSQL.Update(__ref40, __val43, __val44, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                                if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                            }
+                        }
+                        else
+                        {
+                            // The pb_user update failed, so it is undone and the sr_responsible
+                            // row is left unchanged.
+                            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        }
+                    }
+                }
+            }
+        }
+        else
+        {
+            {
+                // Success path. One select fills ten outputs in column order. responsible_code
+                // appears twice, once for lsusercode and once for lsresponsiblecode, so the order
+                // of the array has to match the column list exactly.
+                IPBValue[] __args45 = new IPBValue[]
+                {
+                    (IPBValue)(lsusercode),
+                    (IPBValue)(lssurname),
+                    (IPBValue)(lsdecodedname),
+                    (IPBValue)(lsresponsiblecode),
+                    (IPBValue)(lsclasscode),
+                    (IPBValue)(lssecuritygrpfrompb),
+                    (IPBValue)(lsavailableind),
+                    (IPBValue)(ldtavailable_from),
+                    (IPBValue)(ldtavailable_to),
+                    (IPBValue)(lsalternateofficer)
+                };
+                nint __ref46 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                string[] __val47 = new string[]
+                {
+                    "select responsible_code,surname,given_names,responsible_code,class_code,security_group,status_ind,unavail_from,unavail_to,other_officer     from sr_responsible    WHERE Upper (user_id)= Upper (",
+                    ")"
+                };
+                IPBValue[] __val48 = new IPBValue[]
+                {
+                    (IPBValue)(user_id)
+                };
+                DBStatement __val49 = new DBStatement(new DBStatement(__val47, __val48), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
+                IPBValue[] __args50 = new IPBValue[]
+                {
+                    (IPBValue)(user_id)
+                };
+                IPBValue[] __args51 = __args45;
+                PBDataType[] __val52 = new PBDataType[]
+                {
+                    PBDataType.DT_STRING,
+                    PBDataType.DT_STRING,
+                    PBDataType.DT_STRING,
+                    PBDataType.DT_STRING,
+                    PBDataType.DT_STRING,
+                    PBDataType.DT_STRING,
+                    PBDataType.DT_STRING,
+                    PBDataType.DT_DATETIME,
+                    PBDataType.DT_DATETIME,
+                    PBDataType.DT_STRING
+                };
+                PBSQL.Select(__ref46, __val49, __args50, __args51, __val52, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                lsusercode = (PBString)__args45[0];
+                lssurname = (PBString)__args45[1];
+                lsdecodedname = (PBString)__args45[2];
+                lsresponsiblecode = (PBString)__args45[3];
+                lsclasscode = (PBString)__args45[4];
+                lssecuritygrpfrompb = (PBString)__args45[5];
+                lsavailableind = (PBString)__args45[6];
+                ldtavailable_from = (PBDateTime)__args45[7];
+                ldtavailable_to = (PBDateTime)__args45[8];
+                lsalternateofficer = (PBString)__args45[9];
+                // Null text columns become empty strings so the result object never carries nulls
+                // in these fields.
+                if (((bool)(PBSystemFunctions.IsNull((PBAny)(lssurname)))))
+                {
+                    lssurname = new PBString("");
+                }
+                if (((bool)(PBSystemFunctions.IsNull((PBAny)(lsdecodedname)))))
+                {
+                    lsdecodedname = new PBString("");
+                }
+                if (((bool)(PBSystemFunctions.IsNull((PBAny)(lsclasscode)))))
+                {
+                    lsclasscode = new PBString("");
+                }
+                if (((bool)(PBSystemFunctions.IsNull((PBAny)(lsalternateofficer)))))
+                {
+                    lsalternateofficer = new PBString("");
+                }
+                if (((bool)(PBSystemFunctions.IsNull((PBAny)(lsavailableind)))))
+                {
+                    // A null status_ind is treated as "N".
+                    lsavailableind = new PBString("N");
+                }
+                // A class code is returned only if its first character is "*". For example, "*ADM"
+                // is kept and "ADM" is blanked; an empty code stays empty.
+                if (!((bool)(lsclasscode == (PBString)(new PBString("")))))
+                {
+                    lsinitials = PBSystemFunctions.Mid(lsclasscode, (PBLong)(new PBInt(1)), (PBLong)(new PBInt(1)));
+                    if (((bool)(lsinitials != (PBString)(new PBString("*")))))
+                    {
+                        lsclasscode = new PBString("");
+                    }
+                }
+                IPBValue[] __args53 = new IPBValue[]
+                {
+                    (IPBValue)(lsdatagroup)
+                };
+                nint __ref54 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                // The data group is found through the user's security group in the
+                // SECURITY/DATAGRP rows. A missing row leaves it empty.
+                string[] __val55 = new string[]
+                {
+                    "select gen_code     from sr_sys_funct_data    where security_group = ",
+                    "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "
+                };
+                IPBValue[] __val56 = new IPBValue[]
+                {
+                    (IPBValue)(lssecuritygrpfrompb)
+                };
+                DBStatement __val57 = new DBStatement(new DBStatement(__val55, __val56), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                IPBValue[] __args58 = new IPBValue[]
+                {
+                    (IPBValue)(lssecuritygrpfrompb)
+                };
+                IPBValue[] __args59 = __args53;
+                PBDataType[] __val60 = new PBDataType[]
+                {
+                    PBDataType.DT_STRING
+                };
+                PBSQL.Select(__ref54, __val57, __args58, __args59, __val60, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                lsdatagroup = (PBString)__args53[0];
+                if (((bool)(PBSystemFunctions.IsNull((PBAny)(lsdatagroup)))))
+                {
+                    lsdatagroup = new PBString("");
+                }
+                IPBValue[] __args61 = new IPBValue[]
+                {
+                    (IPBValue)(lsstartwindow)
+                };
+                nint __ref62 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                // Unlike the other lookups, sr_user_options is matched on user_id without upper(),
+                // so the case has to match the stored value.
+                string[] __val63 = new string[]
+                {
+                    "select start_window     from sr_user_options    where user_id = ",
+                    " "
+                };
+                IPBValue[] __val64 = new IPBValue[]
+                {
+                    (IPBValue)(user_id)
+                };
+                DBStatement __val65 = new DBStatement(new DBStatement(__val63, __val64), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                IPBValue[] __args66 = new IPBValue[]
+                {
+                    (IPBValue)(user_id)
+                };
+                IPBValue[] __args67 = __args61;
+                PBDataType[] __val68 = new PBDataType[]
+                {
+                    PBDataType.DT_STRING
+                };
+                PBSQL.Select(__ref62, __val65, __args66, __args67, __val68, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                lsstartwindow = (PBString)__args61[0];
+                if (((bool)(PBSystemFunctions.IsNull((PBAny)lsstartwindow) == new PBBoolean(true))))
+                {
+                    {
+                        lsstartwindow = new PBString("");
+                    }
+                }
+                // Maps the stored start window code to a screen name: A gives Action Intray, C
+                // gives Request Intray and W gives New Request. Any other value, or none, falls
+                // back to Action Intray.
+                if (((bool)(lsstartwindow == (PBString)(new PBString("A")))))
+                {
+                    {
+                        lsinitialscreen = new PBString("Action Intray");
+                    }
+                }
+                else if (((bool)(lsstartwindow == (PBString)(new PBString("C")))))
+                {
+                    {
+                        lsinitialscreen = new PBString("Request Intray");
+                    }
+                }
+                else if (((bool)(lsstartwindow == (PBString)(new PBString("W")))))
+                {
+                    {
+                        lsinitialscreen = new PBString("New Request");
+                    }
+                }
+                else
+                {
+                    lsinitialscreen = new PBString("Action Intray");
+                }
+                // Returns early with status -1 before any profile fields are set or the counter is
+                // reset.
+                if (((bool)(PBSystemFunctions.IsNull((PBAny)(lspasswordfrompb)))))
+                {
+                    {
+                        luservalidation.ws_message = new PBString("No password set in Elrilin");
+                        luservalidation.ws_status = (PBLong)(new PBInt(-1));
+                        luservalidation.validated = (PBBoolean)(new PBBoolean(false));
+                        return luservalidation;
+                    }
+                }
+                IPBValue[] __args69 = new IPBValue[]
+                {
+                    (IPBValue)(lsfacsvehcenter),
+                    (IPBValue)(lshowreceived)
+                };
+                nint __ref70 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                // The centre and how-received codes come from the same sr_user_options row as
+                // start_window, and are not null-checked.
+                string[] __val71 = new string[]
+                {
+                    "select centre_code,received_code     from sr_user_options    where user_id = ",
+                    " "
+                };
+                IPBValue[] __val72 = new IPBValue[]
+                {
+                    (IPBValue)(user_id)
+                };
+                DBStatement __val73 = new DBStatement(new DBStatement(__val71, __val72), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
+                IPBValue[] __args74 = new IPBValue[]
+                {
+                    (IPBValue)(user_id)
+                };
+                IPBValue[] __args75 = __args69;
+                PBDataType[] __val76 = new PBDataType[]
+                {
+                    PBDataType.DT_STRING,
+                    PBDataType.DT_STRING
+                };
+                PBSQL.Select(__ref70, __val73, __args74, __args75, __val76, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                lsfacsvehcenter = (PBString)__args69[0];
+                lshowreceived = (PBString)__args69[1];
+                luservalidation.surname = lssurname;
+                luservalidation.given_name = lsdecodedname;
+                luservalidation.@class = lsclasscode;
+                luservalidation.data_group = lsdatagroup;
+                luservalidation.security_group = lssecuritygrpfrompb;
+                luservalidation.responsible_code = lsresponsiblecode;
+                luservalidation.initial_screen = lsinitialscreen;
+                luservalidation.available_ind = lsavailableind;
+                luservalidation.avail_from = ldtavailable_from;
+                luservalidation.avail_to = ldtavailable_to;
+                luservalidation.alternate_officer = lsalternateofficer;
+                // The name is resolved from the alternate officer code, which may be the empty
+                // string set above.
+                luservalidation.alternate_officer_name = c__f_rs_get_officer_name.@f_rs_get_officer_name(lsalternateofficer);
+                luservalidation.centre_code = lsfacsvehcenter;
+                luservalidation.how_received_code = lshowreceived;
+                // The success markers are set before the remaining lookups. Those lookups only add
+                // labels and flags and cannot turn the result into a failure.
+                luservalidation.ws_message = new PBString("");
+                luservalidation.ws_status = (PBLong)(new PBInt(0));
+                luservalidation.validated = (PBBoolean)(new PBBoolean(true));
+                IPBValue[] __args77 = new IPBValue[]
+                {
+                    (IPBValue)(lsdivision),
+                    (IPBValue)(lsdepartment)
+                };
+                nint __ref78 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                // Site-wide labels are read from the system 'S' row in sr_site_setup and are the
+                // same for every user.
+                string[] __val79 = new string[]
+                {
+                    "select t_div,t_dep     from sr_site_setup    where system_code = 'S' "
+                };
+                DBStatement __val80 = new DBStatement(new DBStatement(__val79, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
+                IPBValue[] __args81 = __args77;
+                PBDataType[] __val82 = new PBDataType[]
+                {
+                    PBDataType.DT_STRING,
+                    PBDataType.DT_STRING
+                };
+                PBSQL.Select(__ref78, __val80, (IPBValue[])null, __args81, __val82, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                lsdivision = (PBString)__args77[0];
+                lsdepartment = (PBString)__args77[1];
+                // A null or empty label falls back to the generic word, so the client always has
+                // text to show.
+                if (((bool)((bool)(PBSystemFunctions.IsNull((PBAny)lsdivision)) | (bool)(lsdivision == (PBString)(new PBString("")))))) lsdivision = new PBString("Division");
+                if (((bool)((bool)(PBSystemFunctions.IsNull((PBAny)lsdepartment)) | (bool)(lsdepartment == (PBString)(new PBString("")))))) lsdepartment = new PBString("Department");
+                luservalidation.div_name = lsdivision;
+                luservalidation.dept_name = lsdepartment;
+                IPBValue[] __args83 = new IPBValue[]
+                {
+                    (IPBValue)(lsinsure)
+                };
+                nint __ref84 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                // Reads sr_parameters with no filter, so the table is expected to hold a single
+                // row.
+                string[] __val85 = new string[]
+                {
+                    "select insurance_officer     from sr_parameters "
+                };
+                DBStatement __val86 = new DBStatement(new DBStatement(__val85, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                IPBValue[] __val87 = __args83;
+                PBDataType[] __val88 = new PBDataType[]
+                {
+                    PBDataType.DT_STRING
+                };
+                PBSQL.Select(__ref84, __val86, (IPBValue[])null, __val87, __val88, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                lsinsure = (PBString)__args83[0];
+                // notify_insurance is "Y" when any insurance officer is configured and "N"
+                // otherwise.
+                if (((bool)((bool)(PBSystemFunctions.IsNull((PBAny)lsinsure)) | (bool)(lsinsure == (PBString)(new PBString(""))))))
+                {
+                    luservalidation.notify_insurance = new PBString("N");
+                }
+                else
+                {
+                    luservalidation.notify_insurance = new PBString("Y");
+                }
+                IPBValue[] __args89 = new IPBValue[]
+                {
+                    (IPBValue)(lilogin)
+                };
+                nint __ref90 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                // Resets the failed-attempt counter after a success, again creating the row if it
+                // does not exist yet, so later failures start counting from zero.
+                string[] __val91 = new string[]
+                {
+                    "select count (*)    from sr_elrilin_ini    where upper (ini_group)= upper (",
+                    ")   and upper (ini_name)= 'TRAVELLERLOGINATTEMPTS' "
+                };
+                IPBValue[] __val92 = new IPBValue[]
+                {
+                    (IPBValue)(user_id)
+                };
+                DBStatement __val93 = new DBStatement(new DBStatement(__val91, __val92), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                IPBValue[] __args94 = new IPBValue[]
+                {
+                    (IPBValue)(user_id)
+                };
+                IPBValue[] __args95 = __args89;
+                PBDataType[] __val96 = new PBDataType[]
+                {
+                    PBDataType.DT_LONG
+                };
+                PBSQL.Select(__ref90, __val93, __args94, __args95, __val96, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                lilogin = (PBLong)__args89[0];
+                ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(false);
+                // The row is created with "0" here, not "1", because this call was a success.
+                if (((bool)(lilogin == (PBLong)(new PBInt(0)))))
+                {
+                    {
+                        nint __ref97 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                        string[] __val98 = new string[]
+                        {
+                            "insert into sr_elrilin_ini (ini_group,ini_name,ini_data)   values (",
+                            ",'TRAVELLERLOGINATTEMPTS','0')"
+                        };
+                        IPBValue[] __val99 = new IPBValue[]
+                        {
+                            (IPBValue)(user_id)
+                        };
+                        DBStatement __val100 = new DBStatement(__val98, __val99);
+                        IPBValue[] __val101 = new IPBValue[]
+                        {
+                            (IPBValue)(user_id)
+                        };
+                        PBSQL.Insert(__ref97, __val100, __val101, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                    }
+                }
+                else
+                {
+                    {
+                        nint __ref102 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                        string[] __val103 = new string[]
+                        {
+                            "update sr_elrilin_ini    set ini_data = '0'    where upper (ini_group)= upper (",
+                            ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' "
+                        };
+                        IPBValue[] __val104 = new IPBValue[]
+                        {
+                            (IPBValue)(user_id)
+                        };
+                        DBStatement __val105 = new DBStatement(__val103, __val104);
+                        IPBValue[] __val106 = new IPBValue[]
+                        {
+                            (IPBValue)(user_id)
+                        };
+                        PBSQL.Update(__ref102, __val105, __val106, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                    }
+                }
+                // The log entry is written only on success, after the counter reset.
+                c__f_rs_write_log_entry.@f_rs_write_log_entry(user_id);
+            }
+        }
+        // Both paths return the same object. On failure it holds only ws_status and ws_message.
+        return luservalidation;
+    }
+    //********************************************************************
+    //  Description     : Web service login validation
+    //********************************************************************
+    //  Arguments       : user_id [STRING]
+    //                    password [PASSWORD]
+    //********************************************************************
+}
