@@ -316,7 +316,7 @@ public class c__f_rs_act_new_timer : PBFunction_Object
       pbl_esc5_ind = (PBString) ast_param_list_h2[16];
       pbl_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
       if (pbl_rc != new PBInt(0))
-        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("System Setup Problem!"), new PBString("Action required missing for ") + pbl_service + new PBString("/") + pbl_request + new PBString("/") + pbl_function + new PBString("/") + pbl_assigns + new PBString(" Call your system administrator!"), new PBIconValue(PBIcon.Information));
+        Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new PBString("System Setup Problem!"), new PBString("Action required missing for ") + pbl_service + new PBString("/") + pbl_request + new PBString("/") + pbl_function + new PBString("/") + pbl_assigns + new PBString(" Call your system administrator!"), new PBIconValue(PBIcon.Information));
     }
     // The base timer uses the due date and due time exactly as passed in, with no offset, and is
     // written before any escalation timer. pbl_due_datetime is passed by ref, so the writer can

@@ -22,12 +22,12 @@ public partial class c__f_rs_connect_asset_transobj: PBFunction_Object
 		sat=new PBString("AssetSys");
 		tAssetTransObjNew.AutoCommit=new PBBoolean(false);
 		// Missing keys yield a single space, which the caller receives as the setting.
-		tAssetTransObjNew.LogID=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("LogID"),new PBString(" "));
-		tAssetTransObjNew.LogPass=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("LogPass"),new PBString(" "));
-		tAssetTransObjNew.DBMS=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DBMS"),new PBString(" "));
-		tAssetTransObjNew.Database=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DataBase"),new PBString(" "));
-		tAssetTransObjNew.ServerName=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("ServerName"),new PBString(" "));
-		tAssetTransObjNew.DBParm=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DBParm"),new PBString(" "));
+		tAssetTransObjNew.LogID=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("LogID"),new PBString(" "));
+		tAssetTransObjNew.LogPass=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("LogPass"),new PBString(" "));
+		tAssetTransObjNew.DBMS=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DBMS"),new PBString(" "));
+		tAssetTransObjNew.Database=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DataBase"),new PBString(" "));
+		tAssetTransObjNew.ServerName=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("ServerName"),new PBString(" "));
+		tAssetTransObjNew.DBParm=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DBParm"),new PBString(" "));
 		return tAssetTransObjNew;
 	}
 

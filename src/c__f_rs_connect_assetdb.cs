@@ -25,7 +25,7 @@ public partial class c__f_rs_connect_assetdb: PBFunction_Object
 		// This only applies if the ini file has no DBMS entry. The ProfileString call below always
 		// overwrites it, so a missing key yields " ", not "ODBC".
 		tAssetTransObjNew.DBMS=new PBString("ODBC");
-		rtn=(PBLong)Sybase.PowerBuilder.Web.PBSystemFunctions.RegistryGet(pathKey,valueKey,new PBRegistryValueTypeValue(PBRegistryValueType.String),ref path);
+		rtn=(PBLong)Sybase.PowerBuilder.PBSystemFunctions.RegistryGet(pathKey,valueKey,new PBRegistryValueTypeValue(PBRegistryValueType.String),ref path);
 		// RegistryGet returns 1 on success. On any failure an empty path is used, which makes the
 		// ini lookup below relative to the bare file name.
 		if (rtn!=(PBLong)new PBInt(1))
@@ -43,12 +43,12 @@ public partial class c__f_rs_connect_assetdb: PBFunction_Object
 		tAssetTransObjNew.AutoCommit=new PBBoolean(false);
 		// Every missing key falls back to a single space, not an empty string, so an absent
 		// setting is passed on as " ".
-		tAssetTransObjNew.LogID=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("LogID"),new PBString(" "));
-		tAssetTransObjNew.LogPass=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("LogPass"),new PBString(" "));
-		tAssetTransObjNew.DBMS=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DBMS"),new PBString(" "));
-		tAssetTransObjNew.Database=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DataBase"),new PBString(" "));
-		tAssetTransObjNew.ServerName=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("ServerName"),new PBString(" "));
-		tAssetTransObjNew.DBParm=Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DBParm"),new PBString(" "));
+		tAssetTransObjNew.LogID=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("LogID"),new PBString(" "));
+		tAssetTransObjNew.LogPass=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("LogPass"),new PBString(" "));
+		tAssetTransObjNew.DBMS=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DBMS"),new PBString(" "));
+		tAssetTransObjNew.Database=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DataBase"),new PBString(" "));
+		tAssetTransObjNew.ServerName=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("ServerName"),new PBString(" "));
+		tAssetTransObjNew.DBParm=Sybase.PowerBuilder.PBSystemFunctions.ProfileString(assetpath,sat,new PBString("DBParm"),new PBString(" "));
 		return tAssetTransObjNew;
 	}
 

@@ -57,24 +57,24 @@ public class c__f_rs_create_elrilin_link : PBFunction_Object
 
         // Any previous link file is deleted first, because the open below appends. Without the
         // delete, repeated calls would stack sections in the same file.
-        if((bool)(Sybase.PowerBuilder.Web.PBSystemFunctions.FileExists(ls_filename_in) == new PBBoolean(true)))
+        if((bool)(Sybase.PowerBuilder.PBSystemFunctions.FileExists(ls_filename_in) == new PBBoolean(true)))
         {
-            Sybase.PowerBuilder.Web.PBSystemFunctions.FileDelete(ls_filename_in);
+            Sybase.PowerBuilder.PBSystemFunctions.FileDelete(ls_filename_in);
         }
 
         // The file is opened for line-mode writes, so each FileWrite call writes one line.
-        ln_fileid = Sybase.PowerBuilder.Web.PBSystemFunctions.FileOpen(ls_filename_in, new PBFileModeValue(PBFileMode.LineMode), new PBFileAccessValue(PBFileAccess.Write), new PBFileLockValue(PBFileLock.LockWrite), new PBWriteModeValue(PBWriteMode.Append));
+        ln_fileid = Sybase.PowerBuilder.PBSystemFunctions.FileOpen(ls_filename_in, new PBFileModeValue(PBFileMode.LineMode), new PBFileAccessValue(PBFileAccess.Write), new PBFileLockValue(PBFileLock.LockWrite), new PBWriteModeValue(PBWriteMode.Append));
 
         // Write details
-        Sybase.PowerBuilder.Web.PBSystemFunctions.FileWrite(ln_fileid, new PBString("[ElrilinCRM]"));
+        Sybase.PowerBuilder.PBSystemFunctions.FileWrite(ln_fileid, new PBString("[ElrilinCRM]"));
         // A worked example: request 12 with action 0 writes RequestID=12, ActionID=0 and
         // Start=ReqSummary.
-        Sybase.PowerBuilder.Web.PBSystemFunctions.FileWrite(ln_fileid, new PBString("RequestID=") + Sybase.PowerBuilder.PBSystemFunctions.String(ln_request_id));
-        Sybase.PowerBuilder.Web.PBSystemFunctions.FileWrite(ln_fileid, new PBString("ActionID=") + Sybase.PowerBuilder.PBSystemFunctions.String(ln_action_id));
-        Sybase.PowerBuilder.Web.PBSystemFunctions.FileWrite(ln_fileid, new PBString("Start=") + ls_start);
+        Sybase.PowerBuilder.PBSystemFunctions.FileWrite(ln_fileid, new PBString("RequestID=") + Sybase.PowerBuilder.PBSystemFunctions.String(ln_request_id));
+        Sybase.PowerBuilder.PBSystemFunctions.FileWrite(ln_fileid, new PBString("ActionID=") + Sybase.PowerBuilder.PBSystemFunctions.String(ln_action_id));
+        Sybase.PowerBuilder.PBSystemFunctions.FileWrite(ln_fileid, new PBString("Start=") + ls_start);
 
         // Close file
-        Sybase.PowerBuilder.Web.PBSystemFunctions.FileClose(ln_fileid);
+        Sybase.PowerBuilder.PBSystemFunctions.FileClose(ln_fileid);
 
         // Set RTN
         

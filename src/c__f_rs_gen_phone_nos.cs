@@ -2,7 +2,7 @@
 public class c__f_rs_gen_phone_nos : Sybase.PowerBuilder.PBFunction_Object
 {
     [Sybase.PowerBuilder.PBFunctionAttribute("f_rs_gen_phone_nos", Sybase.PowerBuilder.PBModifier.PUBLIC, Sybase.PowerBuilder.PBFunctionType.GLOBAL_FUNCTION)]
-    public static ralririx.c__st_rs_code_ret f_rs_gen_phone_nos(Sybase.PowerBuilder.PBLong a_req_id, Sybase.PowerBuilder.PBLong a_name_id)
+    public static c__st_rs_code_ret f_rs_gen_phone_nos(Sybase.PowerBuilder.PBLong a_req_id, Sybase.PowerBuilder.PBLong a_name_id)
     {
         var lb_found = Sybase.PowerBuilder.PBLong.DefaultValue;
         var ll_req_id = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -14,7 +14,7 @@ public class c__f_rs_gen_phone_nos : Sybase.PowerBuilder.PBFunction_Object
         var ll_num_pnos = Sybase.PowerBuilder.PBLong.DefaultValue;
         var ls_phone_no = Sybase.PowerBuilder.PBString.DefaultValue;
         var ls_phone_nos = new Sybase.PowerBuilder.PBUnboundedStringArray();
-        var lstr_ret = new ralririx.c__st_rs_code_ret(null);
+        var lstr_ret = new c__st_rs_code_ret(null);
         Sybase.PowerBuilder.DB.DBCursor dwc_1 = null;
         Sybase.PowerBuilder.IPBValue[] lv_into;
 
@@ -27,7 +27,7 @@ public class c__f_rs_gen_phone_nos : Sybase.PowerBuilder.PBFunction_Object
         if ((Sybase.PowerBuilder.PBBoolean)(ll_name_id != new Sybase.PowerBuilder.PBInt(0)))
         {
             lv_into = new Sybase.PowerBuilder.IPBValue[] { ls_phone_no };
-            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.SessionThis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select mobile_no     from sr_new_name    where name_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { ll_name_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ll_name_id }, lv_into, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, ralririx.c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.SessionThis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select mobile_no     from sr_new_name    where name_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { ll_name_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ll_name_id }, lv_into, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
             ls_phone_no = (Sybase.PowerBuilder.PBString)lv_into[0];
             // A null or empty mobile number is skipped, so the result can be empty when the
             // traveller has none.
@@ -42,11 +42,11 @@ public class c__f_rs_gen_phone_nos : Sybase.PowerBuilder.PBFunction_Object
             // request id.
             if ((Sybase.PowerBuilder.DB.DBCursor)(dwc_1) == null)
             {
-                dwc_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { "   select name_id    from sr_req_names    where request_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { ll_req_id }, ralririx.c__traveller.GetCurrentApplication().sqlca);
+                dwc_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { "   select name_id    from sr_req_names    where request_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { ll_req_id }, c__traveller.GetCurrentApplication().sqlca);
             }
             if ((Sybase.PowerBuilder.DB.DBCursor)(dwc_1) == null)
             {
-                dwc_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { "   select name_id    from sr_req_names    where request_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { ll_req_id }, ralririx.c__traveller.GetCurrentApplication().sqlca);
+                dwc_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { "   select name_id    from sr_req_names    where request_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { ll_req_id }, c__traveller.GetCurrentApplication().sqlca);
             }
             Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.SessionThis, dwc_1);
             ll_idx = new Sybase.PowerBuilder.PBInt(0);
@@ -59,7 +59,7 @@ public class c__f_rs_gen_phone_nos : Sybase.PowerBuilder.PBFunction_Object
                 Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.SessionThis, (Sybase.PowerBuilder.DB.DBDeclaration)(dwc_1), new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.LONG }, lv_into);
                 ll_name_id = (Sybase.PowerBuilder.PBLong)lv_into[0];
                 // lb_found carries the SQLCode, so zero means a row was fetched.
-                lb_found = ralririx.c__traveller.GetCurrentApplication().sqlca.SQLCode;
+                lb_found = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 if ((Sybase.PowerBuilder.PBBoolean)(lb_found == new Sybase.PowerBuilder.PBInt(0)))
                 {
                     ll_idx = ll_idx + new Sybase.PowerBuilder.PBInt(1);
@@ -86,7 +86,7 @@ public class c__f_rs_gen_phone_nos : Sybase.PowerBuilder.PBFunction_Object
                 ls_phone_no = new Sybase.PowerBuilder.PBString("");
 
                 lv_into = new Sybase.PowerBuilder.IPBValue[] { ls_phone_no };
-                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.SessionThis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select mobile_no     from sr_new_name    where name_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { ll_nidx }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ll_nidx }, lv_into, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, ralririx.c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.SessionThis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select mobile_no     from sr_new_name    where name_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { ll_nidx }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ll_nidx }, lv_into, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
                 ls_phone_no = (Sybase.PowerBuilder.PBString)lv_into[0];
                 if ((Sybase.PowerBuilder.PBBoolean)(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_phone_no) | (ls_phone_no == new Sybase.PowerBuilder.PBString("")))))
                 {

@@ -13,7 +13,7 @@ public class c__f_rs_gen_send_sms : Sybase.PowerBuilder.PBFunction_Object
         var ll_sequence_from = Sybase.PowerBuilder.PBBoolean.DefaultValue;
 
         // Body...
-        Sybase.PowerBuilder.Web.PBSystemFunctions.SetPointer(new Sybase.PowerBuilder.PBPointerValue(Sybase.PowerBuilder.PBPointer.HOURGLASS));
+        Sybase.PowerBuilder.PBSystemFunctions.SetPointer(new Sybase.PowerBuilder.PBPointerValue(Sybase.PowerBuilder.PBPointer.HOURGLASS));
 
 
         ls_phone_no = a_phone_no.Copy();
@@ -23,7 +23,7 @@ public class c__f_rs_gen_send_sms : Sybase.PowerBuilder.PBFunction_Object
 
         // The number, text and sender are passed through unchanged; the false set above is always
         // replaced by this result.
-        ll_sequence_from = ralririx.c__f_rs_send_sms_messagenet.f_rs_send_sms_messagenet(ls_phone_no, ls_msg, ls_from);
+        ll_sequence_from = c__f_rs_send_sms_messagenet.f_rs_send_sms_messagenet(ls_phone_no, ls_msg, ls_from);
         return ll_sequence_from;
     }
 }

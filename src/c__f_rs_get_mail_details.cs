@@ -17,7 +17,7 @@ public class c__f_rs_get_mail_details : global::Sybase.PowerBuilder.PBFunction_O
     global::Sybase.PowerBuilder.PBString local_ls_which_user = global::Sybase.PowerBuilder.PBString.DefaultValue;
 
     // The hourglass pointer is set here and never restored in this function.
-    global::Sybase.PowerBuilder.Web.PBSystemFunctions.SetPointer(new global::Sybase.PowerBuilder.PBPointerValue(global::Sybase.PowerBuilder.PBPointer.HourGlass));
+    global::Sybase.PowerBuilder.PBSystemFunctions.SetPointer(new global::Sybase.PowerBuilder.PBPointerValue(global::Sybase.PowerBuilder.PBPointer.HourGlass));
     global::Sybase.PowerBuilder.IPBValue[] OutParam_ls_use_local_ini = new global::Sybase.PowerBuilder.IPBValue[] {
 		local_ls_use_local_ini};
     global::System.IntPtr nrtSession1 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
@@ -63,11 +63,11 @@ public class c__f_rs_get_mail_details : global::Sybase.PowerBuilder.PBFunction_O
       // that already ends in a backslash produces a doubled separator.
       local_ls_mail_profile_location = local_ls_mail_ini_file_location + new global::Sybase.PowerBuilder.PBString(@"\") + local_ls_which_user + new global::Sybase.PowerBuilder.PBString(".ini");
 
-      if ((bool)global::Sybase.PowerBuilder.Web.PBSystemFunctions.FileExists(local_ls_mail_profile_location)) {
+      if ((bool)global::Sybase.PowerBuilder.PBSystemFunctions.FileExists(local_ls_mail_profile_location)) {
         // ProfileString returns the "" default when the MailDetails section or key is absent. An
         // empty name then triggers the message box below.
-        local_s_mail_profile_name = global::Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_mail_profile_location, new global::Sybase.PowerBuilder.PBString("MailDetails"), new global::Sybase.PowerBuilder.PBString("Profile"), new global::Sybase.PowerBuilder.PBString(""));
-        local_s_mail_profile_password = global::Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_mail_profile_location, new global::Sybase.PowerBuilder.PBString("MailDetails"), new global::Sybase.PowerBuilder.PBString("Password"), new global::Sybase.PowerBuilder.PBString(""));
+        local_s_mail_profile_name = global::Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_mail_profile_location, new global::Sybase.PowerBuilder.PBString("MailDetails"), new global::Sybase.PowerBuilder.PBString("Profile"), new global::Sybase.PowerBuilder.PBString(""));
+        local_s_mail_profile_password = global::Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_mail_profile_location, new global::Sybase.PowerBuilder.PBString("MailDetails"), new global::Sybase.PowerBuilder.PBString("Password"), new global::Sybase.PowerBuilder.PBString(""));
       } else {
         // Only the name is set to null, so the closing check reports the missing file. The
         // password keeps its default, and there is no fallback to SR_PARAMETERS on this path.
@@ -149,7 +149,7 @@ public class c__f_rs_get_mail_details : global::Sybase.PowerBuilder.PBFunction_O
     // This check covers all three sources. A null or empty name warns the user, yet the returned
     // structure still carries that null or empty value.
     if ((bool)(global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((global::Sybase.PowerBuilder.PBAny)lstr_details.s_mail_profile_name) | global::Sybase.PowerBuilder.PBSystemFunctions.Len(lstr_details.s_mail_profile_name) < (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(1))) {
-      global::Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new global::Sybase.PowerBuilder.PBString("Mail Error."), new global::Sybase.PowerBuilder.PBString(@"Unable to find a Mail Profile Name, Mail will not be sent. Please contact Support."), new global::Sybase.PowerBuilder.PBIconValue(global::Sybase.PowerBuilder.PBIcon.StopSign));
+      global::Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new global::Sybase.PowerBuilder.PBString("Mail Error."), new global::Sybase.PowerBuilder.PBString(@"Unable to find a Mail Profile Name, Mail will not be sent. Please contact Support."), new global::Sybase.PowerBuilder.PBIconValue(global::Sybase.PowerBuilder.PBIcon.StopSign));
     }
     return lstr_details;
   }

@@ -1,6 +1,6 @@
 using System;
 using Sybase.PowerBuilder;
-using PBWebFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
+using PBWebFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [PBGroupAttribute("f_rs_web_service", PBGroupType.Function, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 public class c__f_rs_web_service : PBFunction_Object

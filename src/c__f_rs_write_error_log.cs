@@ -16,12 +16,12 @@ public class c__f_rs_write_error_log : PBFunction_Object
 		PBString ls_datetime = (PBString) "[" + PBSystemFunctions.String((PBAny) PBSystemFunctions.Today()) + (PBString) " " + PBSystemFunctions.String((PBAny) PBSystemFunctions.Now()) + (PBString) "] " + error_message;
 		// Opens the relative file name in line mode for appending, with a write lock held until
 		// FileClose.
-		li_file = Sybase.PowerBuilder.Web.PBSystemFunctions.FileOpen((PBString) "ralririx.log", new PBFileModeValue(PBFileMode.LineMode), new PBFileAccessValue(PBFileAccess.Write), new PBFileLockValue(PBFileLock.LockWrite), new PBWriteModeValue(PBWriteMode.Append));
+		li_file = Sybase.PowerBuilder.PBSystemFunctions.FileOpen((PBString) "ralririx.log", new PBFileModeValue(PBFileMode.LineMode), new PBFileAccessValue(PBFileAccess.Write), new PBFileLockValue(PBFileLock.LockWrite), new PBWriteModeValue(PBWriteMode.Append));
 		// If the open fails, the message is dropped without a retry or any report.
 		if (li_file == (PBInt) (-1))
 			return;
-		Sybase.PowerBuilder.Web.PBSystemFunctions.FileWrite(li_file, ls_datetime);
-		Sybase.PowerBuilder.Web.PBSystemFunctions.FileClose(li_file);
+		Sybase.PowerBuilder.PBSystemFunctions.FileWrite(li_file, ls_datetime);
+		Sybase.PowerBuilder.PBSystemFunctions.FileClose(li_file);
 	}
 	public c__f_rs_write_error_log()
 	{

@@ -100,10 +100,10 @@ public class c__f_setup_propsys_transaction : PBFunction_Object
         }
 
         // Get Encryption indicator
-        local_ls_encrypted = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("Encrypted"), new PBString("N"));
+        local_ls_encrypted = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("Encrypted"), new PBString("N"));
 
         // Get data access settings, decrypt if required.
-        local_ls_password = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("LogID"), new PBString(" "));
+        local_ls_password = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("LogID"), new PBString(" "));
         if ((bool)(local_ls_encrypted == new PBString("Y")))
         {
             local_ll_sqlca.LogID = local_vl_cst_encryptor.of_decrypt(local_ls_password, local_ls_key);
@@ -113,7 +113,7 @@ public class c__f_setup_propsys_transaction : PBFunction_Object
             local_ll_sqlca.LogID = local_ls_password;
         }
 
-        local_ls_password = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("LogPass"), new PBString(" "));
+        local_ls_password = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("LogPass"), new PBString(" "));
         if ((bool)(local_ls_encrypted == new PBString("Y")))
         {
             local_ll_sqlca.LogPass = local_vl_cst_encryptor.of_decrypt(local_ls_password, local_ls_key);
@@ -123,10 +123,10 @@ public class c__f_setup_propsys_transaction : PBFunction_Object
             local_ll_sqlca.LogPass = local_ls_password;
         }
 
-        local_ll_sqlca.DBMS = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DBMS"), new PBString(" "));
-        local_ll_sqlca.Database = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DataBase"), new PBString(" "));
-        local_ll_sqlca.ServerName = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("ServerName"), new PBString(" "));
-        local_ls_password = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DBParm"), new PBString(" "));
+        local_ll_sqlca.DBMS = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DBMS"), new PBString(" "));
+        local_ll_sqlca.Database = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DataBase"), new PBString(" "));
+        local_ll_sqlca.ServerName = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("ServerName"), new PBString(" "));
+        local_ls_password = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DBParm"), new PBString(" "));
         if ((bool)(local_ls_encrypted == new PBString("Y")))
         {
             local_ll_sqlca.DBParm = local_vl_cst_encryptor.of_decrypt(local_ls_password, local_ls_key);

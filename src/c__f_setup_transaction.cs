@@ -28,13 +28,13 @@ public class c__f_setup_transaction : PBFunction_Object
         local_ls_ini_file = new PBString("c:\\visiondb.ini");
 
         // Get section details from ini file
-        local_ls_ini_section = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, new PBString("Databases"), new PBString("db1"), new PBString(" "));
+        local_ls_ini_section = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, new PBString("Databases"), new PBString("db1"), new PBString(" "));
 
         // Get Encryption indicator
-        local_ls_encrypted = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("Encrypted"), new PBString("N"));
+        local_ls_encrypted = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("Encrypted"), new PBString("N"));
 
         // Get data access settings, decrypt if required.
-        local_ls_password = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("LogID"), new PBString(" "));
+        local_ls_password = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("LogID"), new PBString(" "));
         if ((bool)(local_ls_encrypted == new PBString("Y")))
         {
             c__traveller.GetCurrentApplication().sqlca.LogID = local_vl_cst_encryptor.of_decrypt(local_ls_password, local_ls_key);
@@ -44,7 +44,7 @@ public class c__f_setup_transaction : PBFunction_Object
             c__traveller.GetCurrentApplication().sqlca.LogID = local_ls_password;
         }
 
-        local_ls_password = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("LogPass"), new PBString(" "));
+        local_ls_password = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("LogPass"), new PBString(" "));
         if ((bool)(local_ls_encrypted == new PBString("Y")))
         {
             c__traveller.GetCurrentApplication().sqlca.LogPass = local_vl_cst_encryptor.of_decrypt(local_ls_password, local_ls_key);
@@ -54,10 +54,10 @@ public class c__f_setup_transaction : PBFunction_Object
             c__traveller.GetCurrentApplication().sqlca.LogPass = local_ls_password;
         }
 
-        c__traveller.GetCurrentApplication().sqlca.DBMS = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DBMS"), new PBString(" "));
-        c__traveller.GetCurrentApplication().sqlca.Database = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DataBase"), new PBString(" "));
-        c__traveller.GetCurrentApplication().sqlca.ServerName = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("ServerName"), new PBString(" "));
-        local_ls_password = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DBParm"), new PBString(" "));
+        c__traveller.GetCurrentApplication().sqlca.DBMS = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DBMS"), new PBString(" "));
+        c__traveller.GetCurrentApplication().sqlca.Database = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DataBase"), new PBString(" "));
+        c__traveller.GetCurrentApplication().sqlca.ServerName = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("ServerName"), new PBString(" "));
+        local_ls_password = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(local_ls_ini_file, local_ls_ini_section, new PBString("DBParm"), new PBString(" "));
         if ((bool)(local_ls_encrypted == new PBString("Y")))
         {
             c__traveller.GetCurrentApplication().sqlca.DBParm = local_vl_cst_encryptor.of_decrypt(local_ls_password, local_ls_key);

@@ -113,7 +113,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             {
                 // A failure is reported and only that comment's update is rolled back. The loop
                 // goes on, so earlier commits stay and later comments are still attempted.
-                Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("Error"), new PBString("Error updating action comments with action id ") + ls_action_id, new PBIconValue(PBIcon.Exclamation));
+                Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new PBString("Error"), new PBString("Error updating action comments with action id ") + ls_action_id, new PBIconValue(PBIcon.Exclamation));
                 PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }

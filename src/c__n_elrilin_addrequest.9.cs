@@ -122,23 +122,23 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		}
 		// Credentials are read as plain text unless the section sets Encrypted=Y. The same flag
 		// governs LogID, LogPass and DBParm.
-		ls_enc = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "Encrypted", "N");
-		ls_value = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "LogID", " ");
+		ls_enc = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "Encrypted", "N");
+		ls_value = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "LogID", " ");
 		if (ls_enc == ("Y")) {
 			proptransobj.LogID = ls_encrypt.of_decrypt(ls_value, ls_key);
 		} else {
 			proptransobj.LogID = ls_value;
 		}
-		ls_value = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "LogPass", " ");
+		ls_value = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "LogPass", " ");
 		if (ls_enc == ("Y")) {
 			proptransobj.LogPass = ls_encrypt.of_decrypt(ls_value, ls_key);
 		} else {
 			proptransobj.LogPass = ls_value;
 		}
-		proptransobj.DBMS = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "DBMS", " ");
-		proptransobj.Database = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "DataBase", " ");
-		proptransobj.ServerName = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "ServerName", " ");
-		ls_value = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "DBParm", " ");
+		proptransobj.DBMS = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "DBMS", " ");
+		proptransobj.Database = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "DataBase", " ");
+		proptransobj.ServerName = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "ServerName", " ");
+		ls_value = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_db_profile, ls_db, "DBParm", " ");
 		if (ls_enc == "Y") {
 			proptransobj.DBParm = ls_encrypt.of_decrypt(ls_value, ls_key);
 		} else {

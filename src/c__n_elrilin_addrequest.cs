@@ -359,7 +359,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                 s_mailout = proptransobj.SyntaxFromSQL(s_syntax, (PBString) "Style(Type=Form)", ref s_err);
                 if (PBSystemFunctions.Len(s_err) > (PBLong) (0))
                 {
-                    Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((PBString) "Property Integration Error", s_err);
+                    Sybase.PowerBuilder.PBSystemFunctions.MessageBox((PBString) "Property Integration Error", s_err);
                 }
                 else
                 {
@@ -368,7 +368,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                     ds_prop.Create(s_mailout, ref s_err);
                     if (PBSystemFunctions.Len(s_err) > (PBLong) (0))
                     {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((PBString) "Property Integration Error", s_err);
+                        Sybase.PowerBuilder.PBSystemFunctions.MessageBox((PBString) "Property Integration Error", s_err);
                     }
                 }
                 ds_prop.SetTransObject(proptransobj);
@@ -462,7 +462,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                 s_mailout = proptransobj.SyntaxFromSQL(s_syntax, (PBString) "Style(Type=Form)", ref s_err);
                 if (PBSystemFunctions.Len(s_err) > (PBLong) (0))
                 {
-                    Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((PBString) "Property Integration Error", s_err);
+                    Sybase.PowerBuilder.PBSystemFunctions.MessageBox((PBString) "Property Integration Error", s_err);
                 }
                 else
                 {
@@ -471,7 +471,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                     ds_prop.Create(s_mailout, ref s_err);
                     if (PBSystemFunctions.Len(s_err) > (PBLong) (0))
                     {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((PBString) "Property Integration Error", s_err);
+                        Sybase.PowerBuilder.PBSystemFunctions.MessageBox((PBString) "Property Integration Error", s_err);
                     }
                 }
                 ds_prop.SetTransObject(proptransobj);

@@ -1,7 +1,7 @@
 using System;
 
 [Sybase.PowerBuilder.PBGroup("nvo_name_search", Sybase.PowerBuilder.PBGroupType.NVO, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl")]
-public class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject {
+public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject {
     [Sybase.PowerBuilder.PBVariable(Sybase.PowerBuilder.VariableTypeKind.Instance, "proptransobj", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.Default, "")]
     public Sybase.PowerBuilder.PBTransaction proptransobj;
     [Sybase.PowerBuilder.PBVariable(Sybase.PowerBuilder.VariableTypeKind.Instance, "il_name_ctr", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.Default, "")]

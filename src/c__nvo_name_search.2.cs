@@ -1,6 +1,6 @@
 using Sybase.PowerBuilder;
 
-public class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
+public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
 {
 	
 	//##########################################################################

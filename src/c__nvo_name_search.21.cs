@@ -357,14 +357,14 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
                 ls_sql_syntax = (ls_sql_syntax + new Sybase.PowerBuilder.PBString("propdesc1 like '") + ls_street_temp + new Sybase.PowerBuilder.PBString("' AND ") + new Sybase.PowerBuilder.PBString("propdesc2 = '") + ls_locality + new Sybase.PowerBuilder.PBString("'"));
                 ls_syntax = proptransobj.SyntaxFromSQL(ls_sql_syntax, new Sybase.PowerBuilder.PBString("Style(Type=Form)"), ref ls_errors);
                 if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                    Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                    Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                 }
                 else {
                     ls_errors = new Sybase.PowerBuilder.PBString("");
                     lds_prop = ((Sybase.PowerBuilder.PBDataStore)(this.CreateInstance(typeof(Sybase.PowerBuilder.PBDataStore))));
                     lds_prop.Create(ls_syntax, ref ls_errors);
                     if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                        Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                     }
                 }
                 lds_prop.SetTransObject(proptransobj);
@@ -473,14 +473,14 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
                 ls_sql_syntax = (ls_sql_syntax + new Sybase.PowerBuilder.PBString("assess_property_address like '") + ls_street_temp + new Sybase.PowerBuilder.PBString("' AND ") + new Sybase.PowerBuilder.PBString("assess_property_locality = '") + ls_locality + new Sybase.PowerBuilder.PBString("'"));
                 ls_syntax = proptransobj.SyntaxFromSQL(ls_sql_syntax, new Sybase.PowerBuilder.PBString("Style(Type=Form)"), ref ls_errors);
                 if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                    Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                    Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                 }
                 else {
                     ls_errors = new Sybase.PowerBuilder.PBString("");
                     lds_prop = ((Sybase.PowerBuilder.PBDataStore)(this.CreateInstance(typeof(Sybase.PowerBuilder.PBDataStore))));
                     lds_prop.Create(ls_syntax, ref ls_errors);
                     if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                        Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                     }
                 }
                 lds_prop.SetTransObject(proptransobj);
@@ -596,14 +596,14 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
                 ls_sql_syntax = (ls_sql_syntax + new Sybase.PowerBuilder.PBString("Upper(suburb) like '") + ls_locality + new Sybase.PowerBuilder.PBString("' AND ") + new Sybase.PowerBuilder.PBString("Upper(street) like '") + ls_street_pattern + new Sybase.PowerBuilder.PBString("'"));
                 ls_syntax = proptransobj.SyntaxFromSQL(ls_sql_syntax, new Sybase.PowerBuilder.PBString("Style(Type=Form)"), ref ls_errors);
                 if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                    Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                    Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                 }
                 else {
                     ls_errors = new Sybase.PowerBuilder.PBString("");
                     lds_prop = ((Sybase.PowerBuilder.PBDataStore)(this.CreateInstance(typeof(Sybase.PowerBuilder.PBDataStore))));
                     lds_prop.Create(ls_syntax, ref ls_errors);
                     if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                        Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                     }
                 }
                 lds_prop.SetTransObject(proptransobj);
@@ -655,14 +655,14 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
                 ls_sql_syntax = (ls_sql_syntax + new Sybase.PowerBuilder.PBString("Upper(l.SUBURBNAME) like '") + ls_locality + new Sybase.PowerBuilder.PBString("' AND ") + new Sybase.PowerBuilder.PBString("Upper(s.streetname) like '") + ls_street_pattern + new Sybase.PowerBuilder.PBString("'"));
                 ls_syntax = proptransobj.SyntaxFromSQL(ls_sql_syntax, new Sybase.PowerBuilder.PBString("Style(Type=Form)"), ref ls_errors);
                 if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                    Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                    Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                 }
                 else {
                     ls_errors = new Sybase.PowerBuilder.PBString("");
                     lds_prop = ((Sybase.PowerBuilder.PBDataStore)(this.CreateInstance(typeof(Sybase.PowerBuilder.PBDataStore))));
                     lds_prop.Create(ls_syntax, ref ls_errors);
                     if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                        Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                     }
                 }
                 lds_prop.SetTransObject(proptransobj);
@@ -703,14 +703,14 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
                 ls_sql_syntax = (ls_sql_syntax + new Sybase.PowerBuilder.PBString("Upper(l.Name) like '") + ls_locality + new Sybase.PowerBuilder.PBString("' AND ") + new Sybase.PowerBuilder.PBString("s.Name like '") + ls_street_pattern + new Sybase.PowerBuilder.PBString("'"));
                 ls_syntax = proptransobj.SyntaxFromSQL(ls_sql_syntax, new Sybase.PowerBuilder.PBString("Style(Type=Form)"), ref ls_errors);
                 if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                    Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                    Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                 }
                 else {
                     ls_errors = new Sybase.PowerBuilder.PBString("");
                     lds_prop = ((Sybase.PowerBuilder.PBDataStore)(this.CreateInstance(typeof(Sybase.PowerBuilder.PBDataStore))));
                     lds_prop.Create(ls_syntax, ref ls_errors);
                     if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                        Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                     }
                 }
                 lds_prop.SetTransObject(proptransobj);
@@ -753,14 +753,14 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
                 ls_sql_syntax = (ls_sql_syntax + new Sybase.PowerBuilder.PBString("Upper(l.Locality) like '") + ls_locality + new Sybase.PowerBuilder.PBString("' AND ") + new Sybase.PowerBuilder.PBString("s.Name like '") + ls_street_pattern + new Sybase.PowerBuilder.PBString("' AND t.Type like '") + ls_type + new Sybase.PowerBuilder.PBString("'"));
                 ls_syntax = proptransobj.SyntaxFromSQL(ls_sql_syntax, new Sybase.PowerBuilder.PBString("Style(Type=Form)"), ref ls_errors);
                 if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                    Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                    Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                 }
                 else {
                     ls_errors = new Sybase.PowerBuilder.PBString("");
                     lds_prop = ((Sybase.PowerBuilder.PBDataStore)(this.CreateInstance(typeof(Sybase.PowerBuilder.PBDataStore))));
                     lds_prop.Create(ls_syntax, ref ls_errors);
                     if ((Sybase.PowerBuilder.PBSystemFunctions.Len(ls_errors) > ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))) {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
+                        Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Property Integration Error"), ls_errors);
                     }
                 }
                 lds_prop.SetTransObject(proptransobj);

@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 
 [PBGroupAttribute("nvo_name_search", (PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
-public class c__nvo_name_search : PBNonVisualObject
+public partial class c__nvo_name_search : PBNonVisualObject
 {
 
     [PBFunctionAttribute("of_build_suffix", (PBModifier)0, (PBFunctionType)4)]

@@ -562,9 +562,9 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			}
 		}
 		//TRACE: ls_encrypted=ProfileString(ls_inifile, ls_use_system, "Encrypted", "N")
-		ls_encrypted = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("Encrypted"), new PBString("N"));
+		ls_encrypted = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("Encrypted"), new PBString("N"));
 		//TRACE: ls_pass=ProfileString(ls_inifile, ls_use_system, "LogID", " ")
-		ls_pass = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("LogID"), new PBString(" "));
+		ls_pass = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("LogID"), new PBString(" "));
 		//TRACE: if ls_encrypted = "Y" then
 		if ((bool)(ls_encrypted == new PBString("Y")))
 		{
@@ -578,7 +578,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			//TRACE: end if
 		}
 		//TRACE: ls_pass = ProfileString(ls_inifile, ls_use_system, "LogPass", " ")
-		ls_pass = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("LogPass"), new PBString(" "));
+		ls_pass = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("LogPass"), new PBString(" "));
 		//TRACE: if ls_encrypted = "Y" then
 		if ((bool)(ls_encrypted == new PBString("Y")))
 		{
@@ -592,13 +592,13 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			//TRACE: end if
 		}
 		//TRACE: proptransobj2.DBMS = ProfileString(ls_inifile, ls_use_system, "DBMS", " ")
-		proptransobj2.DBMS = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("DBMS"), new PBString(" "));
+		proptransobj2.DBMS = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("DBMS"), new PBString(" "));
 		//TRACE: proptransobj2.Database = ProfileString(ls_inifile, ls_use_system, "DataBase", " ")
-		proptransobj2.Database = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("DataBase"), new PBString(" "));
+		proptransobj2.Database = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("DataBase"), new PBString(" "));
 		//TRACE: proptransobj2.ServerName = ProfileString(ls_inifile, ls_use_system, "ServerName", " ")
-		proptransobj2.ServerName = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("ServerName"), new PBString(" "));
+		proptransobj2.ServerName = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("ServerName"), new PBString(" "));
 		//TRACE: ls_pass = ProfileString(ls_inifile, ls_use_system, "DBParm", " ")
-		ls_pass = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("DBParm"), new PBString(" "));
+		ls_pass = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_inifile, ls_use_system, new PBString("DBParm"), new PBString(" "));
 		//TRACE: if ls_encrypted = "Y" then
 		if ((bool)(ls_encrypted == new PBString("Y")))
 		{

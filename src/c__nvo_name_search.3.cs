@@ -4,7 +4,7 @@ using System.Web.UI;
 using Sybase.PowerBuilder;
 
 [PBGroup("nvo_name_search",PBGroupType.UserObject,"c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl",null)]
-public class c__nvo_name_search : PBNonVisualObject
+public partial class c__nvo_name_search : PBNonVisualObject
 {
 	[PBVariable(VariableTypeKind.InstanceVariable,"proptransobj",null,"nvo_name_search",null,null,PBModifier.None,"")] 
 	public Sybase.PowerBuilder.PBTransaction proptransobj;

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("nvo_search", PBGroupType.PB_NVO, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
-public class c__nvo_search : PBNonVisualObject
+public partial class c__nvo_search : PBNonVisualObject
 {
 	[PBVariable(VariableTypeKind.PB_INSTANCEVARIABLE, "il_limit", null, "nvo_search", null, null, PBModifier.PB_UNDEFINED, "")]
 	public PBLong il_limit;

@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 [PBGroup("nvo_search", PBGroupType.Object, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl")]
-public class c__nvo_search : PBNonVisualObject {
+public partial class c__nvo_search : PBNonVisualObject {
     [PBVariable(VariableTypeKind.Instance, @"il_limit", null, "nvo_search", null, null, PBModifier.Empty, "")]
     public PBLong il_limit;
     [PBVariable(VariableTypeKind.Instance, @"istr_property_sys", null, "nvo_search", null, null, PBModifier.Empty, "")]

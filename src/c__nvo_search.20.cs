@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 [Sybase.PowerBuilder.PBGroupAttribute ("nvo_search", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl")]
-public class c__nvo_search:PBNonVisualObject
+public partial class c__nvo_search:PBNonVisualObject
 {
 	[Sybase.PowerBuilder.PBVariableAttribute ((Sybase.PowerBuilder.VariableTypeKind)2, "proptransobj", null)]
 	public PBTransaction proptransobj;

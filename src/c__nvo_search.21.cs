@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.DB;
 using System;
 
 [PBGroup("nvo_search", PBGroupType.CSType, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
-public class c__nvo_search : PBNonVisualObject 
+public partial class c__nvo_search : PBNonVisualObject 
 {
 	[PBVariable(VariableTypeKind.Instance, "proptransobj", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBTransaction proptransobj;

@@ -11,7 +11,7 @@ using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("nvo_search", PBGroupType.NVO, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
-public class c__nvo_search : PBNonVisualObject
+public partial class c__nvo_search : PBNonVisualObject
 {
 	[PBVariable(VariableTypeKind.Instance, "proptransobj", null, "nvo_search", null, null, PBModifier.Public, "")]
 	public PBTransaction proptransobj;

@@ -8,7 +8,7 @@ using Sybase.PowerBuilder.Web;
 /// proptransobj.
 /// </summary>
 [PBGroup("nvo_search", PBGroupType.NonVisualObject, @"c:\devt\travelapp\belnenor\velsavik.pbl", null)]
-public class c__nvo_search : PBNonVisualObject
+public partial class c__nvo_search : PBNonVisualObject
 {
 	[PBVariable(VariableTypeKind.InstanceVariable, "proptransobj", null, "nvo_search", null, null, PBModifier.Default, "")]
 	public PBTransaction proptransobj;

@@ -131,8 +131,8 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 
 		// When Encrypted is "Y", LogID, LogPass and DBParm are decrypted with ls_key. DBMS,
 		// Database and ServerName are always read as plain text.
-		ls_encrypted = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "Encrypted", "N");
-		ls_logid = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "LogID", " ");
+		ls_encrypted = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "Encrypted", "N");
+		ls_logid = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "LogID", " ");
 		if (ls_encrypted == "Y")
 		{
 			proptransobj.LogID = (PBString)luo_encrypt.of_decrypt(ls_logid, ls_key);
@@ -141,7 +141,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			proptransobj.LogID = ls_logid;
 		}
-		ls_logid = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "LogPass", " ");
+		ls_logid = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "LogPass", " ");
 		if (ls_encrypted == "Y")
 		{
 			proptransobj.LogPass = (PBString)luo_encrypt.of_decrypt(ls_logid, ls_key);
@@ -150,10 +150,10 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			proptransobj.LogPass = ls_logid;
 		}
-		proptransobj.DBMS = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "DBMS", " ");
-		proptransobj.Database = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "DataBase", " ");
-		proptransobj.ServerName = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "ServerName", " ");
-		ls_logid = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "DBParm", " ");
+		proptransobj.DBMS = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "DBMS", " ");
+		proptransobj.Database = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "DataBase", " ");
+		proptransobj.ServerName = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "ServerName", " ");
+		ls_logid = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(ls_path, ls_connect_string, "DBParm", " ");
 		if (ls_encrypted == "Y")
 		{
 			proptransobj.DBParm = (PBString)luo_encrypt.of_decrypt(ls_logid, ls_key);

@@ -289,7 +289,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 								{
 									// A failed verify shows a message box and carries on, so the
 									// document save still runs and success is still reported.
-									Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox( new PBString("Trim Document Link"),
+									Sybase.PowerBuilder.PBSystemFunctions.MessageBox( new PBString("Trim Document Link"),
 										(PBString)((PBAny)new PBString("Validation Error: ") + of_ole_get( lole_container, "errormessage" )), new PBIconValue(PBIcon.Exclamation) );
 								}
 							}

@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 
 [PBGroup("nvo_trim", PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string) null)]
-public class c__nvo_trim : PBNonVisualObject
+public partial class c__nvo_trim : PBNonVisualObject
 {
   [PBVariable(VariableTypeKind.InstanceVariable, "gobj_trim", null, "nvo_trim", null, null, PBModifier.None, "")]
   public PBOleObject gobj_trim;

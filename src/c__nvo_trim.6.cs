@@ -77,13 +77,13 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
             ls_path = new Sybase.PowerBuilder.PBString("c:\\") + ls_filename + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)(uri)) + new Sybase.PowerBuilder.PBString(".") + ls_extension;
 
             file_index = 
-                Sybase.PowerBuilder.Web.PBSystemFunctions.FileOpen(
+                Sybase.PowerBuilder.PBSystemFunctions.FileOpen(
                     ls_path
                     , new Sybase.PowerBuilder.PBFileModeValue(Sybase.PowerBuilder.PBFileMode.StreamMode)
                     , new Sybase.PowerBuilder.PBFileAccessValue(Sybase.PowerBuilder.PBFileAccess.Write)
                     , new Sybase.PowerBuilder.PBFileLockValue(Sybase.PowerBuilder.PBFileLock.LockWrite)
                     , new Sybase.PowerBuilder.PBWriteModeValue(Sybase.PowerBuilder.PBWriteMode.Replace));
-            li_byte = Sybase.PowerBuilder.Web.PBSystemFunctions.FileWrite(file_index, data);
+            li_byte = Sybase.PowerBuilder.PBSystemFunctions.FileWrite(file_index, data);
             // FileOpen returns -1 on failure, and a write to that handle returns below 1. Either
             // case, or a null handle, is reported as "File not found".
             if(li_byte < new Sybase.PowerBuilder.PBInt(1) || Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(file_index)))

@@ -92,8 +92,8 @@ public partial class c__nvo_trim : PBNonVisualObject
                 PBSystemFunctions.Randomize(new PBInt(0));
                 ll_rand = PBSystemFunctions.Rand(new PBInt(10000));
                 lstr_file = new PBString("c:\\request_temp.jpeg");
-                li_num = Sybase.PowerBuilder.Web.PBSystemFunctions.FileOpen(lstr_file, new PBFileModeValue(PBFileMode.StreamMode), new PBFileAccessValue(PBFileAccess.Write), new PBFileLockValue(PBFileLock.LockWrite), new PBWriteModeValue(PBWriteMode.Replace));
-                Sybase.PowerBuilder.Web.PBSystemFunctions.FileClose(li_num);
+                li_num = Sybase.PowerBuilder.PBSystemFunctions.FileOpen(lstr_file, new PBFileModeValue(PBFileMode.StreamMode), new PBFileAccessValue(PBFileAccess.Write), new PBFileLockValue(PBFileLock.LockWrite), new PBWriteModeValue(PBWriteMode.Replace));
+                Sybase.PowerBuilder.PBSystemFunctions.FileClose(li_num);
 
                 // create token
                 lstr_destination = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("TRAVELLERTRIMVIEWPATH"), new PBString(""));
@@ -135,14 +135,14 @@ public partial class c__nvo_trim : PBNonVisualObject
 
                 // read the file
                 lstr_file = new PBString("c:\\") + lstr_file;
-                lb_rtn = Sybase.PowerBuilder.Web.PBSystemFunctions.FileExists(lstr_file);
+                lb_rtn = Sybase.PowerBuilder.PBSystemFunctions.FileExists(lstr_file);
                 // When the file is absent, base64_string keeps its default and the status is not
                 // changed.
                 if (lb_rtn == new PBBoolean(true))
                 {
-                    li_num = Sybase.PowerBuilder.Web.PBSystemFunctions.FileOpen(lstr_file, new PBFileModeValue(PBFileMode.StreamMode));
-                    li_rtn = Sybase.PowerBuilder.Web.PBSystemFunctions.FileReadEx(li_num, ref lblb_File);
-                    Sybase.PowerBuilder.Web.PBSystemFunctions.FileClose(li_num);
+                    li_num = Sybase.PowerBuilder.PBSystemFunctions.FileOpen(lstr_file, new PBFileModeValue(PBFileMode.StreamMode));
+                    li_rtn = Sybase.PowerBuilder.PBSystemFunctions.FileReadEx(li_num, ref lblb_File);
+                    Sybase.PowerBuilder.PBSystemFunctions.FileClose(li_num);
                     // The "E" mode is passed to the converter to encode the blob into lstr_base64;
                     // its return code is stored but not checked.
                     li_rtn = c__f_rs_base64_converter.f_rs_base64_converter(new PBString("E"), ref lstr_base64, ref lblb_File, ref lstr_custom1);

@@ -334,7 +334,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			// "N" below.
 			if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
 			{
-				Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("System Setup Problem!"), gstr_t_actn + new PBString(" required missing for ") + ls_service + new PBString("/") + ls_request + new PBString("/") + ls_function + new PBString("/") + ls_assigned + new PBString(" Call your system administrator!"), new PBIconValue(PBIcon.STOPSIGN));
+				Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new PBString("System Setup Problem!"), gstr_t_actn + new PBString(" required missing for ") + ls_service + new PBString("/") + ls_request + new PBString("/") + ls_function + new PBString("/") + ls_assigned + new PBString(" Call your system administrator!"), new PBIconValue(PBIcon.STOPSIGN));
 			}
 		}
 		// The due-time task uses the due date and due time exactly as they were passed in, with no

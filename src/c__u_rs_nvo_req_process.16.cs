@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("u_rs_nvo_req_process", PBGroupType.Application, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
-public class c__u_rs_nvo_req_process : PBNonVisualObject
+public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 {
   
   /// <summary>

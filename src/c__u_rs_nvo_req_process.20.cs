@@ -388,7 +388,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                     Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                     // On failure, the in-memory booked time has already been moved forward, so the
                     // in-time check below uses the new value even though the row was rolled back.
-                    Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox("Error", "Error updating request due date", new PBIconValue(PBIcon.Exclamation));
+                    Sybase.PowerBuilder.PBSystemFunctions.MessageBox("Error", "Error updating request due date", new PBIconValue(PBIcon.Exclamation));
                 }
             }
         }

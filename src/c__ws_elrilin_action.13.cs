@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("ws_elrilin_action", PBGroupType.Application, "c:\\devt\\elrilin\\belnenor\\elrilin_action_ws.pbl", null)]
-public class c__ws_elrilin_action : PBNonVisualObject {
+public partial class c__ws_elrilin_action : PBNonVisualObject {
 	[PBFunction("ws_reopen_action", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBString ws_reopen_action(PBString user_id, PBString password, PBLong request_id, PBLong action_id, PBString action_officer, PBString comment_text) {
 		PBLong l_status = PBLong.DefaultValue;

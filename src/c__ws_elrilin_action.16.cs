@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 [PBGroup("ws_elrilin_action", PBGroupType.WebService, @"c:\devt\elrilin\belnenor\elrilin_action_ws.pbl", null)]
-public class c__ws_elrilin_action : PBNonVisualObject
+public partial class c__ws_elrilin_action : PBNonVisualObject
 {
 	[PBFunction("ws_change_act_due", PBModifier.Default, PBFunctionType.Public)]
 	public virtual c__ws_result ws_change_act_due(PBString user_id, PBString password, PBLong request_id, PBLong action_id, PBDateTime new_duedate, PBString comments)

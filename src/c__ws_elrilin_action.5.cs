@@ -1,5 +1,5 @@
 [Sybase.PowerBuilder.PBGroupAttribute("ws_elrilin_action", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_action_ws.pbl", (string)null)]
-public class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObject
+public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObject
 {
 
 #region "Functions"

@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.Web;
 /// caller's login before it reads any data.
 /// </summary>
 [PBGroup("ws_elrilin_admin", PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_admin_ws.pbl", null)]
-public class c__ws_elrilin_admin : PBNonVisualObject
+public partial class c__ws_elrilin_admin : PBNonVisualObject
 {
 	/// <summary>
 	/// Returns the action rules stored for one service and request pair. The list's status and

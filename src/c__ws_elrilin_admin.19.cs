@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("ws_elrilin_admin", PBGroupType.LIBRARY, "c:\\devt\\elrilin\\belnenor\\elrilin_admin_ws.pbl", null)]
-public class c__ws_elrilin_admin : PBNonVisualObject
+public partial class c__ws_elrilin_admin : PBNonVisualObject
 {
 	[PBFunction("ws_get_wb_request_types", PBModifier.PUBLIC, PBFunctionType.USEREVENT)]
 	public virtual c__request_types_list ws_get_wb_request_types(PBString user_id,PBString password,PBString role)

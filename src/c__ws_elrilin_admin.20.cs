@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [PBGroup("ws_elrilin_admin", PBGroupType.UserObject, @"c:\devt\elrilin\belnenor\elrilin_admin_ws.pbl", null)]
-public class c__ws_elrilin_admin: PBNonVisualObject {
+public partial class c__ws_elrilin_admin: PBNonVisualObject {
 	#region Functions
 	[PBFunction("ws_get_partial_street", PBModifier.Public, PBFunctionType.Public)]
 	public virtual c__street_list ws_get_partial_street (PBString user_id, PBString password, PBString partial_street) {

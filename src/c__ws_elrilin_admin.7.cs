@@ -1,5 +1,5 @@
 [Sybase.PowerBuilder.PBGroupAttribute("ws_elrilin_admin", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_admin_ws.pbl", (string)null)]
-public class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
+public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 {
 
 	/// <summary>

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 
 #pragma warning disable 109
 [PBGroup("ws_elrilin_request", PBGroupType.Application, @"c:\devt\elrilin\belnenor\elrilin_request_ws.pbl", null)]
-public class c__ws_elrilin_request : PBNonVisualObject {
+public partial class c__ws_elrilin_request : PBNonVisualObject {
   [PBFunction("ws_check_mandatory_udfs", PBModifier.None, PBFunctionType.Function)]
   public virtual global::c__request_udf_list ws_check_mandatory_udfs(PBString user_id, PBString password, PBLong request_id, global::c__request_udf_list a_data, PBString a_save_type) {
     PBLong f_array_elements = new PBLong();

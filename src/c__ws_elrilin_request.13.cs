@@ -3,7 +3,7 @@
 /// notifications sent for a request.
 /// </summary>
 [Sybase.PowerBuilder.PBGroupAttribute("ws_elrilin_request", (Sybase.PowerBuilder.PBGroupType)2, @"c:\devt\elrilin\belnenor\elrilin_request_ws.pbl", (string)null)]
-public class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObject {
+public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObject {
     /// <summary>
     /// Checks the caller's login, then lists the notifications logged for a service request, newest
     /// first. A positive action_id limits the list to that action. Zero or a negative value lists

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 [PBGroupAttribute("ws_elrilin_request",PBGroupType.Service,@"c:\devt\elrilin\belnenor\elrilin_request_ws.pbl",null)]
-public class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObject
+public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObject
 {
 	[PBFunctionAttribute("ws_send_manual_notification",PBModifier.Public,PBFunctionType.WebMethod)]
 	public virtual PBString ws_send_manual_notification (PBString user_id, PBString password, c__notify_input notify_input)

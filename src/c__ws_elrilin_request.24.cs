@@ -8,7 +8,7 @@ using Sybase.PowerBuilder.Web;
 /// keeps no state between calls.
 /// </summary>
 [PBGroupAttribute("ws_elrilin_request", PBGroupType.SubappUserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_request_ws.pbl", null)]
-public class c__ws_elrilin_request : PBNonVisualObject
+public partial class c__ws_elrilin_request : PBNonVisualObject
 {
 	/// <summary>
 	/// Validates one incoming request against configured rules. Returns mandatory-field flags

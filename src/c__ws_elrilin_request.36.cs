@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 [PBGroup("ws_elrilin_request", PBGroupType.NonVisualType, "c:\\devt\\elrilin\\belnenor\\elrilin_request_ws.pbl", null)]
-public class c__ws_elrilin_request : PBNonVisualObject
+public partial class c__ws_elrilin_request : PBNonVisualObject
 {
 
 	[PBFunction("ws_get_annual_allowance", PBModifier.Public, PBFunctionType.Function)]

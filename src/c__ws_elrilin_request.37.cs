@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroupAttribute("ws_elrilin_request", PBGroupType.VirtualImplementation, @"c:\devt\elrilin\belnenor\elrilin_request_ws.pbl", null)]
-public class c__ws_elrilin_request : PBNonVisualObject
+public partial class c__ws_elrilin_request : PBNonVisualObject
 {
 
 	[PBFunctionAttribute("ws_get_annual_allowance_avail", PBModifier.Public, PBFunctionType.InstanceFunction)]

@@ -10,7 +10,7 @@ using Sybase.PowerBuilder.Web;
 /// system query applies.
 /// </summary>
 [PBGroup("ws_traveller", PBGroupType.Proxy, @"c:\devt\elrilin\belnenor\traveller.pbl", null)]
-public class c__ws_traveller : PBNonVisualObject
+public partial class c__ws_traveller : PBNonVisualObject
 {
     
     [PBVariable(VariableTypeKind.Instance, "proptransobj", null, "ws_traveller", null, null, default(PBModifier), "")]

@@ -149,11 +149,11 @@ public virtual c__db_connection_result ws_set_traveller_propsys_db_connection(PB
         }
         dbParm = new PBString("ConnectString='Server={") + EscapeOdbcValue(server) + new PBString(",1433};Driver={SQL Server};Network=dbmssocn; Database={") + EscapeOdbcValue(database) + new PBString("};UID={") + EscapeOdbcValue(db_user) + new PBString("};PWD={") + EscapeOdbcValue(db_pwd) + new PBString("}; APP={MiroRia}',OJSyntax='PB',Delimitidentifier='Yes',DisableBind=1,DateTime=' \\''yyyy-mm-dd hh:mm:ss.fff\\'' '");
         dbParmShown = new PBString("ConnectString='Server={") + EscapeOdbcValue(server) + new PBString(",1433};Driver={SQL Server};Network=dbmssocn; Database={") + EscapeOdbcValue(database) + new PBString("};UID={") + EscapeOdbcValue(db_user) + new PBString("};PWD={********}; APP={MiroRia}',OJSyntax='PB',Delimitidentifier='Yes',DisableBind=1,DateTime=' \\''yyyy-mm-dd hh:mm:ss.fff\\'' '");
-        rc = ((PBLong)Sybase.PowerBuilder.Web.PBSystemFunctions.SetProfileString(iniFile, propSys, new PBString("DBMS"), new PBString("ODBC")));
-        rc = ((PBLong)Sybase.PowerBuilder.Web.PBSystemFunctions.SetProfileString(iniFile, propSys, new PBString("LogID"), new PBString("")));
-        rc = ((PBLong)Sybase.PowerBuilder.Web.PBSystemFunctions.SetProfileString(iniFile, propSys, new PBString("LogPass"), new PBString("")));
-        rc = ((PBLong)Sybase.PowerBuilder.Web.PBSystemFunctions.SetProfileString(iniFile, propSys, new PBString("DBParm"), dbParm));
-        rc = ((PBLong)Sybase.PowerBuilder.Web.PBSystemFunctions.SetProfileString(iniFile, propSys, new PBString("Encrypted"), new PBString("N")));
+        rc = ((PBLong)Sybase.PowerBuilder.PBSystemFunctions.SetProfileString(iniFile, propSys, new PBString("DBMS"), new PBString("ODBC")));
+        rc = ((PBLong)Sybase.PowerBuilder.PBSystemFunctions.SetProfileString(iniFile, propSys, new PBString("LogID"), new PBString("")));
+        rc = ((PBLong)Sybase.PowerBuilder.PBSystemFunctions.SetProfileString(iniFile, propSys, new PBString("LogPass"), new PBString("")));
+        rc = ((PBLong)Sybase.PowerBuilder.PBSystemFunctions.SetProfileString(iniFile, propSys, new PBString("DBParm"), dbParm));
+        rc = ((PBLong)Sybase.PowerBuilder.PBSystemFunctions.SetProfileString(iniFile, propSys, new PBString("Encrypted"), new PBString("N")));
         rc = ((PBLong)of_setup_propsys_connection());
         if (rc != ((PBLong)new PBInt(0)))
         {
@@ -281,9 +281,9 @@ public virtual PBInt of_setup_propsys_connection()
             }
         }
     }
-    encrypted = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("Encrypted"), new PBString("N"));
+    encrypted = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("Encrypted"), new PBString("N"));
     //*******LogID*************************
-    iniValue = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("LogID"), new PBString(" "));
+    iniValue = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("LogID"), new PBString(" "));
     if (encrypted == new PBString("Y"))
     {
         //** decrypt string
@@ -294,7 +294,7 @@ public virtual PBInt of_setup_propsys_connection()
         proptransobj.LogID = iniValue;
     }
     //*******LogPass***********************
-    iniValue = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("LogPass"), new PBString(" "));
+    iniValue = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("LogPass"), new PBString(" "));
     if (encrypted == new PBString("Y"))
     {
         //** decrypt string
@@ -305,11 +305,11 @@ public virtual PBInt of_setup_propsys_connection()
         proptransobj.LogPass = iniValue;
     }
     //*******DBMS*******************I*****
-    proptransobj.DBMS = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("DBMS"), new PBString(" "));
-    proptransobj.Database = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("DataBase"), new PBString(" "));
-    proptransobj.ServerName = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("ServerName"), new PBString(" "));
+    proptransobj.DBMS = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("DBMS"), new PBString(" "));
+    proptransobj.Database = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("DataBase"), new PBString(" "));
+    proptransobj.ServerName = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("ServerName"), new PBString(" "));
     //*******DBParm***************************
-    iniValue = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("DBParm"), new PBString(" "));
+    iniValue = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(iniFile, propSys, new PBString("DBParm"), new PBString(" "));
     if (encrypted == new PBString("Y"))
     {
         //** decrypt string

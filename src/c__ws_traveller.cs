@@ -2,10 +2,10 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using PBSystemFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [PBGroup("ws_traveller", PBGroupType.UserObject, @"c:\devt\elrilin\belnenor\traveller.pbl", null)]
-public class c__ws_traveller : PBNonVisualObject
+public partial class c__ws_traveller : PBNonVisualObject
 {
   [PBVariable(VariableTypeKind.Instance, "proptransobj")]
   public PBTransaction proptransobj;

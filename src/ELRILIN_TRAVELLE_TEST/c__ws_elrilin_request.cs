@@ -1,8 +1,8 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-namespace ELRILIN_TRAVELLE_TEST
-{
+
+
 	public partial class c__ws_elrilin_request : PBNonVisualObject
 	{
 		[PBFunction("ws_update_req_udfs", (PBModifier)0, (PBFunctionType)4)]
@@ -405,4 +405,4 @@ namespace ELRILIN_TRAVELLE_TEST
 			return ls_return;
 		}
 	}
-}
+

@@ -6,8 +6,8 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using DB = Sybase.PowerBuilder.DB;
 
-namespace PBNJ 
-{
+
+
 
 // PBGROUP ws_common C:\devt\elrilin\belnenor\elrilin_ws_common.pbl nvo_name_search
 
@@ -337,4 +337,4 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
 	#endregion
 }
-}
+

@@ -1,4 +1,4 @@
-namespace PowerBuilder {
+
 
     /// <summary>
     /// Flat native layout with 1-byte packing and fields in declaration order. Its field order and
@@ -296,4 +296,4 @@ namespace PowerBuilder {
             return values;
         }
     }
-}
+

@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;
 
-namespace Test {
+
 ////////////////////////////////////////////////////////////////////
 //
 // c__u_rs_nvo_req_process
@@ -784,4 +784,4 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
     #endregion
 }
 
-} // Test namespace
+

@@ -2,8 +2,8 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-namespace Traveller
-{
+
+
     /// <summary>
     /// Function object wrapping one static lookup. It holds no state, so every call depends only on
     /// its arguments and the current application's SQLCA.
@@ -131,4 +131,4 @@ namespace Traveller
             return wUdfName;
         }
     }
-}
+

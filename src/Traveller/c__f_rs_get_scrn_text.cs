@@ -1,8 +1,8 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-namespace Traveller
-{
+
+
     /// <summary>
     /// Function object for the screen-name lookup. It is a pure mapping with no database access.
     /// </summary>
@@ -489,4 +489,4 @@ namespace Traveller
             return wScrnName;
         }
     }
-}
+

@@ -5,7 +5,7 @@ using System.Linq;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace traveller {
+
 [PBGroup("ws_elrilin_request", PBGroupType.Serialized, @"c:\devt\elrilin\belnenor\elrilin_request_ws.pbl")]
 public partial class @c__ws_elrilin_request : PBNonVisualObject {
 #pragma warning disable CS0108,CS0114
@@ -585,4 +585,4 @@ return ws_request_search;
 
 #pragma warning restore
 }
-}
+

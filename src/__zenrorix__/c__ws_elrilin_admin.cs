@@ -8,7 +8,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.Web.Foundation;
 using Sybase.PowerBuilder.Web.Foundation.UISupport;
 
-namespace __zenrorix__ {
+
 public partial class c__ws_elrilin_admin : PBNonVisualObject {
 #region User Methods
 /// <summary>
@@ -16,7 +16,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject {
 /// entries. Each call opens and closes its own cursor on the shared transaction object.
 /// </summary>
 [PBFunction("ws_get_elrilin_ini", PBModifier.None, PBFunctionType.Function)]
-public virtual global::__zenrorix__.c__elrilin_ini_list ws_get_elrilin_ini (PBString user_id, PBString password) {
+public virtual c__elrilin_ini_list ws_get_elrilin_ini (PBString user_id, PBString password) {
 
 {
 
@@ -115,7 +115,7 @@ public virtual global::__zenrorix__.c__elrilin_ini_list ws_get_elrilin_ini (PBSt
 /// Failure, ordering and disconnect rules are the same as for ws_get_elrilin_ini.
 /// </summary>
 [PBFunction("ws_get_action_completed_all", PBModifier.None, PBFunctionType.Function)]
-public virtual global::__zenrorix__.c__action_completed_list ws_get_action_completed_all (PBString user_id, PBString password) {
+public virtual c__action_completed_list ws_get_action_completed_all (PBString user_id, PBString password) {
 
 {
 
@@ -244,7 +244,7 @@ public virtual global::__zenrorix__.c__action_completed_list ws_get_action_compl
 /// ws_get_action_completed_all.
 /// </summary>
 [PBFunction("ws_get_action_completed", PBModifier.None, PBFunctionType.Function)]
-public virtual global::__zenrorix__.c__action_completed_list ws_get_action_completed (PBString user_id, PBString password, PBString service, PBString request, PBString func) {
+public virtual c__action_completed_list ws_get_action_completed (PBString user_id, PBString password, PBString service, PBString request, PBString func) {
 
 {
 
@@ -379,4 +379,4 @@ public virtual global::__zenrorix__.c__action_completed_list ws_get_action_compl
 #endregion
 
 }
-}
+

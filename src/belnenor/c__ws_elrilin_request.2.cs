@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-namespace belnenor
-{
+
+
 public partial class c__ws_elrilin_request : PBNonVisualObject
 {
 
@@ -845,4 +845,4 @@ public virtual c__action_intray_list ws_get_request_intray_v5(PBString user_id, 
 }
 
 }
-}
+

@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-namespace belnenor {
+
 public partial class c__ws_elrilin_request : PBNonVisualObject
 {
 #region Functions
@@ -234,4 +234,4 @@ return ws_result;
 #endregion
 #endregion
 }
-}
+

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace c__talrotec {
+
 ////////////////////////////////////////////////////////////////////////////////
 //
 //	c :\devt\elrilin\belnenor\talrotec.pbl  c:\devt\elrilin\belnenor\talrotec.srw
@@ -254,4 +254,4 @@ namespace c__talrotec {
 		}
 	}
 
-}
+

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace @global {
+
 	/// <summary>
 	/// Fixed-layout Unicode image of c__st_rs_other_addr for external calls. Field order, Pack = 1
 	/// and each SizeConst fix the native byte offsets, so a change here must be matched by the
@@ -74,4 +74,4 @@ namespace @global {
 			return result;
 		}
 	}
-}
+

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder;
 //    Name                       : st_rs_prop_addr
 //    Library                    : elrilin_ws_common.pbl
 
-namespace @global {
+
 	[PBGroupAttribute("st_rs_prop_addr", PBGroupType.transnonvisualobject, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 	public class c__st_rs_prop_addr : PBStructure {
 		/// <summary>
@@ -133,4 +133,4 @@ namespace @global {
 			return result;
 		}
 	}
-}
+

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder;
 //    Name                       : st_rs_prop_retn
 //    Library                    : elrilin_ws_common.pbl
 
-namespace @global {
+
 	[PBGroupAttribute("st_rs_prop_retn", PBGroupType.transnonvisualobject, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 	public class c__st_rs_prop_retn : PBStructure {
 		/// <summary>
@@ -102,4 +102,4 @@ namespace @global {
 			return result;
 		}
 	}
-}
+

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder;
 //    Name                       : st_rs_req_final
 //    Library                    : elrilin_ws_common.pbl
 
-namespace @global {
+
 	[PBGroupAttribute("st_rs_req_final", PBGroupType.transnonvisualobject, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 	public class c__st_rs_req_final : PBStructure {
 		/// <summary>
@@ -165,4 +165,4 @@ namespace @global {
 			return result;
 		}
 	}
-}
+

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 //    Name                       : st_rs_req_mail
 //    Library                    : elrilin_ws_common.pbl
 
-namespace @global {
+
 	/// <summary>
 	/// Mail notice record. It has no native struct, so it only crosses boundaries as a generic
 	/// array or a boxed structure.
@@ -72,4 +72,4 @@ namespace @global {
 		}
 	}
 
-}
+

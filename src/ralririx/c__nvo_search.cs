@@ -3,8 +3,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace ralririx
-{
+
+
 	public partial class c__nvo_search : PBNonVisualObject
 	{
 		[ PBFunction( "of_get_bin_nos", FunctionType = PBFunctionType.User )  ]
@@ -395,4 +395,4 @@ PBDataType.Long,PBDataType.Long,PBDataType.DateTime,PBDataType.String}
 			}
 		}
 	}
-}
+

@@ -4,8 +4,8 @@ using System.Data;
 using System.Resources;
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
+
+
 public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 {
 	// functions
@@ -379,4 +379,4 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 	}
 }
 
-}
+

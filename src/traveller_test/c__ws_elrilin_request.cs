@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace traveller_test {
+
 	[PBGroupAttribute("ws_elrilin_request", PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_request_ws.pbl", null)]
 	public partial class c__ws_elrilin_request : PBNonVisualObject {
 
@@ -99,4 +99,4 @@ namespace traveller_test {
 
 		#endregion User-Defined Functions and Events
 	}
-}
+

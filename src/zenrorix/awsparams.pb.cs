@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 
-namespace zenrorix {
+
 	/// <summary>
 	/// The group name "search_details" identifies this structure to the runtime. Renaming it breaks
 	/// lookups by that name.
@@ -450,4 +450,4 @@ namespace zenrorix {
 			return local;
 		}
 	}
-}
+

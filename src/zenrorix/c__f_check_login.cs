@@ -1,11 +1,11 @@
 using System;
-namespace zenrorix {
+
 
 [Sybase.PowerBuilder.PBGroupAttribute("f_check_login", (Sybase.PowerBuilder.PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", null)]
 public class c__f_check_login: Sybase.PowerBuilder.PBFunction_Object
 {
 	[Sybase.PowerBuilder.PBFunctionAttribute("f_check_login", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
-	public static zenrorix.c__login_result f_check_login(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password)
+	public static c__login_result f_check_login(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password)
 	{
 		Sybase.PowerBuilder.PBULong local_NTAuthenticated = new Sybase.PowerBuilder.PBInt(3);
 		Sybase.PowerBuilder.PBULong local_NetGroup = new Sybase.PowerBuilder.PBInt(0);
@@ -25,7 +25,7 @@ public class c__f_check_login: Sybase.PowerBuilder.PBFunction_Object
 		Sybase.PowerBuilder.PBString travusenetfails = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString travNTdomain = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString assigned_user_id = Sybase.PowerBuilder.PBString.DefaultValue;
-		zenrorix.c__login_result f_check_login_result = (zenrorix.c__login_result)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(zenrorix.c__login_result));
+		c__login_result f_check_login_result = (c__login_result)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
 		status = c__f_setup_transaction.f_setup_transaction();
 		if (status != new Sybase.PowerBuilder.PBInt(0))
 		{	// error connecting to the database
@@ -159,4 +159,4 @@ public class c__f_check_login: Sybase.PowerBuilder.PBFunction_Object
 		return f_check_login_result;
 	}
 }
-}
+

@@ -1,4 +1,4 @@
-namespace zenrorix;
+
 
 using System;
 using System.Linq;

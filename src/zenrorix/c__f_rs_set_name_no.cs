@@ -3,8 +3,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.DB;
 
-namespace zenrorix
-{
+
+
 	/// <summary>
 	/// Hands out the current next_name_id and advances the stored value by one, trying only once.
 	/// </summary>
@@ -58,4 +58,4 @@ namespace zenrorix
 			return l_data1;
 		}
 	}
-}
+

@@ -3,8 +3,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.DB;
 
-namespace zenrorix
-{
+
+
 	/// <summary>
 	/// Hands out next_request_id and advances it by one. It tries up to 5 times before falling back
 	/// to an alternate number.
@@ -73,9 +73,9 @@ namespace zenrorix
 			// not claimed through the counter. For example, 1234 becomes 90001234.
 			l_data1 = 90000000 + l_data1;							// Use alternate id after 5 tries
 
-			Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox("Elrilin CRM","Error occured: Could not allocate next request id in sequence after 5 tries!\r\n" + "Alternate request id [" + PBSystemFunctions.String(l_data1) + "] will be used.",new PBIconValue(PBIcon.Exclamation));
+			Sybase.PowerBuilder.PBSystemFunctions.MessageBox("Elrilin CRM","Error occured: Could not allocate next request id in sequence after 5 tries!\r\n" + "Alternate request id [" + PBSystemFunctions.String(l_data1) + "] will be used.",new PBIconValue(PBIcon.Exclamation));
 
 			return l_data1;
 		}
 	}
-}
+

@@ -3,8 +3,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.DB;
 
-namespace zenrorix
-{
+
+
 	/// <summary>
 	/// Replaces the note text for one request, action, code, date and time key with numbered parts
 	/// of at most 250 characters.
@@ -103,4 +103,4 @@ namespace zenrorix
 			}
 		}
 	}
-}
+

@@ -3,8 +3,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.DB;
 
-namespace zenrorix
-{
+
+
 	/// <summary>
 	/// Replaces the suspension text stored under txt_id with numbered parts of at most 250
 	/// characters.
@@ -97,4 +97,4 @@ namespace zenrorix
 			}
 		}
 	}
-}
+

@@ -1,5 +1,5 @@
 using System;
-namespace zenrorix {
+
 
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack=1, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
 public struct c__function_types_details_unicode
@@ -136,4 +136,4 @@ public struct c__function_types_details_unicode
 		return target;
 	}
 }
-}
+

@@ -1,35 +1,35 @@
-namespace zenrorix {
+
 [Sybase.PowerBuilder.PBGroupAttribute("function_types_list", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\elrilin\\belnenor\\talrotec.pbl", null)]
 public class c__function_types_list: Sybase.PowerBuilder.PBStructure
 {
-	[Sybase.PowerBuilder.PBArrayAttribute(typeof(zenrorix.c__function_types_details))]
-	public Sybase.PowerBuilder.PBUnboundedArray function_types_det = new Sybase.PowerBuilder.PBUnboundedArray(typeof(zenrorix.c__function_types_details));
+	[Sybase.PowerBuilder.PBArrayAttribute(typeof(c__function_types_details))]
+	public Sybase.PowerBuilder.PBUnboundedArray function_types_det = new Sybase.PowerBuilder.PBUnboundedArray(typeof(c__function_types_details));
 	public Sybase.PowerBuilder.PBLong ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;
 	public Sybase.PowerBuilder.PBString ws_message = Sybase.PowerBuilder.PBString.DefaultValue;
 
 
 	public override object Clone()
 	{
-		zenrorix.c__function_types_list obj = (zenrorix.c__function_types_list)base.Clone();
+		c__function_types_list obj = (c__function_types_list)base.Clone();
 		obj.function_types_det = (Sybase.PowerBuilder.PBUnboundedArray)function_types_det.Clone();
 		obj.ws_status = ws_status;
 		obj.ws_message = ws_message;
 		return obj;
 	}
 	
-	public static explicit operator zenrorix.c__function_types_list(Sybase.PowerBuilder.PBAny v)
+	public static explicit operator c__function_types_list(Sybase.PowerBuilder.PBAny v)
 	{
 		if (v.Value is Sybase.PowerBuilder.PBUnboundedArray)
 		{
 			Sybase.PowerBuilder.PBUnboundedArray a = (Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBArray)v;
-			zenrorix.c__function_types_list target = new zenrorix.c__function_types_list();
+			c__function_types_list target = new c__function_types_list();
 			target.function_types_det = (Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBArray)(Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)a[1];
 			target.ws_status = (Sybase.PowerBuilder.PBLong)(Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)a[2];
 			target.ws_message = (Sybase.PowerBuilder.PBString)(Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)a[3];
 			return target;
 		}
 		else
-			return (zenrorix.c__function_types_list)v.Value;
+			return (c__function_types_list)v.Value;
 	}
 
 	public override Sybase.PowerBuilder.PBUnboundedAnyArray ToUnboundedAnyArray()
@@ -41,4 +41,4 @@ public class c__function_types_list: Sybase.PowerBuilder.PBStructure
 		return arr;
 	}
 }
-}
+

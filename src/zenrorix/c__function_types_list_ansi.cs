@@ -1,4 +1,4 @@
-namespace zenrorix {
+
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack=1)]
 public struct c__function_types_list_ansi
 {
@@ -6,7 +6,7 @@ public struct c__function_types_list_ansi
 	public string ws_message;
 
 
-	public static implicit operator c__function_types_list_ansi(zenrorix.c__function_types_list other)
+	public static implicit operator c__function_types_list_ansi(c__function_types_list other)
 	{
 		return new c__function_types_list_ansi()
 		{
@@ -15,12 +15,12 @@ public struct c__function_types_list_ansi
 		};
 	}
 
-	public static implicit operator zenrorix.c__function_types_list(c__function_types_list_ansi other)
+	public static implicit operator c__function_types_list(c__function_types_list_ansi other)
 	{
-		zenrorix.c__function_types_list target = new zenrorix.c__function_types_list();
+		c__function_types_list target = new c__function_types_list();
 		target.ws_status = other.ws_status;
 		target.ws_message = other.ws_message;
 		return target;
 	}
 }
-}
+

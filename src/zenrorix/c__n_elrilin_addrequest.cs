@@ -3,8 +3,8 @@
 using Sybase.PowerBuilder;
 
 
-namespace zenrorix
-{
+
+
 	public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualObject
 	{
 		[Sybase.PowerBuilder.PBEvent("create")]
@@ -159,13 +159,13 @@ namespace zenrorix
 			this.istr_officer_code = Sybase.PowerBuilder.PBString.DefaultValue;
 			// This holds one officer detail entry per assigned officer and is created empty with
 			// the element type fixed, so only c__adhoc_officer_det values go into it.
-			this.ist_officer_det = new Sybase.PowerBuilder.PBUnboundedArray(typeof(zenrorix.c__adhoc_officer_det));
+			this.ist_officer_det = new Sybase.PowerBuilder.PBUnboundedArray(typeof(c__adhoc_officer_det));
 			// The close-options structure comes from the current PowerBuilder session rather than
 			// plain construction, so it needs a live session before this object is created.
-			this.ist_sr_close_opts = (zenrorix.c__st_sr_close_opts)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(zenrorix.c__st_sr_close_opts));
+			this.ist_sr_close_opts = (c__st_sr_close_opts)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_sr_close_opts));
 			// _init runs last, after every field has its starting value, so whatever it sets up or
 			// overrides is applied on top of these defaults.
 			this._init();
 		}
 	}
-}
+

@@ -1,9 +1,9 @@
 using Sybase.PowerBuilder;
 
-namespace zenrorix
-{
+
+
   [PBGroup("nvo_name_search", PBGroupType.NonVisualObject, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
-  public class c__nvo_name_search: PBNonVisualObject
+  public partial class c__nvo_name_search: PBNonVisualObject
   {
     [PBFunction("of_strip_house_no", PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Public)]
     public virtual PBString of_strip_house_no(PBString a_full_house_no) {
@@ -176,4 +176,4 @@ namespace zenrorix
       return ls_no;
     }
   }
-}
+

@@ -2,8 +2,8 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace zenrorix
-{
+
+
 [PBGroup(@"nvo_name_search", PBGroupType.UserObject, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 public partial class c__nvo_name_search : PBNonVisualObject
 {
@@ -341,9 +341,9 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
 		// When Encrypted is "Y" in the section, LogID, LogPass and DBParm are decrypted with the
 		// key. DBMS, Database and ServerName are always read as plain text.
-		arg_ls_encrypted = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("Encrypted"), new PBString("N"));
+		arg_ls_encrypted = Sybase.PowerBuilder.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("Encrypted"), new PBString("N"));
 
-		arg_ls_parm = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("LogID"), new PBString(" "));
+		arg_ls_parm = Sybase.PowerBuilder.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("LogID"), new PBString(" "));
 		if( (arg_ls_encrypted == new PBString("Y")) )
 		{
 			proptransobj.LogID
@@ -355,7 +355,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			 = arg_ls_parm;
 		}
 
-		arg_ls_parm = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("LogPass"), new PBString(" "));
+		arg_ls_parm = Sybase.PowerBuilder.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("LogPass"), new PBString(" "));
 		if( (arg_ls_encrypted == new PBString("Y")) )
 		{
 			proptransobj.LogPass
@@ -368,15 +368,15 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		}
 
 		proptransobj.DBMS
-		 = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("DBMS"), new PBString(" "));
+		 = Sybase.PowerBuilder.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("DBMS"), new PBString(" "));
 
 		proptransobj.Database
-		 = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("DataBase"), new PBString(" "));
+		 = Sybase.PowerBuilder.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("DataBase"), new PBString(" "));
 
 		proptransobj.ServerName
-		 = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("ServerName"), new PBString(" "));
+		 = Sybase.PowerBuilder.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("ServerName"), new PBString(" "));
 
-		arg_ls_parm = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("DBParm"), new PBString(" "));
+		arg_ls_parm = Sybase.PowerBuilder.PBSystemFunctions.ProfileString( arg_ls_file, arg_ls_profile_string, new PBString("DBParm"), new PBString(" "));
 		if( (arg_ls_encrypted == new PBString("Y")) )
 		{
 			proptransobj.DBParm
@@ -420,4 +420,4 @@ public partial class c__nvo_name_search : PBNonVisualObject
 #endregion
 #region User-declared global methods
 #endregion
-}
+

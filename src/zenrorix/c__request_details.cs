@@ -1,6 +1,6 @@
 using System;
 using Sybase.PowerBuilder;
-namespace zenrorix {
+
 /// <summary>
 /// Ties this class to the request_details structure type held in the named PowerBuilder library.
 /// </summary>
@@ -298,4 +298,4 @@ public class c__request_details : PBStructure {
 	public PBString status_code = PBString.DefaultValue;
 	public PBString notify_customer_ind = PBString.DefaultValue;
 }
-}
+

@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace zenrorix
-{
+
+
     /// <summary>
     /// Sequential layout with Pack=1 fixes the native field order and leaves no padding, so the
     /// declaration order below is the exchange contract. Reordering, inserting or removing a field
@@ -73,4 +73,4 @@ namespace zenrorix
             return result;
         }
     }
-} // end of namespace
+

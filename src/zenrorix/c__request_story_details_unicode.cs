@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace zenrorix
-{
+
+
     /// <summary>
     /// This matches the ANSI variant field for field and in the same order. Only CharSet differs:
     /// strings marshal as UTF-16 pointers. Any change to the field list must be made in both
@@ -72,4 +72,4 @@ namespace zenrorix
             return result;
         }
     }
-} // end of namespace
+

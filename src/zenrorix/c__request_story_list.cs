@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 
-namespace zenrorix
-{
+
+
     /// <summary>
     /// This is a list reply: the story rows plus the web-service status and message. Field order
     /// here fixes the positions used by the PBAny conversion and by ToUnboundedAnyArray.
@@ -61,4 +61,4 @@ namespace zenrorix
             return array;
         }
     }
-} // end of namespace
+

@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace zenrorix
-{
+
+
     /// <summary>
     /// Only the status and message are laid out for native exchange. The story array has no native
     /// counterpart here, so it never crosses this boundary.
@@ -34,4 +34,4 @@ namespace zenrorix
             return result;
         }
     }
-} // end of namespace
+

@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace zenrorix
-{
+
+
     /// <summary>
     /// The UTF-16 twin of the ANSI list struct. It also carries only status and message, in the
     /// same order.
@@ -34,4 +34,4 @@ namespace zenrorix
             return result;
         }
     }
-} // end of namespace
+

@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 
-namespace zenrorix
-{
+
+
     /// <summary>
     /// Holds the settings for one request type: response time, calendar inclusion, notification,
     /// escalation and allowance fields. The declaration order defines the 1-based positions, 1 to
@@ -223,4 +223,4 @@ namespace zenrorix
             return array;
         }
     }
-} // end of namespace
+

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using System.Data;
 using Sybase.PowerBuilder.Interop;
-namespace zenrorix {
+
 [PBGroup("u_rs_nvo_act_process", PBGroupType.Default, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 public partial class c__u_rs_nvo_act_process: PBNonVisualObject {
 /// <summary>
@@ -323,4 +323,4 @@ cnt_esc = cnt_esc + cnt_esc_ind;
 	// officer row.
 	this.uf_upd_sr_sum_officer(responsible_code, reason_req, sum_date, service_code, request_code, function_code, reason_assigned, cnt_call, cnt_refer, cnt_count, cnt_open, cnt_closed, cnt_out_time, cnt_esc);
 }}
-}
+

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 #pragma warning disable 109
-namespace zenrorix {
+
     // Group Name: 'ws_elrilin_admin'
     public partial class c__ws_elrilin_admin : PBNonVisualObject {
         // Function Name: 'ws_get_action_required_all'
@@ -369,4 +369,4 @@ namespace zenrorix {
             return ls_action_req_list;
         }
     }
-}
+

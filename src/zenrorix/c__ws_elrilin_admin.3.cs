@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-namespace zenrorix
-{
+
+
 	public partial class c__ws_elrilin_admin : PBNonVisualObject
 	{
 		[PBFunction("ws_get_specific_officer", PBModifier.Public, PBFunctionType.Function)]
@@ -242,4 +242,4 @@ namespace zenrorix
 			return srf_override_obj;
 		}
 	}
-}
+

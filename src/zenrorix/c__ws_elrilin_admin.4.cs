@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using DB = Sybase.PowerBuilder.DB;
 
-namespace Zenrorix;
+
 
 public partial class c__ws_elrilin_admin : PBNonVisualObject
 {

@@ -4,8 +4,8 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 
-namespace zenrorix
-{
+
+
 public partial class c__ws_elrilin_admin : PBNonVisualObject
 {
 	/// <summary>
@@ -180,4 +180,4 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 		}
 	}
 }
-}
+

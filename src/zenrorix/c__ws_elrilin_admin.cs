@@ -2,8 +2,8 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace zenrorix
-{
+
+
 	public partial class c__ws_elrilin_admin : global::Sybase.PowerBuilder.PBNonVisualObject
 	{
 		/// <summary>
@@ -12,7 +12,7 @@ namespace zenrorix
 		/// ws_message.
 		/// </summary>
 		[global::Sybase.PowerBuilder.PBFunctionAttribute("ws_get_elrilin_settings", global::Sybase.PowerBuilder.PBModifier.Public, global::Sybase.PowerBuilder.PBFunctionType.Function)]
-		public virtual zenrorix.c__elrilin_settings ws_get_elrilin_settings(global::Sybase.PowerBuilder.PBString user_id, global::Sybase.PowerBuilder.PBString password)
+		public virtual c__elrilin_settings ws_get_elrilin_settings(global::Sybase.PowerBuilder.PBString user_id, global::Sybase.PowerBuilder.PBString password)
 		{
 			// Declaration of local variables
 			PBLong ll_status = PBLong.DefaultValue, ll_status_code = PBLong.DefaultValue;
@@ -339,4 +339,4 @@ namespace zenrorix
 			return lstr_elrilin_settings;
 		}
 	}
-}
+

@@ -3,8 +3,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace zenrorix
-{
+
+
 	public partial class c__ws_elrilin_request: PBNonVisualObject
 	{
 		[PBFunctionAttribute("ws_get_requests_created", PBModifier.Default, PBFunctionType.Function)]
@@ -260,4 +260,4 @@ namespace zenrorix
 			return requests_created_list;
 		}
 	}
-}
+

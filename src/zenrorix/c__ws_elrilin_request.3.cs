@@ -3,8 +3,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace zenrorix
-{
+
+
 	public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObject
 	{
 		/// <summary>
@@ -364,4 +364,4 @@ namespace zenrorix
 		#endregion
 		#endregion
 	}
-}
+

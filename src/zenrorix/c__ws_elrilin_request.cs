@@ -4,8 +4,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using System;
 
-namespace zenrorix
-{
+
+
 	/// <summary>
 	/// ws_elrilin_request
 	/// </summary>
@@ -17,8 +17,8 @@ namespace zenrorix
 		[PBFunction("ws_get_web_input", PBModifier.Public, PBFunctionType.ProtectedFunction)]
 		public virtual c__web_input_list ws_get_web_input(PBString user_id, PBString password)
 		{
-			zenrorix.c__login_result s_result;
-			zenrorix.c__web_input_list s_webip;
+			c__login_result s_result;
+			c__web_input_list s_webip;
 			PBLong count;
 			PBLong ld_request_id = PBLong.DefaultValue;
 			PBString ls_ref_no = PBString.DefaultValue;
@@ -152,7 +152,7 @@ namespace zenrorix
 		[PBFunction("ws_add_req_comment", PBModifier.Public, PBFunctionType.ProtectedFunction)]
 		public virtual PBString ws_add_req_comment(PBString user_id, PBString password, PBLong request_id, PBString comment_text, PBString email_resp_officer, PBString email_current_act_officers)
 		{
-			zenrorix.c__login_result s_result;
+			c__login_result s_result;
 			PBString ls_message;
 			PBLong count = PBLong.DefaultValue;
 			PBLong ll_return;
@@ -166,9 +166,9 @@ namespace zenrorix
 			PBString ls_message_rc;
 			PBString ls_sender_rc = PBString.DefaultValue;
 			PBBoolean bvalue;
-			zenrorix.c__st_rs_req_mail lstr_mail;
-			zenrorix.c__st_rs_notify_ret lstr_notify;
-			zenrorix.c__st_rs_code_ret lstr_code_ret;
+			c__st_rs_req_mail lstr_mail;
+			c__st_rs_notify_ret lstr_notify;
+			c__st_rs_code_ret lstr_code_ret;
 			DBCursor declare_cursor;
 			IPBValue[] select_values;
 			IPBValue[] fetch_values;
@@ -248,7 +248,7 @@ namespace zenrorix
 						lstr_notify.s_sender_code = ls_sender;
 						// The notify entry is passed by reference, so the routine may change it.
 						// The same structure is used again in the loop below.
-						zenrorix.c__f_rs_write_notify_entry.f_rs_write_notify_entry<zenrorix.c__st_rs_notify_ret>(ref lstr_notify);
+						c__f_rs_write_notify_entry.f_rs_write_notify_entry<c__st_rs_notify_ret>(ref lstr_notify);
 					}
 					
 					if (Values.Eq(email_current_act_officers, new PBString("Y")))
@@ -324,7 +324,7 @@ namespace zenrorix
 								lstr_notify.s_comments = ls_req_comments;
 								lstr_notify.s_auto_ind = new PBString("N");
 								lstr_notify.s_sender_code = ls_sender;
-								zenrorix.c__f_rs_write_notify_entry.f_rs_write_notify_entry<zenrorix.c__st_rs_notify_ret>(ref lstr_notify);
+								c__f_rs_write_notify_entry.f_rs_write_notify_entry<c__st_rs_notify_ret>(ref lstr_notify);
 							}
 						}
 					}
@@ -339,4 +339,4 @@ namespace zenrorix
 			return ls_message;
 		}
 	}
-}
+

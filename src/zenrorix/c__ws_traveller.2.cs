@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace zenrorix {
+
 public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 	/// <summary>
 	/// Web service entry point: validates the caller, then forwards the search to whichever
@@ -25,10 +25,10 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 		PBString ws_message;
 		PBString system;
 		PBBoolean ok;
-		zenrorix.c__document_list document_list;
-		zenrorix.c__login_result login_result;
-		zenrorix.c__nvo_infoxpert nvo_infoxpert;
-		zenrorix.c__nvo_trim nvo_trim;
+		c__document_list document_list;
+		c__login_result login_result;
+		c__nvo_infoxpert nvo_infoxpert;
+		c__nvo_trim nvo_trim;
 		document_list = (c__document_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__document_list));
 		login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		
@@ -100,10 +100,10 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 		PBString ws_message;
 		PBString system;
 		PBBoolean ok;
-		zenrorix.c__ws_result ws_result;
-		zenrorix.c__login_result login_result;
-		zenrorix.c__nvo_infoxpert nvo_infoxpert;
-		zenrorix.c__nvo_trim nvo_trim;
+		c__ws_result ws_result;
+		c__login_result login_result;
+		c__nvo_infoxpert nvo_infoxpert;
+		c__nvo_trim nvo_trim;
 		ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		
@@ -169,11 +169,11 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 		PBString ws_message;
 		PBString system;
 		PBBoolean ok;
-		zenrorix.c__ws_result ws_result;
-		zenrorix.c__login_result login_result;
-		zenrorix.c__nvo_infoxpert nvo_infoxpert;
-		zenrorix.c__nvo_trim nvo_trim;
-		zenrorix.c__nvo_dataworks nvo_dataworks;
+		c__ws_result ws_result;
+		c__login_result login_result;
+		c__nvo_infoxpert nvo_infoxpert;
+		c__nvo_trim nvo_trim;
+		c__nvo_dataworks nvo_dataworks;
 		ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		
@@ -289,4 +289,4 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 	}
 }
 
-}
+

@@ -5,8 +5,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using PB = Sybase.PowerBuilder;
 using DB = Sybase.PowerBuilder.DB;
-namespace zenrorix
-{
+
+
 	#region PowerBuilder system type definitions
 
 	#endregion
@@ -795,5 +795,5 @@ namespace zenrorix
 		#endregion
 
 	}
-}
+
 #endregion

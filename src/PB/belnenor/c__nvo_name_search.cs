@@ -6,12 +6,12 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using PBGenerics = Sybase.PowerBuilder.Generics;
 
-namespace PB.belnenor
-{
+
+
     using belnenor = global::PB.belnenor.Generated;
     using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
-    namespace Generated
-    {
+
+
         public partial class c__nvo_name_search : PBNonVisualObject
         {
             /// <summary>
@@ -83,7 +83,7 @@ namespace PB.belnenor
                 PBLong ld_unit_no = PBLong.DefaultValue;
                 PBLong ld_unit_no_to = PBLong.DefaultValue;
 
-                Sybase.PowerBuilder.Web.PBSystemFunctions.SetPointer(new PBPointerValue(PBPointer.PB_HOURGLASS));
+                Sybase.PowerBuilder.PBSystemFunctions.SetPointer(new PBPointerValue(PBPointer.PB_HOURGLASS));
 
                 ls_street_no = a_property_no;
 
@@ -229,5 +229,5 @@ namespace PB.belnenor
                 return ls_retorn;
             }
         }
-    }
-}
+    
+

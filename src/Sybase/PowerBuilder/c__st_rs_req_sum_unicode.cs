@@ -1,5 +1,5 @@
-namespace Sybase.PowerBuilder
-{
+
+
     using Sybase.PowerBuilder;
     using System;
     using System.Runtime.InteropServices;
@@ -145,4 +145,4 @@ namespace Sybase.PowerBuilder
             return _sum;
         }
     }
-}
+

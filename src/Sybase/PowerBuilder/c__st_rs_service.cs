@@ -1,5 +1,5 @@
-namespace Sybase.PowerBuilder
-{
+
+
     using Sybase.PowerBuilder;
 
     /// <summary>
@@ -49,4 +49,4 @@ namespace Sybase.PowerBuilder
             return array;
         }
     }
-}
+

@@ -1,5 +1,5 @@
-namespace Sybase.PowerBuilder
-{
+
+
     using Sybase.PowerBuilder;
     using System.Runtime.InteropServices;
 
@@ -23,4 +23,4 @@ namespace Sybase.PowerBuilder
             return _service;
         }
     }
-}
+

@@ -1,5 +1,5 @@
-namespace Sybase.PowerBuilder
-{
+
+
     using Sybase.PowerBuilder;
 
     /// <summary>
@@ -151,4 +151,4 @@ namespace Sybase.PowerBuilder
         /// </summary>
         public PBDecimal s_facility_id = new PBDecimal(new decimal(0));
     }
-}
+

@@ -1,5 +1,5 @@
-namespace Sybase.PowerBuilder
-{
+
+
     using System;
     using System.Runtime.InteropServices;
 
@@ -110,4 +110,4 @@ namespace Sybase.PowerBuilder
             return _ret;
         }
     }
-}
+

@@ -1,5 +1,5 @@
-namespace Sybase.PowerBuilder
-{
+
+
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -492,4 +492,4 @@ using Sybase.PowerBuilder.Web.Services;
 		
 		
 	}
-}
+

@@ -4,8 +4,8 @@ using Sybase.PowerBuilder.Web;
 
 using System;
 
-namespace Sybase.PowerBuilder
-{
+
+
     [PBGroupAttribute(@"ws_traveller", PBGroupType.Function, @"c:\devt\elrilin\belnenor\traveller.pbl")]
     public partial class c__ws_traveller : PBNonVisualObject
     {
@@ -254,4 +254,4 @@ namespace Sybase.PowerBuilder
             return st_filter_list;
         }
     }
-}
+

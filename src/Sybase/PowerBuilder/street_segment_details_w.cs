@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-namespace Sybase.PowerBuilder {
+
 using System.Runtime.InteropServices;
 /// <summary>
 /// Pack = 1 leaves no padding, so the native layout is the fields laid end to end: 16 + 7 + 10 + 10
@@ -635,4 +635,4 @@ public  class c__st_event_ret:PBStructure {
 		return retval;
 	}
 }
-}
+

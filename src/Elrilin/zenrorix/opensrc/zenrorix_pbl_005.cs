@@ -1,5 +1,5 @@
-namespace Elrilin.zenrorix.opensrc
-{
+
+
 /// <summary>
 /// Structure record mapped onto the runtime's "st_rs_area_prov" group; field order here fixes the
 /// positional layout used by the array conversions below, so a new field must be added in the same
@@ -43,7 +43,7 @@ public Sybase.PowerBuilder.PBBoolean s_service_found = Sybase.PowerBuilder.PBBoo
             if (v.Value is Sybase.PowerBuilder.PBUnboundedArray)
             {
                 Sybase.PowerBuilder.PBUnboundedArray valueArray = (Sybase.PowerBuilder.PBUnboundedArray)v;
-                Elrilin.zenrorix.opensrc.c__st_rs_area_prov value = new Elrilin.zenrorix.opensrc.c__st_rs_area_prov();
+                c__st_rs_area_prov value = new c__st_rs_area_prov();
                 value.s_area = (Sybase.PowerBuilder.PBString)(Sybase.PowerBuilder.PBAny)valueArray[1];
                 value.s_subarea = (Sybase.PowerBuilder.PBString)(Sybase.PowerBuilder.PBAny)valueArray[2];
                 value.s_provider = (Sybase.PowerBuilder.PBString)(Sybase.PowerBuilder.PBAny)valueArray[3];
@@ -54,7 +54,7 @@ public Sybase.PowerBuilder.PBBoolean s_service_found = Sybase.PowerBuilder.PBBoo
                 return value;
             }
             // A boxed value that is not an array is cast straight to this structure type.
-            return (Elrilin.zenrorix.opensrc.c__st_rs_area_prov)v.Value;
+            return (c__st_rs_area_prov)v.Value;
         }
         /// <summary>
         /// Builds the positional form read back by the explicit operator: seven elements, appended
@@ -92,8 +92,8 @@ public struct c__st_rs_area_prov_ansi {
 /// <summary>
 /// True maps to 1 and false to 0.
 /// </summary>
-public static implicit operator c__st_rs_area_prov_ansi(Elrilin.zenrorix.opensrc.c__st_rs_area_prov other) {
-    return new Elrilin.zenrorix.opensrc.c__st_rs_area_prov_ansi(){
+public static implicit operator c__st_rs_area_prov_ansi(c__st_rs_area_prov other) {
+    return new c__st_rs_area_prov_ansi(){
         s_area = (System.String)other.s_area,
         s_subarea = (System.String)other.s_subarea,
         s_provider = (System.String)other.s_provider,
@@ -106,8 +106,8 @@ public static implicit operator c__st_rs_area_prov_ansi(Elrilin.zenrorix.opensrc
 /// <summary>
 /// Only 0 reads back as false; any other value, such as 1 or -1, reads as true.
 /// </summary>
-public static implicit operator Elrilin.zenrorix.opensrc.c__st_rs_area_prov(Elrilin.zenrorix.opensrc.c__st_rs_area_prov_ansi other) {
-    return new Elrilin.zenrorix.opensrc.c__st_rs_area_prov(){
+public static implicit operator c__st_rs_area_prov(c__st_rs_area_prov_ansi other) {
+    return new c__st_rs_area_prov(){
         s_area = (Sybase.PowerBuilder.PBString)other.s_area,
         s_subarea = (Sybase.PowerBuilder.PBString)other.s_subarea,
         s_provider = (Sybase.PowerBuilder.PBString)other.s_provider,
@@ -134,8 +134,8 @@ public struct c__st_rs_area_prov_unicode {
 /// <summary>
 /// True maps to 1 and false to 0.
 /// </summary>
-public static implicit operator c__st_rs_area_prov_unicode(Elrilin.zenrorix.opensrc.c__st_rs_area_prov other) {
-    return new Elrilin.zenrorix.opensrc.c__st_rs_area_prov_unicode(){
+public static implicit operator c__st_rs_area_prov_unicode(c__st_rs_area_prov other) {
+    return new c__st_rs_area_prov_unicode(){
         s_area = (System.String)other.s_area,
         s_subarea = (System.String)other.s_subarea,
         s_provider = (System.String)other.s_provider,
@@ -148,8 +148,8 @@ public static implicit operator c__st_rs_area_prov_unicode(Elrilin.zenrorix.open
 /// <summary>
 /// Only 0 reads back as false; any nonzero value reads as true.
 /// </summary>
-public static implicit operator Elrilin.zenrorix.opensrc.c__st_rs_area_prov(Elrilin.zenrorix.opensrc.c__st_rs_area_prov_unicode other) {
-    return new Elrilin.zenrorix.opensrc.c__st_rs_area_prov(){
+public static implicit operator c__st_rs_area_prov(c__st_rs_area_prov_unicode other) {
+    return new c__st_rs_area_prov(){
         s_area = (Sybase.PowerBuilder.PBString)other.s_area,
         s_subarea = (Sybase.PowerBuilder.PBString)other.s_subarea,
         s_provider = (Sybase.PowerBuilder.PBString)other.s_provider,
@@ -160,4 +160,4 @@ public static implicit operator Elrilin.zenrorix.opensrc.c__st_rs_area_prov(Elri
     };
 }
 }
-}
+

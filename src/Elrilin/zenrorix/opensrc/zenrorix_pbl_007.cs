@@ -1,5 +1,5 @@
-namespace Elrilin.zenrorix.opensrc
-{
+
+
 /// <summary>
 /// Structure record mapped onto the runtime's "st_rs_book_dt" group holding fifteen fields; their
 /// order here defines the positional layout, so the explicit operator, ToUnboundedAnyArray and both
@@ -69,7 +69,7 @@ public Sybase.PowerBuilder.PBDateTime s_assign_dt = Sybase.PowerBuilder.PBDateTi
             if (v.Value is Sybase.PowerBuilder.PBUnboundedArray)
             {
                 Sybase.PowerBuilder.PBUnboundedArray valueArray = (Sybase.PowerBuilder.PBUnboundedArray)v;
-                Elrilin.zenrorix.opensrc.c__st_rs_book_dt value = new Elrilin.zenrorix.opensrc.c__st_rs_book_dt();
+                c__st_rs_book_dt value = new c__st_rs_book_dt();
                 value.s_book_dt = (Sybase.PowerBuilder.PBDateTime)(Sybase.PowerBuilder.PBAny)valueArray[1];
                 value.s_method = (Sybase.PowerBuilder.PBString)(Sybase.PowerBuilder.PBAny)valueArray[2];
                 value.s_inc_sat = (Sybase.PowerBuilder.PBString)(Sybase.PowerBuilder.PBAny)valueArray[3];
@@ -88,7 +88,7 @@ public Sybase.PowerBuilder.PBDateTime s_assign_dt = Sybase.PowerBuilder.PBDateTi
                 return value;
             }
             // A boxed value that is not an array is cast straight to this structure type.
-            return (Elrilin.zenrorix.opensrc.c__st_rs_book_dt)v.Value;
+            return (c__st_rs_book_dt)v.Value;
         }
         /// <summary>
         /// Produces the fifteen-element positional form read by the explicit operator, so both must
@@ -147,8 +147,8 @@ public struct c__st_rs_book_dt_ansi {
 /// Field-by-field copy into the marshalling form; every cast goes through the runtime types' own
 /// conversions, so their handling of default or empty values applies here.
 /// </summary>
-public static implicit operator c__st_rs_book_dt_ansi(Elrilin.zenrorix.opensrc.c__st_rs_book_dt other) {
-    return new Elrilin.zenrorix.opensrc.c__st_rs_book_dt_ansi(){
+public static implicit operator c__st_rs_book_dt_ansi(c__st_rs_book_dt other) {
+    return new c__st_rs_book_dt_ansi(){
         s_book_dt = (System.DateTime)other.s_book_dt,
         s_method = (System.String)other.s_method,
         s_inc_sat = (System.String)other.s_inc_sat,
@@ -169,8 +169,8 @@ public static implicit operator c__st_rs_book_dt_ansi(Elrilin.zenrorix.opensrc.c
 /// <summary>
 /// Reverse copy wrapping each plain .NET value back into its runtime type.
 /// </summary>
-public static implicit operator Elrilin.zenrorix.opensrc.c__st_rs_book_dt(Elrilin.zenrorix.opensrc.c__st_rs_book_dt_ansi other) {
-    return new Elrilin.zenrorix.opensrc.c__st_rs_book_dt(){
+public static implicit operator c__st_rs_book_dt(c__st_rs_book_dt_ansi other) {
+    return new c__st_rs_book_dt(){
         s_book_dt = (Sybase.PowerBuilder.PBDateTime)other.s_book_dt,
         s_method = (Sybase.PowerBuilder.PBString)other.s_method,
         s_inc_sat = (Sybase.PowerBuilder.PBString)other.s_inc_sat,
@@ -213,8 +213,8 @@ public struct c__st_rs_book_dt_unicode {
 /// Field-by-field copy into the Unicode marshalling form, using the same casts as the ANSI
 /// conversion.
 /// </summary>
-public static implicit operator c__st_rs_book_dt_unicode(Elrilin.zenrorix.opensrc.c__st_rs_book_dt other) {
-    return new Elrilin.zenrorix.opensrc.c__st_rs_book_dt_unicode(){
+public static implicit operator c__st_rs_book_dt_unicode(c__st_rs_book_dt other) {
+    return new c__st_rs_book_dt_unicode(){
         s_book_dt = (System.DateTime)other.s_book_dt,
         s_method = (System.String)other.s_method,
         s_inc_sat = (System.String)other.s_inc_sat,
@@ -235,8 +235,8 @@ public static implicit operator c__st_rs_book_dt_unicode(Elrilin.zenrorix.opensr
 /// <summary>
 /// Reverse copy from the Unicode form back into the runtime structure.
 /// </summary>
-public static implicit operator Elrilin.zenrorix.opensrc.c__st_rs_book_dt(Elrilin.zenrorix.opensrc.c__st_rs_book_dt_unicode other) {
-    return new Elrilin.zenrorix.opensrc.c__st_rs_book_dt(){
+public static implicit operator c__st_rs_book_dt(c__st_rs_book_dt_unicode other) {
+    return new c__st_rs_book_dt(){
         s_book_dt = (Sybase.PowerBuilder.PBDateTime)other.s_book_dt,
         s_method = (Sybase.PowerBuilder.PBString)other.s_method,
         s_inc_sat = (Sybase.PowerBuilder.PBString)other.s_inc_sat,
@@ -255,4 +255,4 @@ public static implicit operator Elrilin.zenrorix.opensrc.c__st_rs_book_dt(Elrili
     };
 }
 }
-}
+

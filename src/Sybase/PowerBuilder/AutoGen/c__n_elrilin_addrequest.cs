@@ -2,8 +2,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-namespace Sybase.PowerBuilder.AutoGen
-{
+
+
     [PBGroupAttribute("n_elrilin_addrequest", PBGroupType.User, "c:\\devt\\elrilin\\belnenor\\elrilin_request_ws.pbl", null)]
     public partial class c__n_elrilin_addrequest : PBNonVisualObject
     {
@@ -36,9 +36,9 @@ namespace Sybase.PowerBuilder.AutoGen
             // The db1 entry under Databases names the ini section that holds every other setting.
             // If it is missing, the default " " is used as the section name, and each later lookup
             // falls back to its own default.
-            lv_db = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(lv_inifile, new PBString("Databases"), new PBString("db1"), new PBString(" "));
-            lv_isencrypted = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("Encrypted"), new PBString("N"));
-            lv_dummy = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("LogID"), new PBString(" "));
+            lv_db = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(lv_inifile, new PBString("Databases"), new PBString("db1"), new PBString(" "));
+            lv_isencrypted = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("Encrypted"), new PBString("N"));
+            lv_dummy = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("LogID"), new PBString(" "));
             // The single Encrypted flag governs LogID, LogPass and DBParm together, so the file
             // must encrypt all three or none. Any value other than exactly "Y", including a
             // missing key (default "N"), means plain text.
@@ -50,7 +50,7 @@ namespace Sybase.PowerBuilder.AutoGen
             {
                 c__traveller.GetCurrentApplication().sqlca.LogID = lv_dummy;
             }
-            lv_dummy = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("LogPass"), new PBString(" "));
+            lv_dummy = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("LogPass"), new PBString(" "));
             if ((bool)(lv_isencrypted == new PBString("Y")))
             {
                 c__traveller.GetCurrentApplication().sqlca.LogPass = lvot_ini_encryption.of_decrypt(lv_dummy, lv_password);
@@ -59,10 +59,10 @@ namespace Sybase.PowerBuilder.AutoGen
             {
                 c__traveller.GetCurrentApplication().sqlca.LogPass = lv_dummy;
             }
-            c__traveller.GetCurrentApplication().sqlca.DBMS = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("DBMS"), new PBString(" "));
-            c__traveller.GetCurrentApplication().sqlca.Database = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("DataBase"), new PBString(" "));
-            c__traveller.GetCurrentApplication().sqlca.ServerName = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("ServerName"), new PBString(" "));
-            lv_dummy = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("DBParm"), new PBString(" "));
+            c__traveller.GetCurrentApplication().sqlca.DBMS = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("DBMS"), new PBString(" "));
+            c__traveller.GetCurrentApplication().sqlca.Database = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("DataBase"), new PBString(" "));
+            c__traveller.GetCurrentApplication().sqlca.ServerName = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("ServerName"), new PBString(" "));
+            lv_dummy = Sybase.PowerBuilder.PBSystemFunctions.ProfileString(lv_inifile, lv_db, new PBString("DBParm"), new PBString(" "));
             if ((bool)(lv_isencrypted == new PBString("Y")))
             {
                 // When the settings are encrypted, only the stored DBParm part is decrypted; the
@@ -141,4 +141,4 @@ namespace Sybase.PowerBuilder.AutoGen
             return new PBInt(0);
         }
     }
-}
+

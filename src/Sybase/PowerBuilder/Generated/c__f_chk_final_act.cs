@@ -3,8 +3,8 @@ using System.ComponentModel;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace Sybase.PowerBuilder.Generated
-{
+
+
 	/// <summary>
 	/// Holds the request-finalisation function, in two variants that differ in parameters and side
 	/// effects.
@@ -1206,4 +1206,4 @@ namespace Sybase.PowerBuilder.Generated
 		#endregion
 		
 	}
-}
+

@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Structures;
 
-namespace Sybase.PowerBuilder.Structures
-{
+
+
     /// <summary>
     /// Native image of the attribute details for calls that take ANSI text. With Sequential layout
     /// the field order below is the order the native side reads, and Pack = 1 leaves no padding
@@ -242,4 +242,4 @@ namespace Sybase.PowerBuilder.Structures
             return retval;
         }
     }
-}
+

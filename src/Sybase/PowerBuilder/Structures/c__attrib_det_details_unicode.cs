@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Structures;
 
-namespace Sybase.PowerBuilder.Structures
-{
+
+
     /// <summary>
     /// Native image of the attribute details for calls that take wide text. The layout matches the
     /// ANSI struct field for field; only CharSet differs. With Sequential layout and Pack = 1, the
@@ -238,4 +238,4 @@ namespace Sybase.PowerBuilder.Structures
             return retval;
         }
     }
-}
+

@@ -1,8 +1,8 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Structures;
 
-namespace Sybase.PowerBuilder.Structures
-{
+
+
     /// <summary>
     /// PowerBuilder structure holding a list of attribute details together with the service status,
     /// message and address id.
@@ -71,4 +71,4 @@ namespace Sybase.PowerBuilder.Structures
             return pbarray;
         }
     }
-}
+

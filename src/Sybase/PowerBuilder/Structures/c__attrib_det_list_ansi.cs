@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Structures;
 
-namespace Sybase.PowerBuilder.Structures
-{
+
+
     /// <summary>
     /// ANSI native image of the list. It carries only the three scalar members, and the details
     /// array has no counterpart here. The field order with Pack = 1 must match the native
@@ -43,4 +43,4 @@ namespace Sybase.PowerBuilder.Structures
             return retval;
         }
     }
-}
+

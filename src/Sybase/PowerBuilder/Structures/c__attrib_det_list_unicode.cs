@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Structures;
 
-namespace Sybase.PowerBuilder.Structures
-{
+
+
     /// <summary>
     /// Unicode native image of the list. It matches the ANSI struct except for CharSet, and it
     /// likewise has no counterpart for the details array.
@@ -42,4 +42,4 @@ namespace Sybase.PowerBuilder.Structures
             return retval;
         }
     }
-}
+
