@@ -6,7 +6,7 @@ using System.Reflection;
 
 namespace Sybase.PowerBuilder
 {
-	public class PBPowerObject : IPBValue
+	public partial class PBPowerObject : IPBValue
 	{
 		public bool IsNullValue => false;
 		public object ToObject() => this;
@@ -51,7 +51,7 @@ namespace Sybase.PowerBuilder
 		public IPBValue[] sqlStorageArray = new IPBValue[0];
 	}
 
-	public class PBNonVisualObject : PBPowerObject
+	public partial class PBNonVisualObject : PBPowerObject
 	{
 		public PBNonVisualObject() { }
 		public PBNonVisualObject(IPBSession session) { }
@@ -59,7 +59,7 @@ namespace Sybase.PowerBuilder
 
 	public class PBObject : PBNonVisualObject { }
 
-	public class PBFunction_Object : PBNonVisualObject { }
+	public partial class PBFunction_Object : PBNonVisualObject { }
 
 	public abstract class PBStructure : PBPowerObject
 	{
@@ -120,7 +120,7 @@ namespace Sybase.PowerBuilder
 		public void DestroyObject(object o) => (o as PBPowerObject)?.destroy();
 	}
 
-	public class PBApplication : PBNonVisualObject
+	public partial class PBApplication : PBNonVisualObject
 	{
 		public static PBApplication CurrentApplication { get; set; }
 		public static string ApplicationName;

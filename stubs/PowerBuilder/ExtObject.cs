@@ -1,0 +1,17 @@
+// Runtime stand-in (see README): objects reached by late binding (COM objects, a DataStore's .Object). Subclasses
+// say what a property read, a property write and a method call do.
+namespace Sybase.PowerBuilder
+{
+	public partial class PBExtObject : PBNonVisualObject
+	{
+		protected virtual object GetProperty(string name, PBUnboundedLongArray index) => null;
+		protected virtual void SetProperty(string name, PBUnboundedLongArray index, object value) { }
+		protected virtual object Invoke(string name, PBUnboundedAnyArray args) => null;
+
+		public object __invoke_method(string name, PBUInt kind, PBUnboundedAnyArray args, PBBoolean isEvent) => Invoke(name, args ?? new PBUnboundedAnyArray());
+		public object this[string name, PBUInt kind, PBUnboundedLongArray index, PBBoolean flag] { get => GetProperty(name, index); set => SetProperty(name, index, value); }
+		public object this[string name, PBUInt kind, PBUnboundedLongArray index] { get => GetProperty(name, index); set => SetProperty(name, index, value); }
+		public object this[string name, PBBoolean flag] { get => GetProperty(name, null); set => SetProperty(name, null, value); }
+		public object this[string name] { get => GetProperty(name, null); set => SetProperty(name, null, value); }
+	}
+}
