@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Sybase.PowerBuilder
 {
-	public class PBArray : IPBValue
+	public partial class PBArray : IPBValue
 	{
 		public sealed class ArrayBounds
 		{
@@ -128,27 +128,27 @@ namespace Sybase.PowerBuilder
 		}
 	}
 
-	public class PBUnboundedArray : PBArray
+	public partial class PBUnboundedArray : PBArray
 	{
 		public PBUnboundedArray() { }
 		public PBUnboundedArray(Type elementType) : base(elementType) { }
 		public new PBUnboundedArray Clone() => (PBUnboundedArray)base.Clone();
 	}
 
-	public class PBBoundedArray : PBArray
+	public partial class PBBoundedArray : PBArray
 	{
 		public PBBoundedArray(Type elementType, ArrayBounds bounds) : base(elementType, bounds) { }
 		public PBBoundedArray(Type elementType, int[] bounds) : base(elementType, new ArrayBounds(bounds)) { }
 	}
 
-	public class PBUnboundedAnyArray : PBUnboundedArray
+	public partial class PBUnboundedAnyArray : PBUnboundedArray
 	{
 		public PBUnboundedAnyArray() : base(typeof(PBAny)) { }
 		public PBUnboundedAnyArray(params PBAny[] values) : base(typeof(PBAny)) { foreach (var v in values) Add(v); }
 		public new PBUnboundedAnyArray Clone() => (PBUnboundedAnyArray)base.Clone();
 	}
 
-	public class PBTypedUnboundedArray<T> : PBUnboundedArray where T : class
+	public partial class PBTypedUnboundedArray<T> : PBUnboundedArray where T : class
 	{
 		public PBTypedUnboundedArray() : base(typeof(T)) { }
 		public new T this[int index] { get => (T)Get(index); set => Set(index, value); }
@@ -156,7 +156,7 @@ namespace Sybase.PowerBuilder
 		protected override object Convert(object value) => value is T ? value : value is PBAny a && a.Value is T t ? t : value is IPBValue v ? PBSystemFunctions.ConvertValue(v, typeof(T)) : value;
 	}
 
-	public class PBTypedBoundedArray<T> : PBBoundedArray where T : class
+	public partial class PBTypedBoundedArray<T> : PBBoundedArray where T : class
 	{
 		public PBTypedBoundedArray(ArrayBounds bounds) : base(typeof(T), bounds) { }
 		public new T this[int index] { get => (T)Get(index); set => Set(index, value); }
@@ -164,39 +164,39 @@ namespace Sybase.PowerBuilder
 		protected override object Convert(object value) => value is T ? value : value is PBAny a && a.Value is T t ? t : value is IPBValue v ? PBSystemFunctions.ConvertValue(v, typeof(T)) : value;
 	}
 
-	public class PBUnboundedStringArray : PBTypedUnboundedArray<PBString>
+	public partial class PBUnboundedStringArray : PBTypedUnboundedArray<PBString>
 	{
 		public PBUnboundedStringArray() { }
 		public PBUnboundedStringArray(params PBString[] values) { foreach (var v in values) Add(v); }
 		public new PBUnboundedStringArray Clone() => (PBUnboundedStringArray)base.Clone();
 	}
-	public class PBUnboundedLongArray : PBTypedUnboundedArray<PBLong>
+	public partial class PBUnboundedLongArray : PBTypedUnboundedArray<PBLong>
 	{
 		public PBUnboundedLongArray() { }
 		public PBUnboundedLongArray(params PBLong[] values) { foreach (var v in values) Add(v); }
 		public new PBUnboundedLongArray Clone() => (PBUnboundedLongArray)base.Clone();
 	}
-	public class PBUnboundedIntArray : PBTypedUnboundedArray<PBInt>
+	public partial class PBUnboundedIntArray : PBTypedUnboundedArray<PBInt>
 	{
 		public new PBUnboundedIntArray Clone() => (PBUnboundedIntArray)base.Clone();
 	}
-	public class PBUnboundedDecimalArray : PBTypedUnboundedArray<PBDecimal>
+	public partial class PBUnboundedDecimalArray : PBTypedUnboundedArray<PBDecimal>
 	{
 		public PBUnboundedDecimalArray() { }
 		public PBUnboundedDecimalArray(int size) { Extend(size); }
 		public new PBUnboundedDecimalArray Clone() => (PBUnboundedDecimalArray)base.Clone();
 	}
-	public class PBUnboundedDateTimeArray : PBTypedUnboundedArray<PBDateTime> { }
+	public partial class PBUnboundedDateTimeArray : PBTypedUnboundedArray<PBDateTime> { }
 
-	public class PBBoundedStringArray : PBTypedBoundedArray<PBString>
+	public partial class PBBoundedStringArray : PBTypedBoundedArray<PBString>
 	{
 		public PBBoundedStringArray(ArrayBounds bounds) : base(bounds) { }
 		public PBBoundedStringArray(ArrayBounds bounds, PBString[] values) : base(bounds) { for (int i = 0; i < values.Length && i < Count; i++) this[Lower + i] = values[i]; }
 	}
-	public class PBBoundedLongArray : PBTypedBoundedArray<PBLong> { public PBBoundedLongArray(ArrayBounds bounds) : base(bounds) { } }
-	public class PBBoundedTimeArray : PBTypedBoundedArray<PBTime> { public PBBoundedTimeArray(ArrayBounds bounds) : base(bounds) { } }
-	public class PBBoundedDateTimeArray : PBTypedBoundedArray<PBDateTime> { public PBBoundedDateTimeArray(ArrayBounds bounds) : base(bounds) { } }
-	public class PBBoundedDecimalArray : PBTypedBoundedArray<PBDecimal>
+	public partial class PBBoundedLongArray : PBTypedBoundedArray<PBLong> { public PBBoundedLongArray(ArrayBounds bounds) : base(bounds) { } }
+	public partial class PBBoundedTimeArray : PBTypedBoundedArray<PBTime> { public PBBoundedTimeArray(ArrayBounds bounds) : base(bounds) { } }
+	public partial class PBBoundedDateTimeArray : PBTypedBoundedArray<PBDateTime> { public PBBoundedDateTimeArray(ArrayBounds bounds) : base(bounds) { } }
+	public partial class PBBoundedDecimalArray : PBTypedBoundedArray<PBDecimal>
 	{
 		public PBBoundedDecimalArray(ArrayBounds bounds) : base(bounds) { }
 		public PBBoundedDecimalArray(ArrayBounds bounds, int precision) : base(bounds) { }

@@ -57,11 +57,11 @@ namespace Sybase.PowerBuilder
 		public PBNonVisualObject(IPBSession session) { }
 	}
 
-	public class PBObject : PBNonVisualObject { }
+	public partial class PBObject : PBNonVisualObject { }
 
 	public partial class PBFunction_Object : PBNonVisualObject { }
 
-	public abstract class PBStructure : PBPowerObject
+	public abstract partial class PBStructure : PBPowerObject
 	{
 		public virtual object Clone() => MemberwiseClone();
 		public object PBClone() => Clone();
@@ -79,7 +79,7 @@ namespace Sybase.PowerBuilder
 		}
 	}
 
-	public class PBContext
+	public partial class PBContext
 	{
 		public IntPtr rtthis => PBSessionBase.CurrentBase.rtthis;
 	}
@@ -92,7 +92,7 @@ namespace Sybase.PowerBuilder
 		IntPtr rtthis { get; }
 	}
 
-	public class PBSessionBase : IPBSession
+	public partial class PBSessionBase : IPBSession
 	{
 		[ThreadStatic] static PBSessionBase current;
 		static int handles;
@@ -133,7 +133,7 @@ namespace Sybase.PowerBuilder
 		public void Halt(bool close) { }
 	}
 
-	public class PBError : PBNonVisualObject
+	public partial class PBError : PBNonVisualObject
 	{
 		public PBLong Number = PBLong.DefaultValue;
 		public PBString Text = PBString.DefaultValue;
@@ -143,19 +143,19 @@ namespace Sybase.PowerBuilder
 		public PBLong Line = PBLong.DefaultValue;
 	}
 
-	public class PBMessage : PBNonVisualObject
+	public partial class PBMessage : PBNonVisualObject
 	{
 		public PBPowerObject PowerObjectParm;
 		public PBString StringParm = PBString.DefaultValue;
 	}
 
 	// Runtime errors are thrown as exceptions whose .E is the error object.
-	public class PBThrowable : PBNonVisualObject
+	public partial class PBThrowable : PBNonVisualObject
 	{
 		public PBString Text = PBString.DefaultValue;
 		public PBString GetMessage() => Text;
 	}
-	public class PBRuntimeError : PBThrowable
+	public partial class PBRuntimeError : PBThrowable
 	{
 		public PBLong Line = PBLong.DefaultValue;
 		public PBString ObjectName = PBString.DefaultValue;
@@ -168,32 +168,32 @@ namespace Sybase.PowerBuilder
 			throw new PBRuntimeErrorE(e);
 		}
 	}
-	public class PBNullObjectError : PBRuntimeError { }
-	public class PBDivideByZeroError : PBRuntimeError { }
-	public class PBOLERuntimeError : PBRuntimeError { }
-	public class PBDWRuntimeError : PBRuntimeError { }
-	public class PBCORBASystemException : PBRuntimeError { }
+	public partial class PBNullObjectError : PBRuntimeError { }
+	public partial class PBDivideByZeroError : PBRuntimeError { }
+	public partial class PBOLERuntimeError : PBRuntimeError { }
+	public partial class PBDWRuntimeError : PBRuntimeError { }
+	public partial class PBCORBASystemException : PBRuntimeError { }
 
-	public class PBExceptionE : Exception
+	public partial class PBExceptionE : Exception
 	{
 		public readonly PBThrowable E;
 		public PBExceptionE(PBThrowable e) : base(e?.Text) { E = e; }
 	}
-	public class PBRuntimeErrorE : PBExceptionE
+	public partial class PBRuntimeErrorE : PBExceptionE
 	{
 		public new readonly PBRuntimeError E;
 		public PBRuntimeErrorE(PBRuntimeError e) : base(e) { E = e; }
 	}
-	public class PBNullObjectErrorE : PBRuntimeErrorE { public new readonly PBNullObjectError E; public PBNullObjectErrorE(PBNullObjectError e) : base(e) { E = e; } }
-	public class PBDivideByZeroErrorE : PBRuntimeErrorE { public new readonly PBDivideByZeroError E; public PBDivideByZeroErrorE(PBDivideByZeroError e) : base(e) { E = e; } }
-	public class PBOLERuntimeErrorE : PBRuntimeErrorE { public new readonly PBOLERuntimeError E; public PBOLERuntimeErrorE(PBOLERuntimeError e) : base(e) { E = e; } }
-	public class PBDWRuntimeErrorE : PBRuntimeErrorE { public new readonly PBDWRuntimeError E; public PBDWRuntimeErrorE(PBDWRuntimeError e) : base(e) { E = e; } }
-	public class PBCORBASystemExceptionE : PBRuntimeErrorE { public new readonly PBCORBASystemException E; public PBCORBASystemExceptionE(PBCORBASystemException e) : base(e) { E = e; } }
+	public partial class PBNullObjectErrorE : PBRuntimeErrorE { public new readonly PBNullObjectError E; public PBNullObjectErrorE(PBNullObjectError e) : base(e) { E = e; } }
+	public partial class PBDivideByZeroErrorE : PBRuntimeErrorE { public new readonly PBDivideByZeroError E; public PBDivideByZeroErrorE(PBDivideByZeroError e) : base(e) { E = e; } }
+	public partial class PBOLERuntimeErrorE : PBRuntimeErrorE { public new readonly PBOLERuntimeError E; public PBOLERuntimeErrorE(PBOLERuntimeError e) : base(e) { E = e; } }
+	public partial class PBDWRuntimeErrorE : PBRuntimeErrorE { public new readonly PBDWRuntimeError E; public PBDWRuntimeErrorE(PBDWRuntimeError e) : base(e) { E = e; } }
+	public partial class PBCORBASystemExceptionE : PBRuntimeErrorE { public new readonly PBCORBASystemException E; public PBCORBASystemExceptionE(PBCORBASystemException e) : base(e) { E = e; } }
 }
 
 namespace Sybase.PowerBuilder.Web
 {
-	public class PBSession : PBSessionBase
+	public partial class PBSession : PBSessionBase
 	{
 		public static PBSession CurrentSession => (PBSession)CurrentBase;
 		public static new IPBSession GetCurrentSession() => CurrentBase;
@@ -202,5 +202,5 @@ namespace Sybase.PowerBuilder.Web
 	}
 
 	/// <summary>The web target's global object; the host creates it once at start.</summary>
-	public class WebGlobal { }
+	public partial class WebGlobal { }
 }

@@ -6,13 +6,13 @@ using System.Linq;
 
 namespace Sybase.PowerBuilder
 {
-	public class PBIconValue { public readonly PBIcon Value; public PBIconValue(PBIcon v) { Value = v; } }
-	public class PBPointerValue { public readonly PBPointer Value; public PBPointerValue(PBPointer v) { Value = v; } }
-	public class PBFileModeValue { public readonly PBFileMode Value; public PBFileModeValue(PBFileMode v) { Value = v; } }
-	public class PBFileAccessValue { public readonly PBFileAccess Value; public PBFileAccessValue(PBFileAccess v) { Value = v; } }
-	public class PBFileLockValue { public readonly PBFileLock Value; public PBFileLockValue(PBFileLock v) { Value = v; } }
-	public class PBWriteModeValue { public readonly PBWriteMode Value; public PBWriteModeValue(PBWriteMode v) { Value = v; } }
-	public class PBRegistryValueTypeValue { public readonly PBRegistryValueType Value; public PBRegistryValueTypeValue(PBRegistryValueType v) { Value = v; } }
+	public partial class PBIconValue { public readonly PBIcon Value; public PBIconValue(PBIcon v) { Value = v; } }
+	public partial class PBPointerValue { public readonly PBPointer Value; public PBPointerValue(PBPointer v) { Value = v; } }
+	public partial class PBFileModeValue { public readonly PBFileMode Value; public PBFileModeValue(PBFileMode v) { Value = v; } }
+	public partial class PBFileAccessValue { public readonly PBFileAccess Value; public PBFileAccessValue(PBFileAccess v) { Value = v; } }
+	public partial class PBFileLockValue { public readonly PBFileLock Value; public PBFileLockValue(PBFileLock v) { Value = v; } }
+	public partial class PBWriteModeValue { public readonly PBWriteMode Value; public PBWriteModeValue(PBWriteMode v) { Value = v; } }
+	public partial class PBRegistryValueTypeValue { public readonly PBRegistryValueType Value; public PBRegistryValueTypeValue(PBRegistryValueType v) { Value = v; } }
 
 	public partial class PBSystemFunctions
 	{

@@ -11,7 +11,7 @@ namespace Sybase.PowerBuilder
 		object ToObject();
 	}
 
-	public abstract class PBValue : IPBValue
+	public abstract partial class PBValue : IPBValue
 	{
 		internal bool isNull;
 		public bool IsNullValue => isNull;
@@ -54,7 +54,7 @@ namespace Sybase.PowerBuilder
 		}
 	}
 
-	public sealed class PBString : PBValue, IComparable
+	public sealed partial class PBString : PBValue, IComparable
 	{
 		string v = "";
 		public PBString() { }
@@ -111,7 +111,7 @@ namespace Sybase.PowerBuilder
 		static int Cmp(string a, string b) => string.CompareOrdinal(a, b);
 	}
 
-	public sealed class PBBoolean : PBValue
+	public sealed partial class PBBoolean : PBValue
 	{
 		bool v;
 		public PBBoolean() { }
@@ -159,7 +159,7 @@ namespace Sybase.PowerBuilder
 		public static implicit operator PBBoolean(PBBool b) => new PBBoolean(b.v);
 	}
 
-	public abstract class PBDateValue : PBValue, IComparable
+	public abstract partial class PBDateValue : PBValue, IComparable
 	{
 		internal DateTime v;
 		public override object ToObject() => isNull ? null : (object)v;
@@ -170,7 +170,7 @@ namespace Sybase.PowerBuilder
 		protected static bool N(PBDateValue a) => a is null || a.isNull;
 	}
 
-	public sealed class PBDate : PBDateValue
+	public sealed partial class PBDate : PBDateValue
 	{
 		public PBDate() { v = new DateTime(1900, 1, 1); }
 		public PBDate(DateTime d) { v = d.Date; }
@@ -193,7 +193,7 @@ namespace Sybase.PowerBuilder
 		public static bool operator >=(PBDate a, PBDate b) => !N(a) && !N(b) && a.v >= b.v;
 	}
 
-	public sealed class PBTime : PBDateValue
+	public sealed partial class PBTime : PBDateValue
 	{
 		public PBTime() { v = new DateTime(1900, 1, 1); }
 		public PBTime(DateTime d) { v = new DateTime(1900, 1, 1) + d.TimeOfDay; }
@@ -216,7 +216,7 @@ namespace Sybase.PowerBuilder
 		public static bool operator >=(PBTime a, PBTime b) => !N(a) && !N(b) && a.v >= b.v;
 	}
 
-	public sealed class PBDateTime : PBDateValue
+	public sealed partial class PBDateTime : PBDateValue
 	{
 		public PBDateTime() { v = new DateTime(1900, 1, 1); }
 		public PBDateTime(DateTime d) { v = d; }
@@ -238,7 +238,7 @@ namespace Sybase.PowerBuilder
 		public static bool operator >=(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && a.v >= b.v;
 	}
 
-	public sealed class PBBlob : PBValue
+	public sealed partial class PBBlob : PBValue
 	{
 		byte[] v = new byte[0];
 		public PBBlob() { }
@@ -254,7 +254,7 @@ namespace Sybase.PowerBuilder
 	}
 
 	/// <summary>The any-type: holds a value, an array, a structure or an object.</summary>
-	public sealed class PBAny : PBValue
+	public sealed partial class PBAny : PBValue
 	{
 		public object Value;
 		public PBAny() { }
@@ -283,7 +283,7 @@ namespace Sybase.PowerBuilder
 		public override int GetHashCode() => base.GetHashCode();
 	}
 
-	public class PBRef<T>
+	public partial class PBRef<T>
 	{
 		public T val;
 		public PBRef(T value) { val = value; }
