@@ -1,7 +1,6 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using replaced;
 /// <summary>
 /// Builds a display string for who an escalation was sent to: the officer name for
 /// responsible_code, followed by sent_to in brackets.

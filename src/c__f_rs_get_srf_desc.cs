@@ -1,7 +1,6 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using replaced;
 /// <summary>
 /// Joins the service, request and function descriptions with " - ". The function part is left out
 /// when no function code is given.

@@ -1,7 +1,6 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using replaced;
 /// <summary>
 /// Returns the trimmed street name from sr_unique_street, or the code itself when the lookup does
 /// not succeed.

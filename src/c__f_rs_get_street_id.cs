@@ -1,7 +1,6 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using replaced;
 /// <summary>
 /// Returns the street_id whose odd or even house-number range contains a_ref, or 0 when no street
 /// code is given or no row matches.

@@ -1,8 +1,6 @@
 using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-using pbdatawindow100;
-using pbdatawindow100.EventArgs;
 
 public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject{
 

@@ -1,6 +1,3 @@
-using hist;
-using NCT;
-using NCT.Utility;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;

@@ -1,5 +1,4 @@
 using Sybase.PowerBuilder;
-using static PBDataWindow_creator.Util;
 
 public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
     public virtual void uf_stats_req_nres(PBLong a_req_id) {

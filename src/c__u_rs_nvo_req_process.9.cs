@@ -11,10 +11,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// type array must match its output array position by position.
     /// </summary>
     private const DBFetchDirection FETCH_NEXT = (DBFetchDirection)1;
-    private const PBDataType PBTYPE_DATETIME = (PBDataType)4;
-    private const PBDataType PBTYPE_INT = (PBDataType)7;
-    private const PBDataType PBTYPE_LONG = (PBDataType)8;
-    private const PBDataType PBTYPE_STRING = (PBDataType)10;
+    private static readonly PBDataType PBTYPE_DATETIME = (PBDataType)4;
+    private static readonly PBDataType PBTYPE_INT = (PBDataType)7;
+    private static readonly PBDataType PBTYPE_LONG = (PBDataType)8;
+    private static readonly PBDataType PBTYPE_STRING = (PBDataType)10;
 
     /// <summary>
     /// Embedded SQL calls need the runtime handle of the current web session, so every helper here
