@@ -6,18 +6,6 @@ using Sybase.PowerBuilder.Web;
 [PBGroup("nvo_search", PBGroupType.PB_NVO, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 public partial class c__nvo_search : PBNonVisualObject
 {
-	[PBVariable(VariableTypeKind.PB_INSTANCEVARIABLE, "il_limit", null, "nvo_search", null, null, PBModifier.PB_UNDEFINED, "")]
-	public PBLong il_limit;
-	[PBVariable(VariableTypeKind.PB_INSTANCEVARIABLE, "istr_part1", null, "nvo_search", null, null, PBModifier.PB_UNDEFINED, "")]
-	public PBString istr_part1;
-	[PBVariable(VariableTypeKind.PB_INSTANCEVARIABLE, "istr_part2", null, "nvo_search", null, null, PBModifier.PB_UNDEFINED, "")]
-	public PBString istr_part2;
-	[PBVariable(VariableTypeKind.PB_INSTANCEVARIABLE, "istr_search_string", null, "nvo_search", null, null, PBModifier.PB_UNDEFINED, "")]
-	public PBString istr_search_string;
-	[PBVariable(VariableTypeKind.PB_INSTANCEVARIABLE, "ib_match", null, "nvo_search", null, null, PBModifier.PB_UNDEFINED, "")]
-	public PBBoolean ib_match;
-	[PBVariable(VariableTypeKind.PB_INSTANCEVARIABLE, "ist_search_list", null, "nvo_search", null, null, PBModifier.PB_UNDEFINED, "")]
-	public c__search_list ist_search_list;
 	[PBFunction("of_get_user_names", PBModifier.PB_UNDEFINED, PBFunctionType.PB_FUNCTION)]
 	public virtual void of_get_user_names ()
 	{

@@ -3,16 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 [PBGroup("nvo_search", PBGroupType.Object, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl")]
 public partial class c__nvo_search : PBNonVisualObject {
-    [PBVariable(VariableTypeKind.Instance, @"il_limit", null, "nvo_search", null, null, PBModifier.Empty, "")]
-    public PBLong il_limit;
-    [PBVariable(VariableTypeKind.Instance, @"istr_property_sys", null, "nvo_search", null, null, PBModifier.Empty, "")]
-    public PBString istr_property_sys;
-    [PBVariable(VariableTypeKind.Instance, @"istr_part1", null, "nvo_search", null, null, PBModifier.Empty, "")]
-    public PBString istr_part1;
-    [PBVariable(VariableTypeKind.Instance, @"istr_part2", null, "nvo_search", null, null, PBModifier.Empty, "")]
-    public PBString istr_part2;
-    [PBVariable(VariableTypeKind.Instance, @"ist_search_list", null, "nvo_search", null, null, PBModifier.Empty, "")]
-    public c__search_list ist_search_list;
     [PBFunction(@"of_get_fuj_names", PBModifier.Empty, PBFunctionType.Function)]
     public virtual void of_get_fuj_names() {
        PBLong li_return;

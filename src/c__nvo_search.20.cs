@@ -6,30 +6,6 @@ using Sybase.PowerBuilder.DB;
 [Sybase.PowerBuilder.PBGroupAttribute ("nvo_search", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl")]
 public partial class c__nvo_search:PBNonVisualObject
 {
-	[Sybase.PowerBuilder.PBVariableAttribute ((Sybase.PowerBuilder.VariableTypeKind)2, "proptransobj", null)]
-	public PBTransaction proptransobj;
-
-	[Sybase.PowerBuilder.PBVariableAttribute ((Sybase.PowerBuilder.VariableTypeKind)2, "il_limit", null)]
-	public PBLong il_limit;
-
-	[Sybase.PowerBuilder.PBVariableAttribute ((Sybase.PowerBuilder.VariableTypeKind)2, "istr_property_sys", null)]
-	public PBString istr_property_sys;
-
-	[Sybase.PowerBuilder.PBVariableAttribute ((Sybase.PowerBuilder.VariableTypeKind)2, "istr_part1", null)]
-	public PBString istr_part1;
-
-	[Sybase.PowerBuilder.PBVariableAttribute ((Sybase.PowerBuilder.VariableTypeKind)2, "istr_part2", null)]
-	public PBString istr_part2;
-
-	[Sybase.PowerBuilder.PBVariableAttribute ((Sybase.PowerBuilder.VariableTypeKind)2, "istr_search_string", null)]
-	public PBString istr_search_string;
-
-	[Sybase.PowerBuilder.PBVariableAttribute ((Sybase.PowerBuilder.VariableTypeKind)2, "ib_match", null)]
-	public PBBoolean ib_match;
-
-	[Sybase.PowerBuilder.PBVariableAttribute ((Sybase.PowerBuilder.VariableTypeKind)2, "ist_search_list", null)]
-	public c__search_list ist_search_list;
-
 	[Sybase.PowerBuilder.PBFunctionAttribute ("of_get_lynx_names", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public virtual void of_get_lynx_names ()
 	{

@@ -5,22 +5,6 @@ using System;
 [PBGroup("nvo_search", PBGroupType.CSType, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 public partial class c__nvo_search : PBNonVisualObject 
 {
-	[PBVariable(VariableTypeKind.Instance, "proptransobj", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBTransaction proptransobj;
-	[PBVariable(VariableTypeKind.Instance, "il_limit", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBLong il_limit;
-	[PBVariable(VariableTypeKind.Instance, "istr_property_sys", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBString istr_property_sys;
-	[PBVariable(VariableTypeKind.Instance, "istr_part1", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBString istr_part1;
-	[PBVariable(VariableTypeKind.Instance, "istr_part2", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBString istr_part2;
-	[PBVariable(VariableTypeKind.Instance, "istr_search_string", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBString istr_search_string;
-	[PBVariable(VariableTypeKind.Instance, "ib_match", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBBoolean ib_match;
-	[PBVariable(VariableTypeKind.Instance, "ist_search_list", null, "nvo_search", null, null, PBModifier.None, "")]
-	public c__search_list ist_search_list;
 
 	[PBFunction("of_get_pathway_names", PBModifier.None, PBFunctionType.Event)]
 	public virtual void of_get_pathway_names()

@@ -13,9 +13,6 @@ using Sybase.PowerBuilder.Web;
 [PBGroup("nvo_search", PBGroupType.NVO, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 public partial class c__nvo_search : PBNonVisualObject
 {
-	[PBVariable(VariableTypeKind.Instance, "proptransobj", null, "nvo_search", null, null, PBModifier.Public, "")]
-	public PBTransaction proptransobj;
-
 	[PBFunction("of_build_pro_suffix", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBString of_build_pro_suffix(PBLong a_param)
 	{

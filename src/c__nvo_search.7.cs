@@ -10,12 +10,6 @@ using Sybase.PowerBuilder.Web;
 [PBGroup("nvo_search", PBGroupType.NonVisualObject, @"c:\devt\travelapp\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_search : PBNonVisualObject
 {
-	[PBVariable(VariableTypeKind.InstanceVariable, "proptransobj", null, "nvo_search", null, null, PBModifier.Default, "")]
-	public PBTransaction proptransobj;
-
-	[PBVariable(VariableTypeKind.InstanceVariable, "istr_property_sys", null, "nvo_search", null, null, PBModifier.Default, "")]
-	public PBString istr_property_sys;
-
 	[PBFunction("of_get_pathway_phone_no", PBModifier.Default, PBFunctionType.Function)]
 	public virtual PBString of_get_pathway_phone_no(PBLong a_key_id)
 	{

@@ -3,7 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.Interop;
-using zenrorix;
 
 public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 {

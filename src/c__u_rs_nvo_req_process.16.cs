@@ -8,34 +8,6 @@ using Sybase.PowerBuilder.Web;
 public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 {
   
-  /// <summary>
-  /// Seven counters indexed by DayNumber, which runs 1 (Sunday) to 7 (Saturday). The calendar
-  /// branch and the holiday pass add to these slots, so they must start at zero for each period.
-  /// </summary>
-  [PBVariable(VariableTypeKind.Instance, "il_day_cnt", null, "u_rs_nvo_req_process", null, null, PBModifier.Public, "")]
-  [PBArray(typeof(PBLong), new int[] {1, 7})]
-  public PBBoundedLongArray il_day_cnt;
-  
-  [PBVariable(VariableTypeKind.Instance, "istr_cal_code", null, "u_rs_nvo_req_process", null, null, PBModifier.Public, "")]
-  public PBString istr_cal_code;
-  
-  [PBVariable(VariableTypeKind.Instance, "istr_inc_sat", null, "u_rs_nvo_req_process", null, null, PBModifier.Public, "")]
-  public PBString istr_inc_sat;
-  
-  [PBVariable(VariableTypeKind.Instance, "istr_inc_sun", null, "u_rs_nvo_req_process", null, null, PBModifier.Public, "")]
-  public PBString istr_inc_sun;
-  
-  [PBVariable(VariableTypeKind.Instance, "istr_inc_hol", null, "u_rs_nvo_req_process", null, null, PBModifier.Public, "")]
-  public PBString istr_inc_hol;
-  
-  [PBVariable(VariableTypeKind.Instance, "istr_inc_shol", null, "u_rs_nvo_req_process", null, null, PBModifier.Public, "")]
-  public PBString istr_inc_shol;
-  
-  [PBVariable(VariableTypeKind.Instance, "idt_assign", null, "u_rs_nvo_req_process", null, null, PBModifier.Public, "")]
-  public PBDateTime idt_assign;
-  
-  [PBVariable(VariableTypeKind.Instance, "idt_ocome", null, "u_rs_nvo_req_process", null, null, PBModifier.Public, "")]
-  public PBDateTime idt_ocome;
   
   /// <summary>
   /// Fills il_day_cnt with the number of each weekday in the period. Without a calendar code the

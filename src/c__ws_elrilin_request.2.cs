@@ -1221,15 +1221,6 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         return info;
     }
 
-    /// <summary>Runs a singleton select; the results are written back into outputs.</summary>
-    private static void SelectInto(string[] sqlParts, IPBValue[] inputs, IPBValue[] outputs, PBDataType[] types, PBTransaction transaction)
-    {
-        // One output descriptor is created per output value, so the outputs array and the types
-        // array must match the number of selected columns.
-        DBStatement statement = new DBStatement(new DBStatement(sqlParts, inputs), OutputInfo(outputs.Length));
-        PBSQL.Select(CurrentHandle(), statement, inputs, outputs, types, transaction);
-    }
-
     /// <summary>Declares and opens a cursor on the default transaction.</summary>
     private static DBCursor OpenCursor(string name, string[] sqlParts, IPBValue[] inputs)
     {

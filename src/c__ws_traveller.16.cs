@@ -13,11 +13,6 @@ using Sybase.PowerBuilder.Web;
 public partial class c__ws_traveller : PBNonVisualObject
 {
     
-    [PBVariable(VariableTypeKind.Instance, "proptransobj", null, "ws_traveller", null, null, default(PBModifier), "")]
-    public PBTransaction proptransobj;
-
-    [PBVariable(VariableTypeKind.Instance, "istr_property_sys", null, "ws_traveller", null, null, default(PBModifier), "")]
-    public PBString istr_property_sys;
 
     /// <summary>
     /// Returns a list that always carries address_id. On a login failure it also carries the login

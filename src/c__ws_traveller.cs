@@ -9,8 +9,6 @@ public partial class c__ws_traveller : PBNonVisualObject
 {
   [PBVariable(VariableTypeKind.Instance, "proptransobj")]
   public PBTransaction proptransobj;
-  [PBVariable(VariableTypeKind.Instance, "istr_property_sys")]
-  public PBString istr_property_sys;
 
   [PBFunction("ws_set_traveller_db_connection", PBModifier.None, PBFunctionType.Global)]
   public virtual c__db_connection_result ws_set_traveller_db_connection(PBString user_id, PBString password, PBString server, PBString database, PBString db_user, PBString db_pwd)

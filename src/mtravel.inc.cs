@@ -308,7 +308,7 @@ using Sybase.PowerBuilder;
 			try
 			{
 				StringBuilder t1;
-				if (lpname.Null)
+				if (lpname.IsNull())
 				{
 					t1 = null;
 				}
@@ -321,7 +321,7 @@ using Sybase.PowerBuilder;
 					t1.Append(lpname.Value);
 				}
 				StringBuilder t2;
-				if (lpusername.Null)
+				if (lpusername.IsNull())
 				{
 					t2 = null;
 				}

@@ -12,7 +12,7 @@ public partial class @c__ws_elrilin_request : PBNonVisualObject {
 private static readonly PBDataType pb_datetime_type = (PBDataType)4;
 private static readonly PBDataType pb_long_type = (PBDataType)8;
 private static readonly PBDataType pb_string_type = (PBDataType)10;
-private const DBFetchDirection fetch_next = (DBFetchDirection)1;
+private const DBFetchDirection fetch_next_dir = (DBFetchDirection)1;
 
 /// <summary>
 /// Doubles single quotes so a value can sit inside a quoted SQL literal, for example O'Brien
@@ -61,7 +61,7 @@ types[index] = pb_string_type;
 }
 types[0] = pb_long_type;
 types[1] = pb_datetime_type;
-PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor, new DBStatement(out_info, fetch_next), types, values);
+PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor, new DBStatement(out_info, fetch_next_dir), types, values);
 }
 
 /// <summary>

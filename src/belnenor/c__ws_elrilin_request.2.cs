@@ -8,16 +8,6 @@ using Sybase.PowerBuilder.DB;
 public partial class c__ws_elrilin_request : PBNonVisualObject
 {
 
-private static DBOutputVarInfo[] of_output_info(int count)
-{
-    DBOutputVarInfo[] info=new DBOutputVarInfo[count];
-    for (int n=0; n < count; n++)
-    {
-        info[n]=new DBOutputVarInfo(false);
-    }
-    return info;
-}
-
 ///<summary>
 ///<para>ws_get_request_intray_v5</para>
 ///<para>(user_id;password;data_group;filter_no;filter_name)</para>

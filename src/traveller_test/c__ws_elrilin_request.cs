@@ -7,19 +7,6 @@ using Sybase.PowerBuilder.Web;
 	[PBGroupAttribute("ws_elrilin_request", PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_request_ws.pbl", null)]
 	public partial class c__ws_elrilin_request : PBNonVisualObject {
 
-		#region Constructors
-
-		public c__ws_elrilin_request () {
-			this.InitializeComponents();
-		}
-
-		public c__ws_elrilin_request (IPBSession session) :
-			base(session) {
-			this.InitializeComponents();
-		}
-
-		#endregion Constructors
-
 		#region User-Defined Functions and Events
 
 		[PBFunctionAttribute("ws_create_request", PBModifier.Public, PBFunctionType.Boolean)]

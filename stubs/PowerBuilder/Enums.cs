@@ -337,7 +337,8 @@ namespace Sybase.PowerBuilder
 		public static readonly PBDataType PBBoolean = new PBDataType(typeof(PBBoolean));
 		public static readonly PBDataType Blob = new PBDataType(typeof(PBBlob));
 		public static readonly PBDataType PBBlob = new PBDataType(typeof(PBBlob));
-		static readonly PBDataType[] byCode = { PBAny, PBInt, PBLong, PBDecimal, PBDouble, PBString, PBBoolean, PBDate, PBTime, PBDateTime, PBBlob, PBUInt, PBULong, PBByte, PBReal, PBLongLong };
+		// The generated code casts type codes: 4 datetime, 7 integer, 8 long, 10 string.
+		static readonly PBDataType[] byCode = { PBAny, PBBlob, PBBoolean, PBDate, PBDateTime, PBDecimal, PBDouble, PBInt, PBLong, PBReal, PBString, PBTime, PBUInt, PBULong, PBByte, PBLongLong };
 		public static explicit operator PBDataType(int code) => code >= 0 && code < byCode.Length ? byCode[code] : PBAny;
 		public static implicit operator PBDataType[](PBDataType t) => new[] { t };
 		/// <summary>The 4GL type that holds values of a CLR or 4GL type.</summary>

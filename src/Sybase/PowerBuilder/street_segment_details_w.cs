@@ -1,3 +1,4 @@
+using Sybase.PowerBuilder;
 using System.Runtime.InteropServices;
 
 using System.Runtime.InteropServices;

@@ -1,0 +1,113 @@
+// Part of the SQL Server dialect stand-in (stubs/SqlServer): rewrites the T-SQL that src sends
+// into SQL that PostgreSQL accepts, for the constructs no function can express. The functions
+// and the + operator are in dialect.sql. Bound values stay '?' placeholders.
+using System.Collections.Generic;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace Sybase.PowerBuilder.DB
+{
+    public static class SqlRewrite
+    {
+        const RegexOptions I = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
+        static readonly Regex Literal = new Regex("'(?:[^']|'')*'");
+        static readonly Regex Masked = new Regex("\u0001(\\d+)\u0002");
+        static readonly Regex BlankQuoted = new Regex("\"( *)\"");                       // " " used as a string
+        static readonly Regex NoLock = new Regex(@"\s*(\bwith\s*)?\(\s*nolock\s*\)", I);
+        static readonly Regex Collate = new Regex(@"\s+collate\s+SQL_\w+", I);           // PostgreSQL compares case-sensitively
+        static readonly Regex Dbo = new Regex(@"\bdbo\.", I);
+        static readonly Regex DatePart = new Regex(@"\b(dateadd|datediff|datepart)\s*\(\s*([a-z]+)\s*,", I);
+        static readonly Regex Top = new Regex(@"^(\s*select\s+(?:distinct\s+)?)top\s+(\d+)\s+", I);
+        static readonly Regex Convert = new Regex(@"\bconvert\s*\(", I);
+        static readonly Regex Select = new Regex(@"\bselect\b", I);
+        static readonly Regex Distinct = new Regex(@"\G\s+(distinct|all)\b", I);
+        static readonly Regex ListEnd = new Regex(@"\G(from|where|union|group|order)\b", I);
+        static readonly Regex Alias = new Regex("^(\\s*)(?:\u0001(\\d+)\u0002|([a-z_]\\w*))\\s*=(?![=<>])\\s*(.*?)\\s*$", I | RegexOptions.Singleline);
+
+        public static string Rewrite(string sql)
+        {
+            if (string.IsNullOrEmpty(sql)) return sql;
+            var literals = new List<string>();
+            string s = Literal.Replace(sql, m => { literals.Add(m.Value); return "\u0001" + (literals.Count - 1) + "\u0002"; });
+            s = BlankQuoted.Replace(s, "'$1'");
+            s = NoLock.Replace(s, " ");
+            s = Collate.Replace(s, "");
+            s = Dbo.Replace(s, "");
+            s = DatePart.Replace(s, "$1('$2',");
+            Match top = Top.Match(s);
+            if (top.Success) s = top.Groups[1].Value + s.Substring(top.Length) + " LIMIT " + top.Groups[2].Value;
+            s = Converts(s);
+            s = Aliases(s, literals);
+            return Masked.Replace(s, m => literals[int.Parse(m.Groups[1].Value)]);
+        }
+
+        // CONVERT(type, expr) -> CAST(expr AS type); CONVERT(type, date, style) -> CAST(convert_style(date, style) AS type).
+        // A char or varchar without a length is 30 long, as in T-SQL.
+        static string Converts(string s)
+        {
+            MatchCollection all = Convert.Matches(s);
+            for (int k = all.Count - 1; k >= 0; k--)
+            {
+                int open = all[k].Index + all[k].Length - 1, close = Close(s, open);
+                if (close < 0) continue;
+                List<string> args = Split(s, open + 1, close);
+                if (args.Count < 2 || args.Count > 3) continue;
+                string type = args[0].Trim(), expr = args[1].Trim();
+                if (Regex.IsMatch(type, "^(var)?char$", I)) type += "(30)";
+                if (args.Count == 3) expr = "convert_style(" + expr + ", " + args[2].Trim() + ")";
+                s = s.Substring(0, all[k].Index) + "CAST(" + expr + " AS " + type + ")" + s.Substring(close + 1);
+            }
+            return s;
+        }
+
+        // 'alias' = expr and alias = expr in a select list -> expr AS "alias" / expr AS alias.
+        static string Aliases(string s, List<string> literals)
+        {
+            MatchCollection all = Select.Matches(s);
+            for (int k = all.Count - 1; k >= 0; k--)
+            {
+                int start = all[k].Index + all[k].Length, end = start, depth = 0;
+                Match d = Distinct.Match(s, start);
+                if (d.Success) start = end = d.Index + d.Length;
+                for (; end < s.Length; end++)
+                {
+                    char c = s[end];
+                    if (c == '(') depth++;
+                    else if (c == ')' && --depth < 0) break;
+                    else if (depth == 0 && (end == 0 || !char.IsLetterOrDigit(s[end - 1]) && s[end - 1] != '_') && ListEnd.IsMatch(s, end)) break;
+                }
+                var items = new List<string>();
+                foreach (string item in Split(s, start, end))
+                {
+                    Match m = Alias.Match(item);
+                    if (!m.Success) { items.Add(item); continue; }
+                    string name = m.Groups[2].Success ? "\"" + literals[int.Parse(m.Groups[2].Value)].Trim('\'').Replace("''", "'") + "\"" : m.Groups[3].Value;
+                    items.Add(m.Groups[1].Value + m.Groups[4].Value + " AS " + name + " ");
+                }
+                s = s.Substring(0, start) + string.Join(",", items) + s.Substring(end);
+            }
+            return s;
+        }
+
+        static int Close(string s, int open)
+        {
+            for (int i = open, depth = 0; i < s.Length; i++)
+                if (s[i] == '(') depth++;
+                else if (s[i] == ')' && --depth == 0) return i;
+            return -1;
+        }
+
+        // The parts of s[from, to) between the commas outside parentheses.
+        static List<string> Split(string s, int from, int to)
+        {
+            var parts = new List<string>();
+            int depth = 0, last = from;
+            for (int i = from; i < to; i++)
+                if (s[i] == '(') depth++;
+                else if (s[i] == ')') depth--;
+                else if (s[i] == ',' && depth == 0) { parts.Add(s.Substring(last, i - last)); last = i + 1; }
+            parts.Add(s.Substring(last, to - last));
+            return parts;
+        }
+    }
+}
