@@ -159,6 +159,9 @@ create table sr_area_types (
     area_name varchar
 );
 create table sr_assigned_to (
+    priority varchar,
+    assigned_date timestamp,
+    status_date timestamp,
     action_format varchar,
     action_id integer primary key,
     after_pos_no integer,
@@ -227,7 +230,7 @@ create table sr_centre_type (
 create table sr_comments (
     comment_txt varchar,
     key_class varchar,
-    key_code varchar,
+    key_code integer,
     key_date timestamp,
     key_id integer,
     key_time timestamp,
@@ -841,6 +844,7 @@ create table sr_request_types (
     weekend_ind varchar
 );
 create table sr_requests (
+    priority varchar,
     acknowledge_code varchar,
     address_id integer,
     area_code varchar,
@@ -1431,6 +1435,7 @@ create table sr_wor_t1_batch (
 create view view_sr_actn_reqd as select distinct assign_code, assign_name from sr_actn_reqd_code;
 create view view_sr_actn_comp as select distinct action_code, action_name from sr_actn_comp_code;
 
--- The single settings row: the code reads it and advances its next-number columns with
--- "update sr_parameters set next_x = ?" (no WHERE), but never inserts it.
-insert into sr_parameters (next_action_id, next_address_id, next_name_id, next_other_id, next_request_id) values (1, 1, 1, 1, 1);
+-- The single settings row: the code reads it on most calls and advances its next-number columns
+-- with "update sr_parameters set next_x = ?" (no WHERE), but never inserts it. sys_property 'P'
+-- selects the property system (Proclaim, its own PostgreSQL database).
+insert into sr_parameters (sys_property, next_action_id, next_address_id, next_name_id, next_other_id, next_request_id) values ('P', 1, 1, 1, 1, 1);

@@ -19,10 +19,10 @@ fi
 pg_lsclusters -h | grep -q '^15 \+main .* online' || pg_ctlcluster 15 main start
 
 admin() { runuser -u postgres -- psql -X -q -v ON_ERROR_STOP=1 -p "$PGPORT" "$@"; }
-admin -tc "SELECT 1 FROM pg_roles WHERE rolname = 'traveller'" | grep -q 1 ||
+[ "$(admin -tAc "SELECT 1 FROM pg_roles WHERE rolname = 'traveller'")" = 1 ] ||
     admin -c "CREATE ROLE traveller LOGIN PASSWORD 'traveller'"
 for db in elrilin propsys assetsys; do
-    admin -tc "SELECT 1 FROM pg_database WHERE datname = '$db'" | grep -q 1 ||
+    [ "$(admin -tAc "SELECT 1 FROM pg_database WHERE datname = '$db'")" = 1 ] ||
         admin -c "CREATE DATABASE $db OWNER traveller"
 done
 

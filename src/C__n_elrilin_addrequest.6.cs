@@ -60,7 +60,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
         // The text is trimmed before splitting, so leading and trailing spaces never reach a
         // stored part.
         lc_all_chars = PBSystemFunctions.Trim(ls_text);
-        ll_len = PBSystemFunctions.Len(lc_all_chars);
+        ll_len = (PBInt)PBSystemFunctions.Len(lc_all_chars);
         // Empty, all-blank or null text writes no rows at all.
         if (ll_len < new PBInt(1) || PBSystemFunctions.IsNull(ls_text))
         {

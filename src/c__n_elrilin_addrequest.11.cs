@@ -64,11 +64,11 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                 ll_count += new PBInt(1);
                 // The five arrays are extended together at the same index, so the entries for one
                 // comment stay aligned by position in the update loop.
-                ll_key_idArray[ll_key_idArray.Extend((int)ll_count)] = (object)ll_key_id;
-                ls_comment_txtArray[ls_comment_txtArray.Extend((int)ll_count)] = (object)ls_comment_txt;
-                ldt_key_timeArray[ldt_key_timeArray.Extend((int)ll_count)] = (object)ldt_key_time;
-                ls_responsible_codeArray[ls_responsible_codeArray.Extend((int)ll_count)] = (object)ls_responsible_code;
-                ls_key_typeArray[ls_key_typeArray.Extend((int)ll_count)] = (object)ls_key_type;
+                ll_key_idArray[ll_key_idArray.Extend((int)ll_count)] = ll_key_id;
+                ls_comment_txtArray[ls_comment_txtArray.Extend((int)ll_count)] = ls_comment_txt;
+                ldt_key_timeArray[ldt_key_timeArray.Extend((int)ll_count)] = ldt_key_time;
+                ls_responsible_codeArray[ls_responsible_codeArray.Extend((int)ll_count)] = ls_responsible_code;
+                ls_key_typeArray[ls_key_typeArray.Extend((int)ll_count)] = ls_key_type;
             }
         }
         // The cursor is closed before any update. The rows are buffered first, so updating

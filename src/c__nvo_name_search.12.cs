@@ -2,13 +2,6 @@ using System;
 
 [Sybase.PowerBuilder.PBGroup("nvo_name_search", Sybase.PowerBuilder.PBGroupType.NVO, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl")]
 public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject {
-    [Sybase.PowerBuilder.PBVariable(Sybase.PowerBuilder.VariableTypeKind.Instance, "proptransobj", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.Default, "")]
-    public Sybase.PowerBuilder.PBTransaction proptransobj;
-    [Sybase.PowerBuilder.PBVariable(Sybase.PowerBuilder.VariableTypeKind.Instance, "il_name_ctr", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.Default, "")]
-    public Sybase.PowerBuilder.PBLong il_name_ctr;
-    [Sybase.PowerBuilder.PBVariable(Sybase.PowerBuilder.VariableTypeKind.Instance, "il_tctl", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.Default, "")]
-    [Sybase.PowerBuilder.PBArray(typeof(Sybase.PowerBuilder.PBLong))]
-    public Sybase.PowerBuilder.PBUnboundedLongArray il_tctl;
 
     [Sybase.PowerBuilder.PBFunction("of_stack_paddrs", Sybase.PowerBuilder.PBModifier.Default, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual void of_stack_paddrs() {

@@ -12,11 +12,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 	//
 	//###########################################################################
 
-	public c__nvo_datastore dw_comp_list;
-
 	public c__nvo_datastore dw_list2;
-	public Sybase.PowerBuilder.PBString istr_db_error;
-	public Sybase.PowerBuilder.PBBoolean ib_oracle;
 
 	public virtual void of_ret_elrilin (c__name_search a_params)
 	{

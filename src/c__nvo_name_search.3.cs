@@ -12,8 +12,6 @@ public partial class c__nvo_name_search : PBNonVisualObject
 	public c__nvo_datastore dw_comp_list;
 	[PBVariable(VariableTypeKind.InstanceVariable,"dw_list",null,"nvo_name_search",null,null,PBModifier.None,"")] 
 	public c__nvo_datastore dw_list;
-	[PBVariable(VariableTypeKind.InstanceVariable,"istr_prop_type",null,"nvo_name_search",null,null,PBModifier.None,"")] 
-	public PBString istr_prop_type;
 	[PBFunction("of_ret_proclaim",PBModifier.None,PBFunctionType.Local)]
 	public virtual void of_ret_proclaim(c__name_search a_params)
 	{

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 public partial class c__nvo_search : PBNonVisualObject {
     // Script Members
 
-    [PBFunction("of_get_req_ids", PBModifier.AccessLevel.Default, PBFunctionType.Other)]
+    [PBFunction("of_get_req_ids", PBModifier.Default, PBFunctionType.Other)]
     public virtual void of_get_req_ids() {
         PBLong ll_sql_ret = PBLong.DefaultValue; PBLong ll_i = PBLong.DefaultValue; PBLong ll_req_id_int = PBLong.DefaultValue; PBString ls_status = PBString.DefaultValue; PBString ls_service_code = PBString.DefaultValue; PBString ls_request_code = PBString.DefaultValue; PBString ls_function_code = PBString.DefaultValue; PBString ls_req_desc = PBString.DefaultValue; PBString ls_desc = PBString.DefaultValue; PBDate ldt_date = PBDate.DefaultValue; PBTime ldt_time = PBTime.DefaultValue; PBDateTime ldt_rqst_dt = PBDateTime.DefaultValue;
         c__search_details lst_search_details;

@@ -384,17 +384,4 @@ public partial class c__nvo_search : PBNonVisualObject
         DBStatement lo_statement = new DBStatement(new DBStatement(as_sql, av_args), of_output_vars(av_into.Length));
         PBSQL.Select(of_rtthis(), lo_statement, av_args, av_into, ae_types, c__traveller.GetCurrentApplication().sqlca);
     }
-
-    /// <summary>
-    /// Single quotes are doubled so that the value can sit inside a quoted SQL literal, for example
-    /// O'Neil becomes O''Neil. A null value is passed back unchanged.
-    /// </summary>
-    private static PBString of_sql_quote(PBString as_value)
-    {
-        if (PBSystemFunctions.IsNull(as_value))
-        {
-            return as_value;
-        }
-        return new PBString(as_value.Value.Replace("'", "''"));
-    }
 }

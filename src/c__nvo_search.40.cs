@@ -232,20 +232,6 @@ public partial class c__nvo_search : PBNonVisualObject
         }
     }
 
-    /// <summary>
-    /// Doubles single quotes for use inside a SQL string literal. A null value is returned
-    /// unchanged.
-    /// </summary>
-    private static PBString of_sql_escape(PBString as_value)
-    {
-        if ((Sybase.PowerBuilder.PBSystemFunctions.IsNull(as_value) == PBBoolean.True) || (as_value.Value == null))
-        {
-            return as_value;
-        }
-
-        return new PBString(as_value.Value.Replace("'", "''"));
-    }
-
     [PBFunctionAttribute("of_get_magiq_email_addr", PBModifier.Unknown, PBFunctionType.Function)]
     public virtual PBString of_get_magiq_email_addr(PBLong a_key_id)
     {

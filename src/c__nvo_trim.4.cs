@@ -3,9 +3,6 @@ using Sybase.PowerBuilder;
 [PBGroup("nvo_trim", PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string) null)]
 public partial class c__nvo_trim : PBNonVisualObject
 {
-  [PBVariable(VariableTypeKind.InstanceVariable, "gobj_trim", null, "nvo_trim", null, null, PBModifier.None, "")]
-  public PBOleObject gobj_trim;
-
   [PBFunction("of_chk_available", PBModifier.None, PBFunctionType.UserObject)]
   public virtual c__ws_result of_chk_available()
   {

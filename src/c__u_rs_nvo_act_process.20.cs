@@ -209,7 +209,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 					// Working seconds for this weekday multiplied by the number of such weekdays
 					// in the period, for example 3 Mondays × 28800 s = 86400 s.
 					ll_days = ll_day_value * ll_work_secs;
-					this.il_day_tot[li_day] = (object)((PBLong)this.il_day_tot[li_day] + ll_days);
+					this.il_day_tot[li_day] = (PBLong)((PBLong)this.il_day_tot[li_day] + ll_days);
 				}
 			}
 			ll_day_value = new PBInt(0);

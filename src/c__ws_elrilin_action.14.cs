@@ -203,9 +203,9 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 					}
 					// Extend grows the array to ll_item elements when needed, so repeating it for
 					// each field writes to the same entry.
-					lstr_result.action_completed_det[lstr_result.action_completed_det.Extend((int)ll_item)].action_code = ls_action_code;
-					lstr_result.action_completed_det[lstr_result.action_completed_det.Extend((int)ll_item)].action_name = ls_action_name;
-					lstr_result.action_completed_det[lstr_result.action_completed_det.Extend((int)ll_item)].note_ind = ls_note_ind;
+					((c__action_completed_details)lstr_result.action_completed_det[lstr_result.action_completed_det.Extend((int)ll_item)]).action_code = ls_action_code;
+					((c__action_completed_details)lstr_result.action_completed_det[lstr_result.action_completed_det.Extend((int)ll_item)]).action_name = ls_action_name;
+					((c__action_completed_details)lstr_result.action_completed_det[lstr_result.action_completed_det.Extend((int)ll_item)]).note_ind = ls_note_ind;
 					IPBValue[] lv_resubmit = new IPBValue[] { ls_outcome };
 					// This lookup runs on the separate transaction so it does not disturb the open
 					// cursor's SQLCA; its SQLCode is not checked, and a missing flag is reported
@@ -216,7 +216,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 					{
 						ls_outcome = new PBString("N");
 					}
-					lstr_result.action_completed_det[lstr_result.action_completed_det.Extend((int)ll_item)].resubmit = ls_outcome;
+					((c__action_completed_details)lstr_result.action_completed_det[lstr_result.action_completed_det.Extend((int)ll_item)]).resubmit = ls_outcome;
 				}
 			} while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (int)new PBInt(0)));
 			PBSQL.Close(of_session_handle(), (DBDeclaration)c1);

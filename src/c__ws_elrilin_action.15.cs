@@ -3,7 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.PureCS;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.DB.PBSQL;
 
 public partial class c__ws_elrilin_action : PBNonVisualObject{
 	#region Function Declaration

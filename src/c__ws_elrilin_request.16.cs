@@ -396,7 +396,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 	{
 		// Null input, whether a null reference, a PowerBuilder null or a null inner value, is
 		// returned unchanged.
-		if(as_value == null || (bool)PBSystemFunctions.IsNull((PBAny)(as_value)) || as_value.Value == null)
+		if((object)as_value == null || (bool)PBSystemFunctions.IsNull((PBAny)(as_value)) || as_value.Value == null)
 		{
 			return as_value;
 		}

@@ -480,8 +480,8 @@ PBDataType.Long}, lv_row);
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(PBInt)0)
 				{
 					li_cnt += (PBLong)(PBInt)1;
-					ldtm_used_a[ldtm_used_a.Extend((int)li_cnt)] = (object)ldtm_start;
-					ll_no_used_a[ll_no_used_a.Extend((int)li_cnt)] = (object)ll_used;
+					ldtm_used_a[ldtm_used_a.Extend((int)li_cnt)] = ldtm_start;
+					ll_no_used_a[ll_no_used_a.Extend((int)li_cnt)] = ll_used;
 				}
 			}
 			while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)(PBInt)0));

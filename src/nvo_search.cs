@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using System;
 
 [PBGroup("nvo_search", PBGroupType.Object, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
-public partial class nvo_search : PBNonVisualObject
+public partial class c__nvo_search : PBNonVisualObject
 {
     /// <summary>
     /// Finds names whose company name matches istr_part1 and appends one result per match to

@@ -64,7 +64,7 @@ work_phone = name_dets.work_phone;
 mobile_no = name_dets.mobile_no;
 fax_no = name_dets.fax_no;
 email_address = name_dets.email_address;
-name_ctr = name_dets.name_ctr;
+name_ctr = (PBLong)name_dets.name_ctr;
 if (new_name == new PBString("Y"))
 {
 name_id = c__f_rs_set_name_no.f_rs_set_name_no();

@@ -12,20 +12,8 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
 #region Instance variables
 
-	[PBVariable(VariableTypeKind.Instance, @"proptransobj", null, @"nvo_name_search", null, null, PBModifier.Default, @"")]
-	public PBTransaction proptransobj;
-
 	[PBVariable(VariableTypeKind.Instance, @"proptransobj2", null, @"nvo_name_search", null, null, PBModifier.Default, @"")]
 	public PBTransaction proptransobj2;
-
-	[PBVariable(VariableTypeKind.Instance, @"dw_comp_list", null, @"nvo_name_search", null, null, PBModifier.Default, @"")]
-	public c__nvo_datastore dw_comp_list;
-
-	[PBVariable(VariableTypeKind.Instance, @"dw_list", null, @"nvo_name_search", null, null, PBModifier.Default, @"")]
-	public c__nvo_datastore dw_list;
-
-	[PBVariable(VariableTypeKind.Instance, @"dw_list2", null, @"nvo_name_search", null, null, PBModifier.Default, @"")]
-	public c__nvo_datastore dw_list2;
 
 	[PBVariable(VariableTypeKind.Instance, @"dw_addr_list", null, @"nvo_name_search", null, null, PBModifier.Default, @"")]
 	public c__nvo_datastore dw_addr_list;

@@ -41,7 +41,7 @@ using System;
 			
 			// On a failed login only the status and message from the login check are returned; the
 			// list is left empty.
-			if (Values.Eq(bvalue, new PBBoolean(false)))
+			if (Sybase.PowerBuilder.Values.Eq(bvalue, new PBBoolean(false)))
 			{
 				ls_desc_issue = s_result.ws_message;
 				
@@ -88,7 +88,7 @@ using System;
 					ls_desc_issue = (PBString)fetch_values[3];
 					ls_priority_code = (PBString)fetch_values[4];
 					
-					if (Values.Eq(c__traveller.GetCurrentApplication().sqlca.SQLCode, new PBLong(0)))
+					if (Sybase.PowerBuilder.Values.Eq(c__traveller.GetCurrentApplication().sqlca.SQLCode, new PBLong(0)))
 					{
 						// Row numbers start at 1; Extend grows the detail list so that index count
 						// exists before a field is set on it.
@@ -102,27 +102,27 @@ using System;
 						// entry n of each belongs to the same row.
 						la_priority_code[la_priority_code.Extend((int)(count))] = ls_priority_code;
 					}
-				} while (Values.Eq(c__traveller.GetCurrentApplication().sqlca.SQLCode, new PBLong(0)));
+				} while (Sybase.PowerBuilder.Values.Eq(c__traveller.GetCurrentApplication().sqlca.SQLCode, new PBLong(0)));
 				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, declare_cursor);
 				
 				// With no rows fetched the upper bound is 0, this block is skipped, and the list
 				// comes back with no priority names.
-				if (Values.Gt(PBSystemFunctions.UpperBound(la_priority_code), new PBLong(0)))
+				if (Sybase.PowerBuilder.Values.Gt(PBSystemFunctions.UpperBound(la_priority_code), new PBLong(0)))
 				{
 					count = new PBLong(1);
 					
-					for(; Values.Le(count, PBSystemFunctions.UpperBound(la_priority_code)); count++)
+					for(; Sybase.PowerBuilder.Values.Le(count, PBSystemFunctions.UpperBound(la_priority_code)); count++)
 					{
 						// A null code is turned into an empty string so that the next test skips
 						// the lookup for it.
 						ls_priority_code = (PBString)la_priority_code[count];
 						
-						if (Values.BoolExp(PBSystemFunctions.IsNull(ls_priority_code)))
+						if (Sybase.PowerBuilder.Values.BoolExp(PBSystemFunctions.IsNull(ls_priority_code)))
 						{
 							ls_priority_code = new PBString("");
 						}
 						
-						if (Values.Ne(ls_priority_code, new PBString("")))
+						if (Sybase.PowerBuilder.Values.Ne(ls_priority_code, new PBString("")))
 						{
 							select_values = new IPBValue[] { ls_priority_name };
 							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
@@ -132,7 +132,7 @@ using System;
 							// select, which may be the name from an earlier row.
 							ls_priority_name = (PBString)select_values[0];
 							
-							if (Values.BoolExp(PBSystemFunctions.IsNull(ls_priority_name)))
+							if (Sybase.PowerBuilder.Values.BoolExp(PBSystemFunctions.IsNull(ls_priority_name)))
 							{
 								ls_priority_name = new PBString("");
 							}
@@ -187,7 +187,7 @@ using System;
 			
 			// A failed login returns the login message as the result, so the caller cannot tell it
 			// apart from a success message by type.
-			if (Values.Eq(bvalue, new PBBoolean(false)))
+			if (Sybase.PowerBuilder.Values.Eq(bvalue, new PBBoolean(false)))
 			{
 				return ls_message;
 			}
@@ -213,13 +213,13 @@ using System;
 					new IPBValue[] { request_id }, select_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_sender_rc = (PBString)select_values[0];
 				
-				if (Values.Eq(ll_return, new PBInt(0)))
+				if (Sybase.PowerBuilder.Values.Eq(ll_return, new PBInt(0)))
 				{
 					ls_message = new PBString("Success - Request comment successfully added to Request ") + PBSystemFunctions.String(request_id);
 					
 					// Only the exact flag "Y" sends anything; any other value, including "y", does
 					// not.
-					if (Values.Eq(email_resp_officer, new PBString("Y")))
+					if (Sybase.PowerBuilder.Values.Eq(email_resp_officer, new PBString("Y")))
 					{
 						lstr_mail.s_officer_id = ls_sender_rc;
 						lstr_mail.s_req_id = request_id;
@@ -251,7 +251,7 @@ using System;
 						c__f_rs_write_notify_entry.f_rs_write_notify_entry<c__st_rs_notify_ret>(ref lstr_notify);
 					}
 					
-					if (Values.Eq(email_current_act_officers, new PBString("Y")))
+					if (Sybase.PowerBuilder.Values.Eq(email_current_act_officers, new PBString("Y")))
 					{
 						// Only action officers whose assignments are not finalised are notified.
 						declare_cursor =
@@ -279,7 +279,7 @@ using System;
 							ls_responsible_code = (PBString)fetch_values[0];
 							ll_act_id = (PBLong)fetch_values[1];
 							
-							if (Values.Eq(c__traveller.GetCurrentApplication().sqlca.SQLCode, new PBLong(0)))
+							if (Sybase.PowerBuilder.Values.Eq(c__traveller.GetCurrentApplication().sqlca.SQLCode, new PBLong(0)))
 							{
 								count++;
 								// The action ids and responsible codes are stored under the same
@@ -287,14 +287,14 @@ using System;
 								la_act_id[la_act_id.Extend((int)count)] = ll_act_id;
 								la_resp_code[la_resp_code.Extend((int)count)] = ls_responsible_code;
 							}
-						} while (Values.Eq(c__traveller.GetCurrentApplication().sqlca.SQLCode, new PBLong(0)));
+						} while (Sybase.PowerBuilder.Values.Eq(c__traveller.GetCurrentApplication().sqlca.SQLCode, new PBLong(0)));
 						PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, declare_cursor);
 						
-						if (Values.Gt(PBSystemFunctions.UpperBound(la_act_id), new PBLong(0)))
+						if (Sybase.PowerBuilder.Values.Gt(PBSystemFunctions.UpperBound(la_act_id), new PBLong(0)))
 						{
 							count = new PBLong(1);
 							
-							for(; Values.Le(count, PBSystemFunctions.UpperBound(la_act_id)); count++)
+							for(; Sybase.PowerBuilder.Values.Le(count, PBSystemFunctions.UpperBound(la_act_id)); count++)
 							{
 								ll_act_id = (PBLong)la_act_id[count];
 								ls_responsible_code = (PBString)la_resp_code[count];

@@ -48,7 +48,7 @@ namespace Sybase.PowerBuilder
 			t.GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.DeclaringType != typeof(PBPowerObject) && !f.IsInitOnly).OrderBy(f => f.MetadataToken).ToArray();
 
 		// Arrays of runtime values, read by the generated SQL wrappers after a statement ran.
-		public IPBValue[] sqlStorageArray = new IPBValue[0];
+		public PBSqlStorage sqlStorageArray = new PBSqlStorage();
 	}
 
 	public partial class PBNonVisualObject : PBPowerObject

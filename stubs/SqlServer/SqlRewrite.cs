@@ -2,7 +2,6 @@
 // into SQL that PostgreSQL accepts, for the constructs no function can express. The functions
 // and the + operator are in dialect.sql. Bound values stay '?' placeholders.
 using System.Collections.Generic;
-using System.Text;
 using System.Text.RegularExpressions;
 
 namespace Sybase.PowerBuilder.DB
@@ -18,6 +17,7 @@ namespace Sybase.PowerBuilder.DB
         static readonly Regex Dbo = new Regex(@"\bdbo\.", I);
         static readonly Regex DatePart = new Regex(@"\b(dateadd|datediff|datepart)\s*\(\s*([a-z]+)\s*,", I);
         static readonly Regex Top = new Regex(@"^(\s*select\s+(?:distinct\s+)?)top\s+(\d+)\s+", I);
+        static readonly Regex ParamIsNull = new Regex(@"\?(\s+is\s+(not\s+)?null\b)", I);    // a bare ? has no type to infer
         static readonly Regex Convert = new Regex(@"\bconvert\s*\(", I);
         static readonly Regex Select = new Regex(@"\bselect\b", I);
         static readonly Regex Distinct = new Regex(@"\G\s+(distinct|all)\b", I);
@@ -34,6 +34,7 @@ namespace Sybase.PowerBuilder.DB
             s = Collate.Replace(s, "");
             s = Dbo.Replace(s, "");
             s = DatePart.Replace(s, "$1('$2',");
+            s = ParamIsNull.Replace(s, "CAST(? AS text)$1");
             Match top = Top.Match(s);
             if (top.Success) s = top.Groups[1].Value + s.Substring(top.Length) + " LIMIT " + top.Groups[2].Value;
             s = Converts(s);
@@ -74,7 +75,7 @@ namespace Sybase.PowerBuilder.DB
                     char c = s[end];
                     if (c == '(') depth++;
                     else if (c == ')' && --depth < 0) break;
-                    else if (depth == 0 && (end == 0 || !char.IsLetterOrDigit(s[end - 1]) && s[end - 1] != '_') && ListEnd.IsMatch(s, end)) break;
+                    else if (depth == 0 && !char.IsLetterOrDigit(s[end - 1]) && s[end - 1] != '_' && ListEnd.IsMatch(s, end)) break;
                 }
                 var items = new List<string>();
                 foreach (string item in Split(s, start, end))

@@ -6,7 +6,9 @@
 -- GETDATE(): the local date and time when the statement started.
 create function getdate() returns timestamp language sql stable as $$ select statement_timestamp()::timestamp $$;
 
--- ISNULL(a, b): b when a is null, in the type both share; a datetime with 0 falls back to 1900-01-01.
+-- ISNULL(a, b): b when a is null, in the type both share (text when neither type is known);
+-- a datetime with 0 falls back to 1900-01-01.
+create function isnull(text, text) returns text language sql immutable as $$ select coalesce($1, $2) $$;
 create function isnull(anycompatible, anycompatible) returns anycompatible language sql immutable as $$ select coalesce($1, $2) $$;
 create function isnull(timestamp, integer) returns timestamp language sql immutable as $$ select coalesce($1, timestamp '1900-01-01' + $2 * interval '1 day') $$;
 

@@ -8,7 +8,6 @@ using PBGenerics = Sybase.PowerBuilder.Generics;
 
 
 
-    using belnenor = global::PB.belnenor.Generated;
     using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 
