@@ -40,7 +40,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         PBDateTime l_request_date = new PBDateTime();
         l_req_id = a_req_id;
         #region SELECT INTO
-        SELECT(app.sqlca, new string[] {"select request_date,service_code,request_code,provider_no,address_id, \r\n          name_id,responsible_code,received_code,received_by,finalised_ind, \r\n          function_code,centre_code,location_id,count_only,in_time_ind, \r\n          escalated_ind,div_code,dep_code  \r\n   from sr_requests \r\n  where request_id = ", " " }, new IPBValue[] { l_req_id });
+        SELECT(c__traveller.GetCurrentApplication().sqlca, new string[] {"select request_date,service_code,request_code,provider_no,address_id, \r\n          name_id,responsible_code,received_code,received_by,finalised_ind, \r\n          function_code,centre_code,location_id,count_only,in_time_ind, \r\n          escalated_ind,div_code,dep_code  \r\n   from sr_requests \r\n  where request_id = ", " " }, new IPBValue[] { l_req_id });
         l_request_date.Value = sqlStorageArray[1].Value;
         l_service_code.Value = sqlStorageArray[2].Value;
         l_request_code.Value = sqlStorageArray[3].Value;
@@ -104,7 +104,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         // service, request code, function code and the "RESPONSE" action; every key must match
         // what uf_ins_sr_sum_officer and uf_upd_sr_sum_officer receive, or the insert and update
         // land on a different row.
-        SELECT(app.sqlca, new string[] {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no \r\n    from sr_sum_officer\r\n   WHERE (officer_code = ", ")\r\n     AND (officer_type = ", ")\r\n     AND (sum_date = ", ")\r\n     AND (service_code = ", ")\r\n     AND (request_code = ", ")\r\n     AND (function_code = ", ")\r\n     AND (action_code = ", ")" }, new IPBValue[] { l_responsible_code, l_action_code, l_request_date, l_service_code, l_request_code, l_function_code, l_wtc_action_code });
+        SELECT(c__traveller.GetCurrentApplication().sqlca, new string[] {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no \r\n    from sr_sum_officer\r\n   WHERE (officer_code = ", ")\r\n     AND (officer_type = ", ")\r\n     AND (sum_date = ", ")\r\n     AND (service_code = ", ")\r\n     AND (request_code = ", ")\r\n     AND (function_code = ", ")\r\n     AND (action_code = ", ")" }, new IPBValue[] { l_responsible_code, l_action_code, l_request_date, l_service_code, l_request_code, l_function_code, l_wtc_action_code });
         l_call_no.Value = sqlStorageArray[1].Value;
         l_refer_no.Value = sqlStorageArray[2].Value;
         l_count_no.Value = sqlStorageArray[3].Value;
@@ -115,7 +115,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         #endregion
         // Any non-zero SQLCode, not only "not found", is treated as a missing row, so a failed
         // lookup also leads to an insert and counters restarting from zero.
-        l_sqlcode = app.sqlca.SQLCode;
+        l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         if ((l_sqlcode != new PBInt(0))) {
             this.uf_ins_sr_sum_officer(l_responsible_code, l_action_code, l_request_date, l_service_code, l_request_code, l_function_code, l_wtc_action_code);
             // The new row's counters are taken as zero here, so the added deltas become the first

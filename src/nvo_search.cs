@@ -2,6 +2,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using System;
+using traveller = c__traveller;
+using search_details = c__search_details;
 
 [PBGroup("nvo_search", PBGroupType.Object, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 public partial class c__nvo_search : PBNonVisualObject

@@ -17,7 +17,6 @@ namespace Sybase.PowerBuilder
 	{
 		public readonly object[] Args;
 		public PBFunctionAttribute(params object[] args) { Args = args; }
-		public PBFunctionAttribute(string legacyName = null, PBModifier accessModifier = PBModifier.None, PBFunctionType accessLevel = PBFunctionType.Function) { Args = new object[] { legacyName, accessModifier, accessLevel }; }
 		public string Name { get; set; }
 		public string PBName { get; set; }
 		public PBFunctionType FunctionType { get; set; }
@@ -27,6 +26,11 @@ namespace Sybase.PowerBuilder
 		public bool ModifierSpecified { get; set; }
 		public bool IsIndexingFunction { get; set; }
 		public int ReturnArrayDims { get; set; }
+		public string legacyName { get; set; }
+		public PBModifier accessModifier { get; set; }
+		public PBModifier modifier { get; set; }
+		public PBFunctionType accessLevel { get; set; }
+		public PBFunctionType functionType { get; set; }
 	}
 
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]

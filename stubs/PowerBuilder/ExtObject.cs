@@ -8,10 +8,10 @@ namespace Sybase.PowerBuilder
 		protected virtual void SetProperty(string name, PBUnboundedLongArray index, object value) { }
 		protected virtual object Invoke(string name, PBUnboundedAnyArray args) => null;
 
-		public object __invoke_method(string name, PBUInt kind, PBUnboundedAnyArray args, PBBoolean isEvent) => Invoke(name, args ?? new PBUnboundedAnyArray());
-		public object this[string name, PBUInt kind, PBUnboundedLongArray index, PBBoolean flag] { get => GetProperty(name, index); set => SetProperty(name, index, value); }
-		public object this[string name, PBUInt kind, PBUnboundedLongArray index] { get => GetProperty(name, index); set => SetProperty(name, index, value); }
-		public object this[string name, PBBoolean flag] { get => GetProperty(name, null); set => SetProperty(name, null, value); }
-		public object this[string name] { get => GetProperty(name, null); set => SetProperty(name, null, value); }
+		public PBAny __invoke_method(string name, PBUInt kind, PBUnboundedAnyArray args, PBBoolean isEvent) => new PBAny(Invoke(name, args ?? new PBUnboundedAnyArray()));
+		public PBAny this[string name, PBUInt kind, PBUnboundedLongArray index, PBBoolean flag] { get => new PBAny(GetProperty(name, index)); set => SetProperty(name, index, value); }
+		public PBAny this[string name, PBUInt kind, PBUnboundedLongArray index] { get => new PBAny(GetProperty(name, index)); set => SetProperty(name, index, value); }
+		public PBAny this[string name, PBBoolean flag] { get => new PBAny(GetProperty(name, null)); set => SetProperty(name, null, value); }
+		public PBAny this[string name] { get => new PBAny(GetProperty(name, null)); set => SetProperty(name, null, value); }
 	}
 }

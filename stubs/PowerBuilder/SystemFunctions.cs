@@ -234,9 +234,9 @@ namespace Sybase.PowerBuilder
 		public static PBLong Year(PBDate d) => N(d) ? PBLong.Null() : new PBLong(d.v.Year);
 		public static PBLong Month(PBDate d) => N(d) ? PBLong.Null() : new PBLong(d.v.Month);
 		public static PBLong Day(PBDate d) => N(d) ? PBLong.Null() : new PBLong(d.v.Day);
-		public static PBLong Hour(PBTime t) => N(t) ? PBLong.Null() : new PBLong(t.v.Hour);
-		public static PBLong Minute(PBTime t) => N(t) ? PBLong.Null() : new PBLong(t.v.Minute);
-		public static PBLong Second(PBTime t) => N(t) ? PBLong.Null() : new PBLong(t.v.Second);
+		public static PBInt Hour(PBTime t) => N(t) ? PBInt.Null() : new PBInt(t.v.Hour);
+		public static PBInt Minute(PBTime t) => N(t) ? PBInt.Null() : new PBInt(t.v.Minute);
+		public static PBInt Second(PBTime t) => N(t) ? PBInt.Null() : new PBInt(t.v.Second);
 
 		// ---- assignment helpers and objects
 		public static T Assign<T>(T x) => x is PBString s ? (T)(object)s.Clone() : x;

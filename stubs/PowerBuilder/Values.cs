@@ -281,6 +281,15 @@ namespace Sybase.PowerBuilder
 		public static bool operator !=(PBAny a, PBAny b) => !(a is null) && !(b is null) && !a.IsNullAny && !b.IsNullAny && !Equals(a.ToObject(), b.ToObject());
 		public override bool Equals(object o) => ReferenceEquals(this, o);
 		public override int GetHashCode() => base.GetHashCode();
+		// Arithmetic on any-values: text joins, numbers add in decimal.
+		static PBAny Num(PBAny a, PBAny b, System.Func<decimal, decimal, decimal> f) => a is null || b is null || a.IsNullAny || b.IsNullAny ? new PBAny() : new PBAny(new PBDecimal(f(a.ToDecimal(), b.ToDecimal())));
+		public static PBAny operator +(PBAny a, PBAny b) => a?.Value is PBString || b?.Value is PBString ? new PBAny((PBString)a + (PBString)b) : Num(a, b, (x, y) => x + y);
+		public static PBAny operator -(PBAny a, PBAny b) => Num(a, b, (x, y) => x - y);
+		public static PBAny operator *(PBAny a, PBAny b) => Num(a, b, (x, y) => x * y);
+		public static bool operator <(PBAny a, PBAny b) => Values.Compare(a?.Value, b?.Value) is int c && c != int.MinValue && c < 0;
+		public static bool operator >(PBAny a, PBAny b) => Values.Compare(a?.Value, b?.Value) is int c && c != int.MinValue && c > 0;
+		public static bool operator <=(PBAny a, PBAny b) => Values.Compare(a?.Value, b?.Value) is int c && c != int.MinValue && c <= 0;
+		public static bool operator >=(PBAny a, PBAny b) => Values.Compare(a?.Value, b?.Value) is int c && c != int.MinValue && c >= 0;
 	}
 
 	public partial class PBRef<T>

@@ -20,9 +20,6 @@ namespace Sybase.PowerBuilder
 		public PBString LogID = PBString.DefaultValue;
 		public PBString LogPass = PBString.DefaultValue;
 		public PBString ServerName = PBString.DefaultValue;
-		public PBString UserID = PBString.DefaultValue;
-		public PBString DBPass = PBString.DefaultValue;
-		public PBString Lock = PBString.DefaultValue;
 		public PBString DBParm = PBString.DefaultValue;
 		/// <summary>A field, so that both PBBoolean and bool can be assigned and it can be passed by ref.</summary>
 		public PBBoolean AutoCommit = new PBBoolean(false);
@@ -30,8 +27,6 @@ namespace Sybase.PowerBuilder
 		public PBLong SQLNRows = PBLong.DefaultValue;
 		public PBLong SQLDBCode = PBLong.DefaultValue;
 		public PBString SQLErrText = PBString.DefaultValue;
-		public PBString SQLReturnData = PBString.DefaultValue;
-		public PBLong sqlcode => SQLCode;
 
 		OdbcConnection connection;
 		OdbcTransaction transaction;
@@ -41,17 +36,15 @@ namespace Sybase.PowerBuilder
 
 		internal PBTransactionSql Sql => sql;
 
-		/// <summary>The open ODBC connection, or null when not connected.</summary>
-		public OdbcConnection Connection => connection;
+		/// <summary>Whether CONNECT succeeded and no DISCONNECT followed.</summary>
 		public bool IsConnected => connection != null && connection.State == ConnectionState.Open;
 
-		/// <summary>DataWindow syntax for a SELECT. The DataStore helper may replace this through SyntaxFromSQLHook.</summary>
-		public static Func<PBTransaction, string, string, PBString> SyntaxFromSQLHook;
+		/// <summary>DataWindow syntax for a SELECT (the presentation is ignored), in the form PBDataStore.Create reads.</summary>
 		public virtual PBString SyntaxFromSQL(PBString sql, PBString presentation, ref PBString err)
 		{
 			err = new PBString("");
-			if (SyntaxFromSQLHook != null) return SyntaxFromSQLHook(this, sql, presentation);
-			return new PBString("release 10;\r\ntable(retrieve=\"" + ((string)sql ?? "").Replace("\"", "~\"") + "\")");
+			// The 4GL's syntax, reduced to what the DataStore stand-in reads: table(retrieve="<select>"), ~ escaping.
+			return new PBString("release 10;\r\ntable(retrieve=\"" + ((string)sql ?? "").Replace("~", "~~").Replace("\"", "~\"") + "\")");
 		}
 
 		// ---- results
@@ -84,9 +77,11 @@ namespace Sybase.PowerBuilder
 		{
 			try
 			{
-				if (IsConnected) throw new InvalidOperationException("Transaction already connected");
+				// Every operation connects the shared transaction again; a connection an earlier one left open is
+				// dropped with what it left uncommitted.
+				if (connection != null) Drop();
 				string dbms = ((string)DBMS ?? "").Trim();
-				if (!dbms.StartsWith("ODBC", StringComparison.OrdinalIgnoreCase) && !dbms.Equals("O10", StringComparison.OrdinalIgnoreCase))
+				if (!dbms.StartsWith("ODBC", StringComparison.OrdinalIgnoreCase))
 					throw new NotSupportedException("DBMS '" + dbms + "' is not supported by the stand-in (only ODBC)");
 				var cs = ConnectString((string)DBParm);
 				if (string.IsNullOrEmpty(cs)) throw new ArgumentException("DBParm has no ConnectString");
@@ -97,6 +92,14 @@ namespace Sybase.PowerBuilder
 				SetResult(0);
 			}
 			catch (Exception e) { connection = null; SetResult(e); }
+		}
+
+		void Drop()
+		{
+			try { transaction?.Rollback(); } catch { }
+			try { connection.Dispose(); } catch { }
+			transaction = null;
+			connection = null;
 		}
 
 		internal void Disconnect()
