@@ -122,7 +122,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				// described below.
 				if ((bool) (ll_count > this.il_limit))
 					ll_rc = (PBLong) new PBInt(1);
-				ll_properties[ll_properties.Extend((int) ll_count)] = (object) ll_fetched;
+				ll_properties[ll_properties.Extend((int) ll_count)] = ll_fetched;
 			}
 		}
 		PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) Curs1);

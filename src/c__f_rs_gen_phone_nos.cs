@@ -14,7 +14,7 @@ public class c__f_rs_gen_phone_nos : Sybase.PowerBuilder.PBFunction_Object
         var ll_num_pnos = Sybase.PowerBuilder.PBLong.DefaultValue;
         var ls_phone_no = Sybase.PowerBuilder.PBString.DefaultValue;
         var ls_phone_nos = new Sybase.PowerBuilder.PBUnboundedStringArray();
-        var lstr_ret = new c__st_rs_code_ret(null);
+        var lstr_ret = new c__st_rs_code_ret();
         Sybase.PowerBuilder.DB.DBCursor dwc_1 = null;
         Sybase.PowerBuilder.IPBValue[] lv_into;
 

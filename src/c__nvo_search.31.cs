@@ -139,15 +139,15 @@ public partial class c__nvo_search : PBNonVisualObject
                 }
                 // Extend(n) grows each array to n elements and returns n, so all nine arrays stay
                 // parallel on the same index.
-                l_assess_ids[((PBUnboundedArray)l_assess_ids).Extend((int)l_n)] = (object)l_assess_id;
-                l_prop_assessno[((PBUnboundedArray)l_prop_assessno).Extend((int)l_n)] = (object)ld_prop_assessno;
-                l_streetnames[((PBUnboundedArray)l_streetnames).Extend((int)l_n)] = (object)ls_streetname;
-                l_streettypes[((PBUnboundedArray)l_streettypes).Extend((int)l_n)] = (object)ls_streettype;
-                l_suburbs[((PBUnboundedArray)l_suburbs).Extend((int)l_n)] = (object)ls_suburb;
-                l_postcodes[((PBUnboundedArray)l_postcodes).Extend((int)l_n)] = (object)l_postcode;
-                l_street_abbrs[((PBUnboundedArray)l_street_abbrs).Extend((int)l_n)] = (object)ls_street_abbr;
-                l_housenos[((PBUnboundedArray)l_housenos).Extend((int)l_n)] = (object)ls_houseno;
-                l_houseno1s[((PBUnboundedArray)l_houseno1s).Extend((int)l_n)] = (object)l_houseno1;
+                l_assess_ids[((PBUnboundedArray)l_assess_ids).Extend((int)l_n)] = l_assess_id;
+                l_prop_assessno[((PBUnboundedArray)l_prop_assessno).Extend((int)l_n)] = ld_prop_assessno;
+                l_streetnames[((PBUnboundedArray)l_streetnames).Extend((int)l_n)] = ls_streetname;
+                l_streettypes[((PBUnboundedArray)l_streettypes).Extend((int)l_n)] = ls_streettype;
+                l_suburbs[((PBUnboundedArray)l_suburbs).Extend((int)l_n)] = ls_suburb;
+                l_postcodes[((PBUnboundedArray)l_postcodes).Extend((int)l_n)] = l_postcode;
+                l_street_abbrs[((PBUnboundedArray)l_street_abbrs).Extend((int)l_n)] = ls_street_abbr;
+                l_housenos[((PBUnboundedArray)l_housenos).Extend((int)l_n)] = ls_houseno;
+                l_houseno1s[((PBUnboundedArray)l_houseno1s).Extend((int)l_n)] = l_houseno1;
             }
         }
         // All rows are buffered before any result is built, so the cursor is closed before the

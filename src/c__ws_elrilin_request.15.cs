@@ -269,21 +269,21 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 
                 // Extend grows the array to li_total_records, so each fetched row fills the next
                 // 1-based slot in the order the query returns the rows, newest request date first.
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].request_id = ll_request_id;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).request_id = ll_request_id;
                 // Date keeps only the date part of the fetched datetime; the time of day is
                 // dropped.
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].request_date = PBSystemFunctions.Date(ldt_request_date);
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].due_date = PBSystemFunctions.Date(ldt_due_date);
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].count_only = ls_count_only;
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].finalised_ind = ls_finalised_ind;
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].function_name = ls_function_name;
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].request_name = ls_request_name;
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].house_number = ls_house_number;
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].house_suffix = ls_house_suffix;
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].street_name = ls_street_name;
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].street_type = ls_street_type;
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].locality_name = ls_locality;
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].postcode = ls_postcode;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).request_date = PBSystemFunctions.Date(ldt_request_date);
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).due_date = PBSystemFunctions.Date(ldt_due_date);
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).count_only = ls_count_only;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).finalised_ind = ls_finalised_ind;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).function_name = ls_function_name;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).request_name = ls_request_name;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).house_number = ls_house_number;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).house_suffix = ls_house_suffix;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).street_name = ls_street_name;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).street_type = ls_street_type;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).locality_name = ls_locality;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).postcode = ls_postcode;
 
                 IPBValue[] __DBVAR_3 = new IPBValue[1];
                 __DBVAR_3[0] = (IPBValue)ls_rows;
@@ -299,7 +299,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                     ls_rows = new PBString(@"");
                 }
 
-                _1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)].service_name = ls_rows;
+                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).service_name = ls_rows;
             }
 
         } while (!(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode != 0));

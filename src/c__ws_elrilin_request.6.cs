@@ -122,18 +122,18 @@ public virtual c__request_story_list ws_get_request_storyboard(PBString user_id,
 				comment="";
 				// Extend grows the array to line_no entries, so writing at index line_no always
 				// targets a slot that exists. The array is 1-based and matches the id.
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].id=line_no;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].storydate=datetime;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).id=line_no;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).storydate=datetime;
 				// Attachments listed here are only those not tied to an action (action_id = 0).
 				// Action attachments are not read here.
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].actionid=0;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].story_type="Attachment";
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].firstname=responsible_fname;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].lastname=responsible_lname;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].notecode=note;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].notename=notename;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].status="";
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].duedate=requestdate;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).actionid=0;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).story_type="Attachment";
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).firstname=responsible_fname;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).lastname=responsible_lname;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).notecode=note;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).notename=notename;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).status="";
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).duedate=requestdate;
 				// DECLARE mycursor1 CURSOR FOR
 				mycursor1=new DBCursor ( "__DBVARPrefix_c2", 
 				new string[] {
@@ -169,7 +169,7 @@ public virtual c__request_story_list ws_get_request_storyboard(PBString user_id,
 					}
 				} while(!(ltrans.SQLCode != (PBLong)0));
 				// Written after the loop, so the entry holds the full joined note text.
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].comments=comment;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).comments=comment;
 				PBSQL.Close(PBSession.CurrentSession.rtthis,mycursor1);
 				
 			}
@@ -225,23 +225,23 @@ public virtual c__request_story_list ws_get_request_storyboard(PBString user_id,
 			if(ltrans.SQLCode == (PBLong)0)
 			{
 				line_no++;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].id=line_no;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].storydate=datetime;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].actionid=action;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].story_type="Action";
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].firstname=responsible_fname;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].lastname=responsible_lname;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).id=line_no;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).storydate=datetime;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).actionid=action;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).story_type="Action";
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).firstname=responsible_fname;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).lastname=responsible_lname;
 				// Actions have no note code. notename holds the assign reason name from
 				// view_sr_actn_reqd, not a note type.
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].notecode="";
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].notename=notename;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].status=status;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].duedate=requestdate;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].finalised_ind=finalised_ind;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].outcomedate=outcomedate;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).notecode="";
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).notename=notename;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).status=status;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).duedate=requestdate;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).finalised_ind=finalised_ind;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).outcomedate=outcomedate;
 				// Action notes come from a separate lookup by action id, not from the note-text
 				// query above.
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].comments=c__f_get_action_notes.f_get_action_notes(action);
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).comments=c__f_get_action_notes.f_get_action_notes(action);
 				
 			}
 			} while(!(ltrans.SQLCode != (PBLong)0));
@@ -281,19 +281,19 @@ public virtual c__request_story_list ws_get_request_storyboard(PBString user_id,
 				line_no++;
 				// Cleared again because requestdate may still hold the last action's due date.
 				PBSpecialValues.SetNull(requestdate);
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].id=line_no;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].storydate=datetime;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).id=line_no;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).storydate=datetime;
 				// Comments are tied to the request itself (key_class 'R'), not to an action, so
 				// actionid is 0.
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].actionid=0;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].story_type="Comment";
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].firstname=responsible_fname;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].lastname=responsible_lname;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].notecode="";
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].notename=notename;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].status="";
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].duedate=requestdate;
-				lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)].comments=comment;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).actionid=0;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).story_type="Comment";
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).firstname=responsible_fname;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).lastname=responsible_lname;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).notecode="";
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).notename=notename;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).status="";
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).duedate=requestdate;
+				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).comments=comment;
 				
 				
 			}

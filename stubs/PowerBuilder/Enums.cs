@@ -242,7 +242,7 @@ namespace Sybase.PowerBuilder
 		None = 0,
 	}
 
-	public sealed class PBDataType
+	public sealed partial class PBDataType
 	{
 		public readonly Type ValueType;
 		PBDataType(Type t) { ValueType = t; }

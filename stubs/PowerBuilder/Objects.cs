@@ -150,7 +150,7 @@ namespace Sybase.PowerBuilder
 	}
 
 	// Runtime errors are thrown as exceptions whose .E is the error object.
-	public partial class PBThrowable : PBNonVisualObject
+	public partial class PBThrowable : PBObject
 	{
 		public PBString Text = PBString.DefaultValue;
 		public PBString GetMessage() => Text;

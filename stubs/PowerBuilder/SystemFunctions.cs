@@ -166,13 +166,13 @@ namespace Sybase.PowerBuilder
 			if (v is PBValue pv) return make(pv.ToDecimalSafe());
 			return make(Convert.ToDecimal(v, CultureInfo.InvariantCulture));
 		}
-		public static PBInt Int(PBValue v) => N(v) ? PBInt.Null() : new PBInt((short)Math.Floor(v.ToDoubleSafe()));
+		public static PBInt Int(PBDouble v) => N(v) ? PBInt.Null() : new PBInt((short)Math.Floor(v.ToDoubleSafe()));
 		public static PBLong Abs(PBLong v) => N(v) ? v : new PBLong(Math.Abs(v.Value));
-		public static PBInt Sign(PBValue v) => N(v) ? PBInt.Null() : new PBInt((short)Math.Sign(v.ToDecimalSafe()));
-		public static PBLong Mod(PBValue a, PBValue b) => N(a) || N(b) ? PBLong.Null() : new PBLong((int)(a.ToDecimalSafe() % b.ToDecimalSafe()));
+		public static PBInt Sign(PBDouble v) => N(v) ? PBInt.Null() : new PBInt((short)Math.Sign(v.ToDecimalSafe()));
+		public static PBDouble Mod(PBDouble a, PBDouble b) => N(a) || N(b) ? PBDouble.Null() : new PBDouble(a.Value % b.Value);
 		static Random rnd = new Random();
-		public static PBLong Rand(PBValue n) => new PBLong(rnd.Next(1, (int)n.ToDecimalSafe() + 1));
-		public static void Randomize(PBValue n) { rnd = n.ToDecimalSafe() == 0 ? new Random() : new Random((int)n.ToDecimalSafe()); }
+		public static PBLong Rand(PBLong n) => new PBLong(rnd.Next(1, (int)n.ToDecimalSafe() + 1));
+		public static void Randomize(PBLong n) { rnd = n.ToDecimalSafe() == 0 ? new Random() : new Random((int)n.ToDecimalSafe()); }
 		public static PBLong UpperBound(object a) { if (a is PBAny x) a = x.Value; return a is PBArray arr ? new PBLong(arr.UpperBound) : new PBLong(-1); }
 		public static PBLong LowerBound(object a) { if (a is PBAny x) a = x.Value; return a is PBArray arr ? new PBLong(arr.LowerBound) : new PBLong(-1); }
 
@@ -249,6 +249,6 @@ namespace Sybase.PowerBuilder
 		public static PBInt MessageBox(PBString title, PBString text, PBIconValue icon) => new PBInt(1);
 		public static void SetPointer(PBPointerValue p) { }
 		public static void Sleep(PBValue seconds) => System.Threading.Thread.Sleep((int)(seconds.ToDecimalSafe() * 1000));
-		public static void Sleep(int seconds) => System.Threading.Thread.Sleep(seconds * 1000);
+		
 	}
 }

@@ -18,6 +18,17 @@ namespace Sybase.PowerBuilder.Web
 	/// <summary>A DataWindow control: a structure field and a generic constraint name it; nothing is called on it.</summary>
 	public partial class PBDataWindow : PBPowerObject { }
 
-	/// <summary>A drop-down list box control: only a generic constraint names it.</summary>
-	public partial class PBDropDownListBox : PBPowerObject { }
+	/// <summary>A drop-down list box control: a generic method fills its items and sets its text.</summary>
+	public partial class PBDropDownListBox : PBPowerObject
+	{
+		readonly System.Collections.Generic.List<PBString> items = new System.Collections.Generic.List<PBString>();
+		public PBString Text = PBString.DefaultValue;
+
+		/// <summary>Appends an item; gives its position.</summary>
+		public PBInt AddItem(PBString item)
+		{
+			items.Add(item is null ? PBString.Null : item.Clone());
+			return new PBInt(items.Count);
+		}
+	}
 }

@@ -62,7 +62,8 @@ for n, c, r in NUM:
             w(f"\tpublic static explicit operator {p}({n} x) => x is null ? ({p})0 : unchecked(({p})x.v);")
     for m, mc, mr in NUM:
         if m == n: continue
-        kind = "implicit" if mr < r or (mr == r and m == "PBReal") else "explicit"
+        # The 4GL converts between its numeric types on assignment, narrowing included.
+        kind = "implicit"
         w(f"\tpublic static {kind} operator {n}({m} x) => x is null || x.isNull ? Null() : From(x.{'ToDouble' if c in ('double','float') else 'ToDecimal'}());")
     w("\tpublic static implicit operator PBAny(" + n + " x) => new PBAny(x);")
     w("\tpublic static explicit operator " + n + "(PBAny x) => x?.Value is null ? Null() : x.Value is PBValue pv ? (pv.IsNullValue ? Null() : From(pv.ToDecimalSafe())) : From(Convert.ToDecimal(x.Value));")
