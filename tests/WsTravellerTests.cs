@@ -1,0 +1,106 @@
+// ws_traveller operations through the host's dispatch, on rows each test inserts (and deletes) in the main database.
+using System;
+using System.Collections.Specialized;
+using System.Data.Odbc;
+using System.Linq;
+using System.Xml.Linq;
+using Traveller.Host;
+using Xunit;
+
+namespace Traveller.Tests
+{
+	[Collection("host")]
+	public class WsTravellerTests
+	{
+		static readonly XNamespace Tns = "http://tempuri.org/";
+		const string Main = "Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=5432;Database=elrilin;Uid=traveller;Pwd=traveller;";
+
+		/// <summary>Runs SQL on the main database; each statement's values are positional ? parameters.</summary>
+		static void Sql(string sql, params object[] values)
+		{
+			using (var c = new OdbcConnection(Main))
+			{
+				c.Open();
+				using (var cmd = new OdbcCommand(sql, c))
+				{
+					foreach (var v in values) cmd.Parameters.AddWithValue("p" + cmd.Parameters.Count, v ?? DBNull.Value);
+					cmd.ExecuteNonQuery();
+				}
+			}
+		}
+
+		/// <summary>A login f_check_login accepts: a pb_user row and an active sr_responsible row.</summary>
+		static void AddUser(string user, string pass, string code, string securityGroup)
+		{
+			Sql("delete from pb_user where login_id = ?", user);
+			Sql("delete from sr_responsible where responsible_code = ?", code);
+			Sql("insert into pb_user (login_id, password, active_flag) values (?, ?, 'A')", user, pass);
+			Sql("insert into sr_responsible (responsible_code, user_id, surname, given_names, security_group, terminate_ind, computer_point) values (?, ?, 'Tester', 'Tess', ?, 'N', '')", code, user, securityGroup);
+		}
+
+		static XElement Get(string op, NameValueCollection query)
+		{
+			var answer = Dispatcher.Handle("GET", "/ws_traveller.asmx/" + op, query, "", out int status, out _);
+			Assert.True(status == 200, answer);
+			return XDocument.Parse(answer).Root;
+		}
+
+		static string Field(XElement e, string name) => e.Descendants(Tns + name).FirstOrDefault()?.Value;
+
+		[Fact]
+		public void Officer_details_give_the_officer_his_division_and_his_open_requests()
+		{
+			AddUser("trv_od", "pw1", "TRVOD", "ADMIN");
+			Sql("delete from sr_div_codes where div_code = 'TRVD'");
+			Sql("insert into sr_div_codes (div_code, div_name) values ('TRVD', 'Traveller Division')");
+			Sql("update sr_responsible set div_code = 'TRVD', telephone = '5550101' where responsible_code = 'TRVOD'");
+			Sql("delete from sr_requests where request_id in (990101, 990102)");
+			Sql("insert into sr_requests (request_id, responsible_code, finalised_ind) values (990101, 'TRVOD', 'N'), (990102, 'TRVOD', 'Y')");
+			try
+			{
+				var r = Get("ws_get_officer_details", new NameValueCollection { { "user_id", "trv_od" }, { "password", "pw1" }, { "officer_code", "TRVOD" } });
+				Assert.Equal("Tester", Field(r, "surname"));
+				Assert.Equal("5550101", Field(r, "telephone"));
+				Assert.Equal("Traveller Division", Field(r, "div_name"));
+				Assert.Equal("1", Field(r, "request_count"));
+
+				var bad = Get("ws_get_officer_details", new NameValueCollection { { "user_id", "trv_od" }, { "password", "wrong" }, { "officer_code", "TRVOD" } });
+				Assert.Equal("-1", Field(bad, "ws_status"));
+			}
+			finally
+			{
+				Sql("delete from sr_requests where request_id in (990101, 990102)");
+				Sql("delete from sr_div_codes where div_code = 'TRVD'");
+			}
+		}
+
+		[Fact]
+		public void Search_by_request_id_finds_the_request_with_its_service_and_type()
+		{
+			AddUser("trv_srch", "pw2", "TRVSR", "TRVGRP");
+			Sql("delete from sr_sys_funct_data where security_group = 'TRVGRP'");
+			Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, order_no, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind, other4_ind, other5_ind, gen_code) values ('TRVGRP', 'ENQUIRY', 'ICONSRCH', 1, 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', '')");
+			Sql("delete from sr_service_types where service_code = 'TRVS'");
+			Sql("insert into sr_service_types (service_code, service_name) values ('TRVS', 'Roads')");
+			Sql("delete from sr_request_types where service_code = 'TRVS'");
+			Sql("insert into sr_request_types (service_code, request_code, request_name) values ('TRVS', 'POT', 'Pothole')");
+			Sql("delete from sr_requests where request_id = 990201");
+			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, request_time) values (990201, 'TRVS', 'POT', '', 'N', '2021-03-07 14:05:00')");
+			try
+			{
+				var r = Get("ws_search", new NameValueCollection { { "user_id", "trv_srch" }, { "password", "pw2" }, { "search_param", "990201" }, { "search_limit", "0" } });
+				var hit = r.Descendants(Tns + "key_id").FirstOrDefault(k => k.Value == "990201")?.Parent;
+				Assert.NotNull(hit);
+				Assert.Equal("Request", Field(hit, "result_type"));
+				Assert.Equal("Roads /Pothole on 07-Mar-2021 @ 02:05 PM", Field(hit, "description"));
+			}
+			finally
+			{
+				Sql("delete from sr_requests where request_id = 990201");
+				Sql("delete from sr_request_types where service_code = 'TRVS'");
+				Sql("delete from sr_service_types where service_code = 'TRVS'");
+				Sql("delete from sr_sys_funct_data where security_group = 'TRVGRP'");
+			}
+		}
+	}
+}
