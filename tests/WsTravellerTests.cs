@@ -102,5 +102,35 @@ namespace Traveller.Tests
 				Sql("delete from sr_sys_funct_data where security_group = 'TRVGRP'");
 			}
 		}
+			[Fact]
+		public void Search_by_reference_number_finds_the_request_it_belongs_to()
+		{
+			AddUser("trv_ref", "pw3", "TRVRF", "TRVGRP2");
+			Sql("delete from sr_sys_funct_data where security_group = 'TRVGRP2'");
+			Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, order_no, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind, other4_ind, other5_ind, gen_code) values ('TRVGRP2', 'ENQUIRY', 'ICONSRCH', 1, 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', '')");
+			Sql("delete from sr_service_types where service_code = 'TRVS2'");
+			Sql("insert into sr_service_types (service_code, service_name) values ('TRVS2', 'Waste')");
+			Sql("delete from sr_request_types where service_code = 'TRVS2'");
+			Sql("insert into sr_request_types (service_code, request_code, request_name) values ('TRVS2', 'BIN', 'Missed bin')");
+			Sql("delete from sr_requests where request_id in (990301, 990302)");
+			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, request_time, refer_no) values (990301, 'TRVS2', 'BIN', '', 'N', '2021-03-08 09:30:00', 'TRVREF77'), (990302, 'TRVS2', 'BIN', '', 'N', '2021-03-08 09:30:00', 'TRVREF78')");
+			try
+			{
+				var r = Get("ws_search", new NameValueCollection { { "user_id", "trv_ref" }, { "password", "pw3" }, { "search_param", "TRVREF77" }, { "search_limit", "0" } });
+				var hits = r.Descendants(Tns + "key_id").Where(k => k.Value == "990301" || k.Value == "990302").Select(k => k.Parent).ToList();
+				var hit = Assert.Single(hits);
+				Assert.Equal("990301", Field(hit, "key_id"));
+				Assert.Equal("Request", Field(hit, "result_type"));
+				Assert.StartsWith("Waste /Missed bin on 08-Mar-2021 @ ", Field(hit, "description"));
+				Assert.EndsWith(" (Ref No:TRVREF77)", Field(hit, "description"));
+			}
+			finally
+			{
+				Sql("delete from sr_requests where request_id in (990301, 990302)");
+				Sql("delete from sr_request_types where service_code = 'TRVS2'");
+				Sql("delete from sr_service_types where service_code = 'TRVS2'");
+				Sql("delete from sr_sys_funct_data where security_group = 'TRVGRP2'");
+			}
+		}
 	}
 }
