@@ -82,6 +82,9 @@ namespace Sybase.PowerBuilder
 		{
 			var sb = new System.Text.StringBuilder();
 			bool lastWasHour = false;
+			// With an AM/PM marker the hours count 1 to 12.
+			bool twelve = mask.IndexOf("am/pm", StringComparison.OrdinalIgnoreCase) >= 0;
+			if (twelve) mask = System.Text.RegularExpressions.Regex.Replace(mask, "am/pm", "\u0001", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 			for (int i = 0; i < mask.Length;)
 			{
 				char c = char.ToLowerInvariant(mask[i]);
@@ -95,7 +98,8 @@ namespace Sybase.PowerBuilder
 						else sb.Append(n == 1 ? d.Month.ToString() : n == 2 ? d.ToString("MM") : n == 3 ? d.ToString("MMM", CultureInfo.InvariantCulture) : d.ToString("MMMM", CultureInfo.InvariantCulture));
 						break;
 					case 'd': sb.Append(n == 1 ? d.Day.ToString() : n == 2 ? d.ToString("dd") : n == 3 ? d.ToString("ddd", CultureInfo.InvariantCulture) : d.ToString("dddd", CultureInfo.InvariantCulture)); break;
-					case 'h': sb.Append(n == 1 ? d.Hour.ToString() : d.ToString("HH")); break;
+					case 'h': int hour = twelve ? (d.Hour + 11) % 12 + 1 : d.Hour; sb.Append(n == 1 ? hour.ToString() : hour.ToString("00")); break;
+					case '\u0001': sb.Append(d.Hour < 12 ? "AM" : "PM"); break;
 					case 's': sb.Append(n == 1 ? d.Second.ToString() : d.ToString("ss")); break;
 					case 'f': sb.Append(d.ToString(new string('f', Math.Min(n, 6)))); break;
 					default: sb.Append(tok); break;

@@ -17,8 +17,8 @@ public sealed partial class PBByte : PBValue, IComparable
 	public override object ToObject() => isNull ? null : (object)v;
 	public override decimal ToDecimal() => (decimal)v;
 	public override double ToDouble() => (double)v;
-	internal static PBByte From(decimal d) => new PBByte(unchecked((byte)d));
-	internal static PBByte From(double d) => new PBByte(unchecked((byte)d));
+	internal static PBByte From(decimal d) => new PBByte(unchecked((byte)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
+	internal static PBByte From(double d) => new PBByte(unchecked((byte)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
 	internal static PBByte Null() => new PBByte { isNull = true };
 	public PBByte Clone() => Copy(this);
 	public PBByte Copy() => Copy(this);
@@ -76,8 +76,8 @@ public sealed partial class PBInt : PBValue, IComparable
 	public override object ToObject() => isNull ? null : (object)v;
 	public override decimal ToDecimal() => (decimal)v;
 	public override double ToDouble() => (double)v;
-	internal static PBInt From(decimal d) => new PBInt(unchecked((short)d));
-	internal static PBInt From(double d) => new PBInt(unchecked((short)d));
+	internal static PBInt From(decimal d) => new PBInt(unchecked((short)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
+	internal static PBInt From(double d) => new PBInt(unchecked((short)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
 	internal static PBInt Null() => new PBInt { isNull = true };
 	public PBInt Clone() => Copy(this);
 	public PBInt Copy() => Copy(this);
@@ -135,8 +135,8 @@ public sealed partial class PBUInt : PBValue, IComparable
 	public override object ToObject() => isNull ? null : (object)v;
 	public override decimal ToDecimal() => (decimal)v;
 	public override double ToDouble() => (double)v;
-	internal static PBUInt From(decimal d) => new PBUInt(unchecked((ushort)d));
-	internal static PBUInt From(double d) => new PBUInt(unchecked((ushort)d));
+	internal static PBUInt From(decimal d) => new PBUInt(unchecked((ushort)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
+	internal static PBUInt From(double d) => new PBUInt(unchecked((ushort)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
 	internal static PBUInt Null() => new PBUInt { isNull = true };
 	public PBUInt Clone() => Copy(this);
 	public PBUInt Copy() => Copy(this);
@@ -194,8 +194,8 @@ public sealed partial class PBLong : PBValue, IComparable
 	public override object ToObject() => isNull ? null : (object)v;
 	public override decimal ToDecimal() => (decimal)v;
 	public override double ToDouble() => (double)v;
-	internal static PBLong From(decimal d) => new PBLong(unchecked((int)d));
-	internal static PBLong From(double d) => new PBLong(unchecked((int)d));
+	internal static PBLong From(decimal d) => new PBLong(unchecked((int)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
+	internal static PBLong From(double d) => new PBLong(unchecked((int)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
 	internal static PBLong Null() => new PBLong { isNull = true };
 	public PBLong Clone() => Copy(this);
 	public PBLong Copy() => Copy(this);
@@ -253,8 +253,8 @@ public sealed partial class PBULong : PBValue, IComparable
 	public override object ToObject() => isNull ? null : (object)v;
 	public override decimal ToDecimal() => (decimal)v;
 	public override double ToDouble() => (double)v;
-	internal static PBULong From(decimal d) => new PBULong(unchecked((uint)d));
-	internal static PBULong From(double d) => new PBULong(unchecked((uint)d));
+	internal static PBULong From(decimal d) => new PBULong(unchecked((uint)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
+	internal static PBULong From(double d) => new PBULong(unchecked((uint)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
 	internal static PBULong Null() => new PBULong { isNull = true };
 	public PBULong Clone() => Copy(this);
 	public PBULong Copy() => Copy(this);
@@ -312,8 +312,8 @@ public sealed partial class PBLongLong : PBValue, IComparable
 	public override object ToObject() => isNull ? null : (object)v;
 	public override decimal ToDecimal() => (decimal)v;
 	public override double ToDouble() => (double)v;
-	internal static PBLongLong From(decimal d) => new PBLongLong(unchecked((long)d));
-	internal static PBLongLong From(double d) => new PBLongLong(unchecked((long)d));
+	internal static PBLongLong From(decimal d) => new PBLongLong(unchecked((long)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
+	internal static PBLongLong From(double d) => new PBLongLong(unchecked((long)(long)Math.Round(d, MidpointRounding.AwayFromZero)));
 	internal static PBLongLong Null() => new PBLongLong { isNull = true };
 	public PBLongLong Clone() => Copy(this);
 	public PBLongLong Copy() => Copy(this);
@@ -372,7 +372,7 @@ public sealed partial class PBDecimal : PBValue, IComparable
 	public override object ToObject() => isNull ? null : (object)v;
 	public override decimal ToDecimal() => (decimal)v;
 	public override double ToDouble() => (double)v;
-	internal static PBDecimal From(decimal d) => new PBDecimal(unchecked((decimal)d));
+	internal static PBDecimal From(decimal d) => new PBDecimal(d);
 	internal static PBDecimal From(double d) => new PBDecimal(unchecked((decimal)d));
 	internal static PBDecimal Null() => new PBDecimal { isNull = true };
 	public PBDecimal Clone() => Copy(this);

@@ -174,12 +174,7 @@ namespace Sybase.PowerBuilder.DB
 		{
 			t = Tr(t);
 			cursor.Transaction = t;
-			if (cursor.Rows != null)
-			{
-				cursor.Rows = null;
-				t.SetResult(new InvalidOperationException("Cursor " + cursor.Name + " is already open"));
-				return;
-			}
+			if (cursor.Rows != null) { t.SetResult(new InvalidOperationException("Cursor " + cursor.Name + " is already open")); return; }
 			var rows = t.Query(sql, binds, -1);
 			if (rows == null) return;
 			cursor.Rows = rows;
@@ -310,27 +305,32 @@ namespace Sybase.PowerBuilder.DB
 			return o ?? DBNull.Value;
 		}
 
+		/// <summary>An ODBC parameter for a 4GL value, typed by the value's 4GL type (also when it is null).</summary>
 		public static System.Data.Odbc.OdbcParameter ToParameter(IPBValue v)
 		{
 			var o = ToDb(v);
-			var p = new System.Data.Odbc.OdbcParameter { Value = o };
-			switch (o)
+			var inner = v is PBAny a ? a.Value : v;
+			System.Data.Odbc.OdbcType type;
+			switch (inner)
 			{
-				case string _: p.OdbcType = System.Data.Odbc.OdbcType.NVarChar; break;
-				case short _: p.OdbcType = System.Data.Odbc.OdbcType.SmallInt; break;
-				case ushort _: case int _: p.OdbcType = System.Data.Odbc.OdbcType.Int; break;
-				case uint _: case long _: p.OdbcType = System.Data.Odbc.OdbcType.BigInt; break;
-				case byte _: p.OdbcType = System.Data.Odbc.OdbcType.SmallInt; p.Value = (short)(byte)o; break;
-				case decimal _: p.OdbcType = System.Data.Odbc.OdbcType.Decimal; break;
-				case double _: p.OdbcType = System.Data.Odbc.OdbcType.Double; break;
-				case float _: p.OdbcType = System.Data.Odbc.OdbcType.Real; break;
-				case bool _: p.OdbcType = System.Data.Odbc.OdbcType.Bit; break;
-				case DateTime _: p.OdbcType = v is PBDate ? System.Data.Odbc.OdbcType.Date : System.Data.Odbc.OdbcType.DateTime; break;
-				case TimeSpan _: p.OdbcType = System.Data.Odbc.OdbcType.Time; break;
-				case byte[] _: p.OdbcType = System.Data.Odbc.OdbcType.VarBinary; break;
-				default: p.OdbcType = System.Data.Odbc.OdbcType.NVarChar; p.Value = o is DBNull ? (object)DBNull.Value : Convert.ToString(o, CultureInfo.InvariantCulture); break;
+				case PBString _: type = System.Data.Odbc.OdbcType.NVarChar; break;
+				case PBByte _: case PBInt _: type = System.Data.Odbc.OdbcType.SmallInt; break;
+				case PBUInt _: case PBLong _: type = System.Data.Odbc.OdbcType.Int; break;
+				case PBULong _: case PBLongLong _: type = System.Data.Odbc.OdbcType.BigInt; break;
+				case PBDecimal _: type = System.Data.Odbc.OdbcType.Decimal; break;
+				case PBDouble _: type = System.Data.Odbc.OdbcType.Double; break;
+				case PBReal _: type = System.Data.Odbc.OdbcType.Real; break;
+				case PBBoolean _: type = System.Data.Odbc.OdbcType.Bit; break;
+				case PBDate _: type = System.Data.Odbc.OdbcType.Date; break;
+				case PBTime _: type = System.Data.Odbc.OdbcType.Time; break;
+				case PBDateTime _: type = System.Data.Odbc.OdbcType.DateTime; break;
+				case PBBlob _: type = System.Data.Odbc.OdbcType.VarBinary; break;
+				default: type = System.Data.Odbc.OdbcType.NVarChar; if (!(o is DBNull)) o = Convert.ToString(o, CultureInfo.InvariantCulture); break;
 			}
-			return p;
+			if (o is byte b8) o = (short)b8;
+			if (o is ushort u16) o = (int)u16;
+			if (o is uint u32) o = (long)u32;
+			return new System.Data.Odbc.OdbcParameter { OdbcType = type, Value = o };
 		}
 
 		/// <summary>A database value as a 4GL value of the given type (a typed null for DBNull).</summary>

@@ -36,6 +36,11 @@ namespace Sybase.PowerBuilder
 
 		internal PBTransactionSql Sql => sql;
 
+		// A destroyed transaction object, or one the code dropped while connected (several connectors do),
+		// gives its connection back to the server.
+		public override void destroy() { if (connection != null) Drop(); base.destroy(); }
+		~PBTransaction() { try { connection?.Dispose(); } catch { } }
+
 		/// <summary>Whether CONNECT succeeded and no DISCONNECT followed.</summary>
 		public bool IsConnected => connection != null && connection.State == ConnectionState.Open;
 

@@ -38,8 +38,8 @@ for n, c, r in NUM:
 \tpublic override object ToObject() => isNull ? null : (object)v;
 \tpublic override decimal ToDecimal() => (decimal)v;
 \tpublic override double ToDouble() => (double)v;
-\tinternal static {n} From(decimal d) => new {n}(unchecked(({c})d));
-\tinternal static {n} From(double d) => new {n}(unchecked(({c})d));
+\tinternal static {n} From(decimal d) => new {n}({"d" if c == "decimal" else "unchecked((" + c + ")d)" if c in ("double", "float") else "unchecked((" + c + ")(long)Math.Round(d, MidpointRounding.AwayFromZero))"});
+\tinternal static {n} From(double d) => new {n}({"unchecked((" + c + ")d)" if c in ("double", "float", "decimal") else "unchecked((" + c + ")(long)Math.Round(d, MidpointRounding.AwayFromZero))"});
 \tinternal static {n} Null() => new {n} {{ isNull = true }};
 \tpublic {n} Clone() => Copy(this);
 \tpublic {n} Copy() => Copy(this);

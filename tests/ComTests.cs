@@ -1,0 +1,260 @@
+// The COM stand-ins (stubs/Com) as the code drives them: base64 text in a read operation's answer, mail sent by SMTP
+// to a listener the test runs, and f_rs_web_service's HTTP calls to a listener the test runs. Rows in the range
+// 950000-959999, codes EXT.., users ext..; shared settings (sr_parameters, sr_elrilin_ini) are set for the test's
+// duration and restored.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Sybase.PowerBuilder;
+using Xunit;
+
+namespace Traveller.Tests
+{
+	[Collection("host")]
+	public class ComTests
+	{
+		[Fact]
+		public void Request_comments_answer_the_stored_text_in_base64()
+		{
+			const string text = "Fence down near the \"old\" gate <north> & über-quick fix needed";
+			Db.AddUser("ext_b64", "pw1", "EXTB64");
+			Db.Sql("delete from sr_comments where key_code = 950001");
+			Db.Sql("delete from sr_requests where request_id = 950001");
+			Db.Sql("insert into sr_requests (request_id, responsible_code, finalised_ind) values (950001, 'EXTB64', 'N')");
+			Db.Sql("insert into sr_comments (key_id, key_code, key_class, key_type, key_time, responsible_code, comment_txt) values (950001, 950001, 'R', 'G', '2026-01-02 03:04:05', 'EXTB64', ?)", text);
+			try
+			{
+				var r = Db.Get("ws_elrilin_request", "ws_get_request_comments", new NameValueCollection { { "user_id", "ext_b64" }, { "password", "pw1" }, { "request_id", "950001" } });
+				var comment = Db.Field(r, "comment");
+				Assert.Equal(text, Encoding.UTF8.GetString(Convert.FromBase64String(comment)));
+			}
+			finally
+			{
+				Db.Sql("delete from sr_comments where key_code = 950001");
+				Db.Sql("delete from sr_requests where request_id = 950001");
+			}
+		}
+
+		[Fact]
+		public void Notifying_the_insurance_officer_mails_him_with_the_request_in_the_subject()
+		{
+			Db.AddUser("ext_ins", "pw2", "EXTINS");
+			Db.Sql("update sr_responsible set mail_id = 'ext-officer@example.test' where responsible_code = 'EXTINS'");
+			Clean(950002);
+			Db.Sql("insert into sr_requests (request_id, responsible_code, finalised_ind) values (950002, 'EXTINS', 'N')");
+			var smtp = new SmtpListener();
+			var saved = new List<Action>
+			{
+				SetParameter("profile_name", "127.0.0.1"),
+				SetParameter("insurance_officer", "EXTINS"),
+				SetIni("APPLICATION", "ASPEMAILSMTPPORT", smtp.Port.ToString()),
+				SetIni("APPLICATION", "NOTIFYOFFICERSYSTEMFROMEMAIL", "ext-crm@example.test"),
+				SetIni("APPLICATION", "SMTPAUTH", "N"),
+			};
+			try
+			{
+				var r = Db.Get("ws_elrilin_request", "ws_notify_insurance_officer", new NameValueCollection { { "user_id", "ext_ins" }, { "password", "pw2" }, { "request_id", "950002" } });
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("Notification sent to Insurance Officer", Db.Field(r, "ws_message"));
+				var mail = smtp.Received();
+				Assert.Contains("RCPT TO:<ext-officer@example.test>", mail);
+				Assert.Contains("MAIL FROM:<ext-crm@example.test>", mail);
+				Assert.Contains("Subject: Elrilin Notification (950002) - Insurance Officer", mail);
+				Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from sr_new_attach where request_id = 950002 and note_code = 'INSNOTE' and officer_code = 'EXTINS'")));
+			}
+			finally
+			{
+				saved.Reverse();
+				foreach (var restore in saved) restore();
+				smtp.Stop();
+				Clean(950002);
+			}
+		}
+
+		[Fact]
+		public void Web_service_gets_and_posts_and_marks_an_answer_of_300_or_more_as_an_error()
+		{
+			using (var http = new HttpListenerOnce())
+			{
+				PBSessionBase.CurrentBase = new Sybase.PowerBuilder.Web.PBSession();
+
+				http.Answer(200, "<ok>got</ok>");
+				var got = (string)c__f_rs_web_service.f_rs_web_service(new PBString("GET"), new PBString(http.Url + "find"), new PBString("?id=950003&q=a%20b"), new PBString(""), new PBString("GIS"));
+				Assert.Equal("<ok>got</ok>", got);
+				Assert.Equal("GET /find?id=950003&q=a%20b", http.Request);
+
+				http.Answer(201, "<ok>posted</ok>");
+				var posted = (string)c__f_rs_web_service.f_rs_web_service(new PBString("POST"), new PBString(http.Url + "add"), new PBString(""), new PBString("<add id=\"950003\"/>"), new PBString("GIS"));
+				Assert.Equal("<ok>posted</ok>", posted);
+				Assert.Equal("POST /add", http.Request);
+				Assert.Equal("<add id=\"950003\"/>", http.Body);
+				Assert.Equal("\"\"", http.Headers["SOAPAction"]);
+				Assert.StartsWith("text/xml", http.Headers["Content-Type"]);
+
+				http.Answer(404, "no such thing");
+				var failed = (string)c__f_rs_web_service.f_rs_web_service(new PBString("GET"), new PBString(http.Url + "gone"), new PBString(""), new PBString(""), new PBString("GIS"));
+				Assert.Equal("errorResult no such thing", failed);
+
+				http.Answer(500, "broken");
+				var postFailed = (string)c__f_rs_web_service.f_rs_web_service(new PBString("POST"), new PBString(http.Url + "add"), new PBString(""), new PBString("<x/>"), new PBString("GIS"));
+				Assert.Equal("errorResult broken", postFailed);
+
+				// With no configuration section there is no component to create: the connection marker.
+				var none = (string)c__f_rs_web_service.f_rs_web_service(new PBString("GET"), new PBString(http.Url), new PBString(""), new PBString(""), new PBString("OTHER"));
+				Assert.Equal("<tns:errorResult Error Connecting to Web Service>", none);
+			}
+		}
+
+		// ---- helpers --------------------------------------------------------------------------------------------
+
+		static void Clean(int requestId)
+		{
+			Db.Sql("delete from sr_new_attach where request_id = ?", requestId);
+			Db.Sql("delete from sr_escalate_log where request_id = ?", requestId);
+			Db.Sql("delete from sr_requests where request_id = ?", requestId);
+		}
+
+		/// <summary>Sets a column of the single sr_parameters row; gives what puts it back.</summary>
+		static Action SetParameter(string column, string value)
+		{
+			var old = Db.Scalar("select " + column + " from sr_parameters");
+			Db.Sql("update sr_parameters set " + column + " = ?", value);
+			return () => Db.Sql("update sr_parameters set " + column + " = ?", old);
+		}
+
+		/// <summary>Sets an sr_elrilin_ini value (group and name upper case, as the code stores them); gives what puts it back.</summary>
+		static Action SetIni(string group, string name, string value)
+		{
+			bool existed = Convert.ToInt64(Db.Scalar("select count(*) from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name)) > 0;
+			var old = Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name);
+			Db.Sql("delete from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name);
+			Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values (?, ?, ?)", group, name, value);
+			return () =>
+			{
+				Db.Sql("delete from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name);
+				if (existed) Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values (?, ?, ?)", group, name, old);
+			};
+		}
+
+		/// <summary>An SMTP server on 127.0.0.1 for one session: 220/250/354/221, the commands and DATA collected.</summary>
+		sealed class SmtpListener
+		{
+			readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			readonly Task<string> session;
+			public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+
+			public SmtpListener()
+			{
+				listener.Start();
+				session = Task.Run(() =>
+				{
+					var log = new StringBuilder();
+					using (var client = listener.AcceptTcpClient())
+					using (var stream = client.GetStream())
+					using (var reader = new StreamReader(stream, Encoding.ASCII))
+					using (var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
+					{
+						writer.WriteLine("220 ext.test ready");
+						bool data = false;
+						string line;
+						while ((line = reader.ReadLine()) != null)
+						{
+							log.Append(line).Append('\n');
+							if (data)
+							{
+								if (line == ".") { data = false; writer.WriteLine("250 queued"); }
+								continue;
+							}
+							var verb = line.Split(' ')[0].ToUpperInvariant();
+							if (verb == "DATA") { data = true; writer.WriteLine("354 go ahead"); }
+							else if (verb == "QUIT") { writer.WriteLine("221 bye"); break; }
+							else writer.WriteLine("250 ok");
+						}
+					}
+					return log.ToString();
+				});
+			}
+
+			/// <summary>The session's text (commands and message), once the client quit.</summary>
+			public string Received()
+			{
+				Assert.True(session.Wait(TimeSpan.FromSeconds(20)), "no SMTP session");
+				return session.Result;
+			}
+
+			public void Stop() => listener.Stop();
+		}
+
+		/// <summary>An HTTP server on 127.0.0.1 answering each request with the status and body last set.</summary>
+		sealed class HttpListenerOnce : IDisposable
+		{
+			readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			readonly Thread thread;
+			volatile int status = 200;
+			volatile string answer = "";
+			public string Url => "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+			public string Request { get; private set; }
+			public string Body { get; private set; }
+			public Dictionary<string, string> Headers { get; private set; }
+
+			public HttpListenerOnce()
+			{
+				listener.Start();
+				thread = new Thread(Serve) { IsBackground = true };
+				thread.Start();
+			}
+
+			public void Answer(int code, string text) { status = code; answer = text; }
+
+			void Serve()
+			{
+				try
+				{
+					while (true)
+					{
+						using (var client = listener.AcceptTcpClient())
+						using (var stream = client.GetStream())
+						{
+							var head = new StringBuilder();
+							while (!head.ToString().EndsWith("\r\n\r\n"))
+							{
+								int b = stream.ReadByte();
+								if (b < 0) break;
+								head.Append((char)b);
+							}
+							var lines = head.ToString().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+							var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+							for (int i = 1; i < lines.Length; i++)
+							{
+								int c = lines[i].IndexOf(':');
+								if (c > 0) headers[lines[i].Substring(0, c).Trim()] = lines[i].Substring(c + 1).Trim();
+							}
+							int length = headers.TryGetValue("Content-Length", out var l) ? int.Parse(l) : 0;
+							var body = new byte[length];
+							for (int read = 0; read < length;) read += stream.Read(body, read, length - read);
+							var first = lines.Length > 0 ? lines[0].Split(' ') : new[] { "", "" };
+							Request = first[0] + " " + first[1];
+							Headers = headers;
+							Body = Encoding.UTF8.GetString(body);
+							var content = Encoding.UTF8.GetBytes(answer);
+							var reply = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + " " + ((HttpStatusCode)status) + "\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
+							stream.Write(reply, 0, reply.Length);
+							stream.Write(content, 0, content.Length);
+						}
+					}
+				}
+				catch (SocketException) { }
+				catch (ObjectDisposedException) { }
+				catch (InvalidOperationException) { }
+			}
+
+			public void Dispose() => listener.Stop();
+		}
+	}
+}
