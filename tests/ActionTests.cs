@@ -25,12 +25,18 @@ namespace Traveller.Tests
 		/// <summary>Removes every row this class keys: ids 940000-949999, codes ACT*.</summary>
 		static void Clean()
 		{
-			foreach (var t in new[] { "sr_assigned_to" }) Db.Sql("delete from " + t + " where action_id between 940000 and 949999");
+			// actions the operations create get ids from sr_parameters: they are ours when their request is
+			const string Ours = "(select action_id from sr_assigned_to where request_id between 940000 and 949999 or action_id between 940000 and 949999)";
+			Db.Sql("delete from sr_event_det where key_id between 940000 and 949999 or key_id in " + Ours);
+			Db.Sql("delete from sr_comments where key_code between 940000 and 949999 or key_code in " + Ours);
+			Db.Sql("delete from pb_audit where record_key between '940000' and '949999' or record_key in (select action_id::varchar from sr_assigned_to where request_id between 940000 and 949999)");
+			foreach (var t in new[] { "sr_escalate_log", "sr_timer_tasks", "sr_req_manual_act" })
+				Db.Sql("delete from " + t + " where action_id between 940000 and 949999 or request_id between 940000 and 949999 or action_id in " + Ours);
+			Db.Sql("delete from sr_assigned_to where action_id between 940000 and 949999 or request_id between 940000 and 949999");
 			Db.Sql("delete from sr_requests where request_id between 940000 and 949999");
-			foreach (var t in new[] { "sr_escalate_log" }) Db.Sql("delete from " + t + " where action_id between 940000 and 949999 or request_id between 940000 and 949999");
-			Db.Sql("delete from sr_comments where key_code between 940000 and 949999 or key_id between 940000 and 949999");
-			Db.Sql("delete from sr_event_det where key_id between 940000 and 949999");
-			Db.Sql("delete from pb_audit where record_key between '940000' and '949999'");
+			Db.Sql("delete from sr_filters where filter_no between 940000 and 949999");
+			foreach (var t in new[] { "sr_request_types", "sr_request_fncts", "sr_req_profile", "sr_sum_action", "sr_sum_centre", "sr_sum_client", "sr_sum_locality", "sr_sum_officer", "sr_sum_outcome", "sr_sum_provider", "sr_sum_service", "sr_sum_structure" })
+				Db.Sql("delete from " + t + " where service_code like 'ACT%'");
 			Db.Sql("delete from sr_actn_reqd_code where assign_code like 'ACT%'");
 			Db.Sql("delete from sr_actn_comp_code where action_code like 'ACT%'");
 			Db.Sql("delete from sr_status_types where status_code like 'ACT%'");
@@ -42,6 +48,13 @@ namespace Traveller.Tests
 		}
 
 		static void User() => Db.AddUser("act_u", "pw", "ACTU");
+
+		/// <summary>A request of service ACTS / type ACTT and one open action on it, assigned to ACTU.</summary>
+		static void RequestWithAction(int req, int act, string reason = "ACTR")
+		{
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, finalised_ind, request_date, request_time) values (?, 'ACTS', 'ACTT', '', 'ACTU', 'N', '2094-03-01', '2094-03-01 09:00')", req);
+			Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, reason_assigned, position_no, finalised_ind, status_code, action_format, assign_date, assign_time, booked_date, booked_time) values (?, ?, 'ACTU', ?, 1, 'N', 'ACTS', 'D', '2094-03-01', '2094-03-01 09:00', '2094-03-03', '2094-03-03 17:00')", act, req, reason);
+		}
 
 		[Fact]
 		public void Action_details_give_the_action_its_names_and_audit_count()
@@ -84,7 +97,7 @@ namespace Traveller.Tests
 				var kinds = r.Descendants(Db.Tns + "note_type").Select(e => e.Value).ToArray();
 				Assert.Equal(new[] { "Comment", "Notification", "Event" }, kinds);
 				Assert.Equal(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("hello")), r.Descendants(Db.Tns + "comment").First().Value);
-				Assert.Equal("ACTX", Db.Field(r, "sent_by"));
+				Assert.Equal("ACTX", r.Descendants(Db.Tns + "sent_by").ElementAt(1).Value);
 			}
 			finally { Clean(); }
 		}
@@ -101,6 +114,174 @@ namespace Traveller.Tests
 			{
 				// 2094-03-05 is a Friday: 1 day 6 hours from 20:15 gives Sunday 02:15 when weekends count
 				Assert.StartsWith("2094-03-07T02:15:00", Due("2094-03-05T20:15:00", 1, 6, "Y", "Y", "Y", "Y", "", "N"));
+			}
+			finally { Clean(); }
+		}
+	
+		[Fact]
+		public void Comment_is_stored_logged_and_noticed_to_the_action_officer()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940010, 940011);
+				var r = Get("ws_add_action_comment", "comment_text", "looked at it", "action_id", "940011", "request_id", "940010", "email_act_officer", "Y",
+					"email_resp_officer", "N", "email_all_officer", "N", "action_required", "Inspect", "t_action", "");
+				Assert.Equal("Success", r.Value);
+				Assert.Equal("looked at it", Db.Scalar("select comment_txt from sr_comments where key_code = 940011 and key_class = 'Y' and key_type = 'Notes' and responsible_code = 'ACTU'"));
+				Assert.Equal("looked at it", Db.Scalar("select event_desc from sr_event_det where key_id = 940011 and key_class = 'A' and event_type = 'Comment'"));
+				Assert.StartsWith("Action Comment made by ", (string)Db.Scalar("select comments from sr_escalate_log where action_id = 940011 and log_type = 'H' and officer_type = 'A' and responsible_code = 'ACTU'"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Delete_removes_the_action_and_records_why_on_the_request()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940020, 940021);
+				Db.Sql("insert into sr_event_det (key_id, key_class, event_type) values (940021, 'A', 'X')");
+				var r = Get("ws_delete_action", "request_id", "940020", "action_id", "940021", "comment_text", "raised twice");
+				Assert.Equal("SUCCESS", r.Value);
+				Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from sr_assigned_to where action_id = 940021")));
+				Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from sr_event_det where key_id = 940021 and key_class = 'A'")));
+				Assert.Equal("Action 940021 delete reason given was... \r\nraised twice", Db.Scalar("select comment_txt from sr_comments where key_code = 940020 and key_class = 'R' and key_type = 'Delete Action'"));
+				Assert.Equal("Action 940021 has been deleted.", Db.Scalar("select comments from sr_escalate_log where request_id = 940020 and log_type = 'N'"));
+
+				var noReason = Get("ws_delete_action", "request_id", "940020", "action_id", "940021", "comment_text", "");
+				Assert.Equal("Please provide a reason for this Delete", noReason.Value);
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Reopen_puts_a_finalised_action_and_its_request_back_open()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940030, 940031);
+				Db.Sql("update sr_assigned_to set finalised_ind = 'Y', outcome_code = 'ACTDONE' where action_id = 940031");
+				Db.Sql("update sr_requests set finalised_ind = 'Y' where request_id = 940030");
+				var r = Get("ws_reopen_action", "request_id", "940030", "action_id", "940031", "action_officer", "ACTU", "comment_text", "not fixed");
+				Assert.Equal("SUCCESS", r.Value);
+				Assert.Equal("N|REOPEN|NORESPONSE", Db.Scalar("select finalised_ind || '|' || status_code || '|' || outcome_code from sr_assigned_to where action_id = 940031"));
+				Assert.Equal("N", Db.Scalar("select finalised_ind from sr_requests where request_id = 940030"));
+				Assert.Equal("not fixed", Db.Scalar("select comment_txt from sr_comments where key_code = 940031 and key_type = 'Reopen'"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Resubmit_sets_a_timer_task_for_the_action()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940040, 940041);
+				var r = Get("ws_resubmit_action", "request_id", "940040", "action_id", "940041", "resubmit_datetime", "2094-04-02T08:30:00", "comment", "later");
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("Success - Action 940041 will be resubmitted on 02-04-2094 08:30", Db.Field(r, "ws_message"));
+				Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from sr_timer_tasks where action_id = 940041 and request_id = 940040 and process_type = 'N' and timer_time = '2094-04-02 08:30'")));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Changing_the_due_date_moves_the_action_and_its_timer()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940050, 940051);
+				var r = Get("ws_change_act_due", "request_id", "940050", "action_id", "940051", "new_duedate", "2094-05-06T10:00:00", "comments", "more time");
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("2094-05-06 10:00:00", Db.Scalar("select to_char(booked_time, 'YYYY-MM-DD HH24:MI:SS') from sr_assigned_to where action_id = 940051"));
+				Assert.Equal("more time", Db.Scalar("select comment_txt from sr_comments where key_code = 940051 and key_type = 'Change'"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Completion_codes_for_an_action_come_with_their_resubmit_flag()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940060, 940061);
+				Db.Sql("insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name) values ('ACTS', 'ACTT', '', 'ACTR', 'Inspect')");
+				Db.Sql("insert into sr_actn_comp_code (service_code, request_code, function_code, assign_code, action_code, action_name, note_ind, status_code, active_ind) values ('ACTS', 'ACTT', '', 'ACTR', 'ACTDONE', 'Done', 'Y', 'ACTS1', 'Y'), ('ACTS', 'ACTT', '', 'ACTR', 'ACTLATER', 'Later', null, 'ACTS2', 'Y')");
+				Db.Sql("insert into sr_status_types (status_code, status_name, finalised_ind, resubmit_ind) values ('ACTS1', 'Closed', 'Y', 'N'), ('ACTS2', 'Wait', 'N', 'Y')");
+				var r = Get("ws_get_action_completed", "request_id", "940060", "action_id", "940061");
+				Assert.Equal("N", Db.Field(r, "finalised_ind"));
+				Assert.Equal("Inspect", Db.Field(r, "assign_name"));
+				var codes = r.Descendants(Db.Tns + "action_code").Select(e => e.Value + "/" + Db.Field(e.Parent, "resubmit") + "/" + Db.Field(e.Parent, "note_ind")).OrderBy(x => x).ToArray();
+				Assert.Equal(new[] { "ACTDONE/N/Y", "ACTLATER/Y/" }, codes);
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Next_actions_are_the_profile_steps_after_this_position()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940070, 940071);
+				Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, after_pos_no_outcome, assign_code, responsible_code, weekend_ind, in_id_no) values ('ACTS', 'ACTT', '', 2, 1, 'ACTDONE', 'ACTR2', 'ACTU', 'N', 0), ('ACTS', 'ACTT', '', 3, 1, 'ACTOTHER', 'ACTR3', 'ACTU', 'N', 0)");
+				Db.Sql("insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name) values ('ACTS', 'ACTT', '', 'ACTR2', 'Repair')");
+				Db.Sql("insert into sr_actn_comp_code (service_code, request_code, function_code, assign_code, action_code, action_name, status_code, true_false_ind) values ('ACTS', 'ACTT', '', 'ACTR', 'ACTDONE', 'Done', 'ACTS1', 'N')");
+				Db.Sql("insert into sr_status_types (status_code, status_name, finalised_ind, resubmit_ind) values ('ACTS1', 'Closed', 'N', 'N')");
+				var r = Get("ws_get_next_actions", "request_id", "940070", "action_id", "940071", "outcome_code", "ACTDONE", "resubmit_ind", "");
+				Assert.Equal(new[] { "ACTR2" }, r.Descendants(Db.Tns + "next_action_code").SelectMany(e => e.Elements()).Select(e => e.Value).ToArray());
+				Assert.Equal(new[] { "Repair" }, r.Descendants(Db.Tns + "next_action_name").SelectMany(e => e.Elements()).Select(e => e.Value).ToArray());
+				Assert.Equal(new[] { "Tess Tester" }, r.Descendants(Db.Tns + "next_action_officer").SelectMany(e => e.Elements()).Select(e => e.Value).ToArray());
+				Assert.Equal("Request will remain open since this action taken does not finalise the Action.", Db.Field(r, "request_status"));
+			}
+			finally { Clean(); }
+		}
+
+		/// <summary>A saved filter: officer ACTU's open actions of service ACTS (fields are |-separated, 1-based).</summary>
+		static void Filter(int no)
+		{
+			var f = new string[26];
+			for (int i = 0; i < f.Length; i++) f[i] = "";
+			f[3] = "ACTU"; f[4] = "N"; f[19] = "ACTS"; f[24] = "N";
+			Db.Sql("insert into sr_filters (filter_no, filter_name, filter_data, filter_share, group_code, user_id) values (?, 'ACTF', ?, 'N', '', 'act_u')", no, string.Join("|", f.Skip(1)));
+		}
+
+		[Fact]
+		public void Intray_lists_the_officers_open_actions_by_filter()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940080, 940081);
+				RequestWithAction(940082, 940083);
+				Db.Sql("update sr_assigned_to set finalised_ind = 'Y' where action_id = 940083");
+				Filter(940080);
+				var r = Get("ws_get_action_intray", "data_group", "", "filter_no", "940080", "from_date", "", "to_date", "");
+				var ids = r.Descendants(Db.Tns + "action_id").Select(e => e.Value).Where(v => v.StartsWith("94")).ToArray();
+				Assert.Equal(new[] { "940081" }, ids);
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Intray_v5_lists_the_officers_open_actions_by_filter()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940090, 940091);
+				RequestWithAction(940092, 940093);
+				Db.Sql("update sr_assigned_to set finalised_ind = 'Y' where action_id = 940093");
+				Filter(940090);
+				var r = Get("ws_get_action_intray_v5", "data_group", "", "filter_no", "940090", "from_date", "", "to_date", "", "filter_name", "");
+				var ids = r.Descendants(Db.Tns + "action_id").Select(e => e.Value).Where(v => v.StartsWith("94")).ToArray();
+				Assert.Equal(new[] { "940091" }, ids);
 			}
 			finally { Clean(); }
 		}

@@ -19,7 +19,7 @@ namespace Traveller.Tests
 			var sb = new System.Text.StringBuilder();
 			foreach (var m in typeof(c__ws_elrilin_admin).GetMethods().Where(x => x.Name.StartsWith("ws_")).OrderBy(x => x.Name))
 			{
-				var ps = string.Concat(m.GetParameters().Select(p => "<" + p.Name + ">" + (p.Name == "user_id" ? "adm_probe" : p.Name == "password" ? "pw" : p.ParameterType.Name.Contains("Date") ? "2021-01-01T00:00:00" : p.ParameterType == typeof(Sybase.PowerBuilder.PBString) ? "" : "0") + "</" + p.Name + ">"));
+				var ps = string.Concat(m.GetParameters().Select(p => "<" + p.Name + ">" + (p.Name == "user_id" ? "adm_probe" : p.Name == "password" || p.Name == "new_password" ? "pw" : p.ParameterType.Name.Contains("Date") ? "2021-01-01T00:00:00" : p.ParameterType == typeof(Sybase.PowerBuilder.PBString) ? "" : "0") + "</" + p.Name + ">"));
 				string answer;
 				try
 				{

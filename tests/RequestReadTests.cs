@@ -79,5 +79,88 @@ namespace Traveller.Tests
 			}
 			finally { Clear("request_id", "sr_new_reassign"); }
 		}
+			[Fact]
+		public void Request_attachments_come_newest_first_with_officer_name_and_base64_description()
+		{
+			Clear("request_id", "sr_new_attach");
+			var q = Login("rqa_at", "request_id", "920004");
+			Db.Sql("insert into sr_new_attach (request_id, action_id, note_code, note_date, note_time, note_desc, doc_name, officer_code) values " +
+				"(920004, 11, 'PHO', '2021-01-01', '2021-01-01 08:00', 'old photo', 'old.jpg', 'RQA_AT'), (920004, 12, 'DOC', '2021-03-01', '2021-03-01 08:00', 'new letter', 'new.pdf', 'RQA_AT')");
+			try
+			{
+				var rows = Get("ws_get_request_attach", q).Descendants(Tns + "request_remark_details").ToList();
+				Assert.Equal(new[] { "new.pdf", "old.jpg" }, rows.Select(r => F(r, "attachment")));
+				Assert.Equal("12", F(rows[0], "action_id"));
+				Assert.Equal("Attachment", F(rows[0], "note_type"));
+				Assert.Equal("DOC", F(rows[0], "sub_type"));
+				Assert.Equal("Tester, Tess", F(rows[0], "officer"));
+				Assert.Equal("new letter", Decode(F(rows[0], "description")));
+			}
+			finally { Clear("request_id", "sr_new_attach"); }
+		}
+
+		[Fact]
+		public void Request_remarks_gather_comments_and_attachments()
+		{
+			Action clean = () => { Clear("key_code", "sr_comments"); Clear("request_id", "sr_new_attach"); };
+			clean();
+			Db.Sql("insert into sr_comments (key_code, key_class, key_time, key_type, responsible_code, comment_txt) values (920005, 'R', '2021-04-01 10:00', 'GEN', 'RQA_RM', 'called back')");
+			Db.Sql("insert into sr_new_attach (request_id, action_id, note_code, note_time, note_desc, doc_name, officer_code) values (920005, 0, 'PHO', '2021-04-02 10:00', 'site photo', 'site.jpg', 'RQA_RM')");
+			try
+			{
+				var rows = Get("ws_get_request_remarks", Login("rqa_rm", "request_id", "920005")).Descendants(Tns + "request_remark_details").ToList();
+				var comment = rows.Single(r => F(r, "note_type") == "Comment");
+				Assert.Equal("0", F(comment, "action_id"));
+				Assert.Equal("GEN", F(comment, "sub_type"));
+				Assert.Equal("called back", Decode(F(comment, "comment")));
+				var attach = rows.Single(r => F(r, "note_type") == "Attachment");
+				Assert.Equal("site.jpg", F(attach, "attachment"));
+				Assert.Equal("site photo", Decode(F(attach, "description")));
+			}
+			finally { clean(); }
+		}
+
+		[Fact]
+		public void Request_comments_give_request_and_action_comments_with_officer_and_action_name()
+		{
+			Action clean = () =>
+			{
+				Clear("key_code", "sr_comments"); Clear("action_id", "sr_assigned_to");
+				Db.Sql("delete from sr_actn_reqd_code where assign_code = 'RQAFIX'");
+			};
+			clean();
+			var q = Login("rqa_cm", "request_id", "920007");
+			Db.Sql("insert into sr_assigned_to (action_id, request_id, reason_assigned) values (920008, 920007, 'RQAFIX')");
+			Db.Sql("insert into sr_actn_reqd_code (assign_code, assign_name) values ('RQAFIX', 'Fix it')");
+			Db.Sql("insert into sr_comments (key_id, key_code, key_class, key_time, key_type, responsible_code, comment_txt) values " +
+				"(1, 920007, 'R', '2021-04-01 10:00', 'GEN', 'RQA_CM', 'on the request'), (2, 920008, 'A', '2021-04-02 10:00', 'ACT', 'RQA_CM', 'on the action')");
+			try
+			{
+				var rows = Get("ws_get_request_comments", q).Descendants(Tns + "request_remark_details").ToList();
+				var req = rows.Single(r => F(r, "note_id") == "1");
+				Assert.Equal("0", F(req, "action_id"));
+				Assert.Equal("Tess Tester", F(req, "officer"));
+				Assert.Equal("on the request", Decode(F(req, "comment")));
+				var act = rows.Single(r => F(r, "note_id") == "2");
+				Assert.Equal("920008", F(act, "action_id"));
+				Assert.Equal("A", F(act, "note_class"));
+				Assert.Equal("Fix it", F(act, "action_name"));
+				Assert.Equal("on the action", Decode(F(act, "comment")));
+			}
+			finally { clean(); }
+		}
+
+		[Fact]
+		public void Udf_dropdown_lists_the_look_names_of_the_type_in_order()
+		{
+			Db.Sql("delete from sr_look_det where look_type = 'RQALT'");
+			Db.Sql("insert into sr_look_det (look_type, look_name) values ('RQALT', 'Zebra'), ('RQALT', 'Apple')");
+			try
+			{
+				var r = Get("ws_get_udf_ddlb_dets", Login("rqa_ud", "look_type", "RQALT"));
+				Assert.Equal(new[] { "Apple", "Zebra" }, r.Element(Tns + "udf_ddlb_det").Elements().Select(e => e.Value));
+			}
+			finally { Db.Sql("delete from sr_look_det where look_type = 'RQALT'"); }
+		}
 	}
 }

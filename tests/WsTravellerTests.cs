@@ -1,10 +1,8 @@
 // ws_traveller operations through the host's dispatch, on rows each test inserts (and deletes) in the main database.
 using System;
 using System.Collections.Specialized;
-using System.Data.Odbc;
 using System.Linq;
 using System.Xml.Linq;
-using Traveller.Host;
 using Xunit;
 
 namespace Traveller.Tests
@@ -12,40 +10,12 @@ namespace Traveller.Tests
 	[Collection("host")]
 	public class WsTravellerTests
 	{
-		static readonly XNamespace Tns = "http://tempuri.org/";
-		const string Main = "Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=5432;Database=elrilin;Uid=traveller;Pwd=traveller;";
+		static readonly XNamespace Tns = Db.Tns;
 
-		/// <summary>Runs SQL on the main database; each statement's values are positional ? parameters.</summary>
-		static void Sql(string sql, params object[] values)
-		{
-			using (var c = new OdbcConnection(Main))
-			{
-				c.Open();
-				using (var cmd = new OdbcCommand(sql, c))
-				{
-					foreach (var v in values) cmd.Parameters.AddWithValue("p" + cmd.Parameters.Count, v ?? DBNull.Value);
-					cmd.ExecuteNonQuery();
-				}
-			}
-		}
-
-		/// <summary>A login f_check_login accepts: a pb_user row and an active sr_responsible row.</summary>
-		static void AddUser(string user, string pass, string code, string securityGroup)
-		{
-			Sql("delete from pb_user where login_id = ?", user);
-			Sql("delete from sr_responsible where responsible_code = ?", code);
-			Sql("insert into pb_user (login_id, password, active_flag) values (?, ?, 'A')", user, pass);
-			Sql("insert into sr_responsible (responsible_code, user_id, surname, given_names, security_group, terminate_ind, computer_point) values (?, ?, 'Tester', 'Tess', ?, 'N', '')", code, user, securityGroup);
-		}
-
-		static XElement Get(string op, NameValueCollection query)
-		{
-			var answer = Dispatcher.Handle("GET", "/ws_traveller.asmx/" + op, query, "", out int status, out _);
-			Assert.True(status == 200, answer);
-			return XDocument.Parse(answer).Root;
-		}
-
-		static string Field(XElement e, string name) => e.Descendants(Tns + name).FirstOrDefault()?.Value;
+		static void Sql(string sql, params object[] values) => Db.Sql(sql, values);
+		static void AddUser(string user, string pass, string code, string securityGroup) => Db.AddUser(user, pass, code, securityGroup);
+		static XElement Get(string op, NameValueCollection query) => Db.Get("ws_traveller", op, query);
+		static string Field(XElement e, string name) => Db.Field(e, name);
 
 		[Fact]
 		public void Officer_details_give_the_officer_his_division_and_his_open_requests()
@@ -102,7 +72,7 @@ namespace Traveller.Tests
 				Sql("delete from sr_sys_funct_data where security_group = 'TRVGRP'");
 			}
 		}
-			[Fact]
+		[Fact]
 		public void Search_by_reference_number_finds_the_request_it_belongs_to()
 		{
 			AddUser("trv_ref", "pw3", "TRVRF", "TRVGRP2");

@@ -12,6 +12,7 @@ namespace Sybase.PowerBuilder.DB
         static readonly Regex Literal = new Regex("'(?:[^']|'')*'");
         static readonly Regex Masked = new Regex("\u0001(\\d+)\u0002");
         static readonly Regex BlankQuoted = new Regex("\"( *)\"");                       // " " used as a string
+        static readonly Regex QuotedIdent = new Regex("\"([A-Za-z_]\\w*)\"");                 // "NAME_CTR": folded like a plain name
         static readonly Regex NoLock = new Regex(@"\s*(\bwith\s*)?\(\s*nolock\s*\)", I);
         static readonly Regex Collate = new Regex(@"\s+collate\s+SQL_\w+", I);           // PostgreSQL compares case-sensitively
         static readonly Regex Dbo = new Regex(@"\bdbo\.", I);
@@ -30,6 +31,7 @@ namespace Sybase.PowerBuilder.DB
             var literals = new List<string>();
             string s = Literal.Replace(sql, m => { literals.Add(m.Value); return "\u0001" + (literals.Count - 1) + "\u0002"; });
             s = BlankQuoted.Replace(s, "'$1'");
+            s = QuotedIdent.Replace(s, m => m.Groups[1].Value.ToLowerInvariant());
             s = NoLock.Replace(s, " ");
             s = Collate.Replace(s, "");
             s = Dbo.Replace(s, "");
