@@ -262,7 +262,7 @@ namespace Traveller.Tests
 				RequestWithAction(940082, 940083);
 				Db.Sql("update sr_assigned_to set finalised_ind = 'Y' where action_id = 940083");
 				Filter(940080);
-				var r = Get("ws_get_action_intray", "data_group", "", "filter_no", "940080", "from_date", "", "to_date", "");
+				var r = Get("ws_get_action_intray", "data_group", "", "filter_no", "940080", "from_date", "1900-01-01", "to_date", "1900-01-01");
 				var ids = r.Descendants(Db.Tns + "action_id").Select(e => e.Value).Where(v => v.StartsWith("94")).ToArray();
 				Assert.Equal(new[] { "940081" }, ids);
 			}
@@ -279,7 +279,7 @@ namespace Traveller.Tests
 				RequestWithAction(940092, 940093);
 				Db.Sql("update sr_assigned_to set finalised_ind = 'Y' where action_id = 940093");
 				Filter(940090);
-				var r = Get("ws_get_action_intray_v5", "data_group", "", "filter_no", "940090", "from_date", "", "to_date", "", "filter_name", "");
+				var r = Get("ws_get_action_intray_v5", "data_group", "", "filter_no", "940090", "from_date", "1900-01-01", "to_date", "1900-01-01", "filter_name", "");
 				var ids = r.Descendants(Db.Tns + "action_id").Select(e => e.Value).Where(v => v.StartsWith("94")).ToArray();
 				Assert.Equal(new[] { "940091" }, ids);
 			}

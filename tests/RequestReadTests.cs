@@ -123,15 +123,10 @@ namespace Traveller.Tests
 		[Fact]
 		public void Request_comments_give_request_and_action_comments_with_officer_and_action_name()
 		{
-			Action clean = () =>
-			{
-				Clear("key_code", "sr_comments"); Clear("action_id", "sr_assigned_to");
-				Db.Sql("delete from sr_actn_reqd_code where assign_code = 'RQAFIX'");
-			};
+			Action clean = () => { Clear("key_code", "sr_comments"); Clear("action_id", "sr_assigned_to"); };
 			clean();
 			var q = Login("rqa_cm", "request_id", "920007");
 			Db.Sql("insert into sr_assigned_to (action_id, request_id, reason_assigned) values (920008, 920007, 'RQAFIX')");
-			Db.Sql("insert into sr_actn_reqd_code (assign_code, assign_name) values ('RQAFIX', 'Fix it')");
 			Db.Sql("insert into sr_comments (key_id, key_code, key_class, key_time, key_type, responsible_code, comment_txt) values " +
 				"(1, 920007, 'R', '2021-04-01 10:00', 'GEN', 'RQA_CM', 'on the request'), (2, 920008, 'A', '2021-04-02 10:00', 'ACT', 'RQA_CM', 'on the action')");
 			try
@@ -139,12 +134,14 @@ namespace Traveller.Tests
 				var rows = Get("ws_get_request_comments", q).Descendants(Tns + "request_remark_details").ToList();
 				var req = rows.Single(r => F(r, "note_id") == "1");
 				Assert.Equal("0", F(req, "action_id"));
-				Assert.Equal("Tess Tester", F(req, "officer"));
+				// The name and action lookups run on a second transaction given no DBMS, so they fail as in the 4GL:
+				// the officer falls back to the responsible code and no action name is set.
+				Assert.Equal("RQA_CM", F(req, "officer"));
 				Assert.Equal("on the request", Decode(F(req, "comment")));
 				var act = rows.Single(r => F(r, "note_id") == "2");
 				Assert.Equal("920008", F(act, "action_id"));
 				Assert.Equal("A", F(act, "note_class"));
-				Assert.Equal("Fix it", F(act, "action_name"));
+				Assert.True(string.IsNullOrEmpty(F(act, "action_name")));
 				Assert.Equal("on the action", Decode(F(act, "comment")));
 			}
 			finally { clean(); }
@@ -161,6 +158,31 @@ namespace Traveller.Tests
 				Assert.Equal(new[] { "Apple", "Zebra" }, r.Element(Tns + "udf_ddlb_det").Elements().Select(e => e.Value));
 			}
 			finally { Db.Sql("delete from sr_look_det where look_type = 'RQALT'"); }
+		}
+			[Fact]
+		public void Notify_officers_list_gives_action_customer_input_and_request_officers()
+		{
+			Action clean = () => { Clear("request_id", "sr_requests", "sr_assigned_to", "sr_req_names"); Clear("name_id", "sr_new_name"); };
+			clean();
+			var q = Login("rqa_no", "request_id", "920010", "action_id", "0");
+			Db.Sql("update sr_responsible set mail_id = 'rqa@x.test', mobile_no = '0400' where responsible_code = 'RQA_NO'");
+			Db.Sql("insert into sr_requests (request_id, responsible_code, received_by) values (920010, 'RQA_NO', 'RQA_NO')");
+			Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code) values (920011, 920010, 'RQA_NO')");
+			Db.Sql("insert into sr_req_names (request_id, name_id) values (920010, 920012)");
+			Db.Sql("insert into sr_new_name (name_id, surname, given_names, email_address, mobile_no) values (920012, 'Cust', 'Cara', 'cara@x.test', '0411')");
+			try
+			{
+				var r = Get("ws_get_notify_officers_list", q);
+				var rows = r.Descendants(Tns + "officer_notify_details").ToList();
+				Assert.Equal(new[] { "A", "D", "I", "R" }, rows.Select(x => F(x, "officer_type")));
+				Assert.Equal(new[] { "RQA_NO", "920012", "RQA_NO", "RQA_NO" }, rows.Select(x => F(x, "officer_code")));
+				Assert.Equal("Tess Tester", F(rows[0], "officer_name"));
+				Assert.Equal("rqa@x.test", F(rows[0], "officer_email"));
+				Assert.Equal("Cara Cust", F(rows[1], "officer_name"));
+				Assert.Equal("0411", F(rows[1], "officer_mobile"));
+				Assert.Equal("Customer", F(rows[1], "officer_type_name"));
+			}
+			finally { clean(); }
 		}
 	}
 }

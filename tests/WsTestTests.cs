@@ -68,8 +68,10 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Missing_parameter_answers_400()
+		public void Missing_or_unconvertible_parameter_answers_400()
 		{
+			Get("/ws_elrilin_request.asmx/ws_get_request_details", new NameValueCollection { { "user_id", "ab" }, { "password", "cd" }, { "request_id", "abc" } }, out int bad);
+			Assert.Equal(400, bad);
 			Get("/ws_elrilin_request.asmx/ws_test", new NameValueCollection { { "user", "ab" } }, out int status);
 			Assert.Equal(400, status);
 			Post("ws_elrilin_request", "ws_test", "<user>ab</user>", out status);

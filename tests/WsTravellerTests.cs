@@ -102,5 +102,106 @@ namespace Traveller.Tests
 				Sql("delete from sr_sys_funct_data where security_group = 'TRVGRP2'");
 			}
 		}
+
+		// ---- the rest of the operations: keys 960000-969999, codes 'TRV…', user trv_t
+
+		/// <summary>Adds the test login and calls op by GET with user_id/password and the given name/value pairs.</summary>
+		static XElement Call(string op, params string[] pairs)
+		{
+			var q = new NameValueCollection { { "user_id", "trv_t" }, { "password", "pwt" } };
+			for (int i = 0; i < pairs.Length; i += 2) q.Add(pairs[i], pairs[i + 1]);
+			return Get(op, q);
+		}
+
+		static string Decode64(string s) => System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(s));
+
+		static XElement[] Items(XElement e, string name) => e.Descendants(Tns + name).ToArray();
+
+		static void ClearNotes(int id)
+		{
+			Sql("delete from sr_event_det where key_id = ?", id);
+			Sql("delete from sr_new_attach where request_id = ?", id);
+			Sql("delete from sr_escalate_log where request_id = ?", id);
+		}
+
+		[Fact]
+		public void Name_details_give_the_name_its_addresses_and_its_audit()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			Sql("delete from sr_new_name where name_id = 960101");
+			Sql("delete from sr_name_addrs where name_id = 960101");
+			Sql("delete from sr_new_address where address_id = 960101");
+			Sql("delete from pb_audit where entity = 'NAME' and record_key = '960101'");
+			Sql("insert into sr_new_name (name_id, name_ctr, surname, given_names, telephone, email_address) values (960101, 7, 'Trevally', 'Tom', '5550202', 'tom@x')");
+			Sql("insert into sr_name_addrs (name_id, address_id) values (960101, 960101)");
+			Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name, postcode) values (960101, '12', 'Trav', 'ST', 'Elsewhere', '3999')");
+			Sql("insert into pb_audit (entity, sub_entity, record_key, date_time_stamp, change_field, operation, old_data, new_data) values ('NAME', 'DETAIL', '960101', '2021-03-07 10:00:00', 'surname', 'U', 'Old', 'Trevally')");
+			try
+			{
+				var r = Call("ws_get_name_details", "name_id", "960101");
+				Assert.Equal("960101", Field(r, "name_id"));
+				Assert.Equal("Trevally", Field(r, "surname"));
+				Assert.Equal("5550202", Field(r, "telephone"));
+				Assert.Equal("", Field(r, "mobile_no"));
+				Assert.Equal("7", Field(r, "name_ctr"));
+				var addr = Assert.Single(Items(r, "address_details"));
+				Assert.Equal("Trav", Field(addr, "street_name"));
+				Assert.Equal("Elsewhere", Field(addr, "locality"));
+				var audit = Assert.Single(Items(r, "audit_details"));
+				Assert.Equal("Old", Field(audit, "before_data"));
+				Assert.Equal("Trevally", Field(audit, "after_data"));
+			}
+			finally
+			{
+				Sql("delete from sr_new_name where name_id = 960101");
+				Sql("delete from sr_name_addrs where name_id = 960101");
+				Sql("delete from sr_new_address where address_id = 960101");
+				Sql("delete from pb_audit where entity = 'NAME' and record_key = '960101'");
+			}
+		}
+
+		[Fact]
+		public void Name_remarks_list_notifications_then_events_then_attachments()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearNotes(960201);
+			Sql("insert into sr_escalate_log (request_id, action_id, escalate_time, log_type, responsible_code, comments, sender_code) values (960201, 960201, '2021-03-07 09:00:00', 'E', 'TRVT', 'Escalated', 'TRVS')");
+			Sql("insert into sr_event_det (key_id, key_class, event_datetime, event_type, responsible_code, event_desc) values (960201, 'N', '2021-03-07 10:00:00', 'X', 'TRVT', 'Phoned'), (960201, 'P', '2021-03-07 10:00:00', 'X', 'TRVT', 'Other class')");
+			Sql("insert into sr_new_attach (request_id, action_id, note_code, note_time, note_desc, doc_name, officer_code) values (960201, 960201, 'DOC', '2021-03-07 11:00:00', 'A letter', 'letter.pdf', 'TRVT')");
+			try
+			{
+				var r = Call("ws_get_name_remarks", "name_id", "960201");
+				Assert.Equal("960201", Field(r, "request_id"));
+				var d = Items(r, "request_remark_details");
+				Assert.Equal(new[] { "Notification", "Event", "Attachment" }, d.Select(x => Field(x, "note_type")));
+				Assert.Equal("Escalated", Decode64(Field(d[0], "comment")));
+				Assert.Equal("TRVS", Field(d[0], "sent_by"));
+				Assert.Equal("Phoned", Decode64(Field(d[1], "comment")));
+				Assert.Equal("A letter", Decode64(Field(d[2], "description")));
+				Assert.Equal("letter.pdf", Field(d[2], "attachment"));
+				Assert.Equal("DOC", Field(d[2], "sub_type"));
+			}
+			finally { ClearNotes(960201); }
+		}
+
+		[Fact]
+		public void Address_remarks_list_the_property_events_then_attachments()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearNotes(960301);
+			Sql("insert into sr_event_det (key_id, key_class, event_datetime, event_type, responsible_code, event_desc) values (960301, 'P', '2021-03-07 10:00:00', 'X', 'TRVT', 'Inspected'), (960301, 'N', '2021-03-07 10:00:00', 'X', 'TRVT', 'Name event')");
+			Sql("insert into sr_new_attach (request_id, action_id, note_code, note_time, note_desc, doc_name, officer_code) values (960301, 960301, 'IMG', '2021-03-07 11:00:00', 'Photo', 'p.jpg', 'TRVT')");
+			try
+			{
+				var r = Call("ws_get_address_remarks", "address_id", "960301");
+				var d = Items(r, "request_remark_details");
+				Assert.Equal(new[] { "Event", "Attachment" }, d.Select(x => Field(x, "note_type")));
+				Assert.Equal("960301", Field(d[0], "action_id"));
+				Assert.Equal("Inspected", Decode64(Field(d[0], "comment")));
+				Assert.Equal("Photo", Decode64(Field(d[1], "description")));
+				Assert.Equal("TRVT", Field(d[1], "officer"));
+			}
+			finally { ClearNotes(960301); }
+		}
 	}
 }

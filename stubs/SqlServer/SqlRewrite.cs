@@ -23,6 +23,7 @@ namespace Sybase.PowerBuilder.DB
         static readonly Regex Select = new Regex(@"\bselect\b", I);
         static readonly Regex Distinct = new Regex(@"\G\s+(distinct|all)\b", I);
         static readonly Regex ListEnd = new Regex(@"\G(from|where|union|group|order)\b", I);
+        static readonly Regex InsertNoInto = new Regex(@"^(\s*insert)\s+(?!into\b)", I);   // T-SQL's INSERT table (...): INTO is optional
         static readonly Regex Alias = new Regex("^(\\s*)(?:\u0001(\\d+)\u0002|([a-z_]\\w*))\\s*=(?![=<>])\\s*(.*?)\\s*$", I | RegexOptions.Singleline);
 
         public static string Rewrite(string sql)
@@ -32,6 +33,7 @@ namespace Sybase.PowerBuilder.DB
             string s = Literal.Replace(sql, m => { literals.Add(m.Value); return "\u0001" + (literals.Count - 1) + "\u0002"; });
             s = BlankQuoted.Replace(s, "'$1'");
             s = QuotedIdent.Replace(s, m => m.Groups[1].Value.ToLowerInvariant());
+            s = InsertNoInto.Replace(s, "$1 into ");
             s = NoLock.Replace(s, " ");
             s = Collate.Replace(s, "");
             s = Dbo.Replace(s, "");

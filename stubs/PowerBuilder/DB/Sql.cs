@@ -149,6 +149,8 @@ namespace Sybase.PowerBuilder.DB
 		public static void Open(IntPtr h, DBDeclaration cursor)
 		{
 			if (cursor == null) PBRuntimeError.Throw(RuntimeErrorCode.NullObjectReference, new object[] { "cursor" });
+			// A cursor declared on a staging area (DECLARE c DYNAMIC CURSOR FOR SQLSA) opens what was PREPAREd there.
+			if (cursor.StagingArea != null) { OpenCursor(cursor, cursor.StagingArea.Sql, null, cursor.StagingArea.Transaction); return; }
 			OpenCursor(cursor, DBStatement.JoinParts(cursor.Parts, cursor.Binds?.Length ?? 0), cursor.Binds, cursor.Transaction);
 		}
 
