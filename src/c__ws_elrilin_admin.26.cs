@@ -69,6 +69,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 		else
 		{
 			sqlsa_trans = (PBTransaction)CreateInstance(typeof(PBTransaction));
+			sqlsa_trans.DBMS = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.DBMS;
 			sqlsa_trans.Database = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.Database;
 			sqlsa_trans.LogID = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.LogID;
 			sqlsa_trans.LogPass = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.LogPass;

@@ -34,6 +34,7 @@ namespace Traveller.Tests
 				Db.Sql("delete from " + t + " where action_id between 940000 and 949999 or request_id between 940000 and 949999 or action_id in " + Ours);
 			Db.Sql("delete from sr_assigned_to where action_id between 940000 and 949999 or request_id between 940000 and 949999");
 			Db.Sql("delete from sr_requests where request_id between 940000 and 949999");
+			Db.Sql("delete from sr_req_ufields where request_id between 940000 and 949999");
 			Db.Sql("delete from sr_filters where filter_no between 940000 and 949999");
 			foreach (var t in new[] { "sr_request_types", "sr_request_fncts", "sr_req_profile", "sr_sum_action", "sr_sum_centre", "sr_sum_client", "sr_sum_locality", "sr_sum_officer", "sr_sum_outcome", "sr_sum_provider", "sr_sum_service", "sr_sum_structure" })
 				Db.Sql("delete from " + t + " where service_code like 'ACT%'");
@@ -45,6 +46,7 @@ namespace Traveller.Tests
 			Db.Sql("delete from sr_dep_codes where div_code like 'ACT%'");
 			Db.Sql("delete from sr_cal_dates where cal_code like 'ACT%'");
 			Db.Sql("delete from sr_special_dates where special_date >= '2094-01-01' and special_date < '2095-01-01'");
+			Db.Sql("delete from sr_cal_dates where cal_code like 'ACT%'");
 		}
 
 		static void User() => Db.AddUser("act_u", "pw", "ACTU");
@@ -249,6 +251,8 @@ namespace Traveller.Tests
 			var f = new string[26];
 			for (int i = 0; i < f.Length; i++) f[i] = "";
 			f[3] = "ACTU"; f[4] = "N"; f[19] = "ACTS"; f[24] = "N";
+			Db.Sql("insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name) values ('ACTS', 'ACTT', '', 'ACTR', 'Inspect')");
+			Db.Sql("insert into sr_req_ufields (request_id) select request_id from sr_requests where request_id between ? and ?", no, no + 9);
 			Db.Sql("insert into sr_filters (filter_no, filter_name, filter_data, filter_share, group_code, user_id) values (?, 'ACTF', ?, 'N', '', 'act_u')", no, string.Join("|", f.Skip(1)));
 		}
 
@@ -265,6 +269,8 @@ namespace Traveller.Tests
 				var r = Get("ws_get_action_intray", "data_group", "", "filter_no", "940080", "from_date", "1900-01-01", "to_date", "1900-01-01");
 				var ids = r.Descendants(Db.Tns + "action_id").Select(e => e.Value).Where(v => v.StartsWith("94")).ToArray();
 				Assert.Equal(new[] { "940081" }, ids);
+				var row = r.Descendants(Db.Tns + "action_id").First(e => e.Value == "940081").Parent;
+				Assert.Equal("940080", Db.Field(row, "request_id"));
 			}
 			finally { Clean(); }
 		}
@@ -284,6 +290,47 @@ namespace Traveller.Tests
 				Assert.Equal(new[] { "940091" }, ids);
 			}
 			finally { Clean(); }
+		}
+	
+		/// <summary>Completion setup: working hours 08:00-17:00 Monday to Friday, calendar ACTC of Mon 6 - Wed 8 Jan 2020
+		/// on the request type, completion code ACTDONE giving status ACTS1 (finalised), action assigned Mon 09:00.</summary>
+		static void CompletionSetup(int req, int act, string due)
+		{
+			foreach (var d in new[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday" })
+				Db.Sql("insert into sr_special_dates (special_date, special_name, date_type, from_time, to_time) values ('2094-12-31', ?, 'W', '2094-12-31 08:00', '2094-12-31 17:00')", d);
+			Db.Sql("insert into sr_cal_dates (cal_code, cal_date) values ('ACTC', '2020-01-06'), ('ACTC', '2020-01-07'), ('ACTC', '2020-01-08')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, cal_code, include_sat, include_sun, include_hols, include_shols) values ('ACTS', 'ACTT', 'Act type', 'ACTC', 'N', 'N', 'N', 'N')");
+			Db.Sql("insert into sr_actn_comp_code (service_code, request_code, function_code, assign_code, action_code, action_name, status_code, active_ind) values ('ACTS', 'ACTT', '', 'ACTR', 'ACTDONE', 'Done', 'ACTS1', 'Y')");
+			Db.Sql("insert into sr_status_types (status_code, status_name, finalised_ind) values ('ACTS1', 'Closed', 'Y')");
+			RequestWithAction(req, act);
+			Db.Sql("update sr_assigned_to set assign_date = '2020-01-06', assign_time = '2020-01-06 09:00', booked_date = ?::timestamp::date, booked_time = ?::timestamp where action_id = ?", due, due, act);
+		}
+
+		static string Row(int act) => (string)Db.Scalar("select outcome_code || '|' || finalised_ind || '|' || status_code || '|' || in_time_ind || '|' || taken_hrs || '|' || over_hrs || '|' || under_hrs from sr_assigned_to where action_id = ?", act);
+
+		[Fact]
+		public void Completing_an_action_finalises_it_with_its_times_and_statistics()
+		{
+			Clean(); User();
+			try
+			{
+				CompletionSetup(940100, 940101, "2020-01-07 17:00");
+				var r = ActDebugTests.Trace("ws_complete_action", new Sybase.PowerBuilder.PBString("act_u"), new Sybase.PowerBuilder.PBString("pw"), new Sybase.PowerBuilder.PBLong(940101), new Sybase.PowerBuilder.PBLong(940100), new Sybase.PowerBuilder.PBString("ACTDONE"), new Sybase.PowerBuilder.PBString("all done"), new Sybase.PowerBuilder.PBDateTime(new DateTime(2020,1,8,10,0,0)));
+				Assert.True(false, r.ToString() + "\n" + Row(940101) + "\n" + Dump());
+			}
+			finally { Clean(); }
+		}
+
+		static string Dump()
+		{
+			var sb = new System.Text.StringBuilder();
+			foreach (var t in new[] { "sr_sum_action", "sr_sum_officer", "sr_sum_outcome", "sr_sum_service", "sr_sum_structure" })
+				sb.Append(t + ": " + Db.Scalar("select string_agg(row_to_json(x)::text, ' ; ') from " + t + " x where service_code like 'ACT%'") + "\n");
+			sb.Append("events: " + Db.Scalar("select string_agg(row_to_json(x)::text, ' ; ') from sr_event_det x where key_id between 940000 and 949999") + "\n");
+			sb.Append("comments: " + Db.Scalar("select string_agg(row_to_json(x)::text, ' ; ') from sr_comments x where key_code between 940000 and 949999") + "\n");
+			sb.Append("req: " + Db.Scalar("select string_agg(row_to_json(x)::text, ' ; ') from sr_requests x where request_id between 940000 and 949999") + "\n");
+			sb.Append("acts: " + Db.Scalar("select string_agg(row_to_json(x)::text, ' ; ') from sr_assigned_to x where request_id between 940000 and 949999") + "\n");
+			return sb.ToString();
 		}
 	}
 }

@@ -173,6 +173,371 @@ namespace Traveller.Tests
 			Assert.Equal("Adm Hall", F(row, "facility_type_name"));
 		}
 
+		/// <summary>Deletes what the login-related operations leave for the test's users: counters, audit/log entries, options, officers.</summary>
+		static void Clean()
+		{
+			Db.Sql("delete from sr_elrilin_ini where ini_group in ('adm_t', 'adm_nobody')");
+			Db.Sql("delete from pb_audit where user_id in ('adm_t', 'adm_t2', 'adm_t3')");
+			Db.Sql("delete from sr_user_options where user_id = 'adm_t'");
+			Db.Sql("delete from sr_user_display where user_id = 'adm_t'");
+			Db.Sql("delete from sr_sys_funct_data where security_group like 'ADM%'");
+			Db.Sql("delete from sr_serv_offs where officer_code like 'ADMT%'");
+			Db.Sql("delete from pb_user where login_id in ('adm_t2', 'adm_t3')");
+			Db.Sql("delete from sr_responsible where responsible_code in ('ADMT2', 'ADMT3')");
+		}
+
+		/// <summary>A second officer (no login of its own unless active is given).</summary>
+		static void Officer(string code, string user, string surname, string given, string active = null)
+		{
+			Db.Sql("insert into sr_responsible (responsible_code, user_id, surname, given_names, terminate_ind) values (?, ?, ?, ?, 'N')", code, user, surname, given);
+			if (active != null) Db.Sql("insert into pb_user (login_id, password, active_flag) values (?, 'x', ?)", user, active);
+		}
+
+		[Fact]
+		public void Login_answers_the_officer_his_options_and_data_group()
+		{
+			Clean();
+			User("ADMGRP");
+			Officer("ADMT2", "adm_t2", "Alt", "Al");
+			Db.Sql("update sr_responsible set status_ind = 'Y', other_officer = 'ADMT2', class_code = '*X' where responsible_code = 'ADMT'");
+			Db.Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, gen_code) values ('ADMGRP', 'SECURITY', 'DATAGRP', 'ADMDG')");
+			Db.Sql("insert into sr_user_options (user_id, start_window, centre_code, received_code) values ('adm_t', 'C', 'ADMC1', 'ADMH1')");
+			try
+			{
+				var r = Call("ws_elrilin_login");
+				Assert.Equal("0", F(r, "ws_status"));
+				Assert.Equal("true", F(r, "validated"));
+				Assert.Equal("Tester", F(r, "surname"));
+				Assert.Equal("Tess", F(r, "given_name"));
+				Assert.Equal("ADMT", F(r, "responsible_code"));
+				Assert.Equal("*X", F(r, "class"));
+				Assert.Equal("ADMGRP", F(r, "security_group"));
+				Assert.Equal("ADMDG", F(r, "data_group"));
+				Assert.Equal("Request Intray", F(r, "initial_screen"));
+				Assert.Equal("Y", F(r, "available_ind"));
+				Assert.Equal("ADMT2", F(r, "alternate_officer"));
+				Assert.Equal("Alt, Al", F(r, "alternate_officer_name"));
+				Assert.Equal("ADMC1", F(r, "centre_code"));
+				Assert.Equal("ADMH1", F(r, "how_received_code"));
+				Assert.Equal("0", Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = 'adm_t' and ini_name = 'TRAVELLERLOGINATTEMPTS'"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Login_refuses_a_wrong_password_and_an_unknown_user_and_locks_after_three_failures()
+		{
+			Clean();
+			User();
+			try
+			{
+				var bad = Db.Soap(Svc, "ws_elrilin_login", "<user_id>adm_t</user_id><password>wrong</password>");
+				Assert.Equal("-1", F(bad, "ws_status"));
+				Assert.Equal("false", F(bad, "validated"));
+				Assert.Equal("Error invalid Elrilin username/password entered", F(bad, "ws_message"));
+				Assert.Equal("1", Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = 'adm_t' and ini_name = 'TRAVELLERLOGINATTEMPTS'"));
+
+				var unknown = Db.Soap(Svc, "ws_elrilin_login", "<user_id>adm_nobody</user_id><password>pw</password>");
+				Assert.Equal("-1", F(unknown, "ws_status"));
+				Assert.Equal("false", F(unknown, "validated"));
+				Assert.StartsWith("Error retrieving password data: ", F(unknown, "ws_message"));
+
+				Db.Soap(Svc, "ws_elrilin_login", "<user_id>adm_t</user_id><password>wrong</password>");
+				Db.Soap(Svc, "ws_elrilin_login", "<user_id>adm_t</user_id><password>wrong</password>");
+				Assert.Equal("3", Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = 'adm_t' and ini_name = 'TRAVELLERLOGINATTEMPTS'"));
+				Assert.Equal("I", Db.Scalar("select active_flag from pb_user where login_id = 'adm_t'"));
+				Assert.Equal("Y", Db.Scalar("select terminate_ind from sr_responsible where responsible_code = 'ADMT'"));
+				Assert.Equal("Error user not active in Elrilin. Please contact your System Administrator", F(Call("ws_elrilin_login"), "ws_message"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Officers_list_every_officer_with_his_details()
+		{
+			User();
+			Db.Sql("update sr_responsible set telephone = '5550199', div_code = 'ADMD1', computer_point = 'ADMPV' where responsible_code = 'ADMT'");
+			var row = Row(Call("ws_get_officers"), "responsible_code", "ADMT");
+			Assert.NotNull(row);
+			Assert.Equal("Tester", F(row, "surname"));
+			Assert.Equal("adm_t", F(row, "user_id"));
+			Assert.Equal("5550199", F(row, "telephone"));
+			Assert.Equal("ADMD1", F(row, "div_code"));
+			Assert.Equal("ADMPV", F(row, "provider_no"));
+		}
+
+		[Fact]
+		public void Specific_officer_gives_only_that_officer()
+		{
+			Clean();
+			User();
+			Officer("ADMT2", "adm_t2", "Alt", "Al");
+			try
+			{
+				var r = Call("ws_get_specific_officer", "<responsible_code>ADMT2</responsible_code>");
+				var row = Assert.Single(r.Descendants(Db.Tns + "responsible_code")).Parent;
+				Assert.Equal("ADMT2", F(row, "responsible_code"));
+				Assert.Equal("Alt", F(row, "surname"));
+				Assert.Equal("Al", F(row, "given_names"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Adhoc_officers_are_the_active_logins_sharing_the_callers_groups()
+		{
+			Clean();
+			User();
+			Officer("ADMT2", "adm_t2", "Alt", "Al", "Y");
+			Officer("ADMT3", "adm_t3", "Other", "Ot", "A");
+			Db.Sql("insert into sr_serv_offs (group_code, officer_code) values ('ADMG1', 'ADMT'), ('ADMG1', 'ADMT2'), ('ADMG1', 'ADMT3')");
+			try
+			{
+				var r = Call("ws_get_adhoc_officers");
+				Assert.Equal("0", F(r, "ws_status"));
+				var codes = r.Descendants(Db.Tns + "responsible_code").Select(e => e.Value).ToList();
+				Assert.Equal(new[] { "ADMT2" }, codes);
+				Assert.Equal("Alt", F(r, "surname"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Elrilin_ini_lists_every_setting_row()
+		{
+			var row = ListRow("sr_elrilin_ini", "ini_group", "ADMGRP", "ini_group, ini_name, ini_data", new object[] { "ADMGRP", "ADMNAME", "v1" }, "ws_get_elrilin_ini", "ini_group");
+			Assert.Equal("ADMNAME", F(row, "ini_name"));
+			Assert.Equal("v1", F(row, "ini_data"));
+		}
+
+		static string Ini(string name) => (string)Db.Scalar("select ini_data from sr_elrilin_ini where upper(ini_group) = 'APPLICATION' and upper(ini_name) = ?", name);
+
+		[Fact]
+		public void Version_gives_the_service_version_and_the_client_version_settings()
+		{
+			User();
+			var r = Call("ws_get_version");
+			Assert.Equal("0", F(r, "ws_status"));
+			Assert.Equal("1", F(r, "ws_maj_version"));
+			Assert.Equal("0", F(r, "ws_min_version"));
+			Assert.Equal("1", F(r, "ws_bld_version"));
+			Assert.Equal(Ini("WEBCLIENTMAJORVERSION") ?? "1", F(r, "client_maj_version"));
+			Assert.Equal(Ini("WEBCLIENTMINORVERSION") ?? "0", F(r, "client_min_version"));
+		}
+
+		[Fact]
+		public void Set_version_writes_the_client_version_settings()
+		{
+			User();
+			string[] names = { "WEBCLIENTMAJORVERSION", "WEBCLIENTMINORVERSION", "WEBCLIENTBUILDVERSION" };
+			var old = names.Select(Ini).ToArray();
+			try
+			{
+				var r = Call("ws_set_version", "<major_version>7</major_version><minor_version>8</minor_version><build_version>9</build_version>");
+				Assert.Equal("0", F(r, "ws_status"));
+				Assert.Equal("7", F(r, "client_maj_version"));
+				Assert.Equal("9", F(r, "client_bld_version"));
+				Assert.Equal(new[] { "7", "8", "9" }, names.Select(Ini).ToArray());
+			}
+			finally
+			{
+				for (int k = 0; k < names.Length; k++)
+					if (old[k] != null) Db.Sql("update sr_elrilin_ini set ini_data = ? where upper(ini_group) = 'APPLICATION' and upper(ini_name) = ?", old[k], names[k]);
+				Db.Sql("delete from pb_audit where user_id = 'adm_t'");
+			}
+		}
+
+		[Fact]
+		public void Change_password_writes_the_new_password_and_its_date()
+		{
+			Clean();
+			User();
+			try
+			{
+				var answer = Dispatcher.Handle("GET", "/ws_elrilin_admin.asmx/ws_change_password", new NameValueCollection { { "user_id", U }, { "password", P }, { "new_password", "pw2" } }, "", out int status, out _);
+				Assert.Equal(200, status);
+				Assert.Equal("Success", XDocument.Parse(answer).Root.Value);
+				Assert.Equal("pw2", Db.Scalar("select password from pb_user where login_id = 'adm_t'"));
+				Assert.Equal(DateTime.Today, ((DateTime)Db.Scalar("select date_last_changed from pb_user where login_id = 'adm_t'")).Date);
+			}
+			finally { Clean(); }
+		}
+
+		/// <summary>A small catalogue under the ADMGRP security group: data group ADMDG serves service ADMSV, request ADMRQ, function ADMFN, keyword ADMKW.</summary>
+		static void Catalogue()
+		{
+			CleanCatalogue();
+			User("ADMGRP");
+			Db.Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, order_no, gen_code, wb_code) values ('ADMGRP', 'SECURITY', 'DATAGRP', 1, 'ADMDG', 'ADMDG')");
+			Db.Sql("insert into sr_service_types (service_code, service_name, service_note, active_ind, service_regular) values ('ADMSV', 'Adm Service', 'note', 'Y', 'N')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, active_ind, count_only, need_function, priority_code) values ('ADMSV', 'ADMRQ', 'Adm Request', 'Y', 'N', 'N', 'P1')");
+			Db.Sql("insert into sr_request_fncts (service_code, request_code, function_code, function_name, active_ind, count_only, oride_ind) values ('ADMSV', 'ADMRQ', 'ADMFN', 'Adm Function', 'Y', 'N', 'Y')");
+			Db.Sql("insert into sr_data_service (data_group, service_code, request_code) values ('ADMDG', 'ADMSV', 'ADMRQ')");
+			Db.Sql("insert into sr_keywords (key_word, service_code, request_code, function_code) values ('ADMKW', 'ADMSV', 'ADMRQ', 'ADMFN')");
+		}
+
+		static void CleanCatalogue()
+		{
+			Clean();
+			Db.Sql("delete from sr_service_types where service_code = 'ADMSV'");
+			Db.Sql("delete from sr_request_types where service_code = 'ADMSV'");
+			Db.Sql("delete from sr_request_fncts where service_code = 'ADMSV'");
+			Db.Sql("delete from sr_data_service where data_group = 'ADMDG'");
+			Db.Sql("delete from sr_keywords where key_word = 'ADMKW'");
+		}
+
+		/// <summary>A catalogue operation (role given empty: the caller's own group) and the entry for ADMSV.</summary>
+		static XElement CatalogueRow(string op, string field, string value, string extra = "<role></role>")
+		{
+			Catalogue();
+			try
+			{
+				var r = Call(op, extra);
+				Assert.True(F(r, "ws_status") == "0", F(r, "ws_message"));
+				var row = Row(r, field, value);
+				Assert.NotNull(row);
+				return row;
+			}
+			finally { CleanCatalogue(); }
+		}
+
+		[Fact]
+		public void Service_types_are_those_of_the_callers_data_group()
+		{
+			Assert.Equal("Adm Service", F(CatalogueRow("ws_get_service_types", "service_code", "ADMSV"), "service_name"));
+		}
+
+		[Fact]
+		public void Request_types_are_those_of_the_callers_data_group()
+		{
+			var row = CatalogueRow("ws_get_request_types", "request_code", "ADMRQ");
+			Assert.Equal("ADMSV", F(row, "service_code"));
+			Assert.Equal("Adm Request", F(row, "request_name"));
+		}
+
+		[Fact]
+		public void Function_types_are_those_of_the_callers_data_group()
+		{
+			var row = CatalogueRow("ws_get_function_types", "function_code", "ADMFN");
+			Assert.Equal("ADMRQ", F(row, "request_code"));
+			Assert.Equal("Adm Function", F(row, "function_name"));
+		}
+
+		[Fact]
+		public void Web_service_types_are_those_of_the_callers_web_data_group()
+		{
+			Assert.Equal("Adm Service", F(CatalogueRow("ws_get_wb_service_types", "service_code", "ADMSV"), "service_name"));
+		}
+
+		[Fact]
+		public void Web_request_types_are_those_of_the_callers_web_data_group()
+		{
+			Assert.Equal("Adm Request", F(CatalogueRow("ws_get_wb_request_types", "request_code", "ADMRQ"), "request_name"));
+		}
+
+		[Fact]
+		public void Web_function_types_are_those_of_the_callers_web_data_group()
+		{
+			Assert.Equal("Adm Function", F(CatalogueRow("ws_get_wb_function_types", "function_code", "ADMFN"), "function_name"));
+		}
+
+		[Fact]
+		public void Keyword_list_gives_the_keywords_of_the_callers_data_group()
+		{
+			Assert.NotNull(CatalogueRow("ws_get_keyword_list", "keyword", "ADMKW", ""));
+		}
+
+		[Fact]
+		public void Keyword_hits_give_the_service_request_and_function_of_a_keyword()
+		{
+			var row = CatalogueRow("ws_get_keyword_hits", "keyword", "ADMKW", "<keyword>ADMKW</keyword>");
+			Assert.Equal("ADMSV", F(row, "service_code"));
+			Assert.Equal("Adm Service", F(row, "service_name"));
+			Assert.Equal("Adm Request", F(row, "request_name"));
+			Assert.Equal("Adm Function", F(row, "function_name"));
+		}
+
+		[Fact]
+		public void Role_security_reads_the_traveller_rights_of_the_callers_group_and_adds_the_missing_rows()
+		{
+			Clean();
+			User("ADMRS");
+			Db.Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, order_no, gen_code) values ('ADMRS', 'SECURITY', 'DATAGRP', 1, 'ADMDG')");
+			Db.Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, order_no, avail_ind, add_ind, modify_ind, delete_ind, other1_ind) values ('ADMRS', 'TRAVELLER', 'ALLOW', 1, 'Y', 'N', 'Y', 'N', 'Y')");
+			try
+			{
+				var r = Call("ws_get_role_security");
+				Assert.Equal("0", F(r, "ws_status"));
+				Assert.Equal("Y", F(r, "allow_action"));
+				Assert.Equal("N", F(r, "allow_request"));
+				Assert.Equal("Y", F(r, "allow_search"));
+				Assert.Equal("N", F(r, "allow_cpwd"));
+				Assert.Equal("Y", F(r, "allow_settings"));
+				Assert.Equal("N", F(r, "view_action"));
+				Assert.Equal("N", Db.Scalar("select avail_ind from sr_sys_funct_data where security_group = 'ADMRS' and sys_code = 'TRAVELLER' and function_code = 'VIEW'"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Elrilin_roles_list_the_function_rows_of_the_callers_group()
+		{
+			Clean();
+			User("ADMRL");
+			Db.Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, order_no, avail_ind, gen_code, wb_code) values ('ADMRL', 'ENQUIRY', 'ADMF1', 3, 'Y', 'G1', 'W1')");
+			try
+			{
+				var r = Call("ws_get_elrilin_roles");
+				Assert.Equal("ADMRL", F(r, "security_group"));
+				var row = Assert.Single(r.Descendants(Db.Tns + "function_code")).Parent;
+				Assert.Equal("ENQUIRY", F(row, "sys_code"));
+				Assert.Equal("3", F(row, "order_no"));
+				Assert.Equal("Y", F(row, "avail_ind"));
+				Assert.Equal("W1", F(row, "wb_code"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Elrilin_settings_give_the_system_admin_and_the_default_labels_of_the_system_type()
+		{
+			User();
+			if (Db.Scalar("select count(*) from sr_site_setup where system_code = 'S'").ToString() != "0") return;
+			var r = Call("ws_get_elrilin_settings");
+			Assert.Equal("0", F(r, "ws_status"));
+			Assert.Equal((string)Db.Scalar("select responsible_code from sr_parameters") ?? "", F(r, "system_admin_code"));
+			Assert.Equal("Request", F(r, "t_request_id"));
+			Assert.Equal("Request ID", F(r, "t_req_id"));
+			Assert.Equal("Service", F(r, "t_service"));
+		}
+
+		[Fact]
+		public void User_options_give_the_officer_his_options_and_his_display_settings()
+		{
+			Clean();
+			User();
+			Db.Sql("update sr_responsible set telephone = '5550123', class_code = 'ADMCL' where responsible_code = 'ADMT'");
+			Db.Sql("insert into sr_user_options (user_id, double_click_open, start_window, centre_code, received_code, new_filter_no) values ('adm_t', 'Y', 'W', 'ADMC1', 'ADMH1', 5)");
+			Db.Sql("insert into sr_user_display (user_id, window_type, init_filter_no, fld_no_01) values ('adm_t', 'A', 910001, 'F1')");
+			try
+			{
+				var r = Call("ws_get_user_options", "<responsible_code>ADMT</responsible_code>");
+				Assert.Equal("0", F(r, "ws_status"));
+				Assert.Equal("Tester", F(r, "surname"));
+				Assert.Equal("5550123", F(r, "telephone"));
+				Assert.Equal("ADMCL", F(r, "class_code"));
+				Assert.Equal("Y", F(r, "double_click_open"));
+				Assert.Equal("W", F(r, "start_window"));
+				Assert.Equal("ADMC1", F(r, "centre_code"));
+				Assert.Equal("ADMH1", F(r, "received_code"));
+				Assert.Equal("5", F(r, "new_filter_no"));
+				var disp = Row(r, "window_type", "A");
+				Assert.Equal("910001", F(disp, "init_filter_no"));
+				Assert.Equal("F1", F(disp, "fld_no_01"));
+			}
+			finally { Clean(); }
+		}
+
 		[Fact]
 		public void Probe()
 		{

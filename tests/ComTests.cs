@@ -82,7 +82,9 @@ namespace Traveller.Tests
 		{
 			using (var http = new HttpListenerOnce())
 			{
+				Db.AddUser("ext_web", "pw3", "EXTWEB");
 				PBSessionBase.CurrentBase = new Sybase.PowerBuilder.Web.PBSession();
+				Assert.True(c__f_check_login.f_check_login(new PBString("ext_web"), new PBString("pw3")).validated); // connects, as an operation does
 
 				http.Answer(200, "<ok>got</ok>");
 				var got = (string)c__f_rs_web_service.f_rs_web_service(new PBString("GET"), new PBString(http.Url + "find"), new PBString("?id=950003&q=a%20b"), new PBString(""), new PBString("GIS"));

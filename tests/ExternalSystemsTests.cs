@@ -3,7 +3,9 @@
 // first and in finally.
 using System;
 using System.Collections.Specialized;
+using System.Data.Odbc;
 using System.Linq;
+using Sybase.PowerBuilder;
 using Xunit;
 
 namespace Traveller.Tests
@@ -25,6 +27,10 @@ namespace Traveller.Tests
 
 		static void RemoveProperty()
 		{
+			Prop("delete from nucassociation where key1 between 950000 and 959999");
+			Prop("delete from nucdescriptor where descriptor_value like 'EXT%'");
+			Prop("delete from nucname where name_ctr between 950000 and 959999");
+			Prop("delete from animaster where animal_ctr between 950000 and 959999");
 			Prop("delete from nucaddress where address_ctr between 950000 and 959999");
 			Prop("delete from nucproperty where property_no between 950000 and 959999");
 			Prop("delete from nucstreet where street_no between 950000 and 959999");
@@ -50,6 +56,128 @@ namespace Traveller.Tests
 				Assert.Equal("950001", Db.Field(r, "address_ctr"));
 			}
 			finally { RemoveProperty(); }
+		}
+	
+		[Fact]
+		public void Animal_details_answer_the_animal_its_owner_and_its_address()
+		{
+			Db.AddUser("ext_ani", "pw2", "EXTANI");
+			AddProperty();
+			Prop("insert into nucname (name_ctr, name, given_names, title_desc, home_phone, mobile_phone) values (950001, 'Extern', 'Olive', 'Ms', '5550111', '0400950001')");
+			Prop("insert into animaster (animal_ctr, animal_type, animal_name, animal_class, breed_desc, colour_desc, gender, desexed, date_of_birth, licence_no, chip_no, disposal_desc) " +
+				"values (950001, 'Dog', 'Rex', 'EXTC', 'EXTB', 'EXTK', 'M', 'Y', '2020-05-06', 'L950001', 'CHIP950001', 'Registered')");
+			Prop("insert into nucdescriptor (descriptor_type, descriptor_value, description) values ('#anibrd', 'EXTB', 'Kelpie'), ('#aniclr', 'EXTK', 'Red'), ('#anicls', 'EXTC', 'Standard')");
+			Prop("insert into nucassociation (association_type, key1, key2) values ('aniowner', 950001, 950001), ('aniprop', 950001, 950001)");
+			try
+			{
+				var r = Db.Get("ws_traveller", "ws_get_animal_details", new NameValueCollection { { "user_id", "ext_ani" }, { "password", "pw2" }, { "animal_id", "950001" } });
+				Assert.Equal("950001", Db.Field(r, "animal_no"));
+				Assert.Equal("Rex", Db.Field(r, "animal_name"));
+				Assert.Equal("Kelpie", Db.Field(r, "breed"));
+				Assert.Equal("Red", Db.Field(r, "colour"));
+				Assert.Equal("Standard", Db.Field(r, "class"));
+				Assert.Equal("Male", Db.Field(r, "gender"));
+				Assert.Equal("CHIP950001", Db.Field(r, "chip_no"));
+				Assert.Equal("Ms Olive Extern", Db.Field(r, "owner_name"));
+				Assert.Equal("0400950001", Db.Field(r, "owner_mobile"));
+				Assert.Equal("950001", Db.Field(r, "property_no"));
+				Assert.Equal("12 EXTON STREET, EXTVILLE", Db.Field(r, "address"));
+				Assert.StartsWith("2020-05-06", Db.Field(r, "dob"));
+			}
+			finally { RemoveProperty(); }
+		}
+	
+		[Fact]
+		public void Name_lookup_answers_names_from_the_property_database()
+		{
+			Db.AddUser("ext_name", "pw3", "EXTNAME", "EXTGRP"); // a group without EXCLUDEPR: the property system is searched
+			RemoveProperty();
+			Prop("insert into nucname (name_ctr, name, given_names, title_desc, home_phone, email_address, name_type_desc) values (950002, 'Externova', 'Petra', 'Dr', '5550222', 'petra@ext.test', 'IND')");
+			try
+			{
+				var r = Db.Soap("ws_traveller", "ws_name_lookup", "<user_id>ext_name</user_id><password>pw3</password>" +
+					"<search_param><name_id>0</name_id><surname>externova</surname></search_param>");
+				var found = r.Descendants(Db.Tns + "name_ctr").Select(e => e.Parent).Single(p => Db.Field(p, "name_origin") == "Proclaim");
+				Assert.Equal("950002", Db.Field(found, "name_ctr"));
+				Assert.Equal("Externova", Db.Field(found, "surname"));
+				Assert.Equal("Petra", Db.Field(found, "given_names"));
+				Assert.Equal("P", Db.Field(found, "initials"));
+				Assert.Equal("Dr", Db.Field(found, "pref_title"));
+				Assert.Equal("5550222", Db.Field(found, "telephone"));
+				Assert.Equal("petra@ext.test", Db.Field(found, "email_address"));
+				Assert.Equal("P", Db.Field(found, "name_origin_code"));
+			}
+			finally { RemoveProperty(); }
+		}
+	
+		/// <summary>The first column of the first row in the asset database, or null.</summary>
+		static object AssetScalar(string sql)
+		{
+			using (var c = new OdbcConnection("Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=5432;Database=assetsys;Uid=traveller;Pwd=traveller;"))
+			{
+				c.Open();
+				using (var cmd = new OdbcCommand(sql, c)) { var r = cmd.ExecuteScalar(); return r is DBNull ? null : r; }
+			}
+		}
+
+		static void Asset(string sql, params object[] values) => Db.On("assetsys", sql, values);
+
+		/// <summary>Request 950010 (service EXTS, request type EXTR) and its action 950011, without asset-side rows.</summary>
+		static void AddWorkRequest()
+		{
+			RemoveWorkRequest();
+			Db.Sql("insert into sr_service_types (service_code, service_name, other_code) values ('EXTS', 'Ext Roads', 'RD-EXT')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, other_code) values ('EXTS', 'EXTR', 'Ext Pothole', 'PH-EXT')");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, finalised_ind, request_date, request_time) " +
+				"values (950010, 'EXTS', 'EXTR', '', 'EXTWO', 'N', current_date, current_timestamp)");
+		}
+
+		static void RemoveWorkRequest()
+		{
+			Db.Sql("delete from sr_wor_t1_batch where rel_no in (select rel_no from sr_wor_batch where request_id = 950010)");
+			Db.Sql("delete from sr_wor_batch where request_id = 950010");
+			Db.Sql("delete from sr_timer_tasks where request_id = 950010");
+			Db.Sql("delete from sr_event_det where key_id in (950010, 950011)");
+			Db.Sql("delete from sr_requests where request_id = 950010");
+			Db.Sql("delete from sr_request_types where service_code = 'EXTS'");
+			Db.Sql("delete from sr_service_types where service_code = 'EXTS'");
+			Asset("delete from create_wo where request_id = '950010'");
+			Asset("delete from conquest_request where docref = '950010'");
+		}
+
+		/// <summary>f_rs_create_workorder for the request's action 950011 with that AssetType (the setting restored after).</summary>
+		static int CreateWorkorder(string assetType)
+		{
+			bool existed = Convert.ToInt64(Db.Scalar("select count(*) from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = 'ASSETTYPE'")) > 0;
+			var old = Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = 'ASSETTYPE'");
+			Db.Sql("delete from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = 'ASSETTYPE'");
+			Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 'ASSETTYPE', ?)", assetType);
+			try
+			{
+				PBSessionBase.CurrentBase = new Sybase.PowerBuilder.Web.PBSession();
+				Assert.True(c__f_check_login.f_check_login(new PBString("ext_wo"), new PBString("pw4")).validated); // connects, as an operation does
+				return c__f_rs_create_workorder.f_rs_create_workorder(new PBLong(950010), new PBLong(950011), new PBString("EXTWO"), new PBString("W"));
+			}
+			finally
+			{
+				Db.Sql("delete from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = 'ASSETTYPE'");
+				if (existed) Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 'ASSETTYPE', ?)", old);
+			}
+		}
+
+		[Fact]
+		public void A_work_order_for_T1_Assets_leaves_its_row_in_create_wo()
+		{
+			Db.AddUser("ext_wo", "pw4", "EXTWO");
+			AddWorkRequest();
+			try
+			{
+				Assert.Equal(0, CreateWorkorder("T1 Assets"));
+				Assert.Equal("Ext Roads|RD-EXT|Ext Pothole|PH-EXT", AssetScalar("select concat_ws('|', service_name, service_other_code, request_name, request_other_code) from create_wo where request_id = '950010' and action_id = '950011'"));
+				Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from sr_wor_batch where request_id = 950010 and action_id = 950011")));
+				Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from sr_wor_t1_batch where rel_no in (select rel_no from sr_wor_batch where request_id = 950010)")));
+			}
+			finally { RemoveWorkRequest(); }
 		}
 	}
 }

@@ -33,6 +33,14 @@ namespace Traveller.Tests
 			foreach (var t in tables) Db.Sql("delete from " + t + " where " + column + " between 920000 and 929999");
 		}
 
+		/// <summary>Service RQAS, type RQAR: a service-wide field "Colour" (1) and a request-type field "Size" (2), both plain text.</summary>
+		static void AddUdfs()
+		{
+			Db.Sql("delete from sr_serv_udf where service_code = 'RQAS'");
+			Db.Sql("insert into sr_serv_udf (service_code, request_code, function_code, udf_no, order_no, udf_name, udf_type, mandatory_ind, active_ind, act_level_ind) values " +
+				"('RQAS', '*ALL*', '*ALL*', 1, 1, 'Colour', 'S', 'Y', 'Y', 'N'), ('RQAS', 'RQAR', '*ALL*', 2, 2, 'Size', 'S', null, 'Y', 'N')");
+		}
+
 		[Fact]
 		public void Audit_count_adds_event_rows_and_audit_rows()
 		{
@@ -176,13 +184,130 @@ namespace Traveller.Tests
 				var rows = r.Descendants(Tns + "officer_notify_details").ToList();
 				Assert.Equal(new[] { "A", "D", "I", "R" }, rows.Select(x => F(x, "officer_type")));
 				Assert.Equal(new[] { "RQA_NO", "920012", "RQA_NO", "RQA_NO" }, rows.Select(x => F(x, "officer_code")));
-				Assert.Equal("Tess Tester", F(rows[0], "officer_name"));
-				Assert.Equal("rqa@x.test", F(rows[0], "officer_email"));
-				Assert.Equal("Cara Cust", F(rows[1], "officer_name"));
-				Assert.Equal("0411", F(rows[1], "officer_mobile"));
+				// Action and customer lookups run on a second transaction given no DBMS, so (as in the 4GL) they find
+				// nothing; input and request officers are looked up on sqlca.
+				Assert.Equal(new[] { "", "", "Tess Tester", "Tess Tester" }, rows.Select(x => F(x, "officer_name")));
+				Assert.Equal("rqa@x.test", F(rows[3], "officer_email"));
+				Assert.Equal("0400", F(rows[2], "officer_mobile"));
 				Assert.Equal("Customer", F(rows[1], "officer_type_name"));
 			}
 			finally { clean(); }
+		}
+			[Fact]
+		public void Storyboard_lists_request_attachments_then_request_comments()
+		{
+			Action clean = () =>
+			{
+				Clear("request_id", "sr_new_attach"); Clear("key_code", "sr_comments");
+				Db.Sql("delete from sr_note_types where note_code = 'RQANT'");
+			};
+			clean();
+			var q = Login("rqa_sb", "request_id", "920013");
+			Db.Sql("insert into sr_note_types (note_code, note_name) values ('RQANT', 'Photo')");
+			Db.Sql("insert into sr_new_attach (request_id, action_id, note_code, note_time, officer_code) values (920013, 0, 'RQANT', '2021-05-01 09:00', 'RQA_SB')");
+			Db.Sql("insert into sr_comments (key_code, key_class, key_time, key_type, responsible_code, comment_txt) values (920013, 'R', '2021-05-02 09:00', 'GEN', 'RQA_SB', 'plain text')");
+			try
+			{
+				var rows = Get("ws_get_request_storyboard", q).Descendants(Tns + "request_story_details").ToList();
+				Assert.Equal(new[] { "Attachment", "Comment" }, rows.Select(r => F(r, "story_type")));
+				Assert.Equal(new[] { "1", "2" }, rows.Select(r => F(r, "id")));
+				Assert.Equal("Photo", F(rows[0], "notename"));
+				Assert.Equal("RQANT", F(rows[0], "notecode"));
+				Assert.Equal("Tess", F(rows[0], "firstname"));
+				Assert.Equal("Tester", F(rows[0], "lastname"));
+				Assert.Equal("GEN", F(rows[1], "notename"));
+				Assert.Equal("plain text", F(rows[1], "comments"));
+				Assert.Equal("2021-05-02T09:00:00", F(rows[1], "storydate"));
+			}
+			finally { clean(); }
+		}
+
+		[Fact]
+		public void Request_notifications_read_on_a_second_transaction_without_DBMS_find_nothing()
+		{
+			Clear("request_id", "sr_escalate_log");
+			var q = Login("rqa_nt", "request_id", "920014", "action_id", "920015");
+			Db.Sql("insert into sr_escalate_log (request_id, action_id, escalate_date, escalate_time, responsible_code, officer_type, log_type, comments) values (920014, 920015, '2021-06-01', '2021-06-01 10:00', 'RQA_NT', 'A', 'F', 'sent')");
+			try
+			{
+				// Every read runs on a transaction given the database, login and DBParm of sqlca but no DBMS, so its
+				// connect fails as in the 4GL and the list comes back empty with the login's status.
+				var r = Get("ws_get_request_notifications", q);
+				Assert.Equal("0", F(r, "ws_status"));
+				Assert.Empty(r.Descendants(Tns + "notification_details"));
+			}
+			finally { Clear("request_id", "sr_escalate_log"); }
+		}
+			[Fact]
+		public void Request_udfs_give_service_and_request_type_fields_with_the_values_stored_for_the_request()
+		{
+			Action clean = () => { Clear("request_id", "sr_requests", "sr_req_udf"); Db.Sql("delete from sr_serv_udf where service_code = 'RQAS'"); };
+			clean();
+			var q = Login("rqa_ru", "request_id", "920016");
+			AddUdfs();
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code) values (920016, 'RQAS', 'RQAR', '')");
+			Db.Sql("insert into sr_req_udf (request_id, order_no, udf_no, udf_level, udf_type, data_value) values (920016, 1, 1, 'S', 'S', 'Red')");
+			try
+			{
+				var r = Get("ws_get_request_udfs", q);
+				var rows = r.Descendants(Tns + "udf_details").ToList();
+				Assert.Equal("920016", F(r, "request_id"));
+				Assert.Equal(new[] { "Colour:      ", "Size:      " }, rows.Select(x => F(x, "udf_name")));
+				Assert.Equal(new[] { "S", "R" }, rows.Select(x => F(x, "udf_level")));
+				Assert.Equal(new[] { "Red", "" }, rows.Select(x => F(x, "udf_data")));
+				Assert.Equal(new[] { "Y", "N" }, rows.Select(x => F(x, "udf_mandatory_ind")));
+			}
+			finally { clean(); }
+		}
+
+		[Fact]
+		public void Srf_udfs_give_the_fields_of_a_service_and_request_type()
+		{
+			AddUdfs();
+			try
+			{
+				var r = Get("ws_get_srf_udfs", Login("rqa_su", "s_code", "RQAS", "r_code", "RQAR", "f_code", "", "access_type", ""));
+				var rows = r.Descendants(Tns + "udf_details").ToList();
+				Assert.Equal(new[] { "Colour:      ", "Size:      " }, rows.Select(x => F(x, "udf_name")));
+				Assert.Equal(new[] { "S", "R" }, rows.Select(x => F(x, "udf_level")));
+				Assert.Equal(new[] { "1", "2" }, rows.Select(x => F(x, "udf_number")));
+				Assert.Equal("0", F(r, "request_id"));
+			}
+			finally { Db.Sql("delete from sr_serv_udf where service_code = 'RQAS'"); }
+		}
+			[Fact]
+		public void Web_input_lists_the_web_requests_with_their_priority_name()
+		{
+			Action clean = () => { Clear("request_id", "sr_web_input"); Db.Sql("delete from sr_priority_codes where priority_code = 'RQAP'"); };
+			clean();
+			var q = Login("rqa_wi");
+			Db.Sql("insert into sr_priority_codes (priority_code, priority_name) values ('RQAP', 'Urgent')");
+			Db.Sql("insert into sr_web_input (request_id, ref_no, inp_date, desc_issue, priority_code) values (920018, 'RQAREF', '2021-07-01 08:30', 'pothole', 'RQAP')");
+			try
+			{
+				var row = Get("ws_get_web_input", q).Descendants(Tns + "web_input_details").Single(x => F(x, "request_id") == "920018");
+				Assert.Equal("RQAREF", F(row, "ref_no"));
+				Assert.Equal("pothole", F(row, "desc_issue"));
+				Assert.Equal("2021-07-01T08:30:00", F(row, "inp_date"));
+				Assert.Equal("Urgent", F(row, "priority_name"));
+			}
+			finally { clean(); }
+		}
+
+		[Fact]
+		public void Requests_created_lists_the_officers_requests_received_today()
+		{
+			Clear("request_id", "sr_requests");
+			var q = Login("rqa_cr");
+			Db.Sql("insert into sr_requests (request_id, received_by, request_date, service_code, request_code, count_only) values " +
+				"(920019, 'RQA_CR', current_date, 'RQAS', 'RQAR', 'Y'), (920020, 'RQA_CR', current_date - 3, 'RQAS', 'RQAR', 'N')");
+			try
+			{
+				var rows = Get("ws_get_requests_created", q).Descendants(Tns + "requests_created_details").ToList();
+				Assert.Equal(new[] { "920019" }, rows.Select(x => F(x, "request_id")));
+				Assert.Equal("Y", F(rows[0], "count_only"));
+			}
+			finally { Clear("request_id", "sr_requests"); }
 		}
 	}
 }

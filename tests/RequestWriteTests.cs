@@ -36,9 +36,13 @@ namespace Traveller.Tests
 		{
 			foreach (var id in requestIds)
 			{
-				foreach (var t in new[] { "sr_requests", "sr_req_facilities", "sr_req_addrs", "sr_req_names" })
+				foreach (var t in new[] { "sr_requests", "sr_req_facilities", "sr_req_addrs", "sr_req_names", "sr_req_det_texts", "sr_req_inst_texts", "sr_assigned_to" })
 					Db.Sql("delete from " + t + " where request_id = ?", id);
+				Db.Sql("delete from sr_event_det where key_id = ?", id);
 			}
+			foreach (var t in new[] { "sr_sum_centre", "sr_sum_client", "sr_sum_locality", "sr_sum_officer", "sr_sum_provider", "sr_sum_service", "sr_sum_structure" })
+				Db.Sql("delete from " + t + " where service_code like 'RQB%'");
+			Db.Sql("delete from pb_audit where user_id = ?", Code);
 			Db.Sql("delete from pb_audit where user_id = ?", User);
 		}
 
@@ -254,6 +258,175 @@ namespace Traveller.Tests
 					Db.Scalar("select service_code || '/' || request_code || '/' || function_code || '/' || property_no || '/' || no_used || '/' || to_char(date_used, 'YYYY-MM-DD') from sr_addr_allow where address_id = 930516"));
 			}
 			finally { Db.Sql("delete from sr_addr_allow where address_id = 930516"); }
+		}
+			[Fact]
+		public void Modify_req_description_replaces_the_text_audits_and_logs_the_change()
+		{
+			Clean(930020);
+			try
+			{
+				Db.Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (930020, 1, 'old text')");
+				var r = Get("ws_modify_req_description", "request_id", "930020", "comment_text", "new text");
+				Assert.Equal("success", Text(r));
+				Assert.Equal("new text", Db.Scalar("select string_agg(part_text, '' order by part_no) from sr_req_det_texts where request_id = 930020"));
+				Assert.Equal("old text>new text", Db.Scalar("select old_data || '>' || new_data from pb_audit where user_id = ? and record_key = '930020' and change_field = 'DESCRIPTION'", User));
+				Assert.Equal("R/Changed/Basic Details Changed/" + Code, Db.Scalar("select key_class || '/' || event_type || '/' || event_desc || '/' || responsible_code from sr_event_det where key_id = 930020"));
+			}
+			finally { Clean(930020); }
+		}
+
+		[Fact]
+		public void Modify_req_instruction_replaces_the_text_audits_and_logs_the_change()
+		{
+			Clean(930021);
+			try
+			{
+				Db.Sql("insert into sr_req_inst_texts (request_id, part_no, part_text) values (930021, 1, 'old inst')");
+				var r = Get("ws_modify_req_instruction", "request_id", "930021", "comment_text", "new inst");
+				Assert.Equal("success", Text(r));
+				Assert.Equal("new inst", Db.Scalar("select string_agg(part_text, '' order by part_no) from sr_req_inst_texts where request_id = 930021"));
+				Assert.Equal("old inst>new inst", Db.Scalar("select old_data || '>' || new_data from pb_audit where user_id = ? and record_key = '930021' and change_field = 'INSTRUCTIONS'", User));
+				Assert.Equal("R/Changed/" + Code, Db.Scalar("select key_class || '/' || event_type || '/' || responsible_code from sr_event_det where key_id = 930021"));
+			}
+			finally { Clean(930021); }
+		}
+
+		[Fact]
+		public void Reopen_request_opens_it_again_audits_and_logs_the_reopening()
+		{
+			Clean(930022);
+			try
+			{
+				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, count_only, status_code, responsible_code, request_date) values (930022, 'RQBS', 'RQBR', '', 'Y', 'Y', 'CLOSED', ?, current_date)", Code);
+				var none = Get("ws_reopen_request", "request_id", "930022", "comment_text", "", "email_resp_officer", "N");
+				Assert.Equal("Request must have an open action", Text(none));
+
+				Db.Sql("insert into sr_assigned_to (action_id, request_id, finalised_ind) values (930022, 930022, 'N')");
+				var r = Get("ws_reopen_request", "request_id", "930022", "comment_text", "", "email_resp_officer", "N");
+				Assert.Equal("SUCCESS", Text(r));
+				Assert.Equal("N/N/OPEN", Db.Scalar("select finalised_ind || '/' || count_only || '/' || status_code from sr_requests where request_id = 930022"));
+				Assert.Equal("COUNT ONLY:Yes>No,FINALISED IND:Yes>No", Db.Scalar("select string_agg(change_field || ':' || old_data || '>' || new_data, ',' order by change_field) from pb_audit where user_id = ? and record_key = '930022'", Code));
+				Assert.Equal("R/Reopen", Db.Scalar("select key_class || '/' || event_type from sr_event_det where key_id = 930022"));
+			}
+			finally { Clean(930022); }
+		}
+			[Fact]
+		public void Modify_delete_comments_changes_the_comment_audits_and_logs_it()
+		{
+			Db.Sql("delete from sr_comments where key_id = 930030");
+			Db.Sql("delete from sr_event_det where key_id = 930530");
+			Clean();
+			try
+			{
+				Db.Sql("insert into sr_comments (key_id, key_class, key_code, key_time, comment_txt, responsible_code) values (930030, 'R', 930530, '2021-03-07 14:05:00', 'old note', ?)", Code);
+				var r = Get("ws_modify_delete_comments", "mode", "MODIFY", "note_id", "930030", "note_class", "R", "note_code", "930530", "comment_txt", "new note");
+				Assert.Equal("SUCCESS", Text(r));
+				Assert.Equal("new note/" + DateTime.Today.ToString("yyyy-MM-dd"), Db.Scalar("select comment_txt || '/' || to_char(key_date, 'YYYY-MM-DD') from sr_comments where key_id = 930030"));
+				Assert.Equal("old note>new note", Db.Scalar("select old_data || '>' || new_data from pb_audit where user_id = ? and record_key = '930530' and entity = 'REQUEST' and change_field = 'COMMENT DETAILS'", User));
+				Assert.Equal("R/Modify/" + Code, Db.Scalar("select key_class || '/' || event_type || '/' || responsible_code from sr_event_det where key_id = 930530"));
+
+				var missing = Get("ws_modify_delete_comments", "mode", "DELETE", "note_id", "930030", "note_class", "R", "note_code", "930531", "comment_txt", "");
+				Assert.Equal("Error - Comment is not available", Text(missing));
+			}
+			finally { Db.Sql("delete from sr_comments where key_id = 930030"); Db.Sql("delete from sr_event_det where key_id = 930530"); Clean(); }
+		}
+
+		[Fact]
+		public void Modify_delete_attachments_deletes_the_attachment_audits_and_logs_it()
+		{
+			Clean(930031);
+			Db.Sql("delete from sr_new_attach where request_id = 930031");
+			try
+			{
+				Db.Sql("insert into sr_new_attach (request_id, action_id, note_code, note_desc, doc_name, note_time, officer_code) values (930031, 0, 'RQBN', 'plan', 'plan.pdf', '2021-03-07 14:05:00', ?)", Code);
+				var r = Get("ws_modify_delete_attachments", "mode", "DELETE", "request_id", "930031", "action_id", "0", "note_code", "RQBN", "comment_txt", "plan", "doc_name", "", "note_datetime", "2021-03-07T14:05:00");
+				Assert.Equal("SUCCESS", Text(r));
+				Assert.Equal(0L, Count("select count(*) from sr_new_attach where request_id = 930031"));
+				Assert.Equal("Note Type: RQBN /Summary: plan/Attach Date: 2021-03-07 14:05:00", Db.Scalar("select old_data from pb_audit where user_id = ? and record_key = '930031' and change_field = 'ATTACHMENT DETAIL'", User));
+				Assert.Equal("Tess Tester", Db.Scalar("select old_data from pb_audit where user_id = ? and record_key = '930031' and change_field = 'ATTACHMENT OFFICER'", User));
+				Assert.Equal("R/Delete", Db.Scalar("select key_class || '/' || event_type from sr_event_det where key_id = 930031"));
+
+				var gone = Get("ws_modify_delete_attachments", "mode", "DELETE", "request_id", "930031", "action_id", "0", "note_code", "RQBN", "comment_txt", "", "doc_name", "", "note_datetime", "2021-03-07T14:05:00");
+				Assert.Equal("Error - Attachment not found", Text(gone));
+			}
+			finally { Clean(930031); Db.Sql("delete from sr_new_attach where request_id = 930031"); }
+		}
+			/// <summary>Service RQBS's request types and their profile and action codes.</summary>
+		static void CleanCodes()
+		{
+			foreach (var t in new[] { "sr_request_types", "sr_request_fncts", "sr_req_profile", "sr_stop_booking", "sr_service_types" })
+				Db.Sql("delete from " + t + " where service_code = 'RQBS'");
+			Db.Sql("delete from sr_actn_reqd_code where assign_code like 'RQB%'");
+		}
+
+		[Fact]
+		public void Modify_request_details_updates_the_request_and_audits_what_changed()
+		{
+			Clean(930040);
+			Db.Sql("delete from sr_req_ufields where request_id = 930040");
+			try
+			{
+				Db.Sql("insert into sr_requests (request_id, booked_date, booked_time, provider_no, priority_code, centre_code, div_code, dep_code, received_code, refer_no) values (930040, '2021-03-01', '2021-03-01 08:00', 'RQBP', 'RQBY', 'RQBC', 'RQBD', 'RQBE', 'RQBV', 'R1')");
+				Db.Sql("insert into sr_req_ufields (request_id, language_code) values (930040, 'RQBL')");
+				var r = Get("ws_modify_request_details", "request_id", "930040", "request_type", "RQBL", "due_datetime", "2021-04-01 09:30:00", "provider", "RQBP", "division", "RQBD",
+					"department", "RQBE", "how_received", "RQBV", "reference_no", "R2", "priority", "RQBY", "centre", "RQBC");
+				Assert.Equal("SUCCESS", Text(r));
+				Assert.Equal("2021-04-01 00:00/2021-04-01 09:30/R2", Db.Scalar("select to_char(booked_date, 'YYYY-MM-DD HH24:MI') || '/' || to_char(booked_time, 'YYYY-MM-DD HH24:MI') || '/' || refer_no from sr_requests where request_id = 930040"));
+				Assert.Equal("DUE DATE/TIME:01-Mar-2021 08:00AM>01-Apr-2021 09:30AM,REFER NO:R1>R2",
+					Db.Scalar("select string_agg(change_field || ':' || old_data || '>' || new_data, ',' order by change_field) from pb_audit where user_id = ? and record_key = '930040'", User));
+				Assert.Equal("R/Changed/" + Code, Db.Scalar("select key_class || '/' || event_type || '/' || responsible_code from sr_event_det where key_id = 930040"));
+			}
+			finally { Clean(930040); Db.Sql("delete from sr_req_ufields where request_id = 930040"); }
+		}
+
+		[Fact]
+		public void Stop_start_booking_stops_then_restarts_booking_on_a_date()
+		{
+			CleanCodes();
+			try
+			{
+				var stop = Get("ws_stop_start_booking", "service_code", "RQBS", "request_code", "RQBR", "function_code", "", "booking_date", "2021-05-03", "a_type", "STOP");
+				Assert.Equal("0", Db.Field(stop, "ws_status"));
+				Assert.Equal("Success - booking has stopped", Db.Field(stop, "ws_message"));
+				Assert.Equal("2021-05-03 00:00", Db.Scalar("select to_char(book_date, 'YYYY-MM-DD HH24:MI') from sr_stop_booking where service_code = 'RQBS' and request_code = 'RQBR'"));
+
+				var start = Get("ws_stop_start_booking", "service_code", "RQBS", "request_code", "RQBR", "function_code", "", "booking_date", "2021-05-03", "a_type", "START");
+				Assert.Equal("Success - booking has commenced", Db.Field(start, "ws_message"));
+				Assert.Equal(0L, Count("select count(*) from sr_stop_booking where service_code = 'RQBS'"));
+			}
+			finally { CleanCodes(); }
+		}
+
+		[Fact]
+		public void Chk_count_only_reads_the_request_type_flag()
+		{
+			CleanCodes();
+			try
+			{
+				Db.Sql("insert into sr_request_types (service_code, request_code, count_only) values ('RQBS', 'RQBR', 'Y')");
+				var r = Get("ws_chk_count_only", "s_code", "RQBS", "r_code", "RQBR", "f_code", "");
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("true", Db.Field(r, "count_only"));
+				Assert.Equal("Y", Db.Field(r, "flag_value"));
+			}
+			finally { CleanCodes(); }
+		}
+
+		[Fact]
+		public void Chk_adhoc_officer_lists_the_weekend_profile_actions_of_the_request_type()
+		{
+			CleanCodes();
+			try
+			{
+				Db.Sql("insert into sr_request_types (service_code, request_code, count_only) values ('RQBS', 'RQBR', 'N')");
+				Db.Sql("insert into sr_actn_reqd_code (assign_code, assign_name) values ('RQBA', 'Rqb crew')");
+				Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, weekend_ind) values ('RQBS', 'RQBR', '', 4, 0, 'RQBA', 'K'), ('RQBS', 'RQBR', '', 5, 0, 'RQBA', 'N')");
+				var r = Get("ws_chk_adhoc_officer", "s_code", "RQBS", "r_code", "RQBR", "f_code", "");
+				Assert.Equal("1", Db.Field(r, "adhoc_count"));
+				Assert.Equal("4", Db.Field(r, "position_no"));
+				Assert.Equal("Rqb crew", Db.Field(r, "action_reqd"));
+			}
+			finally { CleanCodes(); }
 		}
 	}
 }

@@ -203,5 +203,203 @@ namespace Traveller.Tests
 			}
 			finally { ClearNotes(960301); }
 		}
+
+		static void ClearWork(int id)
+		{
+			Sql("delete from sr_assigned_to where action_id = ?", id);
+			Sql("delete from sr_requests where request_id = ?", id);
+			Sql("delete from sr_req_det_texts where request_id = ?", id);
+			Sql("delete from sr_comments where key_code = ?", id);
+			Sql("delete from sr_service_types where service_code = 'TRVW'");
+			Sql("delete from sr_request_types where service_code = 'TRVW'");
+			Sql("delete from sr_div_codes where div_code = 'TRVW'");
+		}
+
+		static void AddWork(int id)
+		{
+			ClearWork(id);
+			Sql("insert into sr_service_types (service_code, service_name) values ('TRVW', 'Works')");
+			Sql("insert into sr_request_types (service_code, request_code, request_name) values ('TRVW', 'TREE', 'Tree down')");
+			Sql("insert into sr_div_codes (div_code, div_name) values ('TRVW', 'Works Division')");
+		}
+
+		[Fact]
+		public void Officer_actions_list_his_unfinished_actions_with_names_and_comments()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			AddWork(960401);
+			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind) values (960401, 'TRVW', 'TREE', '', 'N')");
+			Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind, div_code, assign_time) values (960401, 960401, 'TRVT', 'N', 'TRVW', '2021-03-07 08:00:00'), (960402, 960401, 'TRVT', 'Y', 'TRVW', '2021-03-07 08:00:00')");
+			Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (960401, 'A', '2021-03-07 00:00:00', '2021-03-07 14:05:00', 'TRVT', 'On my way')");
+			try
+			{
+				var r = Call("ws_get_officer_actions", "officer_code", "TRVT");
+				var a = Assert.Single(Items(r, "action_details"));
+				Assert.Equal("960401", Field(a, "action_id"));
+				Assert.Equal("Tess Tester", Field(a, "action_officer_name"));
+				Assert.Equal("Works Division", Field(a, "division_name"));
+				Assert.Equal("Works", Field(a, "service_name"));
+				Assert.Equal("Tree down", Field(a, "request_name"));
+				Assert.Equal("07-Mar-21 @ 02:05 PM by Tess Tester\r\nOn my way\r\n", Decode64(Field(a, "action_comments")));
+
+				var bad = Call("ws_get_officer_actions", "officer_code", "TRVNOBODY");
+				Assert.Equal("-1", Field(bad, "ws_status"));
+				Assert.Equal("Invalid Officer Code", Field(bad, "ws_message"));
+			}
+			finally
+			{
+				Sql("delete from sr_assigned_to where action_id = 960402");
+				ClearWork(960401);
+			}
+		}
+
+		[Fact]
+		public void Officer_requests_list_his_unfinished_requests_with_text_and_comments()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			AddWork(960501);
+			Sql("delete from sr_requests where request_id = 960502");
+			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, responsible_code, request_time) values (960501, 'TRVW', 'TREE', '', 'N', 'TRVT', '2021-03-07 08:00:00'), (960502, 'TRVW', 'TREE', '', 'Y', 'TRVT', '2021-03-07 08:00:00')");
+			Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (960501, 2, 'the road'), (960501, 1, 'Tree across ')");
+			Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (960501, 'R', '2021-03-07 00:00:00', '2021-03-07 09:15:00', 'TRVT', 'Crew sent')");
+			try
+			{
+				var r = Call("ws_get_officer_requests", "officer_code", "TRVT");
+				var q = Assert.Single(Items(r, "request_details"));
+				Assert.Equal("960501", Field(q, "request_id"));
+				Assert.Equal("Works", Field(q, "service_name"));
+				Assert.Equal("Tree down", Field(q, "request_name"));
+				Assert.Equal("Tess Tester", Field(q, "officer_responsible_name"));
+				Assert.Equal("Tree across the road", Decode64(Field(q, "request_description")));
+				Assert.Equal("07-Mar-21 @ 09:15 AM by Tess Tester\r\nCrew sent\r\n", Decode64(Field(q, "request_comments")));
+			}
+			finally
+			{
+				Sql("delete from sr_requests where request_id = 960502");
+				ClearWork(960501);
+			}
+		}
+
+		static void ClearOfficerWork()
+		{
+			Sql("delete from sr_assigned_to where responsible_code = 'TRVT' and action_id between 960000 and 969999");
+			Sql("delete from sr_requests where responsible_code = 'TRVT' and request_id between 960000 and 969999");
+		}
+
+		[Fact]
+		public void Homescreen_totals_count_the_users_actions_and_requests_by_due_day()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearOfficerWork();
+			var today = DateTime.Today;
+			Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind, in_time_ind, escalated_ind, booked_time, booked_date, assign_date, outcome_date) values " +
+				"(960601, 960601, 'TRVT', 'N', 'N', 'N', '2020-01-01', '2020-01-01', '2020-01-01', null), " +
+				"(960602, 960601, 'TRVT', 'N', 'Y', 'Y', ?, ?, ?, null), " +
+				"(960603, 960601, 'TRVT', 'N', 'Y', 'N', ?, ?, '2020-01-01', null), " +
+				"(960604, 960601, 'TRVT', 'N', 'Y', 'N', ?, ?, '2020-01-01', null), " +
+				"(960605, 960601, 'TRVT', 'Y', 'Y', 'N', '2020-01-01', '2020-01-01', '2020-01-01', ?)",
+				today.AddHours(23), today, today, today.AddDays(3), today.AddDays(3), today.AddDays(10), today.AddDays(10), today);
+			Sql("insert into sr_requests (request_id, responsible_code, finalised_ind, in_time_ind, booked_time, booked_date, request_date, status_date) values " +
+				"(960601, 'TRVT', 'N', 'N', '2020-01-01', '2020-01-01', ?, null), (960602, 'TRVT', 'Y', 'Y', '2020-01-01', '2020-01-01', '2020-01-01', ?)", today, today);
+			try
+			{
+				var r = Call("ws_get_homescrn_totals");
+				Assert.Equal("4", Field(r, "unfin_act_tot"));
+				Assert.Equal("1", Field(r, "overdue_act_tot"));
+				Assert.Equal("1", Field(r, "esc_act_tot"));
+				Assert.Equal("1", Field(r, "due_today_act_tot"));
+				Assert.Equal("1", Field(r, "due_1_5_act_tot"));
+				Assert.Equal("1", Field(r, "due_6_plus_act_tot"));
+				Assert.Equal("1", Field(r, "fin_act_tot"));
+				Assert.Equal("1", Field(r, "created_act_tot"));
+				Assert.Equal("1", Field(r, "unfin_req_tot"));
+				Assert.Equal("1", Field(r, "overdue_req_tot"));
+				Assert.Equal("1", Field(r, "fin_req_tot"));
+				Assert.Equal("1", Field(r, "created_req_tot"));
+			}
+			finally { ClearOfficerWork(); }
+		}
+
+		[Fact]
+		public void Homescreen_graph_counts_the_month_by_day_and_the_day_by_hour()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearOfficerWork();
+			Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind, assign_date, assign_time, booked_time) values " +
+				"(960701, 960701, 'TRVT', 'N', '2021-03-07', '2021-03-07 09:15:00', '2021-03-09 12:00:00'), (960702, 960701, 'TRVT', 'N', '2021-03-07', '2021-03-07 09:45:00', '2021-04-09 12:00:00')");
+			Sql("insert into sr_requests (request_id, responsible_code, finalised_ind, request_date, request_time) values (960701, 'TRVT', 'N', '2021-03-05', '2021-03-05 16:00:00')");
+			try
+			{
+				var r = Call("ws_get_homescrn_graph", "graph_date", "2021-03-07T10:30:00");
+				var days = r.Element(Tns + "tot_dayofmonth").Elements(Tns + "hsg_totals").ToArray();
+				Assert.Equal(31, days.Length);
+				Assert.Equal("2021-03-01T00:00:00", Field(days[0], "yaxis_date"));
+				Assert.Equal("2", Field(days[6], "act_rcvd_cnt"));
+				Assert.Equal("1", Field(days[8], "act_due_cnt"));
+				Assert.Equal("1", Field(days[4], "req_rcvd_cnt"));
+				Assert.Equal("0", Field(days[5], "req_rcvd_cnt"));
+				var hours = r.Element(Tns + "tot_hrofday").Elements(Tns + "hsg_totals").ToArray();
+				Assert.Equal(24, hours.Length);
+				Assert.Equal("2021-03-07T09:00:00", Field(hours[9], "yaxis_date"));
+				Assert.Equal("2", Field(hours[9], "act_rcvd_cnt"));
+			}
+			finally { ClearOfficerWork(); }
+		}
+
+		[Fact]
+		public void Officer_summary_gives_the_officer_his_open_requests_and_actions()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			AddWork(960801);
+			Sql("update sr_responsible set telephone = '5550303', div_code = 'TRVW' where responsible_code = 'TRVT'");
+			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, responsible_code) values (960801, 'TRVW', 'TREE', '', 'N', 'TRVT')");
+			Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind, div_code) values (960801, 960801, 'TRVT', 'N', 'TRVW')");
+			try
+			{
+				var r = Call("ws_get_officer_summary", "officer_code", "TRVT");
+				var o = r.Element(Tns + "officer_det");
+				Assert.Equal("5550303", Field(o, "telephone"));
+				Assert.Equal("TRVW", Field(o, "div_code"));
+				Assert.Equal("trv_t", Field(o, "user_id"));
+				var q = Assert.Single(Items(r, "request_details"));
+				Assert.Equal("960801", Field(q, "request_id"));
+				Assert.Equal("Tree down", Field(q, "request_name"));
+				var a = Assert.Single(Items(r, "action_details"));
+				Assert.Equal("960801", Field(a, "action_id"));
+				Assert.Equal("Works Division", Field(a, "division_name"));
+			}
+			finally { ClearWork(960801); }
+		}
+
+		[Fact]
+		public void Officer_filters_give_the_homescreen_ones_then_his_own_shared_and_group_ones()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			Sql("delete from sr_filters where filter_type = 'TRVF'");
+			Sql("delete from sr_serv_offs where officer_code = 'TRVT'");
+			Sql("insert into sr_filters (filter_no, filter_type, filter_share, filter_name, filter_data, user_id, group_code) values " +
+				"(960901, 'TRVF', 'P', 'Mine', 'd1', 'trv_t', null), (960902, 'TRVF', 'E', 'Everyone', 'd2', 'trv_other', null), " +
+				"(960903, 'TRVF', 'P', 'Not mine', 'd3', 'trv_other', null), (960904, 'TRVF', 'X', 'Group', 'd4', 'trv_other', 'TRVG')");
+			try
+			{
+				var r = Call("ws_get_officer_filters_v5", "filter_type", "TRVF");
+				var names = Items(r, "filter_details").Select(f => Field(f, "filter_name")).ToArray();
+				Assert.Equal(new[] { "MY UNFINISHED", "OVER DUE", "DUE TODAY", "DUE 1-5 DAYS", "DUE 6+ DAYS", "Mine", "Everyone" }, names);
+				Assert.Equal("960901", Field(Items(r, "filter_details")[5], "filter_no"));
+
+				// an officer in a group also sees the group's filters (ordered by name), and ACTION adds ESCALATED
+				Sql("insert into sr_serv_offs (officer_code, group_code) values ('TRVT', 'TRVG')");
+				r = Call("ws_get_officer_filters_v5", "filter_type", "TRVF");
+				names = Items(r, "filter_details").Select(f => Field(f, "filter_name")).Skip(5).ToArray();
+				Assert.Equal(new[] { "Everyone", "Group", "Mine" }, names);
+				var action = Call("ws_get_officer_filters_v5", "filter_type", "ACTION");
+				Assert.Equal("ESCALATED", Field(Items(action, "filter_details")[2], "filter_name"));
+			}
+			finally
+			{
+				Sql("delete from sr_filters where filter_type = 'TRVF'");
+				Sql("delete from sr_serv_offs where officer_code = 'TRVT'");
+			}
+		}
 	}
 }

@@ -1,4 +1,5 @@
-// Runtime stand-in (part of the 4GL runtime stand-in, see README): the file functions and RegistryGet. A path with a drive letter (c:\visiondb.ini) maps to <root>/c/visiondb.ini,
+// Runtime stand-in (part of the 4GL runtime stand-in, see README): the file functions and RegistryGet.
+// A path with a drive letter (c:\visiondb.ini) maps to <root>/c/visiondb.ini,
 // the root being the environment variable TRAVELLER_DRIVES or else the settings/drives folder found above the
 // program's folder. Backslashes become '/'; relative paths stay relative.
 using System;

@@ -177,6 +177,9 @@ namespace Sybase.PowerBuilder.DB
 			t = Tr(t);
 			cursor.Transaction = t;
 			if (cursor.Rows != null) { t.SetResult(new InvalidOperationException("Cursor " + cursor.Name + " is already open")); return; }
+			// Some declarations carry their own DECLARE head in the text: the cursor runs only the select after it.
+			var head = System.Text.RegularExpressions.Regex.Match(sql, @"^\s*declare\s+\w+\s+cursor\s+for\s", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+			if (head.Success) sql = sql.Substring(head.Length);
 			var rows = t.Query(sql, binds, -1);
 			if (rows == null) return;
 			cursor.Rows = rows;

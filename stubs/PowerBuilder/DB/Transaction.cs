@@ -72,9 +72,7 @@ namespace Sybase.PowerBuilder
 			if (e is OdbcException oe && oe.Errors.Count > 0) { code = oe.Errors[0].NativeError; text = oe.Errors[0].Message; }
 			SQLDBCode = new PBLong(code == 0 ? -1 : code);
 			SQLErrText = new PBString(text);
-			if (Environment.GetEnvironmentVariable("TMP_SQL_TRACE") != null) System.IO.File.AppendAllText("/tmp/sql_trace.txt", "ERR " + text + "\n   SQL: " + lastSql + "\n");
 		}
-		string lastSql;
 
 		/// <summary>Sets either result: an error when <paramref name="e"/> is not null, else success with the rows.</summary>
 		public void SetResult(Exception e, int rows) { if (e != null) SetResult(e); else SetResult(rows); }
@@ -160,7 +158,7 @@ namespace Sybase.PowerBuilder
 		{
 			if (!IsConnected) throw new InvalidOperationException("Transaction not connected");
 			var cmd = connection.CreateCommand();
-			cmd.CommandText = SqlRewrite.Rewrite(sql); lastSql = sql + "\n   PG: " + cmd.CommandText;
+			cmd.CommandText = SqlRewrite.Rewrite(sql);
 			if (!(bool)AutoCommit && transaction == null) transaction = connection.BeginTransaction();
 			cmd.Transaction = transaction;
 			if (binds != null) foreach (var b in binds) cmd.Parameters.Add(SqlValues.ToParameter(b));
