@@ -53,7 +53,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         else
         {
             tDOTNET = (PBTransaction)CreateInstance(typeof(PBTransaction));
-
+            tDOTNET.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
             tDOTNET.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             tDOTNET.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             tDOTNET.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

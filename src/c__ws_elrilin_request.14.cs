@@ -573,7 +573,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         DBStatement statement = new DBStatement(new DBStatement(sqlParts, inputs), NewOutputVars(outputs.Length));
         // The outputs array is passed in and returned, and callers read the selected columns from
         // it by position.
-        PBSQL.Select(CurrentRuntimeHandle(), statement, (IPBValue[])inputs.Clone(), outputs, outputTypes, transaction);
+        PBSQL.Select(CurrentRuntimeHandle(), statement, (IPBValue[])inputs?.Clone(), outputs, outputTypes, transaction);
         return outputs;
     }
 

@@ -46,7 +46,6 @@ namespace Traveller.Tests
 			Db.Sql("delete from sr_dep_codes where div_code like 'ACT%'");
 			Db.Sql("delete from sr_cal_dates where cal_code like 'ACT%'");
 			Db.Sql("delete from sr_special_dates where special_date >= '2094-01-01' and special_date < '2095-01-01'");
-			Db.Sql("delete from sr_cal_dates where cal_code like 'ACT%'");
 		}
 
 		static void User() => Db.AddUser("act_u", "pw", "ACTU");
@@ -293,16 +292,16 @@ namespace Traveller.Tests
 		}
 	
 		/// <summary>Completion setup: working hours 08:00-17:00 Monday to Friday, calendar ACTC of Mon 6 - Wed 8 Jan 2020
-		/// on the request type, completion code ACTDONE giving status ACTS1 (finalised), action assigned Mon 09:00.</summary>
+		/// for the action's position, completion code ACTDONE giving status ACTS1 (finalised), action assigned Mon 09:00.</summary>
 		static void CompletionSetup(int req, int act, string due)
 		{
 			foreach (var d in new[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday" })
 				Db.Sql("insert into sr_special_dates (special_date, special_name, date_type, from_time, to_time) values ('2094-12-31', ?, 'W', '2094-12-31 08:00', '2094-12-31 17:00')", d);
 			Db.Sql("insert into sr_cal_dates (cal_code, cal_date) values ('ACTC', '2020-01-06'), ('ACTC', '2020-01-07'), ('ACTC', '2020-01-08')");
-			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, cal_code, include_sat, include_sun, include_hols, include_shols) values ('ACTS', 'ACTT', 'Act type', 'ACTC', 'N', 'N', 'N', 'N')");
 			Db.Sql("insert into sr_actn_comp_code (service_code, request_code, function_code, assign_code, action_code, action_name, status_code, active_ind) values ('ACTS', 'ACTT', '', 'ACTR', 'ACTDONE', 'Done', 'ACTS1', 'Y')");
 			Db.Sql("insert into sr_status_types (status_code, status_name, finalised_ind) values ('ACTS1', 'Closed', 'Y')");
 			RequestWithAction(req, act);
+			Db.Sql("insert into sr_req_manual_act (request_id, position_no, cal_code, include_sat, include_sun, include_hols, include_shols) values (?, 1, 'ACTC', 'N', 'N', 'N', 'N')", req);
 			Db.Sql("update sr_assigned_to set assign_date = '2020-01-06', assign_time = '2020-01-06 09:00', booked_date = ?::timestamp::date, booked_time = ?::timestamp where action_id = ?", due, due, act);
 		}
 

@@ -538,6 +538,260 @@ namespace Traveller.Tests
 			finally { Clean(); }
 		}
 
+		/// <summary>Runs a test body on rows the setup inserts for ADMSV/ADMRQ, deleting them before and after.</summary>
+		static void WithRows(Action body, params string[] inserts)
+		{
+			CleanRows();
+			User();
+			foreach (var s in inserts) Db.Sql(s);
+			try { body(); }
+			finally { CleanRows(); }
+		}
+
+		static void CleanRows()
+		{
+			Clean();
+			Db.Sql("delete from sr_request_fncts where service_code = 'ADMSV'");
+			Db.Sql("delete from sr_req_profile where service_code = 'ADMSV'");
+			Db.Sql("delete from sr_actn_reqd_code where service_code = 'ADMSV'");
+			Db.Sql("delete from sr_actn_comp_code where service_code = 'ADMSV'");
+			Db.Sql("delete from sr_help_texts where service_code = 'ADMSV'");
+			Db.Sql("delete from sr_common_codes where code_code = 'ADMF1'");
+			Db.Sql("delete from sr_new_facility where facility_id = 910010");
+			Db.Sql("delete from sr_street_detail where street_code = 'ADMSR'");
+			Db.Sql("delete from sr_unique_street where street_code = 'ADMSR'");
+			Db.Sql("delete from sr_street_type where type_code = 'ADMST'");
+			Db.Sql("delete from sr_locality where locality_code = 'ADML1'");
+			Db.Sql("delete from sr_filters where filter_no = 910002");
+		}
+
+		const string SRF = "<service>ADMSV</service><request>ADMRQ</request>";
+
+		[Fact]
+		public void Workflow_is_flagged_when_a_profile_step_starts_the_request()
+		{
+			WithRows(() =>
+			{
+				var r = Call("ws_chk_if_workflow", SRF + "<func></func>");
+				Assert.Equal("0", F(r, "ws_status"));
+				Assert.Equal("Y", F(r, "workflow_ind"));
+			}, "insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no) values ('ADMSV', 'ADMRQ', null, 1, 0)");
+		}
+
+		[Fact]
+		public void Override_indicator_is_read_from_the_function()
+		{
+			WithRows(() =>
+			{
+				var r = Call("ws_chk_override_ind", SRF + "<func>ADMFN</func>");
+				Assert.Equal("0", F(r, "ws_status"));
+				Assert.Equal("Y", F(r, "override_ind"));
+			}, "insert into sr_request_fncts (service_code, request_code, function_code, oride_ind) values ('ADMSV', 'ADMRQ', 'ADMFN', 'Y')");
+		}
+
+		const string ActionRequired = "insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, priority_code, active_ind, if_over_days) values ('ADMSV', 'ADMRQ', 'ADMFN', 'ADMAS', 'Adm Assign', 'P1', 'Y', 3)";
+		const string ActionCompleted = "insert into sr_actn_comp_code (service_code, request_code, function_code, assign_code, action_code, action_name, status_code, active_ind) values ('ADMSV', 'ADMRQ', 'ADMFN', 'ADMAS', 'ADMAC', 'Adm Done', 'S1', 'Y')";
+
+		[Fact]
+		public void Actions_required_of_a_request_type()
+		{
+			WithRows(() =>
+			{
+				var row = Row(Call("ws_get_action_required", SRF + "<func></func>"), "assign_code", "ADMAS");
+				Assert.Equal("Adm Assign", F(row, "assign_name"));
+				Assert.Equal("ADMFN", F(row, "function_code"));
+				Assert.Equal("3", F(row, "if_over_days"));
+			}, ActionRequired);
+		}
+
+		[Fact]
+		public void All_actions_required()
+		{
+			WithRows(() =>
+			{
+				var row = Row(Call("ws_get_action_required_all"), "assign_code", "ADMAS");
+				Assert.Equal("ADMSV", F(row, "service_code"));
+				Assert.Equal("Adm Assign", F(row, "assign_name"));
+			}, ActionRequired);
+		}
+
+		[Fact]
+		public void Actions_completed_of_a_request_type()
+		{
+			WithRows(() =>
+			{
+				var row = Row(Call("ws_get_action_completed", SRF + "<func></func>"), "action_code", "ADMAC");
+				Assert.Equal("Adm Done", F(row, "action_name"));
+				Assert.Equal("S1", F(row, "status_code"));
+			}, ActionCompleted);
+		}
+
+		[Fact]
+		public void All_actions_completed()
+		{
+			WithRows(() =>
+			{
+				var row = Row(Call("ws_get_action_completed_all"), "action_code", "ADMAC");
+				Assert.Equal("ADMSV", F(row, "service_code"));
+				Assert.Equal("Adm Done", F(row, "action_name"));
+			}, ActionCompleted);
+		}
+
+		[Fact]
+		public void Request_profile_lists_the_workflow_steps()
+		{
+			WithRows(() =>
+			{
+				var row = Row(Call("ws_get_request_profile"), "assign_code", "ADMAS");
+				Assert.Equal("ADMSV", F(row, "service_code"));
+				Assert.Equal("2", F(row, "position_no"));
+				Assert.Equal("ADMT", F(row, "responsible_code"));
+				Assert.Equal("4", F(row, "response_days"));
+			}, "insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code, responsible_code, response_days, after_pos_no) values ('ADMSV', 'ADMRQ', 'ADMFN', 2, 'ADMAS', 'ADMT', 4, 1)");
+		}
+
+		const string FacilityType = "insert into sr_common_codes (code_type, code_code, code_desc) values ('37', 'ADMF1', 'Adm Hall')";
+		const string Facility = "insert into sr_new_facility (facility_id, address_id, facility_name, facility_desc, facility_type, active_ind, responsible_code) values (910010, 910011, 'Adm Town Hall', 'Big hall', 'ADMF1', 'Y', 'ADMT')";
+
+		[Fact]
+		public void Facility_list_gives_active_facilities_with_their_type()
+		{
+			WithRows(() =>
+			{
+				var row = Row(Call("ws_get_facility_list"), "facility_id", "910010");
+				Assert.Equal("910011", F(row, "address_id"));
+				Assert.Equal("Adm Town Hall", F(row, "facility_name"));
+				Assert.Equal("Adm Hall", F(row, "facility_type"));
+			}, FacilityType, Facility);
+		}
+
+		[Fact]
+		public void Partial_facility_finds_by_name_and_type_with_the_officer_name()
+		{
+			WithRows(() =>
+			{
+				var row = Row(Call("ws_get_partial_facility", "<facility>town h</facility><facility_type>Adm Hall</facility_type>"), "facility_id", "910010");
+				Assert.Equal("Adm Town Hall", F(row, "facility_name"));
+				Assert.Equal("Big hall", F(row, "facility_description"));
+				Assert.Equal("ADMT", F(row, "officer_code"));
+				Assert.Equal("Tester Tess", F(row, "officer_name"));
+			}, FacilityType, Facility);
+		}
+
+		static readonly string[] Streets =
+		{
+			"insert into sr_unique_street (street_code, street_name) values ('ADMSR', 'Admiral')",
+			"insert into sr_street_type (type_code, type_name) values ('ADMST', 'Adm Parade')",
+			"insert into sr_locality (locality_code, locality_name, postcode) values ('ADML1', 'Admville', '3999')",
+			"insert into sr_street_detail (street_id, street_code, type_code, locality_code, range_odd_low, range_odd_high, range_even_low, range_even_high) values (910003, 'ADMSR', 'ADMST', 'ADML1', 1, 21, 2, 20)",
+		};
+
+		[Fact]
+		public void Partial_street_finds_streets_by_their_start()
+		{
+			WithRows(() => Assert.Equal("Admiral", F(Row(Call("ws_get_partial_street", "<partial_street>Admir</partial_street>"), "street_code", "ADMSR"), "street_name")), Streets);
+		}
+
+		[Fact]
+		public void Partial_locality_finds_the_localities_of_a_street_and_house()
+		{
+			WithRows(() =>
+			{
+				var r = Call("ws_get_partial_locality", "<house>7</house><street>Admiral</street><street_type>Adm Parade</street_type><partial_locality>Admv</partial_locality>");
+				Assert.Equal("0", F(r, "ws_status"));
+				var row = Row(r, "locality_code", "ADML1");
+				Assert.Equal("Admville", F(row, "locality_name"));
+				Assert.Equal("3999", F(row, "postcode"));
+				Assert.Null(Row(Call("ws_get_partial_locality", "<house>23</house><street>Admiral</street><street_type>Adm Parade</street_type><partial_locality>Admv</partial_locality>"), "locality_code", "ADML1"));
+			}, Streets);
+		}
+
+		[Fact]
+		public void Partial_street_type_finds_the_types_of_a_street()
+		{
+			WithRows(() => Assert.Equal("Adm Parade", F(Row(Call("ws_get_partial_street_type", "<street>Admiral</street><partial_type>Adm P</partial_type>"), "street_type_code", "ADMST"), "street_type_name")), Streets);
+		}
+
+		[Fact]
+		public void Help_notes_join_the_help_text_parts_in_base64()
+		{
+			WithRows(() =>
+			{
+				var r = Call("ws_get_help_notes", SRF + "<func>ADMFN</func>");
+				Assert.Equal("0", F(r, "ws_status"));
+				Assert.Equal("Hello world", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(F(r, "help_text"))));
+				Assert.Equal("adm.pdf", F(r, "help_url"));
+			}, "insert into sr_help_texts (service_code, request_code, function_code, part_no, part_text, doc_name) values ('ADMSV', 'ADMRQ', 'ADMFN', 1, 'Hello ', 'adm.pdf'), ('ADMSV', 'ADMRQ', 'ADMFN', 2, 'world', 'adm.pdf')");
+		}
+
+		[Fact]
+		public void Set_initial_screen_writes_the_start_window()
+		{
+			WithRows(() =>
+			{
+				var r = Call("ws_set_initial_screen", "<initial_screen>New Request</initial_screen>");
+				Assert.Equal("0", F(r, "ws_status"));
+				Assert.Equal("", F(r, "ws_message"));
+				Assert.Equal("W", Db.Scalar("select start_window from sr_user_options where user_id = 'adm_t'"));
+				Assert.Equal("New Request", Db.Scalar("select new_data from pb_audit where user_id = 'adm_t' and change_field = 'START SCREEN'"));
+			}, "insert into sr_user_options (user_id, start_window) values ('adm_t', 'A')");
+		}
+
+		[Fact]
+		public void Set_availability_writes_status_dates_and_alternate_officer()
+		{
+			WithRows(() =>
+			{
+				var r = Call("ws_set_availability", "<available_ind>N</available_ind><avail_from>2026-01-05T08:00:00</avail_from><avail_to>2026-01-09T17:00:00</avail_to><alternate_officer>ADMT2</alternate_officer>");
+				Assert.Equal("0", F(r, "ws_status"));
+				Assert.Equal("N", Db.Scalar("select status_ind from sr_responsible where responsible_code = 'ADMT'"));
+				Assert.Equal(new DateTime(2026, 1, 5, 8, 0, 0), Db.Scalar("select unavail_from from sr_responsible where responsible_code = 'ADMT'"));
+				Assert.Equal(new DateTime(2026, 1, 9, 17, 0, 0), Db.Scalar("select unavail_to from sr_responsible where responsible_code = 'ADMT'"));
+				Assert.Equal("ADMT2", Db.Scalar("select other_officer from sr_responsible where responsible_code = 'ADMT'"));
+			}, "update sr_responsible set status_ind = 'Y' where responsible_code = 'ADMT'");
+		}
+
+		[Fact]
+		public void Set_default_centre_writes_the_centre_option()
+		{
+			WithRows(() =>
+			{
+				Assert.Equal("0", F(Call("ws_set_default_centre", "<centre_code>ADMC1</centre_code>"), "ws_status"));
+				Assert.Equal("ADMC1", Db.Scalar("select centre_code from sr_user_options where user_id = 'adm_t'"));
+			}, "insert into sr_user_options (user_id, centre_code) values ('adm_t', 'ADMC0')");
+		}
+
+		[Fact]
+		public void Set_default_how_received_writes_the_received_option()
+		{
+			WithRows(() =>
+			{
+				Assert.Equal("0", F(Call("ws_set_default_how_received", "<how_received_code>ADMH1</how_received_code>"), "ws_status"));
+				Assert.Equal("ADMH1", Db.Scalar("select received_code from sr_user_options where user_id = 'adm_t'"));
+			}, "insert into sr_user_options (user_id, received_code) values ('adm_t', 'ADMH0')");
+		}
+
+		[Fact]
+		public void Set_default_filter_writes_the_action_windows_initial_filter()
+		{
+			WithRows(() =>
+			{
+				Assert.Equal("0", F(Call("ws_set_default_filter", "<filter_type>A</filter_type><filter_no>910002</filter_no>"), "ws_status"));
+				Assert.Equal(910002, Convert.ToInt32(Db.Scalar("select init_filter_no from sr_user_display where user_id = 'adm_t' and window_type = 'A'")));
+			}, "insert into sr_filters (filter_no, filter_type, filter_name) values (910002, 'ACTION', 'Adm filter')",
+			   "insert into sr_user_display (user_id, window_type, init_filter_no) values ('adm_t', 'A', 0)");
+		}
+
+		[Fact]
+		public void Set_officer_status_deactivates_the_login()
+		{
+			WithRows(() =>
+			{
+				Assert.Equal("0", F(Call("ws_set_officer_status", "<active_flag></active_flag>"), "ws_status"));
+				Assert.Equal("I", Db.Scalar("select active_flag from pb_user where login_id = 'adm_t'"));
+			});
+		}
+
 		[Fact]
 		public void Probe()
 		{

@@ -152,6 +152,10 @@ namespace Traveller.Tests
 			var old = Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = 'ASSETTYPE'");
 			Db.Sql("delete from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = 'ASSETTYPE'");
 			Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 'ASSETTYPE', ?)", assetType);
+			// f_rs_connect_assetdb finds visiondb.ini by the registry's AppPath less its last nine characters: c:\.
+			var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Elrilin");
+			var oldPath = key.GetValue("AppPath");
+			key.SetValue("AppPath", @"c:\elril.exe");
 			try
 			{
 				PBSessionBase.CurrentBase = new Sybase.PowerBuilder.Web.PBSession();
@@ -162,6 +166,8 @@ namespace Traveller.Tests
 			{
 				Db.Sql("delete from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = 'ASSETTYPE'");
 				if (existed) Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 'ASSETTYPE', ?)", old);
+				if (oldPath == null) key.DeleteValue("AppPath", false); else key.SetValue("AppPath", oldPath);
+				key.Dispose();
 			}
 		}
 
@@ -176,6 +182,21 @@ namespace Traveller.Tests
 				Assert.Equal("Ext Roads|RD-EXT|Ext Pothole|PH-EXT", AssetScalar("select concat_ws('|', service_name, service_other_code, request_name, request_other_code) from create_wo where request_id = '950010' and action_id = '950011'"));
 				Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from sr_wor_batch where request_id = 950010 and action_id = 950011")));
 				Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from sr_wor_t1_batch where rel_no in (select rel_no from sr_wor_batch where request_id = 950010)")));
+			}
+			finally { RemoveWorkRequest(); }
+		}
+	
+		[Fact]
+		public void A_work_order_for_Conquest_stores_the_reference_number_from_the_procedure()
+		{
+			Db.AddUser("ext_wo", "pw4", "EXTWO");
+			AddWorkRequest();
+			try
+			{
+				Assert.Equal(0, CreateWorkorder("Conquest"));
+				var reference = AssetScalar("select referenceid from conquest_request where docref = '950010'");
+				Assert.NotNull(reference);
+				Assert.Equal(Convert.ToInt64(reference), Convert.ToInt64(Db.Scalar("select wko_id from sr_wor_batch where request_id = 950010 and action_id = 950011")));
 			}
 			finally { RemoveWorkRequest(); }
 		}

@@ -309,5 +309,39 @@ namespace Traveller.Tests
 			}
 			finally { Clear("request_id", "sr_requests"); }
 		}
+			[Fact]
+		public void Request_details_give_names_of_the_codes_and_the_texts_as_base64()
+		{
+			Action clean = () =>
+			{
+				Clear("request_id", "sr_requests", "sr_req_det_texts"); Clear("key_code", "sr_comments");
+				Db.Sql("delete from sr_service_types where service_code = 'RQAS'");
+				Db.Sql("delete from sr_request_types where service_code = 'RQAS'");
+			};
+			clean();
+			var q = Login("rqa_dt", "request_id", "920021");
+			Db.Sql("insert into sr_service_types (service_code, service_name) values ('RQAS', 'Roads')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name) values ('RQAS', 'RQAR', 'Pothole')");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, received_by, finalised_ind, request_time) values (920021, 'RQAS', 'RQAR', '', 'RQA_DT', 'RQA_DT', 'N', '2021-08-01 09:15')");
+			Db.Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (920021, 1, 'Deep hole')");
+			Db.Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (920021, 'R', '2021-08-02', '2021-08-02 14:30', 'RQA_DT', 'Seen')");
+			try
+			{
+				try {
+				Sybase.PowerBuilder.PBSessionBase.CurrentBase = new Sybase.PowerBuilder.Web.PBSession();
+				var t = (c__ws_elrilin_request)Sybase.PowerBuilder.PBSessionBase.CurrentBase.CreateInstance(typeof(c__ws_elrilin_request));
+				t.ws_get_request_details(new Sybase.PowerBuilder.PBString("rqa_dt"), new Sybase.PowerBuilder.PBString("pw"), new Sybase.PowerBuilder.PBLong(920021));
+				} catch (Exception e) { Assert.True(false, e.ToString()); }
+				var r = Get("ws_get_request_details", q);
+				Assert.Equal("920021", F(r, "request_id"));
+				Assert.Equal("Roads", F(r, "service_name"));
+				Assert.Equal("Pothole", F(r, "request_name"));
+				Assert.Equal("Tess Tester", F(r, "officer_responsible_name"));
+				Assert.Equal("N", F(r, "with_action"));
+				Assert.Equal("Deep hole", Decode(F(r, "request_description")));
+				Assert.Equal("02-Aug-21 @ 02:30 PM by Tess Tester\r\nSeen\r\n", Decode(F(r, "request_comments")));
+			}
+			finally { clean(); }
+		}
 	}
 }

@@ -428,5 +428,68 @@ namespace Traveller.Tests
 			}
 			finally { CleanCodes(); }
 		}
+			[Fact]
+		public void Add_req_comment_stores_a_general_comment_on_the_request()
+		{
+			Clean(930060);
+			Db.Sql("delete from sr_comments where key_code = 930060 and key_class = 'R'");
+			try
+			{
+				var r = Get("ws_add_req_comment", "request_id", "930060", "comment_text", "called back", "email_resp_officer", "N", "email_current_act_officers", "N");
+				Assert.Equal("Success - Request comment successfully added to Request 930060", Text(r));
+				Assert.Equal("General/" + Code + "/called back", Db.Scalar("select key_type || '/' || responsible_code || '/' || comment_txt from sr_comments where key_code = 930060 and key_class = 'R'"));
+			}
+			finally { Clean(930060); Db.Sql("delete from sr_comments where key_code = 930060 and key_class = 'R'"); }
+		}
+
+		[Fact]
+		public void Delete_request_removes_the_request_its_actions_and_links_and_audits_it()
+		{
+			Clean(930061);
+			CleanCodes();
+			Db.Sql("delete from sr_comments where key_code in (930061, 930561)");
+			Db.Sql("delete from pb_audit where record_key = '930061' and entity = 'SITE'");
+			try
+			{
+				Db.Sql("insert into sr_service_types (service_code, service_name) values ('RQBS', 'Rqb Roads')");
+				Db.Sql("insert into sr_request_types (service_code, request_code, request_name) values ('RQBS', 'RQBR', 'Pothole')");
+				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code) values (930061, 'RQBS', 'RQBR', '', ?)", Code);
+				Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind) values (930561, 930061, ?, 'N')", Code);
+				Db.Sql("insert into sr_comments (key_id, key_code, key_class, comment_txt) values (930061, 930561, 'A', 'on action'), (930062, 930061, 'R', 'on request')");
+				Db.Sql("insert into sr_req_names (request_id, name_id, name_type) values (930061, 930561, 'C')");
+				Db.Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (930061, 1, 'text')");
+				var r = Get("ws_delete_request", "request_id", "930061", "comment_text", "duplicate", "email_act_officers", "N", "email_resp_officer", "N");
+				Assert.Equal("", Text(r));
+				foreach (var t in new[] { "sr_requests", "sr_assigned_to", "sr_req_names", "sr_req_det_texts" })
+					Assert.Equal(0L, Count("select count(*) from " + t + " where request_id = 930061"));
+				Assert.Equal(0L, Count("select count(*) from sr_comments where key_code in (930061, 930561)"));
+				Assert.Equal("Rqb Roads Pothole  for Tester Tess Reason: duplicate", Db.Scalar("select old_data from pb_audit where user_id = ? and record_key = '930061' and entity = 'SITE' and operation = 'D'", Code));
+			}
+			finally { Clean(930061); CleanCodes(); Db.Sql("delete from sr_comments where key_code in (930061, 930561)"); Db.Sql("delete from pb_audit where record_key = '930061' and entity = 'SITE'"); }
+		}
+			[Fact]
+		public void Send_manual_notification_queues_the_email_for_the_notify_engine()
+		{
+			Clean(930070);
+			Action cleanQueue = () =>
+			{
+				Db.Sql("delete from sr_timer_tasks where process_type = '8' and request_id in (select notify_id from sr_notify_engine where request_id = 930070)");
+				Db.Sql("delete from sr_notify_engine where request_id = 930070");
+			};
+			cleanQueue();
+			try
+			{
+				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, notify_cust_ind) values (930070, 'RQBS', 'RQBR', '', 'Y')");
+				var r = Soap("ws_send_manual_notification", "<notify_input><request_id>930070</request_id><action_id>0</action_id><email_subject>Your request</email_subject>" +
+					"<email_body>It is done</email_body><email_from>crm@example.test</email_from><email_from_type>SYSTEM</email_from_type>" +
+					"<email_to><string>cust@example.test</string></email_to><email_name_type><string>O</string></email_name_type><email_name_code><string>RQBC</string></email_name_code>" +
+					"<email_name><string>Cust</string></email_name><sms_message></sms_message><email_attach></email_attach><link_to></link_to></notify_input>");
+				Assert.Equal("Notification Sent EMAIL notification sent to the customer", Text(r));
+				Assert.Equal("cust@example.test/crm@example.test/Your request/It is done/O/RQBC/" + Code,
+					Db.Scalar("select email_to || '/' || email_from || '/' || email_subject || '/' || email_body_txt || '/' || officer_type || '/' || officer_code || '/' || event_officer from sr_notify_engine where request_id = 930070"));
+				Assert.Equal(1L, Count("select count(*) from sr_timer_tasks where process_type = '8' and course_code = 'TRAVELLER' and request_id in (select notify_id from sr_notify_engine where request_id = 930070)"));
+			}
+			finally { cleanQueue(); Clean(930070); }
+		}
 	}
 }

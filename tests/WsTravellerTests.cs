@@ -401,5 +401,145 @@ namespace Traveller.Tests
 				Sql("delete from sr_serv_offs where officer_code = 'TRVT'");
 			}
 		}
+
+		/// <summary>The test login in its own security group, with every right of sys_code/function_code set.</summary>
+		static void AddUserWithRights(string group, params string[] sysFunctions)
+		{
+			AddUser("trv_t", "pwt", "TRVT", group);
+			Sql("delete from sr_sys_funct_data where security_group = ?", group);
+			foreach (var sf in sysFunctions)
+			{
+				var p = sf.Split('/');
+				Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, order_no, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind, other4_ind, other5_ind, gen_code) values (?, ?, ?, 1, 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', '')", group, p[0], p[1]);
+			}
+		}
+
+		static void ClearAddresses()
+		{
+			Sql("delete from sr_new_address where address_id between 960000 and 969999");
+			Sql("delete from sr_name_addrs where name_id between 960000 and 969999");
+			Sql("delete from sr_locality where locality_code = 'TRVL'");
+		}
+
+		[Fact]
+		public void Address_by_its_parts_takes_the_highest_id_with_a_property_number()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearAddresses();
+			Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name, property_no, postcode) values " +
+				"(960151, '12', 'Trvl', 'ST', 'Trvtown', 'P1', null), (960152, '12', 'TRVL', 'st', 'Trvtown', null, null), (960150, '12', 'Trvl', 'ST', 'Trvtown', 'P0', null)");
+			Sql("insert into sr_locality (locality_code, locality_name, postcode) values ('TRVL', 'Trvtown', '3998')");
+			try
+			{
+				var r = Call("ws_get_address", "address_id", "0", "house_no", "12", "street_name", "trvl", "street_type", "ST", "locality_name", "TRVTOWN", "search_property", "false");
+				Assert.Equal("960151", Field(r, "address_id"));
+				Assert.Equal("P1", Field(r, "property_no"));
+				Assert.Equal("3998", Field(r, "postcode"));
+				Assert.Equal("trvl", Field(r, "street_name"));
+			}
+			finally { ClearAddresses(); }
+		}
+
+		[Fact]
+		public void Address_details_read_the_address_for_a_user_allowed_to_view_it()
+		{
+			AddUserWithRights("TRVGA", "TRAVELLER/VIEW");
+			ClearAddresses();
+			Sql("insert into sr_new_address (address_id, house_number, house_no_suffix, street_name, type_name, locality_name, postcode, melway_ref, address_ctr) values (960171, '7', 'A', 'Trvl', 'RD', 'Trvtown', '3997', 'M12', 44)");
+			try
+			{
+				var r = Call("ws_get_address_details", "address_id", "960171");
+				Assert.Equal("960171", Field(r, "address_id"));
+				Assert.Equal("7", Field(r, "house_number"));
+				Assert.Equal("A", Field(r, "house_suffix"));
+				Assert.Equal("RD", Field(r, "street_type"));
+				Assert.Equal("3997", Field(r, "postcode"));
+				Assert.Equal("44", Field(r, "address_ctr"));
+				Assert.Equal("N", Field(r, "confidential"));
+
+				var none = Call("ws_get_address_details", "address_id", "960179");
+				Assert.Equal("-1", Field(none, "ws_status"));
+				Assert.Equal("Address not found", Field(none, "ws_message"));
+			}
+			finally
+			{
+				ClearAddresses();
+				Sql("delete from sr_sys_funct_data where security_group = 'TRVGA'");
+			}
+		}
+
+		[Fact]
+		public void Address_lookup_lists_the_names_addresses_linked_ones_first()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearAddresses();
+			Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name, address_ctr) values (960181, '1', 'Own', 'ST', 'Trvtown', 0), (960182, '2', 'Prop', 'ST', 'Trvtown', 55)");
+			Sql("insert into sr_name_addrs (name_id, address_id) values (960181, 960181), (960181, 960182)");
+			try
+			{
+				var r = Call("ws_address_lookup", "name_origin", "M", "name_id", "960181", "name_ctr", "0");
+				var list = Items(r, "address_lookup_det");
+				Assert.Equal(new[] { "960182", "960181" }, list.Select(a => Field(a, "address_id")));
+				Assert.Equal("Linked", Field(list[0], "origin_name"));
+				Assert.Equal("*", Field(list[0], "origin_code"));
+				Assert.Equal("Elrilin", Field(list[1], "origin_name"));
+				Assert.Equal("Own", Field(list[1], "street_name"));
+			}
+			finally { ClearAddresses(); }
+		}
+
+		static void Prop(string sql, params object[] values) => Db.On("propsys", sql, values);
+
+		/// <summary>An address in the main database whose property number is its id in the property system.</summary>
+		static void AddPropertyAddress(int id)
+		{
+			ClearAddresses();
+			Sql("insert into sr_new_address (address_id, property_no, address_ctr, house_number, street_name) values (?, ?, ?, '3', 'Trvl')", id, id.ToString(), id);
+		}
+
+		static void ClearAliases()
+		{
+			Prop("delete from nucalias where alias_ctr between 960000 and 969999");
+			Prop("delete from nucaliascontrol where alias_type like 'TRV%'");
+		}
+
+		[Fact]
+		public void Address_aliases_are_counted_by_type_for_the_property()
+		{
+			AddUserWithRights("TRVGP", "ADDRESS/ADDRSUM5");
+			AddPropertyAddress(960191);
+			ClearAliases();
+			Prop("insert into nucaliascontrol (alias_type, description, related_table) values ('TRVA', 'Old name', 'Pr'), ('TRVB', 'Building', 'Addr'), ('TRVC', 'Other', 'Nm')");
+			Prop("insert into nucalias (alias_ctr, alias_type, table_no, alias) values (960191, 'TRVA', 960191, 'Farm'), (960192, 'TRVA', 960191, 'Mill'), (960193, 'TRVB', 960191, 'Tower'), (960194, 'TRVC', 960191, 'x'), (960195, 'TRVA', 960199, 'y')");
+			try
+			{
+				var r = Call("ws_get_addr_alias", "address_id", "960191");
+				var d = Items(r, "alias_sum_details");
+				Assert.Equal(new[] { "TRVB", "TRVA" }, d.Select(x => Field(x, "type_txt")));
+				Assert.Equal(new[] { "1", "2" }, d.Select(x => Field(x, "type_cnt")));
+				Assert.Equal("Old name", Field(d[1], "type_desc"));
+			}
+			finally { ClearAliases(); ClearAddresses(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGP'"); }
+		}
+
+		[Fact]
+		public void Alias_details_list_the_aliases_of_one_type()
+		{
+			AddUserWithRights("TRVGP", "ADDRESS/ADDRSUM5");
+			AddPropertyAddress(960196);
+			ClearAliases();
+			Prop("insert into nucaliascontrol (alias_type, description, related_table) values ('TRVA', 'Old name', 'Pr'), ('TRVB', 'Building', 'Addr')");
+			Prop("insert into nucalias (alias_ctr, alias_type, table_no, alias) values (960196, 'TRVA', 960196, 'Farm'), (960197, 'TRVB', 960196, 'Tower')");
+			try
+			{
+				var r = Call("ws_get_alias_dets", "address_id", "960196", "type_txt", "TRVA", "type_desc", "Old name", "type_cnt", "1", "type_key", "", "type_code", "1");
+				var d = Assert.Single(Items(r, "alias_det_details"));
+				Assert.Equal("960196", Field(d, "alias_ctr"));
+				Assert.Equal("TRVA", Field(d, "alias_type"));
+				Assert.Equal("Old name", Field(d, "alias_desc"));
+				Assert.Equal("Farm", Field(d, "alias_txt"));
+			}
+			finally { ClearAliases(); ClearAddresses(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGP'"); }
+		}
 	}
 }

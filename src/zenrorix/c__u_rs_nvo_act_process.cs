@@ -76,8 +76,8 @@ IPBValue[] ipbvalue_PB3_1, ipbvalue_PB4_1, ipbvalue_PB5_1;
 DBStatement dbstatement_PB3_1 = new DBStatement(new string[] {@"select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code     from sr_assigned_to    where action_id = ", @" "}, new IPBValue[] {(IPBValue) (act_id)});
 DBStatement sQLStatement_PB3_1_1 = new DBStatement(dbstatement_PB3_1, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 IPBValue[] ipbvalues_PB3_1 = new IPBValue[] {(IPBValue) (act_id)};
-// The date column is read as a Date into sum_date, so the summary key carries only the day.
-PBSQL.Select(intptr_PB2, sQLStatement_PB3_1_1, ipbvalues_PB3_1, ipbvalue_PB1_1, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.Date, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+// assign_date holds only the day, so sum_date (a datetime) and the summary key carry only the day.
+PBSQL.Select(intptr_PB2, sQLStatement_PB3_1_1, ipbvalues_PB3_1, ipbvalue_PB1_1, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 req_id = (PBLong) ipbvalue_PB1_1[0];
 responsible_code = (PBString) ipbvalue_PB1_1[1];
 sum_date = (PBDateTime) ipbvalue_PB1_1[2];
