@@ -314,6 +314,7 @@ namespace Traveller.Tests
 			try
 			{
 				CompletionSetup(940100, 940101, "2020-01-07 17:00");
+				if (Environment.GetEnvironmentVariable("ACT_PROBE") != null) Assert.True(false, ActDebug2Tests.Probe());
 				var r = ActDebugTests.Trace("ws_complete_action", new Sybase.PowerBuilder.PBString("act_u"), new Sybase.PowerBuilder.PBString("pw"), new Sybase.PowerBuilder.PBLong(940101), new Sybase.PowerBuilder.PBLong(940100), new Sybase.PowerBuilder.PBString("ACTDONE"), new Sybase.PowerBuilder.PBString("all done"), new Sybase.PowerBuilder.PBDateTime(new DateTime(2020,1,8,10,0,0)));
 				Assert.True(false, r.ToString() + "\n" + Row(940101) + "\n" + Dump());
 			}

@@ -795,6 +795,24 @@ namespace Traveller.Tests
 		[Fact]
 		public void Probe()
 		{
+			if (Environment.GetEnvironmentVariable("ADM_DBG") != null)
+			{
+				User();
+				Db.Sql(ActionRequired);
+				Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code, responsible_code, response_days, after_pos_no) values ('ADMSV', 'ADMRQ', 'ADMFN', 2, 'ADMAS', 'ADMT', 4, 1)");
+				var sb2 = new System.Text.StringBuilder();
+				foreach (var op in new[] { "ws_get_action_required_all", "ws_get_request_profile" })
+				{
+					Dispatcher.Start();
+					Sybase.PowerBuilder.PBSessionBase.CurrentBase = new Sybase.PowerBuilder.Web.PBSession();
+					var t = Sybase.PowerBuilder.PBSessionBase.CurrentBase.CreateInstance(typeof(c__ws_elrilin_admin));
+					try { typeof(c__ws_elrilin_admin).GetMethod(op).Invoke(t, new object[] { new Sybase.PowerBuilder.PBString(U), new Sybase.PowerBuilder.PBString(P) }); sb2.AppendLine(op + " ok"); }
+					catch (Exception e) { sb2.AppendLine(op + " " + e.InnerException); }
+				}
+				System.IO.File.WriteAllText("/tmp/adm_dbg.txt", sb2.ToString());
+				CleanRows();
+				return;
+			}
 			if (Environment.GetEnvironmentVariable("ADM_PROBE") == null) return;
 			Db.AddUser("adm_probe", "pw", "ADMPRB");
 			var sb = new System.Text.StringBuilder();

@@ -131,7 +131,7 @@ namespace Traveller.Tests
 		}
 
 		/// <summary>Sets an sr_elrilin_ini value (group and name upper case, as the code stores them); gives what puts it back.</summary>
-		static Action SetIni(string group, string name, string value)
+		internal static Action SetIni(string group, string name, string value)
 		{
 			bool existed = Convert.ToInt64(Db.Scalar("select count(*) from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name)) > 0;
 			var old = Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name);

@@ -2,9 +2,11 @@
 // the document systems. Rows in the range 950000-959999, codes EXT.., users ext..; each test deletes its own rows
 // first and in finally.
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data.Odbc;
 using System.Linq;
+using Stubs.InfoXpert;
 using Sybase.PowerBuilder;
 using Xunit;
 
@@ -199,6 +201,93 @@ namespace Traveller.Tests
 				Assert.Equal(Convert.ToInt64(reference), Convert.ToInt64(Db.Scalar("select wko_id from sr_wor_batch where request_id = 950010 and action_id = 950011")));
 			}
 			finally { RemoveWorkRequest(); }
+		}
+	
+		// ---- document systems ------------------------------------------------------------------------------------
+
+		/// <summary>Runs body with DocMgmt pointing at an InfoXpert stand-in (user extix / ixpw) holding document 950101; settings restored after.</summary>
+		static void WithInfoXpert(Action<InfoXpertServer> body, string password = "ixpw")
+		{
+			using (var ix = new InfoXpertServer("extix", "ixpw"))
+			{
+				ix.Add("950101", "Ext fence photo.jpg", "Fence at the north gate", "fence gate");
+				var saved = new List<Action>
+				{
+					ComTests.SetIni("DOCMGMT", "SYSTEM", "InfoXpert"),
+					ComTests.SetIni("DOCMGMT", "USERID", "extix"),
+					ComTests.SetIni("DOCMGMT", "PASSWORD", password),
+					ComTests.SetIni("DOCMGMT", "INFOXPERTWSURL", ix.Url),
+					ComTests.SetIni("DOCMGMT", "INFOXPERTAPPURL", "http://ix.example/"),
+					ComTests.SetIni("DOCMGMT", "INFOXPERTVIEWPATH", "docs/"),
+				};
+				try { body(ix); }
+				finally { saved.Reverse(); saved.ForEach(restore => restore()); }
+			}
+		}
+
+		static NameValueCollection Login(string user, string password, params string[] more)
+		{
+			var q = new NameValueCollection { { "user_id", user }, { "password", password } };
+			for (int i = 0; i < more.Length; i += 2) q.Add(more[i], more[i + 1]);
+			return q;
+		}
+
+		[Fact]
+		public void Edms_available_with_InfoXpert_logs_in_to_it()
+		{
+			Db.AddUser("ext_ix", "pw5", "EXTIX");
+			WithInfoXpert(ix =>
+			{
+				var r = Db.Get("ws_traveller", "ws_edms_available", Login("ext_ix", "pw5"));
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("Infoxpert available", Db.Field(r, "ws_message"));
+				Assert.Equal("InfoXpert", Db.Field(r, "ws_edms_system"));
+				Assert.Contains(ix.Calls, c => c.StartsWith("AuthenticateUser UID=extix&PWD=ixpw"));
+			});
+		}
+
+		[Fact]
+		public void Edms_search_with_InfoXpert_answers_the_matching_documents()
+		{
+			Db.AddUser("ext_ix", "pw5", "EXTIX");
+			WithInfoXpert(ix =>
+			{
+				ix.Add("950102", "Ext invoice.pdf", "Invoice");
+				var r = Db.Get("ws_traveller", "ws_edms_search", Login("ext_ix", "pw5", "search_param", "fence", "search_type", "docname"));
+				var doc = r.Descendants(Db.Tns + "document_id").Select(e => e.Parent).Single();
+				Assert.Equal("950101", Db.Field(doc, "document_id"));
+				Assert.Equal("Fence at the north gate", Db.Field(doc, "document_desc"));
+				Assert.Equal("http://ix.example/docs/~D950101", Db.Field(doc, "document_url"));
+			});
+		}
+
+		[Fact]
+		public void Edms_link_document_with_InfoXpert_adds_the_request_to_the_documents_property_set()
+		{
+			Db.AddUser("ext_ix", "pw5", "EXTIX");
+			WithInfoXpert(ix =>
+			{
+				var r = Db.Get("ws_traveller", "ws_edms_link_document", Login("ext_ix", "pw5", "request_id", "950020", "doc_id", "950101"));
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("Document linked to request", Db.Field(r, "ws_message"));
+				var row = ix.Find("950101").Rows.Single();
+				Assert.Equal("XI_INTEGRATION", row.Set);
+				Assert.Equal("950020", row.Fields["CRM_ID"]);
+			});
+		}
+
+		[Fact]
+		public void Edms_links_with_InfoXpert_answer_the_documents_linked_to_the_request()
+		{
+			Db.AddUser("ext_ix", "pw5", "EXTIX");
+			WithInfoXpert(ix =>
+			{
+				ix.Add("950103", "Ext letter.doc", "Letter to resident").Rows.Add(("XI_INTEGRATION", 1, new Dictionary<string, string> { { "CRM_ID", "950021" } }));
+				var r = Db.Get("ws_traveller", "ws_get_edms_links", Login("ext_ix", "pw5", "request_id", "950021"));
+				var doc = r.Descendants(Db.Tns + "document_id").Select(e => e.Parent).Single();
+				Assert.Equal("950103", Db.Field(doc, "document_id"));
+				Assert.Equal("Letter to resident", Db.Field(doc, "document_desc"));
+			});
 		}
 	}
 }

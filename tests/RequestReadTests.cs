@@ -327,11 +327,6 @@ namespace Traveller.Tests
 			Db.Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (920021, 'R', '2021-08-02', '2021-08-02 14:30', 'RQA_DT', 'Seen')");
 			try
 			{
-				try {
-				Sybase.PowerBuilder.PBSessionBase.CurrentBase = new Sybase.PowerBuilder.Web.PBSession();
-				var t = (c__ws_elrilin_request)Sybase.PowerBuilder.PBSessionBase.CurrentBase.CreateInstance(typeof(c__ws_elrilin_request));
-				t.ws_get_request_details(new Sybase.PowerBuilder.PBString("rqa_dt"), new Sybase.PowerBuilder.PBString("pw"), new Sybase.PowerBuilder.PBLong(920021));
-				} catch (Exception e) { Assert.True(false, e.ToString()); }
 				var r = Get("ws_get_request_details", q);
 				Assert.Equal("920021", F(r, "request_id"));
 				Assert.Equal("Roads", F(r, "service_name"));
@@ -342,6 +337,132 @@ namespace Traveller.Tests
 				Assert.Equal("02-Aug-21 @ 02:30 PM by Tess Tester\r\nSeen\r\n", Decode(F(r, "request_comments")));
 			}
 			finally { clean(); }
+		}
+			[Fact]
+		public void Request_details_for_the_storyboard_add_the_officers_division()
+		{
+			Action clean = () => { Clear("request_id", "sr_requests", "sr_req_det_texts"); Db.Sql("delete from sr_div_codes where div_code = 'RQAD'"); };
+			clean();
+			var q = Login("rqa_ds", "request_id", "920022", "role", "", "sb_type", "");
+			Db.Sql("insert into sr_div_codes (div_code, div_name) values ('RQAD', 'Works')");
+			Db.Sql("update sr_responsible set div_code = 'RQAD' where responsible_code = 'RQA_DS'");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, received_by, refer_no) values (920022, 'RQAS', 'RQAR', '', 'RQA_DS', 'RQA_DS', 'RQAREF2')");
+			Db.Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (920022, 1, 'Broken sign')");
+			try
+			{
+				var r = Get("ws_get_request_details_sb", q);
+				Assert.Equal("RQAREF2", F(r, "refer_no"));
+				Assert.Equal("Tess Tester", F(r, "officer_responsible_name"));
+				Assert.Equal("Works", F(r, "resp_officer_div"));
+				Assert.Equal("Works", F(r, "input_officer_div"));
+				Assert.Equal("Broken sign", Decode(F(r, "request_description")));
+			}
+			finally { clean(); }
+		}
+			/// <summary>An intray request of the user's: service RQAS named Roads, a ufields row and a first text part.</summary>
+		static void AddIntrayRequest(int id, string officer, string finalised)
+		{
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, finalised_ind, refer_no) values (?, 'RQAS', 'RQAR', '', ?, ?, 'RQAREF')", id, officer, finalised);
+			Db.Sql("insert into sr_req_ufields (request_id) values (?)", id);
+			Db.Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (?, 1, 'first part'), (?, 2, 'second part')", id, id);
+		}
+
+		static void ClearIntray()
+		{
+			Clear("request_id", "sr_requests", "sr_req_ufields", "sr_req_det_texts");
+			Clear("filter_no", "sr_filters");
+			Db.Sql("delete from sr_service_types where service_code = 'RQAS'");
+		}
+
+		[Fact]
+		public void Request_intray_with_a_stored_filter_on_request_id_finds_that_request()
+		{
+			ClearIntray();
+			var q = Login("rqa_it", "data_group", "", "filter_no", "920024");
+			Db.Sql("insert into sr_service_types (service_code, service_name) values ('RQAS', 'Roads')");
+			AddIntrayRequest(920025, "RQA_IT", "N");
+			AddIntrayRequest(920026, "RQA_IT", "N");
+			// 26 slots separated by '|': slot 15 is the request id, slot 24 the date group (N: no dates).
+			var slots = Enumerable.Repeat("", 26).ToArray();
+			slots[14] = "920025"; slots[23] = "N";
+			Db.Sql("insert into sr_filters (filter_no, filter_data, filter_share) values (920024, ?, 'P')", string.Join("|", slots) + "|");
+			try
+			{
+				var rows = Get("ws_get_request_intray", q).Descendants(Tns + "action_intray_details").ToList();
+				var row = Assert.Single(rows);
+				Assert.Equal("920025", F(row, "request_id"));
+				Assert.Equal("Roads", F(row, "service_name"));
+				Assert.Equal("first part", F(row, "request_description"));
+				Assert.Equal("Tester", F(row, "officer_surname"));
+			}
+			finally { ClearIntray(); }
+		}
+
+		[Fact]
+		public void Request_intray_v5_my_unfinished_lists_the_users_open_requests_newest_first()
+		{
+			ClearIntray();
+			var q = Login("rqa_i5", "data_group", "", "filter_no", "0", "filter_name", "My Unfinished");
+			AddIntrayRequest(920027, "RQA_I5", "N");
+			AddIntrayRequest(920028, "RQA_I5", "N");
+			AddIntrayRequest(920029, "RQA_I5", "Y");
+			try
+			{
+				var rows = Get("ws_get_request_intray_v5", q).Descendants(Tns + "action_intray_details").ToList();
+				Assert.Equal(new[] { "920028", "920027" }, rows.Select(x => F(x, "request_id")));
+				Assert.Equal("first part", F(rows[0], "request_description"));
+			}
+			finally { ClearIntray(); }
+		}
+			/// <summary>Address 920030 (12 High St, Town) on open request 920031 and finalised request 920032; the history
+		/// setting HistoryAddrType 'X' (neither location nor customer only), which only these operations read.</summary>
+		static void AddAddressHistory()
+		{
+			ClearAddressHistory();
+			Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values ('Application', 'HistoryAddrType', 'X')");
+			Db.Sql("insert into sr_new_address (address_id, house_number, house_no_suffix, street_name, type_name, locality_name, postcode) values (920030, '12', 'A', 'RQA High', 'St', 'RQA Town', '3999')");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, request_date) values (920031, 'RQAS', 'RQAR', '', 'N', '2021-09-01'), (920032, 'RQAS', 'RQAR', '', 'Y', '2021-09-02')");
+			Db.Sql("insert into sr_req_addrs (request_id, address_id, address_type) values (920031, 920030, 'L'), (920032, 920030, 'L')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name) values ('RQAS', 'RQAR', 'Pothole')");
+		}
+
+		static void ClearAddressHistory()
+		{
+			Db.Sql("delete from sr_elrilin_ini where ini_name = 'HistoryAddrType'");
+			Clear("address_id", "sr_new_address");
+			Clear("request_id", "sr_requests", "sr_req_addrs");
+			Db.Sql("delete from sr_request_types where service_code = 'RQAS'");
+		}
+
+		[Fact]
+		public void Address_history_lists_the_open_requests_at_the_address()
+		{
+			var q = Login("rqa_ah", "house_no", "12", "house_suffix", "", "street_name", "RQA High", "street_type", "St", "locality", "RQA Town");
+			AddAddressHistory();
+			try
+			{
+				var r = Get("ws_get_address_history", q);
+				var row = Assert.Single(r.Descendants(Tns + "address_history_details"));
+				Assert.Equal("920031", F(row, "request_id"));
+				Assert.Equal("Pothole", F(row, "request_name"));
+				Assert.Equal("RQA High", F(row, "street_name"));
+				Assert.Equal("3999", F(row, "postcode"));
+			}
+			finally { ClearAddressHistory(); }
+		}
+
+		[Fact]
+		public void Address_history_count_counts_the_open_requests_at_the_address()
+		{
+			var q = Login("rqa_hc", "service_code", "RQAS", "request_code", "RQAR", "function_code", "", "house_no", "12", "house_suffix", "A", "street_name", "rqa high", "street_type", "ST", "locality", "RQA Town");
+			AddAddressHistory();
+			try
+			{
+				var r = Get("ws_get_address_history_count", q);
+				Assert.Equal("1", F(r, "total_count"));
+				Assert.Equal("1", F(r, "auto_show_count"));
+			}
+			finally { ClearAddressHistory(); }
 		}
 	}
 }

@@ -491,5 +491,47 @@ namespace Traveller.Tests
 			}
 			finally { cleanQueue(); Clean(930070); }
 		}
+			static string Udf(int number, string name, string data, string mandatory = "N") =>
+			"<c__udf_details><udf_number>" + number + "</udf_number><udf_order>" + number + "</udf_order><udf_name>" + name + "</udf_name><udf_type>T</udf_type><udf_level>R</udf_level>" +
+			"<udf_mandatory_ind>" + mandatory + "</udf_mandatory_ind><udf_action_id>0</udf_action_id><udf_data>" + data + "</udf_data></c__udf_details>";
+
+		[Fact]
+		public void Update_req_udfs_updates_changed_values_inserts_new_ones_and_audits()
+		{
+			Clean(930080);
+			Db.Sql("delete from sr_req_udf where request_id = 930080");
+			try
+			{
+				Db.Sql("insert into sr_req_udf (request_id, order_no, udf_no, udf_level, udf_type, data_value) values (930080, 1, 1, 'R', 'T', 'red')");
+				var r = Soap("ws_update_req_udfs", "<request_id>930080</request_id><a_data><udf_dets>" + Udf(1, "Colour", "blue") + Udf(2, "Size", "large") + "</udf_dets></a_data>");
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("Found  2entries|Updating Colour|Inserting Size|", Db.Field(r, "ws_message"));
+				Assert.Equal("1:blue,2:large", Db.Scalar("select string_agg(udf_no || ':' || data_value, ',' order by udf_no) from sr_req_udf where request_id = 930080"));
+				Assert.Equal("Colour:red>blue", Db.Scalar("select string_agg(change_field || ':' || old_data || '>' || new_data, ',') from pb_audit where user_id = ? and record_key = '930080' and sub_entity = 'UDF DATA'", User));
+				Assert.Equal("R/Modify UDF/" + Code, Db.Scalar("select key_class || '/' || event_type || '/' || responsible_code from sr_event_det where key_id = 930080"));
+			}
+			finally { Clean(930080); Db.Sql("delete from sr_req_udf where request_id = 930080"); }
+		}
+
+		[Fact]
+		public void Check_mandatory_udfs_fails_a_final_save_while_a_mandatory_value_is_missing()
+		{
+			Db.Sql("delete from sr_req_udf where request_id = 930081");
+			try
+			{
+				Db.Sql("insert into sr_req_udf (request_id, order_no, udf_no, udf_level, udf_type, data_value) values (930081, 1, 1, 'R', 'T', 'red')");
+				var ok = Soap("ws_check_mandatory_udfs", "<request_id>930081</request_id><a_data><udf_dets>" + Udf(1, "Colour", "", "Y") + "</udf_dets></a_data><a_save_type>Final</a_save_type>");
+				Assert.Equal("0", Db.Field(ok, "ws_status"));
+				Assert.Equal("Found  1entries|", Db.Field(ok, "ws_message"));
+				Assert.Equal("930081", Db.Field(ok, "request_id"));
+
+				var missing = Soap("ws_check_mandatory_udfs", "<request_id>930081</request_id><a_data><udf_dets>" + Udf(1, "Colour", "", "Y") + Udf(2, "Size", "", "Y") + "</udf_dets></a_data><a_save_type>Final</a_save_type>");
+				Assert.Equal("Failed Error - Mandatory Fields needs to be entered", Db.Field(missing, "ws_message"));
+
+				var input = Soap("ws_check_mandatory_udfs", "<request_id>930081</request_id><a_data><udf_dets>" + Udf(2, "Size", "", "Y") + "</udf_dets></a_data><a_save_type>Input</a_save_type>");
+				Assert.Equal("Found  1entries|", Db.Field(input, "ws_message"));
+			}
+			finally { Db.Sql("delete from sr_req_udf where request_id = 930081"); }
+		}
 	}
 }

@@ -541,5 +541,200 @@ namespace Traveller.Tests
 			}
 			finally { ClearAliases(); ClearAddresses(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGP'"); }
 		}
+
+		static void ClearAttributes()
+		{
+			Prop("delete from nucattribute where attribute_ctr between 960000 and 969999");
+			Prop("delete from nucattributecontrol where attribute_type like 'TRV%'");
+			Prop("delete from nucdescriptor where descriptor_type = '#trv'");
+		}
+
+		[Fact]
+		public void Address_attributes_are_counted_by_type_and_status_current_ones_only()
+		{
+			AddUserWithRights("TRVGP", "ADDRESS/ADDRSUM5");
+			AddPropertyAddress(960211);
+			ClearAttributes();
+			Prop("insert into nucattributecontrol (attribute_type, description, related_table) values ('TRVX', 'Heritage', 'Pr'), ('TRVY', 'Zoning', 'Addr')");
+			Prop("insert into nucattribute (attribute_ctr, attribute_type, table_no, status) values (960211, 'TRVX', 960211, 'C'), (960212, 'TRVX', 960211, 'C'), (960213, 'TRVX', 960211, 'P'), (960214, 'TRVY', 960211, 'F')");
+			try
+			{
+				var d = Items(Call("ws_get_addr_attributes", "address_id", "960211", "history_ind", "N"), "attrib_sum_details");
+				Assert.Equal(new[] { "TRVX", "TRVY" }, d.Select(x => Field(x, "type_txt")));
+				Assert.Equal(new[] { "2", "1" }, d.Select(x => Field(x, "type_cnt")));
+				Assert.Equal(new[] { "C", "F" }, d.Select(x => Field(x, "status_ind")));
+				Assert.Equal("Pr", Field(d[0], "type_key"));
+			}
+			finally { ClearAttributes(); ClearAddresses(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGP'"); }
+		}
+
+		[Fact]
+		public void Attribute_details_give_labelled_dates_then_numbers_then_texts()
+		{
+			AddUserWithRights("TRVGP", "ADDRESS/ADDRSUM5");
+			AddPropertyAddress(960221);
+			ClearAttributes();
+			Prop("insert into nucattributecontrol (attribute_type, description, related_table, date1_label, value1_label, text1_label, text1_desc_type, text2_label) values ('TRVX', 'Heritage', 'Pr', 'Listed', 'Area', 'Grade', '#trv', 'Note')");
+			Prop("insert into nucdescriptor (descriptor_type, descriptor_value, description) values ('#trv', 'G2', 'Grade two')");
+			Prop("insert into nucattribute (attribute_ctr, attribute_type, table_no, status, date1, value1, value2, text1, text2) values (960221, 'TRVX', 960221, 'C', '2020-05-04 10:00:00', 12.5, 9, 'G2', 'Old mill'), (960222, 'TRVX', 960221, 'P', null, null, null, null, null)");
+			try
+			{
+				var r = Call("ws_get_attrib_dets", "address_id", "960221", "type_txt", "TRVX", "type_desc", "Heritage", "type_cnt", "1", "type_key", "Pr", "status_ind", "C", "type_code", "1");
+				var d = Assert.Single(Items(r, "attrib_det_details"));
+				Assert.Equal("960221", Field(d, "attrib_ctr"));
+				Assert.Equal("Heritage", Field(d, "desc_txt"));
+				Assert.Equal(("Listed", "04-May-2020"), (Field(d, "fld_01_txt"), Field(d, "fld_01_data")));
+				Assert.Equal(("Area", "12.50"), (Field(d, "fld_02_txt"), Field(d, "fld_02_data")));
+				Assert.Equal(("Grade", "Grade two"), (Field(d, "fld_03_txt"), Field(d, "fld_03_data")));
+				Assert.Equal(("Note", "Old mill"), (Field(d, "fld_04_txt"), Field(d, "fld_04_data")));
+			}
+			finally { ClearAttributes(); ClearAddresses(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGP'"); }
+		}
+
+		static void ClearAssociations()
+		{
+			Prop("delete from nucassociation where association_type like 'TRV%'");
+			Prop("delete from nucassociationcontrol where association_type like 'TRV%'");
+			Prop("delete from nucname where name_ctr between 960000 and 969999");
+			Prop("delete from nucdescriptor where descriptor_type = '#pe' and descriptor_value = 'TRVP'");
+		}
+
+		[Fact]
+		public void Address_associations_are_counted_current_future_and_reverse()
+		{
+			AddUserWithRights("TRVGP", "ADDRESS/ADDRSUM4");
+			AddPropertyAddress(960231);
+			ClearAssociations();
+			Prop("insert into nucassociationcontrol (association_type, identity1_description, identity2_description, identity1_form, identity2_form, identity1_keyname, identity2_keyname, related_table1, related_table2) values " +
+				"('TRVO', 'Owner', 'Owns', 'w_prop', 'w_name', 'property_no', 'name_ctr', 'Pr', 'N'), ('TRVQ', 'Applies', 'Applied to', 'w_app', 'w_addr', 'app_ctr', 'address_ctr', 'Ap', 'Addr')");
+			Prop("insert into nucassociation (association_type, key1, key2, date_effective, date_ended) values " +
+				"('TRVO', 960231, 5, '2020-01-01', null), ('TRVO', 960231, 6, '2019-01-01', '2020-01-01'), ('TRVO', 960231, 8, '2099-01-01', null), ('TRVQ', 9, 960231, '2020-01-01', null)");
+			try
+			{
+				var d = Items(Call("ws_get_addr_assocs", "address_id", "960231", "history_ind", "N"), "assoc_sum_details");
+				Assert.Equal(new[] { "TRVO", "TRVO", "TRVQ" }, d.Select(x => Field(x, "type_txt")));
+				Assert.Equal(new[] { "2", "1", "1" }, d.Select(x => Field(x, "type_cnt")));
+				Assert.Equal(new[] { "1", "2", "3" }, d.Select(x => Field(x, "type_code")));
+				Assert.Equal(new[] { "", "Future", "" }, d.Select(x => Field(x, "status_ind")));
+				Assert.Equal(("Owner", "N", "w_name", "name_ctr"), (Field(d[0], "type_desc"), Field(d[0], "type_key"), Field(d[0], "form_name"), Field(d[0], "key_name")));
+				Assert.Equal(("Applied to", "Ap", "w_app"), (Field(d[2], "type_desc"), Field(d[2], "type_key"), Field(d[2], "form_name")));
+
+				// with history the ended link is counted too
+				var h = Items(Call("ws_get_addr_assocs", "address_id", "960231", "history_ind", "Y"), "assoc_sum_details");
+				Assert.Equal("3", Field(h[0], "type_cnt"));
+			}
+			finally { ClearAssociations(); ClearAddresses(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGP'"); }
+		}
+
+		[Fact]
+		public void Association_details_list_the_names_linked_to_the_property()
+		{
+			AddUserWithRights("TRVGP", "ADDRESS/ADDRSUM4");
+			AddPropertyAddress(960241);
+			ClearAssociations();
+			Prop("insert into nucassociationcontrol (association_type, identity1_description, identity1_keyname, identity2_keyname, related_table1, related_table2) values ('TRVO', 'Owner', 'property_no', 'name_ctr', 'Pr', 'N')");
+			Prop("insert into nucname (name_ctr, name, given_names, name_type_desc, home_phone) values (960241, 'Smith', 'Jo', 'TRVP', '5550404'), (960242, 'Gone', 'Al', 'TRVP', '')");
+			Prop("insert into nucdescriptor (descriptor_type, descriptor_value, description) values ('#pe', 'TRVP', 'Person')");
+			Prop("insert into nucassociation (association_type, key1, key2, date_effective, date_ended) values ('TRVO', 960241, 960241, '2020-01-01', null), ('TRVO', 960241, 960242, '2019-01-01', '2020-01-01')");
+			try
+			{
+				var r = Call("ws_get_assoc_dets", "type_txt", "TRVO", "type_desc", "Owner", "type_cnt", "1", "type_key", "N", "type_code", "1", "form_name", "w_name", "key_name", "name_ctr", "address_id", "960241", "history_ind", "N");
+				Assert.Equal("Name Ctr", r.Element(Tns + "tag_txt").Elements().First().Value);
+				var d = Assert.Single(Items(r, "assoc_det_details"));
+				Assert.Equal("960241", Field(d, "data_txt01"));
+				Assert.Equal("Person", Field(d, "data_txt02"));
+				Assert.Equal("Smith", Field(d, "data_txt03"));
+				Assert.Equal("Jo", Field(d, "data_txt04"));
+				Assert.Equal("5550404", Field(d, "data_txt07"));
+			}
+			finally { ClearAssociations(); ClearAddresses(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGP'"); }
+		}
+
+		static void ClearExternal()
+		{
+			Sql("delete from sr_new_address where address_ctr between 960000 and 969999");
+			Sql("delete from sr_new_name where name_ctr between 960000 and 969999");
+			Prop("delete from nucaddress where address_ctr between 960000 and 969999");
+			Prop("delete from nucstreet where street_no between 960000 and 969999");
+			Prop("delete from nuclocality where locality_ctr between 960000 and 969999");
+			Prop("delete from nucname where name_ctr between 960000 and 969999");
+			Prop("delete from animaster where animal_ctr between 960000 and 969999");
+			Prop("delete from nucassociation where key1 between 960000 and 969999");
+		}
+
+		[Fact]
+		public void External_address_copies_the_property_address_into_a_new_address_once()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearExternal();
+			Prop("insert into nuclocality (locality_ctr, locality_name, postcode) values (960261, 'TRVTOWN', '3996')");
+			Prop("insert into nucstreet (street_no, street_name, locality_ctr) values (960261, 'TRAVIS ROAD', 960261)");
+			Prop("insert into nucaddress (address_ctr, property_no, street_no, house_no) values (960261, 960261, 960261, 5)");
+			try
+			{
+				var r = Call("ws_get_external_address", "external_id", "960261");
+				Assert.Equal("Success", Field(r, "ws_message"));
+				var id = Field(r, "address_id");
+				Assert.Equal(id, Db.Scalar("select address_id from sr_new_address where address_ctr = 960261")?.ToString());
+				Assert.Equal("Travis", Field(r, "street_name"));
+				Assert.Equal("Trvtown", Field(r, "locality"));
+				Assert.Equal("3996", Field(r, "postcode"));
+				Assert.Equal("5", Field(r, "house_number"));
+				Assert.Equal("960261", Field(r, "property_no"));
+				Assert.Equal("960261", Field(r, "address_ctr"));
+
+				var again = Call("ws_get_external_address", "external_id", "960261");
+				Assert.Equal("Address ctr already exists in Elrilin, use address id instead", Field(again, "ws_message"));
+			}
+			finally { ClearExternal(); }
+		}
+
+		[Fact]
+		public void External_name_copies_the_property_name_into_a_new_name_once()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearExternal();
+			Prop("insert into nucname (name_ctr, name, given_names, title_desc, home_phone, mobile_phone, name_type_desc) values (960271, 'Tanner', 'Ruth', 'Ms', '5550505', '0400', 'PER')");
+			try
+			{
+				var r = Call("ws_get_external_name", "external_id", "960271");
+				var id = Field(r, "name_id");
+				Assert.Equal(id, Db.Scalar("select name_id from sr_new_name where name_ctr = 960271")?.ToString());
+				Assert.Equal("Tanner", Field(r, "surname"));
+				Assert.Equal("R", Field(r, "initials"));
+				Assert.Equal("Ms", Field(r, "pref_title"));
+				Assert.Equal("5550505", Field(r, "telephone"));
+				Assert.Equal("", Field(r, "company_name"));
+				Assert.Equal("960271", Field(r, "name_ctr"));
+
+				var again = Call("ws_get_external_name", "external_id", "960271");
+				Assert.Equal("Name ctr already exists in Elrilin", Field(again, "ws_message"));
+			}
+			finally { ClearExternal(); }
+		}
+
+		[Fact]
+		public void External_data_gives_the_animal_with_its_owner_as_named_fields()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearExternal();
+			Prop("insert into animaster (animal_ctr, animal_type, animal_name, licence_no, date_of_birth, gender, disposal_desc, desexed) values (960281, 'DOG', 'Rex', 'L1', '2018-02-03', 'M', 'Active', 'Y')");
+			Prop("insert into nucname (name_ctr, name, given_names, title_desc, home_phone) values (960282, 'Barker', 'Bob', 'Mr', '5550606')");
+			Prop("insert into nucassociation (association_type, key1, key2, date_effective) values ('aniowner', 960281, 960282, '2018-03-01')");
+			try
+			{
+				var r = Call("ws_get_external_data", "search_type", "A", "search_id", "960281");
+				var names = r.Element(Tns + "field_name").Elements().Select(e => e.Value).ToArray();
+				var values = r.Element(Tns + "data_value").Elements().Select(e => e.Value).ToArray();
+				string V(string n) => values[Array.IndexOf(names, n)];
+				Assert.Equal("960281", V("Animal No"));
+				Assert.Equal("Rex", V("Animal Name"));
+				Assert.Equal("03-02-2018", V("Date of Birth"));
+				Assert.Equal("Male", V("Gender"));
+				Assert.Equal("Mr Bob Barker", V("Owner Name"));
+				Assert.Equal("5550606", V("Owner Phone"));
+			}
+			finally { ClearExternal(); }
+		}
 	}
 }

@@ -130,8 +130,9 @@ namespace Sybase.PowerBuilder
 		public static PBLong Pos(PBString s, PBString find, PBLong start)
 		{
 			if (N(s) || N(find) || N(start)) return PBLong.Null();
-			int st = start.Value; if (st < 1) st = 1;
-			if (st > s.Value.Length + 1) return new PBLong(0);
+			// A start before the first character finds nothing.
+			int st = start.Value;
+			if (st < 1 || st > s.Value.Length + 1) return new PBLong(0);
 			return new PBLong(s.Value.IndexOf(find.Value, st - 1, StringComparison.Ordinal) + 1);
 		}
 		public static PBLong LastPos(PBString s, PBString find) => N(s) || N(find) ? PBLong.Null() : new PBLong(s.Value.LastIndexOf(find.Value, StringComparison.Ordinal) + 1);

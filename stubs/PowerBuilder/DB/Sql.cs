@@ -370,9 +370,19 @@ namespace Sybase.PowerBuilder.DB
 			{
 				var type = types != null && i < types.Length ? types[i] : null;
 				if (type == null && outputs[i] != null) type = PBDataType.Get(outputs[i].GetType());
-				outputs[i] = FromDb(row[i], type);
+				var v = FromDb(row[i], type);
+				// A number goes INTO its host variable as the variable's own numeric type (a DOUBLE fetched into a long is a long).
+				if (outputs[i] is PBValue host && v is PBValue got && host.GetType() != got.GetType() && Numeric(host.GetType()) && Numeric(got.GetType()))
+				{
+					if (got.IsNullValue) { var n = (PBValue)Activator.CreateInstance(host.GetType()); n.SetNull(); v = n; }
+					else v = PBSystemFunctions.ConvertValue(got, host.GetType()) as IPBValue ?? v;
+				}
+				outputs[i] = v;
 			}
 		}
+
+		static bool Numeric(Type t) => t == typeof(PBInt) || t == typeof(PBUInt) || t == typeof(PBLong) || t == typeof(PBULong) || t == typeof(PBLongLong)
+			|| t == typeof(PBDecimal) || t == typeof(PBDouble) || t == typeof(PBReal) || t == typeof(PBByte);
 
 		internal static T Out<T>(object[] row, int i) where T : class
 		{
