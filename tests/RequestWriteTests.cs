@@ -2,7 +2,12 @@
 // request ids 930000–939999, codes prefixed RQB.
 using System;
 using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using Xunit;
 
@@ -40,7 +45,7 @@ namespace Traveller.Tests
 					Db.Sql("delete from " + t + " where request_id = ?", id);
 				Db.Sql("delete from sr_event_det where key_id = ?", id);
 			}
-			foreach (var t in new[] { "sr_sum_centre", "sr_sum_client", "sr_sum_locality", "sr_sum_officer", "sr_sum_provider", "sr_sum_service", "sr_sum_structure" })
+			foreach (var t in new[] { "sr_sum_action", "sr_sum_outcome", "sr_sum_centre", "sr_sum_client", "sr_sum_locality", "sr_sum_officer", "sr_sum_provider", "sr_sum_service", "sr_sum_structure" })
 				Db.Sql("delete from " + t + " where service_code like 'RQB%'");
 			Db.Sql("delete from pb_audit where user_id = ?", Code);
 			Db.Sql("delete from pb_audit where user_id = ?", User);
@@ -532,6 +537,185 @@ namespace Traveller.Tests
 				Assert.Equal("Found  1entries|", Db.Field(input, "ws_message"));
 			}
 			finally { Db.Sql("delete from sr_req_udf where request_id = 930081"); }
+		}
+			/// <summary>Request type RQBS/RQBR and its field settings: reference number (21) and description (13) mandatory, request type (28) not.</summary>
+		static void MandatoryFieldSetup(string needProvider, string needFunction)
+		{
+			CleanCodes();
+			Db.Sql("delete from sr_req_fields where service_code = 'RQBS'");
+			Db.Sql("insert into sr_service_types (service_code, service_name) values ('RQBS', 'Rqb Roads')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, need_provider, need_function) values ('RQBS', 'RQBR', 'Pothole', ?, ?)", needProvider, needFunction);
+			Db.Sql("insert into sr_req_fields (service_code, request_code, function_code, field_13, field_21, field_28) values ('RQBS', 'RQBR', '', 'M', 'M', 'N')");
+		}
+
+		[Fact]
+		public void Check_request_mandatory_fields_gives_the_needs_of_the_request_type()
+		{
+			MandatoryFieldSetup("D", "Y");
+			try
+			{
+				var r = Get("ws_check_request_mandatory_fields", "service_code", "RQBS", "request_code", "RQBR", "function_code", "");
+				Assert.Equal("Y/Y/Y/Y", Db.Field(r, "need_function") + "/" + Db.Field(r, "location_address") + "/" + Db.Field(r, "customer_address") + "/" + Db.Field(r, "facility"));
+				Assert.Equal("Y/N", Db.Field(r, "refer_no") + "/" + Db.Field(r, "request_type"));
+			}
+			finally { CleanCodes(); Db.Sql("delete from sr_req_fields where service_code = 'RQBS'"); }
+		}
+
+		[Fact]
+		public void Check_request_mandatory_fields_old_lists_what_the_input_lacks()
+		{
+			MandatoryFieldSetup("N", "Y");
+			try
+			{
+				var r = Soap("ws_check_request_mandatory_fields_old", "<web><service_type>RQBS</service_type><request_type>RQBR</request_type><function_type></function_type>" +
+					"<refer_no></refer_no><request_description>a hole</request_description><issue_type></issue_type></web>");
+				Assert.Equal("Function; Reference No;", Db.Field(r, "ws_message"));
+				Assert.Equal("Y/Y/N", Db.Field(r, "refer_no") + "/" + Db.Field(r, "request_description") + "/" + Db.Field(r, "request_type"));
+			}
+			finally { CleanCodes(); Db.Sql("delete from sr_req_fields where service_code = 'RQBS'"); }
+		}
+			/// <summary>Sets one value (sr_parameters column or sr_elrilin_ini entry) for a test; gives what puts it back.</summary>
+		static Action SetSetting(string parameterColumn, string iniName, string value)
+		{
+			if (parameterColumn != null)
+			{
+				var old = Db.Scalar("select " + parameterColumn + " from sr_parameters");
+				Db.Sql("update sr_parameters set " + parameterColumn + " = ?", value);
+				return () => Db.Sql("update sr_parameters set " + parameterColumn + " = ?", old);
+			}
+			var had = Count("select count(*) from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = ?", iniName) > 0;
+			var was = Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = ?", iniName);
+			Db.Sql("delete from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = ?", iniName);
+			Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values ('APPLICATION', ?, ?)", iniName, value);
+			return () =>
+			{
+				Db.Sql("delete from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = ?", iniName);
+				if (had) Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values ('APPLICATION', ?, ?)", iniName, was);
+			};
+		}
+
+		/// <summary>One SMTP session on 127.0.0.1 (220/250/354/221); gives the commands and DATA it got.</summary>
+		static Task<string> SmtpOnce(TcpListener listener) => Task.Run(() =>
+		{
+			var log = new StringBuilder();
+			using (var client = listener.AcceptTcpClient())
+			using (var stream = client.GetStream())
+			using (var reader = new StreamReader(stream, Encoding.ASCII))
+			using (var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
+			{
+				writer.WriteLine("220 rqb ready");
+				bool data = false;
+				for (string line; (line = reader.ReadLine()) != null;)
+				{
+					log.Append(line).Append('\n');
+					if (data) { if (line == ".") { data = false; writer.WriteLine("250 queued"); } continue; }
+					var verb = line.Split(' ')[0].ToUpperInvariant();
+					if (verb == "DATA") { data = true; writer.WriteLine("354 go ahead"); }
+					else if (verb == "QUIT") { writer.WriteLine("221 bye"); break; }
+					else writer.WriteLine("250 ok");
+				}
+			}
+			return log.ToString();
+		});
+
+		[Fact]
+		public void Add_req_comment_mails_the_responsible_officer_and_logs_the_notification()
+		{
+			Clean(930090);
+			Db.Sql("delete from sr_comments where key_code = 930090 and key_class = 'R'");
+			Db.Sql("delete from sr_escalate_log where request_id = 930090");
+			Db.AddUser("rqb_o", "pw", "RQBO");
+			Db.Sql("update sr_responsible set mail_id = 'rqb-officer@example.test' where responsible_code = 'RQBO'");
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			var session = SmtpOnce(listener);
+			var restore = new[]
+			{
+				SetSetting("profile_name", null, "127.0.0.1"),
+				SetSetting(null, "ASPEMAILSMTPPORT", ((IPEndPoint)listener.LocalEndpoint).Port.ToString()),
+				SetSetting(null, "NOTIFYOFFICERSYSTEMFROMEMAIL", "rqb-crm@example.test"),
+				SetSetting(null, "SMTPAUTH", "N"),
+			};
+			try
+			{
+				Db.Sql("insert into sr_requests (request_id, responsible_code, finalised_ind) values (930090, 'RQBO', 'N')");
+				var r = Get("ws_add_req_comment", "request_id", "930090", "comment_text", "please call", "email_resp_officer", "Y", "email_current_act_officers", "N");
+				Assert.Equal("Success - Request comment successfully added to Request 930090", Text(r));
+				Assert.True(session.Wait(TimeSpan.FromSeconds(20)), "no SMTP session");
+				Assert.Contains("MAIL FROM:<rqb-crm@example.test>", session.Result);
+				Assert.Contains("RCPT TO:<rqb-officer@example.test>", session.Result);
+				Assert.Contains("Subject: Elrilin Notification (930090) Comment added to this Request 930090", session.Result);
+				Assert.Equal("RQBO/R/H/" + Code, Db.Scalar("select responsible_code || '/' || officer_type || '/' || log_type || '/' || sender_code from sr_escalate_log where request_id = 930090"));
+				Assert.EndsWith("please call", (string)Db.Scalar("select comments from sr_escalate_log where request_id = 930090"));
+			}
+			finally
+			{
+				foreach (var undo in restore.Reverse()) undo();
+				listener.Stop();
+				Clean(930090);
+				Db.Sql("delete from sr_comments where key_code = 930090 and key_class = 'R'");
+				Db.Sql("delete from sr_escalate_log where request_id = 930090");
+			}
+		}
+			[Fact]
+		public void Create_request_saves_a_new_request_of_the_type()
+		{
+			MandatoryFieldSetup("N", "N");
+			Db.Sql("delete from sr_req_fields where service_code = 'RQBS'");
+			Db.Sql("delete from sr_centre_type where centre_code = 'RQBC'");
+			Db.Sql("delete from sr_how_received where received_code = 'RQBV'");
+			object id = null;
+			try
+			{
+				Db.Sql("insert into sr_centre_type (centre_code) values ('RQBC')");
+				Db.Sql("insert into sr_how_received (received_code) values ('RQBV')");
+				var r = Soap("ws_create_request", "<req_input><service_type>RQBS</service_type><request_type>RQBR</request_type><function_type></function_type>" +
+					"<request_description>a hole in the road</request_description><input_by></input_by><refer_no>RQBREF1</refer_no><centre>RQBC</centre><how_received>RQBV</how_received></req_input>");
+				Assert.True("0" == Db.Field(r, "ws_status"), r.ToString());
+				id = int.Parse(Db.Field(r, "request_id"));
+				Assert.Equal("RQBS/RQBR/RQBREF1/RQBC/RQBV/" + Code + "/N", Db.Scalar("select service_code || '/' || request_code || '/' || refer_no || '/' || centre_code || '/' || received_code || '/' || received_by || '/' || finalised_ind from sr_requests where request_id = ?", id));
+				Assert.Equal("a hole in the road", Db.Scalar("select string_agg(part_text, '' order by part_no) from sr_req_det_texts where request_id = ?", id));
+			}
+			finally
+			{
+				if (id != null)
+				{
+					Clean((int)id);
+					foreach (var t in new[] { "sr_req_ufields", "sr_req_udf", "sr_timer_tasks", "sr_escalate_log" }) Db.Sql("delete from " + t + " where request_id = ?", id);
+				}
+				CleanCodes();
+				Db.Sql("delete from sr_centre_type where centre_code = 'RQBC'");
+				Db.Sql("delete from sr_how_received where received_code = 'RQBV'");
+			}
+		}
+			[Fact]
+		public void Recategorise_request_moves_the_request_to_the_new_type()
+		{
+			Clean(930095);
+			Db.Sql("delete from sr_comments where key_code = 930095 and key_class = 'R'");
+			Db.Sql("delete from sr_timer_tasks where request_id = 930095");
+			MandatoryFieldSetup("N", "N");
+			Db.Sql("delete from sr_req_fields where service_code = 'RQBS'");
+			try
+			{
+				Db.Sql("insert into sr_request_types (service_code, request_code, request_name, need_provider, need_function) values ('RQBS', 'RQB2', 'Footpath', 'N', 'N')");
+				Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code) values ('RQBS', 'RQB2', '', 1, 0, 'RQBA', ?)", Code);
+				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, finalised_ind, request_date, request_time) values (930095, 'RQBS', 'RQBR', '', ?, 'N', current_date, now())", Code);
+				Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind) values (930595, 930095, ?, 'N')", Code);
+				var r = Get("ws_recategorise_request", "request_id", "930095", "new_service", "RQBS", "new_request", "RQB2", "new_function", "", "email_act_officer", "N", "email_resp_officer", "N", "comment_text", "wrong type");
+				Assert.True("0" == Db.Field(r, "ws_status"), r.ToString());
+				Assert.Equal("RQBS/RQB2", Db.Scalar("select service_code || '/' || request_code from sr_requests where request_id = 930095"));
+				Assert.Equal("N/" + Code, Db.Scalar("select string_agg(finalised_ind || '/' || responsible_code, ',') from sr_assigned_to where request_id = 930095"));
+				Assert.NotEqual(930595L, Count("select action_id from sr_assigned_to where request_id = 930095"));
+				Assert.Equal("Recategorised/wrong type/" + Code, Db.Scalar("select key_type || '/' || comment_txt || '/' || responsible_code from sr_comments where key_code = 930095 and key_class = 'R'"));
+			}
+			finally
+			{
+				Clean(930095);
+				CleanCodes();
+				Db.Sql("delete from sr_comments where key_code = 930095 and key_class = 'R'");
+				Db.Sql("delete from sr_timer_tasks where request_id = 930095");
+			}
 		}
 	}
 }
