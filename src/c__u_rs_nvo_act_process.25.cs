@@ -1066,6 +1066,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			",   ", 
 			",   ", 
 			",   ", 
+			",   ", 
 			")"
 		}, l_insert_values), l_insert_values, c__traveller.GetCurrentApplication().sqlca);
 		// Every later step depends on this insert succeeding. If it fails, no timer, work order,

@@ -182,9 +182,10 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 		}
 		else
 		{ 
-		   // This second transaction copies the main connection's database, login and DBParm, so
+		   // This second transaction copies the main connection's DBMS, database, login and DBParm, so
 		   // the lookups made inside the fetch loop leave the comment cursor's status untouched.
 		   lt_comm=(PBTransaction)base.CreateInstance(typeof(PBTransaction));
+			lt_comm.DBMS=c__traveller.GetCurrentApplication().sqlca.DBMS;
 			lt_comm.Database=c__traveller.GetCurrentApplication().sqlca.Database;
 			lt_comm.LogID=c__traveller.GetCurrentApplication().sqlca.LogID;
 			lt_comm.LogPass=c__traveller.GetCurrentApplication().sqlca.LogPass;

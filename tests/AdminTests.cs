@@ -33,7 +33,7 @@ namespace Traveller.Tests
 			try
 			{
 				var r = Call(op);
-				Assert.Equal("0", F(r, "ws_status"));
+				Assert.True(F(r, "ws_status") == "0", F(r, "ws_message"));
 				var row = Row(r, field, key);
 				Assert.NotNull(row);
 				return row;
@@ -790,46 +790,6 @@ namespace Traveller.Tests
 				Assert.Equal("0", F(Call("ws_set_officer_status", "<active_flag></active_flag>"), "ws_status"));
 				Assert.Equal("I", Db.Scalar("select active_flag from pb_user where login_id = 'adm_t'"));
 			});
-		}
-
-		[Fact]
-		public void Probe()
-		{
-			if (Environment.GetEnvironmentVariable("ADM_DBG") != null)
-			{
-				User();
-				Db.Sql(ActionRequired);
-				Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code, responsible_code, response_days, after_pos_no) values ('ADMSV', 'ADMRQ', 'ADMFN', 2, 'ADMAS', 'ADMT', 4, 1)");
-				var sb2 = new System.Text.StringBuilder();
-				foreach (var op in new[] { "ws_get_action_required_all", "ws_get_request_profile" })
-				{
-					Dispatcher.Start();
-					Sybase.PowerBuilder.PBSessionBase.CurrentBase = new Sybase.PowerBuilder.Web.PBSession();
-					var t = Sybase.PowerBuilder.PBSessionBase.CurrentBase.CreateInstance(typeof(c__ws_elrilin_admin));
-					try { typeof(c__ws_elrilin_admin).GetMethod(op).Invoke(t, new object[] { new Sybase.PowerBuilder.PBString(U), new Sybase.PowerBuilder.PBString(P) }); sb2.AppendLine(op + " ok"); }
-					catch (Exception e) { sb2.AppendLine(op + " " + e.InnerException); }
-				}
-				System.IO.File.WriteAllText("/tmp/adm_dbg.txt", sb2.ToString());
-				CleanRows();
-				return;
-			}
-			if (Environment.GetEnvironmentVariable("ADM_PROBE") == null) return;
-			Db.AddUser("adm_probe", "pw", "ADMPRB");
-			var sb = new System.Text.StringBuilder();
-			foreach (var m in typeof(c__ws_elrilin_admin).GetMethods().Where(x => x.Name.StartsWith("ws_")).OrderBy(x => x.Name))
-			{
-				var ps = string.Concat(m.GetParameters().Select(p => "<" + p.Name + ">" + (p.Name == "user_id" ? "adm_probe" : p.Name == "password" || p.Name == "new_password" ? "pw" : p.ParameterType.Name.Contains("Date") ? "2021-01-01T00:00:00" : p.ParameterType == typeof(Sybase.PowerBuilder.PBString) ? "" : "0") + "</" + p.Name + ">"));
-				string answer;
-				try
-				{
-					answer = Dispatcher.Handle("POST", "/ws_elrilin_admin.asmx", new NameValueCollection(),
-						"<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><" + m.Name + " xmlns=\"http://tempuri.org/\">" + ps + "</" + m.Name + "></soap:Body></soap:Envelope>", out int status, out _);
-					answer = status + " " + answer;
-				}
-				catch (Exception e) { answer = "EXC " + e; }
-				sb.AppendLine("=== " + m.Name + " " + (answer.Length > 1500 ? answer.Substring(0, 1500) : answer));
-			}
-			System.IO.File.WriteAllText("/tmp/adm_probe.txt", sb.ToString());
 		}
 	}
 }
