@@ -63,6 +63,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
             // fetch loop early. Moving those lookups onto this transaction would let a missing
             // sender cut the list short.
             l_t_trans_object = (Sybase.PowerBuilder.PBTransaction)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
+            l_t_trans_object.DBMS = ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).sqlca.DBMS;
             l_t_trans_object.Database = ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).sqlca.Database;
             l_t_trans_object.LogID = ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).sqlca.LogID;
             l_t_trans_object.LogPass = ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).sqlca.LogPass;

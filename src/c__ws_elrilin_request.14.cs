@@ -95,6 +95,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             // This separate transaction copies the application connection's settings. Only the
             // sr_assigned_to lookup runs on it; every other query and the DataStore use sqlca.
             lt_transaction = (PBTransaction)(object)base.CreateInstance(typeof(PBTransaction));
+            lt_transaction.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
             lt_transaction.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             lt_transaction.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             lt_transaction.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

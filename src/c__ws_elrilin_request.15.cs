@@ -79,6 +79,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         // per-row service name lookup below runs on its own connection while the main cursor is
         // still open on the application transaction.
         sqlca2 = ((PBTransaction)CreateInstance(typeof(PBTransaction)));
+        sqlca2.DBMS = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.DBMS;
         sqlca2.Database = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.Database;
         sqlca2.LogID = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.LogID;
         sqlca2.LogPass = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.LogPass;

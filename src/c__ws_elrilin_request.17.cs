@@ -74,6 +74,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		}
 
 		transaction = (PBTransaction)this.CreateInstance( typeof( PBTransaction ) );
+		transaction.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		transaction.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		transaction.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		transaction.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -67,6 +67,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		   // as sqlca. The cursors run on sqlca and the loops test sqlca.SQLCode, so a lookup's
 		   // result code cannot end a fetch loop early.
 		   ld_tran	=	((PBTransaction)(CreateInstance(typeof(PBTransaction))));
+		   ld_tran.DBMS	=	c__traveller.GetCurrentApplication().sqlca.DBMS;
 		   ld_tran.Database	=	c__traveller.GetCurrentApplication().sqlca.Database;
 		   ld_tran.LogID	=	c__traveller.GetCurrentApplication().sqlca.LogID;
 		   ld_tran.LogPass	=	c__traveller.GetCurrentApplication().sqlca.LogPass;

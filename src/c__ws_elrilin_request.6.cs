@@ -67,6 +67,7 @@ public virtual c__request_story_list ws_get_request_storyboard(PBString user_id,
 		{
 			// Create a local variable to hold transaction
 			ltrans=(PBTransaction)base.CreateInstance(typeof(PBTransaction));
+			ltrans.DBMS=c__traveller.GetCurrentApplication().sqlca.DBMS;
 			ltrans.Database=c__traveller.GetCurrentApplication().sqlca.Database;
 			ltrans.LogID=c__traveller.GetCurrentApplication().sqlca.LogID;
 			ltrans.LogPass=c__traveller.GetCurrentApplication().sqlca.LogPass;
@@ -279,8 +280,9 @@ public virtual c__request_story_list ws_get_request_storyboard(PBString user_id,
 			if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0)
 			{
 				line_no++;
-				// Cleared again because requestdate may still hold the last action's due date.
-				PBSpecialValues.SetNull(requestdate);
+				// Cleared again because requestdate may still hold the last action's due date; a fresh
+				// value is nulled, so the due date already given to that action stays.
+				requestdate=PBDateTime.DefaultValue; PBSpecialValues.SetNull(requestdate);
 				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).id=line_no;
 				((c__request_story_details)lstr_request_storyboard.req_story_dets[lstr_request_storyboard.req_story_dets.Extend((int)line_no)]).storydate=datetime;
 				// Comments are tied to the request itself (key_class 'R'), not to an action, so

@@ -113,12 +113,37 @@ namespace Traveller.Tests
 			Clean(); User();
 			try
 			{
-				// 2094-03-05 is a Friday: 1 day 6 hours from 20:15 gives Sunday 02:15 when weekends count
+				// 2094-03-05 is a Friday: 1 day 6 hours from 20:15, weekends counted, is Sunday 02:15
 				Assert.StartsWith("2094-03-07T02:15:00", Due("2094-03-05T20:15:00", 1, 6, "Y", "Y", "Y", "Y", "", "N"));
 			}
 			finally { Clean(); }
 		}
-	
+
+		/// <summary>A flag of "N" leaves those days out: weekends and holidays (sr_special_dates type H) push the date on;
+		/// a calendar gives its next date after the start instead.</summary>
+		[Fact]
+		public void Due_date_skips_weekends_and_holidays_or_follows_the_calendar()
+		{
+			Clean(); User();
+			try
+			{
+				// Friday + 1 day without Saturday and Sunday is Monday
+				Assert.StartsWith("2094-03-08T10:00:00", Due("2094-03-05T10:00:00", 1, 0, "N", "N", "Y", "Y", "", "N"));
+				// and with Monday a holiday left out, Tuesday
+				Db.Sql("insert into sr_special_dates (special_date, special_name, date_type) values ('2094-03-08', 'ACT holiday', 'H')");
+				Assert.StartsWith("2094-03-09T10:00:00", Due("2094-03-05T10:00:00", 1, 0, "N", "N", "N", "Y", "", "N"));
+				Assert.StartsWith("2094-03-08T10:00:00", Due("2094-03-05T10:00:00", 1, 0, "N", "N", "Y", "Y", "", "N"));
+				// a calendar: its first date after the start, at the start's time, whatever the days
+				Db.Sql("insert into sr_cal_dates (cal_code, cal_date) values ('ACTC2', '2094-03-12'), ('ACTC2', '2094-03-10'), ('ACTC2', '2094-03-05')");
+				Assert.StartsWith("2094-03-10T14:30:00", Due("2094-03-05T14:30:00", 3, 0, "N", "N", "N", "N", "ACTC2", "N"));
+				// a failed login gives no date
+				var bad = Db.Get(Svc, "ws_calc_due_date", new NameValueCollection { { "user_id", "act_u" }, { "password", "wrong" }, { "assign_datetime", "2094-03-05T10:00:00" }, { "days", "1" }, { "hours", "0" },
+					{ "inc_sat", "Y" }, { "inc_sun", "Y" }, { "inc_holidays", "Y" }, { "inc_sholidays", "Y" }, { "calendar", "" }, { "weekend", "N" } });
+				Assert.Equal("", bad.Value);
+			}
+			finally { Clean(); }
+		}
+
 		[Fact]
 		public void Comment_is_stored_logged_and_noticed_to_the_action_officer()
 		{
@@ -126,6 +151,8 @@ namespace Traveller.Tests
 			try
 			{
 				RequestWithAction(940010, 940011);
+				// with an address the notice is sent: no SMTP server is set up, so the mail code logs that and goes on
+				Db.Sql("update sr_responsible set mail_id = 'act_u@example.invalid' where responsible_code = 'ACTU'");
 				var r = Get("ws_add_action_comment", "comment_text", "looked at it", "action_id", "940011", "request_id", "940010", "email_act_officer", "Y",
 					"email_resp_officer", "N", "email_all_officer", "N", "action_required", "Inspect", "t_action", "");
 				Assert.Equal("Success", r.Value);
@@ -275,7 +302,7 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Intray_v5_lists_the_officers_open_actions_by_filter()
+		public void Intray_v5_lists_the_callers_unfinished_actions_by_preset()
 		{
 			Clean(); User();
 			try
@@ -284,7 +311,8 @@ namespace Traveller.Tests
 				RequestWithAction(940092, 940093);
 				Db.Sql("update sr_assigned_to set finalised_ind = 'Y' where action_id = 940093");
 				Filter(940090);
-				var r = Get("ws_get_action_intray_v5", "data_group", "", "filter_no", "940090", "from_date", "1900-01-01", "to_date", "1900-01-01", "filter_name", "");
+				// filter 0 takes a named preset instead of a saved filter: the caller's own unfinished actions
+				var r = Get("ws_get_action_intray_v5", "data_group", "", "filter_no", "0", "from_date", "1900-01-01", "to_date", "1900-01-01", "filter_name", "my unfinished");
 				var ids = r.Descendants(Db.Tns + "action_id").Select(e => e.Value).Where(v => v.StartsWith("94")).ToArray();
 				Assert.Equal(new[] { "940091" }, ids);
 			}
@@ -305,32 +333,153 @@ namespace Traveller.Tests
 			Db.Sql("update sr_assigned_to set assign_date = '2020-01-06', assign_time = '2020-01-06 09:00', booked_date = ?::timestamp::date, booked_time = ?::timestamp where action_id = ?", due, due, act);
 		}
 
-		static string Row(int act) => (string)Db.Scalar("select outcome_code || '|' || finalised_ind || '|' || status_code || '|' || in_time_ind || '|' || taken_hrs || '|' || over_hrs || '|' || under_hrs from sr_assigned_to where action_id = ?", act);
+
+		static string Complete(int req, int act, string when) =>
+			Db.Field(Db.Soap(Svc, "ws_complete_action", "<user_id>act_u</user_id><password>pw</password><action_id>" + act + "</action_id><request_id>" + req + "</request_id>" +
+				"<completed_code>ACTDONE</completed_code><comments>all done</comments><completed_date>" + when + "</completed_date>"), "ws_status");
 
 		[Fact]
-		public void Completing_an_action_finalises_it_with_its_times_and_statistics()
+		public void Completing_an_action_finalises_it_its_request_and_the_statistics()
 		{
 			Clean(); User();
 			try
 			{
 				CompletionSetup(940100, 940101, "2020-01-07 17:00");
-				if (Environment.GetEnvironmentVariable("ACT_PROBE") != null) Assert.True(false, ActDebug2Tests.Probe());
-				var r = ActDebugTests.Trace("ws_complete_action", new Sybase.PowerBuilder.PBString("act_u"), new Sybase.PowerBuilder.PBString("pw"), new Sybase.PowerBuilder.PBLong(940101), new Sybase.PowerBuilder.PBLong(940100), new Sybase.PowerBuilder.PBString("ACTDONE"), new Sybase.PowerBuilder.PBString("all done"), new Sybase.PowerBuilder.PBDateTime(new DateTime(2020,1,8,10,0,0)));
-				Assert.True(false, r.ToString() + "\n" + Row(940101) + "\n" + Dump());
+				Assert.Equal("0", Complete(940100, 940101, "2020-01-08T10:00:00"));
+				Assert.Equal("ACTDONE|Y|ACTS1|N|2020-01-08 10:00", Db.Scalar("select outcome_code || '|' || finalised_ind || '|' || status_code || '|' || in_time_ind || '|' || to_char(outcome_time, 'YYYY-MM-DD HH24:MI') from sr_assigned_to where action_id = 940101"));
+				Assert.Equal("all done", Db.Scalar("select comment_txt from sr_comments where key_code = 940101 and key_type = 'Notes'"));
+				Assert.Equal("Details Completed", Db.Scalar("select event_desc from sr_event_det where key_id = 940101 and key_class = 'A' and event_type = 'Detail'"));
+				// the last open action done: the request is finalised too
+				Assert.Equal("Y|FINALISED", Db.Scalar("select finalised_ind || '|' || status_code from sr_requests where request_id = 940100"));
+				Assert.Equal("Request Finalised", Db.Scalar("select event_desc from sr_event_det where key_id = 940100 and key_class = 'R'"));
+				// statistics: the action counted closed for its task and officer on its assign date
+				Assert.Equal(1, Convert.ToInt32(Db.Scalar("select closed_no from sr_sum_action where service_code = 'ACTS' and action_code = 'ACTR' and sum_date = '2020-01-06'")));
+				Assert.Equal(1, Convert.ToInt32(Db.Scalar("select closed_no from sr_sum_officer where service_code = 'ACTS' and officer_code = 'ACTU' and officer_type = 'A' and sum_date = '2020-01-06'")));
+				Assert.Equal(1, Convert.ToInt32(Db.Scalar("select closed_no from sr_sum_outcome where service_code = 'ACTS' and outcome_code = 'ACTDONE'")));
 			}
 			finally { Clean(); }
 		}
 
-		static string Dump()
+		/// <summary>Over and under time are working minutes between due and completion on the action's calendar (ACTC:
+		/// Mon 6 - Wed 8 Jan 2020, Mon 1 - Tue 2 Mar 2094; 08:00-17:00). The action row is still open while the times are
+		/// worked out, so the end is "now", which the calendar brings back to its last date before today (Wed 8 Jan 2020
+		/// 17:00); calendar days are counted whole from the first to the last date.</summary>
+		[Fact]
+		public void Completion_time_is_over_after_the_due_date_and_under_before_it()
 		{
-			var sb = new System.Text.StringBuilder();
-			foreach (var t in new[] { "sr_sum_action", "sr_sum_officer", "sr_sum_outcome", "sr_sum_service", "sr_sum_structure" })
-				sb.Append(t + ": " + Db.Scalar("select string_agg(row_to_json(x)::text, ' ; ') from " + t + " x where service_code like 'ACT%'") + "\n");
-			sb.Append("events: " + Db.Scalar("select string_agg(row_to_json(x)::text, ' ; ') from sr_event_det x where key_id between 940000 and 949999") + "\n");
-			sb.Append("comments: " + Db.Scalar("select string_agg(row_to_json(x)::text, ' ; ') from sr_comments x where key_code between 940000 and 949999") + "\n");
-			sb.Append("req: " + Db.Scalar("select string_agg(row_to_json(x)::text, ' ; ') from sr_requests x where request_id between 940000 and 949999") + "\n");
-			sb.Append("acts: " + Db.Scalar("select string_agg(row_to_json(x)::text, ' ; ') from sr_assigned_to x where request_id between 940000 and 949999") + "\n");
-			return sb.ToString();
+			Clean(); User();
+			try
+			{
+				Db.Sql("insert into sr_cal_dates (cal_code, cal_date) values ('ACTC', '2094-03-01'), ('ACTC', '2094-03-02')");
+				CompletionSetup(940110, 940111, "2020-01-07 17:00");
+				Assert.Equal("0", Complete(940110, 940111, "2020-01-08T10:00:00"));
+				// over: Tue 17:00-17:00 (0) + Wed 08:00-17:00 + whole days Tue and Wed = 3 x 9 h = 1620 min
+				Assert.Equal("N|1620|0", Db.Scalar("select in_time_ind || '|' || over_hrs || '|' || under_hrs from sr_assigned_to where action_id = 940111"));
+				var taken = Convert.ToInt32(Db.Scalar("select taken_hrs from sr_assigned_to where action_id = 940111"));
+				Assert.InRange(taken, 1620, 2640); // Mon-Wed whole days, plus the part days from 09:00 Mon and to "now"
+
+				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, finalised_ind) values (940112, 'ACTS', 'ACTT', '', 'ACTU', 'N')");
+				Db.Sql("insert into sr_req_manual_act (request_id, position_no, cal_code, include_sat, include_sun, include_hols, include_shols) values (940112, 1, 'ACTC', 'N', 'N', 'N', 'N')");
+				Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, reason_assigned, position_no, finalised_ind, status_code, action_format, assign_date, assign_time, booked_date, booked_time) values (940113, 940112, 'ACTU', 'ACTR', 1, 'N', 'ACTS', 'D', '2020-01-06', '2020-01-06 09:00', '2094-03-02', '2094-03-02 12:00')");
+				Assert.Equal("0", Complete(940112, 940113, "2020-01-07T10:00:00"));
+				// under: from "now" (next calendar date Mon 1 Mar 2094 08:00) to due Tue 12:00: 9 h + 4 h + whole days Mon and Tue 2 x 9 h = 1860 min
+				Assert.Equal("Y|0|1860", Db.Scalar("select in_time_ind || '|' || over_hrs || '|' || under_hrs from sr_assigned_to where action_id = 940113"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Bulk_completion_completes_each_action_and_reports_the_failures()
+		{
+			Clean(); User();
+			try
+			{
+				CompletionSetup(940120, 940121, "2020-01-07 17:00");
+				Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, reason_assigned, position_no, finalised_ind, status_code, action_format, assign_date, assign_time, booked_date, booked_time) values (940122, 940120, 'ACTU', 'ACTR', 1, 'N', 'ACTS', 'D', '2020-01-06', '2020-01-06 09:00', '2020-01-07', '2020-01-07 17:00')");
+				var r = Db.Soap(Svc, "ws_bulk_complete_actions", "<user_id>act_u</user_id><password>pw</password><action_complete>" +
+					"<action_id><long>940121</long><long>940122</long><long>940129</long></action_id><request_id><long>940120</long><long>940120</long><long>940120</long></request_id>" +
+					"<completed_code>ACTDONE</completed_code><comments></comments><completed_date>2020-01-07T10:00:00</completed_date></action_complete>");
+				Assert.Equal("ACTDONE|Y|Y", Db.Scalar("select outcome_code || '|' || finalised_ind || '|' || in_time_ind from sr_assigned_to where action_id = 940121"));
+				Assert.Equal("ACTDONE|Y|Y", Db.Scalar("select outcome_code || '|' || finalised_ind || '|' || in_time_ind from sr_assigned_to where action_id = 940122"));
+				// 940129 does not exist: its error is reported, the others stay done
+				Assert.Equal("-1", Db.Field(r, "ws_status"));
+				Assert.Equal("One or more action updates failed! Action:940129 Error: Error - retrieving action", Db.Field(r, "ws_message"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void New_action_is_added_to_the_request_with_its_manual_step()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940130, 940131);
+				Db.Sql("insert into sr_request_types (service_code, request_code, request_name, normal_response, normal_hours, normal_mins, include_sat, include_sun, include_hols, include_shols, weekend_ind, priority_code) values ('ACTS', 'ACTT', 'Act type', 2, 0, 0, 'N', 'N', 'N', 'N', 'N', 'ACTP')");
+				Db.Sql("insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name) values ('ACTS', 'ACTT', '', 'ACTR2', 'Repair')");
+				var r = Get("ws_add_new_action", "request_id", "940130", "action_reqd_code", "ACTR2", "due_date", "2094-03-09T15:00:00", "reason", "needs repair", "send_email", "N", "officer", "ACTU");
+				Assert.True("SUCCESS" == r.Value.ToUpper(), r.Value);
+				var id = Convert.ToInt32(Db.Scalar("select action_id from sr_assigned_to where request_id = 940130 and reason_assigned = 'ACTR2'"));
+				Assert.Equal("ACTU|N", Db.Scalar("select responsible_code || '|' || finalised_ind from sr_assigned_to where action_id = ?", id));
+				Assert.Equal("ACTR2|ACTU|2094-03-09 15:00", Db.Scalar("select assign_code || '|' || responsible_code || '|' || to_char(response_time, 'YYYY-MM-DD HH24:MI') from sr_req_manual_act where request_id = 940130 and action_id = ?", id));
+				Assert.Equal("needs repair", Db.Scalar("select comment_txt from sr_comments where key_code = ? and key_type = 'Notes'", id));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Manual_action_is_created_for_the_officer_on_the_request()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940140, 940141);
+				Db.Sql("insert into sr_request_types (service_code, request_code, request_name, normal_response, normal_hours, normal_mins, include_sat, include_sun, include_hols, include_shols, weekend_ind) values ('ACTS', 'ACTT', 'Act type', 2, 0, 0, 'N', 'N', 'N', 'N', 'N')");
+				Db.Sql("insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, allow_man_ind, active_ind) values ('ACTS', 'ACTT', '', 'ACTR2', 'Repair', 'Y', 'Y')");
+				var r = Get("ws_create_manual_action", "request_id", "940140", "action_required", "ACTR2", "officer_assigned", "ACTU", "due_date", "2094-03-09", "email_officer", "N", "comment_text", "by hand", "reopen", "false");
+				Assert.True(Db.Field(r, "ws_status") == "0", r.ToString());
+				var id = Convert.ToInt32(Db.Scalar("select action_id from sr_assigned_to where request_id = 940140 and reason_assigned = 'ACTR2'"));
+				Assert.Equal("ACTU|N", Db.Scalar("select responsible_code || '|' || finalised_ind from sr_assigned_to where action_id = ?", id));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
+		public void Reassigning_moves_the_action_to_the_new_officer()
+		{
+			Clean(); User();
+			Db.AddUser("act_v", "pw2", "ACTV");
+			try
+			{
+				RequestWithAction(940150, 940151);
+				Db.Sql("update sr_responsible set div_code = 'ACTD', dep_code = 'ACTP' where responsible_code = 'ACTV'");
+				var r = Get("ws_reassign_action", "action_id", "940151", "request_id", "940150", "new_officer", "ACTV", "reassign_type", "S", "reassign_to_type", "O",
+					"email_responsible_officer", "N", "email_old_action_officer", "N", "email_new_action_officer", "N", "reason", "on leave");
+				Assert.Equal("SUCCESS", r.Value);
+				Assert.Equal("ACTV|ACTD|ACTP|N", Db.Scalar("select responsible_code || '|' || div_code || '|' || dep_code || '|' || posted_ind from sr_assigned_to where action_id = 940151"));
+
+				var same = Get("ws_reassign_action", "action_id", "940151", "request_id", "940150", "new_officer", "ACTV", "reassign_type", "S", "reassign_to_type", "O",
+					"email_responsible_officer", "N", "email_old_action_officer", "N", "email_new_action_officer", "N", "reason", "again");
+				Assert.Equal("Error - Reassigning action to the same person.", same.Value);
+			}
+			finally { Clean(); Db.Sql("delete from sr_responsible where responsible_code = 'ACTV'"); Db.Sql("delete from pb_user where login_id = 'act_v'"); }
+		}
+
+		[Fact]
+		public void Triggering_a_dependant_manual_step_creates_its_action()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940160, 940161);
+				Db.Sql("insert into sr_req_manual_act (request_id, position_no, assign_code, responsible_code, mail_notify, priority_code, response_days, response_hrs, include_sat, include_sun, include_hols, include_shols, action_format, weekend_ind, after_pos_no) values (940160, 2, 'ACTR2', 'ACTU', 'N', '', 1, 0, 'N', 'N', 'N', 'N', 'D', 'N', 1)");
+				var r = Db.Soap(Svc, "ws_triggerdependant_action", "<user_id>act_u</user_id><password>pw</password><request_id>940160</request_id><action_id>940161</action_id>" +
+					"<resp_officer>ACTU</resp_officer><bypass>N</bypass><position_no_arr/><action_type_arr/>" +
+					"<act_type>M</act_type><position_no>2</position_no><officer_type>K</officer_type><due_datetime>2094-03-10T12:00:00</due_datetime>");
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("ACTU|N|2|1|OPEN|NORESPONSE|2094-03-10 12:00", Db.Scalar("select string_agg(responsible_code || '|' || finalised_ind || '|' || position_no || '|' || after_pos_no || '|' || status_code || '|' || outcome_code || '|' || to_char(booked_time, 'YYYY-MM-DD HH24:MI'), ';') from sr_assigned_to where request_id = 940160 and reason_assigned = 'ACTR2'"));
+			}
+			finally { Clean(); }
 		}
 	}
 }

@@ -110,6 +110,7 @@ ws_request_search.ws_message = message_string;
 // Opens a separate transaction using the application's connection settings. The dynamic cursor
 // runs on this transaction, while the security lookups below still go through the shared one.
 my_sqlca = (PBTransaction)base.CreateInstance(typeof(PBTransaction));
+my_sqlca.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 my_sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 my_sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 my_sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

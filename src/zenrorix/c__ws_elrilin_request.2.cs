@@ -58,6 +58,7 @@ using Sybase.PowerBuilder.Web;
 				// This keeps the open cursor on sqlca from sharing a connection with the per-row
 				// selects.
 				ws_db = (PBTransaction)CreateInstance(typeof(PBTransaction));
+				ws_db.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 				ws_db.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 				ws_db.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 				ws_db.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

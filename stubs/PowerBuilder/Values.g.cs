@@ -23,7 +23,7 @@ public sealed partial class PBByte : PBValue, IComparable
 	public PBByte Clone() => Copy(this);
 	public PBByte Copy() => Copy(this);
 	public static PBByte Assign(PBByte x) => Copy(x);
-	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = unchecked((byte)o.ToDecimal()); } }
+	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = From(o.ToDecimal()).v; } }
 	public override string ToString() => isNull ? null : PBValue.FormatNumber(v);
 	public int CompareTo(object o) => o is PBValue p ? ToDecimalSafe().CompareTo(p.ToDecimalSafe()) : 1;
 	public override bool Equals(object o) => o is PBValue p && !isNull && !p.IsNullValue && ToDecimalSafe() == p.ToDecimalSafe();
@@ -82,7 +82,7 @@ public sealed partial class PBInt : PBValue, IComparable
 	public PBInt Clone() => Copy(this);
 	public PBInt Copy() => Copy(this);
 	public static PBInt Assign(PBInt x) => Copy(x);
-	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = unchecked((short)o.ToDecimal()); } }
+	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = From(o.ToDecimal()).v; } }
 	public override string ToString() => isNull ? null : PBValue.FormatNumber(v);
 	public int CompareTo(object o) => o is PBValue p ? ToDecimalSafe().CompareTo(p.ToDecimalSafe()) : 1;
 	public override bool Equals(object o) => o is PBValue p && !isNull && !p.IsNullValue && ToDecimalSafe() == p.ToDecimalSafe();
@@ -141,7 +141,7 @@ public sealed partial class PBUInt : PBValue, IComparable
 	public PBUInt Clone() => Copy(this);
 	public PBUInt Copy() => Copy(this);
 	public static PBUInt Assign(PBUInt x) => Copy(x);
-	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = unchecked((ushort)o.ToDecimal()); } }
+	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = From(o.ToDecimal()).v; } }
 	public override string ToString() => isNull ? null : PBValue.FormatNumber(v);
 	public int CompareTo(object o) => o is PBValue p ? ToDecimalSafe().CompareTo(p.ToDecimalSafe()) : 1;
 	public override bool Equals(object o) => o is PBValue p && !isNull && !p.IsNullValue && ToDecimalSafe() == p.ToDecimalSafe();
@@ -200,7 +200,7 @@ public sealed partial class PBLong : PBValue, IComparable
 	public PBLong Clone() => Copy(this);
 	public PBLong Copy() => Copy(this);
 	public static PBLong Assign(PBLong x) => Copy(x);
-	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = unchecked((int)o.ToDecimal()); } }
+	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = From(o.ToDecimal()).v; } }
 	public override string ToString() => isNull ? null : PBValue.FormatNumber(v);
 	public int CompareTo(object o) => o is PBValue p ? ToDecimalSafe().CompareTo(p.ToDecimalSafe()) : 1;
 	public override bool Equals(object o) => o is PBValue p && !isNull && !p.IsNullValue && ToDecimalSafe() == p.ToDecimalSafe();
@@ -259,7 +259,7 @@ public sealed partial class PBULong : PBValue, IComparable
 	public PBULong Clone() => Copy(this);
 	public PBULong Copy() => Copy(this);
 	public static PBULong Assign(PBULong x) => Copy(x);
-	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = unchecked((uint)o.ToDecimal()); } }
+	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = From(o.ToDecimal()).v; } }
 	public override string ToString() => isNull ? null : PBValue.FormatNumber(v);
 	public int CompareTo(object o) => o is PBValue p ? ToDecimalSafe().CompareTo(p.ToDecimalSafe()) : 1;
 	public override bool Equals(object o) => o is PBValue p && !isNull && !p.IsNullValue && ToDecimalSafe() == p.ToDecimalSafe();
@@ -318,7 +318,7 @@ public sealed partial class PBLongLong : PBValue, IComparable
 	public PBLongLong Clone() => Copy(this);
 	public PBLongLong Copy() => Copy(this);
 	public static PBLongLong Assign(PBLongLong x) => Copy(x);
-	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = unchecked((long)o.ToDecimal()); } }
+	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = From(o.ToDecimal()).v; } }
 	public override string ToString() => isNull ? null : PBValue.FormatNumber(v);
 	public int CompareTo(object o) => o is PBValue p ? ToDecimalSafe().CompareTo(p.ToDecimalSafe()) : 1;
 	public override bool Equals(object o) => o is PBValue p && !isNull && !p.IsNullValue && ToDecimalSafe() == p.ToDecimalSafe();
@@ -378,7 +378,7 @@ public sealed partial class PBDecimal : PBValue, IComparable
 	public PBDecimal Clone() => Copy(this);
 	public PBDecimal Copy() => Copy(this);
 	public static PBDecimal Assign(PBDecimal x) => Copy(x);
-	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = unchecked((decimal)o.ToDecimal()); } }
+	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = From(o.ToDecimal()).v; } }
 	public override string ToString() => isNull ? null : PBValue.FormatNumber(v);
 	public int CompareTo(object o) => o is PBValue p ? ToDecimalSafe().CompareTo(p.ToDecimalSafe()) : 1;
 	public override bool Equals(object o) => o is PBValue p && !isNull && !p.IsNullValue && ToDecimalSafe() == p.ToDecimalSafe();
@@ -437,7 +437,7 @@ public sealed partial class PBDouble : PBValue, IComparable
 	public PBDouble Clone() => Copy(this);
 	public PBDouble Copy() => Copy(this);
 	public static PBDouble Assign(PBDouble x) => Copy(x);
-	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = unchecked((double)o.ToDouble()); } }
+	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = From(o.ToDouble()).v; } }
 	public override string ToString() => isNull ? null : PBValue.FormatNumber(v);
 	public int CompareTo(object o) => o is PBValue p ? ToDecimalSafe().CompareTo(p.ToDecimalSafe()) : 1;
 	public override bool Equals(object o) => o is PBValue p && !isNull && !p.IsNullValue && ToDecimalSafe() == p.ToDecimalSafe();
@@ -496,7 +496,7 @@ public sealed partial class PBReal : PBValue, IComparable
 	public PBReal Clone() => Copy(this);
 	public PBReal Copy() => Copy(this);
 	public static PBReal Assign(PBReal x) => Copy(x);
-	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = unchecked((float)o.ToDouble()); } }
+	public void AssignFrom(IPBValue x) { var o = x as PBValue; if (o is null || o.IsNullValue) { isNull = true; v = 0; } else { isNull = false; v = From(o.ToDouble()).v; } }
 	public override string ToString() => isNull ? null : PBValue.FormatNumber(v);
 	public int CompareTo(object o) => o is PBValue p ? ToDecimalSafe().CompareTo(p.ToDecimalSafe()) : 1;
 	public override bool Equals(object o) => o is PBValue p && !isNull && !p.IsNullValue && ToDecimalSafe() == p.ToDecimalSafe();

@@ -44,7 +44,7 @@ for n, c, r in NUM:
 \tpublic {n} Clone() => Copy(this);
 \tpublic {n} Copy() => Copy(this);
 \tpublic static {n} Assign({n} x) => Copy(x);
-\tpublic void AssignFrom(IPBValue x) {{ var o = x as PBValue; if (o is null || o.IsNullValue) {{ isNull = true; v = 0; }} else {{ isNull = false; v = unchecked(({c})o.{'ToDouble' if c in ('double','float') else 'ToDecimal'}()); }} }}
+\tpublic void AssignFrom(IPBValue x) {{ var o = x as PBValue; if (o is null || o.IsNullValue) {{ isNull = true; v = 0; }} else {{ isNull = false; v = From(o.{'ToDouble' if c in ('double','float') else 'ToDecimal'}()).v; }} }}
 \tpublic override string ToString() => isNull ? null : PBValue.FormatNumber(v);
 \tpublic int CompareTo(object o) => o is PBValue p ? ToDecimalSafe().CompareTo(p.ToDecimalSafe()) : 1;
 \tpublic override bool Equals(object o) => o is PBValue p && !isNull && !p.IsNullValue && ToDecimalSafe() == p.ToDecimalSafe();
