@@ -14,9 +14,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 	virtual public PBLong ws_get_audit_count(PBString user_id, PBString password, PBLong a_id, PBString a_type)
 	{
 		PBLong count_i = default;
-		PBLong count_r = default;
+		PBLong count_r = PBLong.DefaultValue;
 		PBLong count_total = default;
-		PBLong count_result = default;
+		PBLong count_result = PBLong.DefaultValue;
 		PBString ls_id = default;
 		PBString l_login = default;
 		PBString table_name = default;
@@ -122,7 +122,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 	virtual public PBString ws_get_request_description(PBString user_id, PBString password, PBLong request_id)
 	{
 		PBLong l_count = default;
-		PBString result_s = default;
+		PBString result_s = PBString.DefaultValue;
 		PBString l_description = default;
 		PBString l_login = default;
 		PBBoolean valid_b = default;

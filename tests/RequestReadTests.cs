@@ -131,9 +131,14 @@ namespace Traveller.Tests
 		[Fact]
 		public void Request_comments_give_request_and_action_comments_with_officer_and_action_name()
 		{
-			Action clean = () => { Clear("key_code", "sr_comments"); Clear("action_id", "sr_assigned_to"); };
+			Action clean = () =>
+			{
+				Clear("key_code", "sr_comments"); Clear("action_id", "sr_assigned_to");
+				Db.Sql("delete from sr_actn_reqd_code where assign_code = 'RQAFIX'");
+			};
 			clean();
 			var q = Login("rqa_cm", "request_id", "920007");
+			Db.Sql("insert into sr_actn_reqd_code (assign_code, assign_name) values ('RQAFIX', 'Fix it')");
 			Db.Sql("insert into sr_assigned_to (action_id, request_id, reason_assigned) values (920008, 920007, 'RQAFIX')");
 			Db.Sql("insert into sr_comments (key_id, key_code, key_class, key_time, key_type, responsible_code, comment_txt) values " +
 				"(1, 920007, 'R', '2021-04-01 10:00', 'GEN', 'RQA_CM', 'on the request'), (2, 920008, 'A', '2021-04-02 10:00', 'ACT', 'RQA_CM', 'on the action')");
@@ -142,14 +147,12 @@ namespace Traveller.Tests
 				var rows = Get("ws_get_request_comments", q).Descendants(Tns + "request_remark_details").ToList();
 				var req = rows.Single(r => F(r, "note_id") == "1");
 				Assert.Equal("0", F(req, "action_id"));
-				// The name and action lookups run on a second transaction given no DBMS, so they fail as in the 4GL:
-				// the officer falls back to the responsible code and no action name is set.
-				Assert.Equal("RQA_CM", F(req, "officer"));
+				Assert.Equal("Tess Tester", F(req, "officer"));
 				Assert.Equal("on the request", Decode(F(req, "comment")));
 				var act = rows.Single(r => F(r, "note_id") == "2");
 				Assert.Equal("920008", F(act, "action_id"));
 				Assert.Equal("A", F(act, "note_class"));
-				Assert.True(string.IsNullOrEmpty(F(act, "action_name")));
+				Assert.Equal("Fix it", F(act, "action_name"));
 				Assert.Equal("on the action", Decode(F(act, "comment")));
 			}
 			finally { clean(); }
@@ -184,9 +187,8 @@ namespace Traveller.Tests
 				var rows = r.Descendants(Tns + "officer_notify_details").ToList();
 				Assert.Equal(new[] { "A", "D", "I", "R" }, rows.Select(x => F(x, "officer_type")));
 				Assert.Equal(new[] { "RQA_NO", "920012", "RQA_NO", "RQA_NO" }, rows.Select(x => F(x, "officer_code")));
-				// Action and customer lookups run on a second transaction given no DBMS, so (as in the 4GL) they find
-				// nothing; input and request officers are looked up on sqlca.
-				Assert.Equal(new[] { "", "", "Tess Tester", "Tess Tester" }, rows.Select(x => F(x, "officer_name")));
+				Assert.Equal(new[] { "Tess Tester", "Cara Cust", "Tess Tester", "Tess Tester" }, rows.Select(x => F(x, "officer_name")));
+				Assert.Equal("cara@x.test", F(rows[1], "officer_email"));
 				Assert.Equal("rqa@x.test", F(rows[3], "officer_email"));
 				Assert.Equal("0400", F(rows[2], "officer_mobile"));
 				Assert.Equal("Customer", F(rows[1], "officer_type_name"));
@@ -194,51 +196,63 @@ namespace Traveller.Tests
 			finally { clean(); }
 		}
 			[Fact]
-		public void Storyboard_lists_request_attachments_then_request_comments()
+		public void Storyboard_lists_request_attachments_then_actions_then_request_comments()
 		{
 			Action clean = () =>
 			{
-				Clear("request_id", "sr_new_attach"); Clear("key_code", "sr_comments");
+				Clear("request_id", "sr_new_attach", "sr_requests", "sr_assigned_to"); Clear("key_code", "sr_comments");
 				Db.Sql("delete from sr_note_types where note_code = 'RQANT'");
+				Db.Sql("delete from sr_actn_reqd_code where assign_code = 'RQAFIX'");
 			};
 			clean();
 			var q = Login("rqa_sb", "request_id", "920013");
+			Db.Sql("insert into sr_requests (request_id) values (920013)");
+			Db.Sql("insert into sr_actn_reqd_code (assign_code, assign_name) values ('RQAFIX', 'Fix it')");
+			Db.Sql("insert into sr_assigned_to (action_id, request_id, assign_time, booked_time, responsible_code, reason_assigned, finalised_ind) values (920041, 920013, '2021-05-01 12:00', '2021-05-09 12:00', 'RQA_SB', 'RQAFIX', 'N')");
 			Db.Sql("insert into sr_note_types (note_code, note_name) values ('RQANT', 'Photo')");
 			Db.Sql("insert into sr_new_attach (request_id, action_id, note_code, note_time, officer_code) values (920013, 0, 'RQANT', '2021-05-01 09:00', 'RQA_SB')");
 			Db.Sql("insert into sr_comments (key_code, key_class, key_time, key_type, responsible_code, comment_txt) values (920013, 'R', '2021-05-02 09:00', 'GEN', 'RQA_SB', 'plain text')");
 			try
 			{
 				var rows = Get("ws_get_request_storyboard", q).Descendants(Tns + "request_story_details").ToList();
-				Assert.Equal(new[] { "Attachment", "Comment" }, rows.Select(r => F(r, "story_type")));
-				Assert.Equal(new[] { "1", "2" }, rows.Select(r => F(r, "id")));
+				Assert.Equal(new[] { "Attachment", "Action", "Comment" }, rows.Select(r => F(r, "story_type")));
+				Assert.Equal(new[] { "1", "2", "3" }, rows.Select(r => F(r, "id")));
+				Assert.Equal("920041", F(rows[1], "actionid"));
+				Assert.Equal("Fix it", F(rows[1], "notename"));
+				Assert.Equal("2021-05-09T12:00:00", F(rows[1], "duedate"));
 				Assert.Equal("Photo", F(rows[0], "notename"));
 				Assert.Equal("RQANT", F(rows[0], "notecode"));
 				Assert.Equal("Tess", F(rows[0], "firstname"));
 				Assert.Equal("Tester", F(rows[0], "lastname"));
-				Assert.Equal("GEN", F(rows[1], "notename"));
-				Assert.Equal("plain text", F(rows[1], "comments"));
-				Assert.Equal("2021-05-02T09:00:00", F(rows[1], "storydate"));
+				Assert.Equal("GEN", F(rows[2], "notename"));
+				Assert.Equal("plain text", F(rows[2], "comments"));
+				Assert.Equal("2021-05-02T09:00:00", F(rows[2], "storydate"));
 			}
 			finally { clean(); }
 		}
 
 		[Fact]
-		public void Request_notifications_read_on_a_second_transaction_without_DBMS_find_nothing()
+		public void Request_notifications_of_an_action_come_newest_first_with_who_sent_them()
 		{
 			Clear("request_id", "sr_escalate_log");
 			var q = Login("rqa_nt", "request_id", "920014", "action_id", "920015");
-			Db.Sql("insert into sr_escalate_log (request_id, action_id, escalate_date, escalate_time, responsible_code, officer_type, log_type, comments) values (920014, 920015, '2021-06-01', '2021-06-01 10:00', 'RQA_NT', 'A', 'F', 'sent')");
+			Db.Sql("insert into sr_escalate_log (request_id, action_id, escalate_date, escalate_time, responsible_code, officer_type, log_type, comments, sender_code, sent_from) values " +
+				"(920014, 920015, '2021-06-01', '2021-06-01 10:00', 'RQA_NT', 'N', 'F', 'by engine', 'ENGINE', 'noreply@x.test'), " +
+				"(920014, 920015, '2021-06-02', '2021-06-02 10:00', 'RQA_NT', 'N', 'F', 'by hand', 'RQA_NT', '')");
 			try
 			{
-				// Every read runs on a transaction given the database, login and DBParm of sqlca but no DBMS, so its
-				// connect fails as in the 4GL and the list comes back empty with the login's status.
-				var r = Get("ws_get_request_notifications", q);
-				Assert.Equal("0", F(r, "ws_status"));
-				Assert.Empty(r.Descendants(Tns + "notification_details"));
+				var rows = Get("ws_get_request_notifications", q).Descendants(Tns + "notification_details").ToList();
+				Assert.Equal(2, rows.Count);
+				Assert.Equal("by hand", Decode(F(rows[0], "comments")));
+				Assert.Equal("Tess Tester", F(rows[0], "sent_by"));
+				Assert.Equal("Notify", F(rows[0], "officer_type"));
+				Assert.Equal("by engine", Decode(F(rows[1], "comments")));
+				Assert.Equal("noreply@x.test", F(rows[1], "sent_by"));
 			}
 			finally { Clear("request_id", "sr_escalate_log"); }
 		}
-			[Fact]
+
+		[Fact]
 		public void Request_udfs_give_service_and_request_type_fields_with_the_values_stored_for_the_request()
 		{
 			Action clean = () => { Clear("request_id", "sr_requests", "sr_req_udf"); Db.Sql("delete from sr_serv_udf where service_code = 'RQAS'"); };
@@ -297,8 +311,10 @@ namespace Traveller.Tests
 		[Fact]
 		public void Requests_created_lists_the_officers_requests_received_today()
 		{
-			Clear("request_id", "sr_requests");
+			Action clean = () => { Clear("request_id", "sr_requests"); Db.Sql("delete from sr_service_types where service_code = 'RQAS'"); };
+			clean();
 			var q = Login("rqa_cr");
+			Db.Sql("insert into sr_service_types (service_code, service_name) values ('RQAS', 'Roads')");
 			Db.Sql("insert into sr_requests (request_id, received_by, request_date, service_code, request_code, count_only) values " +
 				"(920019, 'RQA_CR', current_date, 'RQAS', 'RQAR', 'Y'), (920020, 'RQA_CR', current_date - 3, 'RQAS', 'RQAR', 'N')");
 			try
@@ -306,10 +322,12 @@ namespace Traveller.Tests
 				var rows = Get("ws_get_requests_created", q).Descendants(Tns + "requests_created_details").ToList();
 				Assert.Equal(new[] { "920019" }, rows.Select(x => F(x, "request_id")));
 				Assert.Equal("Y", F(rows[0], "count_only"));
+				Assert.Equal("Roads", F(rows[0], "service_name"));
 			}
-			finally { Clear("request_id", "sr_requests"); }
+			finally { clean(); }
 		}
-			[Fact]
+
+		[Fact]
 		public void Request_details_give_names_of_the_codes_and_the_texts_as_base64()
 		{
 			Action clean = () =>
@@ -460,9 +478,221 @@ namespace Traveller.Tests
 			{
 				var r = Get("ws_get_address_history_count", q);
 				Assert.Equal("1", F(r, "total_count"));
-				Assert.Equal("1", F(r, "auto_show_count"));
+				// auto_show_count is only recounted when it is already above 0, which it never is, so it stays 0.
+				Assert.Equal("0", F(r, "auto_show_count"));
 			}
 			finally { ClearAddressHistory(); }
+		}
+			[Fact]
+		public void Session_settings_read_the_users_options_and_modify_writes_them()
+		{
+			Action clean = () => Db.Sql("delete from sr_user_options where user_id = 'rqa_ss'");
+			clean();
+			Login("rqa_ss");
+			Db.Sql("insert into sr_user_options (user_id, centre_code, received_code) values ('rqa_ss', 'RQAC1', 'RQAH1')");
+			try
+			{
+				var read = Db.Soap(Svc, "ws_get_modify_session_settings", "<user_id>rqa_ss</user_id><password>pw</password><a_type>GET</a_type><a_settings/>");
+				Assert.Equal("RQAC1", F(read, "centre"));
+				Assert.Equal("RQAH1", F(read, "how_received"));
+
+				var mod = Db.Soap(Svc, "ws_get_modify_session_settings", "<user_id>rqa_ss</user_id><password>pw</password><a_type>MODIFY</a_type>" +
+					"<a_settings><input_datetime>2021-10-05T15:45:00</input_datetime><how_received>RQAH2</how_received><centre>RQAC2</centre></a_settings>");
+				Assert.Equal("RQAC2", F(mod, "centre"));
+				Assert.Equal("2021-10-05T15:45:00", F(mod, "input_datetime"));
+				Assert.Equal("RQAC2", Db.Scalar("select centre_code from sr_user_options where user_id = 'rqa_ss'"));
+				Assert.Equal("RQAH2", Db.Scalar("select received_code from sr_user_options where user_id = 'rqa_ss'"));
+			}
+			finally { clean(); }
+		}
+			/// <summary>Type RQAS/RQAR (RQA Roads - RQA Pothole) allows 3 a year from 1 January; address 920033 used 1 today.</summary>
+		static void AddAllowance()
+		{
+			ClearAllowance();
+			Db.Sql("insert into sr_service_types (service_code, service_name) values ('RQAS', 'RQA Roads')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, allow_no, allow_day, allow_mth, active_ind) values ('RQAS', 'RQAR', 'RQA Pothole', 3, 1, 1, 'Y')");
+			Db.Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (920033, '7', 'RQA Low', 'Rd', 'RQA Town')");
+			Db.Sql("insert into sr_addr_allow (address_id, service_code, request_code, function_code, date_used, no_used) values (920033, 'RQAS', 'RQAR', '', current_date, 1)");
+		}
+
+		static void ClearAllowance()
+		{
+			Clear("address_id", "sr_addr_allow", "sr_new_address");
+			Db.Sql("delete from sr_request_types where service_code = 'RQAS'");
+			Db.Sql("delete from sr_service_types where service_code = 'RQAS'");
+		}
+
+		[Fact]
+		public void Annual_allowance_gives_the_allowance_left_this_year_and_the_uses()
+		{
+			var q = Login("rqa_aa", "address_id", "920033", "property_no", "", "service_code", "RQAS", "request_code", "RQAR", "function_code", "", "show_all", "Y");
+			AddAllowance();
+			try
+			{
+				var r = Get("ws_get_annual_allowance", q);
+				Assert.Equal("3", F(r, "annual_allowance_count"));
+				Assert.Equal("2", F(r, "available_count"));
+				Assert.Equal("RQA Roads - RQA Pothole", F(r, "srf_description"));
+				var use = Assert.Single(r.Descendants(Tns + "annual_allowance_history"));
+				Assert.Equal("1", F(use, "number_used"));
+				Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd 00:00:00"), F(use, "allowance_datetime"));
+			}
+			finally { ClearAllowance(); }
+		}
+
+		[Fact]
+		public void Annual_allowance_avail_gives_what_is_left_of_each_limited_type_at_the_address()
+		{
+			var q = Login("rqa_av", "address_id", "920033");
+			AddAllowance();
+			try
+			{
+				var rows = Get("ws_get_annual_allowance_avail", q).Descendants(Tns + "annual_allowance_history");
+				var mine = Assert.Single(rows, x => F(x, "srf_description") == "RQA Roads - RQA Pothole");
+				Assert.Equal("2", F(mine, "available_cnt"));
+			}
+			finally { ClearAllowance(); }
+		}
+			[Fact]
+		public void Event_details_give_the_free_places_after_the_attendees_booked()
+		{
+			Action clean = () =>
+			{
+				Clear("request_id", "sr_requests", "sr_req_udf");
+				Db.Sql("delete from sr_request_types where service_code = 'RQAS'");
+				Db.Sql("delete from sr_serv_udf where service_code = 'RQAS'");
+			};
+			clean();
+			var q = Login("rqa_ev", "service_code", "RQAS", "request_code", "RQAR", "function_code", "", "customer_surname", "Cust", "customer_given_name", "Cara", "customer_title", "Ms");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, max_no, on_date) values ('RQAS', 'RQAR', 'RQA Fete', 10, '2021-12-01')");
+			Db.Sql("insert into sr_serv_udf (service_code, request_code, function_code, udf_no, order_no, udf_name, udf_type, active_ind, act_level_ind) values ('RQAS', '*ALL*', '*ALL*', 5, 1, 'Attendees', 'N', 'Y', 'N')");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code) values (920034, 'RQAS', 'RQAR', ''), (920035, 'RQAS', 'RQAR', null)");
+			Db.Sql("insert into sr_req_udf (request_id, udf_level, udf_no, order_no, udf_type, data_value) values (920034, 'S', 5, 1, 'N', '4'), (920035, 'S', 5, 1, 'N', '2')");
+			try
+			{
+				var r = Get("ws_get_event_details", q);
+				Assert.Equal("RQA Fete", F(r, "event_name"));
+				Assert.Equal("Ms Cara Cust", F(r, "on_behalf_of"));
+				Assert.Equal("10", F(r, "maximum_slot"));
+				Assert.Equal("6", F(r, "total_attendees"));
+				Assert.Equal("4", F(r, "free_slots"));
+			}
+			finally { clean(); }
+		}
+			[Fact]
+		public void Booking_details_give_ten_days_from_today_with_the_places_left()
+		{
+			Action clean = () =>
+			{
+				Clear("request_id", "sr_requests"); Clear("address_id", "sr_new_address");
+				Db.Sql("delete from sr_request_types where service_code = 'RQAS'");
+			};
+			clean();
+			var q = Login("rqa_bk", "service_code", "RQAS", "request_code", "RQAR", "function_code", "", "address_id", "920036", "house_number", "", "house_suffix", "",
+				"street_name", "", "street_type", "", "locality_name", "", "start_datetime", "2000-01-01T00:00:00");
+			Db.Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (920036, '5', 'RQA Low', 'Rd', 'RQA Town')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, max_no, include_sat, include_sun, include_hols, include_shols) values ('RQAS', 'RQAR', 'Bins', 5, 'Y', 'Y', 'Y', 'Y')");
+			// No area or provider is found for the address, so requests with empty ones are counted.
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, booked_date, status_code, area_code, provider_no) values " +
+				"(920037, 'RQAS', 'RQAR', current_date, 'OPEN', '', ''), (920038, 'RQAS', 'RQAR', current_date, 'CANCELLED', '', '')");
+			try
+			{
+				var r = Get("ws_get_booking_details", q);
+				Assert.Equal("5", F(r, "max_count"));
+				var days = r.Descendants(Tns + "booking_details").ToList();
+				Assert.Equal(10, days.Count);
+				Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), F(days[0], "booking_date"));
+				Assert.Equal(DateTime.Today.AddDays(9).ToString("yyyy-MM-dd"), F(days[9], "booking_date"));
+				Assert.Equal("1", F(days[0], "booked_count"));
+				Assert.Equal("4", F(days[0], "available_count"));
+				Assert.Equal("5", F(days[1], "available_count"));
+			}
+			finally { clean(); }
+		}
+			[Fact]
+		public void Request_search_by_request_id_finds_that_request_with_base64_names()
+		{
+			Action clean = () =>
+			{
+				Clear("request_id", "sr_requests");
+				Db.Sql("delete from sr_service_types where service_code = 'RQAS'");
+				Db.Sql("delete from sr_request_types where service_code = 'RQAS'");
+			};
+			clean();
+			Login("rqa_rs");
+			Db.Sql("insert into sr_service_types (service_code, service_name) values ('RQAS', 'Roads')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name) values ('RQAS', 'RQAR', 'Pothole')");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, request_date) values (920039, 'RQAS', 'RQAR', '', 'N', '2021-11-01'), (920040, 'RQAS', 'RQAR', '', 'N', '2021-11-02')");
+			try
+			{
+				var r = Db.Soap(Svc, "ws_request_search", "<user_id>rqa_rs</user_id><password>pw</password><input_search><request_id>920039</request_id></input_search>");
+				var row = Assert.Single(r.Descendants(Tns + "request_search_details"));
+				Assert.Equal("920039", F(row, "request_id"));
+				Assert.Equal("Roads", Decode(F(row, "service_name")));
+				Assert.Equal("Pothole", Decode(F(row, "request_name")));
+				Assert.Equal("01-Nov-2021", F(row, "input_date"));
+			}
+			finally { clean(); }
+		}
+			[Fact]
+		public void Audit_details_merge_events_and_audit_rows_newest_first()
+		{
+			Action clean = () => { Clear("key_id", "sr_event_det"); Db.Sql("delete from pb_audit where record_key = '920042'"); };
+			clean();
+			var q = Login("rqa_ad", "a_id", "920042", "a_type", "R");
+			Db.Sql("insert into sr_event_det (key_id, key_class, event_datetime, event_type, responsible_code, event_desc) values (920042, 'R', '2021-03-01 10:00', 'PRINT', 'RQA_AD', 'printed')");
+			Db.Sql("insert into pb_audit (record_key, entity, date_time_stamp, user_id, change_field, old_data, new_data, operation) values ('920042', 'Request', '2021-03-02 11:00', 'rqa_ad', 'priority', 'L', 'H', 'M')");
+			try
+			{
+				var rows = Get("ws_get_audit_details", q).Descendants(Tns + "audit_details").ToList();
+				Assert.Equal(new[] { "AUDIT", "EVENTS" }, rows.Select(x => F(x, "audit_type")));
+				Assert.Equal("priority", F(rows[0], "audit_field"));
+				Assert.Equal("MODIFY: New Data: H; Old Data: L", F(rows[0], "audit_description"));
+				Assert.Equal("Tess Tester", F(rows[0], "audit_officer"));
+				Assert.Equal("PRINT", F(rows[1], "audit_field"));
+				Assert.Equal("printed", F(rows[1], "audit_description"));
+				Assert.Equal("Tess Tester", F(rows[1], "audit_officer"));
+				Assert.Equal("R", F(rows[1], "audit_level"));
+			}
+			finally { clean(); }
+		}
+			[Fact]
+		public void Workflow_lists_the_profile_steps_by_position_with_due_and_notify_texts()
+		{
+			Action clean = () => Db.Sql("delete from sr_req_profile where service_code = 'RQAS'");
+			clean();
+			var q = Login("rqa_wf", "service_code", "RQAS", "request_code", "RQAR", "function_code", "", "request_id", "0");
+			Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, response_days, response_hrs, mail_notify, weekend_ind, cust_email_ind, fasttrack) values " +
+				"('RQAS', 'RQAR', '', 2, 1, 3, 0, 'F', 'I', 'Y', 'N'), ('RQAS', 'RQAR', '', 1, 0, 0, 4, '', 'R', 'N', 'N')");
+			try
+			{
+				var rows = Get("ws_get_workflow", q).Descendants(Tns + "workflow_details").ToList();
+				Assert.Equal(new[] { "1", "2" }, rows.Select(x => F(x, "position_no")));
+				Assert.Equal(new[] { "0", "1" }, rows.Select(x => F(x, "after_position_no")));
+				Assert.Equal(new[] { "4 Hrs", "3 Day/s" }, rows.Select(x => F(x, "due_date")));
+				Assert.Equal(new[] { "None", "Officer (Full) & Customer" }, rows.Select(x => F(x, "action_notify")));
+				Assert.Equal(new[] { "Request Officer", "Input Officer" }, rows.Select(x => F(x, "officer_name")));
+			}
+			finally { clean(); }
+		}
+			[Fact]
+		public void A_wrong_password_gives_the_login_refusal_in_each_operations_own_shape()
+		{
+			Login("rqa_pw");
+			var q = new NameValueCollection { { "user_id", "rqa_pw" }, { "password", "wrong" }, { "request_id", "920043" } };
+			const string refused = "Error invalid Elrilin username/password entered";
+
+			var remarks = Get("ws_get_request_remarks", q);
+			Assert.Equal("-1", F(remarks, "ws_status"));
+			Assert.Equal(refused, F(remarks, "ws_message"));
+			Assert.Empty(remarks.Descendants(Tns + "request_remark_details"));
+
+			// The description answers a bare string, the refusal prefixed with "Error - ".
+			Assert.Equal("Error - " + refused, Get("ws_get_request_description", q).Value);
+
+			// The audit count answers only a number, which stays 0.
+			var count = new NameValueCollection { { "user_id", "rqa_pw" }, { "password", "wrong" }, { "a_id", "920043" }, { "a_type", "R" } };
+			Assert.Equal("0", Get("ws_get_audit_count", count).Value);
 		}
 	}
 }

@@ -736,5 +736,269 @@ namespace Traveller.Tests
 			}
 			finally { ClearExternal(); }
 		}
+
+		/// <summary>Runs the body with c:\ mapped to a copy of the settings folder, then maps it back and drops the copy.</summary>
+		static void OnSettingsCopy(Action<string> body)
+		{
+			var original = Sybase.PowerBuilder.PBSystemFunctions.DrivesRoot;
+			var copy = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "trvt-drives-" + Guid.NewGuid().ToString("N"));
+			foreach (var f in System.IO.Directory.GetFiles(original, "*", System.IO.SearchOption.AllDirectories))
+			{
+				var target = System.IO.Path.Combine(copy, f.Substring(original.Length).TrimStart('/', '\\'));
+				System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(target));
+				System.IO.File.Copy(f, target);
+			}
+			Sybase.PowerBuilder.PBSystemFunctions.DrivesRoot = copy;
+			try { body(System.IO.Path.Combine(copy, "c", "visiondb.ini")); }
+			finally
+			{
+				Sybase.PowerBuilder.PBSystemFunctions.DrivesRoot = original;
+				System.IO.Directory.Delete(copy, true);
+			}
+		}
+
+		static string IniValue(string file, string section, string key)
+		{
+			string current = null;
+			foreach (var line in System.IO.File.ReadAllLines(file))
+			{
+				var t = line.Trim();
+				if (t.StartsWith("[")) current = t.Trim('[', ']');
+				else if (current == section && t.StartsWith(key + "=")) return t.Substring(key.Length + 1);
+			}
+			return null;
+		}
+
+		[Fact]
+		public void Setting_the_main_connection_records_it_in_the_settings_and_tests_it()
+		{
+			OnSettingsCopy(ini =>
+			{
+				var bad = Call("ws_set_traveller_db_connection", "server", "dbhost", "database", "trvdb", "db_user", "u", "db_pwd", "p");
+				Assert.Equal("-1", Field(bad, "ws_status"));
+				Assert.Equal("Invalid user_id/password combination", Field(bad, "ws_message"));
+				Assert.Equal("elrilin", IniValue(ini, "Elrilin", "DataBase"));
+
+				var r = Get("ws_set_traveller_db_connection", new NameValueCollection { { "user_id", "administrator" }, { "password", "<admin-password>" },
+					{ "server", "dbhost" }, { "database", "trvdb" }, { "db_user", "u" }, { "db_pwd", "p" } });
+				// the stand-in has no SQL Server driver, so the recorded connection's test fails
+				Assert.Equal("-1", Field(r, "ws_status"));
+				Assert.Equal("Database connection test failed!", Field(r, "ws_message"));
+				Assert.Equal("Elrilin", IniValue(ini, "Databases", "db1"));
+				Assert.StartsWith("ConnectString='Server={dbhost,1433};Driver={SQL Server};Network=dbmssocn; Database={trvdb};UID={u};PWD={p}; APP={ElrilinCRM}'", IniValue(ini, "Elrilin", "DBParm"));
+				Assert.Equal("", IniValue(ini, "Elrilin", "LogID"));
+				Assert.Equal("N", IniValue(ini, "Elrilin", "Encrypted"));
+			});
+			// the next login connects through the real settings again
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			Assert.Equal("0", Field(Call("ws_get_homescrn_totals"), "ws_status"));
+		}
+
+		[Fact]
+		public void Setting_the_property_connection_records_it_under_the_vendors_section_and_tests_it()
+		{
+			OnSettingsCopy(ini =>
+			{
+				var r = Get("ws_set_traveller_propsys_db_connection", new NameValueCollection { { "user_id", "administrator" }, { "password", "<admin-password>" },
+					{ "server", "prophost" }, { "database", "trvprop" }, { "db_user", "pu" }, { "db_pwd", "secret" } });
+				Assert.NotEqual("0", Field(r, "ws_status"));
+				Assert.StartsWith("Property Database connection test failed: ", Field(r, "ws_message"));
+				Assert.Contains(" DBParm=ConnectString='Server={prophost,1433};Driver={SQL Server};Network=dbmssocn; Database={trvprop};UID={pu};PWD={********};", Field(r, "ws_message"));
+				Assert.Contains("PWD={secret}", IniValue(ini, "Proclaim", "DBParm"));
+				Assert.Equal("ODBC", IniValue(ini, "Proclaim", "DBMS"));
+				Assert.Equal("", IniValue(ini, "Proclaim", "LogID"));
+				Assert.Equal("elrilin", IniValue(ini, "Elrilin", "DataBase"));
+			});
+		}
+
+		/// <summary>The request's attachment rows as "action|code|desc|doc|officer|timed", by document name.</summary>
+		static string Attachments(int requestId)
+		{
+			var rows = new System.Collections.Generic.List<string>();
+			using (var c = new System.Data.Odbc.OdbcConnection("Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=5432;Database=elrilin;Uid=traveller;Pwd=traveller;"))
+			{
+				c.Open();
+				using (var cmd = new System.Data.Odbc.OdbcCommand("select action_id, note_code, note_desc, doc_name, officer_code, note_time is not null from sr_new_attach where request_id = " + requestId + " order by doc_name", c))
+				using (var r = cmd.ExecuteReader())
+					while (r.Read()) rows.Add(string.Join("|", Enumerable.Range(0, r.FieldCount).Select(k => r.GetValue(k).ToString())));
+			}
+			return string.Join("; ", rows);
+		}
+
+		[Fact]
+		public void Attaching_a_file_records_it_against_the_request_as_the_users_note()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			Sql("delete from sr_new_attach where request_id = 960291");
+			try
+			{
+				var r = Call("ws_attach_req_file", "request_id", "960291", "filename", "plan.pdf", "description", "Site plan");
+				Assert.Equal("", r.Value);
+				Assert.Equal("0|TRAVELLER|Site plan|plan.pdf|TRVT|1", Attachments(960291));
+			}
+			finally { Sql("delete from sr_new_attach where request_id = 960291"); }
+		}
+
+		[Fact]
+		public void Attaching_several_files_records_each_with_its_description()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			Sql("delete from sr_new_attach where request_id = 960292");
+			try
+			{
+				var r = Db.Soap("ws_traveller", "ws_attach_req_file_multiple", "<user_id>trv_t</user_id><password>pwt</password><request_id>960292</request_id>" +
+					"<filename><string>a.jpg</string><string>b.jpg</string></filename><description><string>Front</string><string>Back</string></description>");
+				Assert.Equal("", r.Value);
+				Assert.Equal("0|TRAVELLER|Front|a.jpg|TRVT|1; 0|TRAVELLER|Back|b.jpg|TRVT|1", Attachments(960292));
+			}
+			finally { Sql("delete from sr_new_attach where request_id = 960292"); }
+		}
+
+		[Fact]
+		public void Unlinking_a_document_clears_the_requests_row_in_InfoXpert_and_records_the_event()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearNotes(960311);
+			Sql("delete from pb_audit where entity = 'REQUEST' and record_key = '960311'");
+			using (var ix = new Stubs.InfoXpert.InfoXpertServer("trvix", "trvpw"))
+			{
+				var doc = ix.Add("960311", "Trv plan.pdf", "Plan");
+				doc.Rows.Add(("XI_INTEGRATION", 1, new System.Collections.Generic.Dictionary<string, string> { { "CRM_ID", "960312" } }));
+				doc.Rows.Add(("XI_INTEGRATION", 2, new System.Collections.Generic.Dictionary<string, string> { { "CRM_ID", "960311" } }));
+				var restore = new[] { ComTests.SetIni("DOCMGMT", "SYSTEM", "InfoXpert"), ComTests.SetIni("DOCMGMT", "USERID", "trvix"),
+					ComTests.SetIni("DOCMGMT", "PASSWORD", "trvpw"), ComTests.SetIni("DOCMGMT", "INFOXPERTWSURL", ix.Url) };
+				try
+				{
+					var r = Call("ws_edms_unlink_document", "request_id", "960311", "doc_id", "960311");
+					Assert.Equal("0", Field(r, "ws_status"));
+					Assert.Equal("Document unlinked from request", Field(r, "ws_message"));
+					Assert.Equal(new[] { "960312", "0" }, doc.Rows.Select(row => row.Fields["CRM_ID"]));
+					Assert.Equal("Unlink Document 960311 from Request 960311", Db.Scalar("select event_desc from sr_event_det where key_id = 960311 and key_class = 'R' and event_type = 'Document'"));
+					Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from pb_audit where entity = 'REQUEST' and record_key = '960311' and operation = 'D'")));
+
+					// for a request the document is not linked to, nothing changes: the answer is the InfoXpert login's
+					var again = Call("ws_edms_unlink_document", "request_id", "960313", "doc_id", "960311");
+					Assert.Equal(("0", "success"), (Field(again, "ws_status"), Field(again, "ws_message")));
+					Assert.Equal(new[] { "960312", "0" }, doc.Rows.Select(row => row.Fields["CRM_ID"]));
+					Assert.Null(Db.Scalar("select event_desc from sr_event_det where key_id = 960313"));
+				}
+				finally
+				{
+					foreach (var undo in restore.Reverse()) undo();
+					ClearNotes(960311);
+					ClearNotes(960313);
+					Sql("delete from pb_audit where entity = 'REQUEST' and record_key = '960311'");
+				}
+			}
+		}
+
+		[Fact]
+		public void Viewing_a_document_is_answered_only_by_a_TRIM_integration()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			var restore = ComTests.SetIni("DOCMGMT", "SYSTEM", "None");
+			try
+			{
+				var none = Call("ws_edms_view_document", "document_id", "960321", "request_id", "960321");
+				Assert.Equal(("-1", "Integration not enabled"), (Field(none, "ws_status"), Field(none, "ws_message")));
+				// InfoXpert documents are viewed through their own URL: the operation answers an empty view
+				var undo = ComTests.SetIni("DOCMGMT", "SYSTEM", "InfoXpert");
+				try
+				{
+					var ix = Call("ws_edms_view_document", "document_id", "960321", "request_id", "960321");
+					Assert.Equal(("0", "", ""), (Field(ix, "ws_status"), Field(ix, "base64_string"), Field(ix, "file_name")));
+				}
+				finally { undo(); }
+			}
+			finally { restore(); }
+		}
+
+		static void ClearSearchRows()
+		{
+			Sql("delete from sr_assigned_to where action_id between 960600 and 960699");
+			Sql("delete from sr_requests where request_id between 960600 and 960699");
+			Sql("delete from sr_service_types where service_code = 'TRVSS'");
+			Sql("delete from sr_request_types where service_code = 'TRVSS'");
+			Sql("delete from sr_new_name where name_id between 960600 and 960699");
+			Sql("delete from sr_new_address where address_id between 960600 and 960699");
+			Sql("delete from sr_telephone_nos where rel_no between 960600 and 960699");
+			Sql("delete from sr_email_addrs where rel_no between 960600 and 960699");
+			Sql("delete from sr_providers where provider_no = 'TRVP1'");
+			Sql("delete from sr_responsible where responsible_code = 'TRVO1'");
+			Prop("delete from nucname where name_ctr between 960600 and 960699");
+			Prop("delete from animaster where animal_ctr between 960600 and 960699");
+			Sql("delete from sr_new_facility where facility_id between 960600 and 960699");
+			Prop("delete from nucaddress where address_ctr between 960600 and 960699");
+			Prop("delete from nucstreet where street_no between 960600 and 960699");
+			Prop("delete from nuclocality where locality_ctr between 960600 and 960699");
+			Sql("delete from sr_bin_stock where bin_id between 960600 and 960699");
+			Sql("delete from sr_bin_share where bin_id between 960600 and 960699");
+			Sql("delete from sr_bin_service where service_id between 960600 and 960699");
+			Sql("delete from sr_req_udf where request_id between 960600 and 960699");
+			Sql("delete from sr_act_udf where action_id between 960600 and 960699");
+		}
+
+		/// <summary>ws_search's hits as "result_type key_id: description".</summary>
+		static string[] Search(string text) => Items(Call("ws_search", "search_param", text, "search_limit", "0"), "key_id")
+			.Select(k => k.Parent).Select(h => Field(h, "result_type") + " " + Field(h, "key_id") + ": " + Field(h, "description")).ToArray();
+
+		[Fact]
+		public void Search_covers_each_kind_of_key_and_name_the_user_may_search()
+		{
+			AddUserWithRights("TRVGS", "ENQUIRY/ICONSRCH", "ENQUIRY/KEYSRCH", "ENQUIRY/KEYSRH2", "ENQUIRY/QUICK", "ENQUIRY/KEYSRH4");
+			ClearSearchRows();
+			Sql("insert into sr_service_types (service_code, service_name) values ('TRVSS', 'Parks')");
+			Sql("insert into sr_request_types (service_code, request_code, request_name) values ('TRVSS', 'MOW', 'Mowing')");
+			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind) values (960612, 'TRVSS', 'MOW', '', 'N')");
+			Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind, reason_assigned, assign_time) values (960611, 960612, 'TRVT', 'N', 'INSP', '2021-03-07 14:05:00')");
+			Sql("insert into sr_new_name (name_id, surname, given_names) values (960621, 'Trvnameid', 'Ann'), (960642, 'Trvphone', 'Pat'), (960652, 'Trvemail', 'Em'), (960661, 'Trvcustomer', 'Cy')");
+			Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (960631, '4', 'Trvaddrid', 'ST', 'Trvtown'), (960671, '6', 'Trvlane', 'LANE', 'Trvtown')");
+			Sql("insert into sr_telephone_nos (telephone_no, rel_no, system_no, key_id, key_code) values ('0396064100', 960641, '1', 960642, '')");
+			Sql("insert into sr_email_addrs (email_address, rel_no, system_no, key_id, key_code) values ('trv960651@example.test', 960651, '1', 960652, '')");
+			Sql("insert into sr_providers (provider_no, provider_name) values ('TRVP1', 'TRVPROVIDER PTY')");
+			Sql("insert into sr_responsible (responsible_code, user_id, surname, given_names, terminate_ind) values ('TRVO1', 'trv_o1', 'Trvofficer', 'Olly', 'N')");
+			Prop("insert into nucname (name_ctr, name, given_names) values (960681, 'Trvrapname', 'Rae')");
+			Prop("insert into animaster (animal_ctr, animal_type, animal_name, licence_no) values (960691, 'DOG', 'Trvdog', 'TRVLIC1')");
+			Sql("delete from sr_new_facility where facility_id between 960600 and 960699");
+			Sql("insert into sr_new_facility (facility_id, facility_no, facility_type, facility_name, facility_desc, active_ind) values (960601, 'TRVFAC9', 'PARK', 'Trvfountain', 'Fountain', 'Y')");
+			Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name, property_no) values (960602, '8', 'Trvprop', 'ST', 'Trvtown', 'TRVPROP7')");
+			Sql("insert into sr_new_name (name_id, surname, company_name) values (960603, '', 'TRVCO')");
+			Prop("insert into nuclocality (locality_ctr, locality_name, postcode) values (960604, 'TRVTOWN', '3995')");
+			Prop("insert into nucstreet (street_no, street_name, locality_ctr) values (960604, 'TRVAVENUE RD', 960604)");
+			Prop("insert into nucaddress (address_ctr, property_no, street_no, house_no) values (960604, 960604, 960604, 9)");
+			Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (960605, '10', 'Trvbin', 'ST', 'Trvtown')");
+			Sql("insert into sr_bin_stock (bin_id, bin_serial_no) values (960605, 'TRVBIN5')");
+			Sql("insert into sr_bin_share (bin_id, service_id) values (960605, 960605)");
+			Sql("insert into sr_bin_service (service_id, address_id) values (960605, 960605)");
+			Sql("insert into sr_req_udf (request_id, order_no, udf_no, udf_type, data_value) values (960612, 1, 1, 'C', 'TRVUDFREQ')");
+			Sql("insert into sr_act_udf (action_id, order_no, udf_no, udf_type, data_value) values (960611, 1, 1, 'C', 'TRVUDFACT')");
+			try
+			{
+				Assert.Contains("Action 960611:  for Tester Tess on 07-Mar-2021 @ 02:05 PM", Search("960611"));
+				Assert.Contains("Name 960621: Ann Trvnameid", Search("960621"));
+				Assert.Contains("Address 960631: 4 Trvaddrid ST Trvtown", Search("960631"));
+				Assert.Contains("Name 960642: Pat Trvphone", Search("0396064100"));
+				Assert.Contains("Name 960652: Em Trvemail", Search("trv960651@example.test"));
+				Assert.Contains("Name 960661: Cy Trvcustomer", Search("Trvcustomer"));
+				// provider names are matched with LIKE on the upper-cased text (the stand-in compares case-sensitively)
+				Assert.Contains("Provider TRVP1: TRVPROVIDER PTY", Search("TRVPROVIDER"));
+				Assert.Contains("Officer TRVO1: Olly Trvofficer", Search("Trvofficer"));
+				Assert.Contains("Address 960671: 6 Trvlane LANE Trvtown", Search("Trvlane"));
+				// a property-system name is found by the name search and again by the company search
+				Assert.Equal(2, Search("Trvrapname").Count(h => h == "Property&Rating Name 960681: Rae Trvrapname"));
+				Assert.Contains(Search("960691"), h => h.StartsWith("Property&Rating Animals 960691: DOG/"));
+				Assert.Contains(Search("TRVLIC1"), h => h.StartsWith("Property&Rating Animals 960691: DOG/"));
+				Assert.Contains("Facility 960601: - Trvfountain Fountain", Search("960601"));
+				Assert.Contains("Facility 960601: - Trvfountain Fountain (Fac No: TRVFAC9)", Search("TRVFAC9"));
+				Assert.Contains("Facility 960601: - Trvfountain Fountain", Search("Trvfountain"));
+				Assert.Contains("Address 960602: 8 Trvprop ST Trvtown (Prop No:TRVPROP7)", Search("TRVPROP7"));
+				Assert.Contains("Name 960603: TRVCO ", Search("Trvco"));
+				Assert.Contains("Property&Rating Address 960604: 9 TRVAVENUE RD TRVTOWN", Search("TRVAVENUE"));
+				Assert.Contains("Address 960605: 10 Trvbin ST Trvtown (Bin No:TRVBIN5)", Search("TRVBIN5"));
+				Assert.Contains("Request 960612: UDF  = TRVUDFREQ", Search("TRVUDFREQ"));
+				Assert.Contains("Action 960611: UDF  = TRVUDFACT", Search("TRVUDFACT"));
+			}
+			finally { ClearSearchRows(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGS'"); }
+		}
 	}
 }
