@@ -91,7 +91,7 @@ namespace Traveller.Tests
 			Assert.Equal("select dateadd('dd', 1, getdate()) from p_insertrequest",
 				SqlRewrite.Rewrite("select dateadd(dd, 1, getdate()) from dbo.p_insertrequest"));
 			Assert.Contains("CAST(x AS varchar(30))", SqlRewrite.Rewrite("select convert(varchar, x) from t"));
-			Assert.Equal("select 'top 1 with (nolock)' from t", SqlRewrite.Rewrite("select 'top 1 with (nolock)' from t"));
+			Assert.Equal("select 'top 1 with (nolock)' from t where n ILIKE ?", SqlRewrite.Rewrite("select 'top 1 with (nolock)' from t where n like ?"));
 		}
 	}
 }

@@ -13,6 +13,7 @@ namespace Sybase.PowerBuilder.DB
         static readonly Regex Masked = new Regex("\u0001(\\d+)\u0002");
         static readonly Regex BlankQuoted = new Regex("\"( *)\"");                       // " " used as a string
         static readonly Regex QuotedIdent = new Regex("\"([A-Za-z_]\\w*)\"");                 // "NAME_CTR": folded like a plain name
+        static readonly Regex Like = new Regex(@"\blike\b", I);                               // SQL Server's default collation ignores case
         static readonly Regex NoLock = new Regex(@"\s*(\bwith\s*)?\(\s*nolock\s*\)", I);
         static readonly Regex Collate = new Regex(@"\s+collate\s+SQL_\w+", I);           // PostgreSQL compares case-sensitively
         static readonly Regex Dbo = new Regex(@"\bdbo\.", I);
@@ -36,6 +37,7 @@ namespace Sybase.PowerBuilder.DB
             s = InsertNoInto.Replace(s, "$1 into ");
             s = NoLock.Replace(s, " ");
             s = Collate.Replace(s, "");
+            s = Like.Replace(s, "ILIKE");
             s = Dbo.Replace(s, "");
             s = DatePart.Replace(s, "$1('$2',");
             s = ParamIsNull.Replace(s, "CAST(? AS text)$1");
