@@ -51,11 +51,11 @@ namespace Traveller.Tests
 			var smtp = new SmtpListener();
 			var saved = new List<Action>
 			{
-				SetParameter("profile_name", "127.0.0.1"),
-				SetParameter("insurance_officer", "EXTINS"),
-				SetIni("APPLICATION", "ASPEMAILSMTPPORT", smtp.Port.ToString()),
-				SetIni("APPLICATION", "NOTIFYOFFICERSYSTEMFROMEMAIL", "ext-crm@example.test"),
-				SetIni("APPLICATION", "SMTPAUTH", "N"),
+				Settings.SetParameter("profile_name", "127.0.0.1"),
+				Settings.SetParameter("insurance_officer", "EXTINS"),
+				Settings.SetIni("APPLICATION", "ASPEMAILSMTPPORT", smtp.Port.ToString()),
+				Settings.SetIni("APPLICATION", "NOTIFYOFFICERSYSTEMFROMEMAIL", "ext-crm@example.test"),
+				Settings.SetIni("APPLICATION", "SMTPAUTH", "N"),
 			};
 			try
 			{
@@ -120,77 +120,6 @@ namespace Traveller.Tests
 			Db.Sql("delete from sr_new_attach where request_id = ?", requestId);
 			Db.Sql("delete from sr_escalate_log where request_id = ?", requestId);
 			Db.Sql("delete from sr_requests where request_id = ?", requestId);
-		}
-
-		/// <summary>Sets a column of the single sr_parameters row; gives what puts it back.</summary>
-		static Action SetParameter(string column, string value)
-		{
-			var old = Db.Scalar("select " + column + " from sr_parameters");
-			Db.Sql("update sr_parameters set " + column + " = ?", value);
-			return () => Db.Sql("update sr_parameters set " + column + " = ?", old);
-		}
-
-		/// <summary>Sets an sr_elrilin_ini value (group and name upper case, as the code stores them); gives what puts it back.</summary>
-		internal static Action SetIni(string group, string name, string value)
-		{
-			bool existed = Convert.ToInt64(Db.Scalar("select count(*) from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name)) > 0;
-			var old = Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name);
-			Db.Sql("delete from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name);
-			Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values (?, ?, ?)", group, name, value);
-			return () =>
-			{
-				Db.Sql("delete from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name);
-				if (existed) Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values (?, ?, ?)", group, name, old);
-			};
-		}
-
-		/// <summary>An SMTP server on 127.0.0.1 for one session: 220/250/354/221, the commands and DATA collected.</summary>
-		sealed class SmtpListener
-		{
-			readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			readonly Task<string> session;
-			public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
-
-			public SmtpListener()
-			{
-				listener.Start();
-				session = Task.Run(() =>
-				{
-					var log = new StringBuilder();
-					using (var client = listener.AcceptTcpClient())
-					using (var stream = client.GetStream())
-					using (var reader = new StreamReader(stream, Encoding.ASCII))
-					using (var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
-					{
-						writer.WriteLine("220 ext.test ready");
-						bool data = false;
-						string line;
-						while ((line = reader.ReadLine()) != null)
-						{
-							log.Append(line).Append('\n');
-							if (data)
-							{
-								if (line == ".") { data = false; writer.WriteLine("250 queued"); }
-								continue;
-							}
-							var verb = line.Split(' ')[0].ToUpperInvariant();
-							if (verb == "DATA") { data = true; writer.WriteLine("354 go ahead"); }
-							else if (verb == "QUIT") { writer.WriteLine("221 bye"); break; }
-							else writer.WriteLine("250 ok");
-						}
-					}
-					return log.ToString();
-				});
-			}
-
-			/// <summary>The session's text (commands and message), once the client quit.</summary>
-			public string Received()
-			{
-				Assert.True(session.Wait(TimeSpan.FromSeconds(20)), "no SMTP session");
-				return session.Result;
-			}
-
-			public void Stop() => listener.Stop();
 		}
 
 		/// <summary>An HTTP server on 127.0.0.1 answering each request with the status and body last set.</summary>

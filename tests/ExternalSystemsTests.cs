@@ -213,12 +213,12 @@ namespace Traveller.Tests
 				ix.Add("950101", "Ext fence photo.jpg", "Fence at the north gate", "fence gate");
 				var saved = new List<Action>
 				{
-					ComTests.SetIni("DOCMGMT", "SYSTEM", "InfoXpert"),
-					ComTests.SetIni("DOCMGMT", "USERID", "extix"),
-					ComTests.SetIni("DOCMGMT", "PASSWORD", password),
-					ComTests.SetIni("DOCMGMT", "INFOXPERTWSURL", ix.Url),
-					ComTests.SetIni("DOCMGMT", "INFOXPERTAPPURL", "http://ix.example/"),
-					ComTests.SetIni("DOCMGMT", "INFOXPERTVIEWPATH", "docs/"),
+					Settings.SetIni("DOCMGMT", "SYSTEM", "InfoXpert"),
+					Settings.SetIni("DOCMGMT", "USERID", "extix"),
+					Settings.SetIni("DOCMGMT", "PASSWORD", password),
+					Settings.SetIni("DOCMGMT", "INFOXPERTWSURL", ix.Url),
+					Settings.SetIni("DOCMGMT", "INFOXPERTAPPURL", "http://ix.example/"),
+					Settings.SetIni("DOCMGMT", "INFOXPERTVIEWPATH", "docs/"),
 				};
 				try { body(ix); }
 				finally { saved.Reverse(); saved.ForEach(restore => restore()); }

@@ -574,50 +574,6 @@ namespace Traveller.Tests
 			}
 			finally { CleanCodes(); Db.Sql("delete from sr_req_fields where service_code = 'RQBS'"); }
 		}
-			/// <summary>Sets one value (sr_parameters column or sr_elrilin_ini entry) for a test; gives what puts it back.</summary>
-		static Action SetSetting(string parameterColumn, string iniName, string value)
-		{
-			if (parameterColumn != null)
-			{
-				var old = Db.Scalar("select " + parameterColumn + " from sr_parameters");
-				Db.Sql("update sr_parameters set " + parameterColumn + " = ?", value);
-				return () => Db.Sql("update sr_parameters set " + parameterColumn + " = ?", old);
-			}
-			var had = Count("select count(*) from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = ?", iniName) > 0;
-			var was = Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = ?", iniName);
-			Db.Sql("delete from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = ?", iniName);
-			Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values ('APPLICATION', ?, ?)", iniName, value);
-			return () =>
-			{
-				Db.Sql("delete from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = ?", iniName);
-				if (had) Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values ('APPLICATION', ?, ?)", iniName, was);
-			};
-		}
-
-		/// <summary>One SMTP session on 127.0.0.1 (220/250/354/221); gives the commands and DATA it got.</summary>
-		static Task<string> SmtpOnce(TcpListener listener) => Task.Run(() =>
-		{
-			var log = new StringBuilder();
-			using (var client = listener.AcceptTcpClient())
-			using (var stream = client.GetStream())
-			using (var reader = new StreamReader(stream, Encoding.ASCII))
-			using (var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
-			{
-				writer.WriteLine("220 rqb ready");
-				bool data = false;
-				for (string line; (line = reader.ReadLine()) != null;)
-				{
-					log.Append(line).Append('\n');
-					if (data) { if (line == ".") { data = false; writer.WriteLine("250 queued"); } continue; }
-					var verb = line.Split(' ')[0].ToUpperInvariant();
-					if (verb == "DATA") { data = true; writer.WriteLine("354 go ahead"); }
-					else if (verb == "QUIT") { writer.WriteLine("221 bye"); break; }
-					else writer.WriteLine("250 ok");
-				}
-			}
-			return log.ToString();
-		});
-
 		[Fact]
 		public void Add_req_comment_mails_the_responsible_officer_and_logs_the_notification()
 		{
@@ -626,32 +582,30 @@ namespace Traveller.Tests
 			Db.Sql("delete from sr_escalate_log where request_id = 930090");
 			Db.AddUser("rqb_o", "pw", "RQBO");
 			Db.Sql("update sr_responsible set mail_id = 'rqb-officer@example.test' where responsible_code = 'RQBO'");
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			var session = SmtpOnce(listener);
+			var smtp = new SmtpListener();
 			var restore = new[]
 			{
-				SetSetting("profile_name", null, "127.0.0.1"),
-				SetSetting(null, "ASPEMAILSMTPPORT", ((IPEndPoint)listener.LocalEndpoint).Port.ToString()),
-				SetSetting(null, "NOTIFYOFFICERSYSTEMFROMEMAIL", "rqb-crm@example.test"),
-				SetSetting(null, "SMTPAUTH", "N"),
+				Settings.SetParameter("profile_name", "127.0.0.1"),
+				Settings.SetIni("APPLICATION", "ASPEMAILSMTPPORT", smtp.Port.ToString()),
+				Settings.SetIni("APPLICATION", "NOTIFYOFFICERSYSTEMFROMEMAIL", "rqb-crm@example.test"),
+				Settings.SetIni("APPLICATION", "SMTPAUTH", "N"),
 			};
 			try
 			{
 				Db.Sql("insert into sr_requests (request_id, responsible_code, finalised_ind) values (930090, 'RQBO', 'N')");
 				var r = Get("ws_add_req_comment", "request_id", "930090", "comment_text", "please call", "email_resp_officer", "Y", "email_current_act_officers", "N");
 				Assert.Equal("Success - Request comment successfully added to Request 930090", Text(r));
-				Assert.True(session.Wait(TimeSpan.FromSeconds(20)), "no SMTP session");
-				Assert.Contains("MAIL FROM:<rqb-crm@example.test>", session.Result);
-				Assert.Contains("RCPT TO:<rqb-officer@example.test>", session.Result);
-				Assert.Contains("Subject: Elrilin Notification (930090) Comment added to this Request 930090", session.Result);
+				var mail = smtp.Received();
+				Assert.Contains("MAIL FROM:<rqb-crm@example.test>", mail);
+				Assert.Contains("RCPT TO:<rqb-officer@example.test>", mail);
+				Assert.Contains("Subject: Elrilin Notification (930090) Comment added to this Request 930090", mail);
 				Assert.Equal("RQBO/R/H/" + Code, Db.Scalar("select responsible_code || '/' || officer_type || '/' || log_type || '/' || sender_code from sr_escalate_log where request_id = 930090"));
 				Assert.EndsWith("please call", (string)Db.Scalar("select comments from sr_escalate_log where request_id = 930090"));
 			}
 			finally
 			{
 				foreach (var undo in restore.Reverse()) undo();
-				listener.Stop();
+				smtp.Stop();
 				Clean(930090);
 				Db.Sql("delete from sr_comments where key_code = 930090 and key_class = 'R'");
 				Db.Sql("delete from sr_escalate_log where request_id = 930090");

@@ -2,6 +2,11 @@
 // host's dispatch with the answer parsed.
 using System;
 using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Data.Odbc;
 using System.Linq;
 using System.Xml.Linq;
@@ -78,5 +83,80 @@ namespace Traveller.Tests
 
 		/// <summary>The text of the first descendant of that name.</summary>
 		public static string Field(XElement e, string name) => e.Descendants(Tns + name).FirstOrDefault()?.Value;
+	}
+
+	/// <summary>Settings the code reads, changed for one test.</summary>
+	public static class Settings
+	{
+		/// <summary>Sets a column of the single sr_parameters row; gives what puts it back.</summary>
+		public static Action SetParameter(string column, string value)
+		{
+			var old = Db.Scalar("select " + column + " from sr_parameters");
+			Db.Sql("update sr_parameters set " + column + " = ?", value);
+			return () => Db.Sql("update sr_parameters set " + column + " = ?", old);
+		}
+
+		/// <summary>Sets an sr_elrilin_ini value (group and name upper case, as the code stores them); gives what puts it back.</summary>
+		public static Action SetIni(string group, string name, string value)
+		{
+			bool existed = Convert.ToInt64(Db.Scalar("select count(*) from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name)) > 0;
+			var old = Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name);
+			Db.Sql("delete from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name);
+			Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values (?, ?, ?)", group, name, value);
+			return () =>
+			{
+				Db.Sql("delete from sr_elrilin_ini where ini_group = ? and ini_name = ?", group, name);
+				if (existed) Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values (?, ?, ?)", group, name, old);
+			};
+		}
+	}
+
+	/// <summary>An SMTP server on 127.0.0.1 for one session: 220/250/354/221, the commands and DATA collected.</summary>
+public sealed class SmtpListener
+	{
+		readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		readonly Task<string> session;
+		public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+
+		public SmtpListener()
+		{
+			listener.Start();
+			session = Task.Run(() =>
+			{
+				var log = new StringBuilder();
+				using (var client = listener.AcceptTcpClient())
+				using (var stream = client.GetStream())
+				using (var reader = new StreamReader(stream, Encoding.ASCII))
+				using (var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
+				{
+					writer.WriteLine("220 ext.test ready");
+					bool data = false;
+					string line;
+					while ((line = reader.ReadLine()) != null)
+					{
+						log.Append(line).Append('\n');
+						if (data)
+						{
+							if (line == ".") { data = false; writer.WriteLine("250 queued"); }
+							continue;
+						}
+						var verb = line.Split(' ')[0].ToUpperInvariant();
+						if (verb == "DATA") { data = true; writer.WriteLine("354 go ahead"); }
+						else if (verb == "QUIT") { writer.WriteLine("221 bye"); break; }
+						else writer.WriteLine("250 ok");
+					}
+				}
+				return log.ToString();
+			});
+		}
+
+		/// <summary>The session's text (commands and message), once the client quit.</summary>
+		public string Received()
+		{
+			Assert.True(session.Wait(TimeSpan.FromSeconds(20)), "no SMTP session");
+			return session.Result;
+		}
+
+		public void Stop() => listener.Stop();
 	}
 }

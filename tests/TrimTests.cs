@@ -25,12 +25,12 @@ namespace Traveller.Tests
 			var store = TrimStore.Create("TRM");
 			var saved = new List<Action>
 			{
-				ComTests.SetIni("DOCMGMT", "SYSTEM", "TrimContext6"),
-				ComTests.SetIni("DOCMGMT", "USERID", "trmuser"),
-				ComTests.SetIni("DOCMGMT", "PASSWORD", "trmpw"),
-				ComTests.SetIni("DOCMGMT", "DATABASE", "TRM"),
-				ComTests.SetIni("DOCMGMT", "ATTRIBUTELINK", Link),
-				ComTests.SetIni("APPLICATION", "TRAVELLERTRIMVIEWPATH", @"\\trimsrv\elrilin"),
+				Settings.SetIni("DOCMGMT", "SYSTEM", "TrimContext6"),
+				Settings.SetIni("DOCMGMT", "USERID", "trmuser"),
+				Settings.SetIni("DOCMGMT", "PASSWORD", "trmpw"),
+				Settings.SetIni("DOCMGMT", "DATABASE", "TRM"),
+				Settings.SetIni("DOCMGMT", "ATTRIBUTELINK", Link),
+				Settings.SetIni("APPLICATION", "TRAVELLERTRIMVIEWPATH", @"\\trimsrv\elrilin"),
 			};
 			try { body(store); }
 			finally { saved.Reverse(); saved.ForEach(restore => restore()); Clean(); }

@@ -865,8 +865,8 @@ namespace Traveller.Tests
 				var doc = ix.Add("960311", "Trv plan.pdf", "Plan");
 				doc.Rows.Add(("XI_INTEGRATION", 1, new System.Collections.Generic.Dictionary<string, string> { { "CRM_ID", "960312" } }));
 				doc.Rows.Add(("XI_INTEGRATION", 2, new System.Collections.Generic.Dictionary<string, string> { { "CRM_ID", "960311" } }));
-				var restore = new[] { ComTests.SetIni("DOCMGMT", "SYSTEM", "InfoXpert"), ComTests.SetIni("DOCMGMT", "USERID", "trvix"),
-					ComTests.SetIni("DOCMGMT", "PASSWORD", "trvpw"), ComTests.SetIni("DOCMGMT", "INFOXPERTWSURL", ix.Url) };
+				var restore = new[] { Settings.SetIni("DOCMGMT", "SYSTEM", "InfoXpert"), Settings.SetIni("DOCMGMT", "USERID", "trvix"),
+					Settings.SetIni("DOCMGMT", "PASSWORD", "trvpw"), Settings.SetIni("DOCMGMT", "INFOXPERTWSURL", ix.Url) };
 				try
 				{
 					var r = Call("ws_edms_unlink_document", "request_id", "960311", "doc_id", "960311");
@@ -896,13 +896,13 @@ namespace Traveller.Tests
 		public void Viewing_a_document_is_answered_only_by_a_TRIM_integration()
 		{
 			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
-			var restore = ComTests.SetIni("DOCMGMT", "SYSTEM", "None");
+			var restore = Settings.SetIni("DOCMGMT", "SYSTEM", "None");
 			try
 			{
 				var none = Call("ws_edms_view_document", "document_id", "960321", "request_id", "960321");
 				Assert.Equal(("-1", "Integration not enabled"), (Field(none, "ws_status"), Field(none, "ws_message")));
 				// InfoXpert documents are viewed through their own URL: the operation answers an empty view
-				var undo = ComTests.SetIni("DOCMGMT", "SYSTEM", "InfoXpert");
+				var undo = Settings.SetIni("DOCMGMT", "SYSTEM", "InfoXpert");
 				try
 				{
 					var ix = Call("ws_edms_view_document", "document_id", "960321", "request_id", "960321");
