@@ -1,13 +1,12 @@
 // Outside systems through the host: the property database (propsys, vendor P), the asset database (assetsys) and
-// the document systems. Rows in the range 950000-959999, codes EXT.., users ext..; each test deletes its own rows
-// first and in finally.
+// the document systems. Rows in the range 950000-959999, codes EXT.., users ext.. (the work orders: 975000-979999,
+// WOT.., wot_u); each test deletes its own rows first and in finally.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data.Odbc;
 using System.Linq;
 using Stubs.InfoXpert;
-using Sybase.PowerBuilder;
 using Xunit;
 
 namespace Traveller.Tests
@@ -124,85 +123,85 @@ namespace Traveller.Tests
 
 		static void Asset(string sql, params object[] values) => Db.On("assetsys", sql, values);
 
-		/// <summary>Request 950010 (service EXTS, request type EXTR) and its action 950011, without asset-side rows.</summary>
-		static void AddWorkRequest()
+		// Work orders, through the completion of an action: rows 975000-979999, codes WOT.., user wot_u.
+		const string Ours = "(select action_id from sr_assigned_to where request_id = 975010)";
+
+		static void RemoveWorkOrderRows()
 		{
-			RemoveWorkRequest();
-			Db.Sql("insert into sr_service_types (service_code, service_name, other_code) values ('EXTS', 'Ext Roads', 'RD-EXT')");
-			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, other_code) values ('EXTS', 'EXTR', 'Ext Pothole', 'PH-EXT')");
-			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, finalised_ind, request_date, request_time) " +
-				"values (950010, 'EXTS', 'EXTR', '', 'EXTWO', 'N', current_date, current_timestamp)");
+			Db.Sql("delete from sr_wor_t1_batch where rel_no in (select rel_no from sr_wor_batch where request_id = 975010)");
+			Db.Sql("delete from sr_wor_batch where request_id = 975010");
+			Db.Sql("delete from sr_event_det where key_id = 975010 or key_id in " + Ours);
+			Db.Sql("delete from sr_timer_tasks where request_id = 975010");
+			Db.Sql("delete from sr_assigned_to where request_id = 975010");
+			Db.Sql("delete from sr_requests where request_id = 975010");
+			foreach (var t in new[] { "sr_service_types", "sr_request_types", "sr_req_profile", "sr_actn_comp_code", "sr_sum_action", "sr_sum_centre", "sr_sum_client", "sr_sum_locality", "sr_sum_officer", "sr_sum_outcome", "sr_sum_provider", "sr_sum_service", "sr_sum_structure" })
+				Db.Sql("delete from " + t + " where service_code = 'WOTS'");
+			Db.Sql("delete from sr_status_types where status_code = 'WOTS1'");
+			Asset("delete from create_wo where request_id = '975010'");
+			Asset("delete from conquest_request where docref = '975010'");
 		}
 
-		static void RemoveWorkRequest()
+		/// <summary>Completes action 975011 (position 1 of request 975010, service WOTS / type WOTT) through the host with
+		/// AssetType set: the request type's next step (position 2, after 1) has action format W, so the completion
+		/// triggers it and its new action raises a work order. Gives that new action's id.</summary>
+		static long CompleteIntoWorkOrder(string assetType)
 		{
-			Db.Sql("delete from sr_wor_t1_batch where rel_no in (select rel_no from sr_wor_batch where request_id = 950010)");
-			Db.Sql("delete from sr_wor_batch where request_id = 950010");
-			Db.Sql("delete from sr_timer_tasks where request_id = 950010");
-			Db.Sql("delete from sr_event_det where key_id in (950010, 950011)");
-			Db.Sql("delete from sr_requests where request_id = 950010");
-			Db.Sql("delete from sr_request_types where service_code = 'EXTS'");
-			Db.Sql("delete from sr_service_types where service_code = 'EXTS'");
-			Asset("delete from create_wo where request_id = '950010'");
-			Asset("delete from conquest_request where docref = '950010'");
-		}
-
-		/// <summary>f_rs_create_workorder for the request's action 950011 with that AssetType (the setting restored after).</summary>
-		static int CreateWorkorder(string assetType)
-		{
-			bool existed = Convert.ToInt64(Db.Scalar("select count(*) from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = 'ASSETTYPE'")) > 0;
-			var old = Db.Scalar("select ini_data from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = 'ASSETTYPE'");
-			Db.Sql("delete from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = 'ASSETTYPE'");
-			Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 'ASSETTYPE', ?)", assetType);
+			Db.AddUser("wot_u", "pw", "WOTU");
+			RemoveWorkOrderRows();
+			Db.Sql("insert into sr_service_types (service_code, service_name, other_code) values ('WOTS', 'Wot Roads', 'RD-WOT')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, other_code) values ('WOTS', 'WOTT', 'Wot Pothole', 'PH-WOT')");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, finalised_ind, request_date, request_time) values (975010, 'WOTS', 'WOTT', '', 'WOTU', 'N', current_date, current_timestamp)");
+			Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, reason_assigned, position_no, finalised_ind, status_code, action_format, assign_date, assign_time, booked_date, booked_time) " +
+				"values (975011, 975010, 'WOTU', 'WOTR', 1, 'N', 'OPEN', 'D', current_date, current_timestamp, current_date + 2, current_timestamp + interval '2 days')");
+			Db.Sql("insert into sr_actn_comp_code (service_code, request_code, function_code, assign_code, action_code, action_name, status_code, active_ind) values ('WOTS', 'WOTT', '', 'WOTR', 'WOTDONE', 'Done', 'WOTS1', 'Y')");
+			Db.Sql("insert into sr_status_types (status_code, status_name, finalised_ind) values ('WOTS1', 'Inspected', 'N')");
+			Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, action_format, weekend_ind, in_id_no, response_days, response_hrs, include_sat, include_sun, include_hols, include_shols) " +
+				"values ('WOTS', 'WOTT', '', 2, 1, 'WOTR2', 'WOTU', 'W', 'N', 0, 1, 0, 'Y', 'Y', 'Y', 'Y')");
+			var restore = Settings.SetIni("APPLICATION", "ASSETTYPE", assetType);
 			// f_rs_connect_assetdb finds visiondb.ini by the registry's AppPath less its last nine characters: c:\.
 			var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Elrilin");
 			var oldPath = key.GetValue("AppPath");
 			key.SetValue("AppPath", @"c:\elril.exe");
 			try
 			{
-				PBSessionBase.CurrentBase = new Sybase.PowerBuilder.Web.PBSession();
-				Assert.True(c__f_check_login.f_check_login(new PBString("ext_wo"), new PBString("pw4")).validated); // connects, as an operation does
-				return c__f_rs_create_workorder.f_rs_create_workorder(new PBLong(950010), new PBLong(950011), new PBString("EXTWO"), new PBString("W"));
+				var r = Db.Soap("ws_elrilin_action", "ws_complete_action", "<user_id>wot_u</user_id><password>pw</password><action_id>975011</action_id><request_id>975010</request_id>" +
+					"<completed_code>WOTDONE</completed_code><comments></comments><completed_date>" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "</completed_date>");
+				Assert.True(Db.Field(r, "ws_status") == "0", r.ToString());
+				return Convert.ToInt64(Db.Scalar("select action_id from sr_assigned_to where request_id = 975010 and position_no = 2 and reason_assigned = 'WOTR2' and action_format = 'W'"));
 			}
 			finally
 			{
-				Db.Sql("delete from sr_elrilin_ini where ini_group = 'APPLICATION' and ini_name = 'ASSETTYPE'");
-				if (existed) Db.Sql("insert into sr_elrilin_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 'ASSETTYPE', ?)", old);
+				restore();
 				if (oldPath == null) key.DeleteValue("AppPath", false); else key.SetValue("AppPath", oldPath);
 				key.Dispose();
 			}
 		}
 
 		[Fact]
-		public void A_work_order_for_T1_Assets_leaves_its_row_in_create_wo()
+		public void Completing_an_action_into_a_work_order_step_leaves_its_row_in_create_wo_for_T1_Assets()
 		{
-			Db.AddUser("ext_wo", "pw4", "EXTWO");
-			AddWorkRequest();
 			try
 			{
-				Assert.Equal(0, CreateWorkorder("T1 Assets"));
-				Assert.Equal("Ext Roads|RD-EXT|Ext Pothole|PH-EXT", AssetScalar("select concat_ws('|', service_name, service_other_code, request_name, request_other_code) from create_wo where request_id = '950010' and action_id = '950011'"));
-				Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from sr_wor_batch where request_id = 950010 and action_id = 950011")));
-				Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from sr_wor_t1_batch where rel_no in (select rel_no from sr_wor_batch where request_id = 950010)")));
+				var action = CompleteIntoWorkOrder("T1 Assets");
+				Assert.Equal("Wot Roads|RD-WOT|Wot Pothole|PH-WOT", AssetScalar("select concat_ws('|', service_name, service_other_code, request_name, request_other_code) from create_wo where request_id = '975010' and action_id = '" + action + "'"));
+				Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from sr_wor_t1_batch where rel_no in (select rel_no from sr_wor_batch where request_id = 975010 and action_id = ?)", action)));
 			}
-			finally { RemoveWorkRequest(); }
+			finally { RemoveWorkOrderRows(); }
 		}
-	
+
 		[Fact]
-		public void A_work_order_for_Conquest_stores_the_reference_number_from_the_procedure()
+		public void Completing_an_action_into_a_work_order_step_stores_the_Conquest_reference_number()
 		{
-			Db.AddUser("ext_wo", "pw4", "EXTWO");
-			AddWorkRequest();
 			try
 			{
-				Assert.Equal(0, CreateWorkorder("Conquest"));
-				var reference = AssetScalar("select referenceid from conquest_request where docref = '950010'");
+				var action = CompleteIntoWorkOrder("Conquest");
+				var reference = AssetScalar("select referenceid from conquest_request where docref = '975010'");
 				Assert.NotNull(reference);
-				Assert.Equal(Convert.ToInt64(reference), Convert.ToInt64(Db.Scalar("select wko_id from sr_wor_batch where request_id = 950010 and action_id = 950011")));
+				Assert.Equal(Convert.ToInt64(reference), Convert.ToInt64(Db.Scalar("select wko_id from sr_wor_batch where request_id = 975010 and action_id = ?", action)));
 			}
-			finally { RemoveWorkRequest(); }
+			finally { RemoveWorkOrderRows(); }
 		}
-	
+
 		// ---- document systems ------------------------------------------------------------------------------------
 
 		/// <summary>Runs body with DocMgmt pointing at an InfoXpert stand-in (user extix / ixpw) holding document 950101; settings restored after.</summary>
