@@ -166,8 +166,6 @@ namespace Sybase.PowerBuilder
 
 	public partial class PBUnboundedStringArray : PBTypedUnboundedArray<PBString>
 	{
-		public PBUnboundedStringArray() { }
-		public PBUnboundedStringArray(params PBString[] values) { foreach (var v in values) Add(v); }
 		public new PBUnboundedStringArray Clone() => (PBUnboundedStringArray)base.Clone();
 	}
 	public partial class PBUnboundedLongArray : PBTypedUnboundedArray<PBLong>

@@ -341,6 +341,8 @@ namespace Sybase.PowerBuilder
 		static readonly PBDataType[] byCode = { PBAny, PBBlob, PBBoolean, PBDate, PBDateTime, PBDecimal, PBDouble, PBInt, PBLong, PBReal, PBString, PBTime, PBUInt, PBULong, PBByte, PBLongLong };
 		public static explicit operator PBDataType(int code) => code >= 0 && code < byCode.Length ? byCode[code] : PBAny;
 		public static implicit operator PBDataType[](PBDataType t) => new[] { t };
+		// The SQL data types the generated code names: character data is text, integer data a long.
+		public static explicit operator PBDataType(DataType t) => t == DataType.INTEGER ? PBLong : PBString;
 		/// <summary>The 4GL type that holds values of a CLR or 4GL type.</summary>
 		public static PBDataType Get(Type t)
 		{

@@ -123,6 +123,7 @@ namespace Sybase.PowerBuilder
 	public partial class PBApplication : PBNonVisualObject
 	{
 		public static PBApplication CurrentApplication { get; set; }
+		public static PBApplication GetCurrentApplication() => CurrentApplication;
 		public static string ApplicationName;
 		public string AppName;
 		public bool FreeDBLibraries;

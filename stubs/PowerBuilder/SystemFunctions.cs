@@ -111,8 +111,6 @@ namespace Sybase.PowerBuilder
 		}
 
 		public static PBString Trim(PBString s) => s is null || s.IsNullValue ? PBString.Null : new PBString(s.Value.Trim(' '));
-		public static PBString LeftTrim(PBString s) => s is null || s.IsNullValue ? PBString.Null : new PBString(s.Value.TrimStart(' '));
-		public static PBString RightTrim(PBString s) => s is null || s.IsNullValue ? PBString.Null : new PBString(s.Value.TrimEnd(' '));
 		public static PBString Upper(PBString s) => s is null || s.IsNullValue ? PBString.Null : new PBString(s.Value.ToUpperInvariant());
 		public static PBString Lower(PBString s) => s is null || s.IsNullValue ? PBString.Null : new PBString(s.Value.ToLowerInvariant());
 		public static PBLong Len(PBString s) => s is null || s.IsNullValue ? PBLong.Null() : new PBLong(s.Value.Length);
@@ -161,8 +159,6 @@ namespace Sybase.PowerBuilder
 		public static PBBoolean IsNumber(PBAny a) => IsNumber(String(a));
 		public static PBLong Long(object v) => ToNumber(v, x => new PBLong((int)Math.Round(x, MidpointRounding.AwayFromZero)), PBLong.Null());
 		public static PBInt Integer(object v) => ToNumber(v, x => new PBInt((short)Math.Round(x, MidpointRounding.AwayFromZero)), PBInt.Null());
-		public static PBDecimal Dec(object v) => ToNumber(v, x => new PBDecimal(x), PBDecimal.Null());
-		public static PBDouble Double(object v) => ToNumber(v, x => new PBDouble((double)x), PBDouble.Null());
 		static T ToNumber<T>(object v, Func<decimal, T> make, T nul)
 		{
 			if (v is PBAny a) v = a.Value;
@@ -179,7 +175,6 @@ namespace Sybase.PowerBuilder
 		public static PBLong Rand(PBLong n) => new PBLong(rnd.Next(1, (int)n.ToDecimalSafe() + 1));
 		public static void Randomize(PBLong n) { rnd = n.ToDecimalSafe() == 0 ? new Random() : new Random((int)n.ToDecimalSafe()); }
 		public static PBLong UpperBound(object a) { if (a is PBAny x) a = x.Value; return a is PBArray arr ? new PBLong(arr.UpperBound) : new PBLong(-1); }
-		public static PBLong LowerBound(object a) { if (a is PBAny x) a = x.Value; return a is PBArray arr ? new PBLong(arr.LowerBound) : new PBLong(-1); }
 
 		// ---- dates and times
 		public static PBDate Today() => new PBDate(System.DateTime.Today);
@@ -253,7 +248,7 @@ namespace Sybase.PowerBuilder
 		public static PBInt MessageBox(PBString title, PBString text) => new PBInt(1);
 		public static PBInt MessageBox(PBString title, PBString text, PBIconValue icon) => new PBInt(1);
 		public static void SetPointer(PBPointerValue p) { }
-		public static void Sleep(PBValue seconds) => System.Threading.Thread.Sleep((int)(seconds.ToDecimalSafe() * 1000));
+		public static void Sleep(PBLong seconds) => System.Threading.Thread.Sleep((int)(seconds.ToDecimalSafe() * 1000));
 		
 	}
 }

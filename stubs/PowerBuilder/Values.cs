@@ -146,6 +146,32 @@ namespace Sybase.PowerBuilder
 		public static bool operator !=(PBBoolean a, bool b) => !N(a) && a.v != b;
 		public static bool operator ==(bool a, PBBoolean b) => b == a;
 		public static bool operator !=(bool a, PBBoolean b) => b != a;
+		// Compared with an integer true counts as 1 and false as 0.
+		public static bool operator ==(PBBoolean a, int b) => !N(a) && (a.v ? 1 : 0) == b;
+		public static bool operator !=(PBBoolean a, int b) => !N(a) && (a.v ? 1 : 0) != b;
+		/// <summary>The <c>&lt;&gt;</c> on two strings, called by name.</summary>
+		public static bool op_inequality(PBString a, PBString b) => a != b;
+	}
+
+	/// <summary>Comparisons give plain booleans, on which the files also read <c>.booleanValue</c> and compare with 1 or 0.</summary>
+	public static class PBBoolExtensions
+	{
+		extension(bool b)
+		{
+			public bool booleanValue => b;
+		}
+
+		extension(bool)
+		{
+			public static bool operator ==(bool a, int b) => (a ? 1 : 0) == b;
+			public static bool operator !=(bool a, int b) => (a ? 1 : 0) != b;
+		}
+	}
+
+	public sealed partial class PBInt
+	{
+		public static PBInt Zero => new PBInt(0);
+		public static PBInt One => new PBInt(1);
 	}
 
 	/// <summary>The plain boolean the generated code uses for conditions.</summary>
