@@ -24,12 +24,14 @@ namespace Traveller.Tests
 
 		static string F(XElement e, string name) => Db.Field(e, name);
 
-		/// <summary>Runs a list operation on one code-table row the test inserts (deleted before and after) and gives the row's entry.</summary>
-		static XElement ListRow(string table, string keyColumn, string key, string columns, object[] values, string op, string field)
+		/// <summary>Runs a list operation on one code-table row the test inserts (deleted before and after), and any more rows
+		/// of the same key, and gives the first row's entry.</summary>
+		static XElement ListRow(string table, string keyColumn, string key, string columns, object[] values, string op, string field, params object[][] more)
 		{
 			User();
 			Db.Sql("delete from " + table + " where " + keyColumn + " = ?", key);
-			Db.Sql("insert into " + table + " (" + columns + ") values (" + string.Join(", ", values.Select(_ => "?")) + ")", values);
+			foreach (var row in more.Prepend(values))
+				Db.Sql("insert into " + table + " (" + columns + ") values (" + string.Join(", ", values.Select(_ => "?")) + ")", row);
 			try
 			{
 				var r = Call(op);
@@ -143,9 +145,12 @@ namespace Traveller.Tests
 		[Fact]
 		public void Street_segments_list_ranges_and_codes()
 		{
-			var row = ListRow("sr_street_detail", "street_code", "ADMSG", "street_id, street_code, type_code, locality_code, range_odd_low, range_odd_high, range_even_low, range_even_high, municip_code, melway_map", new object[] { 910001, "ADMSG", "ADMST", "ADML1", 1, 99, 2, 98, "ADMM", "12A" }, "ws_get_street_segment", "street_code");
-			Assert.Equal("910001", F(row, "street_id"));
-			Assert.Equal("ADML1", F(row, "locality_code"));
+			var row = ListRow("sr_street_detail", "street_code", "ADMSG", "street_id, street_code, type_code, locality_code, range_odd_low, range_odd_high, range_even_low, range_even_high, municip_code, melway_map", new object[] { 910001, "ADMSG", "ADMST", "ADML1", 1, 99, 2, 98, "ADMM", "12A" }, "ws_get_street_segment", "street_code",
+				new object[] { 910002, "ADMSG", "ADMST", "ADML2", 1, 9, 2, 8, "ADMM", "12B" }, new object[] { 910003, "ADMSG", "ADMST", "ADML3", 1, 7, 2, 6, "ADMM", "12C" });
+			// Each entry keeps its own row's values, though the operation fills one structure for every row.
+			var entries = row.Parent.Elements().Where(e => F(e, "street_code") == "ADMSG").OrderBy(e => F(e, "locality_code")).ToList();
+			Assert.Equal(new[] { "910001 ADML1", "910002 ADML2", "910003 ADML3" }, entries.Select(e => F(e, "street_id") + " " + F(e, "locality_code")));
+			row = entries[0];
 			Assert.Equal("99", F(row, "range_odd_high"));
 			Assert.Equal("98", F(row, "range_even_high"));
 			Assert.Equal("ADMM", F(row, "municipality_code"));

@@ -332,7 +332,7 @@ namespace Traveller.Tests
 		{
 			Action clean = () =>
 			{
-				Clear("request_id", "sr_requests", "sr_req_det_texts"); Clear("key_code", "sr_comments");
+				Clear("request_id", "sr_requests", "sr_req_det_texts", "sr_req_inst_texts"); Clear("key_code", "sr_comments");
 				Db.Sql("delete from sr_service_types where service_code = 'RQAS'");
 				Db.Sql("delete from sr_request_types where service_code = 'RQAS'");
 			};
@@ -342,6 +342,7 @@ namespace Traveller.Tests
 			Db.Sql("insert into sr_request_types (service_code, request_code, request_name) values ('RQAS', 'RQAR', 'Pothole')");
 			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, received_by, finalised_ind, request_time) values (920021, 'RQAS', 'RQAR', '', 'RQA_DT', 'RQA_DT', 'N', '2021-08-01 09:15')");
 			Db.Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (920021, 1, 'Deep hole')");
+			Db.Sql("insert into sr_req_inst_texts (request_id, part_no, part_text) values (920021, 1, 'Cone '), (920021, 2, 'it off')");
 			Db.Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (920021, 'R', '2021-08-02', '2021-08-02 14:30', 'RQA_DT', 'Seen')");
 			try
 			{
@@ -352,6 +353,7 @@ namespace Traveller.Tests
 				Assert.Equal("Tess Tester", F(r, "officer_responsible_name"));
 				Assert.Equal("N", F(r, "with_action"));
 				Assert.Equal("Deep hole", Decode(F(r, "request_description")));
+				Assert.Equal("Cone it off", Decode(F(r, "request_instruction")));
 				Assert.Equal("02-Aug-21 @ 02:30 PM by Tess Tester\r\nSeen\r\n", Decode(F(r, "request_comments")));
 			}
 			finally { clean(); }
@@ -359,13 +361,14 @@ namespace Traveller.Tests
 			[Fact]
 		public void Request_details_for_the_storyboard_add_the_officers_division()
 		{
-			Action clean = () => { Clear("request_id", "sr_requests", "sr_req_det_texts"); Db.Sql("delete from sr_div_codes where div_code = 'RQAD'"); };
+			Action clean = () => { Clear("request_id", "sr_requests", "sr_req_det_texts", "sr_req_inst_texts"); Db.Sql("delete from sr_div_codes where div_code = 'RQAD'"); };
 			clean();
 			var q = Login("rqa_ds", "request_id", "920022", "role", "", "sb_type", "");
 			Db.Sql("insert into sr_div_codes (div_code, div_name) values ('RQAD', 'Works')");
 			Db.Sql("update sr_responsible set div_code = 'RQAD' where responsible_code = 'RQA_DS'");
 			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, received_by, refer_no) values (920022, 'RQAS', 'RQAR', '', 'RQA_DS', 'RQA_DS', 'RQAREF2')");
 			Db.Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (920022, 1, 'Broken sign')");
+			Db.Sql("insert into sr_req_inst_texts (request_id, part_no, part_text) values (920022, 1, 'Call first')");
 			try
 			{
 				var r = Get("ws_get_request_details_sb", q);
@@ -374,6 +377,7 @@ namespace Traveller.Tests
 				Assert.Equal("Works", F(r, "resp_officer_div"));
 				Assert.Equal("Works", F(r, "input_officer_div"));
 				Assert.Equal("Broken sign", Decode(F(r, "request_description")));
+				Assert.Equal("Call first", Decode(F(r, "request_instruction")));
 			}
 			finally { clean(); }
 		}

@@ -26,6 +26,17 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void A_variable_declared_by_default_holds_its_types_initial_value()
+		{
+			PBLong count = default(PBLong);
+			PBString text = default(PBString);
+			Assert.True(count == 0);
+			Assert.Equal(1, (int)(count + 1));
+			Assert.False((bool)SF.IsNull((PBDecimal)count));
+			Assert.Equal("x", (text + "x").Value);
+		}
+
+		[Fact]
 		public void Numbers_convert_as_the_4GL_assigns_them()
 		{
 			PBInt i = new PBLong(70000);
@@ -69,6 +80,17 @@ namespace Traveller.Tests
 			copy.AssignFrom(names);
 			copy[4] = "changed";
 			Assert.Equal("d", names[4].Value);
+		}
+
+		[Fact]
+		public void A_copied_structure_owns_the_structures_in_its_arrays()
+		{
+			var list = new c__address_types_list();
+			var entry = (c__address_types_details)list.address_types_det[list.address_types_det.Extend(1)];
+			entry.address_type.AssignFrom("A");
+			var copy = (c__address_types_list)SF.PBClone(list);
+			entry.address_type.AssignFrom("B");
+			Assert.Equal("A", ((c__address_types_details)copy.address_types_det[1]).address_type.Value);
 		}
 
 		[Fact]

@@ -104,11 +104,10 @@ namespace Sybase.PowerBuilder
 		{
 			switch (o)
 			{
-				case PBString s: return s.Clone();
 				case PBArray a: return a.Clone();
-				case PBStructure st: return st.Clone();
+				case PBStructure st: return st.PBClone();
 				case PBAny any: return new PBAny(CloneElement(any.Value));
-				case PBValue v: return PBValue.FromObject(v.ToObject()) is PBValue c && c.GetType() == v.GetType() ? c : v;
+				case PBValue v: return v.CopyValue();
 				default: return o;
 			}
 		}

@@ -63,8 +63,16 @@ namespace Sybase.PowerBuilder
 
 	public abstract partial class PBStructure : PBPowerObject
 	{
-		public virtual object Clone() => MemberwiseClone();
-		public object PBClone() => Clone();
+		// A structure is copied by value: the copy owns its values, nested structures and arrays. The generated Clone
+		// overrides set each field back to the original's after base.Clone(), so PBClone copies what is still shared.
+		public virtual object Clone() => OwnValues((PBStructure)MemberwiseClone());
+		public object PBClone() => OwnValues((PBStructure)Clone());
+		PBStructure OwnValues(PBStructure c)
+		{
+			foreach (var f in InstanceFields(GetType()))
+				if (f.GetValue(c) is object v && ReferenceEquals(v, f.GetValue(this))) f.SetValue(c, PBArray.CloneElement(v));
+			return c;
+		}
 		public virtual PBUnboundedAnyArray ToUnboundedAnyArray()
 		{
 			var a = new PBUnboundedAnyArray();

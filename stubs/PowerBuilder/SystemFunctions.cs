@@ -241,7 +241,7 @@ namespace Sybase.PowerBuilder
 		// ---- assignment helpers and objects
 		public static T Assign<T>(T x) => x is PBString s ? (T)(object)s.Clone() : x;
 		public static void AssignVariable<T>(ref T target, T value) => target = value;
-		public static object PBClone(object o) => o is PBStructure s ? s.Clone() : o is PBArray a ? a.Clone() : o;
+		public static object PBClone(object o) => o is PBStructure s ? s.PBClone() : o is PBArray a ? a.Clone() : o;
 		public static PBBlob Blob(object v) { if (v is PBAny a) v = a.Value; return v is PBBlob b ? b : new PBBlob(v == null ? null : System.Text.Encoding.Unicode.GetBytes(v.ToString())); }
 
 		// ---- the user interface: a web service shows nothing

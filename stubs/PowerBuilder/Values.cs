@@ -24,6 +24,13 @@ namespace Sybase.PowerBuilder
 		public decimal ToDecimalSafe() => isNull ? 0m : ToDecimal();
 		public double ToDoubleSafe() => isNull ? 0d : ToDouble();
 		public virtual string ToFormattedString() => ToString() ?? "";
+		internal PBValue CopyValue() => (PBValue)MemberwiseClone();
+
+		// A C# null of a value type (a variable declared `= default(PBLong)`) holds the type's initial value;
+		// only a 4GL null (isNull) is null.
+		internal static bool N(PBValue x) => x?.isNull == true;
+		internal static decimal Dec(PBValue x) => x is null ? 0m : x.ToDecimalSafe();
+		internal static double Dbl(PBValue x) => x is null ? 0d : x.ToDoubleSafe();
 
 		internal static string FormatNumber(object v)
 		{
@@ -76,37 +83,37 @@ namespace Sybase.PowerBuilder
 		public PBString Mid(int start, int length) => PBSystemFunctions.Mid(this, start, length);
 		public PBString Clone() => new PBString(Value);
 		public PBString Copy() => new PBString(Value);
-		public static PBString Assign(PBString x) => x is null ? Null : x.Clone();
+		public static PBString Assign(PBString x) => x is null ? DefaultValue : x.Clone();
 		public void AssignFrom(object x) { var s = x is IPBValue p ? (p.IsNullValue ? null : PBSystemFunctions.String(p).Value) : x?.ToString(); Value = s; }
 		public override bool Equals(object o) => o is PBString s && !isNull && !s.isNull && s.v == v;
 		public override int GetHashCode() => v.GetHashCode();
 		public int CompareTo(object o) => string.CompareOrdinal(v, (o as PBString)?.v ?? o?.ToString());
 
-		static bool N(PBString a) => a is null || a.isNull;
+		static string V(PBString a) => a is null ? "" : a.v;
 		public static implicit operator PBString(string s) => new PBString(s);
-		public static implicit operator string(PBString s) => N(s) ? null : s.v;
+		public static implicit operator string(PBString s) => N(s) ? null : V(s);
 		public static implicit operator PBString(char c) => new PBString(c.ToString());
 		public static explicit operator PBString(PBAny a) => a?.Value is null ? Null : a.Value is PBString s ? s.Clone() : PBSystemFunctions.String(a);
 		public static implicit operator PBAny(PBString s) => new PBAny(s);
 		public static explicit operator PBString(PBLong l) => PBSystemFunctions.String(l);
-		public static PBString operator +(PBString a, PBString b) => N(a) || N(b) ? Null : new PBString(a.v + b.v);
-		public static PBString operator +(PBString a, string b) => N(a) || b == null ? Null : new PBString(a.v + b);
-		public static PBString operator +(string a, PBString b) => a == null || N(b) ? Null : new PBString(a + b.v);
-		public static PBString operator +(PBString a, char b) => N(a) ? Null : new PBString(a.v + b);
-		public static bool operator ==(PBString a, PBString b) => !N(a) && !N(b) && Cmp(a.v, b.v) == 0;
-		public static bool operator !=(PBString a, PBString b) => !N(a) && !N(b) && Cmp(a.v, b.v) != 0;
-		public static bool operator ==(PBString a, string b) => !N(a) && b != null && Cmp(a.v, b) == 0;
-		public static bool operator !=(PBString a, string b) => !N(a) && b != null && Cmp(a.v, b) != 0;
+		public static PBString operator +(PBString a, PBString b) => N(a) || N(b) ? Null : new PBString(V(a) + V(b));
+		public static PBString operator +(PBString a, string b) => N(a) || b == null ? Null : new PBString(V(a) + b);
+		public static PBString operator +(string a, PBString b) => a == null || N(b) ? Null : new PBString(a + V(b));
+		public static PBString operator +(PBString a, char b) => N(a) ? Null : new PBString(V(a) + b);
+		public static bool operator ==(PBString a, PBString b) => !N(a) && !N(b) && Cmp(V(a), V(b)) == 0;
+		public static bool operator !=(PBString a, PBString b) => !N(a) && !N(b) && Cmp(V(a), V(b)) != 0;
+		public static bool operator ==(PBString a, string b) => !N(a) && b != null && Cmp(V(a), b) == 0;
+		public static bool operator !=(PBString a, string b) => !N(a) && b != null && Cmp(V(a), b) != 0;
 		public static bool operator ==(string a, PBString b) => b == a;
 		public static bool operator !=(string a, PBString b) => b != a;
-		public static bool operator <(PBString a, PBString b) => !N(a) && !N(b) && Cmp(a.v, b.v) < 0;
-		public static bool operator >(PBString a, PBString b) => !N(a) && !N(b) && Cmp(a.v, b.v) > 0;
-		public static bool operator <=(PBString a, PBString b) => !N(a) && !N(b) && Cmp(a.v, b.v) <= 0;
-		public static bool operator >=(PBString a, PBString b) => !N(a) && !N(b) && Cmp(a.v, b.v) >= 0;
-		public static bool operator <(PBString a, string b) => !N(a) && b != null && Cmp(a.v, b) < 0;
-		public static bool operator >(PBString a, string b) => !N(a) && b != null && Cmp(a.v, b) > 0;
-		public static bool operator <=(PBString a, string b) => !N(a) && b != null && Cmp(a.v, b) <= 0;
-		public static bool operator >=(PBString a, string b) => !N(a) && b != null && Cmp(a.v, b) >= 0;
+		public static bool operator <(PBString a, PBString b) => !N(a) && !N(b) && Cmp(V(a), V(b)) < 0;
+		public static bool operator >(PBString a, PBString b) => !N(a) && !N(b) && Cmp(V(a), V(b)) > 0;
+		public static bool operator <=(PBString a, PBString b) => !N(a) && !N(b) && Cmp(V(a), V(b)) <= 0;
+		public static bool operator >=(PBString a, PBString b) => !N(a) && !N(b) && Cmp(V(a), V(b)) >= 0;
+		public static bool operator <(PBString a, string b) => !N(a) && b != null && Cmp(V(a), b) < 0;
+		public static bool operator >(PBString a, string b) => !N(a) && b != null && Cmp(V(a), b) > 0;
+		public static bool operator <=(PBString a, string b) => !N(a) && b != null && Cmp(V(a), b) <= 0;
+		public static bool operator >=(PBString a, string b) => !N(a) && b != null && Cmp(V(a), b) >= 0;
 		// The 4GL compares strings case-sensitively, ignoring trailing blanks of neither side.
 		static int Cmp(string a, string b) => string.CompareOrdinal(a, b);
 	}
@@ -129,26 +136,26 @@ namespace Sybase.PowerBuilder
 		public override decimal ToDecimal() => v ? 1 : 0;
 		public override string ToString() => isNull ? null : v ? "true" : "false";
 		public PBBoolean Clone() => isNull ? Null() : new PBBoolean(v);
-		public static PBBoolean Assign(PBBoolean x) => x is null ? Null() : x.Clone();
+		public static PBBoolean Assign(PBBoolean x) => x is null ? DefaultValue : x.Clone();
 		public void AssignFrom(object x) { if (x is PBBoolean b) { v = b.v; isNull = b.isNull; } else if (x is bool bb) { v = bb; isNull = false; } else SetNull(); }
 		public override bool Equals(object o) => o is PBBoolean b && b.Value == Value;
 		public override int GetHashCode() => Value ? 1 : 0;
-		static bool N(PBBoolean a) => a is null || a.isNull;
+		static bool V(PBBoolean a) => !(a is null) && a.v;
 		public static implicit operator PBBoolean(bool b) => new PBBoolean(b);
-		public static implicit operator bool(PBBoolean b) => !N(b) && b.v;
+		public static implicit operator bool(PBBoolean b) => !N(b) && V(b);
 		public static implicit operator PBAny(PBBoolean b) => new PBAny(b);
 		public static explicit operator PBBoolean(PBAny a) => a?.Value is PBBoolean b ? b.Clone() : a?.Value is bool bb ? new PBBoolean(bb) : Null();
-		public static bool operator true(PBBoolean b) => !N(b) && b.v;
-		public static bool operator false(PBBoolean b) => N(b) || !b.v;
-		public static bool operator ==(PBBoolean a, PBBoolean b) => !N(a) && !N(b) && a.v == b.v;
-		public static bool operator !=(PBBoolean a, PBBoolean b) => !N(a) && !N(b) && a.v != b.v;
-		public static bool operator ==(PBBoolean a, bool b) => !N(a) && a.v == b;
-		public static bool operator !=(PBBoolean a, bool b) => !N(a) && a.v != b;
+		public static bool operator true(PBBoolean b) => !N(b) && V(b);
+		public static bool operator false(PBBoolean b) => N(b) || !V(b);
+		public static bool operator ==(PBBoolean a, PBBoolean b) => !N(a) && !N(b) && V(a) == V(b);
+		public static bool operator !=(PBBoolean a, PBBoolean b) => !N(a) && !N(b) && V(a) != V(b);
+		public static bool operator ==(PBBoolean a, bool b) => !N(a) && V(a) == b;
+		public static bool operator !=(PBBoolean a, bool b) => !N(a) && V(a) != b;
 		public static bool operator ==(bool a, PBBoolean b) => b == a;
 		public static bool operator !=(bool a, PBBoolean b) => b != a;
 		// Compared with an integer true counts as 1 and false as 0.
-		public static bool operator ==(PBBoolean a, int b) => !N(a) && (a.v ? 1 : 0) == b;
-		public static bool operator !=(PBBoolean a, int b) => !N(a) && (a.v ? 1 : 0) != b;
+		public static bool operator ==(PBBoolean a, int b) => !N(a) && (V(a) ? 1 : 0) == b;
+		public static bool operator !=(PBBoolean a, int b) => !N(a) && (V(a) ? 1 : 0) != b;
 		/// <summary>The <c>&lt;&gt;</c> on two strings, called by name.</summary>
 		public static bool op_inequality(PBString a, PBString b) => a != b;
 	}
@@ -193,7 +200,7 @@ namespace Sybase.PowerBuilder
 		public int CompareTo(object o) => o is PBDateValue d ? v.CompareTo(d.v) : 1;
 		public override bool Equals(object o) => o is PBDateValue d && !isNull && !d.isNull && d.v == v;
 		public override int GetHashCode() => v.GetHashCode();
-		protected static bool N(PBDateValue a) => a is null || a.isNull;
+		protected static DateTime V(PBDateValue a) => a is null ? new DateTime(1900, 1, 1) : a.v;
 	}
 
 	public sealed partial class PBDate : PBDateValue
@@ -206,17 +213,17 @@ namespace Sybase.PowerBuilder
 		public DateTime Value { get => v; set { v = value.Date; isNull = false; } }
 		public override string ToString() => isNull ? null : v.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 		public PBDate Clone() => isNull ? Null() : new PBDate(v);
-		public void AssignFrom(PBDate d) { if (N(d)) SetNull(); else { v = d.v; isNull = false; } }
+		public void AssignFrom(PBDate d) { if (N(d)) SetNull(); else { v = V(d); isNull = false; } }
 		public static implicit operator PBDate(DateTime d) => new PBDate(d);
-		public static implicit operator DateTime(PBDate d) => N(d) ? DateTime.MinValue : d.v;
+		public static implicit operator DateTime(PBDate d) => N(d) ? DateTime.MinValue : V(d);
 		public static implicit operator PBAny(PBDate d) => new PBAny(d);
 		public static explicit operator PBDate(PBAny a) => a?.Value is PBDateValue d && !d.isNull ? new PBDate(d.v) : a?.Value is DateTime t ? new PBDate(t) : Null();
-		public static bool operator ==(PBDate a, PBDate b) => !N(a) && !N(b) && a.v == b.v;
-		public static bool operator !=(PBDate a, PBDate b) => !N(a) && !N(b) && a.v != b.v;
-		public static bool operator <(PBDate a, PBDate b) => !N(a) && !N(b) && a.v < b.v;
-		public static bool operator >(PBDate a, PBDate b) => !N(a) && !N(b) && a.v > b.v;
-		public static bool operator <=(PBDate a, PBDate b) => !N(a) && !N(b) && a.v <= b.v;
-		public static bool operator >=(PBDate a, PBDate b) => !N(a) && !N(b) && a.v >= b.v;
+		public static bool operator ==(PBDate a, PBDate b) => !N(a) && !N(b) && V(a) == V(b);
+		public static bool operator !=(PBDate a, PBDate b) => !N(a) && !N(b) && V(a) != V(b);
+		public static bool operator <(PBDate a, PBDate b) => !N(a) && !N(b) && V(a) < V(b);
+		public static bool operator >(PBDate a, PBDate b) => !N(a) && !N(b) && V(a) > V(b);
+		public static bool operator <=(PBDate a, PBDate b) => !N(a) && !N(b) && V(a) <= V(b);
+		public static bool operator >=(PBDate a, PBDate b) => !N(a) && !N(b) && V(a) >= V(b);
 	}
 
 	public sealed partial class PBTime : PBDateValue
@@ -229,17 +236,17 @@ namespace Sybase.PowerBuilder
 		public TimeSpan TimeOfDay => v.TimeOfDay;
 		public override string ToString() => isNull ? null : v.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
 		public PBTime Clone() => isNull ? Null() : new PBTime(v);
-		public void AssignFrom(PBTime d) { if (N(d)) SetNull(); else { v = d.v; isNull = false; } }
+		public void AssignFrom(PBTime d) { if (N(d)) SetNull(); else { v = V(d); isNull = false; } }
 		public static implicit operator PBTime(DateTime d) => new PBTime(d);
-		public static implicit operator DateTime(PBTime d) => N(d) ? DateTime.MinValue : d.v;
+		public static implicit operator DateTime(PBTime d) => N(d) ? DateTime.MinValue : V(d);
 		public static implicit operator PBAny(PBTime d) => new PBAny(d);
 		public static explicit operator PBTime(PBAny a) => a?.Value is PBDateValue d && !d.isNull ? new PBTime(d.v) : a?.Value is DateTime t ? new PBTime(t) : Null();
-		public static bool operator ==(PBTime a, PBTime b) => !N(a) && !N(b) && a.v == b.v;
-		public static bool operator !=(PBTime a, PBTime b) => !N(a) && !N(b) && a.v != b.v;
-		public static bool operator <(PBTime a, PBTime b) => !N(a) && !N(b) && a.v < b.v;
-		public static bool operator >(PBTime a, PBTime b) => !N(a) && !N(b) && a.v > b.v;
-		public static bool operator <=(PBTime a, PBTime b) => !N(a) && !N(b) && a.v <= b.v;
-		public static bool operator >=(PBTime a, PBTime b) => !N(a) && !N(b) && a.v >= b.v;
+		public static bool operator ==(PBTime a, PBTime b) => !N(a) && !N(b) && V(a) == V(b);
+		public static bool operator !=(PBTime a, PBTime b) => !N(a) && !N(b) && V(a) != V(b);
+		public static bool operator <(PBTime a, PBTime b) => !N(a) && !N(b) && V(a) < V(b);
+		public static bool operator >(PBTime a, PBTime b) => !N(a) && !N(b) && V(a) > V(b);
+		public static bool operator <=(PBTime a, PBTime b) => !N(a) && !N(b) && V(a) <= V(b);
+		public static bool operator >=(PBTime a, PBTime b) => !N(a) && !N(b) && V(a) >= V(b);
 	}
 
 	public sealed partial class PBDateTime : PBDateValue
@@ -251,17 +258,17 @@ namespace Sybase.PowerBuilder
 		public DateTime Value { get => v; set { v = value; isNull = false; } }
 		public override string ToString() => isNull ? null : v.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 		public PBDateTime Clone() => isNull ? Null() : new PBDateTime(v);
-		public void AssignFrom(PBDateTime d) { if (N(d)) SetNull(); else { v = d.v; isNull = false; } }
+		public void AssignFrom(PBDateTime d) { if (N(d)) SetNull(); else { v = V(d); isNull = false; } }
 		public static implicit operator PBDateTime(DateTime d) => new PBDateTime(d);
-		public static implicit operator DateTime(PBDateTime d) => N(d) ? DateTime.MinValue : d.v;
+		public static implicit operator DateTime(PBDateTime d) => N(d) ? DateTime.MinValue : V(d);
 		public static implicit operator PBAny(PBDateTime d) => new PBAny(d);
 		public static explicit operator PBDateTime(PBAny a) => a?.Value is PBDateValue d && !d.isNull ? new PBDateTime(d.v) : a?.Value is DateTime t ? new PBDateTime(t) : Null();
-		public static bool operator ==(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && a.v == b.v;
-		public static bool operator !=(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && a.v != b.v;
-		public static bool operator <(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && a.v < b.v;
-		public static bool operator >(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && a.v > b.v;
-		public static bool operator <=(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && a.v <= b.v;
-		public static bool operator >=(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && a.v >= b.v;
+		public static bool operator ==(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && V(a) == V(b);
+		public static bool operator !=(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && V(a) != V(b);
+		public static bool operator <(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && V(a) < V(b);
+		public static bool operator >(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && V(a) > V(b);
+		public static bool operator <=(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && V(a) <= V(b);
+		public static bool operator >=(PBDateTime a, PBDateTime b) => !N(a) && !N(b) && V(a) >= V(b);
 	}
 
 	public sealed partial class PBBlob : PBValue
@@ -344,7 +351,9 @@ namespace Sybase.PowerBuilder
 		// int.MinValue stands for "a null took part", which no comparison passes.
 		internal static int Compare(object a, object b)
 		{
-			var x = a as PBValue; var y = b as PBValue;
+			// A C# null holds the initial value of the other side's type.
+			var x = a as PBValue ?? (a is null ? PBArray.DefaultOf(b?.GetType()) as PBValue : null);
+			var y = b as PBValue ?? (b is null ? PBArray.DefaultOf(a?.GetType()) as PBValue : null);
 			if (x is null || y is null || x.IsNullValue || y.IsNullValue) return int.MinValue;
 			if (x is PBString || y is PBString) return string.CompareOrdinal(x.ToString(), y.ToString());
 			if (x is PBDateValue dx && y is PBDateValue dy) return dx.v.CompareTo(dy.v);

@@ -1,6 +1,7 @@
 #!/usr/bin/env python3
 """Writes ../Values.g.cs: the runtime stand-in's numeric value types and their operator matrix.
-The 4GL's values are null-able; arithmetic with a null gives null, a comparison with a null is false."""
+The 4GL's values are null-able; arithmetic with a null gives null, a comparison with a null is false.
+A C# null (a variable declared `= default(PBLong)`) counts as 0: PBValue.N, Dec and Dbl."""
 import os
 # name, clr type, rank
 NUM = [("PBByte", "byte", 0), ("PBInt", "short", 1), ("PBUInt", "ushort", 2), ("PBLong", "int", 3),
@@ -23,13 +24,13 @@ for n, c, r in NUM:
     extra = ""
     if c not in ("int",): extra += f"\n\tpublic {n}(int value) {{ v = unchecked(({c})value); }}"
     if n == "PBDecimal": extra += "\n\tpublic PBDecimal(decimal value, int precision) { v = Math.Round(value, precision); }"
-    if n == "PBLong": extra += "\n\tpublic PBLong(PBLong value) { if (value is null || value.isNull) isNull = true; else v = value.v; }"
+    if n == "PBLong": extra += "\n\tpublic PBLong(PBLong value) { if (N(value)) isNull = true; else if (!(value is null)) v = value.v; }"
     w(f"""public sealed partial class {n} : PBValue, IComparable
 {{
 \tinternal {c} v;
 \tpublic {n}() {{ }}
 \tpublic {n}({c} value) {{ v = value; }}
-\tinternal static {n} Copy({n} value) => value is null || value.isNull ? Null() : new {n}(value.v);{extra}
+\tinternal static {n} Copy({n} value) => value is null ? DefaultValue : value.isNull ? Null() : new {n}(value.v);{extra}
 \tpublic static {n} DefaultValue => new {n}(({c})0);
 \tpublic static PBDataType DataType => PBDataType.{n};
 \tpublic {c} Value {{ get => v; set {{ v = value; isNull = false; }} }}
@@ -44,14 +45,14 @@ for n, c, r in NUM:
 \tpublic {n} Clone() => Copy(this);
 \tpublic {n} Copy() => Copy(this);
 \tpublic static {n} Assign({n} x) => Copy(x);
-\tpublic void AssignFrom(IPBValue x) {{ var o = x as PBValue; if (o is null || o.IsNullValue) {{ isNull = true; v = 0; }} else {{ isNull = false; v = From(o.{'ToDouble' if c in ('double','float') else 'ToDecimal'}()).v; }} }}
+\tpublic void AssignFrom(IPBValue x) {{ var o = x as PBValue; if (N(o)) {{ isNull = true; v = 0; }} else {{ isNull = false; v = From({'Dbl' if c in ('double','float') else 'Dec'}(o)).v; }} }}
 \tpublic override string ToString() => isNull ? null : PBValue.FormatNumber(v);
 \tpublic int CompareTo(object o) => o is PBValue p ? ToDecimalSafe().CompareTo(p.ToDecimalSafe()) : 1;
 \tpublic override bool Equals(object o) => o is PBValue p && !isNull && !p.IsNullValue && ToDecimalSafe() == p.ToDecimalSafe();
 \tpublic override int GetHashCode() => v.GetHashCode();
-\tpublic static {n} operator ++({n} a) => a is null || a.isNull ? Null() : From(a.ToDecimalSafe() + 1);
-\tpublic static {n} operator --({n} a) => a is null || a.isNull ? Null() : From(a.ToDecimalSafe() - 1);
-\tpublic static {n} operator -({n} a) => a is null || a.isNull ? Null() : From(-a.ToDecimalSafe());
+\tpublic static {n} operator ++({n} a) => N(a) ? Null() : From(Dec(a) + 1);
+\tpublic static {n} operator --({n} a) => N(a) ? Null() : From(Dec(a) - 1);
+\tpublic static {n} operator -({n} a) => N(a) ? Null() : From(-Dec(a));
 \tpublic static {n} operator +({n} a) => a;""")
     for p in sorted(PRIM):
         w(f"\tpublic static implicit operator {n}({p} x) => new {n}(unchecked(({c})x));")
@@ -64,10 +65,10 @@ for n, c, r in NUM:
         if m == n: continue
         # The 4GL converts between its numeric types on assignment, narrowing included.
         kind = "implicit"
-        w(f"\tpublic static {kind} operator {n}({m} x) => x is null || x.isNull ? Null() : From(x.{'ToDouble' if c in ('double','float') else 'ToDecimal'}());")
+        w(f"\tpublic static {kind} operator {n}({m} x) => N(x) ? Null() : From({'Dbl' if c in ('double','float') else 'Dec'}(x));")
     w("\tpublic static implicit operator PBAny(" + n + " x) => new PBAny(x);")
     w("\tpublic static explicit operator " + n + "(PBAny x) => x?.Value is null ? Null() : x.Value is PBValue pv ? (pv.IsNullValue ? Null() : From(pv.ToDecimalSafe())) : From(Convert.ToDecimal(x.Value));")
-    w("\tpublic static explicit operator " + n + "(PBString x) => x is null || x.IsNullValue ? Null() : From(decimal.Parse(x.Value.Trim(), System.Globalization.CultureInfo.InvariantCulture));")
+    w("\tpublic static explicit operator " + n + "(PBString x) => N(x) ? Null() : From(x is null ? 0m : decimal.Parse(x.Value.Trim(), System.Globalization.CultureInfo.InvariantCulture));")
     w("}")
 # operator matrix in a separate partial per left type
 def res(a, b):
@@ -85,10 +86,10 @@ for n, c, r in NUM:
         if m in PRIM: pairs.append((m, n))
         for a, b in pairs:
             if a in RANK and b in RANK and a != n: continue
-            isn = lambda t, x: f"{x} is null || {x}.IsNullValue" if t in RANK else "false"
+            isn = lambda t, x: f"N({x})" if t in RANK else "false"
             nulltest = " || ".join(s for s in [isn(a, "a"), isn(b, "b")] if s != "false")
             dbl = "double" in (a, b) or "float" in (a, b) or any(t in ("PBDouble", "PBReal") for t in (a, b))
-            conv = (lambda t, x: f"{x}.ToDoubleSafe()" if t in RANK else f"(double){x}") if dbl else (lambda t, x: f"{x}.ToDecimalSafe()" if t in RANK else f"(decimal){x}")
+            conv = (lambda t, x: f"Dbl({x})" if t in RANK else f"(double){x}") if dbl else (lambda t, x: f"Dec({x})" if t in RANK else f"(decimal){x}")
             for op in OPS_CMP:
                 if op in ("==", "!="):
                     w(f"\tpublic static bool operator {op}({a} a, {b} b) => ({nulltest}) ? false : {conv(a,'a')} {op} {conv(b,'b')};")
