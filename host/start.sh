@@ -6,7 +6,7 @@ cd "$(dirname "$0")/.."
 ROOT="$(pwd)"
 
 missing=()
-for p in mono-devel postgresql odbc-postgresql unixodbc; do
+for p in mono-devel postgresql odbc-postgresql unixodbc python3; do
     dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
 done
 if [ ${#missing[@]} -gt 0 ]; then

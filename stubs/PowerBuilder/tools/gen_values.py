@@ -1,8 +1,9 @@
 #!/usr/bin/env python3
-"""Writes ../Values.g.cs: the runtime stand-in's numeric value types and their operator matrix.
+"""Writes the file its argument names (the build's Values.g.cs, in the intermediate output folder of
+stubs/PowerBuilder/PowerBuilder.csproj): the runtime stand-in's numeric value types and their operator matrix.
 The 4GL's values are null-able; arithmetic with a null gives null, a comparison with a null is false.
 A C# null (a variable declared `= default(PBLong)`) counts as 0: PBValue.N, Dec and Dbl."""
-import os
+import sys
 # name, clr type, rank
 NUM = [("PBByte", "byte", 0), ("PBInt", "short", 1), ("PBUInt", "ushort", 2), ("PBLong", "int", 3),
        ("PBULong", "uint", 4), ("PBLongLong", "long", 5), ("PBDecimal", "decimal", 6), ("PBDouble", "double", 7), ("PBReal", "float", 7)]
@@ -103,4 +104,4 @@ for n, c, r in NUM:
                 w(f"\tpublic static {rt} operator {op}({a} a, {b} b) => ({nulltest}) ? {rt}.Null() : {rt}.From({body});")
     w("}")
 w("}")
-open(os.path.join(os.path.dirname(__file__), "..", "Values.g.cs"), "w").write("\n".join(out) + "\n")
+open(sys.argv[1], "w").write("\n".join(out) + "\n")
