@@ -1,7 +1,9 @@
-// Stand-in for the InfoXpert document web service (no InfoXpert here): a small HTTP server on 127.0.0.1, started by
-// what needs it (a test), answering the GET calls nvo_infoxpert and f_rs_infoxpert_login make through
-// f_rs_web_service: AuthenticateUser, Search, GetNextSearchPage, AddPropertySetRow, GetPropertySets and
-// UpdatePropertySetRow, from the documents and property-set rows it keeps in memory.
+// Stand-in for the InfoXpert document web service (no InfoXpert here): a small HTTP server on 127.0.0.1, started in
+// process (the tests) or as a program (Main: port, user, password, documents folder), answering the GET calls
+// nvo_infoxpert and f_rs_infoxpert_login make through f_rs_web_service: AuthenticateUser, Search, GetNextSearchPage,
+// AddPropertySetRow, GetPropertySets and UpdatePropertySetRow, from the documents and property-set rows it keeps in
+// memory. The files of a documents folder become documents 1, 2, … (by file name) whose bytes a GET of any path
+// ending in ~D{id} answers (the document URLs the callers build from InfoXpertAppURL and InfoXpertViewPath).
 // Answers are <response success="true|false" ...> elements in the forms the callers pick apart by position:
 // the ticket as ticket="…", a search page as <document Attr="…" …></document> elements (the document's own
 // attributes only: the callers' loop over a <Propertysets> block never ends on a row that holds a space), and a
@@ -25,12 +27,12 @@ namespace Stubs.InfoXpert
 	{
 		public sealed class Document
 		{
-			public string Id, Name, Description, Keywords = "";
+			public string Id, Name, Description, Keywords = "", File;
 			/// <summary>Property-set rows: set name, row number, field values.</summary>
 			public readonly List<(string Set, int Row, Dictionary<string, string> Fields)> Rows = new List<(string, int, Dictionary<string, string>)>();
 		}
 
-		readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		readonly TcpListener listener;
 		readonly Thread thread;
 		readonly string user, password;
 		readonly object gate = new object();
@@ -44,10 +46,14 @@ namespace Stubs.InfoXpert
 		/// <summary>The calls received, as "Operation arguments" lines.</summary>
 		public readonly List<string> Calls = new List<string>();
 
-		public InfoXpertServer(string user, string password)
+		public InfoXpertServer(string user, string password, int port = 0, string folder = null)
 		{
 			this.user = user;
 			this.password = password;
+			if (folder != null)
+				foreach (var f in Directory.GetFiles(folder).OrderBy(f => f, StringComparer.Ordinal))
+					Add((documents.Count + 1).ToString(), Path.GetFileName(f), Path.GetFileNameWithoutExtension(f)).File = f;
+			listener = new TcpListener(IPAddress.Loopback, port);
 			listener.Start();
 			thread = new Thread(Serve) { IsBackground = true, Name = "InfoXpert stand-in" };
 			thread.Start();
@@ -63,6 +69,15 @@ namespace Stubs.InfoXpert
 		public Document Find(string id) { lock (gate) return documents.TryGetValue(id, out var d) ? d : null; }
 
 		public void Dispose() => listener.Stop();
+
+		/// <summary>The program: InfoXpert.exe port user password [documents folder]; serves until stopped.</summary>
+		static void Main(string[] args)
+		{
+			if (args.Length < 3) { Console.Error.WriteLine("usage: InfoXpert.exe port user password [documents folder]"); Environment.Exit(2); }
+			var server = new InfoXpertServer(args[1], args[2], int.Parse(args[0]), args.Length > 3 ? args[3] : null);
+			Console.WriteLine("InfoXpert stand-in on " + server.Url + ", " + server.documents.Count + " documents");
+			Thread.Sleep(Timeout.Infinite);
+		}
 
 		void Serve()
 		{
@@ -105,6 +120,7 @@ namespace Stubs.InfoXpert
 
 			int status = 200;
 			string answer;
+			byte[] content = null;
 			lock (gate)
 			{
 				Calls.Add(op + " " + string.Join("&", args.Select(a => a.Key + "=" + a.Value)));
@@ -116,12 +132,14 @@ namespace Stubs.InfoXpert
 					case "AddPropertySetRow": answer = Ticketed(args) ?? AddRow(args); break;
 					case "GetPropertySets": answer = Ticketed(args) ?? PropertySets(args); break;
 					case "UpdatePropertySetRow": answer = Ticketed(args) ?? UpdateRow(args); break;
-					default: status = 404; answer = "<response success=\"false\" error=\"unknown operation " + X(op) + "\"/>"; break;
+					default:
+						if (op.StartsWith("~D") && documents.TryGetValue(op.Substring(2), out var doc) && doc.File != null) { answer = null; content = File.ReadAllBytes(doc.File); break; }
+						status = 404; answer = "<response success=\"false\" error=\"unknown operation " + X(op) + "\"/>"; break;
 				}
 			}
-			var content = Encoding.UTF8.GetBytes(answer);
+			content = content ?? Encoding.UTF8.GetBytes(answer);
 			var reply = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") +
-				"\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
+				"\r\nContent-Type: " + (answer == null ? "application/octet-stream" : "text/xml; charset=utf-8") + "\r\nContent-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
 			stream.Write(reply, 0, reply.Length);
 			stream.Write(content, 0, content.Length);
 		}
