@@ -253,6 +253,28 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Login_with_NT_logon_is_refused_by_the_network_and_falls_back_to_the_password_only_when_set()
+		{
+			Clean();
+			User();
+			var restore = new[] { Settings.SetIni("APPLICATION", "USENTAUTH", "Y"), Settings.SetIni("APPLICATION", "TRAVELLERNTFAILSUSECRMPASS", "N") };
+			try
+			{
+				var refused = Call("ws_elrilin_login");
+				Assert.Equal(("-1", "false", "Network Authentication Error: invalid username/password"), (F(refused, "ws_status"), F(refused, "validated"), F(refused, "ws_message")));
+
+				Settings.SetIni("APPLICATION", "TRAVELLERNTFAILSUSECRMPASS", "Y");
+				Assert.Equal("true", F(Call("ws_elrilin_login"), "validated"));
+				Assert.Equal("Error invalid Elrilin username/password entered", F(Db.Soap(Svc, "ws_elrilin_login", "<user_id>adm_t</user_id><password>wrong</password>"), "ws_message"));
+			}
+			finally
+			{
+				foreach (var undo in restore.Reverse()) undo();
+				Clean();
+			}
+		}
+
+		[Fact]
 		public void Officers_list_every_officer_with_his_details()
 		{
 			User();
