@@ -180,6 +180,14 @@ namespace Traveller.Tests
 
 				var noReason = Get("ws_delete_action", "request_id", "940020", "action_id", "940021", "comment_text", "");
 				Assert.Equal("Please provide a reason for this Delete", noReason.Value);
+
+				// with an SMTP host but no mail_id for the officer the notice mail fails at its send, and the delete goes on
+				RequestWithAction(940022, 940023);
+				var restore = Settings.SetParameter("profile_name", "127.0.0.1");
+				try { Assert.Equal("SUCCESS", Get("ws_delete_action", "request_id", "940022", "action_id", "940023", "comment_text", "raised twice").Value); }
+				finally { restore(); }
+				Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from sr_assigned_to where action_id = 940023")));
+				Assert.Equal("Action 940023 has been deleted.", Db.Scalar("select comments from sr_escalate_log where request_id = 940022 and log_type = 'N'"));
 			}
 			finally { Clean(); }
 		}

@@ -42,10 +42,10 @@ namespace Stubs.Com
 			to.Clear();
 		}
 
+		/// <summary>An empty address adds nothing: Send then fails for want of a recipient.</summary>
 		public void AddAddress(string address)
 		{
-			if (string.IsNullOrWhiteSpace(address)) throw new ArgumentException("AddAddress: empty address");
-			to.Add(address.Trim());
+			if (!string.IsNullOrWhiteSpace(address)) to.Add(address.Trim());
 		}
 
 		public void Send()
