@@ -30,6 +30,7 @@ load() { # database, then the files to load in order (missing ones are skipped)
     local db="$1"; shift
     local args=(-c "SET client_min_messages = warning" -c "DROP SCHEMA IF EXISTS public CASCADE" -c "CREATE SCHEMA public AUTHORIZATION traveller")
     for f in "$@"; do [ -f "$f" ] && args+=(-f "$f"); done
+    args+=(-c "CALL collate_text_columns()")   # text compares without case, as on SQL Server (dialect.sql)
     PGPASSWORD=traveller psql -X -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -p "$PGPORT" -U traveller -d "$db" "${args[@]}" >/dev/null
 }
 load elrilin "$ROOT/stubs/SqlServer/dialect.sql" "$ROOT/db/schema.sql"

@@ -436,10 +436,13 @@ namespace Traveller.Tests
 				RequestWithAction(940140, 940141);
 				Db.Sql("insert into sr_request_types (service_code, request_code, request_name, normal_response, normal_hours, normal_mins, include_sat, include_sun, include_hols, include_shols, weekend_ind) values ('ACTS', 'ACTT', 'Act type', 2, 0, 0, 'N', 'N', 'N', 'N', 'N')");
 				Db.Sql("insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, allow_man_ind, active_ind) values ('ACTS', 'ACTT', '', 'ACTR2', 'Repair', 'Y', 'Y')");
+				Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, weekend_ind, in_id_no) values ('ACTS', 'ACTT', '', 1, 0, 'ACTR', 'ACTU', 'N', 0)");
 				var r = Get("ws_create_manual_action", "request_id", "940140", "action_required", "ACTR2", "officer_assigned", "ACTU", "due_date", "2094-03-09", "email_officer", "N", "comment_text", "by hand", "reopen", "false");
 				Assert.True(Db.Field(r, "ws_status") == "0", r.ToString());
 				var id = Convert.ToInt32(Db.Scalar("select action_id from sr_assigned_to where request_id = 940140 and reason_assigned = 'ACTR2'"));
-				Assert.Equal("ACTU|N", Db.Scalar("select responsible_code || '|' || finalised_ind from sr_assigned_to where action_id = ?", id));
+				// due on the given date: the manual step after the profile's last one says so (its trigger given as '')
+				Assert.Equal("ACTU|N|11|2094-03-09", Db.Scalar("select responsible_code || '|' || finalised_ind || '|' || position_no || '|' || to_char(booked_time, 'YYYY-MM-DD') from sr_assigned_to where action_id = ?", id));
+				Assert.Equal("2094-03-09|1900-01-01 00:00", Db.Scalar("select to_char(response_date, 'YYYY-MM-DD') || '|' || to_char(trigger_date, 'YYYY-MM-DD HH24:MI') from sr_req_manual_act where request_id = 940140 and position_no = 11"));
 			}
 			finally { Clean(); }
 		}

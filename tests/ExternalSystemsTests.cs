@@ -68,7 +68,7 @@ namespace Traveller.Tests
 			Prop("insert into animaster (animal_ctr, animal_type, animal_name, animal_class, breed_desc, colour_desc, gender, desexed, date_of_birth, licence_no, chip_no, disposal_desc) " +
 				"values (950001, 'Dog', 'Rex', 'EXTC', 'EXTB', 'EXTK', 'M', 'Y', '2020-05-06', 'L950001', 'CHIP950001', 'Registered')");
 			Prop("insert into nucdescriptor (descriptor_type, descriptor_value, description) values ('#anibrd', 'EXTB', 'Kelpie'), ('#aniclr', 'EXTK', 'Red'), ('#anicls', 'EXTC', 'Standard')");
-			Prop("insert into nucassociation (association_type, key1, key2) values ('aniowner', 950001, 950001), ('aniprop', 950001, 950001)");
+			Prop("insert into nucassociation (association_type, key1, key2) values ('AniOwner', 950001, 950001), ('AniProp', 950001, 950001)"); // the case name and address details look for
 			try
 			{
 				var r = Db.Get("ws_traveller", "ws_get_animal_details", new NameValueCollection { { "user_id", "ext_ani" }, { "password", "pw2" }, { "animal_id", "950001" } });

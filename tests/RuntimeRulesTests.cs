@@ -86,12 +86,10 @@ namespace Traveller.Tests
 		{
 			var top = SqlRewrite.Rewrite("select top 1 address_id from sr_new_address with (nolock) where a = ?");
 			Assert.Matches(@"^select\s+address_id from sr_new_address\s+where a = \? LIMIT 1$", top);
-			Assert.Equal("select login_id from pb_user WHERE login_id = ? ",
-				SqlRewrite.Rewrite("select login_id from pb_user WHERE login_id = ? collate SQL_Latin1_General_CP1_CS_AS "));
 			Assert.Equal("select dateadd('dd', 1, getdate()) from p_insertrequest",
 				SqlRewrite.Rewrite("select dateadd(dd, 1, getdate()) from dbo.p_insertrequest"));
 			Assert.Contains("CAST(x AS varchar(30))", SqlRewrite.Rewrite("select convert(varchar, x) from t"));
-			Assert.Equal("select 'top 1 with (nolock)' from t where n ILIKE ?", SqlRewrite.Rewrite("select 'top 1 with (nolock)' from t where n like ?"));
+			Assert.Equal("select 'top 1 with (nolock)' from t where n COLLATE \"default\" ILIKE ?", SqlRewrite.Rewrite("select 'top 1 with (nolock)' from t where n like ?"));
 		}
 	}
 }

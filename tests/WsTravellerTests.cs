@@ -780,18 +780,18 @@ namespace Traveller.Tests
 				Assert.Equal("elrilin", IniValue(ini, "Elrilin", "DataBase"));
 
 				var r = Get("ws_set_traveller_db_connection", new NameValueCollection { { "user_id", "administrator" }, { "password", "<admin-password>" },
-					{ "server", "dbhost" }, { "database", "trvdb" }, { "db_user", "u" }, { "db_pwd", "p" } });
-				// the stand-in has no SQL Server driver, so the recorded connection's test fails
-				Assert.Equal("-1", Field(r, "ws_status"));
-				Assert.Equal("Database connection test failed!", Field(r, "ws_message"));
+					{ "server", "127.0.0.1" }, { "database", "elrilin" }, { "db_user", "traveller" }, { "db_pwd", "traveller" } });
+				// the SQL Server connect string reaches the PostgreSQL stand-in
+				Assert.Equal("0", Field(r, "ws_status"));
+				Assert.Equal("Database connection test successful!", Field(r, "ws_message"));
 				Assert.Equal("Elrilin", IniValue(ini, "Databases", "db1"));
-				Assert.StartsWith("ConnectString='Server={dbhost,1433};Driver={SQL Server};Network=dbmssocn; Database={trvdb};UID={u};PWD={p}; APP={ElrilinCRM}'", IniValue(ini, "Elrilin", "DBParm"));
+				Assert.StartsWith("ConnectString='Server={127.0.0.1,1433};Driver={SQL Server};Network=dbmssocn; Database={elrilin};UID={traveller};PWD={traveller}; APP={ElrilinCRM}'", IniValue(ini, "Elrilin", "DBParm"));
 				Assert.Equal("", IniValue(ini, "Elrilin", "LogID"));
 				Assert.Equal("N", IniValue(ini, "Elrilin", "Encrypted"));
+				// the next login connects through it
+				AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+				Assert.Equal("0", Field(Call("ws_get_homescrn_totals"), "ws_status"));
 			});
-			// the next login connects through the real settings again
-			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
-			Assert.Equal("0", Field(Call("ws_get_homescrn_totals"), "ws_status"));
 		}
 
 		[Fact]
@@ -799,12 +799,17 @@ namespace Traveller.Tests
 		{
 			OnSettingsCopy(ini =>
 			{
-				var r = Get("ws_set_traveller_propsys_db_connection", new NameValueCollection { { "user_id", "administrator" }, { "password", "<admin-password>" },
-					{ "server", "prophost" }, { "database", "trvprop" }, { "db_user", "pu" }, { "db_pwd", "secret" } });
-				Assert.NotEqual("0", Field(r, "ws_status"));
-				Assert.StartsWith("Property Database connection test failed: ", Field(r, "ws_message"));
-				Assert.Contains(" DBParm=ConnectString='Server={prophost,1433};Driver={SQL Server};Network=dbmssocn; Database={trvprop};UID={pu};PWD={********};", Field(r, "ws_message"));
+				var bad = Get("ws_set_traveller_propsys_db_connection", new NameValueCollection { { "user_id", "administrator" }, { "password", "<admin-password>" },
+					{ "server", "127.0.0.1" }, { "database", "propsys" }, { "db_user", "traveller" }, { "db_pwd", "secret" } });
+				Assert.NotEqual("0", Field(bad, "ws_status"));
+				Assert.StartsWith("Property Database connection test failed: ", Field(bad, "ws_message"));
+				Assert.Contains(" DBParm=ConnectString='Server={127.0.0.1,1433};Driver={SQL Server};Network=dbmssocn; Database={propsys};UID={traveller};PWD={********};", Field(bad, "ws_message"));
 				Assert.Contains("PWD={secret}", IniValue(ini, "Proclaim", "DBParm"));
+
+				var r = Get("ws_set_traveller_propsys_db_connection", new NameValueCollection { { "user_id", "administrator" }, { "password", "<admin-password>" },
+					{ "server", "127.0.0.1" }, { "database", "propsys" }, { "db_user", "traveller" }, { "db_pwd", "traveller" } });
+				Assert.Equal("0", Field(r, "ws_status"));
+				Assert.Equal("Property Database connection test successful!", Field(r, "ws_message"));
 				Assert.Equal("ODBC", IniValue(ini, "Proclaim", "DBMS"));
 				Assert.Equal("", IniValue(ini, "Proclaim", "LogID"));
 				Assert.Equal("elrilin", IniValue(ini, "Elrilin", "DataBase"));

@@ -13,9 +13,8 @@ namespace Sybase.PowerBuilder.DB
         static readonly Regex Masked = new Regex("\u0001(\\d+)\u0002");
         static readonly Regex BlankQuoted = new Regex("\"( *)\"");                       // " " used as a string
         static readonly Regex QuotedIdent = new Regex("\"([A-Za-z_]\\w*)\"");                 // "NAME_CTR": folded like a plain name
-        static readonly Regex Like = new Regex(@"\blike\b", I);                               // SQL Server's default collation ignores case
+        static readonly Regex Like = new Regex(@"(\bnot\s+)?\blike\b", I);                     // ignoring case, under the database's collation (dialect.sql)
         static readonly Regex NoLock = new Regex(@"\s*(\bwith\s*)?\(\s*nolock\s*\)", I);
-        static readonly Regex Collate = new Regex(@"\s+collate\s+SQL_\w+", I);           // PostgreSQL compares case-sensitively
         static readonly Regex Dbo = new Regex(@"\bdbo\.", I);
         static readonly Regex DatePart = new Regex(@"\b(dateadd|datediff|datepart)\s*\(\s*([a-z]+)\s*,", I);
         static readonly Regex Top = new Regex(@"^(\s*select\s+(?:distinct\s+)?)top\s+(\d+)\s+", I);
@@ -25,25 +24,33 @@ namespace Sybase.PowerBuilder.DB
         static readonly Regex Distinct = new Regex(@"\G\s+(distinct|all)\b", I);
         static readonly Regex ListEnd = new Regex(@"\G(from|where|union|group|order)\b", I);
         static readonly Regex InsertNoInto = new Regex(@"^(\s*insert)\s+(?!into\b)", I);   // T-SQL's INSERT table (...): INTO is optional
+        static readonly Regex Values = new Regex(@"\bvalues\s*\(", I);
+        static readonly Regex Set = new Regex(@"^\s*update\b.*?\bset\b(.*?)(\bwhere\b|\bfrom\b|$)", I | RegexOptions.Singleline);
+        static readonly Regex Assigned = new Regex("^(\\s*(?:[a-z_][\\w.]*\\s*=\\s*)?)(\u0001(\\d+)\u0002)(\\s*)$", I);
         static readonly Regex Alias = new Regex("^(\\s*)(?:\u0001(\\d+)\u0002|([a-z_]\\w*))\\s*=(?![=<>])\\s*(.*?)\\s*$", I | RegexOptions.Singleline);
 
-        public static string Rewrite(string sql)
+        /// <summary>The statement for PostgreSQL; the placeholders numbered in <paramref name="emptyParams"/> (from 0) are bound
+        /// to '' and are written in as '' (the caller binds only the others).</summary>
+        public static string Rewrite(string sql, ICollection<int> emptyParams = null)
         {
             if (string.IsNullOrEmpty(sql)) return sql;
             var literals = new List<string>();
-            string s = Literal.Replace(sql, m => { literals.Add(m.Value); return "\u0001" + (literals.Count - 1) + "\u0002"; });
-            s = BlankQuoted.Replace(s, "'$1'");
+            string Mask(string literal) { literals.Add(literal); return "\u0001" + (literals.Count - 1) + "\u0002"; }
+            string s = Literal.Replace(sql, m => Mask(m.Value));
+            int param = 0;
+            if (emptyParams != null) s = Regex.Replace(s, @"\?", m => emptyParams.Contains(param++) ? Mask("''") : "?");
+            s = BlankQuoted.Replace(s, m => Mask("'" + m.Groups[1].Value + "'"));
             s = QuotedIdent.Replace(s, m => m.Groups[1].Value.ToLowerInvariant());
             s = InsertNoInto.Replace(s, "$1 into ");
             s = NoLock.Replace(s, " ");
-            s = Collate.Replace(s, "");
-            s = Like.Replace(s, "ILIKE");
+            s = Like.Replace(s, "COLLATE \"default\" $1ILIKE");
             s = Dbo.Replace(s, "");
             s = DatePart.Replace(s, "$1('$2',");
             s = ParamIsNull.Replace(s, "CAST(? AS text)$1");
             Match top = Top.Match(s);
             if (top.Success) s = top.Groups[1].Value + s.Substring(top.Length) + " LIMIT " + top.Groups[2].Value;
             s = Converts(s);
+            s = Blanks(s, literals);
             s = Aliases(s, literals);
             return Masked.Replace(s, m => literals[int.Parse(m.Groups[1].Value)]);
         }
@@ -63,6 +70,28 @@ namespace Sybase.PowerBuilder.DB
                 if (Regex.IsMatch(type, "^(var)?char$", I)) type += "(30)";
                 if (args.Count == 3) expr = "convert_style(" + expr + ", " + args[2].Trim() + ")";
                 s = s.Substring(0, all[k].Index) + "CAST(" + expr + " AS " + type + ")" + s.Substring(close + 1);
+            }
+            return s;
+        }
+
+        // '' given for a column (an INSERT's value, an UPDATE's SET value) -> CAST('' AS empty_text), which dialect.sql
+        // stores as 1900-01-01 in a datetime column and as '' in a text one, as SQL Server converts it.
+        static string Blanks(string s, List<string> literals)
+        {
+            var lists = new List<int[]>();
+            foreach (Match v in Values.Matches(s)) lists.Add(new[] { v.Index + v.Length, Close(s, v.Index + v.Length - 1) });
+            Match set = Set.Match(s);
+            if (set.Success) lists.Add(new[] { set.Groups[1].Index, set.Groups[1].Index + set.Groups[1].Length });
+            lists.Sort((a, b) => b[0].CompareTo(a[0]));
+            foreach (int[] l in lists)
+            {
+                if (l[1] < 0) continue;
+                var items = Split(s, l[0], l[1]).ConvertAll(item =>
+                {
+                    Match m = Assigned.Match(item);
+                    return m.Success && literals[int.Parse(m.Groups[3].Value)] == "''" ? m.Groups[1].Value + "CAST(" + m.Groups[2].Value + " AS empty_text)" + m.Groups[4].Value : item;
+                });
+                s = s.Substring(0, l[0]) + string.Join(",", items) + s.Substring(l[1]);
             }
             return s;
         }

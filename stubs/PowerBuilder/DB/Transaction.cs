@@ -90,7 +90,7 @@ namespace Sybase.PowerBuilder
 					throw new NotSupportedException("DBMS '" + dbms + "' is not supported by the stand-in (only ODBC)");
 				var cs = ConnectString((string)DBParm);
 				if (string.IsNullOrEmpty(cs)) throw new ArgumentException("DBParm has no ConnectString");
-				var c = new OdbcConnection(cs);
+				var c = new OdbcConnection(ForPostgreSql(cs));
 				c.Open();
 				connection = c;
 				transaction = null;
@@ -147,6 +147,22 @@ namespace Sybase.PowerBuilder
 			return m.Success ? m.Groups[1].Value.Replace("''", "'") : null;
 		}
 
+		static readonly Regex OdbcItem = new Regex(@"([^;=]+?)\s*=\s*(?:\{((?:[^}]|\}\})*)\}|([^;]*))");
+
+		/// <summary>A SQL Server connect string (Driver={SQL Server}, as the code writes one) as one for the PostgreSQL
+		/// stand-in on that server, with that database, user and password, on the port PostgreSQL listens on
+		/// (PGPORT, as db/up.sh); any other connect string as it is.</summary>
+		internal static string ForPostgreSql(string cs)
+		{
+			var items = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+			foreach (Match m in OdbcItem.Matches(cs))
+				items[m.Groups[1].Value.Trim()] = m.Groups[2].Success ? m.Groups[2].Value.Replace("}}", "}") : m.Groups[3].Value.Trim();
+			if (!items.TryGetValue("Driver", out var driver) || !driver.Equals("SQL Server", StringComparison.OrdinalIgnoreCase)) return cs;
+			string Item(string key) => items.TryGetValue(key, out var v) ? v : "";
+			return "Driver={PostgreSQL Unicode};Server=" + Item("Server").Split(',')[0] + ";Port=" + (Environment.GetEnvironmentVariable("PGPORT") is string port && port != "" ? port : "5432")
+				+ ";Database=" + Item("Database") + ";Uid=" + Item("UID") + ";Pwd={" + Item("PWD").Replace("}", "}}") + "};";
+		}
+
 		// ---- commands
 		/// <summary>
 		/// A command on this transaction's connection: <paramref name="sql"/> is T-SQL with '?' placeholders; it is
@@ -158,10 +174,13 @@ namespace Sybase.PowerBuilder
 		{
 			if (!IsConnected) throw new InvalidOperationException("Transaction not connected");
 			var cmd = connection.CreateCommand();
-			cmd.CommandText = SqlRewrite.Rewrite(sql);
+			var values = new List<IPBValue>(binds ?? new IPBValue[0]);
+			var empty = new HashSet<int>();
+			for (int i = 0; i < values.Count; i++) if ("".Equals(SqlValues.ToDb(values[i]))) empty.Add(i);
+			cmd.CommandText = SqlRewrite.Rewrite(sql, empty);
 			if (!(bool)AutoCommit && transaction == null) transaction = connection.BeginTransaction();
 			cmd.Transaction = transaction;
-			if (binds != null) foreach (var b in binds) cmd.Parameters.Add(SqlValues.ToParameter(b));
+			for (int i = 0; i < values.Count; i++) if (!empty.Contains(i)) cmd.Parameters.Add(SqlValues.ToParameter(values[i]));
 			return cmd;
 		}
 
