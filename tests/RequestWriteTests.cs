@@ -229,8 +229,14 @@ namespace Traveller.Tests
 				Assert.Equal("930514", Db.Field(r, "name_id"));
 				Assert.Equal("Rqbsmith", Db.Scalar("select surname from sr_new_name where name_id = 930514"));
 				Assert.Equal("SURNAME:Rqbson>Rqbsmith", Db.Scalar("select string_agg(change_field || ':' || old_data || '>' || new_data, ',') from pb_audit where user_id = ? and record_key = '930514'", User));
+
+				var restore = Settings.SetParameter("next_name_id", "930517");
+				try { r = Soap("ws_modify_name", "<request_id>930014</request_id><name_dets>" + Name(0, "Rqbnew", "Ann") + "</name_dets><new_name>Y</new_name>"); }
+				finally { restore(); }
+				Assert.Equal("930517", Db.Field(r, "name_id"));
+				Assert.Equal("Rqbnew", Db.Scalar("select surname from sr_new_name where name_id = 930517"));
 			}
-			finally { Clean(); Db.Sql("delete from sr_new_name where name_id = 930514"); }
+			finally { Clean(); Db.Sql("delete from sr_new_name where name_id in (930514, 930517)"); }
 		}
 
 		[Fact]

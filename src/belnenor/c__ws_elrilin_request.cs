@@ -73,7 +73,7 @@ if (name_id > new PBInt(0))
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone, " +
 "  work_phone,mobile_no,fax_no,email_address,company_name,name_ctr) " +
-"  VALUES (", ",", ",", ",", ",", ",", ",", ",   ",",",",",",",")" }, new IPBValue[] { name_id, surname, given_names, initials, pref_title, telephone, work_phone, mobile_no, fax_no, email_address, company_name, name_ctr }), new IPBValue[] { name_id, surname, given_names, initials, pref_title, telephone, work_phone, mobile_no, fax_no, email_address, company_name, name_ctr }, c__traveller.GetCurrentApplication().sqlca);
+"  VALUES (", ",", ",", ",", ",", ",", ",", ",   ",",",",",",",",",")" }, new IPBValue[] { name_id, surname, given_names, initials, pref_title, telephone, work_phone, mobile_no, fax_no, email_address, company_name, name_ctr }), new IPBValue[] { name_id, surname, given_names, initials, pref_title, telephone, work_phone, mobile_no, fax_no, email_address, company_name, name_ctr }, c__traveller.GetCurrentApplication().sqlca);
 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 {
 PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
