@@ -448,13 +448,26 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Keyword_hits_give_the_service_request_and_function_of_a_keyword()
+		public void Keyword_hits_give_the_service_request_function_and_customer_notify_of_each_hit()
 		{
-			var row = CatalogueRow("ws_get_keyword_hits", "keyword", "ADMKW", "<keyword>ADMKW</keyword>");
-			Assert.Equal("ADMSV", F(row, "service_code"));
-			Assert.Equal("Adm Service", F(row, "service_name"));
-			Assert.Equal("Adm Request", F(row, "request_name"));
-			Assert.Equal("Adm Function", F(row, "function_name"));
+			Catalogue();
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, active_ind, count_only, need_function, priority_code) values ('ADMSV', 'ADMR2', 'Adm Request 2', 'Y', 'N', 'N', 'P1')");
+			Db.Sql("insert into sr_data_service (data_group, service_code, request_code) values ('ADMDG', 'ADMSV', 'ADMR2')");
+			Db.Sql("insert into sr_keywords (key_word, service_code, request_code, function_code) values ('ADMKW', 'ADMSV', 'ADMR2', '')");
+			Db.Sql("delete from sr_notify_cust where service_code = 'ADMSV'");
+			Db.Sql("insert into sr_notify_cust (service_code, request_code, function_code, oi_email_ind) values ('ADMSV', 'ADMRQ', 'ADMFN', 'Y')");
+			try
+			{
+				var r = Call("ws_get_keyword_hits", "<keyword>ADMKW</keyword>");
+				var row = Row(r, "request_code", "ADMRQ");
+				Assert.Equal("ADMSV", F(row, "service_code"));
+				Assert.Equal("Adm Service", F(row, "service_name"));
+				Assert.Equal("Adm Request", F(row, "request_name"));
+				Assert.Equal("Adm Function", F(row, "function_name"));
+				Assert.Equal("Y", F(row, "customer_notify"));
+				Assert.Equal("N", F(Row(r, "request_code", "ADMR2"), "customer_notify"));
+			}
+			finally { CleanCatalogue(); Db.Sql("delete from sr_notify_cust where service_code = 'ADMSV'"); }
 		}
 
 		[Fact]
