@@ -417,7 +417,7 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Request_intray_v5_my_unfinished_lists_the_users_open_requests_newest_first()
+		public void Request_intray_v5_lists_the_users_open_requests_newest_first_and_those_completed_today()
 		{
 			ClearIntray();
 			var q = Login("rqa_i5", "data_group", "", "filter_no", "0", "filter_name", "My Unfinished");
@@ -429,6 +429,11 @@ namespace Traveller.Tests
 				var rows = Get("ws_get_request_intray_v5", q).Descendants(Tns + "action_intray_details").ToList();
 				Assert.Equal(new[] { "920028", "920027" }, rows.Select(x => F(x, "request_id")));
 				Assert.Equal("first part", F(rows[0], "request_description"));
+
+				Db.Sql("update sr_requests set status_date = current_date where request_id = 920029");
+				q.Set("filter_name", "Completed");
+				rows = Get("ws_get_request_intray_v5", q).Descendants(Tns + "action_intray_details").ToList();
+				Assert.Equal(new[] { "920029" }, rows.Select(x => F(x, "request_id")));
 			}
 			finally { ClearIntray(); }
 		}

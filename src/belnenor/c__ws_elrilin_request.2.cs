@@ -194,7 +194,7 @@ public virtual c__action_intray_list ws_get_request_intray_v5(PBString user_id, 
                 // condition from the shared prefix is dropped. sql_args is reset to the single
                 // responsible code to match.
                 sql_filt=new PBString(" and sr_requests.responsible_code = ?");
-                sql_filt=sql_filt + (new PBString(" and sr_requests.finalised_ind = 'Y' and sr_assigned_to.status_date = '") + ls_today) + new PBString("' ");
+                sql_filt=sql_filt + (new PBString(" and sr_requests.finalised_ind = 'Y' and sr_requests.status_date = '") + ls_today) + new PBString("' ");
                 sql_args.Clear();
                 sql_args.Add(lresponsible);
                 break;
