@@ -160,7 +160,7 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Add_request_address_links_a_known_address_and_records_a_new_postcode()
+		public void Add_request_address_links_a_known_address_and_audits_a_new_postcode_under_the_callers_code()
 		{
 			Clean(930011);
 			NewAddress(930511);
@@ -172,7 +172,7 @@ namespace Traveller.Tests
 				Assert.Equal("Success -  Address is linked to the request 930011", Db.Field(r, "ws_message"));
 				Assert.Equal("RQB", Db.Scalar("select address_type from sr_req_addrs where request_id = 930011 and address_id = 930511"));
 				Assert.Equal("3999", Db.Scalar("select postcode from sr_new_address where address_id = 930511"));
-				Assert.Equal("3000>3999", Db.Scalar("select old_data || '>' || new_data from pb_audit where record_key = '930511' and change_field = 'POSTCODE'"));
+				Assert.Equal("3000>3999:" + Code, Db.Scalar("select old_data || '>' || new_data || ':' || user_id from pb_audit where record_key = '930511' and change_field = 'POSTCODE'"));
 
 				var again = Soap("ws_add_request_address", "<request_id>930011</request_id><address_dets>" + Addr(930511, "7", "", "Rqbstreet", "Rd", "Rqbtown", "", "", "RQB") + "</address_dets>");
 				Assert.Equal("-1", Db.Field(again, "ws_status"));

@@ -122,11 +122,11 @@ using Sybase.PowerBuilder.Web;
 				// variable, because the select writes into the array, not into the variable.
 				IPBValue[] lv_profile_out = new IPBValue[] { ls_user_profile };
 				DBStatement lds_profile = new DBStatement(
-					new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (", ")= ", " " }, new IPBValue[] { user_id, user_id }),
+					new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 				// The caller's responsible code is the profile written into any audit entry below.
 				// If no row matches, it keeps its default value.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_profile, new IPBValue[] { user_id, user_id }, lv_profile_out, new PBDataType[] { SqlStringType }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_profile, new IPBValue[] { user_id }, lv_profile_out, new PBDataType[] { SqlStringType }, c__traveller.GetCurrentApplication().sqlca);
 				ls_user_profile = (PBString)lv_profile_out[0];
 				
 				// if we have a zero address, create the new address
