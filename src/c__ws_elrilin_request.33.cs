@@ -48,14 +48,14 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
       lstr_return.ws_message = new PBString("Success - booking has stopped");
     }
     else {
-      // SQLErrText is read before Rollback, which resets the SQLCA status and would lose the
-      // failing statement's message.
+      // SQLErrText and SQLCode are read before Rollback, which resets the SQLCA status and would
+      // lose the failing statement's message and code.
       ls_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-      PBSQL.Rollback(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
-      
       // On failure the caller receives the database's own SQLCode as status, so only 0 means
       // success.
       lstr_return.ws_status = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+      PBSQL.Rollback(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+      
       lstr_return.ws_message = ls_error;
     }
       }
@@ -76,9 +76,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
     }
     else {
       ls_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+      lstr_return.ws_status = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
       PBSQL.Rollback(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
       
-      lstr_return.ws_status = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
       lstr_return.ws_message = ls_error;
     }
       }

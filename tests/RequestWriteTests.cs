@@ -391,7 +391,7 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Stop_start_booking_stops_then_restarts_booking_on_a_date()
+		public void Stop_start_booking_stops_then_restarts_booking_on_a_date_and_answers_the_sqlcode_for_a_date_not_stopped()
 		{
 			CleanCodes();
 			try
@@ -404,6 +404,9 @@ namespace Traveller.Tests
 				var start = Get("ws_stop_start_booking", "service_code", "RQBS", "request_code", "RQBR", "function_code", "", "booking_date", "2021-05-03", "a_type", "START");
 				Assert.Equal("Success - booking has commenced", Db.Field(start, "ws_message"));
 				Assert.Equal(0L, Count("select count(*) from sr_stop_booking where service_code = 'RQBS'"));
+
+				var again = Get("ws_stop_start_booking", "service_code", "RQBS", "request_code", "RQBR", "function_code", "", "booking_date", "2021-05-03", "a_type", "START");
+				Assert.Equal("100", Db.Field(again, "ws_status"));
 			}
 			finally { CleanCodes(); }
 		}
