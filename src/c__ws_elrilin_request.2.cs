@@ -206,6 +206,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 // A separate transaction is built from the default transaction's connection
                 // settings. Only the facility officer lookup at 826 uses it.
                 trans_sqlca = (PBTransaction)(object)CreateInstance(typeof(PBTransaction));
+                trans_sqlca.DBMS = AppSqlca().DBMS;
                 trans_sqlca.Database = AppSqlca().Database;
                 trans_sqlca.LogID = AppSqlca().LogID;
                 trans_sqlca.LogPass = AppSqlca().LogPass;

@@ -167,13 +167,15 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             // request data is read.
             if ((bool)(c__f_chk_data_secgroup.f_chk_data_secgroup(request_id, login_result.data_group) == new PBBoolean(true)))
             {
-                // trans_obj copies Database, LogID, LogPass and DBParm from sqlca. It is used for
-                // one query only, the facility officer lookup.
+                // trans_obj copies DBMS, Database, LogID, LogPass and DBParm from sqlca and connects.
+                // It is used for one query only, the facility officer lookup.
                 trans_obj = (PBTransaction)base.CreateInstance(typeof(PBTransaction));
+                trans_obj.DBMS = sqlca.DBMS;
                 trans_obj.Database = sqlca.Database;
                 trans_obj.LogID = sqlca.LogID;
                 trans_obj.LogPass = sqlca.LogPass;
                 trans_obj.DBParm = sqlca.DBParm;
+                PBSQL.Start(session_handle(), trans_obj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 
                 // The result is never read in this method, and user_responsible_code stays unused.
                 outputs = new IPBValue[] { user_responsible_code };
@@ -1030,8 +1032,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                         // keeps the previous facility's officer name.
                         officer_name = new PBString("");
                         outputs = new IPBValue[] { surname, given_names };
-                        // Runs on trans_obj, which was only given connection settings copied from
-                        // sqlca; no connect call on it appears in this method.
+                        // Runs on trans_obj, the second connection made above.
                         select_into(new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " },
                             new IPBValue[] { responsible_code }, outputs, new PBDataType[] { PBDataType.String, PBDataType.String }, trans_obj);
                         surname = (PBString)outputs[0];

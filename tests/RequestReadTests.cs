@@ -327,6 +327,21 @@ namespace Traveller.Tests
 			finally { clean(); }
 		}
 
+		/// <summary>Facility 920044 on the request, its officer RQA_FO (Fay Facer), another officer than the request's.</summary>
+		static void AddFacility(int requestId)
+		{
+			ClearFacility();
+			Db.Sql("insert into sr_responsible (responsible_code, user_id, surname, given_names) values ('RQA_FO', 'rqa_fo', 'Facer', 'Fay')");
+			Db.Sql("insert into sr_new_facility (facility_id, facility_name, responsible_code) values (920044, 'Depot', 'RQA_FO')");
+			Db.Sql("insert into sr_req_facilities (request_id, facility_id) values (?, 920044)", requestId);
+		}
+
+		static void ClearFacility()
+		{
+			Clear("facility_id", "sr_new_facility", "sr_req_facilities");
+			Db.Sql("delete from sr_responsible where responsible_code = 'RQA_FO'");
+		}
+
 		[Fact]
 		public void Request_details_give_names_of_the_codes_and_the_texts_as_base64()
 		{
@@ -335,6 +350,7 @@ namespace Traveller.Tests
 				Clear("request_id", "sr_requests", "sr_req_det_texts"); Clear("key_code", "sr_comments");
 				Db.Sql("delete from sr_service_types where service_code = 'RQAS'");
 				Db.Sql("delete from sr_request_types where service_code = 'RQAS'");
+				ClearFacility();
 			};
 			clean();
 			var q = Login("rqa_dt", "request_id", "920021");
@@ -343,9 +359,11 @@ namespace Traveller.Tests
 			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, received_by, finalised_ind, request_time) values (920021, 'RQAS', 'RQAR', '', 'RQA_DT', 'RQA_DT', 'N', '2021-08-01 09:15')");
 			Db.Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (920021, 1, 'Deep hole')");
 			Db.Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (920021, 'R', '2021-08-02', '2021-08-02 14:30', 'RQA_DT', 'Seen')");
+			AddFacility(920021);
 			try
 			{
 				var r = Get("ws_get_request_details", q);
+				Assert.Equal("Fay Facer", F(r.Descendants(Tns + "facility_det").Single(), "officer_name"));
 				Assert.Equal("920021", F(r, "request_id"));
 				Assert.Equal("Roads", F(r, "service_name"));
 				Assert.Equal("Pothole", F(r, "request_name"));
@@ -359,16 +377,18 @@ namespace Traveller.Tests
 			[Fact]
 		public void Request_details_for_the_storyboard_add_the_officers_division()
 		{
-			Action clean = () => { Clear("request_id", "sr_requests", "sr_req_det_texts"); Db.Sql("delete from sr_div_codes where div_code = 'RQAD'"); };
+			Action clean = () => { Clear("request_id", "sr_requests", "sr_req_det_texts"); Db.Sql("delete from sr_div_codes where div_code = 'RQAD'"); ClearFacility(); };
 			clean();
 			var q = Login("rqa_ds", "request_id", "920022", "role", "", "sb_type", "");
 			Db.Sql("insert into sr_div_codes (div_code, div_name) values ('RQAD', 'Works')");
 			Db.Sql("update sr_responsible set div_code = 'RQAD' where responsible_code = 'RQA_DS'");
 			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, received_by, refer_no) values (920022, 'RQAS', 'RQAR', '', 'RQA_DS', 'RQA_DS', 'RQAREF2')");
 			Db.Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (920022, 1, 'Broken sign')");
+			AddFacility(920022);
 			try
 			{
 				var r = Get("ws_get_request_details_sb", q);
+				Assert.Equal("Fay Facer", F(r.Descendants(Tns + "facility_det").Single(), "officer_name"));
 				Assert.Equal("RQAREF2", F(r, "refer_no"));
 				Assert.Equal("Tess Tester", F(r, "officer_responsible_name"));
 				Assert.Equal("Works", F(r, "resp_officer_div"));
