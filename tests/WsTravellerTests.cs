@@ -441,11 +441,21 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Address_details_read_the_address_for_a_user_allowed_to_view_it()
+		public void Address_details_read_the_address_its_requests_and_animals_for_a_user_allowed_to_view_it()
 		{
 			AddUserWithRights("TRVGA", "TRAVELLER/VIEW");
 			ClearAddresses();
-			Sql("insert into sr_new_address (address_id, house_number, house_no_suffix, street_name, type_name, locality_name, postcode, melway_ref, address_ctr) values (960171, '7', 'A', 'Trvl', 'RD', 'Trvtown', '3997', 'M12', 44)");
+			ClearAddressRequest();
+			Sql("insert into sr_new_address (address_id, house_number, house_no_suffix, street_name, type_name, locality_name, postcode, melway_ref, address_ctr) values (960171, '7', 'A', 'Trvl', 'RD', 'Trvtown', '3997', 'M12', 960171)");
+			// a request at the address in the user's data group, with two description parts and one comment; an animal on the property
+			Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, order_no, gen_code) values ('TRVGA', 'SECURITY', 'DATAGRP', 1, 'TRVDG')");
+			Sql("insert into sr_data_service (data_group, service_code, request_code) values ('TRVDG', 'TRVS', 'POT')");
+			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind) values (960172, 'TRVS', 'POT', '', 'N')");
+			Sql("insert into sr_req_addrs (request_id, address_id, address_type) values (960172, 960171, 'L')");
+			Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (960172, 1, 'Hole '), (960172, 2, 'near the school')");
+			Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (960172, 'R', '2021-08-02', '2021-08-02 14:30', 'TRVT', 'Seen')");
+			Prop("insert into animaster (animal_ctr, animal_type, animal_name) values (960173, 'DOG', 'Rex')");
+			Prop("insert into nucassociation (association_type, key1, key2) values ('AniProp', 960173, 960171)");
 			try
 			{
 				var r = Call("ws_get_address_details", "address_id", "960171");
@@ -454,8 +464,12 @@ namespace Traveller.Tests
 				Assert.Equal("A", Field(r, "house_suffix"));
 				Assert.Equal("RD", Field(r, "street_type"));
 				Assert.Equal("3997", Field(r, "postcode"));
-				Assert.Equal("44", Field(r, "address_ctr"));
+				Assert.Equal("960171", Field(r, "address_ctr"));
 				Assert.Equal("N", Field(r, "confidential"));
+				var req = Assert.Single(Items(r, "request_id")).Parent;
+				Assert.Equal("Hole near the school", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(Field(req, "request_description"))));
+				Assert.Equal("02-Aug-21 @ 02:30 PM by Tess Tester\r\nSeen\r\n", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(Field(req, "request_comments"))));
+				Assert.Equal("Rex", Field(Assert.Single(Items(r, "animal_name")).Parent, "animal_name"));
 
 				var none = Call("ws_get_address_details", "address_id", "960179");
 				Assert.Equal("-1", Field(none, "ws_status"));
@@ -464,8 +478,18 @@ namespace Traveller.Tests
 			finally
 			{
 				ClearAddresses();
+				ClearAddressRequest();
 				Sql("delete from sr_sys_funct_data where security_group = 'TRVGA'");
 			}
+		}
+
+		static void ClearAddressRequest()
+		{
+			Sql("delete from sr_data_service where data_group = 'TRVDG'");
+			foreach (var t in new[] { "sr_requests", "sr_req_addrs", "sr_req_det_texts" }) Sql("delete from " + t + " where request_id = 960172");
+			Sql("delete from sr_comments where key_code = 960172");
+			Prop("delete from animaster where animal_ctr = 960173");
+			Prop("delete from nucassociation where key1 = 960173");
 		}
 
 		[Fact]

@@ -588,6 +588,7 @@ using DB = Sybase.PowerBuilder.DB;
 								sql_out = new IPBValue[]{(IPBValue)es_desc};
 								PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)name_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, sql_out);
 								es_desc = (PBString)sql_out[0];
+								if ((bool)(transaction_1.SQLCode != new PBInt(0))) break;
 								if ((bool)PBSystemFunctions.IsNull(es_desc))
 								{
 									es_desc = new PBString("");
@@ -619,6 +620,7 @@ using DB = Sybase.PowerBuilder.DB;
 								es_comment_txt = (PBString)sql_out[3];
 								es_comment_surname = (PBString)sql_out[4];
 								es_comment_given_names = (PBString)sql_out[5];
+								if ((bool)(transaction_1.SQLCode != new PBInt(0))) break;
 								es_comment_key_date = PBSystemFunctions.Date(es_comment_date_ts);
 								es_comment_date = PBSystemFunctions.String(es_comment_key_date, new PBString("dd-mmm-yy"));
 								ls_comment_text += es_comment_date;
@@ -704,7 +706,7 @@ using DB = Sybase.PowerBuilder.DB;
 				address_rec.alias_cnt = ll_count_alias;
 				address_rec.assoc_cnt = ll_count_assoc;
 				address_rec.attrib_cnt = ll_count_attrib;
-				if ((bool)(el_ret_code == new PBInt(0)) && (bool)(istr_property_sys == new PBString("P") & ll_animal_ctr > new PBInt(0)))
+				if ((bool)(el_ret_code == new PBInt(0)) && (bool)(istr_property_sys == new PBString("P") & el_name_ctr > new PBInt(0)))
 				{
 					el_audit_ctr = new PBInt(0);
 					#region DBCursor dbcursor_7
