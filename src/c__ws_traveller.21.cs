@@ -144,6 +144,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					ws_ws_request_fields.request_name = comments_tmp;
 					// The function name is looked up only when function_code is neither null nor
 					// empty.
+					ws_ws_request_fields.function_name = new PBString("");
 					if ((bool)!(PBSystemFunctions.IsNull((PBAny)function_code) | function_code == new PBString("")))
 					{
 						comments_tmp = new PBString("");

@@ -254,19 +254,25 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Officer_requests_list_his_unfinished_requests_with_text_and_comments()
+		public void Officer_requests_list_his_unfinished_requests_with_their_own_function_name_text_and_comments()
 		{
 			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
 			AddWork(960501);
-			Sql("delete from sr_requests where request_id = 960502");
-			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, responsible_code, request_time) values (960501, 'TRVW', 'TREE', '', 'N', 'TRVT', '2021-03-07 08:00:00'), (960502, 'TRVW', 'TREE', '', 'Y', 'TRVT', '2021-03-07 08:00:00')");
+			Sql("delete from sr_requests where request_id in (960502, 960503)");
+			Sql("delete from sr_request_fncts where service_code = 'TRVW'");
+			Sql("insert into sr_request_fncts (service_code, request_code, function_code, function_name) values ('TRVW', 'TREE', 'CUT', 'Cut up')");
+			// the request with a function comes first, so the next one must not keep its function name
+			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, responsible_code, request_time) values (960503, 'TRVW', 'TREE', 'CUT', 'N', 'TRVT', '2021-03-07 07:00:00'), (960501, 'TRVW', 'TREE', '', 'N', 'TRVT', '2021-03-07 08:00:00'), (960502, 'TRVW', 'TREE', '', 'Y', 'TRVT', '2021-03-07 08:00:00')");
 			Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (960501, 2, 'the road'), (960501, 1, 'Tree across ')");
 			Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (960501, 'R', '2021-03-07 00:00:00', '2021-03-07 09:15:00', 'TRVT', 'Crew sent')");
 			try
 			{
 				var r = Call("ws_get_officer_requests", "officer_code", "TRVT");
-				var q = Assert.Single(Items(r, "request_details"));
-				Assert.Equal("960501", Field(q, "request_id"));
+				var rows = Items(r, "request_details");
+				Assert.Equal(new[] { "960503", "960501" }, rows.Select(x => Field(x, "request_id")));
+				Assert.Equal("Cut up", Field(rows[0], "function_name"));
+				var q = rows[1];
+				Assert.Equal("", Field(q, "function_name"));
 				Assert.Equal("Works", Field(q, "service_name"));
 				Assert.Equal("Tree down", Field(q, "request_name"));
 				Assert.Equal("Tess Tester", Field(q, "officer_responsible_name"));
@@ -275,7 +281,8 @@ namespace Traveller.Tests
 			}
 			finally
 			{
-				Sql("delete from sr_requests where request_id = 960502");
+				Sql("delete from sr_requests where request_id in (960502, 960503)");
+				Sql("delete from sr_request_fncts where service_code = 'TRVW'");
 				ClearWork(960501);
 			}
 		}
