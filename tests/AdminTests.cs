@@ -408,11 +408,22 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Request_types_are_those_of_the_callers_data_group()
+		public void Request_types_are_those_of_the_callers_data_group_with_or_without_functions()
 		{
-			var row = CatalogueRow("ws_get_request_types", "request_code", "ADMRQ");
-			Assert.Equal("ADMSV", F(row, "service_code"));
-			Assert.Equal("Adm Request", F(row, "request_name"));
+			Catalogue();
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, active_ind, count_only, need_function, priority_code) values ('ADMSV', 'ADMR2', 'Adm Request 2', 'Y', 'N', 'N', 'P1')");
+			Db.Sql("insert into sr_data_service (data_group, service_code, request_code) values ('ADMDG', 'ADMSV', 'ADMR2')");
+			try
+			{
+				var r = Call("ws_get_request_types", "<role></role>");
+				var row = Row(r, "request_code", "ADMRQ");
+				Assert.Equal("ADMSV", F(row, "service_code"));
+				Assert.Equal("Adm Request", F(row, "request_name"));
+				var two = Row(r, "request_code", "ADMR2");
+				Assert.NotNull(two);
+				Assert.Equal("Adm Request 2", F(two, "request_name"));
+			}
+			finally { CleanCatalogue(); }
 		}
 
 		[Fact]
