@@ -122,7 +122,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		else if((bool) (PBSystemFunctions.Upper(type_ind) == new PBString("MODIFY"))) 
 		{
 		
-			if((bool) !(PBSystemFunctions.IsNull((PBAny) allowance_date) | allowance_date == new PBString("") | PBSystemFunctions.IsDate(allowance_date)))
+			if((bool) !(PBSystemFunctions.IsNull((PBAny) allowance_date) | allowance_date == new PBString("") | !PBSystemFunctions.IsDate(allowance_date)))
 			{
 				ls_allowance_date = allowance_date;
 				ld_allowance_date = PBSystemFunctions.DateTime((PBAny) ls_allowance_date);

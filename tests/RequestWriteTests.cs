@@ -258,7 +258,7 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Update_annual_allowance_adds_a_usage_row_for_today()
+		public void Update_annual_allowance_adds_a_usage_row_for_today_and_modifies_it_by_its_date()
 		{
 			Db.Sql("delete from sr_addr_allow where address_id = 930516");
 			try
@@ -267,6 +267,14 @@ namespace Traveller.Tests
 					"allowance_date", "", "number_used", "2", "type_ind", "ADD");
 				Assert.Equal("RQBS/RQBR//P16/2/" + DateTime.Today.ToString("yyyy-MM-dd"),
 					Db.Scalar("select service_code || '/' || request_code || '/' || function_code || '/' || property_no || '/' || no_used || '/' || to_char(date_used, 'YYYY-MM-DD') from sr_addr_allow where address_id = 930516"));
+
+				var used = (string)Db.Scalar("select to_char(date_used, 'YYYY-MM-DD HH24:MI:SS') from sr_addr_allow where address_id = 930516");
+				r = Get("ws_update_annual_allowance", "address_id", "930516", "service_code", "RQBS", "request_code", "RQBR", "function_code", "", "property_no", "P16",
+					"allowance_date", used, "number_used", "5", "type_ind", "MODIFY");
+				Assert.Equal("5", Db.Scalar("select no_used from sr_addr_allow where address_id = 930516").ToString());
+				r = Get("ws_update_annual_allowance", "address_id", "930516", "service_code", "RQBS", "request_code", "RQBR", "function_code", "", "property_no", "P16",
+					"allowance_date", "not a date", "number_used", "6", "type_ind", "MODIFY");
+				Assert.Equal("Error - please provide an allowance date to modify", Db.Field(r, "ws_message"));
 			}
 			finally { Db.Sql("delete from sr_addr_allow where address_id = 930516"); }
 		}
