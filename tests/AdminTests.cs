@@ -363,7 +363,8 @@ namespace Traveller.Tests
 			finally { Clean(); }
 		}
 
-		/// <summary>A small catalogue under the ADMGRP security group: data group ADMDG serves service ADMSV, request ADMRQ, function ADMFN, keyword ADMKW.</summary>
+		/// <summary>A small catalogue under the ADMGRP security group: data group ADMDG serves service ADMSV, request ADMRQ, function ADMFN, keyword ADMKW,
+		/// and request ADMR2, which has no functions.</summary>
 		static void Catalogue()
 		{
 			CleanCatalogue();
@@ -372,7 +373,8 @@ namespace Traveller.Tests
 			Db.Sql("insert into sr_service_types (service_code, service_name, service_note, active_ind, service_regular) values ('ADMSV', 'Adm Service', 'note', 'Y', 'N')");
 			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, active_ind, count_only, need_function, priority_code) values ('ADMSV', 'ADMRQ', 'Adm Request', 'Y', 'N', 'N', 'P1')");
 			Db.Sql("insert into sr_request_fncts (service_code, request_code, function_code, function_name, active_ind, count_only, oride_ind) values ('ADMSV', 'ADMRQ', 'ADMFN', 'Adm Function', 'Y', 'N', 'Y')");
-			Db.Sql("insert into sr_data_service (data_group, service_code, request_code) values ('ADMDG', 'ADMSV', 'ADMRQ')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, active_ind, count_only, need_function, priority_code) values ('ADMSV', 'ADMR2', 'Adm Request 2', 'Y', 'N', 'N', 'P1')");
+			Db.Sql("insert into sr_data_service (data_group, service_code, request_code) values ('ADMDG', 'ADMSV', 'ADMRQ'), ('ADMDG', 'ADMSV', 'ADMR2')");
 			Db.Sql("insert into sr_keywords (key_word, service_code, request_code, function_code) values ('ADMKW', 'ADMSV', 'ADMRQ', 'ADMFN')");
 		}
 
@@ -410,20 +412,10 @@ namespace Traveller.Tests
 		[Fact]
 		public void Request_types_are_those_of_the_callers_data_group_with_or_without_functions()
 		{
-			Catalogue();
-			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, active_ind, count_only, need_function, priority_code) values ('ADMSV', 'ADMR2', 'Adm Request 2', 'Y', 'N', 'N', 'P1')");
-			Db.Sql("insert into sr_data_service (data_group, service_code, request_code) values ('ADMDG', 'ADMSV', 'ADMR2')");
-			try
-			{
-				var r = Call("ws_get_request_types", "<role></role>");
-				var row = Row(r, "request_code", "ADMRQ");
-				Assert.Equal("ADMSV", F(row, "service_code"));
-				Assert.Equal("Adm Request", F(row, "request_name"));
-				var two = Row(r, "request_code", "ADMR2");
-				Assert.NotNull(two);
-				Assert.Equal("Adm Request 2", F(two, "request_name"));
-			}
-			finally { CleanCatalogue(); }
+			var row = CatalogueRow("ws_get_request_types", "request_code", "ADMRQ");
+			Assert.Equal("ADMSV", F(row, "service_code"));
+			Assert.Equal("Adm Request", F(row, "request_name"));
+			Assert.Equal("Adm Request 2", F(CatalogueRow("ws_get_request_types", "request_code", "ADMR2"), "request_name"));
 		}
 
 		[Fact]
@@ -462,8 +454,6 @@ namespace Traveller.Tests
 		public void Keyword_hits_give_the_service_request_function_and_customer_notify_of_each_hit()
 		{
 			Catalogue();
-			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, active_ind, count_only, need_function, priority_code) values ('ADMSV', 'ADMR2', 'Adm Request 2', 'Y', 'N', 'N', 'P1')");
-			Db.Sql("insert into sr_data_service (data_group, service_code, request_code) values ('ADMDG', 'ADMSV', 'ADMR2')");
 			Db.Sql("insert into sr_keywords (key_word, service_code, request_code, function_code) values ('ADMKW', 'ADMSV', 'ADMR2', '')");
 			Db.Sql("delete from sr_notify_cust where service_code = 'ADMSV'");
 			Db.Sql("insert into sr_notify_cust (service_code, request_code, function_code, oi_email_ind) values ('ADMSV', 'ADMRQ', 'ADMFN', 'Y')");
