@@ -160,7 +160,7 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Add_request_address_links_a_known_address_and_records_a_new_postcode()
+		public void Add_request_address_links_a_known_address_and_audits_a_new_postcode_under_the_callers_code()
 		{
 			Clean(930011);
 			NewAddress(930511);
@@ -172,7 +172,7 @@ namespace Traveller.Tests
 				Assert.Equal("Success -  Address is linked to the request 930011", Db.Field(r, "ws_message"));
 				Assert.Equal("RQB", Db.Scalar("select address_type from sr_req_addrs where request_id = 930011 and address_id = 930511"));
 				Assert.Equal("3999", Db.Scalar("select postcode from sr_new_address where address_id = 930511"));
-				Assert.Equal("3000>3999", Db.Scalar("select old_data || '>' || new_data from pb_audit where record_key = '930511' and change_field = 'POSTCODE'"));
+				Assert.Equal("3000>3999:" + Code, Db.Scalar("select old_data || '>' || new_data || ':' || user_id from pb_audit where record_key = '930511' and change_field = 'POSTCODE'"));
 
 				var again = Soap("ws_add_request_address", "<request_id>930011</request_id><address_dets>" + Addr(930511, "7", "", "Rqbstreet", "Rd", "Rqbtown", "", "", "RQB") + "</address_dets>");
 				Assert.Equal("-1", Db.Field(again, "ws_status"));
@@ -229,8 +229,14 @@ namespace Traveller.Tests
 				Assert.Equal("930514", Db.Field(r, "name_id"));
 				Assert.Equal("Rqbsmith", Db.Scalar("select surname from sr_new_name where name_id = 930514"));
 				Assert.Equal("SURNAME:Rqbson>Rqbsmith", Db.Scalar("select string_agg(change_field || ':' || old_data || '>' || new_data, ',') from pb_audit where user_id = ? and record_key = '930514'", User));
+
+				var restore = Settings.SetParameter("next_name_id", "930517");
+				try { r = Soap("ws_modify_name", "<request_id>930014</request_id><name_dets>" + Name(0, "Rqbnew", "Ann") + "</name_dets><new_name>Y</new_name>"); }
+				finally { restore(); }
+				Assert.Equal("930517", Db.Field(r, "name_id"));
+				Assert.Equal("Rqbnew", Db.Scalar("select surname from sr_new_name where name_id = 930517"));
 			}
-			finally { Clean(); Db.Sql("delete from sr_new_name where name_id = 930514"); }
+			finally { Clean(); Db.Sql("delete from sr_new_name where name_id in (930514, 930517)"); }
 		}
 
 		[Fact]
@@ -252,7 +258,7 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Update_annual_allowance_adds_a_usage_row_for_today()
+		public void Update_annual_allowance_adds_a_usage_row_for_today_and_modifies_it_by_its_date()
 		{
 			Db.Sql("delete from sr_addr_allow where address_id = 930516");
 			try
@@ -261,6 +267,14 @@ namespace Traveller.Tests
 					"allowance_date", "", "number_used", "2", "type_ind", "ADD");
 				Assert.Equal("RQBS/RQBR//P16/2/" + DateTime.Today.ToString("yyyy-MM-dd"),
 					Db.Scalar("select service_code || '/' || request_code || '/' || function_code || '/' || property_no || '/' || no_used || '/' || to_char(date_used, 'YYYY-MM-DD') from sr_addr_allow where address_id = 930516"));
+
+				var used = (string)Db.Scalar("select to_char(date_used, 'YYYY-MM-DD HH24:MI:SS') from sr_addr_allow where address_id = 930516");
+				r = Get("ws_update_annual_allowance", "address_id", "930516", "service_code", "RQBS", "request_code", "RQBR", "function_code", "", "property_no", "P16",
+					"allowance_date", used, "number_used", "5", "type_ind", "MODIFY");
+				Assert.Equal("5", Db.Scalar("select no_used from sr_addr_allow where address_id = 930516").ToString());
+				r = Get("ws_update_annual_allowance", "address_id", "930516", "service_code", "RQBS", "request_code", "RQBR", "function_code", "", "property_no", "P16",
+					"allowance_date", "not a date", "number_used", "6", "type_ind", "MODIFY");
+				Assert.Equal("Error - please provide an allowance date to modify", Db.Field(r, "ws_message"));
 			}
 			finally { Db.Sql("delete from sr_addr_allow where address_id = 930516"); }
 		}
@@ -385,7 +399,7 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Stop_start_booking_stops_then_restarts_booking_on_a_date()
+		public void Stop_start_booking_stops_then_restarts_booking_on_a_date_and_answers_the_sqlcode_for_a_date_not_stopped()
 		{
 			CleanCodes();
 			try
@@ -398,6 +412,9 @@ namespace Traveller.Tests
 				var start = Get("ws_stop_start_booking", "service_code", "RQBS", "request_code", "RQBR", "function_code", "", "booking_date", "2021-05-03", "a_type", "START");
 				Assert.Equal("Success - booking has commenced", Db.Field(start, "ws_message"));
 				Assert.Equal(0L, Count("select count(*) from sr_stop_booking where service_code = 'RQBS'"));
+
+				var again = Get("ws_stop_start_booking", "service_code", "RQBS", "request_code", "RQBR", "function_code", "", "booking_date", "2021-05-03", "a_type", "START");
+				Assert.Equal("100", Db.Field(again, "ws_status"));
 			}
 			finally { CleanCodes(); }
 		}
