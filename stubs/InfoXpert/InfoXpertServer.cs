@@ -2,8 +2,9 @@
 // process (the tests) or as a program (Main: port, user, password, documents folder), answering the GET calls
 // nvo_infoxpert and f_rs_infoxpert_login make through f_rs_web_service: AuthenticateUser, Search, GetNextSearchPage,
 // AddPropertySetRow, GetPropertySets and UpdatePropertySetRow, from the documents and property-set rows it keeps in
-// memory. The files of a documents folder become documents 1, 2, … (by file name) whose bytes a GET of any path
-// ending in ~D{id} answers (the document URLs the callers build from InfoXpertAppURL and InfoXpertViewPath).
+// memory. The files of a documents folder become documents 1, 2, … (by file name), each described and keyworded by
+// the words of its file name without the extension, whose bytes a GET of any path ending in ~D{id} answers (the
+// document URLs the callers build from InfoXpertAppURL and InfoXpertViewPath).
 // Answers are <response success="true|false" ...> elements in the forms the callers pick apart by position:
 // the ticket as ticket="…", a search page as <document Attr="…" …></document> elements (the document's own
 // attributes only: the callers' loop over a <Propertysets> block never ends on a row that holds a space), and a
@@ -52,7 +53,7 @@ namespace Stubs.InfoXpert
 			this.password = password;
 			if (folder != null)
 				foreach (var f in Directory.GetFiles(folder).OrderBy(f => f, StringComparer.Ordinal))
-					Add((documents.Count + 1).ToString(), Path.GetFileName(f), Path.GetFileNameWithoutExtension(f)).File = f;
+					Add((documents.Count + 1).ToString(), Path.GetFileName(f), Path.GetFileNameWithoutExtension(f), Path.GetFileNameWithoutExtension(f)).File = f;
 			listener = new TcpListener(IPAddress.Loopback, port);
 			listener.Start();
 			thread = new Thread(Serve) { IsBackground = true, Name = "InfoXpert stand-in" };
