@@ -207,9 +207,10 @@ public partial class c__nvo_search : PBNonVisualObject
 				if ((bool) PBSystemFunctions.IsNull((PBAny) ls_unit_no))
 					ls_unit_no = new PBString("");
 				ls_street_no_full = new PBString("");
+				ls_street_no = ls_street_no_from;
 				// A number comes from exactly one of StreetNoFrom/StreetNoTo when the other is
-				// empty. When both or neither are set, ls_street_no keeps whatever the previous
-				// property left in it.
+				// empty. When both are set StreetNoFrom is used, and when neither is set the
+				// number is empty.
 				if ((bool) (ls_street_no_from == new PBString("") & ls_street_no_to != new PBString("")))
 					ls_street_no = ls_street_no_to;
 				if ((bool) (ls_street_no_from != new PBString("") & ls_street_no_to == new PBString("")))
@@ -265,11 +266,12 @@ public partial class c__nvo_search : PBNonVisualObject
 				ll_street_type_id = (PBLong) ipbValueArray2[1];
 				ll_locality_id = (PBLong) ipbValueArray2[2];
 				// ll_rc from the street, type and locality lookups is overwritten without being
-				// tested. A missing row leaves the earlier values in the output variables, and
-				// only null results are replaced by "".
+				// tested. The type and locality are cleared before their lookups, so a missing row
+				// leaves them empty, and null results are replaced by "".
 				ll_rc = this.proptransobj.SQLCode;
 				if ((bool) PBSystemFunctions.IsNull((PBAny) ls_street_name))
 					ls_street_name = new PBString("");
+				ls_street_type = new PBString("");
 				IPBValue[] ipbValueArray3 = new IPBValue[1]
 				{
 					(IPBValue) ls_street_type
@@ -294,6 +296,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				ls_street_type = (PBString) ipbValueArray3[0];
 				if ((bool) PBSystemFunctions.IsNull((PBAny) ls_street_type))
 					ls_street_type = new PBString("");
+				ls_locality = new PBString("");
 				IPBValue[] ipbValueArray4 = new IPBValue[2]
 				{
 					(IPBValue) ls_locality,
@@ -301,7 +304,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				};
 				IntPtr rtThis6 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
 				// Only localities belonging to Council 1 are returned. For any other council the
-				// locality and postcode come out empty or keep the previous property's values.
+				// locality comes out empty.
 				string[] Strings5 = new string[2]
 				{
 					"select Locality,Postcode     from Localities    where ID = ",
