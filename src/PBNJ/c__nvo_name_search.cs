@@ -152,10 +152,10 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				// empty search string would match nothing useful.
 				if((bool)!(PBSystemFunctions.IsNull(cstr_type_abbr) | cstr_type_abbr == new PBString("")))
 				{
-					// When the street name also contains the type abbreviation, only the text
-					// before its first occurrence is kept. For example, "Main St" with "St" gives
-					// position 6, and Mid(1, 5) trimmed gives "Main".
-					ll_char_pos = PBSystemFunctions.Pos(cstr_street_name, cstr_type_abbr);
+					// When the street name also contains the type abbreviation as a whole word, only
+					// the text before its first such occurrence is kept. For example, "Main St" with
+					// "St" gives position 5, and Mid(1, 4) trimmed gives "Main".
+					ll_char_pos = PBSystemFunctions.Pos(cstr_street_name + new PBString(" "), new PBString(" ") + cstr_type_abbr + new PBString(" "));
 					if((bool)(ll_char_pos > (PBLong)new PBInt(0)))
 					{
 						cstr_street_name = PBSystemFunctions.Trim(PBSystemFunctions.Mid(cstr_street_name, (PBLong)new PBInt(1), ll_char_pos - (PBLong)new PBInt(1)));
@@ -256,11 +256,11 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				// Each fetched row starts as not added; the checks below decide whether it is
 				// added.
 				lb_added = new PBBoolean(false);
+				cstr_house_no = new PBString("");
 				if((bool)(PBSystemFunctions.IsNull(cstr_house_no) | cstr_house_no == new PBString("")))
 				{
 					cstr_house_no = cstr_house_no_1;
 				}
-			}
 			// A row counts as already listed when street name, type name and locality all match
 			// text already in the list; house number and postcode play no part in the match.
 			ll_row = this.dw_addr_list.Find(new PBString("street_name ='") + cstr_street_name + new PBString("'") + new PBString(" and type_name='") + cstr_type_name + new PBString("'") + new PBString(" and locality_name='") + cstr_locality + new PBString("'"), (PBLong)new PBInt(1), this.dw_addr_list.RowCount());
@@ -330,6 +330,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				this.dw_addr_list.Object[new PBString("address_ctr"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ll_row_add })] = (PBAny)new PBInt(0);
 				this.dw_addr_list.Object[new PBString("conf_ind"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ll_row_add })] = (PBAny)cstr_conf_ind;
 				this.dw_addr_list.Object[new PBString("prop_sys"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ll_row_add })] = (PBAny)new PBString("G");
+			}
 			}
 		}
 		DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_elrilin_name_addr);
