@@ -119,8 +119,9 @@ using Sybase.PowerBuilder.Web.Services;
 		}
 		
 		/// <summary>
-		/// Returns "SUCCESS", the login message, or "Request must have an open action". The
-		/// open-action check runs before any update, so a rejected call changes nothing.
+		/// Returns "SUCCESS", the login message, "Request must have an open action", or the
+		/// database error text when the update fails. The open-action check runs before any
+		/// update, so a rejected call changes nothing.
 		/// </summary>
 		[PBFunction("ws_reopen_request", PBModifier.Public, PBFunctionType.Function)]
 		public virtual PBString ws_reopen_request( PBString user_id,  PBString password,  PBLong request_id,  PBString comment_text,  PBString email_resp_officer)
@@ -280,7 +281,7 @@ using Sybase.PowerBuilder.Web.Services;
 				ls_count_only = new PBString("N");
 				ls_status = new PBString("OPEN");
 				// Called while the row still holds its pre-reopen values. uf_stats_req_new is
-				// called only after the update is committed, so the two calls surround the change.
+				// called after the update is committed or rolled back, so the two calls surround it.
 				uo_req.uf_stats_req_rem(request_id);
 				
 				// Seems that response code does not get updated along with the count and status so manually get count & status
@@ -314,6 +315,14 @@ using Sybase.PowerBuilder.Web.Services;
 				_sqlparams_4_2_[2] = (IPBValue)ls_status;
 				_sqlparams_4_2_[3] = (IPBValue)request_id;
 				PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _updatesql_4_0_, _sqlparams_4_2_, c__traveller.GetCurrentApplication().sqlca);
+				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1))
+				{
+					ls_errortext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+					uo_req.uf_stats_req_new(request_id);
+					return ls_errortext;
+				}
 				PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 				// Restore AutoCommit so that later statements on the shared sqlca, including those
 				// inside the audit and event helpers, commit as before.
