@@ -381,6 +381,7 @@ where_data = where_data + " and (sr_assigned_to.responsible_code = '" + of_sql_t
 }
 if (PBSystemFunctions.UpperBound(input_search.udf_dets) > new PBInt(0)) {
 udf_data = new PBString("");
+PBBoolean udf_open = new PBBoolean(false);
 for(count = new PBLong(1) ; count <= PBSystemFunctions.UpperBound(input_search.udf_dets);count = count  +1) {
 udf_value = ((c__udf_details)((PBArray)input_search.udf_dets)[count]).udf_data;
 udf_number = ((c__udf_details)((PBArray)input_search.udf_dets)[count]).udf_number;
@@ -393,14 +394,15 @@ udf_value = "%" + udf_value + "%";
 }
 if (udf_value != new PBString("")) {
 // The user-defined conditions are joined with OR inside one parenthesised group. The opening "(("
-// is written with the first entry and the closing ")" after the last one.
-if (count == new PBInt(1)) {
+// is written with the first entry that has a value and the closing ")" after the last one.
+if (udf_open == new PBBoolean(false)) {
+udf_open = new PBBoolean(true);
 where_data = where_data + " and ((" + sql_udf + ".udf_no = " + PBSystemFunctions.String(udf_number) + " and " + sql_udf + ".udf_type = '" + of_sql_text(udf_type) + "' and upper(" + sql_udf + " .data_value) like '" + PBSystemFunctions.Upper(of_sql_text(udf_value)) + "')";
 } else {
 where_data = where_data + " or (" + sql_udf + ".udf_no = " + PBSystemFunctions.String(udf_number) + " and " + sql_udf + ".udf_type = '" + of_sql_text(udf_type) + "' and upper(" + sql_udf + " .data_value) like '" + PBSystemFunctions.Upper(of_sql_text(udf_value)) + "')";
 }
 }
-if (count == PBSystemFunctions.UpperBound(input_search.udf_dets)) {
+if (count == PBSystemFunctions.UpperBound(input_search.udf_dets) && udf_open == new PBBoolean(true)) {
 where_data = where_data + ") ";
 }
 }
@@ -579,6 +581,7 @@ search_detail.request_description = c__f_encode_base64_string.f_encode_base64_st
 
 } while(!(my_sqlca.SQLCode != new PBInt(0)));
 PBSQL.Close(PBSession.CurrentSession.rtthis,my_cursor);
+PBSQL.Stop(PBSession.CurrentSession.rtthis,my_sqlca);
 }
 return ws_request_search;
 }
