@@ -181,6 +181,8 @@ else
 ws_result.ws_status = new PBInt(-1);
 ws_result.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+ws_result.name_id = name_id;
+return ws_result;
 }
 field_name = new PBString("NAME");
 field_area = new PBString("DETAIL");
@@ -212,6 +214,10 @@ c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, field_name, field_
 if (PBSystemFunctions.Upper(mobile_no) != PBSystemFunctions.Upper(mobile_no_old))
 {
 c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, field_name, field_area, new PBString("MOBILE NO"), new PBString("M"), field_ref, mobile_no_old, mobile_no);
+}
+if (PBSystemFunctions.Upper(fax_no) != PBSystemFunctions.Upper(fax_no_old))
+{
+c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, field_name, field_area, new PBString("FAX NO"), new PBString("M"), field_ref, fax_no_old, fax_no);
 }
 if (PBSystemFunctions.Upper(email_address) != PBSystemFunctions.Upper(email_address_old))
 {
