@@ -92,6 +92,7 @@ public class c__f_chk_reassign : PBFunction_Object
 			// INTO  :new_responsible   
 			// FROM  sr_requests  
 			// WHERE request_id = :arrived_action ;
+			arrived_action = request_id;
 			IPBValue[] received_values = new IPBValue[]{new_responsible};
 			// Only received_by is read here, and its value replaces new_responsible.
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select received_by     from sr_requests    where request_id = ",
@@ -106,6 +107,7 @@ public class c__f_chk_reassign : PBFunction_Object
 			// INTO  :new_responsible   
 			// FROM  sr_assigned_to  
 			// WHERE action_id = :action_assigned  ;
+			action_assigned = action_id;
 			IPBValue[] assigned_values = new IPBValue[]{new_responsible};
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_assigned_to    where action_id = ",
 			" "}, new IPBValue[]{action_assigned}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{action_assigned}, assigned_values, new PBDataType[]{PBDataType.PBSTRING}, c__traveller.GetCurrentApplication().sqlca);
