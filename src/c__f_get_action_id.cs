@@ -6,6 +6,15 @@ public class c__f_get_action_id : Sybase.PowerBuilder.PBFunction_Object {
         Sybase.PowerBuilder.PBLong ll_next_id = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.IPBValue[] select_outputs = new Sybase.PowerBuilder.IPBValue[1];
         select_outputs[0] = (Sybase.PowerBuilder.IPBValue)(object)ll_next_id;
+        // AutoCommit is turned off so the lock, the read and the update are committed explicitly below. It is
+        // then turned back on for other users of the shared transaction object.
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
+        // Rewriting the counter with its own value holds a write lock on it until the commit, so
+        // concurrent calls read it one at a time.
+        string[] lock_sql = new string[1];
+        lock_sql[0] = "update sr_parameters    SET next_action_id = next_action_id ";
+        Sybase.PowerBuilder.DB.DBStatement lock_statement = new Sybase.PowerBuilder.DB.DBStatement(lock_sql, (Sybase.PowerBuilder.IPBValue[])null);
+        Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lock_statement, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
         System.IntPtr select_handle = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
         string[] select_sql = new string[1];
         // This reads a single value. If the table holds several rows, which row supplies the value
@@ -29,9 +38,6 @@ public class c__f_get_action_id : Sybase.PowerBuilder.PBFunction_Object {
         ll_action_id = ll_next_id;
         // For example, a stored 41 returns 41 and writes back 42.
         ll_next_id += (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-        // AutoCommit is turned off so the update is committed explicitly on the next lines. It is
-        // then turned back on for other users of the shared transaction object.
-        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
         System.IntPtr update_handle = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
         string[] update_sql = new string[2];
         // The update has no WHERE clause, so every sr_parameters row gets the new value.
@@ -43,8 +49,8 @@ public class c__f_get_action_id : Sybase.PowerBuilder.PBFunction_Object {
         Sybase.PowerBuilder.DB.DBStatement update_statement = new Sybase.PowerBuilder.DB.DBStatement(update_parts, update_params);
         Sybase.PowerBuilder.IPBValue[] update_values = new Sybase.PowerBuilder.IPBValue[1];
         update_values[0] = (Sybase.PowerBuilder.IPBValue)(object)ll_next_id;
-        // The read and the update are separate statements with no lock shown between them, so two
-        // concurrent calls can receive the same id.
+        // The read and the update are separate statements; the lock taken before the read keeps two
+        // concurrent calls from receiving the same id.
         Sybase.PowerBuilder.DB.PBSQL.Update(update_handle, update_statement, update_values, c__traveller.GetCurrentApplication().sqlca);
         Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
         // AutoCommit is restored only on this path. An error in the update or commit would leave

@@ -850,7 +850,11 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
                 }
                 // Takes the next action id from sr_parameters and writes back that id plus one
                 // before the action row is inserted. A null or value below 1 starts at 1. For
-                // example, a stored 57 gives action 57 and leaves 58 behind.
+                // example, a stored 57 gives action 57 and leaves 58 behind. Rewriting the counter with its
+                // own value first holds a write lock on it until uf_upd_sr_parameters_2 commits, so
+                // concurrent calls read it one at a time.
+                c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
+                PBSQL.Update(SqlRuntime(), new DBStatement(new string[] { "update sr_parameters    SET next_action_id = next_action_id " }, (IPBValue[])null), (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
                 lv_out = new IPBValue[] { li_act_id };
                 SqlSelect(new string[] { "select next_action_id     from sr_parameters " }, null, lv_out, new PBDataType[] { PBTYPE_LONG });
                 li_act_id = (PBLong)lv_out[0];
