@@ -78,7 +78,7 @@ public class c__f_new_address : Sybase.PowerBuilder.PBFunction_Object {
             if (lst_rs_prop_retn.s_count == 1) {
                 ls_code_number = lst_rs_prop_retn.s_ass_id;
             } else {
-                ls_code_number = "";
+                ls_code_number = a_prop_no;
             }
             _return = (c__ws_result) PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(
                 l_rtn,
