@@ -648,8 +648,8 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 
 	/// <summary>
 	/// Builds the "Customer Details" section for a request: each name, then the addresses linked to
-	/// that name. After these come the location address, other addresses, and the facilities with
-	/// their addresses.
+	/// that name. After these come the location address, the facilities with their addresses, and
+	/// other addresses.
 	/// </summary>
 	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_build_email_name_addr", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public static Sybase.PowerBuilder.PBString f_rs_build_email_name_addr(Sybase.PowerBuilder.PBLong a_request_id)
@@ -971,20 +971,6 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				result += newLine + (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)addressLines)[index];
 			}
 		}
-		upper = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)addressIds);
-		for (index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1); (bool)(index <= upper); index += (Sybase.PowerBuilder.PBLong)1)
-		{
-			// Any other address not yet shown is listed here, each under its own heading. This
-			// includes "FACILITY" addresses that the facility loop runs after and has not yet
-			// marked.
-			if ((bool)((Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)addressShown)[index] != new Sybase.PowerBuilder.PBString("Y") & (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)addressTypes)[index] != locationType))
-			{
-				// No newline is placed between the divider and the heading, so the heading text
-				// follows the dashes on the same line.
-				result += newLine + divider + new Sybase.PowerBuilder.PBString("Other Address/es") + newLine + divider;
-				result += newLine + (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)addressLines)[index];
-			}
-		}
 		upper = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)facilityIds);
 		for (index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1); (bool)(index <= upper); index += (Sybase.PowerBuilder.PBLong)1)
 		{
@@ -999,8 +985,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			result += (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)facilityLines)[index] + newLine;
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)addressId };
 			// The facility's own address_id is looked up. A matching non-location request address
-			// is marked as shown and recorded in the link arrays, but it is not written into the
-			// result here.
+			// is marked as shown, recorded in the link arrays and written under the facility.
 			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
 			{
 				"select address_id     from sr_new_facility    where facility_id = ",
@@ -1020,7 +1005,21 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 					((Sybase.PowerBuilder.PBArray)linkLines)[((Sybase.PowerBuilder.PBUnboundedArray)linkLines).Extend((int)linkCount)] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)addressLines)[inner];
 					((Sybase.PowerBuilder.PBArray)linkKinds)[((Sybase.PowerBuilder.PBUnboundedArray)linkKinds).Extend((int)linkCount)] = (object)new Sybase.PowerBuilder.PBString("A");
 					((Sybase.PowerBuilder.PBArray)linkTypes)[((Sybase.PowerBuilder.PBUnboundedArray)linkTypes).Extend((int)linkCount)] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)addressTypes)[inner];
+					result += (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)addressLines)[inner] + newLine;
 				}
+			}
+		}
+		upper = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)addressIds);
+		for (index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1); (bool)(index <= upper); index += (Sybase.PowerBuilder.PBLong)1)
+		{
+			// Any other address not yet shown is listed here, each under its own heading.
+			// Addresses already shown under their facility above are not repeated.
+			if ((bool)((Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)addressShown)[index] != new Sybase.PowerBuilder.PBString("Y") & (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)addressTypes)[index] != locationType))
+			{
+				// No newline is placed between the divider and the heading, so the heading text
+				// follows the dashes on the same line.
+				result += newLine + divider + new Sybase.PowerBuilder.PBString("Other Address/es") + newLine + divider;
+				result += newLine + (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)addressLines)[index];
 			}
 		}
 		return result;
