@@ -193,28 +193,29 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
 			{
 				ls_result += ls_floor_desc;
 			}
-			// No space follows the floor part, so a unit or house number is appended right after
+			// A space follows the floor part, so a unit or house number is separated from
 			// it.
 			ls_result = ls_result + new PBString( " " ) + PBSystemFunctions.String( ll_floor_no );
-			// The range part is reached only when floor_suffix is empty, so appending it adds
-			// nothing, and the " to " range is built only on that path.
-			if ((bool) (ls_floor_suffix == new PBString( "" )))
+			// A non-empty floor_suffix follows the number directly, and the " to " range is built
+			// whenever floor_no_to is set.
+			if ((bool) (ls_floor_suffix != new PBString( "" )))
 			{
 				ls_result += ls_floor_suffix;
-				if ((bool) (ll_floor_no_to != new PBInt( 0 )))
+			}
+			if ((bool) (ll_floor_no_to != new PBInt( 0 )))
+			{
+				ls_result += new PBString( " to " );
+				if ((bool) (ls_floor_to_desc != new PBString( "" )))
 				{
-					ls_result += new PBString( " to " );
-					if ((bool) (ls_floor_to_desc != new PBString( "" )))
-					{
-						ls_result = ls_result + ls_floor_to_desc + new PBString( " " );
-						ls_result += PBSystemFunctions.String( ll_floor_no_to );
-						if ((bool) (ls_floor_suffix_to != new PBString( "" )))
-						{
-							ls_result += ls_floor_suffix_to;
-						}
-					}
+					ls_result = ls_result + ls_floor_to_desc + new PBString( " " );
+				}
+				ls_result += PBSystemFunctions.String( ll_floor_no_to );
+				if ((bool) (ls_floor_suffix_to != new PBString( "" )))
+				{
+					ls_result += ls_floor_suffix_to;
 				}
 			}
+			ls_result += new PBString( " " );
 		}
 		// A unit part appears when it has a number or only a suffix, e.g. unit_no 0 with suffix
 		// "A" gives "A".
@@ -272,7 +273,7 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
 			}
 			ls_result += new PBString( " " );
 		}
-		// Trim removes the trailing space left by the unit or house part.
+		// Trim removes the trailing space left by the floor, unit or house part.
 		ls_result = PBSystemFunctions.Trim( ls_result );
 		return ls_result;
 	}
