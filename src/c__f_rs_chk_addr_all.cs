@@ -31,7 +31,7 @@ public class c__f_rs_chk_addr_all : PBFunction_Object
         fetchValues = new IPBValue[] { ll_id };
         // Only the first row is fetched; if several addresses match, which id is returned depends
         // on the row order the database gives.
-        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, DBDeclarationgetcount, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), (PBDataType[])new PBDataType[] { PBDataType.Int }, fetchValues);
+        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, DBDeclarationgetcount, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), (PBDataType[])new PBDataType[] { PBDataType.Long }, fetchValues);
         ll_id = (PBLong)fetchValues[0];
         // SQLCode is 0 only when a row was fetched; no row (100) and an error (-1) both return 0,
         // so callers cannot tell a missing address from a failed query.
