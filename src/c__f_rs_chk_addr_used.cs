@@ -31,7 +31,7 @@ public class c__f_rs_chk_addr_used : PBFunction_Object
         fetchValues = new IPBValue[] { ll_id };
         // Only the first matching row is read; case-folding can make several stored spellings
         // match, and then the row order decides which id is returned.
-        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, DBDeclarationgetcount, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), (PBDataType[])new PBDataType[] { PBDataType.Int }, fetchValues);
+        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, DBDeclarationgetcount, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), (PBDataType[])new PBDataType[] { PBDataType.Long }, fetchValues);
         ll_id = (PBLong)fetchValues[0];
         // Any non-zero SQLCode, whether no row was found or an error occurred, makes the result 0,
         // so an id of 0 means "not found" as well as "query failed".
