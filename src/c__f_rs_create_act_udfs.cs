@@ -191,11 +191,11 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
             ls_act_reqd_code = (PBString)((PBArray)lsb_act_reqd_code)[ln_count];
             ls_act_comp_code = (PBString)((PBArray)lsb_act_comp_code)[ln_count];
 
-            // The test groups as (A) || (B && C). A: the reason condition is empty. B: the reason
+            // The test groups as (A || B) && C. A: the reason condition is empty. B: the reason
             // condition equals the assigned reason. C: the outcome condition is empty or equals
-            // the outcome. An empty reason condition therefore passes whatever the outcome
-            // condition says.
-            if(!(bool)(ls_act_reqd_code != new PBString("")) || !(bool)(ls_act_reqd_code != ls_reason_assigned) && (!(bool)(ls_act_comp_code != new PBString("")) || !(bool)(ls_act_comp_code != ls_outcome_code)))
+            // the outcome. An empty reason condition therefore still requires the outcome
+            // condition to pass.
+            if((!(bool)(ls_act_reqd_code != new PBString("")) || !(bool)(ls_act_reqd_code != ls_reason_assigned)) && (!(bool)(ls_act_comp_code != new PBString("")) || !(bool)(ls_act_comp_code != ls_outcome_code)))
             {
                 ls_act_level_ind = (PBString)((PBArray)lsb_act_level_ind)[ln_count];
                 // AutoCommit is switched off around each insert, and each row is committed on its
