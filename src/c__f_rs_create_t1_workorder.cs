@@ -368,7 +368,7 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
 		ls_street_name = new PBString("");
 		ls_street_type = new PBString("");
 		ls_locality_name = new PBString("");
-		if ((bool)(ll_name_id != (PBLong)new PBInt(0)))
+		if ((bool)(ll_address_id != (PBLong)new PBInt(0)))
 		{
 			SELECT(ref lt_sqlca, 
 				@"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = " + PBCompilerHelper.BuildSqlCode(true,ll_address_id) +
@@ -744,7 +744,7 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
 			ll_rate = PBSystemFunctions.Long((PBAny)c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("T1 Assets"), new PBString("PoleRate"), new PBString("30")));
 			ll_factor_value = ll_rate * (PBLong)new PBInt(60);
 			lt_request_time = PBSystemFunctions.RelativeTime(lt_request_time, ll_factor_value);
-			ldt_reset = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
+			ldt_reset = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), lt_request_time);
 			c__f_rs_write_timer_entry.f_rs_write_timer_entry(ref ldt_timer, ldt_reset, ll_request_id, ll_action_id, new PBString("9"), new PBString(""));
 		}
 		else
