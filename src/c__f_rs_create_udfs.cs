@@ -33,18 +33,18 @@ public class c__f_rs_create_udfs : PBFunction_Object
         c1 = new DBCursor("__DBVARPrefix_c1", new string[]{
 "   select udf_no " +
 "   from sr_gen_udf " +
-"   where active_ind = ", " "
+"   where active_ind = ", "   and class_code = ", " "
 }, new IPBValue[]{
-ls_active
+ls_active, ls_class
 }, c__traveller.GetCurrentApplication().sqlca);
         if (c1 == null)
         {
             c1 = new DBCursor("__DBVARPrefix_c1", new string[]{
 "   select udf_no " +
 "   from sr_gen_udf " +
-"   where active_ind = ", " "
+"   where active_ind = ", "   and class_code = ", " "
 }, new IPBValue[]{
-ls_active
+ls_active, ls_class
 }, c__traveller.GetCurrentApplication().sqlca);
         }
         PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, c1);
@@ -86,9 +86,8 @@ PBDataType.Long
                 IPBValue[] la_into = new IPBValue[]{
 ll_order, ls_udf_type
 };
-                // The class_code filter applies only here; the cursor above collects active UDF
-                // numbers of every class, so a number with no row for this class still gets an
-                // insert, with order and type left as read before.
+                // The cursor above collects only active UDF numbers of this class; here their
+                // order and type are read, and a number whose read fails is skipped.
                 PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
 "select order_no,udf_type " +
 "    from sr_gen_udf " +
@@ -104,9 +103,13 @@ PBDataType.Long, PBDataType.String
 }, c__traveller.GetCurrentApplication().sqlca);
                 ll_order = (PBLong) la_into[0];
                 ls_udf_type = (PBString) la_into[1];
-                // This status, like the one after the commit, is overwritten without being
-                // checked, so a missing definition or failed insert does not stop the loop.
+                // A missing definition skips the insert; the status after the commit is overwritten
+                // without being checked, so a failed insert does not stop the loop.
                 li_sts = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+                if(li_sts != new PBInt(0))
+                {
+                    continue;
+                }
                 // AutoCommit is turned off around each insert and back on after its commit, so
                 // every row is committed separately; a failed insert leaves earlier rows in place.
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
