@@ -425,6 +425,7 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			trans_cust_text = mail_address_text;
 		}
 		work_desc = trans_cust_text;
+		request_desc = work_desc;
 		// conquest_assignment is empty here, so request_doc_links is always stored as an empty
 		// string, and the Hansen action code ends in "-" with nothing after it.
 		conquest_assignment = new Sybase.PowerBuilder.PBString("");
@@ -900,7 +901,7 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 				Sybase.PowerBuilder.PBInt(0)) )
 				{
 					// AutoCommit is turned off for the update, so the explicit Commit or Rollback
-					// below decides the outcome. This branch does not switch AutoCommit back on.
+					// below decides the outcome. AutoCommit is switched back on afterwards.
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = 
 					new Sybase.PowerBuilder.PBBoolean(false);
 					Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
@@ -923,6 +924,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 						Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
 						.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
+					c__traveller.GetCurrentApplication().sqlca.AutoCommit = 
+					new Sybase.PowerBuilder.PBBoolean(true);
 				}
 			}
 		}
