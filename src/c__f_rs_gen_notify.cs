@@ -341,6 +341,7 @@ public class c__f_rs_gen_notify : PBFunction_Object
 					{
 						// Bookmarks are filled in from the template text for each recipient, so
 						// the per-address text is rebuilt every pass.
+						ll_name_id = (PBLong) ((PBArray) a_name_id2)[ll_index];
 						ls_email_msg = lu_output.of_get_notify_bookmarks(ll_req_id, ll_name_id, ls_key_2);
 						ls_email_subj = lu_output.of_get_notify_bookmarks(ll_req_id, ll_name_id, ls_key_1);
 						// All spaces are removed from the address before it is queued.
