@@ -141,7 +141,11 @@ public class c__f_rs_get_actn_notes : global::Sybase.PowerBuilder.PBFunction_Obj
 			notes = PBSystemFunctions.String(key_time, new global::Sybase.PowerBuilder.PBString("hh:mm AM/PM"));
 			most_recent = (global::Sybase.PowerBuilder.PBString)(object)(((global::Sybase.PowerBuilder.PBString)(object)(most_recent)) + new global::Sybase.PowerBuilder.PBString(" @ ") + ((global::Sybase.PowerBuilder.PBString)(object)(notes)));
 			// Null names are replaced by empty text so the concatenation below still produces a
-			// line. A null comment is not replaced.
+			// line. A null comment is replaced the same way.
+			if (((bool)(PBSystemFunctions.IsNull(comment))))
+			{
+				comment = new global::Sybase.PowerBuilder.PBString("");
+			}
 			if (((bool)(PBSystemFunctions.IsNull(surname))))
 			{
 				surname = new global::Sybase.PowerBuilder.PBString("");

@@ -426,12 +426,13 @@ public partial class c__ws_traveller : PBNonVisualObject
                         }
                         // Each comment adds a header in the pattern "dd-mmm-yy @ hh:mm AM/PM by
                         // <given> <surname>", a CRLF, the comment text, and another CRLF. Date and
-                        // time come from separate columns. Null name parts become empty strings so
-                        // that the entry is not nulled out. After the loop, the whole history is
+                        // time come from separate columns. Null name parts and a null comment text
+                        // become empty strings so the entry is not nulled out. After the loop, the
+                        // whole history is
                         // base64 encoded into action_comments, and a clone of l_action is stored
                         // in action_det at position ll_count. The clone is needed because the same
                         // l_action instance is refilled for every row.
-                        ld_key_date = PBSystemFunctions.Date(ldt_key_date); ls_formatted = PBSystemFunctions.String(ld_key_date, new PBString("dd-mmm-yy")); ls_comments = ls_comments + ls_formatted; lt_key_time = PBSystemFunctions.Time(ldt_key_time); ls_formatted = PBSystemFunctions.String(lt_key_time, new PBString("hh:mm AM/PM")); ls_comments = ls_comments + new PBString(" @ ") + ls_formatted; if((bool)( PBSystemFunctions.IsNull(ls_comment_surname) )) { ls_comment_surname = new PBString(""); } if((bool)( PBSystemFunctions.IsNull(ls_comment_given_names) )) { ls_comment_given_names = new PBString(""); } ls_comments = ls_comments + new PBString(" by ") + ls_comment_given_names + new PBString(" ") + ls_comment_surname + new PBString("\r\n") + ls_comment_txt + new PBString("\r\n");
+                        ld_key_date = PBSystemFunctions.Date(ldt_key_date); ls_formatted = PBSystemFunctions.String(ld_key_date, new PBString("dd-mmm-yy")); ls_comments = ls_comments + ls_formatted; lt_key_time = PBSystemFunctions.Time(ldt_key_time); ls_formatted = PBSystemFunctions.String(lt_key_time, new PBString("hh:mm AM/PM")); ls_comments = ls_comments + new PBString(" @ ") + ls_formatted; if((bool)( PBSystemFunctions.IsNull(ls_comment_surname) )) { ls_comment_surname = new PBString(""); } if((bool)( PBSystemFunctions.IsNull(ls_comment_given_names) )) { ls_comment_given_names = new PBString(""); } if((bool)( PBSystemFunctions.IsNull(ls_comment_txt) )) { ls_comment_txt = new PBString(""); } ls_comments = ls_comments + new PBString(" by ") + ls_comment_given_names + new PBString(" ") + ls_comment_surname + new PBString("\r\n") + ls_comment_txt + new PBString("\r\n");
                     } PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_comment_cursor); l_action.action_comments = c__f_encode_base64_string.f_encode_base64_string(ls_comments); ((PBArray)l_result.action_det)[l_result.action_det.Extend((int)ll_count)] = (c__action_details)PBSystemFunctions.PBClone(l_action);
                 }
             } while((bool)!( c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBInt)0 )); PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_action_cursor);

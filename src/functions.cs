@@ -78,8 +78,12 @@ public class c__f_get_action_notes : Sybase.PowerBuilder.PBFunction_Object
 			cur_key_time = PBSystemFunctions.Time(key_datetime);
 			key_text = PBSystemFunctions.String(cur_key_time, new PBString("hh:mm AM/PM"));
 			get_action_notes = (get_action_notes + new PBString(" @ ") + key_text);
-			// Missing author names become empty strings so the concatenation below still produces
-			// a line for the note.
+			// Missing author names and a missing comment become empty strings so the concatenation
+			// below still produces a line for the note.
+			if( PBSystemFunctions.IsNull(cur_comment_txt) )
+			{
+				cur_comment_txt = new PBString("");
+			}
 			if( PBSystemFunctions.IsNull(cur_pers_name) )
 			{
 				cur_pers_name = new PBString("");
