@@ -25,6 +25,22 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
 		lot = (PBString)lv_outputs[0];
 		plan_des = (PBString)lv_outputs[1];
 		plan_no = (PBString)lv_outputs[2];
+		if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)new PBInt(0)))
+		{
+			if ((bool)(PBSystemFunctions.IsNull(lot) == new PBBoolean(true)))
+			{
+				lot = new PBString("");
+			}
+			if ((bool)(PBSystemFunctions.IsNull(plan_des) == new PBBoolean(true)))
+			{
+				plan_des = new PBString("");
+			}
+			if ((bool)(PBSystemFunctions.IsNull(plan_no) == new PBBoolean(true)))
+			{
+				plan_no = new PBString("");
+			}
+			ls_full_address = (PBString)(PBString)(PBString)(PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_des) + PBSystemFunctions.Trim(plan_no));
+		}
 		return ls_full_address;
 	}
 
