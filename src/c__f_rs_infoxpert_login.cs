@@ -143,7 +143,7 @@ public class c__f_rs_infoxpert_login : PBFunction_Object
         while (((bool) (iibreak == new PBBoolean(false))))
         {
             ls_temp = ls_wsurl + new PBString("/AuthenticateUser");
-            ls_my_args = new PBString("?UID=") + ls_tmp_user_id + new PBString("&PWD=") + ls_tmp_password;
+            ls_my_args = new PBString("?UID=") + UrlEncode(ls_tmp_user_id) + new PBString("&PWD=") + UrlEncode(ls_tmp_password);
             ls_response = c__f_rs_web_service.f_rs_web_service(
                                         new PBString("GET"), 
                                         ls_temp, ls_my_args, 
@@ -177,6 +177,15 @@ public class c__f_rs_infoxpert_login : PBFunction_Object
         lu_ws_result.ws_message = new PBString("success");
         lu_ws_result.infoxpert_ticket = ls_ticket;
         return lu_ws_result;
+    }
+
+    private static PBString UrlEncode(PBString value)
+    {
+        if (((bool) (PBSystemFunctions.IsNull((PBAny) (value)))))
+        {
+            return value;
+        }
+        return new PBString(Uri.EscapeDataString(value.ToString()));
     }
 
     // User-defined constructor

@@ -9,8 +9,8 @@
 // the ticket as ticket="…", a search page as <document Attr="…" …></document> elements (the document's own
 // attributes only: the callers' loop over a <Propertysets> block never ends on a row that holds a space), and a
 // document's property sets as <propertyset Name="…"><propertyrow RowNbr="n" Field="value"/></propertyset>.
-// The callers do not URL-encode their arguments (XML criteria in the query string); the request line is taken as
-// the client sent it and each argument runs to the next '&'.
+// The callers URL-encode only the login's user id and password; the other arguments (XML criteria in the query
+// string) go as written. The request line is taken as the client sent it and each argument runs to the next '&'.
 using System;
 using System.Collections.Generic;
 using System.IO;
