@@ -201,6 +201,7 @@ public class c__f_rs_send_mail : PBFunction_Object
 				{
 					//****Cannot create object connection
 					var_sqlerr = new PBString("Error") + new PBString("\r\n") + new PBString("Could not create mail object");
+					c__f_rs_write_error_log.f_rs_write_error_log(var_sqlerr);
 				}
 			}
 			else
