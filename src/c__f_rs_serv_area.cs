@@ -379,6 +379,8 @@ public class c__f_rs_serv_area : PBFunction_Object
             ls_area = (PBString)param_out[0];
             ls_subarea = (PBString)param_out[1];
             ls_param_provider = (PBString)param_out[2];
+            ppo_prov.s_area = ls_area;
+            ppo_prov.s_subarea = ls_subarea;
             if ((bool)(ls_def_provider == new PBString("")))
             {
                 ppo_prov.s_provider = ls_param_provider;
