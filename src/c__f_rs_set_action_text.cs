@@ -78,6 +78,11 @@ public class c__f_rs_set_action_text : PBFunction_Object
 
 	 PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert INTO sr_action_text    (action_id,   part_no,   part_text)   VALUES (", ",   ", ",   ", ")"}, l_act_id, l_counter, l_part), new IPBValue[]{l_act_id,l_counter,l_part}, c__traveller.GetCurrentApplication().sqlca);
 
+	if (c__traveller.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)) {
+		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+		return;
+	}
+
 	// Each part is committed on its own, so a failure partway leaves only the earlier parts
 	// stored.
 	PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
