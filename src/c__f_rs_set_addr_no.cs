@@ -37,9 +37,15 @@ public class c__f_rs_set_addr_no : PBFunction_Object
 
 		 // The WHERE on the old value makes the update change nothing if another caller has
 		 // already moved the counter on, so two callers cannot both advance from the same value.
+		 // That update finds no row (SQLCode 100), and the number is then read again.
 		 PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_parameters    SET next_address_id = ", "    WHERE next_address_id = ", " "}, l_othr_no_next, l_othr_no), new IPBValue[]{l_othr_no_next,l_othr_no}, c__traveller.GetCurrentApplication().sqlca);
     
         l_return=c__traveller.GetCurrentApplication().sqlca.SQLCode;
+
+        if(l_return == new PBInt(100)){
+	    PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+	    return f_rs_set_addr_no();
+        }
 
         if(l_return == new PBInt(0)){
 	    // When the read fails, neither commit nor rollback runs and the returned number is

@@ -34,8 +34,8 @@ using Sybase.PowerBuilder.DB;
 			if(l_sql_code == 0)
 				{//then
 				// The update is guarded on the value just read, so if another session has already
-				// moved the counter it matches no rows. SQLCode is still 0 in that case, and
-				// SQLNRows is read here but never checked.
+				// moved the counter it matches no rows. SQLCode is then 100, and the number is read
+				// again.
 				l_new_name_id = l_data1 + 1;
 				IPBValue[] l_update_values = new IPBValue[] { l_new_name_id, l_data1 };
 				PBSQL.Update(_rtthis,
@@ -43,6 +43,11 @@ using Sybase.PowerBuilder.DB;
 					l_update_values, c__traveller.GetCurrentApplication().sqlca);
 				l_rows_updated = c__traveller.GetCurrentApplication().sqlca.SQLNRows;
 				l_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				if(l_sql_code == 100)
+					{//then
+					PBSQL.Rollback(_rtthis,c__traveller.GetCurrentApplication().sqlca);
+					return f_rs_set_name_no();
+					}//end if
 				if(l_sql_code == 0)
 					{//then
 					PBSQL.Commit(_rtthis,c__traveller.GetCurrentApplication().sqlca);
