@@ -67,9 +67,12 @@ public class c__f_rs_set_comment : PBFunction_Object
 
     
     l_return = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-    // The commit runs even if the insert failed, and its own code overwrites the insert's result.
+    // The commit runs only if the insert succeeded; otherwise the insert's result is returned.
+    if (l_return == new PBLong(0))
+    {
     PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	l_return = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+    }
 
     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 
