@@ -70,9 +70,8 @@ public class c__f_rs_set_actn_notes : PBFunction_Object
 	}
     else
 	{
-    	// AutoCommit is switched back on only on success, so after a failure the connection stays
-    	// in manual commit mode.
     	PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
        
 		l_mess = new PBString("Failed to insert action comments");
 	}

@@ -82,6 +82,8 @@ public class c__f_rs_set_inst_text : PBFunction_Object
 			    PBSQL.Commit (((PBSessionBase)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 			} else {
 				vs_ret = "Error - " + ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
+			    PBSQL.Rollback (((PBSessionBase)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+				((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = true;
 				// Parts committed before the failure stay stored, so the request keeps a partial
 				// text.
 				break;
