@@ -27,10 +27,17 @@ public class c__f_rs_write_timer_entry : PBFunction_Object
 
         local_l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
-        // Working fine, complete updates
-        PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        if ((bool)(local_l_sqlcode == new PBLong(0)))
+        {
+            // Working fine, complete updates
+            PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 
-        local_l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            local_l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        }
+        else
+        {
+            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        }
 
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 
