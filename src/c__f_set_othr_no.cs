@@ -33,8 +33,13 @@ public class c__f_set_othr_no : PBFunction_Object
 			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"update sr_parameters    SET next_other_id = ", " "}, new IPBValue[] {ln_str}), new IPBValue[] {ln_str}, c__traveller.GetCurrentApplication().sqlca);
 			// check for error;
 			ln_err = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			// The update's result is overwritten by the commit's before being read, and neither
-			// result changes what is returned.
+			if (ln_err != (PBLong)new PBInt(0))
+			{
+				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+				return ln_err;
+			}
+			// The commit's result does not change what is returned.
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			// check for error;
 			ln_err = c__traveller.GetCurrentApplication().sqlca.SQLCode;
