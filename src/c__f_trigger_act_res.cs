@@ -208,6 +208,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 				// the position number and its assign type ("M", "F" or "R").
 				li_position_no = (PBInt)(PBLong)ll_anums[ll_row];
 				lm_assign = (PBString)lm_array[ll_row];
+				lb_skip_action = new PBBoolean(false);
 				// ------------------------
 				// Manual action
 				// ------------------------
@@ -259,6 +260,9 @@ public class c__f_trigger_act_res : PBFunction_Object
 					lm_chg_priority = (PBString)lv_values[20];
 					li_in_id_no = (PBInt)lv_values[21];
 					ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+					if( (bool)( ll_sqlcode != new PBLong(0) ) ) {
+						continue;
+					}
 				}
 				// ------------------------
 				// Fixed type action
@@ -317,6 +321,9 @@ public class c__f_trigger_act_res : PBFunction_Object
 					lm_prompt = (PBString)lv_values[24];
 					lm_skip = (PBString)lv_values[25];
 					ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+					if( (bool)( ll_sqlcode != new PBLong(0) ) ) {
+						continue;
+					}
 				}
 				// ------------------------
 				// Request type action
@@ -378,6 +385,9 @@ public class c__f_trigger_act_res : PBFunction_Object
 					lm_prompt = (PBString)lv_values[24];
 					lm_skip = (PBString)lv_values[25];
 					ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+					if( (bool)( ll_sqlcode != new PBLong(0) ) ) {
+						continue;
+					}
 				}
 				// Only manual actions leave lm_skip untouched by their own select. Defaulting it
 				// to "N" gives the insert a non-null skip_time_taken.
@@ -661,9 +671,11 @@ public class c__f_trigger_act_res : PBFunction_Object
 						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					else {
-						// A failed assignment insert is rolled back, but the return value is not
-						// changed, and the timer below is still started for this action id.
+						// A failed assignment insert is rolled back and -1 is returned. No timer
+						// or status code is created for this action id.
+						i_ret = new PBInt(-1);
 						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+						continue;
 					}
 					
 					// ---------------------------------
@@ -726,7 +738,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						else {
-							// -1 is returned only when this status-code insert fails. Later
+							// -1 is also returned when this status-code insert fails. Later
 							// positions are still processed after it.
 							i_ret = new PBInt(-1);
 							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -735,7 +747,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 				}
 			}
 		}
-		// The function returns the default PBInt value unless a status-code insert failed.
+		// The function returns the default PBInt value unless an insert failed.
 		return i_ret;
 	}
 }
