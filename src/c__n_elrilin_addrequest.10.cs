@@ -175,6 +175,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				new IPBValue[] { istr_service, istr_request, istr_function }, lv_fnct, new[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_need_provider = (PBString)lv_fnct[0];
 			ls_oride_ind = (PBString)lv_fnct[1];
+			ls_mandatory = "N";
 			if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 			{
 				if(PBSystemFunctions.IsNull(ls_oride_ind) | ls_oride_ind == "")
@@ -197,9 +198,9 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		}
 	
 	
-		// ls_mandatory stays at its default when the function lookup fails, so this fallback to
-		// the request type runs only when a function row was found with oride_ind not "Y", or when
-		// no function was given.
+		// ls_mandatory is "N" when the function lookup fails, so this fallback to the request type
+		// runs then, when a function row was found with oride_ind not "Y", or when no function was
+		// given.
 		if(ls_mandatory == "N")
 		{
 			IPBValue[] lv_type = { ls_need_provider };
