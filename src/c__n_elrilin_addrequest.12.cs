@@ -311,6 +311,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 			}
 		} else {
 			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true) ;
 			// On failure the method returns -1 before the statistics, comments, UDFs, events or
 			// notification are touched, so those steps run only after a committed update.
 			return new PBInt(-1) ;
