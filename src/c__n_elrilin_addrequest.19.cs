@@ -643,7 +643,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             {
                // The audit label given here is the one assigned just below.
                b_update = true;
-               l_itemno = "MOBILE NO";
+               l_itemno = "FAX NO";
                l_item_from = db_fax_no_text;
                l_item_to = sle_fax_no_text;
                c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref l_uid, l_item, l_cbox, l_itemno, l_recv, l_fn, l_item_from, l_item_to);
