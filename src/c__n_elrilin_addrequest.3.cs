@@ -123,6 +123,9 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                     }
                 }
             }
+            else {
+                continue;
+            }
 
             IPBValue[] sr_values = new IPBValue[5];
             sr_values[0] = (IPBValue)(object)wk_sr_tel;
