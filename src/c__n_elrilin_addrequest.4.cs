@@ -101,7 +101,8 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             priority = (PBString)fnctOutputs[4];
             ls_notify = (PBString)fnctOutputs[5];
             oride_ind = (PBString)fnctOutputs[6];
-            // Only a found row (SQLCode 0) sets fnct_ind. A blank override flag counts as "N".
+            // A found row (SQLCode 0) sets fnct_ind from its flag; no row gives "N". A blank
+            // override flag counts as "N".
             // When the row's oride_ind is not "Y", the function row's values are replaced by the
             // request-type row further down.
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
@@ -118,6 +119,10 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                 {
                     fnct_ind = new PBString("N");
                 }
+            }
+            else
+            {
+                fnct_ind = new PBString("N");
             }
         }
         oi_email_ind = new PBString("");
