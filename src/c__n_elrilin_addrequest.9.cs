@@ -44,7 +44,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		};
 		DBStatement insertStmt = new DBStatement(insertParts, new IPBValue[] { req_id, xcoord, ycoord, near_addr, pt_desc });
 		PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, insertStmt, new IPBValue[] { req_id, xcoord, ycoord, near_addr, pt_desc }, c__traveller.GetCurrentApplication().sqlca);
-		c__traveller.GetCurrentApplication().sqlca.AutoCommit = (new PBBoolean(true));
+		c__traveller.GetCurrentApplication().sqlca.AutoCommit = (new PBBoolean(false));
 		// SQLCode here still reflects the insert, because no SQL statement runs between the insert
 		// and this check.
 		if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (0)) {
