@@ -181,7 +181,8 @@ public partial class c__nvo_interval : PBNonVisualObject
 	{
 		PBInt ll_incrementdays = PBInt.DefaultValue;
 		PBLong ll_dateweekday = PBLong.DefaultValue, ll_checkdaystart = PBLong.DefaultValue, ll_checkdayend = PBLong.DefaultValue, ll_modday = PBLong.DefaultValue, ll_divday = PBLong.DefaultValue, ll_currentday = PBLong.DefaultValue, ll_holidays = PBLong.DefaultValue;
-		ll_divday = a_duration / 7;
+		// Whole weeks only: a plain division would round 4 to 6 leftover days up to one more week.
+		ll_divday = PBSystemFunctions.Int((PBDouble)a_duration / (PBDouble)new PBInt(7));
 		ll_modday = PBSystemFunctions.Mod(a_duration, 7);
 		ll_currentday = PBSystemFunctions.DayNumber(PBSystemFunctions.Date(a_fromdatetime));
 		ll_dateweekday = ll_currentday + 1;
@@ -215,9 +216,9 @@ public partial class c__nvo_interval : PBNonVisualObject
 		if ((PBBoolean)(is_excludeholidays=="N")) 
 		{
 			IPBValue[] select_holidays = new IPBValue[] {ll_holidays};
-			// Holidays are counted from the start to the provisional due date inclusive, so the
-			// start date itself is counted when it is a holiday.
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_special_dates    where special_date >= ", "    and special_date <= ", "    and date_type = 'H' "}, new IPBValue[] {a_fromdatetime, a_returnduedate}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {a_fromdatetime, a_returnduedate}, select_holidays, new PBDataType[] { PBDataType.LONG_TYPE }, c__traveller.GetCurrentApplication().sqlca);
+			// Holidays are counted after the start up to the provisional due date inclusive, so the
+			// start date itself is not counted.
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_special_dates    where special_date > ", "    and special_date <= ", "    and date_type = 'H' "}, new IPBValue[] {a_fromdatetime, a_returnduedate}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {a_fromdatetime, a_returnduedate}, select_holidays, new PBDataType[] { PBDataType.LONG_TYPE }, c__traveller.GetCurrentApplication().sqlca);
 			ll_holidays = (PBLong)select_holidays[0];
 			ll_incrementdays += ll_holidays;
 		};
@@ -226,7 +227,7 @@ public partial class c__nvo_interval : PBNonVisualObject
 			IPBValue[] select_specialholidays = new IPBValue[] {ll_holidays};
 			// Special dates of type 'S' are counted over the same range as holidays and added to
 			// the same total.
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_special_dates    where special_date >= ", "    and special_date <= ", "    and date_type = 'S' "}, new IPBValue[] {a_fromdatetime, a_returnduedate}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {a_fromdatetime, a_returnduedate}, select_specialholidays, new PBDataType[] { PBDataType.LONG_TYPE }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_special_dates    where special_date > ", "    and special_date <= ", "    and date_type = 'S' "}, new IPBValue[] {a_fromdatetime, a_returnduedate}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {a_fromdatetime, a_returnduedate}, select_specialholidays, new PBDataType[] { PBDataType.LONG_TYPE }, c__traveller.GetCurrentApplication().sqlca);
 			ll_holidays = (PBLong)select_specialholidays[0];
 			ll_incrementdays += ll_holidays;
 		};
