@@ -138,9 +138,9 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 			case "*":
 
 				this.il_name_ctr = name_ctr;
+				this.il_name_id = new Sybase.PowerBuilder.PBInt(0);
 				// The register name_id is only looked up from name_ctr when name_ctr is non-null
-				// and non-zero. Otherwise il_name_id keeps whatever value it already holds on this
-				// object.
+				// and non-zero. Otherwise il_name_id stays 0.
 				if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(this.il_name_ctr) | this.il_name_ctr == 0))
 				{
 					wl_null_ctr = this.il_name_ctr;
@@ -401,7 +401,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 										
 										this.dw_addr_list.Object[new Sybase.PowerBuilder.PBString("address_ctr"), new Sybase.PowerBuilder.PBUInt(1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[]{row})] = wl_ctr_list;
 										
-										this.dw_addr_list.Object[new Sybase.PowerBuilder.PBString("conf_ind"), new Sybase.PowerBuilder.PBUInt(1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[]{row})] = confidential;
+										this.dw_addr_list.Object[new Sybase.PowerBuilder.PBString("conf_ind"), new Sybase.PowerBuilder.PBUInt(1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[]{row})] = default(Sybase.PowerBuilder.PBString);
 										
 										this.dw_addr_list.Object[new Sybase.PowerBuilder.PBString("prop_sys"), new Sybase.PowerBuilder.PBUInt(1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[]{row})] = new Sybase.PowerBuilder.PBString("P");
 										
