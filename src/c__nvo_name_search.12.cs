@@ -120,9 +120,11 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
             Sybase.PowerBuilder.IPBValue[] lv_values = new Sybase.PowerBuilder.IPBValue[]{ll_prop};
             // A single-row select of the address for this property. The index passed to Extend is
             // never above the current upper bound, so the array does not grow. The result is read
-            // from lv_values on the next line. SQLCode is not checked, so ll_prop may hold
-            // whatever value the select leaves in lv_values when no row is found.
+            // from lv_values on the next line. A property for which the select finds no row is
+            // skipped.
             Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select address_ctr     from nucaddress    where property_no = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.PBLong)ll_prop_nos[ll_prop_nos.Extend((int)ll_ctr)]}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.PBLong)ll_prop_nos[ll_prop_nos.Extend((int)ll_ctr)]}, lv_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long}, this.proptransobj);
+            ll_select0 = this.proptransobj.SQLCode;
+            if (ll_select0 != new Sybase.PowerBuilder.PBInt(0)) continue;
             ll_prop = (Sybase.PowerBuilder.PBLong)lv_values[0];
             lb_found = new Sybase.PowerBuilder.PBBoolean(false);
             ll_select1 = new Sybase.PowerBuilder.PBInt(1);
