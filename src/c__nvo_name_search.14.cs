@@ -102,12 +102,13 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				if((bool)(!((bool)(PBSystemFunctions.IsNull(lstr_house_no_end_suffix) | lstr_house_no_end_suffix == new PBString("")))))
 				{lstr_house_no_end_ind = lstr_house_no_end_ind + lstr_house_no_end_suffix;}
 				// With a unit, the prefix restarts as unit/house, for example unit 12 at number
-				// 105 gives "12/105". Without a unit it stays empty, and an end of range on its
-				// own then gives "-107A".
+				// 105 gives "12/105". Without a unit it stays empty, and an end of range then
+				// follows the house number, giving "105-107A".
 				if((bool)(!((bool)PBSystemFunctions.IsNull(li_unit_no))))
 				{lstr_conf_ind = (PBString)(PBSystemFunctions.String(li_unit_no) + new PBString("/") + lstr_house_no);}
 				if((bool)(!((bool)(PBSystemFunctions.IsNull(lstr_house_no_end_ind) | lstr_house_no_end_ind == new PBString("")))))
-				{lstr_conf_ind = lstr_conf_ind + new PBString("-") + lstr_house_no_end_ind;}
+				{if((bool)(lstr_conf_ind == new PBString(""))) {lstr_conf_ind = (PBString)(lstr_house_no);}
+				lstr_conf_ind = lstr_conf_ind + new PBString("-") + lstr_house_no_end_ind;}
 				// The prefix is empty only when there is no unit and no end of range, and then the
 				// plain house number is used. Otherwise it is cut to its first 25 characters, so
 				// 12/105-107A becomes "12/105-107A" and anything longer loses its tail.

@@ -90,8 +90,11 @@ public partial class c__nvo_name_search: PBNonVisualObject
 				}
 				// The end number joins with a hyphen. For "3/12" with end number 14 and suffix
 				// "A", this gives "3/12-14A". If there is no unit, ls_addr is still "" here, so
-				// the result starts with the hyphen, e.g. "-14A".
+				// the house number is used before the hyphen instead, e.g. "12-14A".
 				if ( !(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_prop_num) | ls_prop_num == new Sybase.PowerBuilder.PBString("")) ) {
+					if ( ls_addr == new Sybase.PowerBuilder.PBString("") ) {
+						ls_addr = ls_house_num;
+					}
 					ls_addr = ls_addr + new Sybase.PowerBuilder.PBString("-") + ls_prop_num;
 				}
 				// If neither unit nor end number applied, the house number alone is the display
@@ -126,10 +129,9 @@ public partial class c__nvo_name_search: PBNonVisualObject
 				ls_street = Sybase.PowerBuilder.PBSystemFunctions.WordCap(ls_street);
 				ls_type = Sybase.PowerBuilder.PBSystemFunctions.WordCap(ls_type);
 				ls_locality = Sybase.PowerBuilder.PBSystemFunctions.WordCap(ls_locality);
-				// Each fetched row goes to RowCount()+1, one past the last row. Writing a column
-				// there does not insert a row. These assignments only land if that row already
-				// exists. The method does not call InsertRow first.
-				ll_row = this.dw_addr_list.RowCount() + new Sybase.PowerBuilder.PBInt(1);
+				// Each fetched row is inserted at the end of the list, and the columns below are
+				// then set on that new row.
+				ll_row = this.dw_addr_list.InsertRow(new Sybase.PowerBuilder.PBInt(0));
 				((Sybase.PowerBuilder.PBExtObject)this.dw_addr_list.Object)["house_number", new PBUInt(1), new Sybase.PowerBuilder.PBUnboundedLongArray( new PBLong[] { ll_row} )] = ls_house_num;
 				((Sybase.PowerBuilder.PBExtObject)this.dw_addr_list.Object)["house_no_suffix", new PBUInt(1), new Sybase.PowerBuilder.PBUnboundedLongArray( new PBLong[] { ll_row} )] = ls_addr;
 				((Sybase.PowerBuilder.PBExtObject)this.dw_addr_list.Object)["street_name", new PBUInt(1), new Sybase.PowerBuilder.PBUnboundedLongArray( new PBLong[] { ll_row} )] = ls_street;

@@ -191,11 +191,13 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                     lstr_addr = new PBString("");
                 }
             } else {
-                // Unlike the property rows, a "from" number without a unit is not put in the line.
-                // For example, from 12, to 16, no unit gives "-16". Unit 3, from 12, to 16 gives
+                // As for the property rows, a "from" number without a unit starts the line. For
+                // example, from 12, to 16, no unit gives "12-16". Unit 3, from 12, to 16 gives
                 // "3/12-16".
                 if ((bool)(lstr_prop_unit != new PBString(""))) {
                     lstr_addr = lstr_prop_unit + new PBString("/") + lstr_prop_sfrom;
+                } else {
+                    lstr_addr = lstr_prop_sfrom;
                 }
                 if ((bool)(lstr_prop_sto != new PBString(""))) {
                     lstr_addr = lstr_addr + new PBString("-") + lstr_prop_sto;
