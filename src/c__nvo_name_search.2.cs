@@ -72,7 +72,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		else
 		{
-			ls_init = Sybase.PowerBuilder.PBSystemFunctions.WordCap(lstr_params.initials );
+			ls_init = Sybase.PowerBuilder.PBSystemFunctions.Upper(lstr_params.initials );
 			ls_init = of_fix_quotes(ls_init );
 		}
 		
