@@ -211,7 +211,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					
 					// Each kept row is written at one past the current last row, so rows stay in
 					// the order the cursor returns them.
-					ll_row = dw_addr_list.RowCount() + (PBLong)new PBInt(1);
+					ll_row = dw_addr_list.InsertRow((PBLong)new PBInt(0));
 					((PBExtObject)dw_addr_list.Object)[new PBString("house_number"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] {ll_row})] = (PBAny)lstr_house_number_prop;
 					
 					((PBExtObject)dw_addr_list.Object)[new PBString("house_no_suffix"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] {ll_row})] = (PBAny)ls_house_no_full;
