@@ -717,6 +717,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 					{
 						ls_suffix = PBSystemFunctions.String(l_unit);
 					}
+					ls_property_no = PBSystemFunctions.String(l_property);
 
 					l_counter++;
 
@@ -750,10 +751,12 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 			{
 				ls_work = c__f_global_replace.f_global_replace(PBSystemFunctions.Mid(ls_street_type, (PBLong)new PBInt(1), (PBLong)new PBInt(1)), new PBString("'"), new PBString("''")) + new PBString("%");
 				ls_name_like = ls_street + new PBString(" ") + ls_work;
+				ls_work = ls_street_type;
 			}
 			else
 			{
 				ls_name_like = ls_street + new PBString("%");
+				ls_work = new PBString("%");
 			}
 			l_string = new PBString("SELECT  p.unitno as Unit_No, p.streetnofrom as House_From, p.streetnoto as House_To, s.Name as Street,");
 			l_string = l_string + new PBString("t.Type as Type, l.locality as Locality, l.postcode as Postcode, p.lot as LotDetails, p.property as property_no");
@@ -764,7 +767,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 				l_string = l_string + (" ((p.Streetnofrom = '" + PBSystemFunctions.String(li_house_no) + "' ) OR (p.Streetnoto = '" + PBSystemFunctions.String(li_house_no) + "') ) AND ");
 			else
 				l_string = l_string + (" (p.Streetnofrom is null and p.streetnoto is null ) AND ");
-			l_string = l_string + ("Upper(l.Locality) like '" + ls_locality + "%' AND ") + ("s.Name like '" + ls_name_like + "' AND t.Type like '" + ls_street_type + "'");
+			l_string = l_string + ("Upper(l.Locality) like '" + ls_locality + "%' AND ") + ("s.Name like '" + ls_name_like + "' AND t.Type like '" + ls_work + "'");
 
 
 			dB_stat_8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().sqlsa);
