@@ -217,9 +217,9 @@ public partial class c__nvo_name_search : PBNonVisualObject
 							//TRACE: a_house_suffix = ''
 							a_house_suffix = new PBString("");
 							//TRACE: vl_property_list.property_dets[upperbound(vl_property_list.property_dets) + 1].property_no = a_propertyno
-							((c__property_details)((PBArray)vl_property_list.property_dets)[vl_property_list.property_dets.Extend((int)il_count)]).property_no = a_propertyno;
+							((c__property_details)((PBArray)vl_property_list.property_dets)[vl_property_list.property_dets.Extend((int)(PBLong)new PBInt(1))]).property_no = a_propertyno;
 							//TRACE: vl_property_list.property_dets[upperbound(vl_property_list.property_dets) + 1].house_suffix = a_house_suffix
-							((c__property_details)((PBArray)vl_property_list.property_dets)[vl_property_list.property_dets.Extend((int)il_count)]).house_suffix = a_house_suffix;
+							((c__property_details)((PBArray)vl_property_list.property_dets)[vl_property_list.property_dets.Extend((int)(PBLong)new PBInt(1))]).house_suffix = a_house_suffix;
 							//TRACE: return vl_property_list
 							return vl_property_list;
 							//TRACE: end if
@@ -287,7 +287,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					// the prefix and suffix built here are ignored.
 					if ((bool)(is_prop_type == new PBString("P")))
 					{
-						a_house_suffix = of_proclaim_get_suffix(a_propertyno);
+						ls_house_text = of_proclaim_get_suffix(a_propertyno);
 					}
 					else
 					{
