@@ -99,19 +99,19 @@ public partial class c__nvo_name_search : PBNonVisualObject
                 // becomes "RICHMOND ", and the Trim below removes the trailing space. Each state
                 // test runs on the result of the one before.
                 ll_rc = PBSystemFunctions.LastPos(ls_ha_locality_name, new PBString(" VIC"));
-                if ((bool)(ll_rc > new PBInt(0)))
+                if ((bool)(ll_rc > new PBInt(0) & (PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString("") | PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString(" "))))
                     ls_ha_locality_name = PBSystemFunctions.Mid(ls_ha_locality_name, new PBInt(1), ll_rc);
                 ll_rc = PBSystemFunctions.LastPos(ls_ha_locality_name, new PBString(" NSW"));
-                if ((bool)(ll_rc > new PBInt(0)))
+                if ((bool)(ll_rc > new PBInt(0) & (PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString("") | PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString(" "))))
                     ls_ha_locality_name = PBSystemFunctions.Mid(ls_ha_locality_name, new PBInt(1), ll_rc);
                 ll_rc = PBSystemFunctions.LastPos(ls_ha_locality_name, new PBString(" SA"));
-                if ((bool)(ll_rc > new PBInt(0)))
+                if ((bool)(ll_rc > new PBInt(0) & (PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(3), new PBInt(1)) == new PBString("") | PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(3), new PBInt(1)) == new PBString(" "))))
                     ls_ha_locality_name = PBSystemFunctions.Mid(ls_ha_locality_name, new PBInt(1), ll_rc);
                 ll_rc = PBSystemFunctions.LastPos(ls_ha_locality_name, new PBString(" WA"));
-                if ((bool)(ll_rc > new PBInt(0)))
+                if ((bool)(ll_rc > new PBInt(0) & (PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(3), new PBInt(1)) == new PBString("") | PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(3), new PBInt(1)) == new PBString(" "))))
                     ls_ha_locality_name = PBSystemFunctions.Mid(ls_ha_locality_name, new PBInt(1), ll_rc);
                 ll_rc = PBSystemFunctions.LastPos(ls_ha_locality_name, new PBString(" QLD"));
-                if ((bool)(ll_rc > new PBInt(0)))
+                if ((bool)(ll_rc > new PBInt(0) & (PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString("") | PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString(" "))))
                     ls_ha_locality_name = PBSystemFunctions.Mid(ls_ha_locality_name, new PBInt(1), ll_rc);
                 // If the split gave no usable numeric house number, one is taken from the suffix
                 // form through of_strip_house_no. IsNumber rejects values such as "12A".
@@ -278,8 +278,13 @@ public partial class c__nvo_name_search : PBNonVisualObject
                     ls_postal_address = ls_postal_address_1;
                     ls_ha_locality_name = ls_postal_address_2;
                 }
-                // When only line 1 is filled, none of the branches above ran, so ls_postal_address
-                // and the locality keep the values they already had.
+                else
+                {
+                    ls_postal_address = ls_postal_address_1;
+                    ls_ha_locality_name = new PBString("");
+                }
+                // When only line 1 is filled, it is the whole street part and there is no
+                // locality line.
                 of_split_address(ls_postal_address, ref ls_ha_house_number, ref ls_ha_house_no, ref ls_ha_street_name, ref ls_ha_type_name);
                 // The postcode is taken from the postal postcode column and not from the street
                 // postcode.
@@ -288,19 +293,19 @@ public partial class c__nvo_name_search : PBNonVisualObject
                 // "CARLTON NSW" gives pos 8, then "CARLTON ", which the Trim later turns into
                 // "Carlton".
                 ll_rc = PBSystemFunctions.LastPos(ls_ha_locality_name, new PBString(" VIC"));
-                if ((bool)(ll_rc > new PBInt(0)))
+                if ((bool)(ll_rc > new PBInt(0) & (PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString("") | PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString(" "))))
                     ls_ha_locality_name = PBSystemFunctions.Mid(ls_ha_locality_name, new PBInt(1), ll_rc);
                 ll_rc = PBSystemFunctions.LastPos(ls_ha_locality_name, new PBString(" NSW"));
-                if ((bool)(ll_rc > new PBInt(0)))
+                if ((bool)(ll_rc > new PBInt(0) & (PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString("") | PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString(" "))))
                     ls_ha_locality_name = PBSystemFunctions.Mid(ls_ha_locality_name, new PBInt(1), ll_rc);
                 ll_rc = PBSystemFunctions.LastPos(ls_ha_locality_name, new PBString(" SA"));
-                if ((bool)(ll_rc > new PBInt(0)))
+                if ((bool)(ll_rc > new PBInt(0) & (PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(3), new PBInt(1)) == new PBString("") | PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(3), new PBInt(1)) == new PBString(" "))))
                     ls_ha_locality_name = PBSystemFunctions.Mid(ls_ha_locality_name, new PBInt(1), ll_rc);
                 ll_rc = PBSystemFunctions.LastPos(ls_ha_locality_name, new PBString(" WA"));
-                if ((bool)(ll_rc > new PBInt(0)))
+                if ((bool)(ll_rc > new PBInt(0) & (PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(3), new PBInt(1)) == new PBString("") | PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(3), new PBInt(1)) == new PBString(" "))))
                     ls_ha_locality_name = PBSystemFunctions.Mid(ls_ha_locality_name, new PBInt(1), ll_rc);
                 ll_rc = PBSystemFunctions.LastPos(ls_ha_locality_name, new PBString(" QLD"));
-                if ((bool)(ll_rc > new PBInt(0)))
+                if ((bool)(ll_rc > new PBInt(0) & (PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString("") | PBSystemFunctions.Mid(ls_ha_locality_name, ll_rc + new PBInt(4), new PBInt(1)) == new PBString(" "))))
                     ls_ha_locality_name = PBSystemFunctions.Mid(ls_ha_locality_name, new PBInt(1), ll_rc);
                 // The same house number fallback applies here, since the split may return a number
                 // with letters or no number.
