@@ -72,7 +72,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		}
 		else
 		{ // begin
-			ls_initials = PBSystemFunctions.WordCap(ls_detail_anc.initials);
+			ls_initials = PBSystemFunctions.Upper(ls_detail_anc.initials);
 			ls_initials = of_fix_quotes(ls_initials);
 		} // end if
 		if (PBSystemFunctions.IsNull(ls_detail_anc.pref_title) == true | ls_detail_anc.pref_title == new PBString(""))
@@ -219,7 +219,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		} // end if
 		if ( ls_surname == new PBString("") & ls_given == new PBString("") & ls_initials == new PBString("") &
 			ls_title == new PBString("") & ls_comp == new PBString("") & ls_tel == new PBString("") &
-			ls_extra == new PBString("") ) { // begin
+			ls_extra == new PBString("") & ls_mobile == new PBString("") & ls_work_phone == new PBString("") ) { // begin
 			ls_new = new PBString("");
 			return;
 		} // end if
@@ -239,6 +239,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		if ( dw_list2.RowCount() > (PBLong)0 ) { // begin
 			for ( ll_found = (PBLong)1; ll_found <= dw_list2.RowCount(); ll_found += 1 ) { // begin
 				//Check for existence in anc
+				// The select puts name_ctr where d_rs_chk_name_list has responsible_code (columns by position).
 				ll_name_ctr = PBSystemFunctions.Long(dw_list2.GetItemString(ll_found, "responsible_code"));
 				ll_row = dw_comp_list.Find("name_ctr=" + PBSystemFunctions.String(ll_name_ctr), (PBLong)1, dw_comp_list.RowCount());
 				if ( ll_row > (PBLong)0 ) { // begin
@@ -247,7 +248,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					ls_title = dw_comp_list.GetItemString(ll_row, "title");
 					ls_tel = dw_list2.GetItemString(ll_found, "telephone");
 					ls_work_phone = dw_list2.GetItemString(ll_found, "work_phone");
-					ls_mobile = dw_list2.GetItemString(ll_found, "mobile_phone");
+					ls_mobile = dw_list2.GetItemString(ll_found, "mobile_no");
 					ls_fax = dw_list2.GetItemString(ll_found, "fax_no");
 					ls_extra = dw_list2.GetItemString(ll_found, "email_address");
 					ls_comp = dw_list2.GetItemString(ll_found, "company_name");
