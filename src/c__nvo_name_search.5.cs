@@ -231,15 +231,16 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					this.dw_comp_list.SetItem(ll_row_num, new PBString("surname"), PBSystemFunctions.Trim(this.dw_list.GetItemString(ll_row_pos, new PBString("surname"))));
 					this.dw_comp_list.SetItem(ll_row_num, new PBString("given_names"), PBSystemFunctions.Trim(ls_surname));
 					ls_pref_title = PBSystemFunctions.Trim(this.dw_list.GetItemString(ll_row_pos, new PBString("title")));
+					ls_company_name = new PBString("");
 					if(ls_pref_title == new PBString("Company") | ls_pref_title == new PBString("Unknown"))
 					{
-						ls_pref_title = new PBString("");
-						this.dw_comp_list.SetItem(ll_row_num, new PBString("title"), ls_pref_title);
 						if(ls_pref_title == new PBString("Company"))
 						{
 							ls_company_name = PBSystemFunctions.Trim(this.dw_list.GetItemString(ll_row_pos, new PBString("surname")));
 						}
+						ls_pref_title = new PBString("");
 					}
+					this.dw_comp_list.SetItem(ll_row_num, new PBString("title"), ls_pref_title);
 					this.dw_comp_list.SetItem(ll_row_num, new PBString("company_name"), ls_company_name);
 					this.dw_comp_list.SetItem(ll_row_num, new PBString("initials"), PBSystemFunctions.Mid(ls_surname, new PBInt(1), new PBInt(1)));
 					this.dw_comp_list.SetItem(ll_row_num, new PBString("telephone"), PBSystemFunctions.Trim(this.dw_list.GetItemString(ll_row_pos, new PBString("home_1_phn"))));
