@@ -69,6 +69,7 @@ c__name_search lstr_params = (c__name_search)((IPBSession)PBSessionBase.@GetCurr
 	}
 	else {
 		ls_email = lstr_params.@email_address;
+		ls_email = this.@of_fix_quotes(ls_email);
 	}
 	if ( ((bool)(PBSystemFunctions.@IsNull(lstr_params.@telephone) | lstr_params.@telephone == new PBString("")))) {
 		ls_tel = new PBString("");
@@ -104,11 +105,15 @@ c__name_search lstr_params = (c__name_search)((IPBSession)PBSessionBase.@GetCurr
 		ls_sqlwhere = ls_sqlwhere + new PBString("Upper(NA_Associate.CompanyName) like ") + new PBString("'") + PBSystemFunctions.@Upper(ls_comp_name) + new PBString("%' AND ");
 	}
 
+	if ( ((bool)(ls_email != new PBString("")))) {
+		ls_sqlwhere = ls_sqlwhere + new PBString("NA_Associate.AssociateID IN (SELECT m.AssociateID FROM NA_AssociateCommunicationMap m INNER JOIN NA_Communication c ON m.CommunicationID = c.CommunicationID WHERE Upper(c.Value) like ") + new PBString("'") + PBSystemFunctions.@Upper(ls_email) + new PBString("%') AND ");
+	}
+
 	if ( ((bool)(ls_tel != new PBString("")))) {
 		ls_sqlwhere = ls_sqlwhere + new PBString("(replace(NA_Communication.Value,' ','') like ") + new PBString("'") + ls_tel + new PBString("%' AND NA_Communication.CommunicationTypeID IN (") + istr_com_type_id + new PBString("))");
 	}
 
-	if ( ((bool)(ls_surname == new PBString("") & ls_firstname == new PBString("") & ls_initials == new PBString("") & ls_pref_title == new PBString("") & ls_name_id == new PBString("") & ls_comp_name == new PBString("") & ls_tel == new PBString("")))) {
+	if ( ((bool)(ls_surname == new PBString("") & ls_firstname == new PBString("") & ls_initials == new PBString("") & ls_pref_title == new PBString("") & ls_name_id == new PBString("") & ls_comp_name == new PBString("") & ls_email == new PBString("") & ls_tel == new PBString("")))) {
 		ls_sql = new PBString("SELECT NA_Associate.AssociateID, NA_Associate.FirstName, NA_Associate.LastName, NA_Associate.Title, ") + 
 			new PBString("NA_Associate.CompanyName, NA_Communication.CommunicationTypeID, NA_Communication.Value ") + 
 			new PBString(" FROM NA_Associate LEFT OUTER JOIN NA_AssociateCommunicationMap ON NA_Associate.AssociateID = NA_AssociateCommunicationMap.AssociateID ") + 
