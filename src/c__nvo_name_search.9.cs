@@ -129,7 +129,15 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		}
 		if ((bool) (ls_telephone != new PBString("")))
 		{
-			ls_sql2 = ls_sql2 + new PBString("(replace(b.DESCR,' ','') like ") + new PBString("'") + this.of_escape_quotes(ls_telephone) + new PBString("%' )");
+			ls_sql2 = ls_sql2 + new PBString("(replace(b.DESCR,' ','') like ") + new PBString("'") + this.of_escape_quotes(ls_telephone) + new PBString("%' ) AND ");
+		}
+		if ((bool) (ls_mobile_no != new PBString("")))
+		{
+			ls_sql2 = ls_sql2 + new PBString("(replace(b.DESCR,' ','') like ") + new PBString("'") + this.of_escape_quotes(ls_mobile_no) + new PBString("%' ) AND ");
+		}
+		if ((bool) (ls_work_phone != new PBString("")))
+		{
+			ls_sql2 = ls_sql2 + new PBString("(replace(b.DESCR,' ','') like ") + new PBString("'") + this.of_escape_quotes(ls_work_phone) + new PBString("%' ) AND ");
 		}
 		if ((bool) (ls_surname == new PBString("") & ls_given_names == new PBString("") & ls_initials == new PBString("") & ls_pref_title == new PBString("") & ls_street_no == new PBString("") & ls_telephone == new PBString("") & ls_mobile_no == new PBString("") & ls_work_phone == new PBString("") & ls_email == new PBString("")))
 		{
