@@ -80,7 +80,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					if (ls_temp_4 == ",")
 					{
 						ls_temp_1 = "N";
-						ls_temp_3 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(ls_nso, j));
+						ls_temp_3 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(ls_nso, (PBLong)1, j - 1));
 					}
 				}
 			}
@@ -89,10 +89,11 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			if (li_pos_1 == 0)
 			{
 				ls_temp_2 = ls_nso;
+				ls_temp_3 = "";
 			}
 			else
 			{
-				ls_temp_2 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(ls_nso, (PBLong)1, li_pos_1));
+				ls_temp_2 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(ls_nso, li_pos_1 + 1));
 			}
 			li_n += 1;
 			((PBArray)istr_ra_desc)[((PBUnboundedArray)istr_ra_desc).Extend((int)li_n)] = ls_temp_2;
@@ -138,7 +139,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					if (ls_temp_4 == ",")
 					{
 						ls_temp_1 = "N";
-						ls_temp_3 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(ls_nso, j));
+						ls_temp_3 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(ls_nso, (PBLong)1, j - 1));
 					}
 				}
 			}
@@ -146,10 +147,11 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			if (li_pos_1 == 0)
 			{
 				ls_temp_2 = ls_nso;
+				ls_temp_3 = "";
 			}
 			else
 			{
-				ls_temp_2 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(ls_nso, (PBLong)1, li_pos_1));
+				ls_temp_2 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(ls_nso, li_pos_1 + 1));
 			}
 			li_n += 1;
 			((PBArray)istr_pt_desc)[((PBUnboundedArray)istr_pt_desc).Extend((int)li_n)] = ls_temp_2;
@@ -171,6 +173,21 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		
 		// Determine if a property check is required
 		lstr_name_search = (c__name_search)PBSystemFunctions.PBClone(a_name_search);
+		
+		// Spaces are taken out of the phone numbers: every search compares them with its phone
+		// columns stripped of spaces.
+		while (PBSystemFunctions.Pos(lstr_name_search.telephone, " ") > 0)
+		{
+			lstr_name_search.telephone = PBSystemFunctions.Replace(lstr_name_search.telephone, PBSystemFunctions.Pos(lstr_name_search.telephone, " "), (PBLong)1, "");
+		}
+		while (PBSystemFunctions.Pos(lstr_name_search.mobile_no, " ") > 0)
+		{
+			lstr_name_search.mobile_no = PBSystemFunctions.Replace(lstr_name_search.mobile_no, PBSystemFunctions.Pos(lstr_name_search.mobile_no, " "), (PBLong)1, "");
+		}
+		while (PBSystemFunctions.Pos(lstr_name_search.work_phone, " ") > 0)
+		{
+			lstr_name_search.work_phone = PBSystemFunctions.Replace(lstr_name_search.work_phone, PBSystemFunctions.Pos(lstr_name_search.work_phone, " "), (PBLong)1, "");
+		}
 		
 		// Keeps a separate instance-level copy that the elrilin searches and later calls read. The
 		// istr_o_* fields below hold its original values.
