@@ -49,7 +49,7 @@ public partial class c__nvo_search : PBNonVisualObject
         // "%abc" becomes "%ABC%".
         if ((ld_ret == 0 || ld_ret > 1))
         {
-            ls_search = "%" + istr_search_string + "%";
+            ls_search = "%" + PBSystemFunctions.Trim(istr_search_string) + "%";
         }
         ls_sql = "select distinct facility_id " + " from sr_new_facility ";
         if ((ib_like1 == true))
@@ -67,8 +67,8 @@ public partial class c__nvo_search : PBNonVisualObject
         }
         else
         {
-            // Without ib_like1, the name must equal the pattern exactly, with no LIKE matching.
-            ls_sql = ls_sql + " where Upper(facility_name) = '" + of_sql_literal(PBSystemFunctions.Upper(ls_search)) + "' ";
+            // Without ib_like1, the name must equal the trimmed search text exactly, with no LIKE matching.
+            ls_sql = ls_sql + " where Upper(facility_name) = '" + of_sql_literal(PBSystemFunctions.Upper(PBSystemFunctions.Trim(istr_search_string))) + "' ";
         }
         cr = new DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
         DB.PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
