@@ -71,9 +71,9 @@ public partial class c__nvo_search : PBNonVisualObject
 		}
 		else
 		{
-			// Unlike the branch above, provider_name is not upper-cased here, so the upper-cased
-			// pattern is matched against the name as stored.
-			dbc_get_provs1 = new DBCursor("__DBVARPrefix_c9", new string[] { "   select distinct provider_no    from sr_providers    where provider_name like ", " " }, new IPBValue[] { srv_wh }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
+			// As in the branch above, provider_name is upper-cased here before the upper-cased
+			// pattern is matched against it.
+			dbc_get_provs1 = new DBCursor("__DBVARPrefix_c9", new string[] { "   select distinct provider_no    from sr_providers    where Upper (provider_name)like ", " " }, new IPBValue[] { srv_wh }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
 
 			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_get_provs1);
 			pblv_p_cnt = new PBLong(0);
