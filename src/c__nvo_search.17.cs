@@ -147,10 +147,10 @@ public partial class c__nvo_search : PBNonVisualObject
 			// declare l_cn_name
 			l_cn_name = new DBCursor("__DBVARPrefix_c9", new string[]{"   select NA_Associate.AssociateID" +
 			                   "    from NA_Associate" + 
-			                   "    where (Upper (LastName + \" \" + Surname)" + 
+			                   "    where (Upper (LastName + \" \" + FirstName)" + 
 			                   "like upper (", 
 			                   "))" +
-			                   "or (Upper (Surname + \" \" + LastName)" + 
+			                   "or (Upper (FirstName + \" \" + LastName)" + 
 			                   "like upper (",
 			                   "))" +
 			                   "   "}, new IPBValue[]{
