@@ -70,7 +70,7 @@ public partial class c__nvo_search : PBNonVisualObject {
           }
           PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, load_fuj_names__DBCursor3_1__);
        } else {
-          load_fuj_names__DBCursor4_1__ = new DBCursor("__DBVARPrefix_c9", new string[]{"   select name_id    from ut_name    where ((upper (surname)like upper (", ")or upper (cnames)like upper (", "))and (upper (surname)like upper (", ")or upper (cnames)like upper (", ")))"}, new IPBValue[]{((IPBValue)(ls_part1)), ((IPBValue)(ls_part2)), ((IPBValue)(ls_part1)), ((IPBValue)(ls_part2))}, c__traveller.GetCurrentApplication().sqlca);
+          load_fuj_names__DBCursor4_1__ = new DBCursor("__DBVARPrefix_c9", new string[]{"   select name_id    from ut_name    where ((upper (surname)like upper (", ")or upper (cnames)like upper (", "))and (upper (surname)like upper (", ")or upper (cnames)like upper (", ")))"}, new IPBValue[]{((IPBValue)(ls_part1)), ((IPBValue)(ls_part1)), ((IPBValue)(ls_part2)), ((IPBValue)(ls_part2))}, c__traveller.GetCurrentApplication().sqlca);
           PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, load_fuj_names__DBCursor4_1__);
           li_counter = (PBLong)(new PBInt(0));
           li_return = (PBLong)(new PBInt(0));
