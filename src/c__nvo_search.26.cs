@@ -230,6 +230,7 @@ public partial class c__nvo_search : PBNonVisualObject
             {
                 ls_unitnum = "";
             }
+            ls_name = "";
             IPBValue[] setValues_5 = new IPBValue[1];
             setValues_5[0] = ls_name;
             nint rtss_3 = ((PBSession)PBSession.CurrentSession).rtthis;
@@ -251,8 +252,8 @@ public partial class c__nvo_search : PBNonVisualObject
             types_3[0] = PBDataType.STRING;
             PBSQL.Select(rtss_3, d3ss_3, selValues_3, setValues_6, types_3, (IPBPowerObject)proptransobj);
             ls_name = (PBString)setValues_5[0];
-            // A missing street or suburb row is not treated as an error. The null result becomes
-            // an empty name, and that part is left out of the description.
+            // A missing street or suburb row is not treated as an error. A missing row or a null
+            // result becomes an empty name, and that part is left out of the description.
             li_sqlx = proptransobj.SQLCode;
             if (PBSystemFunctions.IsNull(ls_name))
             {
@@ -262,6 +263,7 @@ public partial class c__nvo_search : PBNonVisualObject
             {
                 ls_csuffix = "";
             }
+            ls_value = "";
             IPBValue[] setValues_7 = new IPBValue[1];
             setValues_7[0] = ls_value;
             nint rtss_4 = ((PBSession)PBSession.CurrentSession).rtthis;
