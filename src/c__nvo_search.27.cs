@@ -69,6 +69,10 @@ public partial class c__nvo_search : PBNonVisualObject
             {
                 ls_temp = ls_number + new PBString(" ") + ls_street;
             }
+            else
+            {
+                ls_temp = ls_number + ls_street;
+            }
             ls_sql = ls_sql + new PBString("nucaddress.street_no = nucstreet.street_no and nucaddress.property_no > 0 and nucstreet.street_name = '") + of_sql_quote(ls_temp) + new PBString("'");
         }
         else
@@ -173,6 +177,7 @@ ll_locality_ctr = (PBLong)pvals[1];
             {
                 ls_loccity = new PBString("");
             }
+            ls_locality = new PBString("");
             pvals = new IPBValue[] { ls_locality, ls_postcode };
             PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select locality_name,postcode     from nuclocality    where locality_ctr = ", "    " }, new IPBValue[] { ll_locality_ctr }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_locality_ctr }, pvals, new PBDataType[] { DBContext.LookupDataTypeByCSharpType(typeof(PBString)), DBContext.LookupDataTypeByCSharpType(typeof(PBString)) }, proptransobj);ls_locality = (PBString)pvals[0];
 ls_postcode = (PBString)pvals[1];
