@@ -62,8 +62,8 @@ public partial class c__nvo_search : PBNonVisualObject
         ls_street = PBSystemFunctions.Trim(this.istr_part2);
         ls_suffix = PBSystemFunctions.Trim(this.istr_part3);
         ls_house_no_suffix = PBSystemFunctions.Trim(this.istr_part4);
-        // A non-numeric house number converts to 0 or null here. The non-numeric branch below
-        // still compares house_number against this value.
+        // A non-numeric house number converts to 0 or null here. Only the numeric branch below
+        // compares house_number against this value.
         ll_number = PBSystemFunctions.Long(ls_house_no);
         // The street and suffix are joined with no space between them, e.g. "Main" + "St" gives
         // "MainSt". This value is not used again in this method.
@@ -88,8 +88,7 @@ public partial class c__nvo_search : PBNonVisualObject
         }
         else
         {
-            ls_sql = ls_sql + " and ut_address.house_number = " + PBSystemFunctions.String(ll_number) + " "
-                + " and upper(pr_street.street) like upper(?)";
+            ls_sql = ls_sql + " and upper(pr_street.street) like upper(?)";
             la_params = new IPBValue[] { new PBString("%") + ls_house_no + new PBString("%") };
         }
         // This closes the bracket opened after "where", so every branch has to leave the clause
