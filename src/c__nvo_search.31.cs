@@ -197,15 +197,18 @@ public partial class c__nvo_search : PBNonVisualObject
             {
                 ls_street_abbr = new PBString("");
             }
-            // The street type abbreviation is cut from the street name at its first occurrence.
-            // For example, "SMITH ST" with "ST" becomes "SMITH ", and the Trim below removes the
+            // The street type abbreviation is cut from the street name when it ends the name as a
+            // separate word. For example, "SMITH ST" with "ST" becomes "SMITH ", and the Trim below removes the
             // trailing space. The full street type is appended later instead.
             if (ls_street_abbr != new PBString(""))
             {
-                l_pos = PBSystemFunctions.Pos(ls_streetname, ls_street_abbr);
+                l_pos = PBSystemFunctions.Len(ls_streetname) - PBSystemFunctions.Len(ls_street_abbr);
                 if (l_pos > (PBLong)(int)0)
                 {
-                    ls_streetname = PBSystemFunctions.Mid(ls_streetname, (PBLong)(int)1, l_pos - (PBLong)(int)1);
+                    if (PBSystemFunctions.Mid(ls_streetname, l_pos, PBSystemFunctions.Len(ls_street_abbr) + (PBLong)(int)1) == new PBString(" ") + ls_street_abbr)
+                    {
+                        ls_streetname = PBSystemFunctions.Mid(ls_streetname, (PBLong)(int)1, l_pos);
+                    }
                 }
             }
             if (PBSystemFunctions.IsNull((PBAny)ls_suburb))

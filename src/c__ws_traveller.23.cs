@@ -74,12 +74,12 @@ public partial class c__ws_traveller : PBNonVisualObject {
         // empty or null abbreviation leaves the name untouched.
         if (!(PBSystemFunctions.IsNull((PBAny)str_abbr) | str_abbr == new PBString("")))
         {
-            pos_det = PBSystemFunctions.Pos(str_name, str_abbr);
-            if (pos_det > new PBLong(0))
+            pos_det = PBSystemFunctions.Len(str_name) - PBSystemFunctions.Len(str_abbr);
+            if (pos_det > new PBLong(0) & PBSystemFunctions.Mid(str_name, pos_det, PBSystemFunctions.Len(str_abbr) + new PBLong(1)) == new PBString(" ") + str_abbr)
             {
-                // Keeps the text before the abbreviation, trimmed. For "Main St" with abbreviation
-                // "St", Pos gives 6 and Mid(1, 5) gives "Main".
-                str_name = PBSystemFunctions.Trim(PBSystemFunctions.Mid(str_name, new PBLong(1), pos_det - new PBLong(1)));
+                // Keeps the text before the abbreviation when it ends the name as a separate word,
+                // trimmed. For "Main St" with abbreviation "St", Mid(1, 5) gives "Main".
+                str_name = PBSystemFunctions.Trim(PBSystemFunctions.Mid(str_name, new PBLong(1), pos_det));
             }
         }
         str_name = PBSystemFunctions.WordCap(str_name);
