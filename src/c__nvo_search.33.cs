@@ -195,7 +195,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 
 			if ((bool) (this.proptransobj.SQLCode != (PBLong) new PBInt (0))) {
 				PBSQL.Close (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, cur_val_get);
-				return;
+				continue;
 			}
 
 			PBSQL.Close (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, cur_val_get);
