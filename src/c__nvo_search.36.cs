@@ -84,7 +84,7 @@ public partial class c__nvo_search : PBNonVisualObject
         sql_string = new PBString("select distinct action_id, order_no, udf_no, udf_type, data_value ") +
                      new PBString(" from sr_act_udf ");
 
-        if (lb_isdate == true)
+        if (lb_isdate == true | lb_YesOnly == true | ls_like_string != new PBString("%%"))
         {
             if (lb_IsDate == true)
             {
@@ -103,7 +103,7 @@ public partial class c__nvo_search : PBNonVisualObject
         }
         else
         {
-            // When the input is not a date, only an exact, case-insensitive match of the whole
+            // When the search string is empty, only an exact, case-insensitive match of the whole
             // search string is taken.
             sql_string = sql_string + new PBString(" where Upper(data_value) = '") + of_sql_quote(PBSystemFunctions.Upper(istr_search_string)) + new PBString("' ");
         }
@@ -255,11 +255,11 @@ public partial class c__nvo_search : PBNonVisualObject
             pbd_actdate = (PBDateTime)(object)lv_assigned[4];
             pbl_rc = lo_app.sqlca.SQLCode;
 
-            // The first assignment lookup that fails or finds no row ends the whole search, so
-            // actions after it add no lines even when they matched.
+            // An assignment lookup that fails or finds no row skips only that action; actions
+            // after it are still checked.
             if (pbl_rc != 0)
             {
-                return;
+                continue;
             }
 
             IPBValue[] lv_request = new IPBValue[]
@@ -281,7 +281,7 @@ public partial class c__nvo_search : PBNonVisualObject
             pbs_function_code = (PBString)(object)lv_request[2];
             pbl_rc = lo_app.sqlca.SQLCode;
 
-            // A request that cannot be read also ends the whole search, not just this action, so
+            // A request that cannot be read ends the whole search, not just this action, so
             // lines already added stay in the list.
             if (pbl_rc != 0)
             {
