@@ -49,9 +49,11 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Upper((Sybase.PowerBuilder.PBString)ls_part1) == new Sybase.PowerBuilder.PBString("YES%"))) {
             lb_yes_no = new Sybase.PowerBuilder.PBBoolean(true);
             ls_yes_no = new Sybase.PowerBuilder.PBString("Y");
+            lb_special = new Sybase.PowerBuilder.PBBoolean(true);
         } else if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Upper((Sybase.PowerBuilder.PBString)ls_part1) == new Sybase.PowerBuilder.PBString("NO%"))) {
             lb_yes_no = new Sybase.PowerBuilder.PBBoolean(true);
             ls_yes_no = new Sybase.PowerBuilder.PBString("N");
+            lb_special = new Sybase.PowerBuilder.PBBoolean(true);
         }
         // Every single quote is doubled because the search text is pasted straight into a quoted
         // SQL literal. Without this, a term like O'Neil would break the statement.
@@ -64,8 +66,8 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         ls_like_string = new Sybase.PowerBuilder.PBString("%") + ls_like_string + new Sybase.PowerBuilder.PBString("%");
         ls_result_type = new Sybase.PowerBuilder.PBString("Request");
         ls_sql = new Sybase.PowerBuilder.PBString("select distinct request_id, order_no, udf_no, udf_type, data_value ") + new Sybase.PowerBuilder.PBString(" from sr_req_udf ");
-        // lb_special is set to true only on the date path, so the branches inside this block are
-        // reached only for a date term.
+        // lb_special is set to true only on the date and yes/no paths, so the branches inside this
+        // block are reached only for a date or yes/no term.
         if ((bool)(lb_special == new Sybase.PowerBuilder.PBBoolean(true))) {
             if ((bool)(lb_is_date == new Sybase.PowerBuilder.PBBoolean(true))) {
                 // A date term is matched as a prefix of the stored text in dd-mmm-yyyy form.
@@ -78,7 +80,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                 ls_sql = ls_sql + new Sybase.PowerBuilder.PBString(" where Upper(data_value) like '") + ls_like_string + new Sybase.PowerBuilder.PBString("'");
             }
         } else {
-            // This path is used when part1 is not a date. It needs a whole-value match ignoring
+            // This path is used when part1 is neither a date nor a yes/no term. It needs a whole-value match ignoring
             // case, not a substring match.
             ls_sql = ls_sql + new Sybase.PowerBuilder.PBString(" where Upper(data_value) = '") + Sybase.PowerBuilder.PBSystemFunctions.Upper((Sybase.PowerBuilder.PBString)ls_search_string) + new Sybase.PowerBuilder.PBString("' ");
         }
