@@ -314,7 +314,7 @@ public partial class c__nvo_search : PBNonVisualObject
         // Empty parts leave inner double spaces. For example, "" + " " + "Ann" + " " + "Lee" trims
         // to "Ann Lee", but "Mr" with an empty first name gives "Mr  Lee".
         ls_em_add = Sybase.PowerBuilder.PBSystemFunctions.Trim(ls_title + " " + ls_firstname + " " + ls_surname);
-        ls_combined_addr = ls_combined_addr + ls_em_add;
+        ls_combined_addr = ls_combined_addr + Sybase.PowerBuilder.PBSystemFunctions.Trim(ls_em_add + " <" + lsa_addrs + ">");
         li_sqlcode = Sybase.PowerBuilder.PBSystemFunctions.Len(ls_combined_addr);
         // Results longer than 500 characters are cut to the first 500.
         if ((li_sqlcode > 500))
