@@ -126,6 +126,11 @@ public partial class c__nvo_search : PBNonVisualObject
 			title = new PBString("");
 		}
 		found = new PBBoolean(false);
+		phoneLabel = istr_search_string;
+		if ((bool)PBSystemFunctions.IsNull(phoneLabel))
+		{
+			phoneLabel = new PBString("");
+		}
 		// The telephone, work phone and mobile checks run in this order and the first one that
 		// matches sets found, so at most one label is ever wrapped around phoneLabel.
 		if ((bool)(phone != new PBString("")) && (bool)(phoneLabel == phone))
@@ -145,6 +150,10 @@ public partial class c__nvo_search : PBNonVisualObject
 		{
 			phoneLabel = new PBString(" (Mobile: ") + phoneLabel + new PBString(")");
 			found = new PBBoolean(true);
+		}
+		if ((bool)(found == new PBBoolean(false)))
+		{
+			phoneLabel = new PBString("");
 		}
 		result = new PBString("");
 		// Trim removes the separator spaces left when title or first name is empty, so a row with
