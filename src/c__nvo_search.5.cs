@@ -312,9 +312,12 @@ public partial class c__nvo_search : PBNonVisualObject
 				lstr_phone3 = (PBString) lva_outvals[3];
 				lstr_respname = (PBString) lva_outvals[4];
 				lstr_respuserid = (PBString) lva_outvals[5];
-				// The SQLCode here is recorded but not checked. If no row is found, an entry is
-				// still added, built from whatever the variables held before.
+				// If no row is found, this rel_no is skipped and no entry is added.
 				li_rowcount = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				if(li_rowcount != new PBInt(0))
+				{
+					continue;
+				}
 				if(Sybase.PowerBuilder.PBSystemFunctions.IsNull(lstr_surname))
 				{
 					lstr_surname = new PBString("");
@@ -365,9 +368,12 @@ public partial class c__nvo_search : PBNonVisualObject
 					lstr_phone2 = (PBString) lva_outvals[4];
 					lstr_phone3 = (PBString) lva_outvals[5];
 					lstr_genname = (PBString) lva_outvals[6];
-					// As with the officer branch, the status is not checked before an entry is
-					// added.
+					// As with the officer branch, a failed status skips this rel_no.
 					li_rowcount = proptransobj.SQLCode;
+					if(li_rowcount != new PBInt(0))
+					{
+						continue;
+					}
 					if(Sybase.PowerBuilder.PBSystemFunctions.IsNull(lstr_surname))
 					{
 						lstr_surname = new PBString("");
@@ -417,9 +423,9 @@ public partial class c__nvo_search : PBNonVisualObject
 				{
 					lstr_prefix = new PBString("Council Manager Name");
 					// The helper returns the finished description, and an empty string means
-					// nothing is added. lnvo_search_det.description is not reassigned here, so the
-					// clone carries the description set by an earlier branch.
+					// nothing is added. lnvo_search_det.description is set from it here.
 					lstr_pref_salutation = of_get_cm_phone_no(ll_key_id);
+					lnvo_search_det.description = lstr_pref_salutation;
 					if(lstr_pref_salutation != new PBString(""))
 					{
 						lnvo_search_det.key_id = Sybase.PowerBuilder.PBSystemFunctions.String(ll_key_id);
@@ -433,6 +439,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				{
 					lstr_prefix = new PBString("Lynx Name");
 					lstr_pref_salutation = of_get_lynx_phone_no(ll_key_id);
+					lnvo_search_det.description = lstr_pref_salutation;
 					if(lstr_pref_salutation != new PBString(""))
 					{
 						lnvo_search_det.key_id = Sybase.PowerBuilder.PBSystemFunctions.String(ll_key_id);
@@ -446,6 +453,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				{
 					lstr_prefix = new PBString("Pathway Name");
 					lstr_pref_salutation = of_get_pathway_phone_no(ll_key_id);
+					lnvo_search_det.description = lstr_pref_salutation;
 					if(lstr_pref_salutation != new PBString(""))
 					{
 						lnvo_search_det.key_id = Sybase.PowerBuilder.PBSystemFunctions.String(ll_key_id);
@@ -459,6 +467,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				{
 					lstr_prefix = new PBString("PropGov Name");
 					lstr_pref_salutation = of_get_propgov_phone_no(ll_key_id);
+					lnvo_search_det.description = lstr_pref_salutation;
 					if(lstr_pref_salutation != new PBString(""))
 					{
 						lnvo_search_det.key_id = Sybase.PowerBuilder.PBSystemFunctions.String(ll_key_id);
@@ -472,6 +481,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				{
 					lstr_prefix = new PBString("Authority Name");
 					lstr_pref_salutation = of_get_authority_phone_no(ll_key_id);
+					lnvo_search_det.description = lstr_pref_salutation;
 					if(lstr_pref_salutation != new PBString(""))
 					{
 						lnvo_search_det.key_id = Sybase.PowerBuilder.PBSystemFunctions.String(ll_key_id);

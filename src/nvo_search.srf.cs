@@ -341,8 +341,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                 /* BEGIN: Embedded SQL ORIG: select surname,given_names,telephone,mobile_no,terminate_ind,user_id     into :vesurname,:vegiven_names,:vtelephone,:vemobile_no,:vewho_leo,:vewho_user     from sr_responsible    where responsible_code = :vkey_code using sqlca; */
                 IPBValue[] officer_values = new IPBValue[] {(IPBValue)vesurname,
                 (IPBValue)vegiven_names, (IPBValue)vtelephone, (IPBValue)vemobile_no, (IPBValue)vewho_leo, (IPBValue)vewho_user};
-                // In this branch the SQLCode is stored but not checked. If no row is found, the
-                // output variables keep whatever they held before, and an entry is still added.
+                // If no row is found, this match is skipped and no entry is added.
                 PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ",
                 " "}, new IPBValue[] {(IPBValue)vkey_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)vkey_code}, officer_values, new PBDataType[] {PBDataType.STRING,
@@ -355,6 +354,10 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                 vewho_user = (PBString)officer_values[5];
                 /* END: Embedded SQL ORIG: select surname,given_names,telephone,mobile_no,terminate_ind,user_id     into :vesurname,:vegiven_names,:vtelephone,:vemobile_no,:vewho_leo,:vewho_user     from sr_responsible    where responsible_code = :vkey_code using sqlca; */
                 il_email_sys = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+                if ((bool)(il_email_sys != (PBLong)new PBInt(0)))
+                {
+                    continue;
+                }
                 // Only the four columns used or shown are defaulted. terminate_ind and user_id are
                 // read, but they do not take part in the description.
                 if ((bool)PBSystemFunctions.IsNull((PBAny)vesurname))
@@ -403,8 +406,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                         IPBValue[] property_values = new IPBValue[] {(IPBValue)vesurname, (IPBValue)vegiven_names, (IPBValue)vepref_title, (IPBValue)vtelephone, (IPBValue)vwork_phone,
                         (IPBValue)vemobile_no, (IPBValue)vecompany_name};
                         // This query runs on proptransobj, not sqlca, so its SQLCode is read from
-                        // proptransobj. As in the officer branch, that code is stored but not
-                        // checked.
+                        // proptransobj. As in the officer branch, a failed status skips this match.
                         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ",
                         "    "}, new IPBValue[] {(IPBValue)il_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
                         false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)il_key_id},
@@ -419,6 +421,10 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                         vecompany_name = (PBString)property_values[6];
                         /* END: Embedded SQL ORIG: select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     into :vesurname,:vegiven_names,:vepref_title,:vtelephone,:vwork_phone,:vemobile_no,:vecompany_name     from nucname    where name_ctr = :il_key_id using proptransobj; */
                         il_email_sys = proptransobj.SQLCode;
+                        if ((bool)(il_email_sys != (PBLong)new PBInt(0)))
+                        {
+                            continue;
+                        }
                         if ((bool)PBSystemFunctions.IsNull((PBAny)vesurname))
                         {
                             vesurname = (PBString)new PBString("");
