@@ -107,10 +107,13 @@ PBUnboundedAnyArray(new PBAny[]{}), PBBoolean.True);
 												// from all contacts pile up in one list. It is
 												// incremented before the three writes, which makes
 												// the first match land at 1.
+												ll_key = (PBLong) lole_result[new PBString("uri"), PBBoolean.True];
+												ls_docno_q = (PBString) lole_result[new PBString("number"), PBBoolean.True];
+												ls_tmp_sof_t = (PBString) lole_result[new PBString("title"), PBBoolean.True];
 												ll_title_pos ++;
-												((PBArray) ll_tmp)[((PBUnboundedArray) ll_tmp).Extend((PBInt) (ll_title_pos))] = (object) (PBLong) lole_result[new PBString("uri"), PBBoolean.True];
-												((PBArray) ls_tmp)[((PBUnboundedArray) ls_tmp).Extend((PBInt) (ll_title_pos))] = (object) (PBString) lole_result[new PBString("number"), PBBoolean.True];
-												((PBArray) ls_tmp1)[((PBUnboundedArray) ls_tmp1).Extend((PBInt) (ll_title_pos))] = (object) (PBString) lole_result[new PBString("title"), PBBoolean.True];
+												((PBArray) ll_tmp)[((PBUnboundedArray) ll_tmp).Extend((PBInt) (ll_title_pos))] = (object) ll_key;
+												((PBArray) ls_tmp)[((PBUnboundedArray) ls_tmp).Extend((PBInt) (ll_title_pos))] = (object) ls_docno_q;
+												((PBArray) ls_tmp1)[((PBUnboundedArray) ls_tmp1).Extend((PBInt) (ll_title_pos))] = (object) ls_tmp_sof_t;
 											}
 										}
 										catch( System.DivideByZeroException pbdivZ ) {
@@ -170,10 +173,13 @@ PBAny[]{ls_search}), PBBoolean.True);
 								// The three fields are read from the same result object, so a
 								// record's uri, number and title stay together at one position.
 								if ( PBSystemFunctions.IsValid(lole_result) || ! PBSystemFunctions.IsNull(lole_result) ) {
+									ll_key = (PBLong) lole_result[new PBString("uri"), PBBoolean.True];
+									ls_docno_q = (PBString) lole_result[new PBString("number"), PBBoolean.True];
+									ls_tmp_sof_t = (PBString) lole_result[new PBString("title"), PBBoolean.True];
 									ll_title_pos ++;
-									((PBArray) ll_tmp)[((PBUnboundedArray) ll_tmp).Extend((PBInt) (ll_title_pos))] = (object) (PBLong) lole_result[new PBString("uri"), PBBoolean.True];
-									((PBArray) ls_tmp)[((PBUnboundedArray) ls_tmp).Extend((PBInt) (ll_title_pos))] = (object) (PBString) lole_result[new PBString("number"), PBBoolean.True];
-									((PBArray) ls_tmp1)[((PBUnboundedArray) ls_tmp1).Extend((PBInt) (ll_title_pos))] = (object) (PBString) lole_result[new PBString("title"), PBBoolean.True];
+									((PBArray) ll_tmp)[((PBUnboundedArray) ll_tmp).Extend((PBInt) (ll_title_pos))] = (object) ll_key;
+									((PBArray) ls_tmp)[((PBUnboundedArray) ls_tmp).Extend((PBInt) (ll_title_pos))] = (object) ls_docno_q;
+									((PBArray) ls_tmp1)[((PBUnboundedArray) ls_tmp1).Extend((PBInt) (ll_title_pos))] = (object) ls_tmp_sof_t;
 								}
 							}
 							catch( System.DivideByZeroException pbdivZ ) {
@@ -215,10 +221,13 @@ PBUnboundedAnyArray(new PBAny[]{}), PBBoolean.True);
 						try {
 							try {
 								if ( PBSystemFunctions.IsValid(lole_result) || ! PBSystemFunctions.IsNull(lole_result) ) {
+									ll_key = (PBLong) lole_result[new PBString("uri"), PBBoolean.True];
+									ls_docno_q = (PBString) lole_result[new PBString("number"), PBBoolean.True];
+									ls_tmp_sof_t = (PBString) lole_result[new PBString("title"), PBBoolean.True];
 									ll_title_pos ++;
-									((PBArray) ll_tmp)[((PBUnboundedArray) ll_tmp).Extend((PBInt) (ll_title_pos))] = (object) (PBLong) lole_result[new PBString("uri"), PBBoolean.True];
-									((PBArray) ls_tmp)[((PBUnboundedArray) ls_tmp).Extend((PBInt) (ll_title_pos))] = (object) (PBString) lole_result[new PBString("number"), PBBoolean.True];
-									((PBArray) ls_tmp1)[((PBUnboundedArray) ls_tmp1).Extend((PBInt) (ll_title_pos))] = (object) (PBString) lole_result[new PBString("title"), PBBoolean.True];
+									((PBArray) ll_tmp)[((PBUnboundedArray) ll_tmp).Extend((PBInt) (ll_title_pos))] = (object) ll_key;
+									((PBArray) ls_tmp)[((PBUnboundedArray) ls_tmp).Extend((PBInt) (ll_title_pos))] = (object) ls_docno_q;
+									((PBArray) ls_tmp1)[((PBUnboundedArray) ls_tmp1).Extend((PBInt) (ll_title_pos))] = (object) ls_tmp_sof_t;
 								}
 							}
 							catch( System.DivideByZeroException pbdivZ ) {
@@ -272,10 +281,13 @@ PBUnboundedAnyArray(new PBAny[]{}), PBBoolean.True);
 									try {
 										try {
 											if ( PBSystemFunctions.IsValid(lole_result) || ! PBSystemFunctions.IsNull(lole_result) ) {
+												ll_key = (PBLong) lole_result[new PBString("uri"), PBBoolean.True];
+												ls_docno_q = (PBString) lole_result[new PBString("number"), PBBoolean.True];
+												ls_tmp_sof_t = (PBString) lole_result[new PBString("title"), PBBoolean.True];
 												ll_title_pos ++;
-												((PBArray) ll_tmp)[((PBUnboundedArray) ll_tmp).Extend((PBInt) (ll_title_pos))] = (object) (PBLong) lole_result[new PBString("uri"), PBBoolean.True];
-												((PBArray) ls_tmp)[((PBUnboundedArray) ls_tmp).Extend((PBInt) (ll_title_pos))] = (object) (PBString) lole_result[new PBString("number"), PBBoolean.True];
-												((PBArray) ls_tmp1)[((PBUnboundedArray) ls_tmp1).Extend((PBInt) (ll_title_pos))] = (object) (PBString) lole_result[new PBString("title"), PBBoolean.True];
+												((PBArray) ll_tmp)[((PBUnboundedArray) ll_tmp).Extend((PBInt) (ll_title_pos))] = (object) ll_key;
+												((PBArray) ls_tmp)[((PBUnboundedArray) ls_tmp).Extend((PBInt) (ll_title_pos))] = (object) ls_docno_q;
+												((PBArray) ls_tmp1)[((PBUnboundedArray) ls_tmp1).Extend((PBInt) (ll_title_pos))] = (object) ls_tmp_sof_t;
 											}
 										}
 										catch( System.DivideByZeroException pbdivZ ) {
