@@ -54,7 +54,10 @@ public partial class c__nvo_trim : PBNonVisualObject
       {
         ((PBExtObject) this.gobj_trim)[new PBString("id")] = (PBAny) databaseId;
         if ((bool) (PBBoolean) ((PBExtObject) this.gobj_trim)[new PBString("isvalid"), PBBoolean.True])
+        {
           databaseName = (PBString) ((PBExtObject) this.gobj_trim)[new PBString("name"), PBBoolean.True];
+          ((PBExtObject) this.gobj_trim).__invoke_method(new PBString("connect"), new PBUInt((ushort) 2), new PBUnboundedAnyArray(new PBAny[] { (PBAny) userId, (PBAny) password }), PBBoolean.True);
+        }
       }
       else if ((bool) (PBBoolean) ((PBExtObject) this.gobj_trim)[new PBString("isvalid"), PBBoolean.True])
         ((PBExtObject) this.gobj_trim).__invoke_method(new PBString("connect"), new PBUInt((ushort) 2), new PBUnboundedAnyArray(new PBAny[] { (PBAny) userId, (PBAny) password }), PBBoolean.True);
@@ -72,10 +75,20 @@ public partial class c__nvo_trim : PBNonVisualObject
       ((PBExtObject) this.gobj_trim)[new PBString("id")] = (PBAny) databaseId;
       PBBoolean isValid = (PBBoolean) ((PBExtObject) this.gobj_trim)[new PBString("isvalid"), PBBoolean.True];
       if ((bool) (PBBoolean) ((PBExtObject) this.gobj_trim)[new PBString("isvalid"), PBBoolean.True])
+      {
         databaseName = (PBString) ((PBExtObject) this.gobj_trim)[new PBString("name"), PBBoolean.True];
+        ((PBExtObject) this.gobj_trim).__invoke_method(new PBString("connect"), new PBUInt((ushort) 2), new PBUnboundedAnyArray(new PBAny[] { (PBAny) userId, (PBAny) password }), PBBoolean.True);
+      }
     }
     else
     {
+      if ((bool) (lastIndex < new PBInt(0)))
+      {
+        ((PBOmObject) databases).disconnectObject();
+        result.ws_status = (PBLong) new PBInt(-1);
+        result.ws_message = new PBString("Trim Context Connection Error - Connection to TRIM database [") + databaseName + new PBString("] unsuccessful, document integration is disabled!\r\n") + new PBString("Please contact your system administrator");
+        return result;
+      }
       index = new PBInt(0);
       // Items are read from 0 to count minus one; the name match uses the configured Database
       // value, whose default when unset is "None".
@@ -94,12 +107,13 @@ public partial class c__nvo_trim : PBNonVisualObject
           ((PBExtObject) this.gobj_trim).__invoke_method(new PBString("connect"), new PBUInt((ushort) 2), connectArgs, PBBoolean.True);
           break;
         }
-        ((PBOmObject) this.gobj_trim).disconnectObject();
+        if ((bool) (index < lastIndex))
+          ((PBOmObject) this.gobj_trim).disconnectObject();
       }
     }
     ((PBOmObject) databases).disconnectObject();
     // The check fails when the handle is not connected or not valid; a valid but unconnected
-    // handle, such as one given only a DatabaseID, still fails here.
+    // handle still fails here.
     if ((bool) ((PBBoolean) ((PBExtObject) this.gobj_trim)[new PBString("isconnected"), PBBoolean.True] != new PBBoolean(true) | (PBBoolean) ((PBExtObject) this.gobj_trim)[new PBString("isvalid"), PBBoolean.True] == new PBBoolean(false)))
     {
       errorMessage = (PBString) ((PBExtObject) this.gobj_trim)[new PBString("errormessage"), PBBoolean.True];
