@@ -39,7 +39,7 @@ public partial class c__nvo_trim : PBCommon.PBNonVisualObject
 		ls_srch = new PBCommon.PBString("Elrilin ") + ls_entity + new PBCommon.PBString(": ") + PBCommon.PBSystemFunctions.String((PBCommon.PBAny)request_id);
 		ll_doc_id = PBCommon.PBSystemFunctions.Long((PBCommon.PBAny)doc_id);
 		nvo_doc = (PBCommon.PBOleObject)((PBCommon.PBPowerObject) ((PBCommon.PBExtObject)gobj_trim).__invoke_method(new PBCommon.PBString("getrecord"), new PBCommon.PBUInt((ushort)1), new PBCommon.PBUnboundedAnyArray(new PBCommon.PBAny[] {(PBCommon.PBAny)ll_doc_id}), PBCommon.PBBoolean.True));
-		if ((bool)(PBCommon.PBSystemFunctions.IsValid((PBCommon.PBPowerObject)nvo_doc) | !PBCommon.PBSystemFunctions.IsNull((PBCommon.PBAny)(PBCommon.PBPowerObject)nvo_doc))) {
+		if ((bool)(PBCommon.PBSystemFunctions.IsValid((PBCommon.PBPowerObject)nvo_doc) & !PBCommon.PBSystemFunctions.IsNull((PBCommon.PBAny)(PBCommon.PBPowerObject)nvo_doc))) {
 		ls_current = (PBCommon.PBString)((PBCommon.PBExtObject)nvo_doc)[new PBCommon.PBString("number"), PBCommon.PBBoolean.True];
 		nvo_groups = (PBCommon.PBOleObject)((PBCommon.PBPowerObject)((PBCommon.PBExtObject)nvo_doc)[new PBCommon.PBString("recrelationships"), PBCommon.PBBoolean.True]);
 		if ((bool)!PBCommon.PBSystemFunctions.IsNull((PBCommon.PBAny)(PBCommon.PBPowerObject)nvo_groups) && (bool)((PBCommon.PBInt)((PBCommon.PBExtObject)nvo_groups)[new PBCommon.PBString("count"), PBCommon.PBBoolean.True] > new PBCommon.PBInt(0))) {

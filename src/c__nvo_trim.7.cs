@@ -72,17 +72,17 @@ public partial class c__nvo_trim : PBNonVisualObject
 
         // Make sure service is available
         lstr_ws_result = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
-        // The status tested here is the return object's own field, not the availability result
-        // just cloned into lstr_ws_result; that result's message is used only on the else branch.
-        if ((PBLong)lstr_return.ws_status == new PBInt(0))
+        // The status tested here is the availability result just cloned into lstr_ws_result;
+        // that result's message is used only on the else branch.
+        if ((PBLong)lstr_ws_result.ws_status == new PBInt(0))
         {
             // make sure we have a valid session object
             ll_doc_id = PBSystemFunctions.Long(doc_id);
 
             lobj_inputs = (PBOleObject)gobj_trim.__invoke_method(new PBString("getrecord"), new PBUInt((ushort)(1)), new PBUnboundedAnyArray(new PBAny(ll_doc_id)), PBBoolean.True);
-            // The test uses a bitwise OR, so both IsValid and IsNull are evaluated and the branch
-            // runs when either check passes.
-            if (PBSystemFunctions.IsValid(lobj_inputs) | !PBSystemFunctions.IsNull(lobj_inputs))
+            // The test uses a bitwise AND, so both IsValid and IsNull are evaluated and the branch
+            // runs only when both checks pass.
+            if (PBSystemFunctions.IsValid(lobj_inputs) & !PBSystemFunctions.IsNull(lobj_inputs))
             {
                 // pickup the attributes
                 lstr_number = (PBString)lobj_inputs["number", PBBoolean.True];
