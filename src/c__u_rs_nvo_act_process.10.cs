@@ -264,9 +264,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // The commit runs even if the insert failed.
         PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-        // This overwrites the insert's SQLCode, so the value returned is the commit's result, not
-        // the insert's.
-        ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        // When the insert succeeded, the value returned is the commit's result; otherwise the
+        // insert's SQLCode is kept.
+        if ((bool)(ll_rc == (PBLong)new PBInt(0))) {
+            ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        }
         // AutoCommit is set back to true on every path. This assumes callers expect AutoCommit on,
         // regardless of its state on entry.
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = (Sybase.PowerBuilder.PBBoolean)
@@ -317,11 +319,13 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
                     a_resp, a_type, a_datetime, a_service, a_request, a_function, a_action
                 },
                 c__traveller.GetCurrentApplication().sqlca);
-            // The insert's SQLCode is overwritten by the commit's, so a failed insert (such as a
-            // duplicate key) is not reported if the commit itself succeeds.
+            // A failed insert (such as a duplicate key) keeps its SQLCode; otherwise the value
+            // returned is the commit's result.
             ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-            ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            if ((bool)(ll_rc == (PBLong)new PBInt(0))) {
+                ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            }
             // AutoCommit is restored to true after the commit, matching uf_ins_sr_timer_tasks.
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = (Sybase.PowerBuilder.PBBoolean)
                 new PBBoolean(true);
