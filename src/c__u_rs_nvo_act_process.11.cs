@@ -77,13 +77,13 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			// final totals. If no row matches the seven key columns, nothing is written; the
 			// matching uf_ins_ function has to create the row first.
 			Sybase.PowerBuilder.DB.PBSQL.Update(__pbthisptr_tempPBSession_0, tempDbStatement_11, tempObject_4, c__traveller.GetCurrentApplication().sqlca);
-			// SQLCode is captured here but overwritten after the commit below, so a failed UPDATE
-			// is hidden whenever the commit itself succeeds; the caller only ever sees the
-			// commit's status.
+			// SQLCode is captured here; it is replaced by the commit's status below only when the
+			// UPDATE did not fail with -1, so a failed UPDATE reaches the caller.
 			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
+				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			// AutoCommit is only restored inside this branch because it was only switched off
 			// inside it; when statistics are disabled the connection is never touched.
@@ -116,7 +116,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			IntPtr __pbthisptr_tempPBSession_1 = tempPBSession.rtthis;
 			// The five values fill the key columns in order, and the seven trailing zeros match
 			// the seven counter columns listed. Inserting a key that already exists depends on the
-			// table's constraints; SQLCode from that insert is overwritten after the commit below.
+			// table's constraints; a failed insert's SQLCode is kept rather than the commit's.
 			String[] tempString_8 = { "insert INTO sr_sum_outcome    (outcome_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   0,   0,   0,   0,   0,   0,   0)" };
 			Sybase.PowerBuilder.IPBValue[] tempObject_5 = new Sybase.PowerBuilder.IPBValue[5]
 			{
@@ -136,11 +136,12 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				, a_function
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Insert(__pbthisptr_tempPBSession_1, tempDbStatement_12, tempObject_6, c__traveller.GetCurrentApplication().sqlca);
-			// This value is replaced after the commit, so only the commit's status is returned.
+			// This value is replaced after the commit unless the insert failed with -1.
 			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
+				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		}
@@ -208,7 +209,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
+				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		}
@@ -259,7 +261,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
+				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		}
@@ -326,7 +329,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
+				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		}
@@ -367,9 +371,10 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		Sybase.PowerBuilder.DB.PBSQL.Delete(__pbthisptr_tempPBSession_5, tempDbStatement_16, tempObject_14, c__traveller.GetCurrentApplication().sqlca);
 		ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
-		// The commit's SQLCode replaces the DELETE's, so the caller sees only the commit's status.
+		// The commit's SQLCode replaces the DELETE's unless the DELETE failed with -1.
 		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-		ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+		if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		return Sybase.PowerBuilder.PBLong.Assign(ll_error);
@@ -404,7 +409,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+		if ((bool)(ll_result != new Sybase.PowerBuilder.PBLong(-1)))
+			ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		return Sybase.PowerBuilder.PBLong.Assign(ll_result);
@@ -443,7 +449,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+		if ((bool)(ll_result != new Sybase.PowerBuilder.PBLong(-1)))
+			ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		return Sybase.PowerBuilder.PBLong.Assign(ll_result);
