@@ -8,8 +8,8 @@ using Sybase.PowerBuilder.Web;
     	[PBFunction("uf_upd_sr_assigned_to_6" , PBModifier.Public, PBFunctionType.Local)]  // Local functions are converted to virtual C# members.
         public virtual PBLong uf_upd_sr_assigned_to_6(PBLong a_act_id, PBString a_no)
         {
-        	// Returns the SQLCode of the last database call, so 0 means success and a negative
-        	// value means an error.
+        	// Returns the update's SQLCode when it failed, else the commit's, so 0 means success
+        	// and a negative value means an error.
         	PBLong ll_ret = PBLong.DefaultValue;
         
         	// Statements
@@ -20,11 +20,18 @@ using Sybase.PowerBuilder.Web;
         		+ "   SET in_time_ind = ", "    WHERE action_id = ", " " }, new IPBValue[] { a_no, a_act_id }), new IPBValue[] { a_no, a_act_id }, c__traveller.GetCurrentApplication().sqlca);
         	ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         	
-        	// The commit runs even if the update failed or matched no rows.
-        	PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        	// This overwrites the update's SQLCode, so the caller only sees the commit result; a
-        	// failed update followed by a successful commit returns 0.
-        	ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        	// A failed update is rolled back and its SQLCode is returned; otherwise the commit
+        	// runs, even if the update matched no rows.
+        	if (ll_ret < new PBLong(0))
+        	{
+        		PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+        	}
+        	else
+        	{
+        		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+        		// The caller then sees the commit result.
+        		ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        	}
         	
         	// Start - too many cursors
         	c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
