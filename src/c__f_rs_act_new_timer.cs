@@ -418,6 +418,7 @@ public class c__f_rs_act_new_timer : PBFunction_Object
         // therefore needs at most one wrap: for example, 20:15 plus 6h gives 26, so the result is
         // 02:15 on the next day.
         pbl_dseconds = PBSystemFunctions.Time((PBAny) pbl_due_time);
+        PBInt pbl_wrap_days = new PBInt(0);
         if (pbl_tot_ovr_hrs == new PBInt(0))
         {
           pbl_dtime = pbl_dseconds;
@@ -428,26 +429,25 @@ public class c__f_rs_act_new_timer : PBFunction_Object
           PBInt pbl_mm = PBSystemFunctions.Minute(pbl_dseconds);
           PBInt pbl_ss = PBSystemFunctions.Second(pbl_dseconds);
           pbl_hh += pbl_tot_ovr_hrs;
+          // The wrap adds a day to this level only; the running offsets stay as they are for the
+          // later levels.
           if (pbl_hh > (PBLong) new PBInt(23))
           {
-            ++pbl_tot_ovr_days;
-            // pbl_tot_ovr_hrs is reused here to hold the resulting clock hour, not the offset.
-            pbl_tot_ovr_hrs = (PBInt) (pbl_hh - (PBLong) new PBInt(24));
+            pbl_wrap_days = new PBInt(1);
+            pbl_hh = (PBInt) (pbl_hh - (PBLong) new PBInt(24));
           }
-          else
-            pbl_tot_ovr_hrs = pbl_hh;
-          pbl_dtime = PBSystemFunctions.Time(pbl_tot_ovr_hrs, pbl_mm, pbl_ss);
+          pbl_dtime = PBSystemFunctions.Time(pbl_hh, pbl_mm, pbl_ss);
         }
         // Date and time are combined only after the day offset is final, so a day added by the
         // hour wrap is included.
         pbl_ddate = PBSystemFunctions.Date((PBAny) pbl_due_date);
-        if (pbl_tot_ovr_days == new PBInt(0))
+        if ((PBInt) (pbl_tot_ovr_days + pbl_wrap_days) == new PBInt(0))
         {
           pbl_ddays = pbl_ddate;
         }
         else
         {
-          pbl_ddays = PBSystemFunctions.RelativeDate(pbl_ddate, pbl_tot_ovr_days);
+          pbl_ddays = PBSystemFunctions.RelativeDate(pbl_ddate, (PBInt) (pbl_tot_ovr_days + pbl_wrap_days));
         }
         // pbl_due_datetime is the date at midnight, and pbl_exp_datetime is the same date with the
         // computed time. The writer receives both.

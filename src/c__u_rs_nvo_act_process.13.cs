@@ -38,6 +38,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		PBInt li_diff_hours = PBInt.DefaultValue;
 		PBInt li_mod_hours = PBInt.DefaultValue;
 		PBInt li_minus_hours = PBInt.DefaultValue;
+		PBInt li_wrap_days = PBInt.DefaultValue;
 
 		PBString ls_if_esc_ind = PBString.DefaultValue;
 		PBString ls_esc2_ind = PBString.DefaultValue;
@@ -482,6 +483,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				// The hour arithmetic starts from the due time on every pass, while the day total
 				// keeps growing.
 				lt_base_time = PBSystemFunctions.Time((PBAny)ldt_act_time);
+				li_wrap_days = new PBInt(0);
 				// With no leftover hours, the due time's clock time is kept unchanged.
 				if ((bool)(li_diff_hours == new PBInt(0)))
 				{
@@ -497,20 +499,19 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 					// 20:00 plus 6 hours gives 26, which becomes 02:00 one day later.
 					if ((bool)(li_hour > new PBInt(23)))
 					{
-						li_diff_days++;
-						li_diff_hours = (PBInt)(li_hour - new PBInt(24));
-						li_hour = li_diff_hours;
+						li_wrap_days = new PBInt(1);
+						li_hour = (PBInt)(li_hour - new PBInt(24));
 					}
 					lt_new_time = PBSystemFunctions.Time(li_hour, li_minute, li_second);
 				}
 				ld_base_date = PBSystemFunctions.Date((PBAny)ldt_act_date);
-				if ((bool)(li_diff_days == new PBInt(0)))
+				if ((bool)((PBInt)(li_diff_days + li_wrap_days) == new PBInt(0)))
 				{
 					ld_new_date = ld_base_date;
 				}
 				else
 				{
-					ld_new_date = PBSystemFunctions.RelativeDate(ld_base_date, li_diff_days);
+					ld_new_date = PBSystemFunctions.RelativeDate(ld_base_date, (PBInt)(li_diff_days + li_wrap_days));
 				}
 				// The base value is the new date at midnight. The new value is that date together
 				// with the computed time.
