@@ -183,6 +183,9 @@ public partial class c__u_rs_nvo_act_process: PBNonVisualObject
 
 		// Calc whole weeks (add one to catch first day).
 		ll_whole_wks = (PBLong) (new PBInt(1) + (PBDouble)(ll_days - ll_dayno_temp) / new PBInt(7));
+		if ( (((ll_whole_wks - new PBInt(1)) * new PBInt(7)) > (ll_days - ll_dayno_temp)) ) {
+			ll_whole_wks -= (PBLong) (new PBInt(1));
+		}
 		
 		ll_extra_day = (PBLong) (new PBInt(0));
 		
