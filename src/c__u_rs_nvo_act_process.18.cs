@@ -400,8 +400,12 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			lt_end = (Sybase.PowerBuilder.PBTime)((Sybase.PowerBuilder.PBArray)this.it_ttime)[li_day];
 		}
 
-		// Unlike the last-day total, this value is not floored at zero.
+		// Like the last-day total, a negative span counts as zero.
 		ll_secs = PBSystemFunctions.SecondsAfter(lt_start, lt_end);
+		if((bool)(ll_secs < (PBLong)new PBInt(0))) 
+		{
+			ll_secs = (PBLong)new PBInt(0);
+		}
 		((PBArray)this.il_day_tot)[li_day] = ll_secs;
 		
 	}
