@@ -146,9 +146,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				ld_suspend = PBSystemFunctions.Date(ldt_suspend);
 				ld_activate = PBSystemFunctions.Date(ldt_activate);
 				// A suspension is skipped when it ends on or before the action's start date, or
-				// begins on or after its end date. The test compares whole dates, so a period
-				// touching the window on the same day still passes.
-				if (!(ld_activate <= ld_start) && !(ld_suspend >= ld_end))
+				// begins on or after its end date. The test compares full date-times, so a period
+				// overlapping the window on the same day still passes.
+				if (!(ldt_activate <= ldt_start) && !(ldt_suspend >= ldt_end))
 				{
 					// A period lying wholly inside the window is kept unchanged; otherwise each
 					// end that lies outside is clamped to the window's edge.
