@@ -177,7 +177,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			ls_incl_hols = (PBString) la_prof_data[6];
 			ls_incl_shols = (PBString) la_prof_data[7];
 			l_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			if ((l_cnt == 0))
+			if ((l_cnt != 0))
 			{
 				ls_str = "";
 				la_prof_data = new IPBValue[] { ls_cal_code, l_days, l_resp_hrs, l_resp_mins, ls_include_sat, ls_include_sun, ls_incl_hols, ls_incl_shols };
@@ -368,11 +368,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 						{
 							ld_new_resp_date = PBSystemFunctions.RelativeDate(ld_cal_date, 1);
 						}
-						lb_date_ok = uf_chk_date_ok(ld_cal_date, ls_include_sat, ls_include_sun, ls_incl_hols, ls_incl_shols);
+						lb_date_ok = uf_chk_date_ok(ld_new_resp_date, ls_include_sat, ls_include_sun, ls_incl_hols, ls_incl_shols);
+						ld_cal_date = ld_new_resp_date;
 						if ((lb_date_ok == true))
 						{
 							l_days = l_days - 1;
-							ld_cal_date = ld_new_resp_date;
 						}
 					}
 					else
@@ -417,6 +417,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 						else
 						{
 							l_i1 = PBSystemFunctions.DayNumber(ld_new_resp_date);
+							ld_cal_date = ld_new_resp_date;
 							l_wrk_time = (PBLong) lla_diff[(PBLong) l_i1];
 							// A start at or after the day's end leaves l_num_mins unchanged, and
 							// the loop moves on to the next working day.
