@@ -496,6 +496,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                 l_run_time_secs -= l_avail_secs;
                             }
                         }
+                        if ((bool)(for_time == new PBString("Y")))
+                        {
+                            ws_avail_cal_date = l_cal_date;
+                            ws_avail_time = PBSystemFunctions.Time(new PBString("00:00:00"));
+                        }
                     }
                 }
                 else
@@ -601,6 +606,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                 {
                                     l_run_time_secs -= l_avail_secs;
                                 }
+                            }
+                            if ((bool)(for_time == new PBString("Y")))
+                            {
+                                ws_avail_cal_date = l_cal_date;
+                                ws_avail_time = PBSystemFunctions.Time(new PBString("00:00:00"));
                             }
                         }
                     }
