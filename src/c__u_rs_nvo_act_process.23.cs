@@ -315,6 +315,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					ls_allow_act = (PBString) (object) lv_out[19];
 					ls_allow_pri = (PBString) (object) lv_out[20];
 					li_in_id = (PBInt) (object) lv_out[21];
+					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) 0))
+					{
+						continue;
+					}
 					// VISIT STANDARD OR INTERIM ACTIONS
 				}
 				// A flag other than M, F or R matches none of these reads.
@@ -403,6 +407,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					li_in_id = (PBInt) (object) lv_out[23];
 					ls_prompt_time = (PBString) (object) lv_out[24];
 					ls_skip_time = (PBString) (object) lv_out[25];
+					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) 0))
+					{
+						continue;
+					}
 					// VISIT RECIPIENT ADD ACTIONS HERE
 				}
 				if ((bool)(ls_flag == new PBString("R")))
@@ -496,6 +504,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					li_in_id = (PBInt) (object) lv_out[23];
 					ls_prompt_time = (PBString) (object) lv_out[24];
 					ls_skip_time = (PBString) (object) lv_out[25];
+					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) 0))
+					{
+						continue;
+					}
 				}
 				// don't allow a null id
 				if ((bool)PBSystemFunctions.IsNull((PBAny) li_in_id))
