@@ -219,8 +219,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
             for (ll_anum = new PBInt(1); ll_anum <= PBSystemFunctions.UpperBound(lla_anums); ll_anum += (PBLong)1) {
                 ll_position_no = (PBInt)(PBLong)lla_anums[ll_anum];
                 // None of the position variables are reset between iterations. An action code
-                // other than M, F or R, or a lookup that finds no row, leaves the previous
-                // position's values in place.
+                // other than M, F or R leaves the previous position's values in place. A lookup
+                // that finds no row or fails skips the position.
+                ll_RC = new PBLong(0);
                 ls_action_code = (PBString)lsa_array[ll_anum];
                 // "M" reads the position from the request's own manual action list, keyed by
                 // request and position.
@@ -526,6 +527,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     ls_prompt_time = (PBString)lva_default[24];
                     ls_skip_time_taken = (PBString)lva_default[25];
                     ll_RC = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+                }
+
+                if (ll_RC != new PBLong(0)) {
+                    continue;
                 }
 
                 // Null skip flag and null in_id_no are normalised so the later comparisons and the
