@@ -54,10 +54,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         // call removes at most one usage time.
         Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allowance_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTimeType }, _c1);
         le_date = (Sybase.PowerBuilder.PBDateTime)_c1[0];
+        Sybase.PowerBuilder.PBLong ll_fetch_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allowance_cursor);
-        // SQLCode is read after the cursor has been closed. Only a zero code leads to the delete.
+        // SQLCode is saved from the fetch before the cursor is closed. Only a zero code leads to the delete.
         // Any other code skips it, and the method returns an empty string with no error text.
-        if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))
+        if ((bool)(ll_fetch_code == (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))
         {
             // AutoCommit is turned off so the delete is held open until the explicit Commit or
             // Rollback below. The method does not turn AutoCommit back on, so the shared
