@@ -119,10 +119,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         ll_esc_no = (PBLong)(object)lv_into[6];
         
         ll_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        // Any nonzero SQLCode, including not-found, inserts a new outcome row and restarts all
-        // counts at zero. For example, a first counted, in-time, non-escalated action of the day
-        // is written as call 1, refer 0, count 1, open 0, closed 1, out 0, esc 0.
-        if((bool)(ll_rtn != new PBLong(0))) {
+        // Not-found (100) inserts a new outcome row and restarts all counts at zero. For example,
+        // a first counted, in-time, non-escalated action of the day is written as call 1, refer 0,
+        // count 1, open 0, closed 1, out 0, esc 0. A failed select leaves the outcome row untouched.
+        if((bool)(ll_rtn == new PBLong(100))) {
             uf_ins_sr_sum_outcome(ls_outcode, ld_assigndate, ls_service, ls_request, ls_function);
             ll_call_no = new PBLong(0);
             ll_refer_no = new PBLong(0);
@@ -144,9 +144,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         ll_new_out = ll_out_no + ll_inc_out;
         ll_new_esc = ll_esc_no + ll_inc_esc;
         
+        if((bool)(ll_rtn == new PBLong(0) | ll_rtn == new PBLong(100))) {
         uf_upd_sr_sum_outcome(ls_outcode, ld_assigndate, ls_service, ls_request, ls_function,
                                 ll_new_call, ll_new_refer, ll_new_count, ll_new_open,
                                 ll_new_closed, ll_new_out, ll_new_esc);
+        }
         
         // Outcome totals are already updated; from here on the action and officer rows only move
         // one item from open to closed. Their call, refer, count, late and escalation counts are

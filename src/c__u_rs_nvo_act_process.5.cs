@@ -159,9 +159,13 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		ll_escalated_act = (PBLong)__dt__seldlob2[6];
 		
 		// SQLCode is read right after the summary-row select, before any other statement runs, so
-		// it still describes that select; any nonzero result (no row or an error) sends the method
-		// down the insert path.
+		// it still describes that select; a failed read leaves the stored tallies untouched, and
+		// only 100 (no row) sends the method down the insert path.
 		ll_last_date = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool) (ll_last_date != new PBInt(0)) && (bool) (ll_last_date != new PBInt(100)))
+		{
+			return;
+		}
 		if ((bool) (ll_last_date != new PBInt(0)))
 		{
 			// A missing row is created first and its tallies are then treated as zero, so the

@@ -206,10 +206,13 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         // never checked, so a missing action leaves the assignment fields at their defaults and
         // the defaults drive the increments below.
         ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        // Any nonzero SQLCode is treated as "no summary row": 100 (not found) and errors alike
-        // lead to an insert and counters restarted from zero, so a failed read would overwrite
-        // existing totals with this single action's increments.
-        if ((bool)(ll_sqlcode != new PBInt(0))) {
+        // A failed read leaves the stored totals untouched; only 100 (not found) leads to an
+        // insert and counters restarted from zero.
+        if ((bool)(ll_sqlcode != new PBInt(0)) && (bool)(ll_sqlcode != new PBInt(100))) {
+            return;
+        }
+
+        if ((bool)(ll_sqlcode == new PBInt(100))) {
             // The inserted row is assumed to start at zero, so the local counters are reset to
             // match and the update that follows writes just this action's increments.
             uf_ins_sr_sum_outcome(ls_outcome_code, ldt_assign_date, ls_service, ls_request, ls_function);

@@ -157,10 +157,13 @@ public partial class c__u_rs_nvo_act_process : global::Sybase.PowerBuilder.PBNon
             }
         }
         }
-        // Any nonzero SQL code is treated as "no row". This includes a not-found result and also a
-        // database error, and in both cases a new row is inserted. The result of the insert itself
-        // is not checked.
+        // A database error leaves the stored totals untouched. Only a not-found result (100) is
+        // treated as "no row", and a new row is inserted. The result of the insert itself is not
+        // checked.
         ll_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if (ll_rtn != new global::Sybase.PowerBuilder.PBInt(0) && ll_rtn != new global::Sybase.PowerBuilder.PBInt(100)) {
+            return;
+        }
         if (ll_rtn != new global::Sybase.PowerBuilder.PBInt(0)) {
             this.uf_ins_sr_sum_officer(ls_responsible_code, ls_officer_type, ldt_date, ls_service_code, ls_request_code, ls_function_code, ls_action_code);
             // After the insert, the current totals are taken as zero, so the new row ends up

@@ -149,9 +149,13 @@ public partial class c__u_rs_nvo_act_process:PBNonVisualObject
 		ll_no_count2 = (PBLong)lv_sums[4];
 		ll_no_count3 = (PBLong)lv_sums[5];
 		ll_no_count4 = (PBLong)lv_sums[6];
-		// Any nonzero SQLCode, whether no row was found or the select failed, is treated as a
-		// missing summary row: one is inserted and all the totals start from zero.
+		// A failed select leaves the stored totals untouched. Only 100 (no row found) is treated
+		// as a missing summary row: one is inserted and all the totals start from zero.
 		ll_no_act = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (ll_no_act != new PBInt(0) && ll_no_act != new PBInt(100))
+		{
+			return;
+		}
 		if (ll_no_act != new PBInt(0))
 		{
 			uf_ins_sr_sum_outcome(ls_outcode, ld_assigndt, ls_service, ls_request, ls_function);

@@ -40,8 +40,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         PBLong clsd_no = PBLong.DefaultValue;
         PBLong ontime_no = PBLong.DefaultValue;
         PBLong escalated_no = PBLong.DefaultValue;
-        // SQLCode from each summary read decides whether a row must be inserted. Any non-zero
-        // code, not-found or error alike, leads to an insert and zeroed base counts.
+        // SQLCode from each summary read decides whether a row must be inserted. Not-found (100)
+        // leads to an insert and zeroed base counts; an error leaves that summary untouched.
         PBLong rslt = PBLong.DefaultValue;
         PBLong act_id = PBLong.DefaultValue;
         PBLong rslt_count = PBLong.DefaultValue;
@@ -248,8 +248,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 
         // [assignment] rslt = SQLCA.SQLCode 
         rslt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        // [if] if ( rslt != 0 ) 
-        if (rslt != 0)
+        // [if] if ( rslt = 100 ): a failed select leaves the stored row untouched
+        if (rslt == 100)
         {
             // [function call] uf_ins_sr_sum_action(res_cd, sumdate, service, request, func)
             this.uf_ins_sr_sum_action(res_cd, sumdate, service, request, func);
@@ -297,6 +297,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         rem_escalated = escalated_no + rslt_escalated;
 
         // [function call] uf_upd_sr_sum_action(res_cd, sumdate, service, request, func, rem_call, rem_refer, rem_count, rem_open, rem_closed, rem_outtime, rem_escalated)
+        if (rslt == 0 | rslt == 100)
         this.uf_upd_sr_sum_action(res_cd, sumdate, service, request, func, rem_call, rem_refer, rem_count, rem_open, rem_closed, rem_outtime, rem_escalated);
         // [if] if ( isnull ( outc_cd ) or outc_cd = "" ) 
         if (PBSystemFunctions.IsNull(outc_cd) | outc_cd == "")
@@ -357,8 +358,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 
         // [assignment] rslt = SQLCA.SQLCode 
         rslt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        // [if] if ( rslt != 0 ) 
-        if (rslt != 0)
+        // [if] if ( rslt = 100 ): a failed select leaves the stored row untouched
+        if (rslt == 100)
         {
             // [function call] uf_ins_sr_sum_outcome(outc_cd, sumdate, service, request, func)
             this.uf_ins_sr_sum_outcome(outc_cd, sumdate, service, request, func);
@@ -406,6 +407,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         rem_escalated = escalated_no + rslt_escalated;
 
         // [function call] uf_upd_sr_sum_outcome(outc_cd, sumdate, service, request, func, rem_call, rem_refer, rem_count, rem_open, rem_closed, rem_outtime, rem_escalated)
+        if (rslt == 0 | rslt == 100)
         this.uf_upd_sr_sum_outcome(outc_cd, sumdate, service, request, func, rem_call, rem_refer, rem_count, rem_open, rem_closed, rem_outtime, rem_escalated);
 
         // [assignment] assign_ind = "A" 
@@ -470,8 +472,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 
         // [assignment] rslt = SQLCA.SQLCode 
         rslt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        // [if] if ( rslt != 0 ) 
-        if (rslt != 0)
+        // [if] if ( rslt = 100 ): a failed select leaves the stored row untouched
+        if (rslt == 100)
         {
             // [function call] uf_ins_sr_sum_officer(resp_cd, assign_ind, sumdate, service, request, func, res_cd)
             this.uf_ins_sr_sum_officer(resp_cd, assign_ind, sumdate, service, request, func, res_cd);
@@ -519,6 +521,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         rem_escalated = escalated_no + rslt_escalated;
 
         // [function call] uf_upd_sr_sum_officer(resp_cd, assign_ind, sumdate, service, request, func, res_cd, rem_call, rem_refer, rem_count, rem_open, rem_closed, rem_outtime, rem_escalated)
+        if (rslt == 0 | rslt == 100)
         this.uf_upd_sr_sum_officer(resp_cd, assign_ind, sumdate, service, request, func, res_cd, rem_call, rem_refer, rem_count, rem_open, rem_closed, rem_outtime, rem_escalated);
     }
 

@@ -162,8 +162,8 @@ cnt_out_time = (PBLong) ipbvalue_PB4_1[5];
 cnt_esc = (PBLong) ipbvalue_PB4_1[6];
 	// rtn = sqlca.sqlcode
 rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-	// if rtn <> 0 then
-if ((bool)(rtn != new PBInt(0))) {
+	// if rtn = 100 then (a failed select leaves the stored row untouched)
+if ((bool)(rtn == new PBInt(100))) {
 		// this.uf_ins_sr_sum_action(reason_assigned,sum_date,service_code,request_code,function_code)
 this.uf_ins_sr_sum_action(reason_assigned, sum_date, service_code, request_code, function_code);
 		// cnt_call = 0
@@ -195,7 +195,9 @@ cnt_out_time = cnt_out_time + cnt_out_time_ind;
 cnt_esc = cnt_esc + cnt_esc_ind;
 	// This write must come after the indicators are added; it stores the new totals, not the
 	// increments.
+if ((bool)(rtn == new PBInt(0) | rtn == new PBInt(100))) {
 	this.uf_upd_sr_sum_action(reason_assigned, sum_date, service_code, request_code, function_code, cnt_call, cnt_refer, cnt_count, cnt_open, cnt_closed, cnt_out_time, cnt_esc);
+}
 // An empty or null outcome is filed under 'NORESPONSE', so actions with no recorded outcome still
 // land in one shared outcome row instead of a row keyed on null.
 if ((bool)(PBSystemFunctions.IsNull(outcome_code) | outcome_code == new PBString(""))) {
@@ -228,8 +230,8 @@ cnt_out_time = (PBLong) ipbvalue_PB5_1[5];
 cnt_esc = (PBLong) ipbvalue_PB5_1[6];
 	// rtn = sqlca.sqlcode
 rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-	// if rtn <> 0 then
-if ((bool)(rtn != new PBInt(0))) {
+	// if rtn = 100 then (a failed select leaves the stored row untouched)
+if ((bool)(rtn == new PBInt(100))) {
 		// this.uf_ins_sr_sum_outcome(outcome_code,sum_date,service_code,request_code,function_code)
 this.uf_ins_sr_sum_outcome(outcome_code, sum_date, service_code, request_code, function_code);
 		// cnt_call = 0
@@ -259,7 +261,9 @@ cnt_out_time = cnt_out_time + cnt_out_time_ind;
 cnt_esc = cnt_esc + cnt_esc_ind;
 	// This write must come after the indicators are added; it stores the new totals for the
 	// outcome row.
+if ((bool)(rtn == new PBInt(0) | rtn == new PBInt(100))) {
 	this.uf_upd_sr_sum_outcome(outcome_code, sum_date, service_code, request_code, function_code, cnt_call, cnt_refer, cnt_count, cnt_open, cnt_closed, cnt_out_time, cnt_esc);
+}
 // 'A' is passed as the officer type for the responsible officer. The officer row is keyed on the
 // action code (reason_assigned) as well as the officer, so one officer has a separate row per
 // action code.
@@ -290,8 +294,8 @@ cnt_out_time = (PBLong) ipbvalue_PB3_1[5];
 cnt_esc = (PBLong) ipbvalue_PB3_1[6];
 	// rtn = sqlca.sqlcode
 rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-	// if rtn <> 0 then
-if ((bool)(rtn != new PBInt(0))) {
+	// if rtn = 100 then (a failed select leaves the stored row untouched)
+if ((bool)(rtn == new PBInt(100))) {
 		// this.uf_ins_sr_sum_officer(responsible_code,reason_req,sum_date,service_code,request_code,function_code,reason_assigned)
 this.uf_ins_sr_sum_officer(responsible_code, reason_req, sum_date, service_code, request_code, function_code, reason_assigned);
 		// cnt_call = 0
@@ -321,6 +325,8 @@ cnt_out_time = cnt_out_time + cnt_out_time_ind;
 cnt_esc = cnt_esc + cnt_esc_ind;
 	// This write must come after the indicators are added; it stores the new totals for the
 	// officer row.
+if ((bool)(rtn == new PBInt(0) | rtn == new PBInt(100))) {
 	this.uf_upd_sr_sum_officer(responsible_code, reason_req, sum_date, service_code, request_code, function_code, reason_assigned, cnt_call, cnt_refer, cnt_count, cnt_open, cnt_closed, cnt_out_time, cnt_esc);
+}
 }}
 
