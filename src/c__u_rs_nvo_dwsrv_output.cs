@@ -81,6 +81,7 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		 PBLong l_pos1 = PBLong.DefaultValue;
 		 PBLong l_pos2 = PBLong.DefaultValue;
 		 PBLong l_len = PBLong.DefaultValue;
+		 PBLong l_start = PBLong.DefaultValue;
 		 PBString ls_new_txt = PBString.DefaultValue;
 		 PBString ls_fld = PBString.DefaultValue;
 		 PBString ls_rep = PBString.DefaultValue;
@@ -100,24 +101,25 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		i_ds_req_details.Retrieve(l_req_id);
 		l_len = PBSystemFunctions.Len(ls_new_txt);
 		// Both positions start at 1 so the loop condition passes on the first pass. After that
-		// they hold the positions of the first '<' and '>' in the current text.
+		// they hold the positions of the next '<' from l_start and the first '>' after it.
 		l_pos1 = 1;
 		l_pos2 = 1;
-		// Each pass replaces only the first placeholder, then searches the rewritten text again
-		// from the start. The loop stops when the text has no '<' or no '>' left. For example,
+		l_start = 1;
+		// Each pass replaces one placeholder, then searches on from just after the inserted
+		// value. The loop stops when no '<' with a later '>' is left. For example,
 		// with request 42, "Ref <request_id> for <client>" becomes "Ref 42 for <client>", and the
 		// next pass fills in the client name.
 		while ((bool)(l_pos1 > (PBLong)0 & l_pos2 > (PBLong)0)) {
 			ls_fld = ls_new_txt;
-			l_pos1 = PBSystemFunctions.Pos(ls_new_txt, "<");
-			l_pos2 = PBSystemFunctions.Pos(ls_new_txt, ">");
-			// The name is taken from the text after the first '<' up to the next '>'. The splice
-			// below cuts at the first '>' in the whole text, so a stray '>' before the first '<'
-			// changes what gets removed.
+			l_pos1 = PBSystemFunctions.Pos(ls_new_txt, "<", l_start);
+			l_pos2 = PBSystemFunctions.Pos(ls_new_txt, ">", l_pos1 + 1);
+			// The name is taken from the text after the '<' up to the next '>', and the splice
+			// below cuts at that same '>'.
 			ls_fld = PBSystemFunctions.Mid(ls_new_txt, l_pos1 + 1);
 			l_len = PBSystemFunctions.Pos(ls_fld, ">");
 			ls_rep = PBSystemFunctions.Mid(ls_fld, 1, l_len - 1);
-			if ((bool)!(PBSystemFunctions.IsNull(ls_rep) | ls_rep == "")) {
+			l_start = l_pos1 + 1;
+			if ((bool)(l_pos1 > (PBLong)0 & l_pos2 > (PBLong)0 & !(PBSystemFunctions.IsNull(ls_rep) | ls_rep == ""))) {
 				// request_id is answered from the argument. It is the only name that needs no
 				// database lookup.
 				if ((bool)(ls_rep == "request_id")) {
@@ -134,6 +136,7 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 				ls_txt1 = PBSystemFunctions.Mid(ls_new_txt, 1, l_pos1 - 1);
 				ls_txt2 = PBSystemFunctions.Mid(ls_new_txt, l_pos2 + 1);
 				ls_new_txt = ls_txt1 + ls_fld + ls_txt2;
+				l_start = l_pos1 + PBSystemFunctions.Len(ls_fld);
 			}
 		}
 		return ls_new_txt;
@@ -341,6 +344,12 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		ls_fmtduetime = PBSystemFunctions.String(ld_duetm, "h:mm AM/PM");
 		ls_fmtstatdate = PBSystemFunctions.String(ld_dstdt, "dd mmmm yyyy");
 		ls_fmtstattime = PBSystemFunctions.String(ld_dsttim, "h:mm AM/PM");
+		if ((bool)PBSystemFunctions.IsNull(ls_fmtduedate)) {
+			ls_fmtduedate = " ";
+		}
+		if ((bool)PBSystemFunctions.IsNull(ls_fmtduetime)) {
+			ls_fmtduetime = " ";
+		}
 		// Each empty or null field is turned into a single space. Later checks, such as the
 		// given-names test and the house-suffix tests, compare against " ", so they depend on
 		// these substitutions having run first.
@@ -394,6 +403,9 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		}
 		if ((bool)(PBSystemFunctions.IsNull(ls_offnote) | ls_offnote == "")) {
 			ls_offnote = " ";
+		}
+		if ((bool)(PBSystemFunctions.IsNull(ls_comment) | ls_comment == "")) {
+			ls_comment = " ";
 		}
 		// The lookup is keyed on the "received" code read from the request row. The "received_by"
 		// placeholder is answered from this lookup, while "received_name" comes straight from the
@@ -461,6 +473,9 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 			ls_prov_phone = " ";
 		}
 		ls_pdate = PBSystemFunctions.String(ld_ptdate, "dd mmmm yyyy");
+		if ((bool)PBSystemFunctions.IsNull(ls_pdate)) {
+			ls_pdate = " ";
+		}
 		if ((bool)(PBSystemFunctions.IsNull(ls_surname) | ls_surname == "")) {
 			ls_surname = " ";
 		}
