@@ -31,12 +31,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			// The same values are passed again here as the bind list for the statement built
 			// above, so both arrays must stay the same length and order.
 			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_prov, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function, (IPBValue)(object) a_datetime}, c__traveller.GetCurrentApplication().sqlca);
-			// This result is overwritten on the next line but one, so the caller only ever sees
-			// the commit's code, not the update's.
+			// This result is kept when it is not zero, so the caller sees the update's code
+			// rather than the commit's.
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-			// The value returned is the SQLCode from the commit.
-			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			// When the update succeeded, the value returned is the SQLCode from the commit.
+			if((bool)(r == new PBLong(0))) {
+				r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			}
 			// Always set back to true afterwards, not to whatever value it had before the call.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( true);
 		}
@@ -60,7 +62,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function, (IPBValue)(object) a_datetime}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if((bool)(r == new PBLong(0))) {
+				r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			}
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( true);
 		}
 		return r;
@@ -86,7 +90,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_vol, (IPBValue)(object) a_ref, (IPBValue)(object) a_enq, (IPBValue)(object) a_ost, (IPBValue)(object) a_com, (IPBValue)(object) a_out, (IPBValue)(object) a_esc, (IPBValue)(object) a_centre, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if((bool)(r == new PBLong(0))) {
+				r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			}
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( true);
 		}
 		return r;
@@ -111,7 +117,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_div, (IPBValue)(object) a_dept, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if((bool)(r == new PBLong(0))) {
+				r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			}
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( true);
 		}
 		return r;
@@ -136,7 +144,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_vol, (IPBValue)(object) a_ref, (IPBValue)(object) a_enq, (IPBValue)(object) a_ost, (IPBValue)(object) a_com, (IPBValue)(object) a_out, (IPBValue)(object) a_esc, (IPBValue)(object) a_type, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if((bool)(r == new PBLong(0))) {
+				r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			}
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( true);
 		}
 		return r;
