@@ -40,11 +40,12 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //Commit  Using SQLCA;
             nint rt_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
 			// AutoCommit was turned off above, so the update only becomes permanent here. The code
-			// returned is the one read after this commit, which replaces the code read after the
-			// update.
+			// read after this commit replaces the code read after the update only when the update
+			// succeeded.
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
             //li_rtn = SQLCA.SQLCode;
-            li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            if (li_rtn == new PBLong(0))
+                li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //SQLCA.AutoCommit = True
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -80,10 +81,12 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //Commit  Using SQLCA;
             nint rt_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
-			// Commits only this update, and the status returned is the commit's.
+			// Commits only this update. The status returned is the commit's when the update
+			// succeeded, else the update's.
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
             //li_rtn = SQLCA.SQLCode;
-            li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            if (li_rtn == new PBLong(0))
+                li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //SQLCA.AutoCommit = True
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -121,7 +124,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			// AutoCommit is set back to true after this, whatever it was on entry.
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
             //li_rtn = SQLCA.SQLCode;
-            li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            if (li_rtn == PBLong.DefaultValue)
+                li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //SQLCA.AutoCommit = True
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -155,7 +159,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             nint rt_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
             //li_rtn = SQLCA.SQLCode;
-            li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            if (li_rtn == new PBLong(0))
+                li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //SQLCA.AutoCommit = True
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -190,7 +195,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			// committed for other tables stay when a later call fails.
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
             //li_rtn = SQLCA.SQLCode;
-            li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            if (li_rtn == new PBLong(0))
+                li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //SQLCA.AutoCommit = True
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -226,7 +232,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			// other calls.
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
             //li_rtn = SQLCA.SQLCode;
-            li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            if (li_rtn == new PBLong(0))
+                li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //SQLCA.AutoCommit = True
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -258,11 +265,12 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //Commit  Using SQLCA;
             nint rt_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
-			// As in the other methods, the status of the commit, not of the insert, is what the
-			// caller receives.
+			// As in the other methods, the status of the commit is what the caller receives when
+			// the insert succeeded; a failed insert's status is kept.
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
             //li_rtn = SQLCA.SQLCode;
-            li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            if (li_rtn == new PBLong(0))
+                li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //SQLCA.AutoCommit = True
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }

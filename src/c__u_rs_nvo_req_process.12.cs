@@ -7,7 +7,7 @@ public partial class c__u_rs_nvo_req_process:
     /// <summary>
     /// Adds one zeroed daily summary row for a client name type, unless the CalculateStats setting
     /// turns statistics off. The caller supplies the key values and the counters start at zero. The
-    /// return value is the SQLCode of the commit, so the insert's own SQLCode is not reported.
+    /// return value is the insert's SQLCode when it failed, else the SQLCode of the commit.
     /// </summary>
     [
         Sybase.PowerBuilder.PBFunction("uf_ins_sr_sum_client", (PBModifier)0, (PBFunctionType)4)]
@@ -59,11 +59,12 @@ public partial class c__u_rs_nvo_req_process:
                                                                                               a_request,
                                                                                               a_function};
             Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, dbstatement_5, values_5, c__traveller.GetCurrentApplication().sqlca);
-            // This SQLCode is overwritten straight after the commit. 0 means success and -1 means
-            // error, but only the commit's code reaches the caller.
+            // This SQLCode is replaced by the commit's only when it is 0 (success); an error (-1)
+            // reaches the caller.
             ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            if (ll_rows == new PBLong(0))
+                ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
         // When statistics are off, nothing is written and ll_rows keeps its default value.
@@ -123,7 +124,8 @@ public partial class c__u_rs_nvo_req_process:
             Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, dbstatement_7, values_7, c__traveller.GetCurrentApplication().sqlca);
             ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            if (ll_rows == new PBLong(0))
+                ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             // Autocommit is restored to true even if it was false when the method was entered.
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -174,9 +176,10 @@ public partial class c__u_rs_nvo_req_process:
         Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, dbstatement_9, values_9, c__traveller.GetCurrentApplication().sqlca);
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        // The caller sees the commit's SQLCode, not the insert's, so a duplicate status_code
-        // reported by the insert is not what is returned.
-        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        // The caller sees the commit's SQLCode only when the insert succeeded, so a duplicate
+        // status_code reported by the insert is what is returned.
+        if (ll_rows == new PBLong(0))
+            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         return ll_rows;
     }
@@ -208,11 +211,12 @@ public partial class c__u_rs_nvo_req_process:
                                                                                            a_yes,
                                                                                            a_req_id};
         Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_19, values_19, c__traveller.GetCurrentApplication().sqlca);
-        // An id that matches no row gives SQLCode 100 here, but the commit below replaces it, so a
-        // missing request is not reported to the caller.
+        // An id that matches no row gives SQLCode 100 here, and the commit below does not replace
+        // it, so a missing request is reported to the caller.
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if (ll_rows == new PBLong(0))
+            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         return ll_rows;
     }
@@ -246,7 +250,8 @@ public partial class c__u_rs_nvo_req_process:
         Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_20, values_20, c__traveller.GetCurrentApplication().sqlca);
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if (ll_rows == new PBLong(0))
+            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         return ll_rows;
     }
@@ -320,8 +325,9 @@ public partial class c__u_rs_nvo_req_process:
         Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_21, values_21, c__traveller.GetCurrentApplication().sqlca);
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        // Only the commit's SQLCode is returned to the caller.
-        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        // The commit's SQLCode is returned to the caller only when the update succeeded.
+        if (ll_rows == new PBLong(0))
+            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         return ll_rows;
     }
@@ -390,7 +396,8 @@ public partial class c__u_rs_nvo_req_process:
         Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_22, values_22, c__traveller.GetCurrentApplication().sqlca);
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if (ll_rows == new PBLong(0))
+            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         return ll_rows;
     }
@@ -418,8 +425,10 @@ public partial class c__u_rs_nvo_req_process:
         Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_23, values_23, c__traveller.GetCurrentApplication().sqlca);
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        // As in the other methods, the caller receives only the commit's SQLCode.
-        ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        // As in the other methods, the caller receives the commit's SQLCode only when the update
+        // succeeded.
+        if (ll_rows == new PBLong(0))
+            ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         return ll_rows;
     }
