@@ -6,8 +6,9 @@ using System.Runtime.CompilerServices;
 public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 {
     /// <summary>
-    /// Writes one assignment row for a request in its own transaction and returns the SQLCode left
-    /// by the commit. Every argument maps to one column, in declaration order.
+    /// Writes one assignment row for a request in its own transaction and returns the insert's
+    /// SQLCode when it failed, else the one left by the commit. Every argument maps to one column,
+    /// in declaration order.
     /// </summary>
     [PBFunction("uf_ins_sr_assigned_to", PBModifier.Public, PBFunctionType.kUserFunction)]
 
@@ -42,8 +43,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 
         // Commit changes to sr_assigned_to
         PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        // This overwrites the insert's code, so the caller receives the status of the commit.
-        ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        // The commit's code replaces the insert's only when the insert succeeded.
+        if (ll_sqlcode == new PBLong(0))
+            ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
         // reset to auto commit
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
@@ -72,8 +74,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 
         // Commit changes to sr_actn_comp_code
         PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        // The returned code is the commit's, which replaces the insert's.
-        ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        // The commit's code replaces the insert's only when the insert succeeded.
+        if (ll_sqlcode == new PBLong(0))
+            ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
         // reset to auto commit
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
@@ -100,8 +103,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 
         // Commit changes to sr_note_types
         PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-        // The returned code is the commit's, which replaces the insert's.
-        ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        // The commit's code replaces the insert's only when the insert succeeded.
+        if (ll_sqlcode == new PBLong(0))
+            ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
         // reset to auto commit
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
