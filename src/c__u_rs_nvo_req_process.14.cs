@@ -8,7 +8,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     #region __619.uf_ins_sr_actn_reqd_code(string,string,string,string,string)
     /// <summary>
     /// Adds a required-action row with blank escalation settings and commits it. Returns the SQL
-    /// code of the commit.
+    /// code of the insert when it failed, else the SQL code of the commit.
     /// </summary>
     [PBFunction("uf_ins_sr_actn_reqd_code", PBFunctionType.Function)]
     public virtual PBLong uf_ins_sr_actn_reqd_code(PBString a_service, PBString a_request, PBString a_function, PBString a_assign, PBString a_name) {
@@ -55,11 +55,13 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         };
         DBStatement lstmt_insert=new DBStatement(ls_sql_parts, lv_values);
         PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, lstmt_insert, (IPBValue[]) lv_values.Clone(), c__traveller.GetCurrentApplication().sqlca);
-        // This code from the insert is overwritten by the commit's code before it is returned, so
-        // an insert failure only shows if the commit also reports one.
+        // This code from the insert is replaced by the commit's code only when the insert
+        // succeeded, so an insert failure is returned to the caller.
         li_sqlcode=c__traveller.GetCurrentApplication().sqlca.SQLCode;
         PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-        li_sqlcode=c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if( (bool) ( li_sqlcode == 0 ) ) {
+            li_sqlcode=c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        }
         // Autocommit is restored even when the insert or commit failed, because there is no early
         // return.
         c__traveller.GetCurrentApplication().sqlca.AutoCommit=new PBBoolean(true);
