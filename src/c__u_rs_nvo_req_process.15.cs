@@ -76,10 +76,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             sqlrows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             if (sqlrows == 0)
             {
-                // The first assignment row with a non-empty value other than "N" sets the
-                // indicator; later rows overwrite it only with another such value, so "N" rows
+                // The first assignment row with a non-empty value other than "Y" sets the
+                // indicator; later rows overwrite it only with another such value, so "Y" rows
                 // never reset it.
-                if (!(PBSystemFunctions.IsNull(in_time_ind) || in_time_ind == "" || in_time_ind == "N"))
+                if (!(PBSystemFunctions.IsNull(in_time_ind) || in_time_ind == "" || in_time_ind == "Y"))
                 {
                     in_time = in_time_ind;
                 }
@@ -282,8 +282,12 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         }
 
         // If the assignment comes after closing, fromT can be later than toT and SecondsAfter is
-        // negative.
+        // negative, so it is counted as zero.
         Sec_after = PBSystemFunctions.SecondsAfter(fromT, toT);
+        if (Sec_after < 0)
+        {
+            Sec_after = 0;
+        }
         il_day_tot[dow] = Sec_after;
 
         return;
