@@ -241,13 +241,17 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     {
       l_st_day -= (PBLong) new PBInt(7);
     }
-    // In short ranges the weekday is counted at most once. It counts when its first occurrence is
-    // no later than l_days after the start.
+    // In short ranges the weekday is counted once, or twice when its second occurrence also fits.
+    // It counts when its first occurrence is no later than l_days after the start.
     if ((PBExpression.Comparison(l_days, new PBInt(8), PBRelationalOperator.LessThan))) // WHEN TRUE
     {
       if ((PBExpression.Comparison(l_st_day, l_days, PBRelationalOperator.NotGreaterThan))) // WHEN TRUE
       {
         l_ret = (PBLong) new PBInt(1);
+        if ((PBExpression.Comparison(l_st_day + (PBLong) new PBInt(7), l_days, PBRelationalOperator.NotGreaterThan)))
+        {
+          l_ret = (PBLong) new PBInt(2);
+        }
       }
       else
       {
@@ -261,6 +265,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
       // Wednesday to the Wednesday two weeks on, with l_days = 14 and l_st_day = 0, gives 1 + 14/7
       // = 3.
       l_full_days =  (PBLong) ((PBDouble) new PBInt(1) + ((PBDouble)((PBDouble)l_days - (PBDouble)l_st_day)/(PBDouble)new PBInt(7)));
+      if ((PBExpression.Comparison((l_full_days - (PBLong) new PBInt(1))*(PBLong) new PBInt(7), l_days - l_st_day, PBRelationalOperator.GreaterThan)))
+      {
+        l_full_days -= (PBLong) new PBInt(1);
+      }
       l_day_count1 = (PBLong) new PBInt(0);
       // This is the leftover span after the last whole stride. In the example above it is 14 - 0 -
       // 2*7 - 1 = -1, so no extra day is added and the result stays 3.
