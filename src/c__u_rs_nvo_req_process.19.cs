@@ -652,6 +652,11 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 					// lstr_sum is filled alongside it.
 					ls_resp = c__traveller.GetCurrentApplication().message.StringParm;
 				}
+				// A step that names no officer falls back to the requesting officer.
+				if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_resp) | ls_resp == new PBString("")))
+				{
+					ls_resp = ls_sro;
+				}
 				#region SELECT
 				// Division and department for the action come from the request officer's
 				// sr_responsible row, not from the chosen responsible code.
@@ -762,7 +767,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				ll_act_id = ll_next_id;
 				ll_next_id += (PBLong)new PBInt(1);
 				uf_upd_sr_parameters_2(ll_next_id);
-				uf_ins_sr_assigned_to(ll_req_id, ls_sro, ldt_resp_time, ldt_ltime, ls_assign, ls_plsi, ldt_null, ldt_null, ls_plno, ls_comments, ls_ar_allowed, ls_null, ldt_null, ls_ar_allowed, ldt_book_date, ldt_book_time, ls_mail, ls_priority, ls_format, li_ar_allowed, ls_null, li_pos_no, li_after_pos, ld_aweight, ls_sro_other, ls_ar_allowed, ld_act_length, ld_act_width, ll_act_id, ls_div, ls_dep, li_ar_allowed, li_ar_allowed, li_ar_allowed, ls_ar_allowed, ls_chg_book, ls_chg_reqd, ls_chg_officer, ls_chg_priority, ls_skip_time);
+				uf_ins_sr_assigned_to(ll_req_id, ls_resp, ldt_resp_time, ldt_ltime, ls_assign, ls_plsi, ldt_null, ldt_null, ls_plno, ls_comments, ls_ar_allowed, ls_null, ldt_null, ls_ar_allowed, ldt_book_date, ldt_book_time, ls_mail, ls_priority, ls_format, li_ar_allowed, ls_null, li_pos_no, li_after_pos, ld_aweight, ls_sro_other, ls_ar_allowed, ld_act_length, ld_act_width, ll_act_id, ls_div, ls_dep, li_ar_allowed, li_ar_allowed, li_ar_allowed, ls_ar_allowed, ls_chg_book, ls_chg_reqd, ls_chg_officer, ls_chg_priority, ls_skip_time);
 				// Created ids are kept from index 1 so timers start only after every action is
 				// inserted.
 				ll_act_ctr += (PBLong)new PBInt(1);
@@ -806,7 +811,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 					{
 						ls_comments = new PBString("");
 					}
-					lstr_mail.s_officer_id = ls_sro;
+					lstr_mail.s_officer_id = ls_resp;
 					lstr_mail.s_req_id = ll_req_id;
 					lstr_mail.s_act_id = ll_act_id;
 					// Body line reads e.g. "Task - Due 05-03-2024 @ 02:30 PM" followed by the
@@ -819,14 +824,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 					// The notify log records action id 0 and names the action id in its comment
 					// text.
 					lstr_notify_ret.s_action_id = (PBLong)new PBInt(0);
-					lstr_notify_ret.s_officer_code = ls_sro;
+					lstr_notify_ret.s_officer_code = ls_resp;
 					lstr_notify_ret.s_officer_type = new PBString("A");
 					lstr_notify_ret.s_log_type = new PBString("G");
 					lstr_notify_ret.s_class = new PBString("A");
 					// Code table 6 keyed by officer gives the officer description for the log
 					// text.
 					lstr_code_ret.s_code_no = new PBInt(6);
-					lstr_code_ret.s_key1 = ls_sro;
+					lstr_code_ret.s_key1 = ls_resp;
 					ls_desc = c__f_rs_get_code_desc.f_rs_get_code_desc(lstr_code_ret);
 					ls_com = new PBString("Email generated for Action: ") + PBSystemFunctions.String((PBAny)ll_act_id) + new PBString(" for ") + ls_desc + new PBString(" \r\n ") + ls_comments;
 					lstr_notify_ret.s_comments = ls_com;
