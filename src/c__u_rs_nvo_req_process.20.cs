@@ -335,9 +335,13 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             li_total_hrs = (PBInt)((PBDouble)li_total_mins / (PBDouble)new PBInt(60));
             // Splits the hours into whole working weeks and leftover hours. With il_wk_hrs of 40
             // and 5 days per week, 95 hours gives 2 weeks, which is 10 days, plus 15 hours. The
-            // rounding applies here as well, so 59 hours gives 1 week and 19 hours, but 61 hours
-            // also rounds to 2 weeks and leaves -19 hours.
+            // rounding applies here as well, but a week count that rounds up is taken back by one,
+            // so 59 hours gives 1 week and 19 hours, and 61 hours gives 1 week and 21 hours.
             ll_weeks = (PBLong)((PBDouble)li_total_hrs / (PBDouble)il_wk_hrs);
+            if ((bool)(ll_weeks * il_wk_hrs > (PBLong)li_total_hrs))
+            {
+                ll_weeks = ll_weeks - new PBLong(1);
+            }
             ll_mins_a_week = ll_weeks * il_wk_hrs;
             // Despite its name, ll_remain_mins holds hours, and it is passed as the hours part of
             // the calculation.
@@ -357,6 +361,10 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             ll_mins_a_week = new PBLong(0);
             ll_remain_mins = new PBLong(0);
             ll_weeks = (PBLong)((PBDouble)li_skip_hrs / (PBDouble)il_wk_hrs);
+            if ((bool)(ll_weeks * il_wk_hrs > (PBLong)li_skip_hrs))
+            {
+                ll_weeks = ll_weeks - new PBLong(1);
+            }
             ll_mins_a_week = ll_weeks * il_wk_hrs;
             ll_remain_mins = (PBLong)li_skip_hrs - ll_mins_a_week;
             ll_days = ll_weeks * il_days_per_week;
@@ -392,9 +400,10 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                 }
             }
         }
-        // The request is in time only when the booked time is on or after both the due date and
-        // the latest finish time. When in time, the over hours are cleared.
-        if ((bool)(ldt_booked_time >= ldt_due_date))
+        // The request is in time only when no counted row was late and the booked time is on or
+        // after both the due date and the latest finish time. When in time, the over hours are
+        // cleared.
+        if ((bool)(ldt_booked_time >= ldt_due_date & ls_in_time_ind == "Y"))
         {
             if ((bool)(ldt_booked_time >= ldt_fin_time))
             {
