@@ -295,10 +295,13 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
     PBSQL.Close ( ( (PBSessionBase) PBSession.CurrentSession ).rtthis, ds_resp_days );
     // Splits the total into whole working weeks plus leftover hours. For example, 2700 minutes is
     // 45 hours; with il_wk_hrs at 40 that gives 1 week, 5 hours left, and il_days_per_week working
-    // days. Integer conversion drops any fraction.
+    // days. Integer conversion rounds, so a week count that rounds up is taken back by one.
     if ( used_hrs > (PBLong) ( (PBInt) ( 0 ) ) ) {
       wdhours = (PBInt) ( (PBDouble) ( used_hrs ) / (PBDouble) ( (PBInt) ( 60) ) );
       wk = (PBLong) ( (PBDouble) ( wdhours ) / (PBDouble) ( this.il_wk_hrs ) );
+      if ( wk * this.il_wk_hrs > (PBLong) ( wdhours ) ) {
+        wk = wk - (PBLong) ( 1 );
+      }
       tot_days = wk * this.il_wk_hrs;
       rem_hrs = (PBLong) ( wdhours ) - tot_days;
       work_days = wk * this.il_days_per_week;
@@ -317,6 +320,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
       tot_days = (PBLong) ( 0 );
       rem_hrs = (PBLong) ( 0 );
       wk = (PBLong) ( (PBDouble) ( codehours ) / (PBDouble) ( this.il_wk_hrs ) );
+      if ( wk * this.il_wk_hrs > (PBLong) ( codehours ) ) {
+        wk = wk - (PBLong) ( 1 );
+      }
       tot_days = wk * this.il_wk_hrs;
       rem_hrs = (PBLong) ( codehours ) - tot_days;
       work_days = wk * this.il_days_per_week;
@@ -334,7 +340,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
     // On time requires both that the allowance date is not before the time-based date and that it
     // is not before the latest finish time; when on time, over is cleared and the unused allowance
     // minutes are added to under.
-    if ( start_date >= datetime1 ) {
+    if ( start_date >= datetime1 & in_time == new PBString ( "Y" ) ) {
       if ( start_date >= wk_fin_time ) {
         in_time = new PBString ( "Y" );
         over_total = (PBInt) ( 0 );
@@ -359,10 +365,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
     st_final.s_taken_hrs = (PBLong) ( taken_total );
     st_final.s_over_hrs = (PBLong) ( over_total );
     st_final.s_under_hrs = (PBLong) ( under_total );
-    // Both returned date fields are taken from start_date, the adjusted due date: one truncated to
-    // midnight, the other with its full time.
-    st_final.s_fin_date = PBSystemFunctions.DateTime ( PBSystemFunctions.Date ( start_date ), PBSystemFunctions.Time ( new PBString ( "00:00:00" ) ) );
-    st_final.s_fin_time = start_date;
+    // The returned date fields are the latest finish date and time, or today's values for an
+    // unfinished request.
+    st_final.s_fin_date = wk_fin_date;
+    st_final.s_fin_time = wk_fin_time;
     return st_final;
   }
 }
