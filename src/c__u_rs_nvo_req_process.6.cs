@@ -325,45 +325,48 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ll_out_time_no = ll_centre_out_time_no + ll_r_out_time_no;
 		ll_escalated_no = ll_centre_escalated_no + ll_r_escalated_no;
 		uf_upd_sr_sum_centre(ls_centre_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
-		@params = new IPBValue[7];
-		@params[0] = ll_structure_call_no;
-		@params[1] = ll_structure_refer_no;
-		@params[2] = ll_structure_count_no;
-		@params[3] = ll_structure_open_no;
-		@params[4] = ll_structure_closed_no;
-		@params[5] = ll_structure_out_time_no;
-		@params[6] = ll_structure_escalated_no;
-		// The division and department summary is updated for every request, even when those codes
-		// are null. A null key makes the "=" lookup miss, so a new row is inserted each time.
-		sql = new string[] {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_structure    WHERE (div_code = ", ")AND    (dep_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"};
-		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(sql, new IPBValue[] {ls_div_code, ls_dep_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_div_code, ls_dep_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code}, @params, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
-		ll_structure_call_no = (PBLong)@params[0];
-		ll_structure_refer_no = (PBLong)@params[1];
-		ll_structure_count_no = (PBLong)@params[2];
-		ll_structure_open_no = (PBLong)@params[3];
-		ll_structure_closed_no = (PBLong)@params[4];
-		ll_structure_out_time_no = (PBLong)@params[5];
-		ll_structure_escalated_no = (PBLong)@params[6];
-		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
+		// The division and department summary is updated only when both codes are present. A null
+		// key would make the "=" lookup miss, so a new row would be inserted each time.
+		if (!(bool)(PBSystemFunctions.IsNull((PBAny)ls_div_code) | PBSystemFunctions.IsNull((PBAny)ls_dep_code)))
 		{
-			uf_ins_sr_sum_structure(ls_div_code, ls_dep_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code);
-			ll_structure_call_no = (PBLong)new PBInt(0);
-			ll_structure_refer_no = (PBLong)new PBInt(0);
-			ll_structure_count_no = (PBLong)new PBInt(0);
-			ll_structure_open_no = (PBLong)new PBInt(0);
-			ll_structure_closed_no = (PBLong)new PBInt(0);
-			ll_structure_out_time_no = (PBLong)new PBInt(0);
-			ll_structure_escalated_no = (PBLong)new PBInt(0);
+			@params = new IPBValue[7];
+			@params[0] = ll_structure_call_no;
+			@params[1] = ll_structure_refer_no;
+			@params[2] = ll_structure_count_no;
+			@params[3] = ll_structure_open_no;
+			@params[4] = ll_structure_closed_no;
+			@params[5] = ll_structure_out_time_no;
+			@params[6] = ll_structure_escalated_no;
+			sql = new string[] {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_structure    WHERE (div_code = ", ")AND    (dep_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"};
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(sql, new IPBValue[] {ls_div_code, ls_dep_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_div_code, ls_dep_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code}, @params, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+			ll_structure_call_no = (PBLong)@params[0];
+			ll_structure_refer_no = (PBLong)@params[1];
+			ll_structure_count_no = (PBLong)@params[2];
+			ll_structure_open_no = (PBLong)@params[3];
+			ll_structure_closed_no = (PBLong)@params[4];
+			ll_structure_out_time_no = (PBLong)@params[5];
+			ll_structure_escalated_no = (PBLong)@params[6];
+			ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
+			{
+				uf_ins_sr_sum_structure(ls_div_code, ls_dep_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code);
+				ll_structure_call_no = (PBLong)new PBInt(0);
+				ll_structure_refer_no = (PBLong)new PBInt(0);
+				ll_structure_count_no = (PBLong)new PBInt(0);
+				ll_structure_open_no = (PBLong)new PBInt(0);
+				ll_structure_closed_no = (PBLong)new PBInt(0);
+				ll_structure_out_time_no = (PBLong)new PBInt(0);
+				ll_structure_escalated_no = (PBLong)new PBInt(0);
+			}
+			ll_call_no = ll_structure_call_no + ll_r_call_no;
+			ll_refer_no = ll_structure_refer_no + ll_r_refer_no;
+			ll_count_no = ll_structure_count_no + ll_r_count_no;
+			ll_open_no = ll_structure_open_no + ll_r_open_no;
+			ll_closed_no = ll_structure_closed_no + ll_r_closed_no;
+			ll_out_time_no = ll_structure_out_time_no + ll_r_out_time_no;
+			ll_escalated_no = ll_structure_escalated_no + ll_r_escalated_no;
+			uf_upd_sr_sum_structure(ls_div_code, ls_dep_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
 		}
-		ll_call_no = ll_structure_call_no + ll_r_call_no;
-		ll_refer_no = ll_structure_refer_no + ll_r_refer_no;
-		ll_count_no = ll_structure_count_no + ll_r_count_no;
-		ll_open_no = ll_structure_open_no + ll_r_open_no;
-		ll_closed_no = ll_structure_closed_no + ll_r_closed_no;
-		ll_out_time_no = ll_structure_out_time_no + ll_r_out_time_no;
-		ll_escalated_no = ll_structure_escalated_no + ll_r_escalated_no;
-		uf_upd_sr_sum_structure(ls_div_code, ls_dep_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
 		// The client-type summary is skipped when there is no name. A null or 0 name_id leaves
 		// sr_sum_client untouched.
 		if (!(bool)((PBSystemFunctions.IsNull((PBAny)ll_name_id) | ll_name_id == (PBLong)new PBInt(0))))

@@ -356,8 +356,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         // Select exiting rows from summary table 
         l_values = new IPBValue[] { l_call_no,l_refer_no,l_count_no,l_open_no,l_closed_no,l_out_time_no,l_escalated_no };
         // The structure view is keyed by division and department codes taken from the request.
-        // Null codes never match in the where clause, so for them every call takes the insert
-        // branch.
+        // Null codes never match in the where clause, so the view is skipped for them.
+        if (!(PBSystemFunctions.IsNull(ls_divcode) | PBSystemFunctions.IsNull(ls_depcode))) {
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
             new DBStatement(new DBStatement(
                 new string[] { "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no  " +
@@ -414,6 +414,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         
         // The division and department totals are written back.
         uf_upd_sr_sum_structure(ls_divcode, ls_depcode, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
+        }
         
         /******************************** N A M E  T Y P E ************************************/
         if (!(PBSystemFunctions.IsNull(l_name_id) | l_name_id == (PBLong)0)) {
