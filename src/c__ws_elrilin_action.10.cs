@@ -403,6 +403,12 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             // The insert is not committed in this method. Whether it persists depends on
             // of_create_action or a later commit on the same transaction.
             global::Sybase.PowerBuilder.DB.PBSQL.Insert(ipbVarProxy28, (global::Sybase.PowerBuilder.DB.DBStatement)dBStatementProxy89, ipbVarProxy19_2, global::c__traveller.GetCurrentApplication().sqlca);
+            if((bool)(global::c__traveller.GetCurrentApplication().sqlca.SQLCode < (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(0)))
+            {
+                ds_action_details.ws_status = (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(-1);
+                ds_action_details.ws_message = (global::Sybase.PowerBuilder.PBString)new global::Sybase.PowerBuilder.PBString("Action could not be created");
+                return ds_action_details;
+            }
             // The first event entry records the new action against the request, with class "R" and
             // the request id as key.
             l_st_event_ret.s_key_id.AssignFrom((global::Sybase.PowerBuilder.PBDecimal)request_id);
@@ -441,7 +447,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
                 ds_action_details.ws_message = (global::Sybase.PowerBuilder.PBString)ws_message;
             }
         }
-        // Every path ends here except the three early rejections, which return the same object
+        // Every path ends here except the four early rejections, which return the same object
         // directly.
         return ds_action_details;
     }
