@@ -238,7 +238,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 					to_officer_name = c__f_rs_get_officer_name.f_rs_get_officer_name(action_officer);
 					c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("ACTION"), new PBString("DETAIL"), new PBString("RESPONSIBLE"), new PBString("M"), PBSystemFunctions.String(action_id), from_officer_name, to_officer_name);
 				}
-				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("ACTION"), new PBString("DETAIL"), new PBString("FINALISED"), new PBString("M"), PBSystemFunctions.String(action_id), new PBString("N"), new PBString("Y"));
+				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("ACTION"), new PBString("DETAIL"), new PBString("FINALISED"), new PBString("M"), PBSystemFunctions.String(action_id), new PBString("Y"), new PBString("N"));
 			} else {
 				ws_message = new PBString("Error - Reopen Action ") + PBSystemFunctions.String(action_id) + new PBString(" - ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -276,7 +276,9 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				if (l_status == (PBLong)new PBInt(0)) {
 					PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 				} else {
+					ws_message = new PBString("Error - Reopen Request ") + PBSystemFunctions.String(request_id) + new PBString(" - ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					return ws_message;
 				}
 			}
 			key_text = PBSystemFunctions.String(action_id);
