@@ -124,6 +124,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			{
 				lstr_result.ws_status = (PBLong)new PBInt(-1);
 				lstr_result.ws_message = new PBString("Error - Cannot Process SUSPENDED action");
+				PBSQL.Stop(of_session_handle(), lct_trans);
 				return lstr_result;
 			}
 			
@@ -220,6 +221,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				}
 			} while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (int)new PBInt(0)));
 			PBSQL.Close(of_session_handle(), (DBDeclaration)c1);
+			PBSQL.Stop(of_session_handle(), lct_trans);
 		}
 		return lstr_result;
 	}
