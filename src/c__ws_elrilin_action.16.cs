@@ -141,6 +141,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
 					c__traveller.GetCurrentApplication().sqlca);
 					ls_message = temp3;
+					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 				}
 				projectWS_ret.ws_status = new PBInt(-1);
 				projectWS_ret.ws_message = ls_message;
