@@ -544,6 +544,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			// The cursor is closed before the lists are copied into the result, so the result
 			// holds only the rows kept above.
 			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)(DBCursor)mycursor);
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, useTransaction);
 			((PBArray)next_action.next_action_code).AssignFrom((PBArray)actioncodearray);
 			((PBArray)next_action.next_action_name).AssignFrom((PBArray)actionnamearray);
 			((PBArray)next_action.next_action_officer).AssignFrom((PBArray)nextactionofficerarray);
