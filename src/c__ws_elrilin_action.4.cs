@@ -227,11 +227,11 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			count = (PBLong)countOutputs[0];
 		}
 		// A profile row with a blank function code takes priority for requests without a function
-		// override. Its response times, flags, action format, priority and client notification
-		// replace whatever the function row supplied.
+		// override. Its response times, flags, calendar code, action format, priority and client
+		// notification replace whatever the function row supplied.
 		if ((bool)(count > new PBLong(0) & orideInd == new PBString("N")))
 		{
-			IPBValue[] profileOutputs = new IPBValue[11]
+			IPBValue[] profileOutputs = new IPBValue[12]
 			{
 				responseDays,
 				responseHours,
@@ -241,6 +241,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				includeHols,
 				includeShols,
 				weekendInd,
+				calCode,
 				actionFormat,
 				priorityCode,
 				notifyClient
@@ -248,8 +249,9 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
 			string[] profileSql = new string[4] { "select response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols,weekend_ind,cal_code,action_format,   priority_code,notify_client     from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code is null or function_code = '' or function_code = ' ')   and assign_code = ", " " };
 			DBStatement profileStatement = new DBStatement(profileSql, new IPBValue[3] { serviceCode, requestCode, action_reqd_code });
-			DBOutputVarInfo[] profileOutputInfo = new DBOutputVarInfo[11]
+			DBOutputVarInfo[] profileOutputInfo = new DBOutputVarInfo[12]
 			{
+				new DBOutputVarInfo(milliseconds: false),
 				new DBOutputVarInfo(milliseconds: false),
 				new DBOutputVarInfo(milliseconds: false),
 				new DBOutputVarInfo(milliseconds: false),
@@ -264,11 +266,12 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			};
 			DBStatement profileSelect = new DBStatement(profileStatement, profileOutputInfo);
 			IPBValue[] profileInputs = new IPBValue[3] { serviceCode, requestCode, action_reqd_code };
-			PBDataType[] profileTypes = new PBDataType[11]
+			PBDataType[] profileTypes = new PBDataType[12]
 			{
 				LongColumnType,
 				LongColumnType,
 				LongColumnType,
+				StringColumnType,
 				StringColumnType,
 				StringColumnType,
 				StringColumnType,
@@ -287,13 +290,14 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			includeHols = (PBString)profileOutputs[5];
 			includeShols = (PBString)profileOutputs[6];
 			weekendInd = (PBString)profileOutputs[7];
-			actionFormat = (PBString)profileOutputs[8];
-			priorityCode = (PBString)profileOutputs[9];
-			notifyClient = (PBString)profileOutputs[10];
+			calCode = (PBString)profileOutputs[8];
+			actionFormat = (PBString)profileOutputs[9];
+			priorityCode = (PBString)profileOutputs[10];
+			notifyClient = (PBString)profileOutputs[11];
 		}
 		else if ((bool)(count > new PBLong(0) & orideInd == new PBString("Y")))
 		{
-			IPBValue[] profileOutputs = new IPBValue[11]
+			IPBValue[] profileOutputs = new IPBValue[12]
 			{
 				responseDays,
 				responseHours,
@@ -303,6 +307,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				includeHols,
 				includeShols,
 				weekendInd,
+				calCode,
 				actionFormat,
 				priorityCode,
 				notifyClient
@@ -310,8 +315,9 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
 			string[] profileSql = new string[5] { "select response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols,weekend_ind,cal_code,action_format,   priority_code,notify_client     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " " };
 			DBStatement profileStatement = new DBStatement(profileSql, new IPBValue[4] { serviceCode, requestCode, functionCode, action_reqd_code });
-			DBOutputVarInfo[] profileOutputInfo = new DBOutputVarInfo[11]
+			DBOutputVarInfo[] profileOutputInfo = new DBOutputVarInfo[12]
 			{
+				new DBOutputVarInfo(milliseconds: false),
 				new DBOutputVarInfo(milliseconds: false),
 				new DBOutputVarInfo(milliseconds: false),
 				new DBOutputVarInfo(milliseconds: false),
@@ -326,11 +332,12 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			};
 			DBStatement profileSelect = new DBStatement(profileStatement, profileOutputInfo);
 			IPBValue[] profileInputs = new IPBValue[4] { serviceCode, requestCode, functionCode, action_reqd_code };
-			PBDataType[] profileTypes = new PBDataType[11]
+			PBDataType[] profileTypes = new PBDataType[12]
 			{
 				LongColumnType,
 				LongColumnType,
 				LongColumnType,
+				StringColumnType,
 				StringColumnType,
 				StringColumnType,
 				StringColumnType,
@@ -349,9 +356,10 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			includeHols = (PBString)profileOutputs[5];
 			includeShols = (PBString)profileOutputs[6];
 			weekendInd = (PBString)profileOutputs[7];
-			actionFormat = (PBString)profileOutputs[8];
-			priorityCode = (PBString)profileOutputs[9];
-			notifyClient = (PBString)profileOutputs[10];
+			calCode = (PBString)profileOutputs[8];
+			actionFormat = (PBString)profileOutputs[9];
+			priorityCode = (PBString)profileOutputs[10];
+			notifyClient = (PBString)profileOutputs[11];
 		}
 		else if ((bool)(orideInd == new PBString("N")))
 		{
