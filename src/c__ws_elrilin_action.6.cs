@@ -569,8 +569,8 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 						",   ", 
 						",   ", 
 						",   ", 
-						",   'Y')"}), (new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (action_id)), ((Sybase.PowerBuilder.IPBValue) (ldt_change_date)), ((Sybase.PowerBuilder.IPBValue) (ldt_change_time)), ((Sybase.PowerBuilder.IPBValue) (ls_change_officer)), ((Sybase.PowerBuilder.IPBValue) (reassign_type)), ((Sybase.PowerBuilder.IPBValue) (reassign_to_type)), ((Sybase.PowerBuilder.IPBValue) (ls_old_officer)), ((Sybase.PowerBuilder.IPBValue) (ls_new_officer)), ((Sybase.PowerBuilder.IPBValue) (reason))}));
-					Sybase.PowerBuilder.IPBValue[] parameters = new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (action_id)), ((Sybase.PowerBuilder.IPBValue) (ldt_change_date)), ((Sybase.PowerBuilder.IPBValue) (ldt_change_time)), ((Sybase.PowerBuilder.IPBValue) (ls_change_officer)), ((Sybase.PowerBuilder.IPBValue) (reassign_type)), ((Sybase.PowerBuilder.IPBValue) (reassign_to_type)), ((Sybase.PowerBuilder.IPBValue) (ls_old_officer)), ((Sybase.PowerBuilder.IPBValue) (ls_new_officer)), ((Sybase.PowerBuilder.IPBValue) (reason))};
+						",   'Y')"}), (new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (ll_action)), ((Sybase.PowerBuilder.IPBValue) (ldt_change_date)), ((Sybase.PowerBuilder.IPBValue) (ldt_change_time)), ((Sybase.PowerBuilder.IPBValue) (ls_change_officer)), ((Sybase.PowerBuilder.IPBValue) (reassign_type)), ((Sybase.PowerBuilder.IPBValue) (reassign_to_type)), ((Sybase.PowerBuilder.IPBValue) (ls_old_officer)), ((Sybase.PowerBuilder.IPBValue) (ls_new_officer)), ((Sybase.PowerBuilder.IPBValue) (reason))}));
+					Sybase.PowerBuilder.IPBValue[] parameters = new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (ll_action)), ((Sybase.PowerBuilder.IPBValue) (ldt_change_date)), ((Sybase.PowerBuilder.IPBValue) (ldt_change_time)), ((Sybase.PowerBuilder.IPBValue) (ls_change_officer)), ((Sybase.PowerBuilder.IPBValue) (reassign_type)), ((Sybase.PowerBuilder.IPBValue) (reassign_to_type)), ((Sybase.PowerBuilder.IPBValue) (ls_old_officer)), ((Sybase.PowerBuilder.IPBValue) (ls_new_officer)), ((Sybase.PowerBuilder.IPBValue) (reason))};
 					Sybase.PowerBuilder.DB.PBSQL.Insert(session_handle, insert_statement, parameters, c__traveller.GetCurrentApplication().sqlca);
 				}
 				// When the history insert fails, only that row is rolled back. The events,
@@ -584,17 +584,19 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 						into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ldt_active_date));
 						into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ldt_active_time));
 						System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
-						// This is a singleton select of the active history row. If no row matches,
+						// This is a singleton select of the earlier active history row. If no row matches,
 						// or more than one does, SQLCode is not 0 and the deactivation below is
 						// skipped, while the events and mail still run.
 						Sybase.PowerBuilder.DB.DBStatement sql_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"select change_date,change_time " + 
 							"    from sr_new_reassign " + 
 							"   where request_id = ", 
 							"    and action_id = ", 
-							"    and active_ind = 'Y' "}), (new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (action_id))}));
+							"    and active_ind = 'Y' " + 
+							"    and change_time <> ", 
+							" "}), (new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (ll_action)), ((Sybase.PowerBuilder.IPBValue) (ldt_change_time))}));
 						Sybase.PowerBuilder.DB.DBStatement select_statement = new Sybase.PowerBuilder.DB.DBStatement(sql_statement, (new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}));
-						Sybase.PowerBuilder.IPBValue[] parameters = new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (action_id))};
+						Sybase.PowerBuilder.IPBValue[] parameters = new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (ll_action)), ((Sybase.PowerBuilder.IPBValue) (ldt_change_time))};
 						Sybase.PowerBuilder.PBDataType[] data_types = new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.DateTime, 
 						Sybase.PowerBuilder.PBDataType.DateTime};
 						Sybase.PowerBuilder.DB.PBSQL.Select(session_handle, select_statement, parameters, into_values, data_types, c__traveller.GetCurrentApplication().sqlca);
@@ -616,9 +618,9 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 								"    and action_id = ", 
 								"    and change_date = ", 
 								"    and change_time = ", 
-								" "}), (new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (action_id)), 
+								" "}), (new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (ll_action)), 
 								((Sybase.PowerBuilder.IPBValue) (ldt_active_date)), ((Sybase.PowerBuilder.IPBValue) (ldt_active_time))}));
-							Sybase.PowerBuilder.IPBValue[] parameters = new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (action_id)), ((Sybase.PowerBuilder.IPBValue) (ldt_active_date)), 
+							Sybase.PowerBuilder.IPBValue[] parameters = new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id)), ((Sybase.PowerBuilder.IPBValue) (ll_action)), ((Sybase.PowerBuilder.IPBValue) (ldt_active_date)), 
 								((Sybase.PowerBuilder.IPBValue) (ldt_active_time))};
 							Sybase.PowerBuilder.DB.PBSQL.Update(session_handle, update_statement, parameters, c__traveller.GetCurrentApplication().sqlca);
 						}
@@ -634,7 +636,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 					// Event entries use class "A" and type "Reassign", keyed by the action id as a
 					// decimal.
-					lstr_event.s_key_id.AssignFrom((Sybase.PowerBuilder.PBDecimal) (action_id));
+					lstr_event.s_key_id.AssignFrom((Sybase.PowerBuilder.PBDecimal) (ll_action));
 					lstr_event.s_class = new Sybase.PowerBuilder.PBString("A");
 					lstr_event.s_type = new Sybase.PowerBuilder.PBString("Reassign");
 
@@ -657,9 +659,9 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					// The statistics are removed and then added again with "N", so that they move
 					// to the action's new state. Both calls use the same service, request and
 					// function codes read earlier.
-					iu_act_process.uf_stats_act_rem(action_id, ls_service_code, ls_request_code, ls_function_code, new Sybase.PowerBuilder.PBString("N"));
-					iu_act_process.uf_stats_act_new(action_id, ls_service_code, ls_request_code, ls_function_code, new Sybase.PowerBuilder.PBString("N"));
-					ls_text = Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny) (action_id));
+					iu_act_process.uf_stats_act_rem(ll_action, ls_service_code, ls_request_code, ls_function_code, new Sybase.PowerBuilder.PBString("N"));
+					iu_act_process.uf_stats_act_new(ll_action, ls_service_code, ls_request_code, ls_function_code, new Sybase.PowerBuilder.PBString("N"));
+					ls_text = Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny) (ll_action));
 					// The comment's key is the action id as text, with class "A" and the caller's
 					// reason.
 					c__f_rs_set_comment.f_rs_set_comment(ls_text, new Sybase.PowerBuilder.PBString("A"), new Sybase.PowerBuilder.PBString("Reassign"), reason, ls_change_officer);
@@ -668,7 +670,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					// The audit entry records the description change for the
 					// ACTION/DETAIL/RESPONSIBLE field with mode "M". ls_change_officer is passed
 					// by reference.
-					c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_change_officer, new Sybase.PowerBuilder.PBString("ACTION"), new Sybase.PowerBuilder.PBString("DETAIL"), new Sybase.PowerBuilder.PBString("RESPONSIBLE"), new Sybase.PowerBuilder.PBString("M"), Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny) (action_id)), 
+					c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_change_officer, new Sybase.PowerBuilder.PBString("ACTION"), new Sybase.PowerBuilder.PBString("DETAIL"), new Sybase.PowerBuilder.PBString("RESPONSIBLE"), new Sybase.PowerBuilder.PBString("M"), Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny) (ll_action)), 
 					ls_audit_old, ls_audit_new);
 					// The old-officer mail and notify entry go to this row's old officer, with
 					// officer type "A" and log type "J".
@@ -676,14 +678,14 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					{
 						lstr_mail.s_officer_id = ls_old_officer;
 						lstr_mail.s_req_id = request_id;
-						lstr_mail.s_act_id = action_id;
+						lstr_mail.s_act_id = ll_action;
 						ls_text = new Sybase.PowerBuilder.PBString("Action (") + ls_assign_name + new Sybase.PowerBuilder.PBString(") has been reassigned to ") + ls_new_desc;
-						lstr_mail.s_message = c__f_rs_build_email_body.f_rs_build_email_body(request_id, request_id, ls_text, reason, new Sybase.PowerBuilder.PBString("Y"));
+						lstr_mail.s_message = c__f_rs_build_email_body.f_rs_build_email_body(request_id, ll_action, ls_text, reason, new Sybase.PowerBuilder.PBString("Y"));
 						lstr_mail.s_reason = new Sybase.PowerBuilder.PBString("Action (") + ls_assign_name + new Sybase.PowerBuilder.PBString(") has been Reassigned");
 						lstr_mail.s_officer_type = new Sybase.PowerBuilder.PBString("A");
 						c__f_rs_send_mail.f_rs_send_mail(lstr_mail);
 						lstr_notify.s_request_id = request_id;
-						lstr_notify.s_action_id = action_id;
+						lstr_notify.s_action_id = ll_action;
 						lstr_notify.s_officer_code = ls_old_officer;
 						lstr_notify.s_officer_type = new Sybase.PowerBuilder.PBString("A");
 						lstr_notify.s_log_type = new Sybase.PowerBuilder.PBString("J");
@@ -698,17 +700,17 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 					if ((bool) (ls_email_new_act == new Sybase.PowerBuilder.PBString("Y")))
 					{
-						lstr_mail.s_officer_id = new_officer;
+						lstr_mail.s_officer_id = ls_new_officer;
 						lstr_mail.s_req_id = request_id;
-						lstr_mail.s_act_id = action_id;
+						lstr_mail.s_act_id = ll_action;
 						ls_text = new Sybase.PowerBuilder.PBString("Action (") + ls_assign_name + new Sybase.PowerBuilder.PBString(") has been reassigned from ") + ls_old_desc;
-						lstr_mail.s_message = c__f_rs_build_email_body.f_rs_build_email_body(request_id, action_id, ls_text, reason, new Sybase.PowerBuilder.PBString("Y"));
+						lstr_mail.s_message = c__f_rs_build_email_body.f_rs_build_email_body(request_id, ll_action, ls_text, reason, new Sybase.PowerBuilder.PBString("Y"));
 						lstr_mail.s_reason = new Sybase.PowerBuilder.PBString("Action (") + ls_assign_name + new Sybase.PowerBuilder.PBString(") has been Reassigned");
 						lstr_mail.s_officer_type = new Sybase.PowerBuilder.PBString("A");
 						c__f_rs_send_mail.f_rs_send_mail(lstr_mail);
 						lstr_notify.s_request_id = request_id;
-						lstr_notify.s_action_id = action_id;
-						lstr_notify.s_officer_code = new_officer;
+						lstr_notify.s_action_id = ll_action;
+						lstr_notify.s_officer_code = ls_new_officer;
 						lstr_notify.s_officer_type = new Sybase.PowerBuilder.PBString("A");
 						lstr_notify.s_log_type = new Sybase.PowerBuilder.PBString("J");
 
@@ -730,10 +732,10 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					{
 						lstr_mail.s_officer_id = ls_request_responsible;
 						lstr_mail.s_req_id = request_id;
-						lstr_mail.s_act_id = action_id;
-						ls_text = new Sybase.PowerBuilder.PBString("Action ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny) (action_id)) + new Sybase.PowerBuilder.PBString("(") + ls_assign_name + new Sybase.PowerBuilder.PBString(") has been reassigned from ") + ls_old_desc + new Sybase.PowerBuilder.PBString(" to ") + ls_new_desc;
+						lstr_mail.s_act_id = ll_action;
+						ls_text = new Sybase.PowerBuilder.PBString("Action ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny) (ll_action)) + new Sybase.PowerBuilder.PBString("(") + ls_assign_name + new Sybase.PowerBuilder.PBString(") has been reassigned from ") + ls_old_desc + new Sybase.PowerBuilder.PBString(" to ") + ls_new_desc;
 						lstr_mail.s_message = c__f_rs_build_email_body.f_rs_build_email_body(request_id, (Sybase.PowerBuilder.PBLong) (new Sybase.PowerBuilder.PBInt(0)), ls_text, reason, new Sybase.PowerBuilder.PBString("Y"));
-						lstr_mail.s_reason = new Sybase.PowerBuilder.PBString("Action ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny) (action_id)) + new Sybase.PowerBuilder.PBString("(") + ls_assign_name + new Sybase.PowerBuilder.PBString(") has been reassigned from") + ls_old_desc + new Sybase.PowerBuilder.PBString(" to ") + ls_new_desc;
+						lstr_mail.s_reason = new Sybase.PowerBuilder.PBString("Action ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny) (ll_action)) + new Sybase.PowerBuilder.PBString("(") + ls_assign_name + new Sybase.PowerBuilder.PBString(") has been reassigned from") + ls_old_desc + new Sybase.PowerBuilder.PBString(" to ") + ls_new_desc;
 						lstr_mail.s_officer_type = new Sybase.PowerBuilder.PBString("R");
 						c__f_rs_send_mail.f_rs_send_mail(lstr_mail);
 						lstr_notify.s_request_id = request_id;
@@ -742,7 +744,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 						lstr_notify.s_officer_type = new Sybase.PowerBuilder.PBString("R");
 						lstr_notify.s_log_type = new Sybase.PowerBuilder.PBString("J");
 						ls_text = new Sybase.PowerBuilder.PBString("Acti" + 
-						"on ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny) (action_id)) + new Sybase.PowerBuilder.PBString(" has been reass" + 
+						"on ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny) (ll_action)) + new Sybase.PowerBuilder.PBString(" has been reass" + 
 						"igned from ") + ls_old_desc + new Sybase.PowerBuilder.PBString(" to ") + ls_new_desc;
 						lstr_notify.s_comments = ls_text;
 						lstr_notify.s_auto_ind = new Sybase.PowerBuilder.PBString("N");
