@@ -208,7 +208,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 			 //Write completion notes
 			if ((bool)(!(PBSystemFunctions.IsNull(comments) | comments == new PBString("")))) {
 				c__f_rs_set_actn_notes.f_rs_set_actn_notes(action_id, comments, ls_res_code);
-				ls_res_code = user_id;
+				PBString ls_audit_user = user_id;
 				ls_key = PBSystemFunctions.String(action_id);
 				ls_type = new PBString("M");
 				ls_table = new PBString("ACTION");
@@ -216,7 +216,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				ls_name = new PBString("NOTES");
 				ls_org_value = new PBString("");
 				ls_new_value = comments;
-				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_res_code, ls_table, ls_column, ls_name, ls_type, ls_key, ls_org_value, ls_new_value);
+				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_user, ls_table, ls_column, ls_name, ls_type, ls_key, ls_org_value, ls_new_value);
 			}
 
 			//Check for final status
