@@ -229,7 +229,7 @@ public partial class c__ws_elrilin_action: PBNonVisualObject {
 					// below comes from from_date, to_date and the flag.
 					l_ld = PBSystemFunctions.Date((PBString)(((PBArray)filter_parameters) [new PBLong(10)]));
 					l_ad = PBSystemFunctions.Date((PBString)(((PBArray)filter_parameters) [new PBLong(11)]));
-					if ((bool)(l_user_level == new PBString("8")))
+					if ((bool)(l_level_no == new PBString("8")))
 					{
 						service_provider = l_computer_point;
 					}
@@ -855,6 +855,7 @@ public partial class c__ws_elrilin_action: PBNonVisualObject {
 					Sybase.PowerBuilder.DB.PBSQL.Close(l_session.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)my_cursor);
 				}
 			}
+			Sybase.PowerBuilder.DB.PBSQL.Stop(l_session.rtthis, l_DBTrans_def_DBtrans);
 		}
 		// The same list object is returned on every path. Whether rows were found shows in the
 		// number of entries in action_intray_det.

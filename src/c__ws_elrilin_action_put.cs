@@ -487,7 +487,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 						inc_to_date = Sybase.PowerBuilder.PBSystemFunctions.Date((Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)filter_values)[(Sybase.PowerBuilder.PBLong)11]);
 
-						if ((bool)(action_format == new Sybase.PowerBuilder.PBString("8")))
+						if ((bool)(level_no == new Sybase.PowerBuilder.PBString("8")))
 						{
 							provider = computer_point;
 						}
@@ -1534,6 +1534,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 			// The main cursor is closed after the loop.
 			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, otrans_action);
 		}
 
 		// The same list object is returned on both paths. On a failed login it carries only the
