@@ -1509,6 +1509,11 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 						}
 
+						if ((bool)(otrans_action.SQLCode != (Sybase.PowerBuilder.PBLong)0))
+						{
+							received_name = new Sybase.PowerBuilder.PBString("");
+						}
+
 						ai_action_details.how_received = received_name;
 
 						// detail_cnt is 1-based and grows by one per kept row. The details object
