@@ -37,6 +37,7 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject
 			IPBValue[] l_1;
 			IPBValue[] l_2;
 			IPBValue[] l_3;
+			role = new PBString("");
 			if ((bool)(PBSystemFunctions.IsNull(role) | role == new PBString(""))) 
 			{
 				l_1 = new IPBValue[1];

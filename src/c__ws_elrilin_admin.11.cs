@@ -69,6 +69,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         }
         else
         {
+            role = new PBString("");
             if ((bool)(PBSystemFunctions.IsNull((PBAny)role) | role == new PBString("")))
             {
                 IPBValue[] login_values = new IPBValue[1];

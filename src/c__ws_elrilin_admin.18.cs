@@ -57,6 +57,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         }
         else
         {
+            role = new PBString("");
             if ((PBSystemFunctions.IsNull(role) | (role == new PBString(""))))
             {
                 IPBValue[] security_args = new IPBValue[] { user_id };

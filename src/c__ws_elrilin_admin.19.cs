@@ -83,6 +83,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			DBOutputVarInfo[] out_info ;
 			IPBValue[] input_args ;
 			PBDataType[] data_types ;
+			role = new PBString ("");
 			if((((PBBoolean) (PBSystemFunctions.IsNull(role) | role == new PBString ("")))) != PBBoolean.FALSE)
 			{
 				group_vars = new IPBValue[1];

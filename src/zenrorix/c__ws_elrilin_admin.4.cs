@@ -81,6 +81,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             tsbUserSecurity.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
             DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tsbUserSecurity, 
                 (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            role = new PBString("");
             if ((bool)(PBSystemFunctions.IsNull((PBAny)role) | role == new PBString("")))
             {
                 IPBValue[] securityGroupValues = new IPBValue[] {(IPBValue)chrSrResponsible};
