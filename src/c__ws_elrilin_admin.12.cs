@@ -83,7 +83,21 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             }
             else
             {
-                exclude = role;
+                PBString own_role = PBString.DefaultValue;
+                IPBValue[] own_out = new IPBValue[] { own_role };
+                PBSQL.Select(((PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] { "select security_group " + 
+                "    from sr_responsible " + 
+                "   where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, own_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                own_role = (PBString)own_out[0];
+                exclude = new PBString("");
+                if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
+                {
+                    if ((own_role == role))
+                    {
+                        exclude = role;
+                    }
+                }
+                role = exclude;
             }
             
             if (((!(PBSystemFunctions.IsNull(role) | role == new PBString("")))))
