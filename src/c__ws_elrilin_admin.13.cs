@@ -381,6 +381,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					lnv_details.function_code = ls_function_code;
 					lnv_details.assign_code = ls_assign_code;
 					lnv_details.assign_name = ls_assign_name;
+					lnv_details.escalation_ind = ls_escalation_ind;
 					lnv_details.priority_code = ls_priority_code;
 					lnv_details.action_format = ls_action_format;
 					lnv_details.active_ind = ls_active_ind;

@@ -265,6 +265,7 @@ using Sybase.PowerBuilder.Web;
                         ls_action_req.function_code = function_code;
                         ls_action_req.assign_code = assign_code;
                         ls_action_req.assign_name = assign_name;
+                        ls_action_req.escalation_ind = escalation_ind;
                         ls_action_req.priority_code = priority_code;
                         ls_action_req.action_format = action_format;
                         ls_action_req.active_ind = active_ind;
