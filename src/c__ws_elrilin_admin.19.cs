@@ -428,6 +428,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 				while((((PBBoolean) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt (0)))) != PBBoolean.FALSE);
 				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, request_cursor);
 			}
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, notify_trans);
 		}
 		db_msg_pos = PBSystemFunctions.Pos(login_message, new PBString ("database"));
 		if((((PBBoolean) (db_msg_pos == (PBLong) new PBInt (0)))) != PBBoolean.FALSE)

@@ -316,6 +316,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 } while (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
                 DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)curWbFunctions);
             }
+            DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tsbUserSecurity);
         }
         intCheckPos = PBSystemFunctions.Pos(chrSErrText, new PBString("database"));
         if ((bool)(intCheckPos == (PBLong)new PBInt(0)))
