@@ -170,7 +170,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         // "".
                         if ((bool)!(PBSystemFunctions.IsNull(lc_officer_code) | lc_officer_code == new PBString("")))
                         {
-                            IPBValue[] officer_values = new IPBValue[] { lc_officer_surname, lc_officer_given_names };
+                            IPBValue[] officer_values = new IPBValue[] { new PBString(""), new PBString("") };
 
                             // This lookup runs on tDOTNET, not sqlca. Running it on sqlca would
                             // overwrite SQLCode after each fetch, and the loop test would then
@@ -267,7 +267,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
                         if ((bool)!(PBSystemFunctions.IsNull(lc_officer_code) | lc_officer_code == new PBString("")))
                         {
-                            IPBValue[] officer_values = new IPBValue[] { lc_officer_surname, lc_officer_given_names };
+                            IPBValue[] officer_values = new IPBValue[] { new PBString(""), new PBString("") };
 
                             // This runs on tDOTNET for the same reason as the typed branch: the
                             // fetch loop reads sqlca.SQLCode and must only see the cursor's
@@ -306,6 +306,8 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
                 PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_ds_search_all);
             }
+
+            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, tDOTNET);
         }
 
         // *** test the pos ***
