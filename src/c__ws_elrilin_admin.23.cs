@@ -162,9 +162,9 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			}
 			else
 			{
-				// A failed update still returns status 0. Only the message carries the SQL error
+				// A failed update returns status -1, and the message carries the SQL error
 				// text.
-				var_str_response.ws_status = 0;
+				var_str_response.ws_status = -1;
 				var_str_response.ws_message = "Update failed, SQL Error: " + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
@@ -377,9 +377,9 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 				}
 				else
 				{
-					// A failed update returns status 0 with the SQL error text in the message,
+					// A failed update returns status -1 with the SQL error text in the message,
 					// after rolling back.
-					var_response.ws_status = 0;
+					var_response.ws_status = -1;
 					var_response.ws_message = "Update failed, SQL Error: " + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}

@@ -102,10 +102,10 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 				}                                 // Valid Data entered
 				else
 				{
-					// The status stays 0 even though the update failed, so callers must read
-					// ws_message to detect the error. The transaction is rolled back after the
+					// The status is set to -1 when the update failed, and ws_message carries
+					// the error. The transaction is rolled back after the
 					// message captures SQLErrText.
-					slr_set_result.ws_status = new PBInt(0);
+					slr_set_result.ws_status = new PBInt(-1);
 					slr_set_result.ws_message = new PBString("Update failed, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
@@ -224,10 +224,10 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 				}                                 // Valid Data entered
 				else
 				{
-					// The status stays 0 even though the update failed, so callers must read
-					// ws_message to detect the error. The transaction is rolled back after the
+					// The status is set to -1 when the update failed, and ws_message carries
+					// the error. The transaction is rolled back after the
 					// message captures SQLErrText.
-					slr_set_result.ws_status = new PBInt(0);
+					slr_set_result.ws_status = new PBInt(-1);
 					slr_set_result.ws_message = new PBString("Update failed, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
