@@ -151,7 +151,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 			else
 			{
 				// On this path the SQL error text is returned in ws_message.
-				ws_output.ws_status = 0;
+				ws_output.ws_status = -1;
 				ws_output.ws_message = "Update failed, SQL Error: " + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				//  Reset the database update if any error exists in the web-service.
 				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
