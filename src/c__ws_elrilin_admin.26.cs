@@ -286,6 +286,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 				} while ((bool)!(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode != (PBLong)new PBInt(0)));
 				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_officer);
 			}
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlsa_trans);
 		}
 		pos = PBSystemFunctions.Pos(message, new PBString("database"));
 		if ((bool)(pos == (PBLong)new PBInt(0)))
