@@ -196,7 +196,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 								officer_details.provider_no = ls_computer_point;
 								officer_details.comments = ls_comments;
 								officer_details.profile_name = ls_profile_name;
-								officer_details.profile_password = ls_profile_password;
+								officer_details.profile_password = PBString.DefaultValue;
 								officer_details.mail_client_type = ls_mail_client_type;
 								officer_details.calendar_code = ls_calendar_code;
 								officer_details.user_profile = ls_user_profile;
@@ -275,7 +275,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 						officer_details.provider_no = ls_computer_point;
 						officer_details.comments = ls_comments;
 						officer_details.profile_name = ls_profile_name;
-						officer_details.profile_password = ls_profile_password;
+						officer_details.profile_password = PBString.DefaultValue;
 						officer_details.mail_client_type = ls_mail_client_type;
 						officer_details.calendar_code = ls_calendar_code;
 						officer_details.user_profile = ls_user_profile;

@@ -218,7 +218,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     officer_entry.provider_no = computer_point;
                     officer_entry.comments = comments;
                     officer_entry.profile_name = profile_name;
-                    officer_entry.profile_password = profile_password;
+                    officer_entry.profile_password = PBString.DefaultValue;
                     officer_entry.mail_client_type = mail_client_type;
                     officer_entry.calendar_code = calendar_code;
                     officer_entry.user_profile = user_profile;

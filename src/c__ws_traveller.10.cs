@@ -183,7 +183,7 @@ public partial class c__ws_traveller :Sybase.PowerBuilder.PBNonVisualObject {
 				s_officer_det.provider_no = ls_computer_point;
 				s_officer_det.comments = ls_comments;
 				s_officer_det.profile_name = ls_profile_name;
-				s_officer_det.profile_password = ls_profile_password;
+				s_officer_det.profile_password = Sybase.PowerBuilder.PBString.DefaultValue;
 				s_officer_det.mail_client_type = ls_mail_client_type;
 				s_officer_det.calendar_code = ls_calendar_code;
 				s_officer_det.user_profile = ls_user_profile;

@@ -86,7 +86,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			officer_det.provider_no = (PBString)columns[19];
 			officer_det.comments = (PBString)columns[20];
 			officer_det.profile_name = (PBString)columns[21];
-			officer_det.profile_password = (PBString)columns[22];
+			officer_det.profile_password = PBString.DefaultValue;
 			officer_det.mail_client_type = (PBString)columns[23];
 			officer_det.calendar_code = (PBString)columns[24];
 			officer_det.user_profile = (PBString)columns[25];

@@ -162,7 +162,7 @@ using Sybase.PowerBuilder.DB;
 						officer_details_obj.provider_no = computer_point;
 						officer_details_obj.comments = comments;
 						officer_details_obj.profile_name = profile_name;
-						officer_details_obj.profile_password = profile_password;
+						officer_details_obj.profile_password = PBString.DefaultValue;
 						officer_details_obj.mail_client_type = mail_client_type;
 						officer_details_obj.calendar_code = calendar_code;
 						officer_details_obj.user_profile = user_profile;
