@@ -338,6 +338,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
                 // Closes the all-actions cursor after the loop, on either exit path.
                 Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbcursor_get_sr_escalate_log2);
             }
+            Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_t_trans_object);
         }
         // Returns the list on every path. It is empty when the login fails or when no log rows
         // match.

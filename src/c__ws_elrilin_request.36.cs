@@ -512,6 +512,7 @@ PBDataType.Long}, lv_row);
 		annual_allowance_details.address_details = ls_address;
 		annual_allowance_details.annual_allowance_count = (PBLong)li_period_allowance;
 		annual_allowance_details.available_count = (PBLong)li_available;
+		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, tc);
 
 		return annual_allowance_details;
 

@@ -301,6 +301,7 @@ public virtual c__request_story_list ws_get_request_storyboard(PBString user_id,
 			}
 			} while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0));
 			PBSQL.Close(PBSession.CurrentSession.rtthis,(DBDeclaration)mycursor3);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis,ltrans);
 		}
 		else
 		{

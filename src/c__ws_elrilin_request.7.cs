@@ -990,6 +990,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             while (!(l_ret != new PBInt(0)));
             PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_1);
         }
+        PBSQL.Stop(PBSession.CurrentSession.rtthis, sqlsa);
 
         return ret_intray_list;
     }

@@ -428,6 +428,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 		 ls_str=new PBString("Inadequate Data Security to view request.");
 		 lu_req_remark.ws_status=ll_ret;
 		 lu_req_remark.ws_message=ls_str;}
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, lt_comm);
 		
 		}
 		

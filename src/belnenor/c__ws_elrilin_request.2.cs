@@ -829,6 +829,7 @@ public virtual c__action_intray_list ws_get_request_intray_v5(PBString user_id, 
 
         }  while((bool)(ll_sqlcode == (PBLong)0));
         Sybase.PowerBuilder.DB.PBSQL.Close(rtthis, (DBDeclaration)cur_action_requests);
+        Sybase.PowerBuilder.DB.PBSQL.Stop(rtthis, mytrans);
     }
 
     return intray_details;

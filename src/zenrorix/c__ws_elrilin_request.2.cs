@@ -254,6 +254,7 @@ using Sybase.PowerBuilder.Web;
 					// was found.
 					PBSQL.Close(PBSession.CurrentSession.rtthis, csr_officer_sr);
 				}
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, ws_db);
 			}
 
 			// Callers should check ws_status and ws_message as well as the list, because a failed
