@@ -531,6 +531,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                     lstr_detail.action_trigger = (PBString)GetWorkflowColumn(lds_datastore, "action_trigger", ll_row);
                 }
             }
+            PBSQL.Stop(CurrentRuntimeHandle(), lt_transaction);
         }
         return workflow_list;
     }
