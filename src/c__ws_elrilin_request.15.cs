@@ -308,6 +308,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         /* don't forget to close cursor when we are done                       */
         DB.PBSQL.Close(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, c1);
 
+        DB.PBSQL.Stop(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, sqlca2);
+
         return _1__11__local_ws_get_address_history;
     }
     #endregion	// ws_get_address_history
