@@ -384,6 +384,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 			// the login status.
 			lc_address_history_list.auto_show_count=ll_limit;
 			lc_address_history_list.total_count=ll_total;
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_tran);
 		}
 		return lc_address_history_list;
 	}
