@@ -218,6 +218,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		                    //
                             //  We must select the name in case it should change due to persons surname
 							//	going from in middle to maiden name
+							ls_last_nm = new PBString( "" );
+							ls_frst_nm = new PBString( "" );
 							IPBValue[] lv_names = new IPBValue[] { ls_last_nm, ls_frst_nm };
 							// This lookup uses the separate transaction connected with the same
 							// credentials as sqlca, not sqlca itself. Otherwise its SQLCode would
@@ -287,6 +289,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 						if ( ! (PBSystemFunctions.IsNull( (PBAny)ls_j ) || ls_j == new PBString( "" )) ) 
 						{
                             // select the name from sr_responsible
+							ls_last_nm = new PBString( "" );
+							ls_frst_nm = new PBString( "" );
 							IPBValue[] lv_names = new IPBValue[] { ls_last_nm, ls_frst_nm };
 							// The select runs on the separate transaction so that its SQLCode does
 							// not end the pb_audit fetch loop on sqlca.
@@ -369,6 +373,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				((c__audit_details)((PBArray)audit_list.audit_dets)[audit_list.audit_dets.Extend( (int) ll_row )]).audit_level = ls_lev;
 			}
 		}
+		PBSQL.Stop( ((PBSession)PBSession.CurrentSession).rtthis, transaction );
 
 		return audit_list;
 	}
