@@ -100,7 +100,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_code	=	out_code;
 					((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type		=	new PBString("A");
 					((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type_name	=	new PBString("Action");
-					select_values = new IPBValue[]{surname,given_names,mail_id,mobile_no};
+					select_values = new IPBValue[]{PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue};
 					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,mail_id,mobile_no     from sr_responsible    where responsible_code = "," "},new IPBValue[]{out_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_code},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},ld_tran);
 					surname = (PBString)select_values[0];
 					given_names = (PBString)select_values[1];
@@ -168,6 +168,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		
 		// #DBClose
 			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_get_act_ccds2);
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_tran);
 		
 		// Both cursors are closed by now, so this lookup and the ones after it run on sqlca.
 		select_values = new IPBValue[]{out_code,out_id_ccd};
@@ -182,7 +183,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_code		=	out_id_ccd;
 		((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type		=	new PBString("I");
 		((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type_name	=	new PBString("Input");
-		select_values = new IPBValue[]{surname,given_names,mail_id,mobile_no};
+		select_values = new IPBValue[]{PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue};
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,mail_id,mobile_no     from sr_responsible    where responsible_code = "," "},new IPBValue[]{out_id_ccd}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_id_ccd},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 		surname = (PBString)select_values[0];
 		given_names = (PBString)select_values[1];
