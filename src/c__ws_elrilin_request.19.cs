@@ -120,6 +120,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						email_to_name = notify_input.email_name[email_index];
 						email_to_name_code = notify_input.email_name_code[email_index];
 						email_to_type = notify_input.email_name_type[email_index];
+						name_id = PBLong.DefaultValue;
 						if (email_to_type == new PBString("D")) {
 							name_id = PBSystemFunctions.Long(email_to_name_code);
 							email_to_name_code = new PBString("");
@@ -165,6 +166,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						sms_name = notify_input.sms_name[sms_index];
 						sms_name_code = notify_input.sms_name_code[sms_index];
 						sms_name_type = notify_input.sms_name_type[sms_index];
+						name_id = PBLong.DefaultValue;
 						if (sms_name_type == new PBString("D")) {
 							name_id = PBSystemFunctions.Long(sms_name_code);
 							sms_name_code = new PBString("");
