@@ -714,6 +714,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                             ls_road_resp = new PBString("");
                             ls_road_type = new PBString("");
                             ls_area_group = new PBString("");
+                            ls_street_code = new PBString("");
+                            ls_type_code = new PBString("");
+                            ls_locality_code = new PBString("");
+                            ls_locality_postcode = new PBString("");
                             nv_addr_details.address_id = ll_key_id;
                             nv_addr_details.address_type = ls_address_type;
                             nv_addr_details.house_number = ls_house_number;
@@ -747,8 +751,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                             }
                             nv_addr_details.postcode = ls_postcode;
                             // The road lookup runs only when street, type and locality all
-                            // resolved. If any lookup at 678-684 fails, its variable keeps the
-                            // value from an earlier address or starts as the default.
+                            // resolved. If any lookup at 678-684 fails, its variable stays
+                            // empty.
                             if ((bool)(ls_street_code != new PBString("") & ls_type_code != new PBString("") & ls_locality_code != new PBString("")))
                             {
                                 // A house number that does not convert to a number gives 0. That
@@ -895,6 +899,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                         nv_fac_details.gis_x_coord = ls_gis_x;
                         nv_fac_details.gis_y_coord = ls_gis_y;
                         nv_fac_details.address_ctr = ll_address_ctr;
+                        nv_fac_details.officer_name = new PBString("");
                         if (!IsBlank(ls_facility_resp_code))
                         {
                             ls_facility_officer = new PBString("");
@@ -964,6 +969,11 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                             if (SqlSucceeded())
                             {
                                 ll_det_count++;
+                                nv_request_actions.status = new PBString("");
+                                nv_request_actions.action_officer = new PBString("");
+                                nv_request_actions.priority = new PBString("");
+                                nv_request_actions.action_required = new PBString("");
+                                nv_request_actions.action_completed = new PBString("");
                                 nv_request_actions.action_id = ll_key_id;
                                 nv_request_actions.finalised_ind = ls_action_finalised;
                                 nv_request_actions.in_time_ind = ls_action_in_time;
@@ -1162,6 +1172,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         if ((bool)(ll_pos == (PBLong)new PBInt(0)))
         {
             PBSQL.Stop(CurrentHandle(), AppSqlca());
+        }
+        if (trans_sqlca != null)
+        {
+            PBSQL.Stop(CurrentHandle(), trans_sqlca);
         }
         return nv_request_details;
     }
