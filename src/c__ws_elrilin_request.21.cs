@@ -53,7 +53,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 			else if (a_type == new PBString("N"))
 			{
-				table_name = new PBString("Name");
+				table_name = new PBString("NAME");
 			}
 		
 		
