@@ -103,6 +103,7 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 	}
 	else
 	{
+		ls_refer_no = new PBString("N");
 		lv_request_function = new IPBValue[] { ls_need_provider, ls_oride_ind };
 		PBSQL.Select(lp_rtthis, new DBStatement(new DBStatement(new string[] { "select need_provider,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { ls_service_code, ls_request_code, ls_function_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_service_code, ls_request_code, ls_function_code }, lv_request_function, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_need_provider = (PBString)lv_request_function[0];
@@ -125,10 +126,10 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 			}
 		}
 	}
-	// If the function lookup did not set refer_no, the request type's own need_provider is used.
+	// Unless the function lookup set refer_no to "Y", the request type's own need_provider is used.
 	// This happens when the function code is blank, the indicator is not "Y", or the lookup did
-	// not return SQLCode 0. In the last case ls_refer_no stays at its default, so this lookup is
-	// skipped and the function-level value, possibly null, stands.
+	// not return SQLCode 0. In the last case ls_refer_no keeps the "N" set before the lookup, so
+	// a function code with no row gets the request type's value.
 	if (ls_refer_no == new PBString("N"))
 	{
 		lv_provider = new IPBValue[] { ls_need_provider };
