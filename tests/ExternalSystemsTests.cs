@@ -111,6 +111,51 @@ namespace Traveller.Tests
 			finally { RemoveProperty(); }
 		}
 	
+		[Fact]
+		public void Name_lookup_joins_a_linked_register_name_to_its_property_name()
+		{
+			Db.AddUser("ext_name", "pw3", "EXTNAME", "EXTGRP");
+			RemoveProperty();
+			Db.Sql("delete from sr_new_name where name_id = 950030");
+			Prop("insert into nucname (name_ctr, name, given_names, title_desc, name_type_desc) values (950030, 'Exlinked', 'Lin', 'Ms', 'IND')");
+			Db.Sql("insert into sr_new_name (name_id, surname, given_names, mobile_no, name_ctr) values (950030, 'Exlinked', 'Lin', '0400 950', 950030)");
+			try
+			{
+				var r = Db.Soap("ws_traveller", "ws_name_lookup", "<user_id>ext_name</user_id><password>pw3</password>" +
+					"<search_param><name_id>0</name_id><surname>exlinked</surname></search_param>");
+				var found = r.Descendants(Db.Tns + "surname").Select(e => e.Parent).Single(p => Db.Field(p, "surname") == "Exlinked");
+				Assert.Equal("Linked", Db.Field(found, "name_origin"));
+				Assert.Equal("950030", Db.Field(found, "name_ctr"));
+				Assert.Equal("950030", Db.Field(found, "name_id"));
+				Assert.Equal("0400 950", Db.Field(found, "mobile_no"));
+			}
+			finally { RemoveProperty(); Db.Sql("delete from sr_new_name where name_id = 950030"); }
+		}
+	
+		[Fact]
+		public void Address_lookup_leaves_out_properties_whose_rate_analysis_is_in_the_exclusion_list()
+		{
+			Db.AddUser("ext_excl", "pw4", "EXTEXCL");
+			AddProperty();
+			Prop("delete from nucassociationcontrol where association_type = 'EXTOWN'");
+			Prop("insert into nucassociationcontrol (association_type, identity1_keyname, identity2_keyname) values ('EXTOWN', 'name_ctr', 'address_ctr')");
+			Prop("insert into nucproperty (property_no, rate_analysis_desc) values (950011, 'RA Skip'), (950012, 'RA Keep')");
+			Prop("insert into nucaddress (address_ctr, property_no, street_no, house_no) values (950011, 950011, 950001, 11), (950012, 950012, 950001, 13)");
+			Prop("insert into nucassociation (association_type, key1, key2) values ('EXTOWN', 950010, 950011), ('EXTOWN', 950010, 950012)");
+			var restore = Settings.SetIni("APPLICATION", "RWBEXCRATEANAL", "RA Skip, RA Other");
+			try
+			{
+				// A list of several entries is split at its commas; the split once never ended.
+				var call = System.Threading.Tasks.Task.Run(() => Db.Get("ws_traveller", "ws_address_lookup", new NameValueCollection {
+					{ "user_id", "ext_excl" }, { "password", "pw4" }, { "name_origin", "P" }, { "name_id", "0" }, { "name_ctr", "950010" } }));
+				Assert.True(call.Wait(TimeSpan.FromSeconds(30)), "the lookup did not end");
+				var list = call.Result.Descendants(Db.Tns + "address_lookup_det").ToArray();
+				Assert.Equal(new[] { "950012" }, list.Select(a => Db.Field(a, "address_ctr")));
+				Assert.Equal("13", Db.Field(list[0], "house_number"));
+			}
+			finally { restore(); RemoveProperty(); Prop("delete from nucassociationcontrol where association_type = 'EXTOWN'"); }
+		}
+	
 		/// <summary>The first column of the first row in the asset database, or null.</summary>
 		static object AssetScalar(string sql)
 		{

@@ -721,6 +721,42 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void External_address_takes_the_stored_address_with_the_same_parts_whatever_its_id()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearExternal();
+			ClearAddresses();
+			Prop("insert into nuclocality (locality_ctr, locality_name, postcode) values (960262, 'TRVTOWN', '3996')");
+			Prop("insert into nucstreet (street_no, street_name, locality_ctr) values (960262, 'TRAVIS ROAD', 960262)");
+			Prop("insert into nucaddress (address_ctr, street_no, house_no) values (960262, 960262, 7)");
+			Sql("insert into sr_new_address (address_id, house_number, house_no_suffix, street_name, type_name, locality_name) values (960262, '7', '', 'Travis', 'Road', 'Trvtown')");
+			try
+			{
+				var r = Call("ws_get_external_address", "external_id", "960262");
+				Assert.Equal("960262", Field(r, "address_id"));
+				Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from sr_new_address where street_name = 'Travis' and locality_name = 'Trvtown'")));
+			}
+			finally { ClearExternal(); ClearAddresses(); }
+		}
+
+		[Fact]
+		public void Name_lookup_by_a_telephone_number_written_with_spaces_finds_the_name()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			Sql("delete from sr_new_name where name_id = 960291");
+			Sql("insert into sr_new_name (name_id, surname, given_names, telephone, name_ctr) values (960291, 'Trvphone', 'Pat', '5550 291', 0)");
+			try
+			{
+				var r = Db.Soap("ws_traveller", "ws_name_lookup", "<user_id>trv_t</user_id><password>pwt</password>" +
+					"<search_param><name_id>0</name_id><telephone>5550 291</telephone></search_param>");
+				var found = r.Descendants(Tns + "name_id").Select(e => e.Parent).Single(p => Field(p, "name_id") == "960291");
+				Assert.Equal("Trvphone", Field(found, "surname"));
+				Assert.Equal("Elrilin", Field(found, "name_origin"));
+			}
+			finally { Sql("delete from sr_new_name where name_id = 960291"); }
+		}
+
+		[Fact]
 		public void External_name_copies_the_property_name_into_a_new_name_once()
 		{
 			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
