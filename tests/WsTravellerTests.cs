@@ -1072,5 +1072,49 @@ namespace Traveller.Tests
 			}
 			finally { ClearSearchRows(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGS'"); }
 		}
+
+		[Fact]
+		public void Search_by_phone_number_adds_no_hit_for_an_officer_who_is_not_there()
+		{
+			AddUserWithRights("TRVGS", "ENQUIRY/KEYSRH2");
+			ClearSearchRows();
+			Sql("insert into sr_responsible (responsible_code, user_id, surname, given_names, terminate_ind) values ('TRVO1', 'trv_o1', 'Trvofficer', 'Olly', 'N')");
+			Sql("insert into sr_telephone_nos (telephone_no, rel_no, system_no, key_id, key_code) values ('0396064300', 960643, '3', 0, 'TRVO1'), ('0396064300', 960644, '3', 0, 'TRVO9')");
+			try
+			{
+				var hits = Search("0396064300");
+				Assert.Contains("Officer TRVO1: Olly Trvofficer", hits);
+				Assert.DoesNotContain(hits, h => h.StartsWith("Officer TRVO9"));
+			}
+			finally { ClearSearchRows(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGS'"); }
+		}
+
+		[Fact]
+		public void Search_for_a_quoted_street_name_finds_the_addresses_on_that_street()
+		{
+			AddUserWithRights("TRVGS", "ENQUIRY/QUICK");
+			ClearSearchRows();
+			Prop("insert into nuclocality (locality_ctr, locality_name, postcode) values (960606, 'TRVVILLE', '3994')");
+			Prop("insert into nucstreet (street_no, street_name, locality_ctr) values (960606, 'TRVEXACTST', 960606)");
+			Prop("insert into nucaddress (address_ctr, property_no, street_no, house_no) values (960606, 960606, 960606, 5)");
+			try
+			{
+				Assert.Contains("Property&Rating Address 960606: 5 TRVEXACTST TRVVILLE", Search("'TRVEXACTST'"));
+			}
+			finally { ClearSearchRows(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGS'"); }
+		}
+
+		[Fact]
+		public void Search_for_a_facility_name_typed_with_a_trailing_space_finds_it()
+		{
+			AddUserWithRights("TRVGS", "ENQUIRY/KEYSRCH");
+			ClearSearchRows();
+			Sql("insert into sr_new_facility (facility_id, facility_no, facility_type, facility_name, facility_desc, active_ind) values (960607, 'TRVFAC7', 'PARK', 'Trvgazebo', 'Gazebo', 'Y')");
+			try
+			{
+				Assert.Contains("Facility 960607: - Trvgazebo Gazebo", Search("Trvgazebo "));
+			}
+			finally { ClearSearchRows(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGS'"); }
+		}
 	}
 }
