@@ -252,7 +252,7 @@ namespace Traveller.Tests
 		/// <summary>Runs body with DocMgmt pointing at an InfoXpert stand-in (user extix / ixpw) holding document 950101; settings restored after.</summary>
 		static void WithInfoXpert(Action<InfoXpertServer> body, string password = "ixpw")
 		{
-			using (var ix = new InfoXpertServer("extix", "ixpw"))
+			using (var ix = new InfoXpertServer("extix", password))
 			{
 				ix.Add("950101", "Ext fence photo.jpg", "Fence at the north gate", "fence gate");
 				var saved = new List<Action>
@@ -288,6 +288,18 @@ namespace Traveller.Tests
 				Assert.Equal("InfoXpert", Db.Field(r, "ws_edms_system"));
 				Assert.Contains(ix.Calls, c => c.StartsWith("AuthenticateUser UID=extix&PWD=ixpw"));
 			});
+		}
+
+		[Fact]
+		public void Edms_available_with_InfoXpert_logs_in_with_a_password_holding_an_ampersand()
+		{
+			Db.AddUser("ext_ix", "pw5", "EXTIX");
+			WithInfoXpert(ix =>
+			{
+				var r = Db.Get("ws_traveller", "ws_edms_available", Login("ext_ix", "pw5"));
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("Infoxpert available", Db.Field(r, "ws_message"));
+			}, "ix&pw");
 		}
 
 		[Fact]

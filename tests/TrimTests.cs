@@ -80,6 +80,22 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Edms_available_with_Trim_connects_to_the_database_set_by_its_id()
+		{
+			Db.AddUser("trm_av", "pw1", "TRMAV");
+			WithTrim(store =>
+			{
+				var restore = Settings.SetIni("DOCMGMT", "DATABASEID", "TRM");
+				try
+				{
+					var r = Db.Get("ws_traveller", "ws_edms_available", Login("trm_av", "pw1"));
+					Assert.Equal("0", Db.Field(r, "ws_status"));
+				}
+				finally { restore(); }
+			});
+		}
+
+		[Fact]
 		public void Edms_search_with_Trim_answers_the_records_whose_title_has_the_words()
 		{
 			Db.AddUser("trm_se", "pw2", "TRMSE");
@@ -172,6 +188,19 @@ namespace Traveller.Tests
 				Assert.Equal("0", Db.Field(r, "ws_status"));
 				Assert.Matches(@"^elrilin_985040_\d+\.pdf$", Db.Field(r, "file_name"));
 				Assert.Equal("%PDF-trm drainage", Encoding.ASCII.GetString(Convert.FromBase64String(Db.Field(r, "base64_string"))));
+			});
+		}
+
+		[Fact]
+		public void Edms_view_document_with_no_Trim_database_answers_the_connection_error()
+		{
+			Db.AddUser("trm_vw", "pw6", "TRMVW");
+			WithTrim(store =>
+			{
+				store.Delete();
+				var r = Db.Get("ws_traveller", "ws_edms_view_document", Login("trm_vw", "pw6", "document_id", "985009", "request_id", "985040"));
+				Assert.Equal("-1", Db.Field(r, "ws_status"));
+				Assert.StartsWith("Trim Context Connection Error - Connection to TRIM database [TRM] unsuccessful", Db.Field(r, "ws_message"));
 			});
 		}
 
