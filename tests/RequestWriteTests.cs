@@ -513,6 +513,53 @@ namespace Traveller.Tests
 			}
 			finally { cleanQueue(); Clean(930070); }
 		}
+
+		/// <summary>Sends a manual e-mail notification with the given body (XML-escaped) for the request; gives the queued body.</summary>
+		static object SendNotice(int requestId, string body)
+		{
+			var call = Task.Run(() => Soap("ws_send_manual_notification", "<notify_input><request_id>" + requestId + "</request_id><action_id>0</action_id><email_subject>Your request</email_subject>" +
+				"<email_body>" + body + "</email_body><email_from>crm@example.test</email_from><email_from_type>SYSTEM</email_from_type>" +
+				"<email_to><string>cust@example.test</string></email_to><email_name_type><string>O</string></email_name_type><email_name_code><string>RQBC</string></email_name_code>" +
+				"<email_name><string>Cust</string></email_name><sms_message></sms_message><email_attach></email_attach><link_to></link_to></notify_input>"));
+			Assert.True(call.Wait(TimeSpan.FromSeconds(60)), "ws_send_manual_notification did not return");
+			return Db.Scalar("select email_body_txt from sr_notify_engine where request_id = ?", requestId);
+		}
+
+		[Fact]
+		public void Send_manual_notification_fills_a_bookmark_after_a_greater_than_sign()
+		{
+			Clean(930071);
+			Action cleanQueue = () =>
+			{
+				Db.Sql("delete from sr_timer_tasks where process_type = '8' and request_id in (select notify_id from sr_notify_engine where request_id = 930071)");
+				Db.Sql("delete from sr_notify_engine where request_id = 930071");
+			};
+			cleanQueue();
+			try
+			{
+				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, notify_cust_ind, refer_no) values (930071, 'RQBS', 'RQBR', '', 'Y', 'RQBREF71')");
+				Assert.Equal("Water is > 30 cm deep, ref RQBREF71", SendNotice(930071, "Water is &gt; 30 cm deep, ref &lt;refer_no&gt;"));
+			}
+			finally { cleanQueue(); Clean(930071); }
+		}
+
+		[Fact]
+		public void Send_manual_notification_blanks_the_due_date_of_a_request_not_booked()
+		{
+			Clean(930072);
+			Action cleanQueue = () =>
+			{
+				Db.Sql("delete from sr_timer_tasks where process_type = '8' and request_id in (select notify_id from sr_notify_engine where request_id = 930072)");
+				Db.Sql("delete from sr_notify_engine where request_id = 930072");
+			};
+			cleanQueue();
+			try
+			{
+				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, notify_cust_ind, refer_no) values (930072, 'RQBS', 'RQBR', '', 'Y', 'RQBREF72')");
+				Assert.Equal("Ref RQBREF72, due  .", SendNotice(930072, "Ref &lt;refer_no&gt;, due &lt;due_date&gt;."));
+			}
+			finally { cleanQueue(); Clean(930072); }
+		}
 			static string Udf(int number, string name, string data, string mandatory = "N") =>
 			"<c__udf_details><udf_number>" + number + "</udf_number><udf_order>" + number + "</udf_order><udf_name>" + name + "</udf_name><udf_type>T</udf_type><udf_level>R</udf_level>" +
 			"<udf_mandatory_ind>" + mandatory + "</udf_mandatory_ind><udf_action_id>0</udf_action_id><udf_data>" + data + "</udf_data></c__udf_details>";
