@@ -329,6 +329,19 @@ namespace Traveller.Tests
 			}
 			finally { Clean(930022); }
 		}
+		[Fact]
+		public void Reopening_a_request_without_division_adds_no_division_summary_row()
+		{
+			Clean(930023);
+			try
+			{
+				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, count_only, status_code, responsible_code, request_date) values (930023, 'RQBX', 'RQBY', '', 'Y', 'Y', 'CLOSED', ?, current_date)", Code);
+				Db.Sql("insert into sr_assigned_to (action_id, request_id, finalised_ind) values (930023, 930023, 'N')");
+				Assert.Equal("SUCCESS", Text(Get("ws_reopen_request", "request_id", "930023", "comment_text", "", "email_resp_officer", "N")));
+				Assert.Equal(0L, Count("select count(*) from sr_sum_structure where service_code = 'RQBX'"));
+			}
+			finally { Clean(930023); }
+		}
 			[Fact]
 		public void Modify_delete_comments_changes_the_comment_audits_and_logs_it()
 		{
