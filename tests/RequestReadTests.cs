@@ -376,6 +376,24 @@ namespace Traveller.Tests
 			}
 			finally { clean(); }
 		}
+		[Fact]
+		public void Request_details_keep_an_actions_notes_when_one_note_has_no_text()
+		{
+			Action clean = () => { Clear("request_id", "sr_requests", "sr_assigned_to"); Clear("key_code", "sr_comments"); };
+			clean();
+			var q = Login("rqa_an", "request_id", "920050");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, received_by, finalised_ind, count_only) values (920050, 'RQAS', 'RQAR', '', 'RQA_AN', 'RQA_AN', 'N', 'N')");
+			Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind) values (920051, 920050, 'RQA_AN', 'N')");
+			Db.Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values " +
+				"(920051, 'A', '2021-08-02', '2021-08-02 14:30', 'RQA_AN', null), (920051, 'A', '2021-08-03', '2021-08-03 09:00', 'RQA_AN', 'Filled')");
+			try
+			{
+				var r = Get("ws_get_request_details", q);
+				Assert.Equal("02-Aug-21 @ 02:30 PM by Tess Tester\r\n\r\n03-Aug-21 @ 09:00 AM by Tess Tester\r\nFilled\r\n",
+					Decode(F(r.Descendants(Tns + "request_actions_det").Single(), "comments")));
+			}
+			finally { clean(); }
+		}
 			[Fact]
 		public void Request_details_for_the_storyboard_add_the_officers_division()
 		{
