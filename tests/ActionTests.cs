@@ -32,6 +32,7 @@ namespace Traveller.Tests
 			Db.Sql("delete from pb_audit where record_key between '940000' and '949999' or record_key in (select action_id::varchar from sr_assigned_to where request_id between 940000 and 949999)");
 			foreach (var t in new[] { "sr_escalate_log", "sr_timer_tasks", "sr_req_manual_act" })
 				Db.Sql("delete from " + t + " where action_id between 940000 and 949999 or request_id between 940000 and 949999 or action_id in " + Ours);
+			Db.Sql("delete from sr_new_reassign where request_id between 940000 and 949999");
 			Db.Sql("delete from sr_assigned_to where action_id between 940000 and 949999 or request_id between 940000 and 949999");
 			Db.Sql("delete from sr_requests where request_id between 940000 and 949999");
 			Db.Sql("delete from sr_req_ufields where request_id between 940000 and 949999");
@@ -436,6 +437,23 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void New_action_takes_its_settings_from_the_profile_row_of_its_action_code()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940170, 940171);
+				Db.Sql("insert into sr_request_types (service_code, request_code, request_name, normal_response, normal_hours, normal_mins, include_sat, include_sun, include_hols, include_shols, weekend_ind, priority_code) values ('ACTS', 'ACTT', 'Act type', 2, 0, 0, 'N', 'N', 'N', 'N', 'N', 'ACTQ')");
+				Db.Sql("insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name) values ('ACTS', 'ACTT', '', 'ACTR2', 'Repair')");
+				Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days, response_hrs, response_mins, include_sat, include_sun, include_hols, include_shols, weekend_ind, cal_code, action_format, priority_code, notify_client, in_id_no) values ('ACTS', 'ACTT', '', 1, 0, 'ACTR2', 'ACTU', 3, 0, 0, 'N', 'N', 'N', 'N', 'N', 'ACTC', 'F', 'ACTP', 'Y', 0)");
+				var r = Get("ws_add_new_action", "request_id", "940170", "action_reqd_code", "ACTR2", "due_date", "2094-03-09T15:00:00", "reason", "", "send_email", "N", "officer", "ACTU");
+				Assert.True("SUCCESS" == r.Value.ToUpper(), r.Value);
+				Assert.Equal("ACTC|F|ACTP|Y", Db.Scalar("select cal_code || '|' || action_format || '|' || priority_code || '|' || notify_client from sr_req_manual_act where request_id = 940170 and assign_code = 'ACTR2'"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
 		public void Manual_action_is_created_for_the_officer_on_the_request()
 		{
 			Clean(); User();
@@ -472,6 +490,23 @@ namespace Traveller.Tests
 				var same = Get("ws_reassign_action", "action_id", "940151", "request_id", "940150", "new_officer", "ACTV", "reassign_type", "S", "reassign_to_type", "O",
 					"email_responsible_officer", "N", "email_old_action_officer", "N", "email_new_action_officer", "N", "reason", "again");
 				Assert.Equal("Error - Reassigning action to the same person.", same.Value);
+			}
+			finally { Clean(); Db.Sql("delete from sr_responsible where responsible_code = 'ACTV'"); Db.Sql("delete from pb_user where login_id = 'act_v'"); }
+		}
+
+		[Fact]
+		public void Reassigning_all_actions_of_a_request_keeps_one_active_history_row_per_action()
+		{
+			Clean(); User();
+			Db.AddUser("act_v", "pw2", "ACTV");
+			try
+			{
+				RequestWithAction(940180, 940181);
+				Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, reason_assigned, position_no, finalised_ind, status_code, action_format, assign_date, assign_time, booked_date, booked_time) values (940182, 940180, 'ACTU', 'ACTR', 2, 'N', 'ACTS', 'D', '2094-03-01', '2094-03-01 09:00', '2094-03-03', '2094-03-03 17:00')");
+				var r = Get("ws_reassign_action", "action_id", "940181", "request_id", "940180", "new_officer", "ACTV", "reassign_type", "A", "reassign_to_type", "O",
+					"email_responsible_officer", "N", "email_old_action_officer", "N", "email_new_action_officer", "N", "reason", "on leave");
+				Assert.Equal("SUCCESS", r.Value);
+				Assert.Equal("940181:ACTU>ACTV:Y,940182:ACTU>ACTV:Y", Db.Scalar("select string_agg(action_id || ':' || old_responsible || '>' || new_responsible || ':' || active_ind, ',' order by action_id) from sr_new_reassign where request_id = 940180"));
 			}
 			finally { Clean(); Db.Sql("delete from sr_responsible where responsible_code = 'ACTV'"); Db.Sql("delete from pb_user where login_id = 'act_v'"); }
 		}

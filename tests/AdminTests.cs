@@ -294,6 +294,21 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Officers_list_gives_no_profile_password()
+		{
+			User();
+			Db.Sql("update sr_responsible set profile_name = 'ADMPN', profile_password = 'adm-secret' where responsible_code = 'ADMT'");
+			try
+			{
+				var row = Row(Call("ws_get_officers"), "responsible_code", "ADMT");
+				Assert.NotNull(row);
+				Assert.Equal("ADMPN", F(row, "profile_name"));
+				Assert.Equal("", F(row, "profile_password"));
+			}
+			finally { User(); }
+		}
+
+		[Fact]
 		public void Specific_officer_gives_only_that_officer()
 		{
 			Clean();
