@@ -613,7 +613,7 @@ namespace Traveller.Tests
 			Db.Sql("delete from sr_actn_comp_code where service_code = 'ADMSV'");
 			Db.Sql("delete from sr_help_texts where service_code = 'ADMSV'");
 			Db.Sql("delete from sr_common_codes where code_code = 'ADMF1'");
-			Db.Sql("delete from sr_new_facility where facility_id = 910010");
+			Db.Sql("delete from sr_new_facility where facility_id in (910010, 910012)");
 			Db.Sql("delete from sr_street_detail where street_code = 'ADMSR'");
 			Db.Sql("delete from sr_unique_street where street_code = 'ADMSR'");
 			Db.Sql("delete from sr_street_type where type_code = 'ADMST'");
@@ -732,6 +732,17 @@ namespace Traveller.Tests
 				Assert.Equal("ADMT", F(row, "officer_code"));
 				Assert.Equal("Tester Tess", F(row, "officer_name"));
 			}, FacilityType, Facility);
+		}
+
+		[Fact]
+		public void Partial_facility_gives_no_officer_name_to_a_facility_whose_officer_is_unknown()
+		{
+			WithRows(() =>
+			{
+				var r = Call("ws_get_partial_facility", "<facility>town h</facility><facility_type>Adm Hall</facility_type>");
+				Assert.Equal("Tester Tess", F(Row(r, "facility_id", "910010"), "officer_name"));
+				Assert.Equal("", F(Row(r, "facility_id", "910012"), "officer_name"));
+			}, FacilityType, Facility, "insert into sr_new_facility (facility_id, address_id, facility_name, facility_desc, facility_type, active_ind, responsible_code) values (910012, 910011, 'Adm Town Hall 2', 'Small hall', 'ADMF1', 'Y', 'ADMX0')");
 		}
 
 		static readonly string[] Streets =
