@@ -196,6 +196,26 @@ namespace Traveller.Tests
 			finally { clean(); }
 		}
 			[Fact]
+		public void Notify_officers_list_gives_an_empty_input_entry_when_received_by_is_unknown()
+		{
+			Action clean = () => { Clear("request_id", "sr_requests", "sr_req_names"); Clear("name_id", "sr_new_name"); };
+			clean();
+			var q = Login("rqa_ni", "request_id", "920090", "action_id", "0");
+			Db.Sql("insert into sr_requests (request_id, responsible_code, received_by) values (920090, 'RQA_NI', null)");
+			Db.Sql("insert into sr_req_names (request_id, name_id) values (920090, 920091)");
+			Db.Sql("insert into sr_new_name (name_id, surname, given_names, email_address, mobile_no) values (920091, 'Cust', 'Cara', 'cara@x.test', '0411')");
+			try
+			{
+				var rows = Get("ws_get_notify_officers_list", q).Descendants(Tns + "officer_notify_details").ToList();
+				Assert.Equal(new[] { "D", "I", "R" }, rows.Select(x => F(x, "officer_type")));
+				// The customer's details must not carry over into the input officer's entry.
+				Assert.Equal("", F(rows[1], "officer_name"));
+				Assert.Equal("", F(rows[1], "officer_email"));
+				Assert.Equal("", F(rows[1], "officer_mobile"));
+			}
+			finally { clean(); }
+		}
+			[Fact]
 		public void Storyboard_lists_request_attachments_then_actions_then_request_comments()
 		{
 			Action clean = () =>

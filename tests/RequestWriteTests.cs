@@ -240,6 +240,20 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Modify_name_of_an_unknown_name_id_fails_and_audits_nothing()
+		{
+			Db.Sql("delete from sr_new_name where name_id = 930518");
+			Clean();
+			try
+			{
+				var r = Soap("ws_modify_name", "<request_id>930014</request_id><name_dets>" + Name(930518, "Rqbsmith", "Jane") + "</name_dets><new_name>N</new_name>");
+				Assert.Equal("-1", Db.Field(r, "ws_status"));
+				Assert.Equal(0L, Count("select count(*) from pb_audit where record_key = '930518'"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
 		public void Modify_customer_notify_flag_sets_the_flag_and_audits_it()
 		{
 			Clean(930015);
@@ -634,6 +648,18 @@ namespace Traveller.Tests
 				var r = Get("ws_check_request_mandatory_fields", "service_code", "RQBS", "request_code", "RQBR", "function_code", "");
 				Assert.Equal("Y/Y/Y/Y", Db.Field(r, "need_function") + "/" + Db.Field(r, "location_address") + "/" + Db.Field(r, "customer_address") + "/" + Db.Field(r, "facility"));
 				Assert.Equal("Y/N", Db.Field(r, "refer_no") + "/" + Db.Field(r, "request_type"));
+			}
+			finally { CleanCodes(); Db.Sql("delete from sr_req_fields where service_code = 'RQBS'"); }
+		}
+
+		[Fact]
+		public void Check_request_mandatory_fields_with_an_unlisted_function_code_gives_the_needs_of_the_request_type()
+		{
+			MandatoryFieldSetup("D", "Y");
+			try
+			{
+				var r = Get("ws_check_request_mandatory_fields", "service_code", "RQBS", "request_code", "RQBR", "function_code", "RQBX");
+				Assert.Equal("Y/Y/Y", Db.Field(r, "location_address") + "/" + Db.Field(r, "customer_address") + "/" + Db.Field(r, "facility"));
 			}
 			finally { CleanCodes(); Db.Sql("delete from sr_req_fields where service_code = 'RQBS'"); }
 		}
