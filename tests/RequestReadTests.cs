@@ -702,6 +702,31 @@ namespace Traveller.Tests
 			finally { clean(); }
 		}
 			[Fact]
+		public void Request_search_with_an_empty_first_udf_entry_matches_on_the_next_one()
+		{
+			Action clean = () =>
+			{
+				Clear("request_id", "sr_requests", "sr_req_udf");
+				Db.Sql("delete from sr_service_types where service_code = 'RQAS'");
+				Db.Sql("delete from sr_request_types where service_code = 'RQAS'");
+			};
+			clean();
+			Login("rqa_su");
+			Db.Sql("insert into sr_service_types (service_code, service_name) values ('RQAS', 'Roads')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name) values ('RQAS', 'RQAR', 'Pothole')");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, request_date) values (920093, 'RQAS', 'RQAR', '', 'N', '2021-11-03')");
+			Db.Sql("insert into sr_req_udf (request_id, order_no, udf_no, udf_level, udf_type, data_value) values (920093, 1, 1, 'R', 'T', 'red'), (920093, 2, 2, 'R', 'T', 'large')");
+			Func<int, string, string> udf = (n, data) => "<c__udf_details><udf_number>" + n + "</udf_number><udf_type>T</udf_type><udf_data>" + data + "</udf_data></c__udf_details>";
+			try
+			{
+				var r = Db.Soap(Svc, "ws_request_search", "<user_id>rqa_su</user_id><password>pw</password><input_search><request_id>920093</request_id><udf_dets>" + udf(1, "") + udf(2, "large") + "</udf_dets></input_search>");
+				var rows = r.Descendants(Tns + "request_search_details").ToList();
+				Assert.NotEmpty(rows);
+				Assert.All(rows, x => Assert.Equal("920093", F(x, "request_id")));
+			}
+			finally { clean(); }
+		}
+			[Fact]
 		public void Audit_details_merge_events_and_audit_rows_newest_first()
 		{
 			Action clean = () => { Clear("key_id", "sr_event_det"); Db.Sql("delete from pb_audit where record_key = '920042'"); };
