@@ -182,6 +182,28 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Add_request_address_with_a_new_address_adds_the_data_rows_of_the_address_fields_only()
+		{
+			Clean(930014);
+			Db.Sql("delete from sr_gen_udf where udf_no in (930601, 930602)");
+			object id = null;
+			try
+			{
+				Db.Sql("insert into sr_gen_udf (active_ind, class_code, order_no, udf_name, udf_no, udf_type) values ('Y', 'A', 1, 'Rqb colour', 930601, 'T'), ('Y', 'N', 2, 'Rqb size', 930602, 'T')");
+				var r = Soap("ws_add_request_address", "<request_id>930014</request_id><address_dets>" + Addr(0, "7", "", "Rqbnewstreet", "Rd", "Rqbtown", "3000", "", "RQB") + "</address_dets>");
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				id = Db.Scalar("select address_id from sr_req_addrs where request_id = 930014");
+				Assert.Equal("930601", Db.Scalar("select string_agg(udf_no::text, ',') from sr_data_udf where key_id = ? and class_code = 'A' and udf_no in (930601, 930602)", id));
+			}
+			finally
+			{
+				Clean(930014);
+				Db.Sql("delete from sr_gen_udf where udf_no in (930601, 930602)");
+				if (id != null) { Db.Sql("delete from sr_data_udf where key_id = ? and class_code = 'A'", id); Db.Sql("delete from sr_new_address where address_id = ?", id); }
+			}
+		}
+
+		[Fact]
 		public void Add_request_customer_links_a_known_name_once()
 		{
 			Clean(930012);
