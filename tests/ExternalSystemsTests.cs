@@ -235,6 +235,26 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Completing_an_action_into_a_work_order_step_gives_T1_Assets_the_address_of_a_request_without_a_customer()
+		{
+			try
+			{
+				Db.Sql("delete from sr_req_addrs where request_id = 975010");
+				Db.Sql("delete from sr_new_address where address_id = 975020");
+				Db.Sql("insert into sr_new_address (address_id, house_number, house_no_suffix, street_name, type_name, locality_name) values (975020, '7', '', 'Wotstreet', 'Rd', 'Wottown')");
+				Db.Sql("insert into sr_req_addrs (request_id, address_id, address_type) values (975010, 975020, 'WOTA')");
+				var action = CompleteIntoWorkOrder("T1 Assets");
+				Assert.Equal("7 Wotstreet Rd Wottown", AssetScalar("select cust_addr from create_wo where request_id = '975010' and action_id = '" + action + "'"));
+			}
+			finally
+			{
+				RemoveWorkOrderRows();
+				Db.Sql("delete from sr_req_addrs where request_id = 975010");
+				Db.Sql("delete from sr_new_address where address_id = 975020");
+			}
+		}
+
+		[Fact]
 		public void Completing_an_action_into_a_work_order_step_stores_the_Conquest_reference_number()
 		{
 			try
@@ -245,6 +265,24 @@ namespace Traveller.Tests
 				Assert.Equal(Convert.ToInt64(reference), Convert.ToInt64(Db.Scalar("select wko_id from sr_wor_batch where request_id = 975010 and action_id = ?", action)));
 			}
 			finally { RemoveWorkOrderRows(); }
+		}
+
+		[Fact]
+		public void Completing_an_action_into_a_work_order_step_queues_the_Hansen_command_with_the_request_description()
+		{
+			try
+			{
+				Db.Sql("delete from sr_req_det_texts where request_id = 975010");
+				Db.Sql("insert into sr_req_det_texts (request_id, part_no, part_text) values (975010, 1, 'Deep pothole')");
+				var action = CompleteIntoWorkOrder("Hansen");
+				Assert.Contains("&DESCRIPTION=Deep pothole&", (string)AssetScalar("select command from batch_input where input_id = " + action));
+			}
+			finally
+			{
+				RemoveWorkOrderRows();
+				Db.Sql("delete from sr_req_det_texts where request_id = 975010");
+				Asset("delete from batch_input where command collate \"default\" like '%&CUST_REQ_ID=975010&%'");
+			}
 		}
 
 		// ---- document systems ------------------------------------------------------------------------------------
