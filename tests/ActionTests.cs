@@ -145,6 +145,33 @@ namespace Traveller.Tests
 			finally { Clean(); }
 		}
 
+		/// <summary>From a midnight start a holiday is counted once, and only days after the start count.</summary>
+		[Fact]
+		public void Due_date_from_midnight_skips_a_holiday_once()
+		{
+			Clean(); User();
+			try
+			{
+				// Sunday midnight + 1 day with Monday a holiday left out is Tuesday
+				Db.Sql("insert into sr_special_dates (special_date, special_name, date_type) values ('2094-03-08', 'ACT holiday', 'H')");
+				Assert.StartsWith("2094-03-09T00:00:00", Due("2094-03-07T00:00:00", 1, 0, "Y", "Y", "N", "Y", "", "N"));
+			}
+			finally { Clean(); }
+		}
+
+		/// <summary>Weekends are added per whole week: a part week of 4 to 6 days is not rounded up to one more.</summary>
+		[Fact]
+		public void Due_date_skips_only_the_weekends_in_the_span()
+		{
+			Clean(); User();
+			try
+			{
+				// Friday + 4 days without Saturday and Sunday is Thursday
+				Assert.StartsWith("2094-03-11T10:00:00", Due("2094-03-05T10:00:00", 4, 0, "N", "N", "Y", "Y", "", "N"));
+			}
+			finally { Clean(); }
+		}
+
 		[Fact]
 		public void Comment_is_stored_logged_and_noticed_to_the_action_officer()
 		{
@@ -526,6 +553,26 @@ namespace Traveller.Tests
 				Assert.Equal("ACTU|N|2|1|OPEN|NORESPONSE|2094-03-10 12:00", Db.Scalar("select string_agg(responsible_code || '|' || finalised_ind || '|' || position_no || '|' || after_pos_no || '|' || status_code || '|' || outcome_code || '|' || to_char(booked_time, 'YYYY-MM-DD HH24:MI'), ';') from sr_assigned_to where request_id = 940160 and reason_assigned = 'ACTR2'"));
 			}
 			finally { Clean(); }
+		}
+
+		/// <summary>An active reassignment of code I sends the new step to the officer who recorded the request.</summary>
+		[Fact]
+		public void Triggering_a_step_follows_an_active_reassignment()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940170, 940171);
+				Db.Sql("update sr_requests set received_by = 'ACTV' where request_id = 940170");
+				Db.Sql("insert into sr_req_manual_act (request_id, position_no, assign_code, responsible_code, mail_notify, priority_code, response_days, response_hrs, include_sat, include_sun, include_hols, include_shols, action_format, weekend_ind, after_pos_no) values (940170, 2, 'ACTR2', 'ACTU', 'N', '', 1, 0, 'N', 'N', 'N', 'N', 'D', 'N', 1)");
+				Db.Sql("insert into sr_new_reassign (request_id, action_id, reassign_type, reassign_code, old_responsible, active_ind) values (940170, 940171, 'A', 'I', 'ACTU', 'Y')");
+				var r = Db.Soap(Svc, "ws_triggerdependant_action", "<user_id>act_u</user_id><password>pw</password><request_id>940170</request_id><action_id>940171</action_id>" +
+					"<resp_officer>ACTU</resp_officer><bypass>N</bypass><position_no_arr/><action_type_arr/>" +
+					"<act_type>M</act_type><position_no>2</position_no><officer_type>K</officer_type><due_datetime>2094-03-10T12:00:00</due_datetime>");
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("ACTV", Db.Scalar("select string_agg(responsible_code, ';') from sr_assigned_to where request_id = 940170 and reason_assigned = 'ACTR2'"));
+			}
+			finally { Clean(); Db.Sql("delete from sr_new_reassign where request_id = 940170"); }
 		}
 	}
 }
