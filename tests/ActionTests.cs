@@ -463,6 +463,24 @@ namespace Traveller.Tests
 			finally { Clean(); }
 		}
 
+		/// <summary>A new action's escalations are timed one after another from its due time, also past midnight.</summary>
+		[Fact]
+		public void New_action_times_its_escalations_one_after_another()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940190, 940191);
+				Db.Sql("insert into sr_request_types (service_code, request_code, request_name, normal_response, normal_hours, normal_mins, include_sat, include_sun, include_hols, include_shols, weekend_ind, priority_code) values ('ACTS', 'ACTT', 'Act type', 2, 0, 0, 'N', 'N', 'N', 'N', 'N', 'ACTP')");
+				// first escalation 10 hours after the due time, the second 1 hour after that
+				Db.Sql("insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, if_over_days, if_over_hrs, if_under_days, if_under_hrs, escalation_ind, esc2_over_days, esc2_over_hrs, esc2_esc_ind, esc3_esc_ind, esc4_esc_ind, esc5_esc_ind) values ('ACTS', 'ACTT', '', 'ACTR2', 'Repair', 0, 10, 0, 0, 'Y', 0, 1, 'Y', 'N', 'N', 'N')");
+				var r = Get("ws_add_new_action", "request_id", "940190", "action_reqd_code", "ACTR2", "due_date", "2094-03-09T15:00:00", "reason", "needs repair", "send_email", "N", "officer", "ACTU");
+				Assert.True("SUCCESS" == r.Value.ToUpper(), r.Value);
+				Assert.Equal("O|2094-03-10 01:00;2|2094-03-10 02:00", Db.Scalar("select string_agg(process_type || '|' || to_char(timer_time, 'YYYY-MM-DD HH24:MI'), ';' order by timer_time) from sr_timer_tasks where request_id = 940190 and process_type <> 'T'"));
+			}
+			finally { Clean(); }
+		}
+
 		[Fact]
 		public void New_action_takes_its_settings_from_the_profile_row_of_its_action_code()
 		{
@@ -573,6 +591,26 @@ namespace Traveller.Tests
 				Assert.Equal("ACTV", Db.Scalar("select string_agg(responsible_code, ';') from sr_assigned_to where request_id = 940170 and reason_assigned = 'ACTR2'"));
 			}
 			finally { Clean(); Db.Sql("delete from sr_new_reassign where request_id = 940170"); }
+		}
+
+		/// <summary>Escalation offsets add up level after level, also when one wraps past midnight.</summary>
+		[Fact]
+		public void Triggering_a_step_times_its_escalations_one_after_another()
+		{
+			Clean(); User();
+			try
+			{
+				RequestWithAction(940180, 940181);
+				Db.Sql("insert into sr_req_manual_act (request_id, position_no, assign_code, responsible_code, mail_notify, priority_code, response_days, response_hrs, include_sat, include_sun, include_hols, include_shols, action_format, weekend_ind, after_pos_no) values (940180, 2, 'ACTR2', 'ACTU', 'N', '', 1, 0, 'N', 'N', 'N', 'N', 'D', 'N', 1)");
+				// first escalation 13 hours after the due time, the second 1 hour after that
+				Db.Sql("insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, if_over_days, if_over_hrs, if_under_days, if_under_hrs, escalation_ind, esc2_over_days, esc2_over_hrs, esc2_esc_ind, esc3_esc_ind, esc4_esc_ind, esc5_esc_ind) values ('ACTS', 'ACTT', '', 'ACTR2', 'Repair', 0, 13, 0, 0, 'Y', 0, 1, 'Y', 'N', 'N', 'N')");
+				var r = Db.Soap(Svc, "ws_triggerdependant_action", "<user_id>act_u</user_id><password>pw</password><request_id>940180</request_id><action_id>940181</action_id>" +
+					"<resp_officer>ACTU</resp_officer><bypass>N</bypass><position_no_arr/><action_type_arr/>" +
+					"<act_type>M</act_type><position_no>2</position_no><officer_type>K</officer_type><due_datetime>2094-03-10T12:00:00</due_datetime>");
+				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("O|2094-03-11 01:00;2|2094-03-11 02:00", Db.Scalar("select string_agg(process_type || '|' || to_char(timer_time, 'YYYY-MM-DD HH24:MI'), ';' order by timer_time) from sr_timer_tasks where request_id = 940180 and process_type <> 'T'"));
+			}
+			finally { Clean(); }
 		}
 	}
 }
