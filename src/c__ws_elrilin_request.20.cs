@@ -118,7 +118,7 @@ responsible_code = (PBString)attach_out[4];
 		  
 		  // Commit happens first, so the audit and event entries below are written only after the
 		  // delete is final. If they fail, the delete is not undone. A delete that matches no rows
-		  // still gives SQLCode 0 and goes down this path.
+		  // gives SQLCode 100 and takes the error path below.
 		  if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
 		     PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca); 
 		
