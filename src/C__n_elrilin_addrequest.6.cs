@@ -121,6 +121,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             st_req_creation.request_id = new PBInt(0);
             st_req_creation.ws_status = new PBInt(-1);
             st_req_creation.ws_message = new PBString("CRM data validation/check failed - ") + errormessage;
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, proptransobj);
             return st_req_creation;
         }
         of_get_settings();
@@ -148,6 +149,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             st_req_creation.ws_status = error_status;
             st_req_creation.ws_message = errormessage;
         }
+        PBSQL.Stop(PBSession.CurrentSession.rtthis, proptransobj);
         return st_req_creation;
     }
 

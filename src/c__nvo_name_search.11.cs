@@ -512,6 +512,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 			// the values of the last row.
 			lnv_result.address_list[lnv_result.address_list.Extend((int)wi_loop)] = (c__address_lookup_det)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lstr_ad);
 		}
+		Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, this.proptransobj);
 		return lnv_result;
 	}
 }

@@ -82,6 +82,9 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
                 lstr_prop_search.s_ass_int_id = new Sybase.PowerBuilder.PBLong(0);
                 lstr_prop_search.s_count = new Sybase.PowerBuilder.PBLong(0);
                 lstr_prop_search.s_ass_id = new Sybase.PowerBuilder.PBString("");
+                if (Sybase.PowerBuilder.PBSystemFunctions.IsValid(proptransobj)) {
+                    Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj);
+                }
                 return lstr_prop_search;
             }
             ls_street_name = (c__f_rs_get_str_name.f_rs_get_str_name(ls_street));
@@ -805,6 +808,9 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
                 lstr_prop_search.s_count = ll_count;
                 lstr_prop_search.s_ass_id = ls_ass_id;
             }
+        }
+        if (Sybase.PowerBuilder.PBSystemFunctions.IsValid(proptransobj)) {
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj);
         }
         return lstr_prop_search;
     }

@@ -851,6 +851,10 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 		((c__property_details)l_prop_list.property_dets[l_prop_list.property_dets.Extend((int)l_counter)]).locality  = ls_locality;
 	}
 
+	if (PBSystemFunctions.IsValid(proptransobj))
+		PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj);
+	if (PBSystemFunctions.IsValid(proptransobj2))
+		PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj2);
 	return l_prop_list;
 }
 

@@ -390,6 +390,7 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		if ((bool)(istr_property_sys == new Sybase.PowerBuilder.PBString("P")) && (bool)(ll_dataset == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1))) {
 			of_get_rap_animals(istr_search_string);
 		}
+		Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj);
 		return ist_search_list;
 	}
 }

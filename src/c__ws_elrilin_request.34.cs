@@ -1058,6 +1058,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 }
                 PBSQL.Close(session_handle(), (DBDeclaration)facility_cursor);
             }
+            if ((bool)PBSystemFunctions.IsValid(trans_obj))
+            {
+                PBSQL.Stop(session_handle(), trans_obj);
+            }
         }
 
         // Runs on every path, including failed login and denied security. Stop on sqlca is skipped

@@ -193,6 +193,7 @@ public partial class c__ws_traveller :Sybase.PowerBuilder.PBNonVisualObject {
 			} else { 
 				s_officer_summary.ws_message = new Sybase.PowerBuilder.PBString("Invalid Officer Code");
 				s_officer_summary.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(lp_session, sqlca_traveller);
 				return s_officer_summary;
 			} 
 			// now do all the requests. 
@@ -534,6 +535,7 @@ public partial class c__ws_traveller :Sybase.PowerBuilder.PBNonVisualObject {
 				} 
 			} while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
 			Sybase.PowerBuilder.DB.PBSQL.Close(lp_session, (Sybase.PowerBuilder.DB.DBDeclaration)cur_actions);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(lp_session, sqlca_traveller);
 		} 
 		w_status = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_out_message, new Sybase.PowerBuilder.PBString("database"));
 		if((bool)(w_status == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {

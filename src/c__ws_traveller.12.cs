@@ -455,6 +455,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     my_ret.ws_message = connect_result.ws_message;
                 }
             } // able
+            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tr_sys);
         } // validated
         return my_ret;
     }

@@ -1422,6 +1422,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					ls_assoc_det_list.ws_message = lstr_connection_result.ws_message;
 				}
 			}
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, ltr_traveller);
 		}
 		// The single exit point. Callers should read ws_status and ws_message first, since a reply
 		// with no captions or rows can also mean no listing branch matched.

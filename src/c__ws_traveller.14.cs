@@ -632,6 +632,7 @@ public virtual c__alias_sum_list
 		        }
 
 		    } // lb_able_to access property system addressum5
+		    Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis, var_lt_local_trans);
 
 		} // lb_validated == true
 

@@ -246,6 +246,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 					lnv_alias_det_list.ws_message = lnv_db_conn.ws_message;
 				}
 			}
+			//DISCONNECT USING lt_trans;
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, lt_trans);
 		}
 
 		// On every path address_id is set on the result before it is returned.

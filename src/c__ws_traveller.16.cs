@@ -184,6 +184,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     (attrib_sum_list.ws_message = db_connction_result.ws_message).GetHashCode();
                 }
             }
+            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, trans);
         }
         
         

@@ -480,8 +480,10 @@ public partial class c__ws_traveller : PBNonVisualObject
                 Structureattrib_det_list.ws_status = Structureconnection_result.ws_status;
                 Structureattrib_det_list.ws_message = Structureconnection_result.ws_message;
             }
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, Localproperty_trans);
             return Structureattrib_det_list;
         }
+        PBSQL.Stop(PBSession.CurrentSession.rtthis, Localproperty_trans);
         return Structureattrib_det_list;
     }
 

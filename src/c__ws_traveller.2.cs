@@ -1020,6 +1020,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					}
 				}
 			}
+			DB.PBSQL.Stop(rtthis, lpjtransobj);
 		}
 		// The same object is returned on every path. Which parts are filled depends on how far the
 		// steps above got.

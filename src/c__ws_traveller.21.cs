@@ -89,6 +89,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			{
 				ws_ws_request_vector.ws_message = new PBString("Invalid Officer Code");
 				ws_ws_request_vector.ws_status = (PBLong)new PBInt(-1);
+				PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis , _is_sqlca);
 				return ws_ws_request_vector;
 			}
 			req_count = (PBLong)new PBInt(0);
@@ -248,6 +249,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			// The outer cursor is closed only on the path that reached the database. The early
 			// return for an invalid officer leaves before this point.
 			PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis , (DBDeclaration)__DBCUR__1);
+			PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis , _is_sqlca);
 		}
 		// The application's sqlca is stopped only when ws_message does not contain "database". Pos
 		// returns 0 when the text is absent. ws_message comes only from the login check.

@@ -53,7 +53,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             {
                 // This exit returns before the final check that may call PBSQL.Stop, so that step
                 // is not reached on this path.
-                l_result.ws_message = new PBString("Invalid Officer Code"); l_result.ws_status = new PBInt(-1); return l_result;
+                l_result.ws_message = new PBString("Invalid Officer Code"); l_result.ws_status = new PBInt(-1); PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, l_trans); return l_result;
             }
             // ll_count counts only rows fetched successfully, and each successful row advances it
             // by one before the action is stored. Three fetched actions leave it at 3.
@@ -436,6 +436,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     } PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_comment_cursor); l_action.action_comments = c__f_encode_base64_string.f_encode_base64_string(ls_comments); ((PBArray)l_result.action_det)[l_result.action_det.Extend((int)ll_count)] = (c__action_details)PBSystemFunctions.PBClone(l_action);
                 }
             } while((bool)!( c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBInt)0 )); PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_action_cursor);
+            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, l_trans);
         }
         // sqlca is stopped only when ls_message does not contain "database". ls_message is still
         // the login message here, because this method never reassigns it.

@@ -206,6 +206,12 @@ Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis
     {
         // The destructor event fires before the base destroy, while the object is still intact.
         this.TriggerEvent(new Sybase.PowerBuilder.PBString("destructor"));
+        // The property transaction that ws_connect_prop_sys or of_setup_propsys_connection
+        // connected during the call is disconnected here.
+        if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsValid(proptransobj))
+        {
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj);
+        }
         base.destroy();
     }
 

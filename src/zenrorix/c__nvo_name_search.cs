@@ -121,6 +121,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		istr_showcustadd_only = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("NameMatchingShowCustomerAddOnly"), new PBString("N"));
 
 		ds_result = (c__name_search_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_retrieve(a_name_search));
+		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, proptransobj);
 
 		return ds_result;
 	}

@@ -791,6 +791,7 @@ using DB = Sybase.PowerBuilder.DB;
 					}
 				}
 				address_rec.mapkey = ls_mapkey;
+				PB.DB.PBSQL.Stop(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, transaction_1);
 			}
 			return address_rec;
 		}
