@@ -42,6 +42,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
         c__ws_result w_ne_ws_elrilin_login_ws_result;
         c__login_result mwlogin;
         c__st_rs_code_ret st_rrc;
+        bool address_update_failed = false;
 
         w_ne_ws_elrilin_login_ws_result = (c__ws_result)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
         mwlogin = (c__login_result)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__login_result));
@@ -226,6 +227,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
                 } else {
                     w_ne_ws_elrilin_login_ws_result.ws_status = new PBInt(-1);
                     w_ne_ws_elrilin_login_ws_result.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+                    address_update_failed = true;
                 }
             }
 
@@ -255,9 +257,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
                 upd_addr_type = new PBString("");
             }
 
-            // This block runs whether or not the address row above was updated or failed. When it
-            // runs, its status and message replace any set by the first block, so the returned
-            // result reflects the last write attempted.
+            // This block runs whether or not the address row above was updated or failed. A
+            // failure here replaces the status and message set by the first block, but a success
+            // here does not replace an earlier failure.
             if (!(upd_addr_desc == addr_desc & upd_addr_type == addr_type)) {
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
@@ -274,8 +276,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
                 Sybase.PowerBuilder.DB.PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_req_addrs    set address_type = ", ",   addr_description = ", "    where address_id = ", "    and request_id = ", " " }, lpdb_6), lpdb_7, c__traveller.GetCurrentApplication().sqlca);
                 if ((long)c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) {
                     Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-                    w_ne_ws_elrilin_login_ws_result.ws_status = new PBInt(0);
-                    w_ne_ws_elrilin_login_ws_result.ws_message = new PBString("Success");
+                    if (!address_update_failed) {
+                        w_ne_ws_elrilin_login_ws_result.ws_status = new PBInt(0);
+                        w_ne_ws_elrilin_login_ws_result.ws_message = new PBString("Success");
+                    }
                     // The description is audited as its raw text, unlike the type, which is
                     // audited through its code description.
                     if (addr_desc != upd_addr_desc) {
@@ -302,8 +306,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
                 }
             }
         }
-        // The same result object carries either the login failure or the outcome of whichever
-        // update ran last.
+        // The same result object carries either the login failure or the outcome of the
+        // updates, with any update failure kept.
         return w_ne_ws_elrilin_login_ws_result;
     }
 
