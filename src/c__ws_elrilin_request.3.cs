@@ -117,6 +117,7 @@ public partial class  c__ws_elrilin_request : PBNonVisualObject
                     }
                 }
             } while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
+            PBSQL.Close(PBSession.CurrentSession.rtthis, cursor1);
         }
         else {
             // Refusal by data security returns status -1 with a fixed message, which lets callers
@@ -125,7 +126,7 @@ public partial class  c__ws_elrilin_request : PBNonVisualObject
             ls_reassigns.ws_status = (PBLong)new PBInt(-1);
             ls_reassigns.ws_message = l_message;
         }
-        // The cursor is never closed here after the loop ends.
+        // The cursor is closed in the data-security branch after the loop ends.
         return ls_reassigns;
     }
 }
