@@ -452,6 +452,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		else
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_inst_texts WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
