@@ -418,10 +418,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				if (l_fetch_status != new PBLong(0))  {
 					break;
 				}
-				// A suspension row matches on the request or the function, either by exact code or
-				// by "ALL"; the first match ends the loop by setting the status to 1, so the
-				// reason shown is from whichever matching row the cursor returns first.
-				if (l_request_code == new PBString("ALL") | request_code == l_request_code | l_susp_funct == new PBString("ALL") | l_funct_code == l_susp_funct)  {
+				// A suspension row matches when both its request and its function match, each either
+				// by exact code or by "ALL"; the first match ends the loop by setting the status to 1,
+				// so the reason shown is from whichever matching row the cursor returns first.
+				if ((l_request_code == new PBString("ALL") | request_code == l_request_code) & (l_susp_funct == new PBString("ALL") | l_funct_code == l_susp_funct))  {
 					l_suspended_ind = new PBString("Suspended");
 					l_reason = l_comment;
 					l_suspend_all = new PBBoolean(true);
