@@ -597,7 +597,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                             udf_cnt = (PBLong)new PBInt(0);
                             // customer_name_dets is a single object that is refilled and cloned
                             // into the result on each pass. Fields not reassigned on this pass,
-                            // such as address and udf rows beyond the current count, carry over
+                            // such as udf rows beyond the current count, carry over
                             // from the previous name.
                             customer_name_dets.name_id = key_id;
                             customer_name_dets.surname = surname;
@@ -623,6 +623,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                             full_name = PBSystemFunctions.Trim(given_names + new PBString(" ") + surname);
                             customer_name_dets.full_name = full_name;
 
+                            name_address_id = (PBLong)new PBInt(0);
+                            customer_name_dets.address = new PBString("");
                             outputs = new IPBValue[] { name_address_id };
                             // Picks the name's address among request addresses whose type differs
                             // from method_code, so the customer address excludes addresses of the
@@ -633,10 +635,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                                     "    and a.request_id = ", "    and n.name_id = ", "    and a.address_type <> ", " " },
                                 new IPBValue[] { request_id, request_id, key_id, method_code }, outputs, new PBDataType[] { PBDataType.Long }, sqlca);
                             name_address_id = (PBLong)outputs[0];
-                            // If the lookup fails, name_address_id keeps its value from the
-                            // previous name, and the address select reruns for that stale id.
-                            // customer_name_dets.address also keeps the previous value, because
-                            // the object is reused across names.
+                            // name_address_id and the address are cleared before the lookup, so
+                            // when it fails no address select runs and the address stays empty.
                             if ((bool)!(PBSystemFunctions.IsNull((PBAny)name_address_id) | name_address_id == (PBLong)new PBInt(0)))
                             {
                                 outputs = new IPBValue[] { name_house_number, name_house_suffix, name_street_name, name_street_type, name_locality, name_postcode, name_property_no };
@@ -858,20 +858,23 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                             address_dets.address_desc = add_description;
                             address_dets.address_type_code = address_type_code;
 
+                            street_code = new PBString("");
                             outputs = new IPBValue[] { street_code };
-                            // Matches case-insensitively on the name. If no row is found,
-                            // street_code keeps its previous value, which is PBString.DefaultValue
-                            // on the first address. The test below checks only for "" and does not
-                            // test for null.
+                            // Matches case-insensitively on the name. street_code is cleared
+                            // first, so if no row is found it stays "". The test below checks
+                            // only for "" and does not test for null.
                             select_into(new string[] { "select street_code     from sr_unique_street    where upper (street_name)= upper (", ")" },
                                 new IPBValue[] { street_name }, outputs, new PBDataType[] { PBDataType.String }, sqlca);
                             street_code = (PBString)outputs[0];
 
+                            type_code = new PBString("");
                             outputs = new IPBValue[] { type_code };
                             select_into(new string[] { "select type_code     from sr_street_type    where upper (type_name)= upper (", ")" },
                                 new IPBValue[] { street_type }, outputs, new PBDataType[] { PBDataType.String }, sqlca);
                             type_code = (PBString)outputs[0];
 
+                            locality_code = new PBString("");
+                            locality_postcode = new PBString("");
                             outputs = new IPBValue[] { locality_code, locality_postcode };
                             select_into(new string[] { "select locality_code,postcode     from sr_locality    where upper (locality_name)= upper (", ")" },
                                 new IPBValue[] { locality_name }, outputs, new PBDataType[] { PBDataType.String, PBDataType.String }, sqlca);
@@ -892,6 +895,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                                 // "no range" branch, which matches only street_detail rows whose
                                 // four range bounds are all 0.
                                 house_num = PBSystemFunctions.Long((PBAny)house_number);
+                                road_type_code = new PBString("");
+                                road_resp_code = new PBString("");
+                                group_code = new PBString("");
                                 outputs = new IPBValue[] { road_type_code, road_resp_code, group_code };
                                 if ((bool)(house_num == (PBLong)new PBInt(0)))
                                 {
@@ -1025,11 +1031,11 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                     facility_dets.gis_x_coord = gis_x_coord;
                     facility_dets.gis_y_coord = gis_y_coord;
                     facility_dets.address_ctr = address_ctr;
+                    facility_dets.officer_name = new PBString("");
                     if ((bool)!(PBSystemFunctions.IsNull((PBAny)responsible_code) | responsible_code == new PBString("")))
                     {
-                        // officer_name is reset, but facility_dets.officer_name is assigned only
-                        // on a successful lookup. A facility with no responsible code therefore
-                        // keeps the previous facility's officer name.
+                        // facility_dets.officer_name is cleared above and assigned only on a
+                        // successful lookup, so a facility without one gets an empty name.
                         officer_name = new PBString("");
                         outputs = new IPBValue[] { surname, given_names };
                         // Runs on trans_obj, the second connection made above.
@@ -1037,10 +1043,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                             new IPBValue[] { responsible_code }, outputs, new PBDataType[] { PBDataType.String, PBDataType.String }, trans_obj);
                         surname = (PBString)outputs[0];
                         given_names = (PBString)outputs[1];
-                        // This checks sqlca.SQLCode, but the select just above ran on trans_obj,
-                        // so the test reflects the last statement on sqlca (the facility fetch),
-                        // not this lookup. Keep that in mind before changing either transaction.
-                        if ((bool)(sqlca.SQLCode == (PBLong)new PBInt(0)))
+                        // The result is read from trans_obj, the transaction the select ran on.
+                        if ((bool)(trans_obj.SQLCode == (PBLong)new PBInt(0)))
                         {
                             if ((bool)PBSystemFunctions.IsNull((PBAny)surname))
                             {
