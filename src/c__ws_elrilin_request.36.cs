@@ -175,7 +175,7 @@ PBDataType.Char}, c__traveller.GetCurrentApplication().sqlca);
 		{
 			ls_locality = "";
 		}
-		if (!PBSystemFunctions.IsNull(ls_valid))
+		if (ls_valid != "")
 		{
 			ls_house_nbr = ls_valid;
 		}
