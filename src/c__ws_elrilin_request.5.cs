@@ -1105,9 +1105,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_op_code = (Sybase.PowerBuilder.PBString)udf_op_code[k];
 				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_dep_value = (Sybase.PowerBuilder.PBString)udf_dep_value[k];
 				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_looktype = (Sybase.PowerBuilder.PBString)udf_looktype[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_fld_size = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_fld_size = (Sybase.PowerBuilder.PBLong)udf_fld_size[k];
 				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_mandatory_ind = (Sybase.PowerBuilder.PBString)udf_mandatory_ind[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_active_ind = new Sybase.PowerBuilder.PBString("Y");
+				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_active_ind = (Sybase.PowerBuilder.PBString)udf_active_inda[k];
 				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_action_reqd = (Sybase.PowerBuilder.PBString)udf_action_reqd[udf_action_reqd.Extend((int)k)];
 				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_action_comp = (Sybase.PowerBuilder.PBString)udf_action_comp[udf_action_comp.Extend((int)k)];
 				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_action_id = (Sybase.PowerBuilder.PBLong)udf_action_id[k];
