@@ -216,8 +216,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             l_dep_code = (PBString)param_array[2];
             l_responsible_code = (PBString)param_array[3];
             // "*rstew*" in a filter stands for the calling user's own responsible code, looked up
-            // from sr_responsible.
-            if ( l_responsible_code == new PBString("*rstew*") )
+            // from sr_responsible. A shared filter of type "R" keeps the marker for the group
+            // expansion below.
+            if ( l_responsible_code == new PBString("*rstew*") & !( l_filter_share == new PBString("R")) )
             {
                 l_responsible_code = l_user_resp_code;
             }
