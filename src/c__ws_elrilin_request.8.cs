@@ -207,6 +207,9 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
           ls_level[ls_level.Extend((int)ll_count1)] = new PBString("S");
           ll_spare[ll_spare.Extend((int)ll_count1)] = new PBLong(0);
           ll_act_id[ll_act_id.Extend((int)ll_count1)] = new PBLong(0);
+          ls_udf_reqd_list[ls_udf_reqd_list.Extend((int)ll_count1)] = new PBString("");
+          ls_udf_comp_list[ls_udf_comp_list.Extend((int)ll_count1)] = new PBString("");
+          ls_act_code[ls_act_code.Extend((int)ll_count1)] = new PBString("");
           // Non-action rows get action id 0 and flag "N", so the stored-value pass below leaves
           // them alone.
           ls_act_reqd_list[ls_act_reqd_list.Extend((int)ll_count1)] = new PBString("N");
@@ -294,6 +297,9 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
           ls_level[ls_level.Extend((int)ll_count1)] = new PBString("R");
           ll_spare[ll_spare.Extend((int)ll_count1)] = new PBLong(0);
           ll_act_id[ll_act_id.Extend((int)ll_count1)] = new PBLong(0);
+          ls_udf_reqd_list[ls_udf_reqd_list.Extend((int)ll_count1)] = new PBString("");
+          ls_udf_comp_list[ls_udf_comp_list.Extend((int)ll_count1)] = new PBString("");
+          ls_act_code[ls_act_code.Extend((int)ll_count1)] = new PBString("");
           ls_act_reqd_list[ls_act_reqd_list.Extend((int)ll_count1)] = new PBString("N");
           if ((bool)PBSystemFunctions.IsNull(li_dependson)) {
             li_dependson = new PBInt(0);
@@ -378,6 +384,9 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
           ls_level[ls_level.Extend((int)ll_count1)] = new PBString("F");
           ll_spare[ll_spare.Extend((int)ll_count1)] = new PBLong(0);
           ll_act_id[ll_act_id.Extend((int)ll_count1)] = new PBLong(0);
+          ls_udf_reqd_list[ls_udf_reqd_list.Extend((int)ll_count1)] = new PBString("");
+          ls_udf_comp_list[ls_udf_comp_list.Extend((int)ll_count1)] = new PBString("");
+          ls_act_code[ls_act_code.Extend((int)ll_count1)] = new PBString("");
           ls_act_reqd_list[ls_act_reqd_list.Extend((int)ll_count1)] = new PBString("N");
           if ((bool)PBSystemFunctions.IsNull(li_dependson)) {
             li_dependson = new PBInt(0);
