@@ -322,6 +322,8 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 					((c__request_remark_details )((PBArray)lu_req_remark.req_remark_dets)[lu_req_remark.req_remark_dets.Extend((int)ll_count)]).sub_type=(ls_key_type).Clone();
                     
 					((c__request_remark_details )((PBArray)lu_req_remark.req_remark_dets)[lu_req_remark.req_remark_dets.Extend((int)ll_count)]).comment=c__f_encode_base64_string.f_encode_base64_string(ls_comment_txt);
+					ls_surname=new PBString("");
+					ls_given_names=new PBString("");
 					IPBValue[] ref_names=new IPBValue[]{
 						(IPBValue)ls_surname,
 						(IPBValue)ls_given_names};
