@@ -806,14 +806,14 @@ public partial class c__ws_traveller : PBNonVisualObject
 							ls_assoc_det_list.tag_txt[ls_assoc_det_list.tag_txt.Extend(9)] = new PBString("Status");
 							if (ll_type_code == new PBInt(1) | ll_type_code == new PBInt(2))
 							{
-								// This cursor binds ld_null for both date parameters, not the
-								// history form date. With a null date the "is null" test holds for
-								// every row, so association end dates never filter the result.
+								// This cursor binds the history form date for both date
+								// parameters, so end dates filter the result as in the other
+								// listings.
 								lcur_ram_1 = new DBCursor("__DBVARPrefix_c5", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess,nucAssociation    Where ramApplicationProcess.ram_process_ctr = nucAssociation.key2    and (nucAssociation.date_ended is null or nucAssociation.date_ended > ",
 												" or ",
 												" is null)   and nucAssociation.key1 = ",
 												"    and nucAssociation.association_type = ",
-												"    "}, new IPBValue[]{ld_null, ld_null, ls_key_value, ls_type_txt}, proptransobj);
+												"    "}, new IPBValue[]{ld_form_date, ld_form_date, ls_key_value, ls_type_txt}, proptransobj);
 								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_ram_1);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
