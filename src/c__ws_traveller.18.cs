@@ -119,7 +119,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
                 lnv_search_result = (c__name_search_result)PBSystemFunctions.PBClone(lnv_name_search.of_name_search(search_param));
             }//end if
 
-            ((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(c__traveller.GetCurrentApplication().nvo_name_search);
+            ((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(lnv_name_search);
 
 
         }//end if
