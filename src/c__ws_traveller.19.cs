@@ -35,6 +35,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             " is null)   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    " },
             lsPronumb, licounter, ldtnull, ldtnull);
         liicnt_tot += liicnt;
+        liicnt = 0;
         // Second pass counts associations on the key1 side that only start in the future, using
         // the database server's current date rather than a host variable.
         liicnt = of_select_count(liicnt, new string[] {
@@ -43,6 +44,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             "))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    " },
             lsPronumb, licounter);
         liicnt_tot += liicnt;
+        liicnt = 0;
         // Same two passes for the key2 side. A property or address can sit on either side of an
         // association, so all four results are summed into liicnt_tot.
         liicnt = of_select_count(liicnt, new string[] {
@@ -53,6 +55,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             " is null)   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    " },
             lsPronumb, licounter, ldtnull, ldtnull);
         liicnt_tot += liicnt;
+        liicnt = 0;
         liicnt = of_select_count(liicnt, new string[] {
             "select Count (*)    from nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table2 = 'Pr' and nucAssociation.key2 = ",
             ")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = ",
@@ -78,14 +81,13 @@ public partial class c__ws_traveller : PBNonVisualObject
         // Status codes are passed as host variables in the same order as the three status
         // placeholders in the select.
         lsaddr = new PBString("C"); lsfin = new PBString("F"); lsprof = new PBString("P");
-        // The select groups rows, so it yields one count per related table, type, description and
-        // status group rather than a single overall count.
+        // The select is not grouped, so it yields a single overall count.
         liicnt = of_select_count(liicnt, new string[] {
             "select Count (*)    from nucAttribute,nucAttributeControl    Where nucAttribute.attribute_type = nucAttributeControl.attribute_type    and (nucAttributeControl.related_table = 'Pr' or nucAttributeControl.related_table = 'Addr')   and nucAttribute.table_no = ",
             "    and (nucAttribute.status = ",
             " or nucAttribute.status = ",
             " or nucAttribute.status = ",
-            ")   GROUP BY nucAttributeControl.related_table,nucAttribute.attribute_type,nucAttributeControl.description,nucAttribute.status    ORDER BY nucAttributeControl.description    " },
+            ")    " },
             lspronum, lsaddr, lsfin, lsprof);
         return liicnt;
     }
