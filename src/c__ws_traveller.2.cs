@@ -569,6 +569,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 						lstr_request_details.due_datetime = ldt_due_date;
 						lstr_request_details.status_datetime = ldt_status_date;
 						lstr_request_details.finalised_ind = ls_final_ind;
+						lstr_request_details.status_code = "";
+						lstr_request_details.status = "";
 						// The status description is set only when there is a status code and its
 						// lookup succeeds.
 						if (!(PBSystemFunctions.IsNull(ls_status) | ls_status == ""))
@@ -695,6 +697,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 						}
 						lstr_request_details.function_name = ls_status_desc;
 						ls_status_desc = "";
+						ls_surname = "";
+						ls_given_names = "";
 						lva_values = new IPBValue[]
 						{
 							ls_surname,
