@@ -53,6 +53,12 @@ public partial class c__ws_traveller : PBNonVisualObject {
         str_abbr = (PBString)results[8];
 
         sql_code = proptransobj.SQLCode;
+        if (sql_code != new PBLong(0))
+        {
+            sAddr.ws_status = new PBLong(-1);
+            sAddr.ws_message = new PBString("Error reading address details ") + proptransobj.SQLErrText;
+            return sAddr;
+        }
         // A numeric first house number wins; with none, the full house number text is kept only if
         // it is wholly numeric, else the house number becomes empty.
         if (PBSystemFunctions.IsNull((PBAny)house_nbr_1))
