@@ -151,16 +151,16 @@ public partial class c__ws_traveller : PBNonVisualObject
                     property_no = new PBString("");
                 }
             }
-            // The street, type and locality codes come from the caller's street_name, street_type
-            // and locality_name arguments, and the text is matched without regard to case.
+            // The street, type and locality codes come from the address's street name, type and
+            // locality (the caller's arguments when searching by name), and the text is matched without regard to case.
             IPBValue[] streetValues = new IPBValue[] { street_code };
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select street_code     from sr_unique_street    where upper (street_name)= upper (", ")" }, new IPBValue[] { street_name }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { street_name }, streetValues, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select street_code     from sr_unique_street    where upper (street_name)= upper (", ")" }, new IPBValue[] { ret_street_name }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ret_street_name }, streetValues, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             street_code = (PBString) streetValues[0];
             IPBValue[] typeValues = new IPBValue[] { type_code };
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select type_code     from sr_street_type    where upper (type_name)= upper (", ")" }, new IPBValue[] { street_type }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { street_type }, typeValues, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select type_code     from sr_street_type    where upper (type_name)= upper (", ")" }, new IPBValue[] { ret_street_type }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ret_street_type }, typeValues, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             type_code = (PBString) typeValues[0];
             IPBValue[] localityValues = new IPBValue[] { locality_code, locality_postcode };
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select locality_code,postcode     from sr_locality    where upper (locality_name)= upper (", ")" }, new IPBValue[] { locality_name }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { locality_name }, localityValues, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select locality_code,postcode     from sr_locality    where upper (locality_name)= upper (", ")" }, new IPBValue[] { ret_locality }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ret_locality }, localityValues, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             locality_code = (PBString) localityValues[0];
             locality_postcode = (PBString) localityValues[1];
             // The postcode stored with the address takes priority. The locality's postcode is used
