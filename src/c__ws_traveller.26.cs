@@ -87,9 +87,9 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
 			IPBValue[] v_6 = new IPBValue[] {ll_tot};
-			// Counts open activities whose booked_date is after midnight six days ahead. If today
-			// is the 10th, that means after 16th 00:00:00.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and    booked_date > Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_6,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			// Counts open activities whose booked_date is at or after midnight six days ahead. If today
+			// is the 10th, that means from 16th 00:00:00 on.
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_6,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_6[0];
 			lstruc_homescrn_totals.due_6_plus_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
@@ -142,7 +142,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
 			IPBValue[] v_13 = new IPBValue[] {ll_tot};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and    booked_date > Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_13,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_13,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_13[0];
 			lstruc_homescrn_totals.due_6_plus_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
