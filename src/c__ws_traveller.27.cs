@@ -147,10 +147,14 @@ public partial class c__ws_traveller : PBNonVisualObject
 			else if ((mm == 2))
 			{
 				dim = 28;
+				if (DateTime.IsLeapYear((int)yy))
+				{
+					dim = 29;
+				}
 			}
 			// Closes the month range on its last day at 23:59:59, so the queries can use an
 			// inclusive <= bound. Example: graph_date 2014-03-15 10:30 gives datefrom 2014/3/1
-			// 00:00:00 and dateto 2014/3/31 23:59:59. For February, dim is 28 in every year.
+			// 00:00:00 and dateto 2014/3/31 23:59:59. For February, dim is 29 in leap years, else 28.
 			dateto = PBSystemFunctions.DateTime((PBDate)(PBSystemFunctions.Date((((((PBString)(PBSystemFunctions.String(yy))) + "/") + (PBString)(PBSystemFunctions.String(mm))) + "/") + (PBString)(PBSystemFunctions.String(dim)))), PBSystemFunctions.Time("23:59:59"));
 			// create tables of zeroed counts 
 			// empty tot_dayofmoth (contains counts for each day of passed month ) 
