@@ -140,7 +140,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     ((c__request_remark_details)st_remarks.req_remark_dets[st_remarks.req_remark_dets.Extend((int)ll_note_code)]).action_id = ll_key_id;
                     ((c__request_remark_details)st_remarks.req_remark_dets[st_remarks.req_remark_dets.Extend((int)ll_note_code)]).note_type = new PBString("Attachment");
                     ((c__request_remark_details)st_remarks.req_remark_dets[st_remarks.req_remark_dets.Extend((int)ll_note_code)]).note_datetime = ldt_note_time;
-                    ((c__request_remark_details)st_remarks.req_remark_dets[st_remarks.req_remark_dets.Extend((int)ll_note_code)]).sub_type = ls_note_event_type;
+                    ((c__request_remark_details)st_remarks.req_remark_dets[st_remarks.req_remark_dets.Extend((int)ll_note_code)]).sub_type = ls_note_type;
                     ((c__request_remark_details)st_remarks.req_remark_dets[st_remarks.req_remark_dets.Extend((int)ll_note_code)]).officer = ls_responsible_code;
                     ((c__request_remark_details)st_remarks.req_remark_dets[st_remarks.req_remark_dets.Extend((int)ll_note_code)]).description = c__f_encode_base64_string.f_encode_base64_string(ls_note_desc);
                     ((c__request_remark_details)st_remarks.req_remark_dets[st_remarks.req_remark_dets.Extend((int)ll_note_code)]).attachment = ls_doc_name;
