@@ -145,11 +145,12 @@ public virtual c__external_data_details ws_get_external_data (PBString user_id, 
 			ls19 = (PBString)_i[18];
 			ls20 = (PBString)_i[19];
 			ls21 = (PBString)_i[20];
+			ll = proptransobj.SQLCode;
 			PBSQL.Close(PBSession.CurrentSession.rtthis, _dbcurs );
-			// SQLCode is checked after Close, so it reflects the last cursor statement. If no row
+			// SQLCode is kept from the Fetch, before Close, so it reflects the fetch. If no row
 			// is found or any step fails, no pairs are added, and the status is left as the login
 			// set it.
-			if (proptransobj.SQLCode == 0) {
+			if (ll == 0) {
 				// The phones can be null for an animal with no current owner, because of the outer
 				// join. They are blanked here so Trim below returns text rather than null.
 				if (PBSystemFunctions.IsNull(ls17)) {
