@@ -55,9 +55,12 @@ public virtual c__address_details ws_get_external_address(PBString user_id, PBSt
                 // Get Grants address data
                 addr_dets =(c__address_details)PBSystemFunctions.PBClone((PBPowerObject)ws_get_propgov_address(PBSystemFunctions.Long((PBAny)(external_id))));
             }
+        } else {
+            addr_dets.ws_status =ws_status;
+            addr_dets.ws_message =ws_db_connection_result.ws_message;
         }
-        // If the connection failed, or istr_property_sys is neither "P" nor "G", addr_dets is
-        // still the fresh instance, so address_id keeps its default and no local lookup runs.
+        // If the connection failed, addr_dets carries the connection status and message; if it failed
+        // or istr_property_sys is neither "P" nor "G", address_id keeps its default and no local lookup runs.
         addr_id =addr_dets.address_id;
         // The status and message now come from addr_dets, not from the connection result, so a
         // connection status read earlier is replaced here.
@@ -150,12 +153,12 @@ public virtual c__address_details ws_get_external_address(PBString user_id, PBSt
                     ls_road_resp = (PBString)detail_out[1];
                     ls_group_code = (PBString)detail_out[2];
                 } else {
-                    // A house number matches when it falls inside either the odd range or the even
-                    // range; its parity is not checked. For example, 16 matches a row with an odd
-                    // range of 1 to 99.
-                    DBStatement range_stmt = new DBStatement(new DBStatement(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and ((", " >= range_odd_low and ", " <= range_odd_high)   or (", " >= range_even_low and ", " <= range_even_high))" }, new IPBValue[] { district_code, ls_type_code, ls_street_code, ll_house_no, ll_house_no, ll_house_no, ll_house_no }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
+                    // An odd house number matches only the odd range and an even house number only
+                    // the even range.
+                    PBLong ll_parity = (PBLong)PBSystemFunctions.Mod(ll_house_no, (PBLong)new PBInt(2));
+                    DBStatement range_stmt = new DBStatement(new DBStatement(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and ((", " = 1 and ", " >= range_odd_low and ", " <= range_odd_high)   or (", " = 0 and ", " >= range_even_low and ", " <= range_even_high))" }, new IPBValue[] { district_code, ls_type_code, ls_street_code, ll_parity, ll_house_no, ll_house_no, ll_parity, ll_house_no, ll_house_no }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
                     IPBValue[] range_out = new IPBValue[] { ls_road_type, ls_road_resp, ls_group_code };
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, range_stmt, new IPBValue[] { district_code, ls_type_code, ls_street_code, ll_house_no, ll_house_no, ll_house_no, ll_house_no }, range_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, range_stmt, new IPBValue[] { district_code, ls_type_code, ls_street_code, ll_parity, ll_house_no, ll_house_no, ll_parity, ll_house_no, ll_house_no }, range_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
                     ls_road_type = (PBString)range_out[0];
                     ls_road_resp = (PBString)range_out[1];
                     ls_group_code = (PBString)range_out[2];
