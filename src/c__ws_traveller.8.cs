@@ -39,9 +39,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			v_i = v_i - new PBInt(1);
 
-			// No space found: v_i ends at 0, so part2 stays empty and Mid(v_param, 1, 0) leaves
-			// part1 empty too, meaning a single-word name is lost rather than kept as part1. An
-			// empty or blank input gives two empty parts.
+			// No space found: v_i ends at 0, so part2 stays empty and the whole name is kept as
+			// part1 below. An empty or blank input gives two empty parts.
 			if (v_i < (new PBInt(1)))
 			{
 				v_more = new PBString("N");
@@ -62,6 +61,10 @@ public partial class c__ws_traveller : PBNonVisualObject
 		// v_pos is the index of the space, so part1 takes the characters up to and including it
 		// and the Trim removes the trailing space.
 		v_pos = v_i;
+		if (v_pos < (new PBInt(1)))
+		{
+			v_pos = v_ln;
+		}
 
 		istr_part1 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(v_param, new PBInt(1), v_pos));
 		return;
@@ -69,8 +72,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 	[PBFunction(PBModifier.Private, PBFunctionType.Function)]
 	private c__address_details ws_get_p_address_dets(PBLong address_ctr) {
-		// sqlrows is overwritten after each select and never read, so a missing row does not stop
-		// the method; later lookups run with whatever the output variables hold.
+		// sqlrows holds the status of each select; a missing row or failed select stops the method
+		// with ws_status -1 before later lookups run.
 		PBLong sqlrows = new PBLong();
 		PBLong v_prop_num = new PBLong();
 		PBLong v_str_no = new PBLong();
@@ -113,6 +116,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 		v_horizon = (PBLong)v_sql_out[4];
 		v_str_ctr = (PBLong)v_sql_out[5];
 		sqlrows = (PBLong)proptransobj.SQLCode;
+		if (sqlrows != (new PBInt(0)))
+		{
+			v_address_details.ws_status = new PBInt(-1);
+			v_address_details.ws_message = new PBString("Error reading address details ") + proptransobj.SQLErrText;
+			return v_address_details;
+		}
 
 		v_rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
 		v_sql_in = new IPBValue[] { v_str_no };
@@ -125,6 +134,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 		v_str_name = (PBString)v_sql_out[0];
 		v_local_ctr = (PBLong)v_sql_out[1];
 		sqlrows = (PBLong)proptransobj.SQLCode;
+		if (sqlrows != (new PBInt(0)))
+		{
+			v_address_details.ws_status = new PBInt(-1);
+			v_address_details.ws_message = new PBString("Error reading address details ") + proptransobj.SQLErrText;
+			return v_address_details;
+		}
 
 		v_rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
 		v_sql_in = new IPBValue[] { v_local_ctr };
@@ -137,6 +152,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 		v_local_name = (PBString)v_sql_out[0];
 		v_postcode = (PBString)v_sql_out[1];
 		sqlrows = (PBLong)proptransobj.SQLCode;
+		if (sqlrows != (new PBInt(0)))
+		{
+			v_address_details.ws_status = new PBInt(-1);
+			v_address_details.ws_message = new PBString("Error reading address details ") + proptransobj.SQLErrText;
+			return v_address_details;
+		}
 
 		v_num_str = PBSystemFunctions.String(v_num);
 		// ws_divide_parts returns its result through istr_part1 and istr_part2 rather than a
