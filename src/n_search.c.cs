@@ -137,7 +137,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 							ls_house = new Sybase.PowerBuilder.PBString(@"");
 						}
 						ls_address1 = Sybase.PowerBuilder.PBSystemFunctions.String(ll_house);
-						if (ls_house != new Sybase.PowerBuilder.PBString(@""))
+						if (li_street_no > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))
 						{
 							ls_address2 = Sybase.PowerBuilder.PBSystemFunctions.String(li_street_no) + new Sybase.PowerBuilder.PBString(@"/") + ls_address1;
 						}
