@@ -218,9 +218,16 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		l_fax_no = (PBString)l_select_values[6];
 		l_email_address = (PBString)l_select_values[7];
 		l_name_type = (PBString)l_select_values[8];
-		// SQLCode is captured but no branch reads it; when no row matches, the fields stay null
-		// and become empty strings below, so an empty record is still inserted.
+		// SQLCode is captured and checked; when no row matches or the select fails, no record is
+		// inserted and the failure is returned with ws_status -1 and name_id 0.
 		l_ret_code = this.proptransobj.SQLCode;
+		if(!(bool)(l_ret_code == (PBLong)0))
+		{
+			lom_name_details.name_id = (PBLong)0;
+			lom_name_details.ws_status = (PBLong)(-1);
+			lom_name_details.ws_message = new PBString("Error reading name ") + this.proptransobj.SQLErrText;
+			return lom_name_details;
+		}
 		// Each null column is replaced with an empty string so the string functions below and the
 		// later insert always get a value.
 		if(PBSystemFunctions.IsNull(l_surname))
