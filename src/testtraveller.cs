@@ -251,6 +251,9 @@ public class c__f_get_request_notes : PBFunction_Object
 			if (PBSystemFunctions.IsNull(s_given_names)) {
 				s_given_names = "";
 			}
+			if (PBSystemFunctions.IsNull(s_text)) {
+				s_text = "";
+			}
 			s_display_text = s_display_text + " by " + s_given_names + " " + s_surname + "\r\n" + s_text + "\r\n";
 		}
 		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_key);
