@@ -33,8 +33,8 @@ using Sybase.PowerBuilder.DB;
 			ls_text = a_text;
 			L_data1=a_txt_id;
 			
-			// The delete is committed before the new parts are written, so a failed insert leaves
-			// the text cut short or missing.
+			// The delete and the new parts are committed together, so a failed insert leaves
+			// the old text in place.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 			
 			IPBValue[] l_delete_values = new IPBValue[] { L_data1 };
@@ -42,15 +42,15 @@ using Sybase.PowerBuilder.DB;
 				new DBStatement(new string[] { "delete from sr_suspend_txt WHERE (txt_id = ", ")" }, l_delete_values),
 				l_delete_values, c__traveller.GetCurrentApplication().sqlca);
 			li_i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit(_rtthis,c__traveller.GetCurrentApplication().sqlca);
-			li_i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 			
 			ls_text_trunc = PBSystemFunctions.Trim(ls_text);
 			li_len = (PBInt)PBSystemFunctions.Len(ls_text_trunc);
 			
 			// A null or all-blank text leaves nothing stored under txt_id.
 			if(li_len < 1 || PBSystemFunctions.IsNull(ls_text)) {
+				PBSQL.Commit(_rtthis,c__traveller.GetCurrentApplication().sqlca);
+				li_i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 				return;
 			}
 			
@@ -87,14 +87,20 @@ using Sybase.PowerBuilder.DB;
 
 				li_i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
-				// Each part is committed separately. SQLCode is captured but never checked.
-				PBSQL.Commit(_rtthis,c__traveller.GetCurrentApplication().sqlca);
-
-				li_i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-
-				c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
+				// A failed part rolls back the delete and all parts written so far.
+				if(li_i < 0) {
+					PBSQL.Rollback(_rtthis,c__traveller.GetCurrentApplication().sqlca);
+					c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
+					return;
+				}
 				
 			}
+
+			PBSQL.Commit(_rtthis,c__traveller.GetCurrentApplication().sqlca);
+
+			li_i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+
+			c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 		}
 	}
 
