@@ -190,6 +190,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			// Empty INI entries are skipped and do not take a slot in il_com_type_id.
 			if( arg_lstr_default != new PBString("") )
 			{
+				arg_ll_id = (PBLong)0;
 				IPBValue[] sel_ids = new IPBValue[] { arg_ll_id };
 				// A prefix match, not case-sensitive: an INI value of "mob" matches a type named
 				// "Mobile". When several types match, the single-row select is given more than one
@@ -200,9 +201,11 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					")+ '%' "}, new IPBValue[] { arg_lstr_default});
 				DBStatement pop10768_1 = new DBStatement(push10768_1, new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, pop10768_1, new IPBValue[] { arg_lstr_default}, sel_ids, new PBDataType[] { PBDataType.Long}, proptransobj);
-				// If no row matches, the id can keep the value from the previous iteration instead
-				// of returning to 0.
-				arg_ll_id = (PBLong)sel_ids[0];
+				// If no row or more than one row matches, the id stays 0.
+				if( (PBLong)proptransobj.SQLCode == (PBLong)0 )
+				{
+					arg_ll_id = (PBLong)sel_ids[0];
+				}
 
 				// il_com_type_id gets one entry for every non-empty INI value, including zero ids,
 				// so its positions follow the configured entries that were not empty.
