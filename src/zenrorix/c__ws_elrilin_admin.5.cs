@@ -38,7 +38,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 		}
 	
 		if (PBSystemFunctions.IsNull (active_flag) | active_flag == new PBString ( "")) {
-			ls_null = new PBString ( "Y");
+			active_flag = new PBString ( "Y");
 		} 
 
 		IPBValue[] __PBCallObjects1 = new IPBValue[1];
@@ -67,18 +67,19 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
 
 		ls_active_flag = (PBString) __PBCallObjects1[0];
-		// The update runs only when the stored flag differs from ls_null, and it always writes
-		// 'I', whatever active_flag holds.
-		if (ls_active_flag != ls_null) {
+		// The update runs only when the stored flag differs from active_flag, and it writes
+		// active_flag.
+		if (ls_active_flag != active_flag) {
 			PBSQL.Update(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
 				(new DBStatement(
 				new [] { @"update pb_user
-	set active_flag = 'I'
+	set active_flag = "
+ , @"
 	where upper (login_id)= upper ("
  , @")" },
 				new IPBValue[]{
-					user_id})), new IPBValue[]{
-					user_id},
+					active_flag, user_id})), new IPBValue[]{
+					active_flag, user_id},
 				c__traveller.GetCurrentApplication().sqlca);
 
 			// SQLCode 0 means the update succeeded. The commit comes before the audit, so the
@@ -109,9 +110,9 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
 
 				// The responsible code is carried in ls_message into the audit entry, with the
-				// previously stored flag and ls_null passed after it.
+				// previously stored flag and active_flag passed after it.
 				ls_message = (PBString) __PBCallObjects2[0];
-				c__f_rs_write_audit_entry.f_rs_write_audit_entry (ref user_id, new PBString ( "OFFICER"), new PBString ( "AVAILABILITY"), new PBString ( "STATUS_IND"), new PBString ( "M"), ls_message, ls_active_flag, ls_null);
+				c__f_rs_write_audit_entry.f_rs_write_audit_entry (ref user_id, new PBString ( "OFFICER"), new PBString ( "AVAILABILITY"), new PBString ( "STATUS_IND"), new PBString ( "M"), ls_message, ls_active_flag, active_flag);
 			} else {
 				PBSQL.Rollback(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
