@@ -212,7 +212,10 @@ using Sybase.PowerBuilder.Web;
 								}
 								// Parts are joined with single spaces even when a part is empty,
 								// so missing parts leave doubled spaces.
-								location_address = (house_number + " " + street_name + " " + type_name + " " + locality_name);
+								if( ws_db.SQLCode == 0 )
+								{
+									location_address = (house_number + " " + street_name + " " + type_name + " " + locality_name);
+								}
 							}
 							requests_created_details.location_address = location_address;
 
@@ -244,7 +247,10 @@ using Sybase.PowerBuilder.Web;
 								}
 								// The name is built as title, given names, surname. As with the
 								// address, empty parts still leave their separating spaces.
-								customer_name = (pref_title + " " + given_names + " " + surname);
+								if( ws_db.SQLCode == 0 )
+								{
+									customer_name = (pref_title + " " + given_names + " " + surname);
+								}
 							}
 							requests_created_details.customer_name = customer_name;
 							((PBArray)requests_created_list.requests_created_dets)[requests_created_list.requests_created_dets.Extend((int)req_count)] = (c__requests_created_details)PBSystemFunctions.PBClone(requests_created_details);
