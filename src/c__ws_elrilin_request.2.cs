@@ -718,6 +718,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                             ls_type_code = new PBString("");
                             ls_locality_code = new PBString("");
                             ls_locality_postcode = new PBString("");
+                            ls_road_type_code = new PBString("");
+                            ls_road_resp_code = new PBString("");
+                            ls_group_code = new PBString("");
                             nv_addr_details.address_id = ll_key_id;
                             nv_addr_details.address_type = ls_address_type;
                             nv_addr_details.house_number = ls_house_number;
