@@ -1429,6 +1429,7 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 				((PBArray)l_actionlist)[((PBUnboundedArray)l_actionlist).Extend((int)l_actr)] = l_actioncode;
 			}
 		} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0));
+		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cnact);
 		if ((bool)(PBSystemFunctions.UpperBound(l_actionlist) > (PBLong)0)) {
 			l_actr = 1;
 			// Each action opens, reads one row from and closes its own comment cursor. The first
