@@ -85,6 +85,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
         }
         else	{
             DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
         }
         DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_act_udf WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
