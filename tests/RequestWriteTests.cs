@@ -160,6 +160,20 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Modify_address_of_an_address_row_not_found_fails_though_its_request_link_is_updated()
+		{
+			Clean(935250);
+			Db.Sql("delete from sr_new_address where address_id = 935251");
+			try
+			{
+				Db.Sql("insert into sr_req_addrs (request_id, address_id, address_type, addr_description) values (935250, 935251, 'RQB', 'old desc')");
+				var r = Soap("ws_modify_address", "<request_id>935250</request_id><address_dets>" + Addr(935251, "9", "", "Rqbstreet", "Rd", "Rqbtown", "3000", "P1", "RQB", "new desc") + "</address_dets>");
+				Assert.Equal("-1", Db.Field(r, "ws_status"));
+			}
+			finally { Clean(935250); }
+		}
+
+		[Fact]
 		public void Add_request_address_links_a_known_address_and_audits_a_new_postcode_under_the_callers_code()
 		{
 			Clean(930011);
