@@ -552,6 +552,19 @@ namespace Traveller.Tests
 			}
 			finally { Clean(930061); CleanCodes(); Db.Sql("delete from sr_comments where key_code in (930061, 930561)"); Db.Sql("delete from pb_audit where record_key = '930061' and entity = 'SITE'"); }
 		}
+
+		[Fact]
+		public void Delete_request_of_a_request_not_found_answers_an_error_and_audits_no_deletion()
+		{
+			Clean(935252);
+			try
+			{
+				var r = Get("ws_delete_request", "request_id", "935252", "comment_text", "duplicate", "email_act_officers", "N", "email_resp_officer", "N");
+				Assert.Equal("Error deleting request", Text(r));
+				Assert.Equal(0L, Count("select count(*) from pb_audit where record_key = '935252' and entity = 'SITE'"));
+			}
+			finally { Clean(935252); Db.Sql("delete from pb_audit where record_key = '935252' and entity = 'SITE'"); }
+		}
 			[Fact]
 		public void Send_manual_notification_queues_the_email_for_the_notify_engine()
 		{
