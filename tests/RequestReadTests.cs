@@ -439,6 +439,23 @@ namespace Traveller.Tests
 			}
 			finally { clean(); }
 		}
+
+		[Fact]
+		public void Request_details_for_the_storyboard_name_no_officer_for_a_facility_whose_officer_is_not_found()
+		{
+			Action clean = () => { Clear("request_id", "sr_requests"); Clear("facility_id", "sr_new_facility", "sr_req_facilities"); };
+			clean();
+			var q = Login("rqa_h25a_fo", "request_id", "925250", "role", "", "sb_type", "");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, received_by) values (925250, 'RQAS', 'RQAR', '', 'RQA_H25A_FO', 'RQA_H25A_FO')");
+			Db.Sql("insert into sr_new_facility (facility_id, facility_name, responsible_code) values (925251, 'Yard', 'RQA_H25A_GONE')");
+			Db.Sql("insert into sr_req_facilities (request_id, facility_id) values (925250, 925251)");
+			try
+			{
+				var r = Get("ws_get_request_details_sb", q);
+				Assert.Equal("", F(r.Descendants(Tns + "facility_det").Single(), "officer_name"));
+			}
+			finally { clean(); }
+		}
 			/// <summary>An intray request of the user's: service RQAS named Roads, a ufields row and a first text part.</summary>
 		static void AddIntrayRequest(int id, string officer, string finalised)
 		{
