@@ -693,6 +693,30 @@ namespace Traveller.Tests
 			}
 			finally { clean(); }
 		}
+
+		[Fact]
+		public void Booking_details_leave_a_day_open_that_is_suspended_for_another_request_of_the_service()
+		{
+			Action clean = () =>
+			{
+				Clear("address_id", "sr_new_address");
+				Db.Sql("delete from sr_request_types where service_code = 'RQAS'");
+				Db.Sql("delete from sr_service_susp where service_code = 'RQAS'");
+			};
+			clean();
+			var q = Login("rqa_h25a_bk", "service_code", "RQAS", "request_code", "RQAR", "function_code", "", "address_id", "925252", "house_number", "", "house_suffix", "",
+				"street_name", "", "street_type", "", "locality_name", "", "start_datetime", "2000-01-01T00:00:00");
+			Db.Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (925252, '5', 'RQA Low', 'Rd', 'RQA Town')");
+			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, max_no, include_sat, include_sun, include_hols, include_shols) values ('RQAS', 'RQAR', 'Bins', 5, 'Y', 'Y', 'Y', 'Y')");
+			Db.Sql("insert into sr_service_susp (service_code, request_code, function_code, from_date, to_date, comments) values ('RQAS', 'RQAX', 'ALL', current_date, current_date, 'Other work')");
+			try
+			{
+				var day = Get("ws_get_booking_details", q).Descendants(Tns + "booking_details").First();
+				Assert.Equal("", F(day, "service_stopped"));
+				Assert.Equal("5", F(day, "available_count"));
+			}
+			finally { clean(); }
+		}
 			[Fact]
 		public void Request_search_by_request_id_finds_that_request_with_base64_names()
 		{
