@@ -229,8 +229,9 @@ public virtual c__action_intray_list ws_get_request_intray_v5(PBString user_id, 
                 ls_div=(PBString)((PBArray)request_filter)[(PBLong)1];
                 ls_dep=(PBString)((PBArray)request_filter)[(PBLong)2];
                 ls_search_responsible=(PBString)((PBArray)request_filter)[(PBLong)3];
-                // "*rstew*" is replaced by the caller's own responsible code.
-                if ((bool)(ls_search_responsible == new PBString("*rstew*")))
+                // "*rstew*" is replaced by the caller's own responsible code, except in a shared
+                // filter of type "R", which keeps it for the group expansion below.
+                if ((bool)(ls_search_responsible == new PBString("*rstew*") & !(ls_filter_share == new PBString("R"))))
                 {
                     ls_search_responsible=lresponsible;
                 }
@@ -271,8 +272,7 @@ public virtual c__action_intray_list ws_get_request_intray_v5(PBString user_id, 
                 ls_search_date_type=(PBString)((PBArray)request_filter)[(PBLong)25];
                 ls_search_received_by=(PBString)((PBArray)request_filter)[(PBLong)26];
                 // Shared filters of type "R" expand "*rstew*" into every officer of the filter's
-                // group. Because of the replacement just above, this branch only runs if
-                // lresponsible itself is "*rstew*".
+                // group.
                 if ((bool)(ls_filter_share == new PBString("R")))
                 {
                     if ((bool)(ls_search_responsible == new PBString("*rstew*")))
