@@ -159,6 +159,22 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Request_comments_give_the_code_of_an_officer_not_on_file_not_the_previous_name()
+		{
+			Clear("key_code", "sr_comments");
+			var q = Login("rqa_cu", "request_id", "920065");
+			Db.Sql("insert into sr_comments (key_id, key_code, key_class, key_time, key_type, responsible_code, comment_txt) values " +
+				"(1, 920065, 'R', '2021-04-01 10:00', 'GEN', 'RQA_CU', 'known'), (2, 920065, 'R', '2021-04-02 10:00', 'GEN', 'RQA_GONE', 'unknown')");
+			try
+			{
+				var rows = Get("ws_get_request_comments", q).Descendants(Tns + "request_remark_details").ToList();
+				Assert.Equal("Tess Tester", F(rows.Single(r => F(r, "note_id") == "1"), "officer"));
+				Assert.Equal("RQA_GONE", F(rows.Single(r => F(r, "note_id") == "2"), "officer"));
+			}
+			finally { Clear("key_code", "sr_comments"); }
+		}
+
+		[Fact]
 		public void Udf_dropdown_lists_the_look_names_of_the_type_in_order()
 		{
 			Db.Sql("delete from sr_look_det where look_type = 'RQALT'");
@@ -295,6 +311,24 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Request_udfs_give_each_fields_size_and_whether_it_starts_active()
+		{
+			Action clean = () => { Clear("request_id", "sr_requests"); Db.Sql("delete from sr_serv_udf where service_code = 'RQAS'"); };
+			clean();
+			var q = Login("rqa_ua", "request_id", "920060");
+			Db.Sql("insert into sr_serv_udf (service_code, request_code, function_code, udf_no, order_no, udf_name, udf_type, depend_on, field_size, active_ind, act_level_ind) values " +
+				"('RQAS', '*ALL*', '*ALL*', 1, 1, 'Colour', 'S', 0, 20, 'Y', 'N'), ('RQAS', '*ALL*', '*ALL*', 2, 2, 'Shade', 'S', 1, 10, 'Y', 'N')");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code) values (920060, 'RQAS', 'RQAR', '')");
+			try
+			{
+				var rows = Get("ws_get_request_udfs", q).Descendants(Tns + "udf_details").ToList();
+				Assert.Equal(new[] { "20", "10" }, rows.Select(x => F(x, "udf_fld_size")));
+				Assert.Equal(new[] { "Y", "N" }, rows.Select(x => F(x, "udf_active_ind")));
+			}
+			finally { clean(); }
+		}
+
+		[Fact]
 		public void Srf_udfs_give_the_fields_of_a_service_and_request_type()
 		{
 			AddUdfs();
@@ -343,6 +377,24 @@ namespace Traveller.Tests
 				Assert.Equal(new[] { "920019" }, rows.Select(x => F(x, "request_id")));
 				Assert.Equal("Y", F(rows[0], "count_only"));
 				Assert.Equal("Roads", F(rows[0], "service_name"));
+			}
+			finally { clean(); }
+		}
+
+		[Fact]
+		public void Requests_created_give_no_customer_name_for_a_name_not_on_file()
+		{
+			Action clean = () => { Clear("request_id", "sr_requests"); Clear("name_id", "sr_new_name"); };
+			clean();
+			var q = Login("rqa_cn");
+			Db.Sql("insert into sr_new_name (name_id, surname, given_names, pref_title) values (920066, 'Smith', 'Ann', 'Ms')");
+			Db.Sql("insert into sr_requests (request_id, received_by, request_date, service_code, request_code, name_id) values " +
+				"(920067, 'RQA_CN', current_date, 'RQAS', 'RQAR', 920066), (920068, 'RQA_CN', current_date, 'RQAS', 'RQAR', 920069)");
+			try
+			{
+				var rows = Get("ws_get_requests_created", q).Descendants(Tns + "requests_created_details").ToList();
+				Assert.Equal("Ms Ann Smith", F(rows.Single(x => F(x, "request_id") == "920067"), "customer_name"));
+				Assert.Equal("", F(rows.Single(x => F(x, "request_id") == "920068"), "customer_name"));
 			}
 			finally { clean(); }
 		}
@@ -411,6 +463,23 @@ namespace Traveller.Tests
 				var r = Get("ws_get_request_details", q);
 				Assert.Equal("02-Aug-21 @ 02:30 PM by Tess Tester\r\n\r\n03-Aug-21 @ 09:00 AM by Tess Tester\r\nFilled\r\n",
 					Decode(F(r.Descendants(Tns + "request_actions_det").Single(), "comments")));
+			}
+			finally { clean(); }
+		}
+
+		[Fact]
+		public void Request_details_keep_the_requests_notes_when_one_note_has_no_text()
+		{
+			Action clean = () => { Clear("request_id", "sr_requests"); Clear("key_code", "sr_comments"); };
+			clean();
+			var q = Login("rqa_rn", "request_id", "920070");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, received_by, finalised_ind) values (920070, 'RQAS', 'RQAR', '', 'RQA_RN', 'RQA_RN', 'N')");
+			Db.Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values " +
+				"(920070, 'R', '2021-08-03', '2021-08-03 09:00', 'RQA_RN', null), (920070, 'R', '2021-08-02', '2021-08-02 14:30', 'RQA_RN', 'Seen')");
+			try
+			{
+				var r = Get("ws_get_request_details", q);
+				Assert.Equal("03-Aug-21 @ 09:00 AM by Tess Tester\r\n\r\n02-Aug-21 @ 02:30 PM by Tess Tester\r\nSeen\r\n", Decode(F(r, "request_comments")));
 			}
 			finally { clean(); }
 		}
@@ -493,6 +562,29 @@ namespace Traveller.Tests
 				Assert.Equal("Tester", F(row, "officer_surname"));
 			}
 			finally { ClearIntray(); }
+		}
+
+		[Fact]
+		public void Request_intray_with_a_group_filter_for_the_current_user_lists_the_groups_requests()
+		{
+			Action clean = () => { ClearIntray(); Db.Sql("delete from sr_serv_offs where group_code = 'RQAG'"); };
+			clean();
+			var q = Login("rqa_ig", "data_group", "", "filter_no", "920061");
+			Login("rqa_im"); Login("rqa_io");
+			Db.Sql("insert into sr_serv_offs (group_code, officer_code) values ('RQAG', 'RQA_IG'), ('RQAG', 'RQA_IM')");
+			AddIntrayRequest(920062, "RQA_IG", "N");
+			AddIntrayRequest(920063, "RQA_IM", "N");
+			AddIntrayRequest(920064, "RQA_IO", "N");
+			// slot 3 is the responsible code ("*rstew*": the caller), slot 24 the date group.
+			var slots = Enumerable.Repeat("", 26).ToArray();
+			slots[2] = "*rstew*"; slots[23] = "N";
+			Db.Sql("insert into sr_filters (filter_no, filter_data, filter_share, group_code) values (920061, ?, 'R', 'RQAG')", string.Join("|", slots) + "|");
+			try
+			{
+				var rows = Get("ws_get_request_intray", q).Descendants(Tns + "action_intray_details").ToList();
+				Assert.Equal(new[] { "920063", "920062" }, rows.Select(x => F(x, "request_id")));
+			}
+			finally { clean(); }
 		}
 
 		[Fact]
