@@ -770,7 +770,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
       ((c__udf_details)lst_udfs[lst_udfs.Extend((int)ll_count2)]).udf_looktype = (PBString)ls_looktype_list[ll_count2];
       ((c__udf_details)lst_udfs[lst_udfs.Extend((int)ll_count2)]).udf_fld_size = (PBLong)ll_fld_size[ll_count2];
       ((c__udf_details)lst_udfs[lst_udfs.Extend((int)ll_count2)]).udf_mandatory_ind = (PBString)ls_mandatory_list[ll_count2];
-      ((c__udf_details)lst_udfs[lst_udfs.Extend((int)ll_count2)]).udf_active_ind = new PBString("Y");
+      ((c__udf_details)lst_udfs[lst_udfs.Extend((int)ll_count2)]).udf_active_ind = (PBString)ls_depend[ll_count2];
       ((c__udf_details)lst_udfs[lst_udfs.Extend((int)ll_count2)]).udf_action_reqd = (PBString)ls_udf_reqd_list[ll_count2];
       ((c__udf_details)lst_udfs[lst_udfs.Extend((int)ll_count2)]).udf_action_comp = (PBString)ls_udf_comp_list[ll_count2];
       ((c__udf_details)lst_udfs[lst_udfs.Extend((int)ll_count2)]).udf_action_id = (PBLong)ll_act_id[ll_count2];
