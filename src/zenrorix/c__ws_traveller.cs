@@ -635,6 +635,10 @@ using DB = Sybase.PowerBuilder.DB;
 								{
 									es_comment_given_names = new PBString("");
 								}
+								if ((bool)PBSystemFunctions.IsNull(es_comment_txt))
+								{
+									es_comment_txt = new PBString("");
+								}
 								ls_comment_text = ls_comment_text + es_comment_given_names + new PBString(" ") + es_comment_surname + new PBString("\r\n") + es_comment_txt + new PBString("\r\n");
 							} while ((bool)(transaction_1.SQLCode == new PBInt(0)));
 							#endregion
