@@ -247,6 +247,7 @@ public partial class c__ws_traveller :Sybase.PowerBuilder.PBNonVisualObject {
 						ls_request_name = new Sybase.PowerBuilder.PBString("");
 					} 
 					s_request_det.request_name = ls_request_name;
+					s_request_det.function_name = new Sybase.PowerBuilder.PBString("");
 					if((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_function_code) | ls_function_code == new Sybase.PowerBuilder.PBString(""))) {
 						ls_function_name = new Sybase.PowerBuilder.PBString("");
 						lv_values = new Sybase.PowerBuilder.IPBValue[]{ls_function_name};
@@ -374,6 +375,7 @@ public partial class c__ws_traveller :Sybase.PowerBuilder.PBNonVisualObject {
 				ls_action_format = (Sybase.PowerBuilder.PBString)lv_values[22];
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
 					i_cnt++;
+					s_action_det = (c__action_details)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__action_details));
 					s_action_det.action_id = ll_action_id;
 					s_action_det.request_id = ll_request_id;
 					s_action_det.action_officer_code = ls_action_officer;
