@@ -32,7 +32,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             ")or    (nucAssociationControl.related_table1 = 'Addr' and nucAssociation.key1 = ",
             "))   and (nucAssociation.date_ended is null or nucAssociation.date_ended > ",
             " or ",
-            " is null)   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    " },
+            " is null)    " },
             lsPronumb, licounter, ldtnull, ldtnull);
         liicnt_tot += liicnt;
         liicnt = 0;
@@ -41,7 +41,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         liicnt = of_select_count(liicnt, new string[] {
             "select Count (*)    from nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table1 = 'Pr' and nucAssociation.key1 = ",
             ")or    (nucAssociationControl.related_table1 = 'Addr' and nucAssociation.key1 = ",
-            "))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    " },
+            "))   and nucAssociation.date_effective > getdate ()    " },
             lsPronumb, licounter);
         liicnt_tot += liicnt;
         liicnt = 0;
@@ -52,14 +52,14 @@ public partial class c__ws_traveller : PBNonVisualObject
             ")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = ",
             "))   and (nucAssociation.date_ended is null or nucAssociation.date_ended > ",
             " or ",
-            " is null)   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    " },
+            " is null)    " },
             lsPronumb, licounter, ldtnull, ldtnull);
         liicnt_tot += liicnt;
         liicnt = 0;
         liicnt = of_select_count(liicnt, new string[] {
             "select Count (*)    from nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table2 = 'Pr' and nucAssociation.key2 = ",
             ")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = ",
-            "))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    " },
+            "))   and nucAssociation.date_effective > getdate ()    " },
             lsPronumb, licounter);
         liicnt_tot += liicnt;
         return liicnt_tot;
@@ -93,8 +93,7 @@ public partial class c__ws_traveller : PBNonVisualObject
     }
 
     /// <summary>
-    /// Counts aliases held against the property number for property or address alias types. The
-    /// count is grouped by alias type.
+    /// Counts aliases held against the property number for property or address alias types.
     /// </summary>
     [PBFunctionAttribute("of_get_alias_cnt", PBModifier.None, PBFunctionType.Public)]
     public virtual PBLong of_get_alias_cnt(PBString property_no)
@@ -104,7 +103,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         lspronum = property_no;
         liicnt = of_select_count(liicnt, new string[] {
             "select Count (*)    from nucAlias,nucAliasControl    Where nucAlias.alias_type = nucAliasControl.alias_type    and (nucAliasControl.related_table = 'Pr' or nucAliasControl.related_table = 'Addr')   and nucAlias.table_no = ",
-            "    GROUP BY nucAlias.alias_type,nucAliasControl.description    ORDER BY nucAliasControl.description    " },
+            "    " },
             lspronum);
         return liicnt;
     }
