@@ -490,6 +490,34 @@ namespace Traveller.Tests
 			}
 		}
 
+		[Fact]
+		public void Address_details_count_all_aliases_attributes_and_associations_of_several_types()
+		{
+			AddUserWithRights("TRVGA", "TRAVELLER/VIEW");
+			AddPropertyAddress(960281);
+			ClearAliases(); ClearAssociations();
+			Prop("delete from nucattribute where attribute_ctr between 960000 and 969999");
+			Prop("delete from nucattributecontrol where attribute_type like 'TRV%'");
+			Prop("insert into nucaliascontrol (alias_type, description, related_table) values ('TRVA', 'Old name', 'Pr'), ('TRVB', 'Building', 'Addr')");
+			Prop("insert into nucalias (alias_ctr, alias_type, table_no, alias) values (960281, 'TRVA', 960281, 'Farm'), (960282, 'TRVB', 960281, 'Tower')");
+			Prop("insert into nucattributecontrol (attribute_type, description, related_table) values ('TRVX', 'Heritage', 'Pr'), ('TRVY', 'Zoning', 'Addr')");
+			Prop("insert into nucattribute (attribute_ctr, attribute_type, table_no, status) values (960281, 'TRVX', 960281, 'C'), (960282, 'TRVY', 960281, 'F')");
+			Prop("insert into nucassociationcontrol (association_type, related_table1, related_table2) values ('TRVO', 'Pr', 'N'), ('TRVQ', 'Ap', 'Addr')");
+			Prop("insert into nucassociation (association_type, key1, key2, date_effective) values ('TRVO', 960281, 5, '2020-01-01'), ('TRVO', 960281, 6, '2020-01-01'), ('TRVQ', 9, 960281, '2020-01-01')");
+			try
+			{
+				var r = Call("ws_get_address_details", "address_id", "960281");
+				Assert.Equal(("2", "2", "3"), (Field(r, "alias_cnt"), Field(r, "attrib_cnt"), Field(r, "assoc_cnt")));
+			}
+			finally
+			{
+				ClearAliases(); ClearAssociations(); ClearAddresses();
+				Prop("delete from nucattribute where attribute_ctr between 960000 and 969999");
+				Prop("delete from nucattributecontrol where attribute_type like 'TRV%'");
+				Sql("delete from sr_sys_funct_data where security_group = 'TRVGA'");
+			}
+		}
+
 		static void ClearAddressRequest()
 		{
 			Sql("delete from sr_data_service where data_group = 'TRVDG'");
