@@ -379,6 +379,24 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Officer_summary_rows_do_not_take_names_from_the_row_before()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearWork(960812); AddWork(960811);
+			Sql("delete from sr_request_fncts where service_code = 'TRVW'");
+			Sql("insert into sr_request_fncts (service_code, request_code, function_code, function_name) values ('TRVW', 'TREE', 'CUT', 'Cut back')");
+			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, responsible_code) values (960811, 'TRVW', 'TREE', 'CUT', 'N', 'TRVT'), (960812, 'TRVW', 'TREE', '', 'N', 'TRVT')");
+			Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind, div_code) values (960811, 960811, 'TRVT', 'N', 'TRVW'), (960812, 960812, 'TRVT', 'N', '')");
+			try
+			{
+				var r = Call("ws_get_officer_summary", "officer_code", "TRVT");
+				Assert.Equal(new[] { "Cut back", "" }, Items(r, "request_details").Select(q => Field(q, "function_name")));
+				Assert.Equal(new[] { "Works Division", "" }, Items(r, "action_details").Select(a => Field(a, "division_name")));
+			}
+			finally { ClearWork(960811); ClearWork(960812); Sql("delete from sr_request_fncts where service_code = 'TRVW'"); }
+		}
+
+		[Fact]
 		public void Officer_filters_give_the_homescreen_ones_then_his_own_shared_and_group_ones()
 		{
 			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
