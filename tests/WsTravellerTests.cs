@@ -727,6 +727,24 @@ namespace Traveller.Tests
 			finally { ClearAssociations(); ClearAddresses(); Sql("delete from sr_sys_funct_data where security_group = 'TRVGP'"); }
 		}
 
+		[Fact]
+		public void Association_details_of_applications_leave_out_ended_links_without_history()
+		{
+			AddUserWithRights("TRVGP", "ADDRESS/ADDRSUM4");
+			AddPropertyAddress(960251);
+			ClearAssociations();
+			Prop("delete from ramapplicationprocess where ram_process_ctr between 960000 and 969999");
+			Prop("insert into ramapplicationprocess (ram_process_ctr, ram_id) values (960251, 'R-now'), (960252, 'R-old')");
+			Prop("insert into nucassociation (association_type, key1, key2, date_effective, date_ended) values ('TRVR', 960251, 960251, '2020-01-01', null), ('TRVR', 960251, 960252, '2019-01-01', '2020-01-01')");
+			try
+			{
+				string[] Ids(string history) => Items(Call("ws_get_assoc_dets", "type_txt", "TRVR", "type_desc", "Application", "type_cnt", "1", "type_key", "RAMAP", "type_code", "1", "form_name", "w_ram", "key_name", "ram_ctr", "address_id", "960251", "history_ind", history), "assoc_det_details").Select(d => Field(d, "data_txt05")).ToArray();
+				Assert.Equal(new[] { "R-now" }, Ids("N"));
+				Assert.Equal(new[] { "R-now", "R-old" }, Ids("Y").OrderBy(x => x).ToArray());
+			}
+			finally { ClearAssociations(); ClearAddresses(); Prop("delete from ramapplicationprocess where ram_process_ctr between 960000 and 969999"); Sql("delete from sr_sys_funct_data where security_group = 'TRVGP'"); }
+		}
+
 		static void ClearExternal()
 		{
 			Sql("delete from sr_new_address where address_ctr between 960000 and 969999");
