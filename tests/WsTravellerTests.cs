@@ -354,6 +354,21 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Homescreen_graph_counts_february_29_in_a_leap_year()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearOfficerWork();
+			Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind, assign_date, assign_time) values (960711, 960711, 'TRVT', 'N', '2024-02-29', '2024-02-29 09:15:00')");
+			try
+			{
+				var r = Call("ws_get_homescrn_graph", "graph_date", "2024-02-10T10:30:00");
+				var days = r.Element(Tns + "tot_dayofmonth").Elements(Tns + "hsg_totals").ToArray();
+				Assert.Equal("1", Field(days[28], "act_rcvd_cnt"));
+			}
+			finally { ClearOfficerWork(); }
+		}
+
+		[Fact]
 		public void Officer_summary_gives_the_officer_his_open_requests_and_actions()
 		{
 			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
