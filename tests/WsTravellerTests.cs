@@ -819,6 +819,36 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void External_address_with_no_property_address_row_fails_and_inserts_nothing()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearExternal();
+			try
+			{
+				var r = Call("ws_get_external_address", "external_id", "960263");
+				Assert.Equal("-1", Field(r, "ws_status"));
+				Assert.Null(Db.Scalar("select address_id from sr_new_address where address_ctr = 960263"));
+			}
+			finally { ClearExternal(); }
+		}
+
+		[Fact]
+		public void External_address_keeps_a_one_word_street_name()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearExternal();
+			Prop("insert into nuclocality (locality_ctr, locality_name, postcode) values (960264, 'TRVTOWN', '3996')");
+			Prop("insert into nucstreet (street_no, street_name, locality_ctr) values (960264, 'BROADWAY', 960264)");
+			Prop("insert into nucaddress (address_ctr, street_no, house_no) values (960264, 960264, 9)");
+			try
+			{
+				var r = Call("ws_get_external_address", "external_id", "960264");
+				Assert.Equal("Broadway", Field(r, "street_name"));
+			}
+			finally { ClearExternal(); }
+		}
+
+		[Fact]
 		public void Name_lookup_by_a_telephone_number_written_with_spaces_finds_the_name()
 		{
 			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
