@@ -890,6 +890,20 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void External_name_with_no_property_name_row_fails_and_inserts_nothing()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearExternal();
+			try
+			{
+				var r = Call("ws_get_external_name", "external_id", "960272");
+				Assert.Equal("-1", Field(r, "ws_status"));
+				Assert.Null(Db.Scalar("select name_id from sr_new_name where name_ctr = 960272"));
+			}
+			finally { ClearExternal(); }
+		}
+
+		[Fact]
 		public void External_data_gives_the_animal_with_its_owner_as_named_fields()
 		{
 			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
