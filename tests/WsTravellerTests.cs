@@ -927,6 +927,15 @@ namespace Traveller.Tests
 			finally { ClearExternal(); }
 		}
 
+		[Fact]
+		public void External_data_for_an_animal_number_with_no_row_gives_no_fields()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearExternal();
+			var r = Call("ws_get_external_data", "search_type", "A", "search_id", "960284");
+			Assert.Empty(r.Descendants(Tns + "field_name").Elements());
+		}
+
 		/// <summary>Runs the body with c:\ mapped to a copy of the settings folder, then maps it back and drops the copy.</summary>
 		static void OnSettingsCopy(Action<string> body)
 		{
