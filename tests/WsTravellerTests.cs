@@ -849,6 +849,34 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void External_address_takes_the_area_group_of_its_own_side_of_the_street()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearExternal();
+			Action clear = () =>
+			{
+				foreach (var t in new[] { "sr_unique_street where street_code", "sr_street_type where type_code", "sr_locality where locality_code", "sr_street_detail where street_code" })
+					Sql("delete from " + t + " = 'H25E'");
+				Sql("delete from sr_area_group where group_code in ('H25O', 'H25V')");
+			};
+			clear();
+			Prop("insert into nuclocality (locality_ctr, locality_name, postcode) values (960265, 'HELTOWN', '3999')");
+			Prop("insert into nucstreet (street_no, street_name, locality_ctr) values (960265, 'HELTFIVE H25E', 960265)");
+			Prop("insert into nucaddress (address_ctr, street_no, house_no) values (960265, 960265, 16)");
+			Sql("insert into sr_unique_street values ('H25E', 'Heltfive')");
+			Sql("insert into sr_street_type (type_code, type_name) values ('H25E', 'Heqway')");
+			Sql("insert into sr_locality values ('H25E', 'Heltown', '3999')");
+			Sql("insert into sr_area_group (group_code, group_name) values ('H25O', 'Odd side'), ('H25V', 'Even side')");
+			Sql("insert into sr_street_detail (street_code, type_code, locality_code, range_odd_low, range_odd_high, range_even_low, range_even_high, group_code) values ('H25E', 'H25E', 'H25E', 1, 99, 0, 0, 'H25O'), ('H25E', 'H25E', 'H25E', 0, 0, 2, 98, 'H25V')");
+			try
+			{
+				var r = Call("ws_get_external_address", "external_id", "960265");
+				Assert.Equal("Even side", Field(r, "area_group"));
+			}
+			finally { ClearExternal(); clear(); }
+		}
+
+		[Fact]
 		public void Name_lookup_by_a_telephone_number_written_with_spaces_finds_the_name()
 		{
 			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
