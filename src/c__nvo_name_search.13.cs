@@ -129,7 +129,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 	/// <summary>
 	/// Splits a trimmed name at its last space into istr_part1 and istr_part2. For "JOHN SMITH"
 	/// (length 10, space at 5) part1 is "JOHN" and part2 is "SMITH". With no space the scan runs
-	/// down to 0, so part1 is Mid(s, 1, 0) and part2 stays empty.
+	/// down to 0, so part1 is the whole name and part2 stays empty.
 	/// </summary>
 	[PBFunction("of_divide_parts", PBModifier.None, PBFunctionType.Function)]
 	public virtual void of_divide_parts(PBString a_param)
@@ -164,6 +164,9 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		// ll_count is 0 when no space was found, otherwise it is the space's position, which Trim
 		// then removes from part1.
 		ll_cnt_len = ll_count;
+		if (ll_cnt_len < (PBInt)1) {
+			ll_cnt_len = ll_length;
+		}
 		istr_part1 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(lstr_string, (PBInt)1, ll_cnt_len));
 	}
 
