@@ -172,11 +172,13 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				property_no = (PBString)fetch_values[19];
 				address = (PBString)fetch_values[20];
 
+				// The fetch's SQLCode is kept before CLOSE, which would reset it to 0.
+				PBLong ll_sqlcode = proptransobj.SQLCode;
 				// CLOSE c1;
 				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c1);
 
-				// IF proptransobj.SQLCode = 0 THEN
-				if ((bool)(proptransobj.SQLCode == new PBLong(0)))
+				// IF ll_sqlcode = 0 THEN
+				if ((bool)(ll_sqlcode == new PBLong(0)))
 				{
 					// lst_animal_details.animal_no = animal_no
 					lst_animal_details.@animal_no = animal_no;
