@@ -997,6 +997,19 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void External_address_reports_a_failed_property_connection()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			OnSettingsCopy(ini =>
+			{
+				System.IO.File.WriteAllText(ini, System.IO.File.ReadAllText(ini).Replace("Database=propsys;Uid=traveller;Pwd=traveller;", "Database=propsys;Uid=traveller;Pwd=wrong;"));
+				var r = Call("ws_get_external_address", "external_id", "960266");
+				Assert.Equal("-1", Field(r, "ws_status"));
+				Assert.StartsWith("Error - Cannot Connect to the Property Database: ", Field(r, "ws_message"));
+			});
+		}
+
+		[Fact]
 		public void Setting_the_main_connection_records_it_in_the_settings_and_tests_it()
 		{
 			OnSettingsCopy(ini =>
