@@ -77,8 +77,8 @@ public partial class c__ws_traveller : PBNonVisualObject
             lstr_conn_return = (c__db_connection_result)PBSystemFunctions.PBClone(ws_connect_prop_sys());
             ll_name_ctr = lstr_conn_return.ws_status;
             // ll_name_ctr holds the connection status at this point, and zero means connected. On
-            // any other value the lookup is skipped, and the fields read next come from the
-            // default return structure, not from this connection result.
+            // any other value the lookup is skipped, and the return carries the connection's
+            // status and message.
             if ((bool)(ll_name_ctr == (PBLong)new PBInt(0)))
             {
                 // "P" selects the person lookup and "G" the government officer lookup. Any other
@@ -92,11 +92,15 @@ public partial class c__ws_traveller : PBNonVisualObject
                     lstr_name_return = (c__name_details)PBSystemFunctions.PBClone(ws_get_propgov_name(PBSystemFunctions.Long((PBAny)external_id)));
                 }
             }
+            else
+            {
+                lstr_name_return.ws_status = ll_name_ctr;
+                lstr_name_return.ws_message = lstr_conn_return.ws_message;
+            }
 
             // These three fields are read even if the connection failed or the property system
-            // code is neither "P" nor "G". In that case lstr_name_return is still the fresh
-            // instance from the start, so name_id, ws_status and ws_message hold that instance's
-            // defaults.
+            // code is neither "P" nor "G". On a failed connection they hold its status and message
+            // with name_id 0; with neither code lstr_name_return is still the fresh instance.
             ll_name_id = lstr_name_return.name_id;
             // ll_name_ctr is reused here to hold the status of the lookup. In the success path it
             // is later overwritten by the name_ctr column read from sr_new_name.
