@@ -773,10 +773,11 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                                 else
                                 {
                                     lv_out = Values(ls_road_type_code, ls_road_resp_code, ls_group_code);
-                                    // A numbered house matches a street segment when the number
-                                    // falls in either the odd range or the even range. The house
-                                    // number is bound four times, once for each range bound.
-                                    SelectInto(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and ((", " >= range_odd_low and ", " <= range_odd_high)   or (", " >= range_even_low and ", " <= range_even_high))" }, Values(ls_street_code, ls_type_code, ls_locality_code, ll_house_no, ll_house_no, ll_house_no, ll_house_no), lv_out, new PBDataType[] { DT_STRING, DT_STRING, DT_STRING }, AppSqlca());
+                                    // A numbered house matches a street segment when an odd
+                                    // number falls in the odd range or an even number in the even
+                                    // range. The parity and the house number are bound per range.
+                                    PBLong ll_parity = (PBLong)PBSystemFunctions.Mod(ll_house_no, (PBLong)new PBInt(2));
+                                    SelectInto(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and ((", " = 1 and ", " >= range_odd_low and ", " <= range_odd_high)   or (", " = 0 and ", " >= range_even_low and ", " <= range_even_high))" }, Values(ls_street_code, ls_type_code, ls_locality_code, ll_parity, ll_house_no, ll_house_no, ll_parity, ll_house_no, ll_house_no), lv_out, new PBDataType[] { DT_STRING, DT_STRING, DT_STRING }, AppSqlca());
                                     ls_road_type_code = (PBString)(object)lv_out[0];
                                     ls_road_resp_code = (PBString)(object)lv_out[1];
                                     ls_group_code = (PBString)(object)lv_out[2];
