@@ -323,16 +323,20 @@ using DB = Sybase.PowerBuilder.DB;
 						else 
 						{
 							sql_out = new IPBValue[]{(IPBValue)es_detail_road_type_code, (IPBValue)es_detail_road_resp_code, (IPBValue)es_detail_group_code};
+							// An odd house number matches only the odd range and an even one only the even range.
+							PBLong el_parity = (PBLong)PBSystemFunctions.Mod(el_counter, (PBLong)new PBInt(2));
 							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select road_type_code,road_resp_code,group_code " +
 										"    from sr_street_detail " +
 										"    where street_code = ", 
 										"    and type_code = ", 
 										"    and locality_code = ", 
 										"    and ((", 
+										" = 1 and ", 
 										" >= range_odd_low and ", 
 										" <= range_odd_high)   or (", 
+										" = 0 and ", 
 										" >= range_even_low and ", 
-										" <= range_even_high))"}, new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_counter}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_counter}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+										" <= range_even_high))"}, new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 							es_detail_road_type_code = (PBString)sql_out[0];
 							es_detail_road_resp_code = (PBString)sql_out[1];
 							es_detail_group_code = (PBString)sql_out[2];
