@@ -850,11 +850,13 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
-		public void Set_officer_status_deactivates_the_login()
+		public void Set_officer_status_stores_the_flag_defaulting_to_Y()
 		{
 			WithRows(() =>
 			{
 				Assert.Equal("0", F(Call("ws_set_officer_status", "<active_flag></active_flag>"), "ws_status"));
+				Assert.Equal("Y", Db.Scalar("select active_flag from pb_user where login_id = 'adm_t'"));
+				Assert.Equal("0", F(Call("ws_set_officer_status", "<active_flag>I</active_flag>"), "ws_status"));
 				Assert.Equal("I", Db.Scalar("select active_flag from pb_user where login_id = 'adm_t'"));
 			});
 		}
