@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 
 
 	/// <summary>
-	/// Hands out the current next_name_id and advances the stored value by one, trying only once.
+	/// Hands out the current next_name_id and advances the stored value by one, reading again if another session moved it first.
 	/// </summary>
 	[PBGroup("f_rs_set_name_no", PBGroupType.Function, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl")]
 	public class c__f_rs_set_name_no : PBFunction_Object
