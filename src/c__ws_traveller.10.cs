@@ -331,6 +331,9 @@ public partial class c__ws_traveller :Sybase.PowerBuilder.PBNonVisualObject {
 						if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_comment_given_names)) {
 							ls_comment_given_names = new Sybase.PowerBuilder.PBString("");
 						} 
+						if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_action_comment)) {
+							ls_action_comment = new Sybase.PowerBuilder.PBString("");
+						} 
 						ls_description = ls_description + new Sybase.PowerBuilder.PBString(" by ") + ls_comment_given_names + new Sybase.PowerBuilder.PBString(" ") + ls_comment_surname + new Sybase.PowerBuilder.PBString("\r\n") + ls_action_comment + new Sybase.PowerBuilder.PBString("\r\n");
 					} while((bool)(sqlca_traveller.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
 					Sybase.PowerBuilder.DB.PBSQL.Close(lp_session, (Sybase.PowerBuilder.DB.DBDeclaration)cur_request_cmnt);
