@@ -909,13 +909,13 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                                 }
                                 else
                                 {
-                                    // house_num is tested against the odd range and the even range
-                                    // without checking parity. For example, 15 matches a row with
-                                    // even range 10-20 as well as one with odd range 11-19.
+                                    // An odd house_num is tested against the odd range and an even
+                                    // one against the even range.
+                                    PBLong parity = (PBLong)PBSystemFunctions.Mod(house_num, (PBLong)new PBInt(2));
                                     select_into(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ",
-                                            "    and type_code = ", "    and locality_code = ", "    and ((", " >= range_odd_low and ",
-                                            " <= range_odd_high)   or (", " >= range_even_low and ", " <= range_even_high))" },
-                                        new IPBValue[] { street_code, type_code, locality_code, house_num, house_num, house_num, house_num }, outputs,
+                                            "    and type_code = ", "    and locality_code = ", "    and ((", " = 1 and ", " >= range_odd_low and ",
+                                            " <= range_odd_high)   or (", " = 0 and ", " >= range_even_low and ", " <= range_even_high))" },
+                                        new IPBValue[] { street_code, type_code, locality_code, parity, house_num, house_num, parity, house_num, house_num }, outputs,
                                         new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, sqlca);
                                 }
                                 road_type_code = (PBString)outputs[0];
