@@ -864,6 +864,10 @@ public partial class c__ws_traveller : PBNonVisualObject
 								{
 									ls_cmt_given_names = "";
 								}
+								if (PBSystemFunctions.IsNull(ls_comment))
+								{
+									ls_comment = "";
+								}
 								ls_ref_key = ls_ref_key + " by " + ls_cmt_given_names + " " + ls_cmt_surname + "\r\n" + ls_comment + "\r\n";
 							}
 						} while (!(lpjtransobj.SQLCode != 0));
