@@ -234,6 +234,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 								comment_surname = new PBString("");
 							if ((bool)PBSystemFunctions.IsNull((PBAny)comment_given_names))
 								comment_given_names = new PBString("");
+							if ((bool)PBSystemFunctions.IsNull((PBAny)comment_text))
+								comment_text = new PBString("");
 							request_description = (PBString)(request_description + new PBString(" by ") + comment_given_names + new PBString(" ") + comment_surname + new PBString("\r\n") + comment_text + new PBString("\r\n"));
 						}
 					}
