@@ -107,8 +107,9 @@ public partial class c__ws_traveller : PBNonVisualObject
                     // come straight from the row, and descriptive names are looked up separately
                     // below.
                     ll_count = (PBLong)(ll_count + (PBInt)1); l_action.action_id = ll_action_id; l_action.request_id = ll_request_id; l_action.action_officer_code = ls_officer_code; l_action.outcome_code = ls_outcome_code; l_action.reason_assigned = ls_reason_assigned; l_action.assign_datetime = ldt_assign_time; l_action.outcome_datetime = ldt_outcome_time; l_action.due_datetime = ldt_booked_time; l_action.finalised_ind = ls_finalised_ind; l_action.status_code = ls_status_code; l_action.priority_code = ls_priority_code; l_action.position_no = ll_position_no; l_action.after_pos_no = ll_after_pos_no; l_action.in_time_ind = ls_in_time_ind; l_action.division_code = ls_div_code; l_action.department_code = ls_dep_code; l_action.change_due_date = ls_change_booked_date; l_action.change_action_reqd = ls_change_action_reqd; l_action.change_action_officer = ls_change_action_officer; l_action.change_priority = ls_change_priority; l_action.skip_time_taken = ls_skip_time_taken; l_action.action_format = ls_action_format; IPBValue[] l_name_values = new IPBValue[2]; l_name_values[0] = ls_surname; l_name_values[1] = ls_given_names;
+                    l_action.action_officer_name = new PBString(""); l_action.priority = new PBString(""); l_action.division_name = new PBString(""); l_action.department_name = new PBString(""); l_action.outcome_name = new PBString(""); l_action.reason_assigned_name = new PBString(""); l_action.status = new PBString(""); l_action.service_name = new PBString(""); l_action.request_name = new PBString(""); l_action.function_name = new PBString("");
                     // This looks up the action officer's name on l_trans. A row with no match
-                    // leaves action_officer_name unassigned for this pass.
+                    // leaves action_officer_name empty for this pass.
                     PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
                     {
                         @"select surname,given_names " +
@@ -279,7 +280,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     }
                     // The three request codes are copied onto the action whatever the query's
                     // SQLCode is. Only the name lookups below depend on the codes being non-empty.
-                    IPBValue[] l_request_values = new IPBValue[3]; l_request_values[0] = ls_service_code; l_request_values[1] = ls_request_code; l_request_values[2] = ls_function_code;
+                    ls_service_code = new PBString(""); ls_request_code = new PBString(""); ls_function_code = new PBString(""); ls_service_name = new PBString(""); ls_request_name = new PBString(""); ls_function_name = new PBString(""); IPBValue[] l_request_values = new IPBValue[3]; l_request_values[0] = ls_service_code; l_request_values[1] = ls_request_code; l_request_values[2] = ls_function_code;
                     PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
                     {
                         @"select service_code,request_code,function_code " +
@@ -367,7 +368,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             }
                         }
                         // These three names are assigned only when a service code was present.
-                        // Otherwise the fields keep whatever values they held before.
+                        // Otherwise the fields stay empty.
                         l_action.service_name = ls_service_name; l_action.request_name = ls_request_name; l_action.function_name = ls_function_name;
                     }
                     // Comments are keyed by the action id converted to a string, so action 1234
