@@ -219,6 +219,12 @@ public partial class c__ws_traveller : PBNonVisualObject {
         email = (PBString)results[7];
 
         sql_code = proptransobj.SQLCode;
+        if (sql_code != new PBLong(0))
+        {
+            sName.ws_status = new PBLong(-1);
+            sName.ws_message = new PBString("Error reading name ") + proptransobj.SQLErrText;
+            return sName;
+        }
         if (PBSystemFunctions.IsNull((PBAny)surname))
         {
             surname = new PBString("");
