@@ -374,9 +374,9 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					}
 					else if ((bool)(upper_filter_name == new Sybase.PowerBuilder.PBString("DUE 6+ DAYS")))
 					{
-						// This preset takes dates strictly after today plus 6 days, so a booking
-						// exactly six days out matches neither this preset nor "DUE 1-5 DAYS".
-						where_string = where_string + new Sybase.PowerBuilder.PBString(" and sr_assigned_to.booked_date > DateAdd(day,6, '") + today_string + new Sybase.PowerBuilder.PBString("')");
+						// This preset takes dates from today plus 6 days on, so a booking
+						// exactly six days out matches this preset.
+						where_string = where_string + new Sybase.PowerBuilder.PBString(" and sr_assigned_to.booked_date >= DateAdd(day,6, '") + today_string + new Sybase.PowerBuilder.PBString("')");
 					}
 					else if ((bool)(upper_filter_name == new Sybase.PowerBuilder.PBString("COMPLETED")))
 					{
