@@ -185,9 +185,9 @@ public virtual c__action_intray_list ws_get_request_intray_v5(PBString user_id, 
                 sql_filt=sql_filt + (new PBString(" and sr_requests.booked_date <= DateAdd(day,5,'") + ls_today) + new PBString("') ");
                 break;
             case "DUE 6+ DAYS":
-                // This uses "greater than day 6", so a request due exactly six days from today
-                // matches neither "1-5" nor "6+".
-                sql_filt=sql_filt + (new PBString(" and sr_requests.booked_date > DateAdd(day,6, '") + ls_today) + new PBString("')");
+                // This uses "day 6 or later", so a request due exactly six days from today
+                // matches "6+".
+                sql_filt=sql_filt + (new PBString(" and sr_requests.booked_date >= DateAdd(day,6, '") + ls_today) + new PBString("')");
                 break;
             case "COMPLETED":
                 // "COMPLETED" rebuilds the filter from scratch, so the finalised_ind = 'N'
