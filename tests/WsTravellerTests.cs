@@ -161,6 +161,36 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Name_details_give_no_officer_name_for_an_unknown_officer_and_keep_comments_around_one_without_text()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "TRVGN");
+			ClearNameRequest();
+			Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, order_no, gen_code) values ('TRVGN', 'SECURITY', 'DATAGRP', 1, 'TRVDN')");
+			Sql("insert into sr_data_service (data_group, service_code, request_code) values ('TRVDN', 'TRVS', 'POT')");
+			Sql("insert into sr_new_name (name_id, surname, given_names) values (960841, 'Trevally', 'Tom')");
+			Sql("insert into sr_req_names (name_id, name_type, request_id) values (960841, 'C', 960841)");
+			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, responsible_code) values (960841, 'TRVS', 'POT', '', 'N', 'TRVNOBODY')");
+			Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (960841, 'R', '2021-03-07', '2021-03-07 10:00', 'TRVT', 'Seen'), (960841, 'R', '2021-03-07', '2021-03-07 09:00', 'TRVT', null)");
+			try
+			{
+				var req = Assert.Single(Items(Call("ws_get_name_details", "name_id", "960841"), "request_details"));
+				Assert.Equal("", Field(req, "officer_responsible_name"));
+				Assert.Equal("07-Mar-21 @ 10:00 AM by Tess Tester\r\nSeen\r\n07-Mar-21 @ 09:00 AM by Tess Tester\r\n\r\n", Decode64(Field(req, "request_comments")));
+			}
+			finally { ClearNameRequest(); }
+		}
+
+		static void ClearNameRequest()
+		{
+			Sql("delete from sr_sys_funct_data where security_group = 'TRVGN'");
+			Sql("delete from sr_data_service where data_group = 'TRVDN'");
+			Sql("delete from sr_new_name where name_id = 960841");
+			Sql("delete from sr_req_names where name_id = 960841");
+			Sql("delete from sr_requests where request_id = 960841");
+			Sql("delete from sr_comments where key_code = 960841");
+		}
+
+		[Fact]
 		public void Name_remarks_list_notifications_then_events_then_attachments()
 		{
 			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
@@ -250,6 +280,31 @@ namespace Traveller.Tests
 			{
 				Sql("delete from sr_assigned_to where action_id = 960402");
 				ClearWork(960401);
+			}
+		}
+
+		[Fact]
+		public void Officer_actions_give_an_action_without_service_or_division_no_names_of_the_action_before()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			AddWork(960842);
+			Sql("delete from sr_assigned_to where action_id = 960843");
+			Sql("delete from sr_requests where request_id = 960843");
+			Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind) values (960842, 'TRVW', 'TREE', '', 'N'), (960843, '', '', '', 'N')");
+			Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind, div_code) values (960842, 960842, 'TRVT', 'N', 'TRVW'), (960843, 960843, 'TRVT', 'N', '')");
+			try
+			{
+				var rows = Items(Call("ws_get_officer_actions", "officer_code", "TRVT"), "action_details");
+				var a = rows.Single(x => Field(x, "action_id") == "960843");
+				Assert.Equal("", Field(a, "service_name"));
+				Assert.Equal("", Field(a, "request_name"));
+				Assert.Equal("", Field(a, "division_name"));
+			}
+			finally
+			{
+				Sql("delete from sr_assigned_to where action_id = 960843");
+				Sql("delete from sr_requests where request_id = 960843");
+				ClearWork(960842);
 			}
 		}
 
@@ -476,6 +531,22 @@ namespace Traveller.Tests
 				Assert.Equal("P1", Field(r, "property_no"));
 				Assert.Equal("3998", Field(r, "postcode"));
 				Assert.Equal("trvl", Field(r, "street_name"));
+			}
+			finally { ClearAddresses(); }
+		}
+
+		[Fact]
+		public void Address_by_its_id_takes_the_codes_and_postcode_from_the_stored_address()
+		{
+			AddUser("trv_t", "pwt", "TRVT", "ADMIN");
+			ClearAddresses();
+			Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name, postcode) values (960845, '12', 'Trvl', 'ST', 'Trvtown', null)");
+			Sql("insert into sr_locality (locality_code, locality_name, postcode) values ('TRVL', 'Trvtown', '3998')");
+			try
+			{
+				var r = Call("ws_get_address", "address_id", "960845", "house_no", "", "street_name", "", "street_type", "", "locality_name", "", "search_property", "false");
+				Assert.Equal("Trvtown", Field(r, "locality"));
+				Assert.Equal("3998", Field(r, "postcode"));
 			}
 			finally { ClearAddresses(); }
 		}
