@@ -186,10 +186,10 @@ public partial class c__ws_traveller : PBNonVisualObject
                 else
                 {
                     IPBValue[] detailValues = new IPBValue[] { detail_road_type_code, detail_road_resp_code, group_code };
-                    // The house number must fall inside either the odd range or the even range.
-                    // The parity of the number is not tested. For example, 14 matches a row with
-                    // odd range 1 to 29 even though 14 is even.
-                    PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and ((", " >= range_odd_low and ", " <= range_odd_high)   or (", " >= range_even_low and ", " <= range_even_high))" }, new IPBValue[] { street_code, type_code, locality_code, house_num, house_num, house_num, house_num }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { street_code, type_code, locality_code, house_num, house_num, house_num, house_num }, detailValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                    // An odd house number must fall inside the odd range and an even one inside
+                    // the even range.
+                    PBLong parity = (PBLong) PBSystemFunctions.Mod(house_num, (PBLong) new PBInt(2));
+                    PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and ((", " = 1 and ", " >= range_odd_low and ", " <= range_odd_high)   or (", " = 0 and ", " >= range_even_low and ", " <= range_even_high))" }, new IPBValue[] { street_code, type_code, locality_code, parity, house_num, house_num, parity, house_num, house_num }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { street_code, type_code, locality_code, parity, house_num, house_num, parity, house_num, house_num }, detailValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     detail_road_type_code = (PBString) detailValues[0];
                     detail_road_resp_code = (PBString) detailValues[1];
                     group_code = (PBString) detailValues[2];
