@@ -51,9 +51,9 @@ public partial class c__ws_traveller : PBNonVisualObject
             // database errors.
             if((bool)( c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBInt)0 ))
             {
-                // This exit returns before the final check that may call PBSQL.Stop, so that step
-                // is not reached on this path.
-                l_result.ws_message = new PBString("Invalid Officer Code"); l_result.ws_status = new PBInt(-1); PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, l_trans); return l_result;
+                // This exit stops l_trans and repeats the final check that may call PBSQL.Stop
+                // before it returns.
+                l_result.ws_message = new PBString("Invalid Officer Code"); l_result.ws_status = new PBInt(-1); PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, l_trans); ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database")); if((bool)( ll_pos == (PBInt)0 )) { PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); } return l_result;
             }
             // ll_count counts only rows fetched successfully, and each successful row advances it
             // by one before the action is stored. Three fetched actions leave it at 3.
