@@ -90,6 +90,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 				ws_ws_request_vector.ws_message = new PBString("Invalid Officer Code");
 				ws_ws_request_vector.ws_status = (PBLong)new PBInt(-1);
 				PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis , _is_sqlca);
+				if ((bool)(PBSystemFunctions.Pos(ws_message, new PBString("database")) == (PBLong)new PBInt(0)))
+					PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis , c__traveller.GetCurrentApplication().sqlca);
 				return ws_ws_request_vector;
 			}
 			req_count = (PBLong)new PBInt(0);
