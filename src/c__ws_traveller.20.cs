@@ -150,8 +150,6 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			officer_sum.ws_message = new PBString("Invalid Officer Code");
 			officer_sum.ws_status = (PBLong)new PBInt(-1);
-			PBSQL.Stop(current_runtime(), lookup_trans);
-			return officer_sum;
 		}
 		PBSQL.Stop(current_runtime(), lookup_trans);
 	}
