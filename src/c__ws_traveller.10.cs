@@ -194,6 +194,9 @@ public partial class c__ws_traveller :Sybase.PowerBuilder.PBNonVisualObject {
 				s_officer_summary.ws_message = new Sybase.PowerBuilder.PBString("Invalid Officer Code");
 				s_officer_summary.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);
 				Sybase.PowerBuilder.DB.PBSQL.Stop(lp_session, sqlca_traveller);
+				if((bool)(Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_out_message, new Sybase.PowerBuilder.PBString("database")) == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
+					Sybase.PowerBuilder.DB.PBSQL.Stop(lp_session, c__traveller.GetCurrentApplication().sqlca);
+				}
 				return s_officer_summary;
 			} 
 			// now do all the requests. 
