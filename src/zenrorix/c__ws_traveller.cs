@@ -600,6 +600,7 @@ using DB = Sybase.PowerBuilder.DB;
 								ls_request_description += es_desc;
 							} while ((bool)(transaction_1.SQLCode == new PBInt(0)));
 							#endregion
+							PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)name_cursor);
 							req_rec.request_description = c__f_encode_base64_string.f_encode_base64_string(ls_request_description);
 							ls_request_description = new PBString("");
 							es_desc = new PBString("");
