@@ -27,7 +27,7 @@ public class c__f_get_action_id : Sybase.PowerBuilder.PBFunction_Object {
         Sybase.PowerBuilder.IPBValue[] select_targets = select_outputs;
         Sybase.PowerBuilder.PBDataType[] output_types = new Sybase.PowerBuilder.PBDataType[1];
         // Data type 8 is the output type the runtime uses to bind the long target.
-        output_types[0] = (Sybase.PowerBuilder.PBDataType)8;
+        output_types[0] = Sybase.PowerBuilder.PBDataType.Long;
         Sybase.PowerBuilder.DB.PBSQL.Select(select_handle, select_statement, (Sybase.PowerBuilder.IPBValue[])null, select_targets, output_types, c__traveller.GetCurrentApplication().sqlca);
         ll_next_id = (Sybase.PowerBuilder.PBLong)(object)select_outputs[0];
         // A null or non-positive stored value restarts numbering at 1, so the first call on an

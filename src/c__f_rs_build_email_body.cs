@@ -10,9 +10,9 @@ public class c__f_rs_build_email_body : PBFunction_Object {
 	/// These casts must match the runtime's PBDataType numbering. Each entry in a select's types
 	/// array has to agree with the variable in the same position of its outputs array.
 	/// </summary>
-	private static readonly PBDataType TYPE_DATETIME = (PBDataType)4;
-	private static readonly PBDataType TYPE_LONG = (PBDataType)8;
-	private static readonly PBDataType TYPE_STRING = (PBDataType)10;
+	private static readonly PBDataType TYPE_DATETIME = PBDataType.DateTime;
+	private static readonly PBDataType TYPE_LONG = PBDataType.Long;
+	private static readonly PBDataType TYPE_STRING = PBDataType.String;
 	private static readonly DBFetchDirection FETCH_NEXT = (DBFetchDirection)1;
 
 	private static IntPtr RuntimeHandle() {

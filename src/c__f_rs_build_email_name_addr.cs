@@ -1,9 +1,9 @@
 [Sybase.PowerBuilder.PBGroupAttribute("f_rs_build_email_name_addr", (Sybase.PowerBuilder.PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
 public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Object
 {
-	private static readonly Sybase.PowerBuilder.PBDataType IntType = (Sybase.PowerBuilder.PBDataType)7;
-	private static readonly Sybase.PowerBuilder.PBDataType LongType = (Sybase.PowerBuilder.PBDataType)8;
-	private static readonly Sybase.PowerBuilder.PBDataType StringType = (Sybase.PowerBuilder.PBDataType)10;
+	private static readonly Sybase.PowerBuilder.PBDataType IntType = Sybase.PowerBuilder.PBDataType.Int;
+	private static readonly Sybase.PowerBuilder.PBDataType LongType = Sybase.PowerBuilder.PBDataType.Long;
+	private static readonly Sybase.PowerBuilder.PBDataType StringType = Sybase.PowerBuilder.PBDataType.String;
 	private const Sybase.PowerBuilder.DB.DBFetchDirection FetchDirection = (Sybase.PowerBuilder.DB.DBFetchDirection)1;
 
 	/// <summary>

@@ -246,18 +246,18 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 		, 
 		array, 
 		new Sybase.PowerBuilder.PBDataType[] { 
-		(Sybase.PowerBuilder.PBDataType)10, 
-		(Sybase.PowerBuilder.PBDataType)10, 
-		(Sybase.PowerBuilder.PBDataType)10, 
-		(Sybase.PowerBuilder.PBDataType)8, 
-		(Sybase.PowerBuilder.PBDataType)8, 
-		(Sybase.PowerBuilder.PBDataType)10, 
-		(Sybase.PowerBuilder.PBDataType)8, 
-		(Sybase.PowerBuilder.PBDataType)4, 
-		(Sybase.PowerBuilder.PBDataType)4, 
-		(Sybase.PowerBuilder.PBDataType)10, 
-		(Sybase.PowerBuilder.PBDataType)10, 
-		(Sybase.PowerBuilder.PBDataType)10 }
+		Sybase.PowerBuilder.PBDataType.String, 
+		Sybase.PowerBuilder.PBDataType.String, 
+		Sybase.PowerBuilder.PBDataType.String, 
+		Sybase.PowerBuilder.PBDataType.Long, 
+		Sybase.PowerBuilder.PBDataType.Long, 
+		Sybase.PowerBuilder.PBDataType.String, 
+		Sybase.PowerBuilder.PBDataType.Long, 
+		Sybase.PowerBuilder.PBDataType.DateTime, 
+		Sybase.PowerBuilder.PBDataType.DateTime, 
+		Sybase.PowerBuilder.PBDataType.String, 
+		Sybase.PowerBuilder.PBDataType.String, 
+		Sybase.PowerBuilder.PBDataType.String }
 		, c__traveller.GetCurrentApplication().sqlca);
 		// Values are copied back out of the array because the select writes into the array slots,
 		// not into the original variables.
@@ -295,7 +295,7 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 		(Sybase.PowerBuilder.IPBValue[])null, 
 		array, 
 		new Sybase.PowerBuilder.PBDataType[] { 
-		(Sybase.PowerBuilder.PBDataType)8 }
+		Sybase.PowerBuilder.PBDataType.Long }
 		, c__traveller.GetCurrentApplication().sqlca);
 		wko_num = (Sybase.PowerBuilder.PBLong)array[0];
 		if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)wko_num) )
@@ -654,14 +654,14 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			, 
 			array, 
 			new Sybase.PowerBuilder.PBDataType[] { 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10 }
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String }
 			, c__traveller.GetCurrentApplication().sqlca);
 			surname = (Sybase.PowerBuilder.PBString)array[0];
 			given_names = (Sybase.PowerBuilder.PBString)array[1];
@@ -694,12 +694,12 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			, 
 			array, 
 			new Sybase.PowerBuilder.PBDataType[] { 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10, 
-			(Sybase.PowerBuilder.PBDataType)10 }
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String, 
+			Sybase.PowerBuilder.PBDataType.String }
 			, c__traveller.GetCurrentApplication().sqlca);
 			house_no = (Sybase.PowerBuilder.PBString)array[0];
 			street_no = (Sybase.PowerBuilder.PBString)array[1];
@@ -777,7 +777,7 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			array
 			, 
 			new Sybase.PowerBuilder.PBDataType[] { 
-			(Sybase.PowerBuilder.PBDataType)8 }
+			Sybase.PowerBuilder.PBDataType.Long }
 			, c__traveller.GetCurrentApplication().sqlca);
 			ret_value = 
 			(Sybase.PowerBuilder.PBLong)array[0];
@@ -802,7 +802,7 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			array
 			, 
 			new Sybase.PowerBuilder.PBDataType[] { 
-			(Sybase.PowerBuilder.PBDataType)8 }
+			Sybase.PowerBuilder.PBDataType.Long }
 			, c__traveller.GetCurrentApplication().sqlca);
 			conquest_priority = 
 			(Sybase.PowerBuilder.PBLong)array[0];
@@ -827,7 +827,7 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			array
 			, 
 			new Sybase.PowerBuilder.PBDataType[] { 
-			(Sybase.PowerBuilder.PBDataType)8 }
+			Sybase.PowerBuilder.PBDataType.Long }
 			, c__traveller.GetCurrentApplication().sqlca);
 			conquest_received_by = 
 			(Sybase.PowerBuilder.PBLong)array[0];
@@ -890,7 +890,7 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 				array
 				, 
 				new Sybase.PowerBuilder.PBDataType[] { 
-				(Sybase.PowerBuilder.PBDataType)8 }
+				Sybase.PowerBuilder.PBDataType.Long }
 				, c__traveller.GetCurrentApplication().sqlca);
 				ret_value = 
 				(Sybase.PowerBuilder.PBLong)array[0];

@@ -46,7 +46,7 @@ Sybase.PowerBuilder.IPBValue[] spOutVars_1 = __DBVAR_1;
 Sybase.PowerBuilder.PBDataType[] spOutTypes_1 = new Sybase.PowerBuilder.PBDataType[1];
 // The single output column, udf_no, is read into l_udf_no through __DBVAR_1. If no row matches,
 // l_udf_no keeps its default and the check below then falls through to the request-level lookup.
-spOutTypes_1[0] = (Sybase.PowerBuilder.PBDataType)8;
+spOutTypes_1[0] = Sybase.PowerBuilder.PBDataType.Long;
 Sybase.PowerBuilder.DB.PBSQL.Select(rtthis, spDBStmt_Sql_1, spInVars_1, spOutVars_1, spOutTypes_1, c__traveller.GetCurrentApplication().sqlca);
 l_udf_no = (Sybase.PowerBuilder.PBLong)(__DBVAR_1[0]);}
 
@@ -95,7 +95,7 @@ else
 	Sybase.PowerBuilder.IPBValue[] spInVars_2 = spInVarArray_2;
 	Sybase.PowerBuilder.IPBValue[] spOutVars_2 = __DBVAR_2;
 	Sybase.PowerBuilder.PBDataType[] spOutTypes_2 = new Sybase.PowerBuilder.PBDataType[1];
-	spOutTypes_2[0] = (Sybase.PowerBuilder.PBDataType)8;
+	spOutTypes_2[0] = Sybase.PowerBuilder.PBDataType.Long;
 	Sybase.PowerBuilder.DB.PBSQL.Select(rtthis, spDBStmt_Sql_2, spInVars_2, spOutVars_2, spOutTypes_2, c__traveller.GetCurrentApplication().sqlca);
 	l_udf_no = (Sybase.PowerBuilder.PBLong)(__DBVAR_2[0]);}
 
@@ -144,7 +144,7 @@ else
 		Sybase.PowerBuilder.IPBValue[] spInVars_3 = spInVarArray_3;
 		Sybase.PowerBuilder.IPBValue[] spOutVars_3 = __DBVAR_3;
 		Sybase.PowerBuilder.PBDataType[] spOutTypes_3 = new Sybase.PowerBuilder.PBDataType[1];
-		spOutTypes_3[0] = (Sybase.PowerBuilder.PBDataType)8;
+		spOutTypes_3[0] = Sybase.PowerBuilder.PBDataType.Long;
 		Sybase.PowerBuilder.DB.PBSQL.Select(rtthis, spDBStmt_Sql_3, spInVars_3, spOutVars_3, spOutTypes_3, c__traveller.GetCurrentApplication().sqlca);
 		l_udf_no = (Sybase.PowerBuilder.PBLong)(__DBVAR_3[0]);}
 
@@ -220,7 +220,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 
 			// data_value is fetched as a string, so non-numeric text can be skipped instead of
 			// making the fetch fail.
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(rtthis, dbc_profiles_all_req, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[1] { (Sybase.PowerBuilder.PBDataType)10 }, __DBVAR_5);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(rtthis, dbc_profiles_all_req, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, __DBVAR_5);
 
 			s_udf_value = (Sybase.PowerBuilder.PBString)(__DBVAR_5[0]);}
 			l_udf_no_2 = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -280,7 +280,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 
 			nint rtthis = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
 
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(rtthis, dbc_profiles_all_req_func, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[1] { (Sybase.PowerBuilder.PBDataType)10 }, __DBVAR_7);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(rtthis, dbc_profiles_all_req_func, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, __DBVAR_7);
 
 			s_udf_value = (Sybase.PowerBuilder.PBString)(__DBVAR_7[0]);}
 

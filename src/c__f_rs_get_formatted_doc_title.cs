@@ -69,8 +69,8 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 				});
 				PBDataType[] addressTypes = new PBDataType[]
 				{
-					(PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10,
-					(PBDataType)10, (PBDataType)10, (PBDataType)10
+					PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+					PBDataType.String, PBDataType.String, PBDataType.String
 				};
 				PBSQL.Select(rtThis, addressSelect, new IPBValue[] { addressId }, addressValues, addressTypes, c__traveller.GetCurrentApplication().sqlca);
 
@@ -110,7 +110,7 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 				{
 					new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
 				});
-				PBDataType[] nameTypes = new PBDataType[] { (PBDataType)10, (PBDataType)10, (PBDataType)10 };
+				PBDataType[] nameTypes = new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String };
 				PBSQL.Select(rtThis, nameSelect, new IPBValue[] { nameId }, nameValues, nameTypes, c__traveller.GetCurrentApplication().sqlca);
 
 				surname = EmptyIfNull((PBString)nameValues[0]);

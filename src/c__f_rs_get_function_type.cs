@@ -32,7 +32,7 @@ public class c__f_rs_get_function_type : PBFunction_Object
 				},
 				new IPBValue[] { a_service, a_request, a_function });
 			DBStatement select = new DBStatement(query, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-			PBDataType[] types = new PBDataType[] { (PBDataType)10 };
+			PBDataType[] types = new PBDataType[] { PBDataType.String };
 			PBSQL.Select(rtThis, select, new IPBValue[] { a_service, a_request, a_function }, outputs, types, c__traveller.GetCurrentApplication().sqlca);
 			functionName = (PBString)outputs[0];
 

@@ -36,7 +36,7 @@ public class c__f_rs_get_help_text : PBFunction_Object
 			DBStatement fetch = new DBStatement(
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) },
 				(DBFetchDirection)1);
-			PBDataType[] types = new PBDataType[] { (PBDataType)10, (PBDataType)10 };
+			PBDataType[] types = new PBDataType[] { PBDataType.String, PBDataType.String };
 			PBSQL.Fetch(rtThis, (DBDeclaration)cursor, fetch, types, row);
 			partText = (PBString)row[0];
 			docName = (PBString)row[1];

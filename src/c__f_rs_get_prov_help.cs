@@ -25,7 +25,7 @@ PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
   // on a database error; with no rows the help text stays empty.
   for (; rtn == new PBInt(0);) {
 		IPBValue[] fetched = new IPBValue[] { s_part_text, s_doc_name };
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, (DBFetchDirection)1), new PBDataType[] { (PBDataType)10, (PBDataType)10 }, fetched);
+		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, (DBFetchDirection)1), new PBDataType[] { PBDataType.String, PBDataType.String }, fetched);
 		s_part_text=(PBString)fetched[0];
 		s_doc_name=(PBString)fetched[1];
    rtn=c__traveller.GetCurrentApplication().sqlca.SQLCode;

@@ -10,8 +10,8 @@ public class c__f_rs_serv_area : PBFunction_Object
     /// They are long for the street range columns, string for the codes, and next-row fetch for the
     /// cursors.
     /// </summary>
-    private static readonly PBDataType SqlLongType = (PBDataType)8;
-    private static readonly PBDataType SqlStringType = (PBDataType)10;
+    private static readonly PBDataType SqlLongType = PBDataType.Long;
+    private static readonly PBDataType SqlStringType = PBDataType.String;
     private const DBFetchDirection FetchNext = (DBFetchDirection)1;
 
     // It is used to assess service area/sub-area/group for a particular service

@@ -26,7 +26,7 @@ using Sybase.PowerBuilder.DB;
 			IPBValue[] l_select_into = new IPBValue[] { l_data1 };
 			PBSQL.Select(_rtthis,
 				new DBStatement(new DBStatement(new string[] { "select next_name_id     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				(IPBValue[])null, l_select_into, new PBDataType[] { (PBDataType)8 }, c__traveller.GetCurrentApplication().sqlca);
+				(IPBValue[])null, l_select_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			l_data1 = (PBLong)l_select_into[0];
 
 			l_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;

@@ -107,7 +107,7 @@ public class c__f_rs_write_notify_entry : PBFunction_Object
             };
             DBStatement local_select_stmt = new DBStatement(local_select_base, local_select_outputs);
             IPBValue[] local_select_args = new IPBValue[] { local_s_form };
-            PBDataType[] local_select_types = new PBDataType[] { (PBDataType)10, (PBDataType)10, (PBDataType)10 };
+            PBDataType[] local_select_types = new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String };
             // The select's SQLCode is never checked. If no row matches, the three labels keep
             // whatever values the select leaves behind.
             PBSQL.Select(local_select_rtthis, local_select_stmt, local_select_args, local_select_into, local_select_types, c__traveller.GetCurrentApplication().sqlca);

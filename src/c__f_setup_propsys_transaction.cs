@@ -37,7 +37,7 @@ public class c__f_setup_propsys_transaction : PBFunction_Object
         IntPtr local_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
         DBStatement local_select_base = new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null);
         DBStatement local_select_stmt = new DBStatement(local_select_base, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-        PBDataType[] local_select_types = new PBDataType[] { (PBDataType)10 };
+        PBDataType[] local_select_types = new PBDataType[] { PBDataType.String };
         // The sys_property read goes through the main sqlca, so f_setup_transaction must already
         // be connected. A multi-row or empty sr_parameters leaves the value unreliable.
         PBSQL.Select(local_rtthis, local_select_stmt, (IPBValue[])null, local_select_into, local_select_types, c__traveller.GetCurrentApplication().sqlca);

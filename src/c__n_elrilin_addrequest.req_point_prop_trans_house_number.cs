@@ -84,7 +84,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		DBStatement selectStmt = new DBStatement(new DBStatement(selectParts, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 		// The single sys_property value from sr_parameters decides which section of the settings
 		// file supplies the connection details.
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, selectStmt, (IPBValue[])null, selectOutputs, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, selectStmt, (IPBValue[])null, selectOutputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_sql = (PBString)selectOutputs[0];
 		// The untrimmed code is kept on the instance. Only the trimmed copy is used to pick the
 		// section.

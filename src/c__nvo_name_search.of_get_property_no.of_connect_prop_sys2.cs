@@ -43,7 +43,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		// Reads the configured property system code through the application transaction. This
 		// assumes sr_parameters holds one row. The code decides which validation and suffix rules
 		// apply below.
-		PBSQL.Select(ll_rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select sys_property     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, la_select_into, new PBDataType[]{(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(ll_rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select sys_property     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, la_select_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		is_prop_type = (PBString)la_select_into[0];
 		// The code is trimmed because the column may be padded, and the equality checks below
 		// compare against single letters.
@@ -450,7 +450,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		// istr_prop_type for later use.
 		la_select_into[0] = istr_prop_type;
 		nint ll_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-		PBSQL.Select(ll_rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select sys_property     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, la_select_into, new PBDataType[]{(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(ll_rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select sys_property     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, la_select_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		istr_prop_type = (PBString)la_select_into[0];
 		//TRACE: choose case trim(istr_prop_type)
 		PBString ls_prop_type = PBSystemFunctions.Trim(istr_prop_type);

@@ -46,13 +46,13 @@ public partial class c__nvo_search : PBNonVisualObject
 		});
 		PBSQL.Select(rtthis, statement, new IPBValue[1] { nameId }, args, new PBDataType[7]
 		{
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String
 		}, c__traveller.GetCurrentApplication().sqlca);
 		// The selected values live in args after the select, so each local must be read back from
 		// its slot; the locals placed into the array beforehand still hold their defaults.
@@ -168,13 +168,13 @@ public partial class c__nvo_search : PBNonVisualObject
 		});
 		PBSQL.Select(rtthis, statement, new IPBValue[1] { addressId }, args, new PBDataType[7]
 		{
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String
 		}, c__traveller.GetCurrentApplication().sqlca);
 		houseNumber = (PBString)args[0];
 		houseNoSuffix = (PBString)args[1];
@@ -288,10 +288,10 @@ public partial class c__nvo_search : PBNonVisualObject
 		});
 		PBSQL.Select(rtthis, statement, new IPBValue[1] { facilityId }, args, new PBDataType[4]
 		{
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10,
-			(PBDataType)10
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String
 		}, c__traveller.GetCurrentApplication().sqlca);
 		facilityType = (PBString)args[0];
 		facilityName = (PBString)args[1];

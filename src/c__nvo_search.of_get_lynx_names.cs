@@ -79,7 +79,7 @@ public partial class c__nvo_search:PBNonVisualObject
 			while ((bool)(ll_sqlcode == (PBLong)new PBInt (0)))
 			{
 				lpv_fetch_match = new IPBValue[]{(IPBValue)ll_property_ctr};
-				PBSQL.Fetch (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_match, new DBStatement (new DBOutputVarInfo[]{new DBOutputVarInfo (false)}, (DBFetchDirection)1), new PBDataType[]{(PBDataType)8}, lpv_fetch_match);
+				PBSQL.Fetch (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_match, new DBStatement (new DBOutputVarInfo[]{new DBOutputVarInfo (false)}, (DBFetchDirection)1), new PBDataType[]{PBDataType.Long}, lpv_fetch_match);
 				ll_property_ctr = (PBLong)lpv_fetch_match[0];
 				ll_sqlcode = proptransobj.SQLCode;
 				if ((bool)(ll_sqlcode == (PBLong)new PBInt (0)))
@@ -110,7 +110,7 @@ public partial class c__nvo_search:PBNonVisualObject
 			while ((bool)(ll_sqlcode == (PBLong)new PBInt (0)))
 			{
 				lpv_fetch_like = new IPBValue[]{(IPBValue)ll_property_ctr};
-				PBSQL.Fetch (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_like, new DBStatement (new DBOutputVarInfo[]{new DBOutputVarInfo (false)}, (DBFetchDirection)1), new PBDataType[]{(PBDataType)8}, lpv_fetch_like);
+				PBSQL.Fetch (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_like, new DBStatement (new DBOutputVarInfo[]{new DBOutputVarInfo (false)}, (DBFetchDirection)1), new PBDataType[]{PBDataType.Long}, lpv_fetch_like);
 				ll_property_ctr = (PBLong)lpv_fetch_like[0];
 				ll_sqlcode = proptransobj.SQLCode;
 				if ((bool)(ll_sqlcode == (PBLong)new PBInt (0)))
@@ -135,7 +135,7 @@ public partial class c__nvo_search:PBNonVisualObject
 			ll_ctr = (PBLong)((PBArray)ll_found)[ll_num_rec];
 			lpv_name_id = new IPBValue[]{(IPBValue)ll_sqlcode};
 			// This lookup runs on the application's own transaction, not proptransobj.
-			PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement (new DBStatement (new string[]{"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[]{(IPBValue)ll_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo (false)}), new IPBValue[]{(IPBValue)ll_ctr}, lpv_name_id, new PBDataType[]{(PBDataType)8}, c__traveller.GetCurrentApplication ().sqlca);
+			PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement (new DBStatement (new string[]{"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[]{(IPBValue)ll_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo (false)}), new IPBValue[]{(IPBValue)ll_ctr}, lpv_name_id, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication ().sqlca);
 			ll_sqlcode = (PBLong)lpv_name_id[0];
 			// The fetched name_id is discarded; only the SQLCode of the lookup is kept.
 			ll_sqlcode = c__traveller.GetCurrentApplication ().sqlca.SQLCode;
@@ -146,7 +146,7 @@ public partial class c__nvo_search:PBNonVisualObject
 				lpv_client = new IPBValue[]{(IPBValue)ls_surname, (IPBValue)ls_given, (IPBValue)ll_type, (IPBValue)ls_phone_ah, (IPBValue)ls_phone_bh, (IPBValue)ls_phone_m, (IPBValue)ls_fax, (IPBValue)ls_email};
 				// The Title column is read as a number into ll_type and is used below to look up a
 				// type name.
-				PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement (new DBStatement (new string[]{"select Surname,Name1,Title,PhoneAH,PhoneBH,PhoneMobile,Fax,Email     from Clients    where Client = ", "    "}, new IPBValue[]{(IPBValue)ll_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false)}), new IPBValue[]{(IPBValue)ll_ctr}, lpv_client, new PBDataType[]{(PBDataType)10, (PBDataType)10, (PBDataType)8, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10}, proptransobj);
+				PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement (new DBStatement (new string[]{"select Surname,Name1,Title,PhoneAH,PhoneBH,PhoneMobile,Fax,Email     from Clients    where Client = ", "    "}, new IPBValue[]{(IPBValue)ll_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false)}), new IPBValue[]{(IPBValue)ll_ctr}, lpv_client, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 				ls_surname = (PBString)lpv_client[0];
 				ls_given = (PBString)lpv_client[1];
 				ll_type = (PBLong)lpv_client[2];
@@ -202,7 +202,7 @@ public partial class c__nvo_search:PBNonVisualObject
 				if ((bool)(!(PBSystemFunctions.IsNull (((PBAny)ll_type)) | ll_type == (PBLong)new PBInt (0))))
 				{
 					lpv_type = new IPBValue[]{(IPBValue)ls_typename};
-					PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement (new DBStatement (new string[]{"select TName     from Types    where Type = ", " "}, new IPBValue[]{(IPBValue)ll_type}), new DBOutputVarInfo[]{new DBOutputVarInfo (false)}), new IPBValue[]{(IPBValue)ll_type}, lpv_type, new PBDataType[]{(PBDataType)10}, proptransobj);
+					PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement (new DBStatement (new string[]{"select TName     from Types    where Type = ", " "}, new IPBValue[]{(IPBValue)ll_type}), new DBOutputVarInfo[]{new DBOutputVarInfo (false)}), new IPBValue[]{(IPBValue)ll_type}, lpv_type, new PBDataType[]{PBDataType.String}, proptransobj);
 					ls_typename = (PBString)lpv_type[0];
 					if ((bool)PBSystemFunctions.IsNull (((PBAny)ls_typename)))
 					{

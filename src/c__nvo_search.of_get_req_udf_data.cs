@@ -113,11 +113,11 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
             Sybase.PowerBuilder.PBDataType[] lt_fetch_types = new Sybase.PowerBuilder.PBDataType[5];
             // These fetch types must follow the column order of the SELECT: three numbers, then
             // udf_type and data_value as strings.
-            lt_fetch_types[0] = (Sybase.PowerBuilder.PBDataType)8;
-            lt_fetch_types[1] = (Sybase.PowerBuilder.PBDataType)8;
-            lt_fetch_types[2] = (Sybase.PowerBuilder.PBDataType)8;
-            lt_fetch_types[3] = (Sybase.PowerBuilder.PBDataType)10;
-            lt_fetch_types[4] = (Sybase.PowerBuilder.PBDataType)10;
+            lt_fetch_types[0] = Sybase.PowerBuilder.PBDataType.Long;
+            lt_fetch_types[1] = Sybase.PowerBuilder.PBDataType.Long;
+            lt_fetch_types[2] = Sybase.PowerBuilder.PBDataType.Long;
+            lt_fetch_types[3] = Sybase.PowerBuilder.PBDataType.String;
+            lt_fetch_types[4] = Sybase.PowerBuilder.PBDataType.String;
             Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lc_cursor, lo_fetch_stmt, lt_fetch_types, lv_fetch_values);
             ll_fetch_request_id = (Sybase.PowerBuilder.PBLong)(object)lv_fetch_values[0];
             ll_order_no = (Sybase.PowerBuilder.PBLong)(object)lv_fetch_values[1];
@@ -185,14 +185,14 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
             Sybase.PowerBuilder.IPBValue[] lv_input_values = lv_bind_values;
             Sybase.PowerBuilder.IPBValue[] lv_output_values = lv_select_values;
             Sybase.PowerBuilder.PBDataType[] lt_select_types = new Sybase.PowerBuilder.PBDataType[6];
-            lt_select_types[0] = (Sybase.PowerBuilder.PBDataType)10;
-            lt_select_types[1] = (Sybase.PowerBuilder.PBDataType)10;
-            lt_select_types[2] = (Sybase.PowerBuilder.PBDataType)10;
-            lt_select_types[3] = (Sybase.PowerBuilder.PBDataType)10;
+            lt_select_types[0] = Sybase.PowerBuilder.PBDataType.String;
+            lt_select_types[1] = Sybase.PowerBuilder.PBDataType.String;
+            lt_select_types[2] = Sybase.PowerBuilder.PBDataType.String;
+            lt_select_types[3] = Sybase.PowerBuilder.PBDataType.String;
             // request_time is read as a datetime. The other five columns are strings, in SELECT
             // order.
-            lt_select_types[4] = (Sybase.PowerBuilder.PBDataType)4;
-            lt_select_types[5] = (Sybase.PowerBuilder.PBDataType)10;
+            lt_select_types[4] = Sybase.PowerBuilder.PBDataType.DateTime;
+            lt_select_types[5] = Sybase.PowerBuilder.PBDataType.String;
             Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lo_select_full, lv_input_values, lv_output_values, lt_select_types, c__traveller.GetCurrentApplication().sqlca);
             ls_finalised_ind = (Sybase.PowerBuilder.PBString)(object)lv_select_values[0];
             ls_service_code = (Sybase.PowerBuilder.PBString)(object)lv_select_values[1];

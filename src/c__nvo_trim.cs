@@ -55,7 +55,7 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject {
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
             }), (Sybase.PowerBuilder.IPBValue[])null, sqlVar_0_0, new Sybase.PowerBuilder.PBDataType[1]
             {
-                    (Sybase.PowerBuilder.PBDataType) 10
+                    Sybase.PowerBuilder.PBDataType.String
             }, c__traveller.GetCurrentApplication().sqlca);
             system_type = (Sybase.PowerBuilder.PBString)sqlVar_0_0[0];
             // The site-setup lookup runs only when SYSTEMTYPE returned a non-null, non-empty
@@ -82,7 +82,7 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject {
                         system_type
                 }, sqlVar_0_1, new Sybase.PowerBuilder.PBDataType[1]
                 {
-                        (Sybase.PowerBuilder.PBDataType) 10
+                        Sybase.PowerBuilder.PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
                 entity_name = (Sybase.PowerBuilder.PBString)sqlVar_0_1[0];
             }

@@ -87,7 +87,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			this.il_act_id
 		}, lva_req_id, new PBDataType[]
 		{
-			(PBDataType)8
+			PBDataType.Long
 		}, c__traveller.GetCurrentApplication().sqlca);
 		this.il_req_id = (PBLong)lva_req_id[0];
 		// The action's window comes from idt_assign and idt_ocome as they stand, so
@@ -133,8 +133,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				new DBOutputVarInfo(false)
 			}, (DBFetchDirection)1), new PBDataType[]
 			{
-				(PBDataType)4,
-				(PBDataType)4
+				PBDataType.DateTime,
+				PBDataType.DateTime
 			}, array);
 			ldt_suspend = (PBDateTime)array[0];
 			ldt_activate = (PBDateTime)array[1];

@@ -62,7 +62,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 						ls_date_type }
 		,
 				_param1,
-				new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10 }
+				new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }
 			   ,
 				c__traveller.GetCurrentApplication().sqlca
 		);
@@ -90,7 +90,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 						ls_date_type }
 		,
 				_param2,
-				new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10 }
+				new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }
 			   ,
 				c__traveller.GetCurrentApplication().sqlca
 		);

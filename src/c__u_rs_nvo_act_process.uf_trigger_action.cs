@@ -9,9 +9,9 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 	[Sybase.PowerBuilder.PBFunctionAttribute("uf_trigger_action", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public virtual void uf_trigger_action(c__st_rs_req_sum a_param)
 	{
-		Sybase.PowerBuilder.PBDataType type_int = (Sybase.PowerBuilder.PBDataType)7;
-		Sybase.PowerBuilder.PBDataType type_long = (Sybase.PowerBuilder.PBDataType)8;
-		Sybase.PowerBuilder.PBDataType type_string = (Sybase.PowerBuilder.PBDataType)10;
+		Sybase.PowerBuilder.PBDataType type_int = Sybase.PowerBuilder.PBDataType.Int;
+		Sybase.PowerBuilder.PBDataType type_long = Sybase.PowerBuilder.PBDataType.Long;
+		Sybase.PowerBuilder.PBDataType type_string = Sybase.PowerBuilder.PBDataType.String;
 		const Sybase.PowerBuilder.DB.DBFetchDirection fetch_next = (Sybase.PowerBuilder.DB.DBFetchDirection)1;
 		Sybase.PowerBuilder.PBLong l_sqlcode = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong l_next_action_id = Sybase.PowerBuilder.PBLong.DefaultValue;

@@ -88,7 +88,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                 Sybase.PowerBuilder.IPBValue[] paramAr = new Sybase.PowerBuilder.IPBValue[2];
                 paramAr[0] = (Sybase.PowerBuilder.IPBValue)(object)istr_cal_code;
                 paramAr[1] = (Sybase.PowerBuilder.IPBValue)(object)ldt_cur_date;
-                Sybase.PowerBuilder.DB.PBSQL.Select(rtid_another, sQLStatement2, paramAr, pP_outargs, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(rtid_another, sQLStatement2, paramAr, pP_outargs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 lstr_cal = (Sybase.PowerBuilder.PBString)(object)pP_outargs[0];
                 // A SQLCode of 0 means a row was found, so the candidate is a listed calendar
                 // date. Any other code, including "not found" or an error, is handled as "not
@@ -175,7 +175,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         Sybase.PowerBuilder.IPBValue[] paramAr = new Sybase.PowerBuilder.IPBValue[2];
         paramAr[0] = (Sybase.PowerBuilder.IPBValue)(object)ldt_date;
         paramAr[1] = (Sybase.PowerBuilder.IPBValue)(object)lstr_special;
-        Sybase.PowerBuilder.DB.PBSQL.Select(rtid_another, sQLStatement2, paramAr, pP_outargs, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Select(rtid_another, sQLStatement2, paramAr, pP_outargs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         lstr_cal = (Sybase.PowerBuilder.PBString)(object)pP_outargs[0];
         ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // A day is rejected only when the row exists and the holiday flag is "N". A failed query
@@ -197,7 +197,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         Sybase.PowerBuilder.IPBValue[] paramAr1 = new Sybase.PowerBuilder.IPBValue[2];
         paramAr1[0] = (Sybase.PowerBuilder.IPBValue)(object)ldt_date;
         paramAr1[1] = (Sybase.PowerBuilder.IPBValue)(object)lstr_special;
-        Sybase.PowerBuilder.DB.PBSQL.Select(rtid_another1, sQLStatement3, paramAr1, pP_outargs1, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Select(rtid_another1, sQLStatement3, paramAr1, pP_outargs1, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         lstr_cal = (Sybase.PowerBuilder.PBString)(object)pP_outargs1[0];
         ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // The same rule as for "H", applied to date type "S" with a_inc_shol.
@@ -244,7 +244,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         pP_outargs[0] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_datetime;
         // A single fetch takes the earliest row because the cursor is ordered ascending. The
         // column is read as a datetime and cut to a date below.
-        Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)4}, pP_outargs);
+        Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime}, pP_outargs);
         ld_cal_datetime = (Sybase.PowerBuilder.PBDateTime)(object)pP_outargs[0];
         ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // The SQLCode is read before Close, because Close replaces it with its own result.
@@ -293,7 +293,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         pP_outargs = new Sybase.PowerBuilder.IPBValue[1];
         pP_outargs[0] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_datetime;
         // The cursor is ordered descending, so the single fetch takes the nearest earlier date.
-        Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)4}, pP_outargs);
+        Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime}, pP_outargs);
         ld_cal_datetime = (Sybase.PowerBuilder.PBDateTime)(object)pP_outargs[0];
         ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // The SQLCode was saved before Close because Close overwrites it.

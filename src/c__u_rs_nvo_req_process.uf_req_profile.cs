@@ -11,10 +11,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// type array must match its output array position by position.
     /// </summary>
     private const DBFetchDirection FETCH_NEXT = (DBFetchDirection)1;
-    private static readonly PBDataType PBTYPE_DATETIME = (PBDataType)4;
-    private static readonly PBDataType PBTYPE_INT = (PBDataType)7;
-    private static readonly PBDataType PBTYPE_LONG = (PBDataType)8;
-    private static readonly PBDataType PBTYPE_STRING = (PBDataType)10;
+    private static readonly PBDataType PBTYPE_DATETIME = PBDataType.DateTime;
+    private static readonly PBDataType PBTYPE_INT = PBDataType.Int;
+    private static readonly PBDataType PBTYPE_LONG = PBDataType.Long;
+    private static readonly PBDataType PBTYPE_STRING = PBDataType.String;
 
     /// <summary>
     /// Embedded SQL calls need the runtime handle of the current web session, so every helper here

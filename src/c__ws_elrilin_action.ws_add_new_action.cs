@@ -8,11 +8,11 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 	/// <summary>
 	/// Column type used to bind long (integer) results in the SELECT calls.
 	/// </summary>
-	private static readonly PBDataType LongColumnType = (PBDataType)8;
+	private static readonly PBDataType LongColumnType = PBDataType.Long;
 	/// <summary>
 	/// Column type used to bind string results in the SELECT calls.
 	/// </summary>
-	private static readonly PBDataType StringColumnType = (PBDataType)10;
+	private static readonly PBDataType StringColumnType = PBDataType.String;
 
 	/// <summary>
 	/// Adds a manual action to an existing service request for a logged-in caller. It returns the

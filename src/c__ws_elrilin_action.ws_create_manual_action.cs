@@ -79,7 +79,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy68 = ipbVarProxy52;
             global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy90 = ipbVarProxy2;
             global::Sybase.PowerBuilder.PBDataType[] ipbVarProxy91 = new global::Sybase.PowerBuilder.PBDataType[1];
-            ipbVarProxy91[0] = (global::Sybase.PowerBuilder.PBDataType)10;
+            ipbVarProxy91[0] = global::Sybase.PowerBuilder.PBDataType.String;
             global::Sybase.PowerBuilder.DB.PBSQL.Select(ipbVarProxy18, (global::Sybase.PowerBuilder.DB.DBStatement)dBStatementProxy39, ipbVarProxy68, ipbVarProxy90, ipbVarProxy91, global::c__traveller.GetCurrentApplication().sqlca);
             stringAnyVar = (global::Sybase.PowerBuilder.PBString)ipbVarProxy2[0];
             global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy3 = new global::Sybase.PowerBuilder.IPBValue[3];
@@ -103,9 +103,9 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy69 = ipbVarProxy54;
             global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy92 = ipbVarProxy3;
             global::Sybase.PowerBuilder.PBDataType[] ipbVarProxy93 = new global::Sybase.PowerBuilder.PBDataType[3];
-            ipbVarProxy93[0] = (global::Sybase.PowerBuilder.PBDataType)10;
-            ipbVarProxy93[1] = (global::Sybase.PowerBuilder.PBDataType)10;
-            ipbVarProxy93[2] = (global::Sybase.PowerBuilder.PBDataType)10;
+            ipbVarProxy93[0] = global::Sybase.PowerBuilder.PBDataType.String;
+            ipbVarProxy93[1] = global::Sybase.PowerBuilder.PBDataType.String;
+            ipbVarProxy93[2] = global::Sybase.PowerBuilder.PBDataType.String;
             global::Sybase.PowerBuilder.DB.PBSQL.Select(ipbVarProxy19, (global::Sybase.PowerBuilder.DB.DBStatement)dBStatementProxy53, ipbVarProxy69, ipbVarProxy92, ipbVarProxy93, global::c__traveller.GetCurrentApplication().sqlca);
             service_code = (global::Sybase.PowerBuilder.PBString)ipbVarProxy3[0];
             request_code = (global::Sybase.PowerBuilder.PBString)ipbVarProxy3[1];
@@ -133,7 +133,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
                 global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy95 = ipbVarProxy70;
                 global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy104 = ipbVarProxy6;
                 global::Sybase.PowerBuilder.PBDataType[] ipbVarProxy105 = new global::Sybase.PowerBuilder.PBDataType[1];
-                ipbVarProxy105[0] = (global::Sybase.PowerBuilder.PBDataType)10;
+                ipbVarProxy105[0] = global::Sybase.PowerBuilder.PBDataType.String;
                 global::Sybase.PowerBuilder.DB.PBSQL.Select(ipbVarProxy21, (global::Sybase.PowerBuilder.DB.DBStatement)dBStatementProxy67, ipbVarProxy95, ipbVarProxy104, ipbVarProxy105, global::c__traveller.GetCurrentApplication().sqlca);
                 oride_ind = (global::Sybase.PowerBuilder.PBString)ipbVarProxy6[0];
                 // A null or empty override flag falls back to "N". Any other value, including
@@ -187,7 +187,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy102 = ipbVarProxy71;
             global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy106 = ipbVarProxy5;
             global::Sybase.PowerBuilder.PBDataType[] ipbVarProxy107 = new global::Sybase.PowerBuilder.PBDataType[1];
-            ipbVarProxy107[0] = (global::Sybase.PowerBuilder.PBDataType)8;
+            ipbVarProxy107[0] = global::Sybase.PowerBuilder.PBDataType.Long;
             global::Sybase.PowerBuilder.DB.PBSQL.Select(ipbVarProxy22, (global::Sybase.PowerBuilder.DB.DBStatement)dBStatementProxy74, ipbVarProxy102, ipbVarProxy106, ipbVarProxy107, global::c__traveller.GetCurrentApplication().sqlca);
             cnt = (global::Sybase.PowerBuilder.PBLong)ipbVarProxy5[0];
             if((bool)(cnt == (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(0)))
@@ -216,8 +216,8 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy103 = ipbVarProxy72;
             global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy108 = ipbVarProxy8;
             global::Sybase.PowerBuilder.PBDataType[] ipbVarProxy109 = new global::Sybase.PowerBuilder.PBDataType[2];
-            ipbVarProxy109[0] = (global::Sybase.PowerBuilder.PBDataType)10;
-            ipbVarProxy109[1] = (global::Sybase.PowerBuilder.PBDataType)10;
+            ipbVarProxy109[0] = global::Sybase.PowerBuilder.PBDataType.String;
+            ipbVarProxy109[1] = global::Sybase.PowerBuilder.PBDataType.String;
             global::Sybase.PowerBuilder.DB.PBSQL.Select(ipbVarProxy23, (global::Sybase.PowerBuilder.DB.DBStatement)dBStatementProxy80, ipbVarProxy103, ipbVarProxy108, ipbVarProxy109, global::c__traveller.GetCurrentApplication().sqlca);
             status_ind = (global::Sybase.PowerBuilder.PBString)ipbVarProxy8[0];
             terminate_ind = (global::Sybase.PowerBuilder.PBString)ipbVarProxy8[1];
@@ -248,7 +248,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
                 ipbVarProxy72_2[0] = (global::Sybase.PowerBuilder.IPBValue)request_id;
                 global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy103_2 = ipbVarProxy72_2;
                 global::Sybase.PowerBuilder.PBDataType[] ipbVarProxy107_2 = new global::Sybase.PowerBuilder.PBDataType[1];
-                ipbVarProxy107_2[0] = (global::Sybase.PowerBuilder.PBDataType)10;
+                ipbVarProxy107_2[0] = global::Sybase.PowerBuilder.PBDataType.String;
                 global::Sybase.PowerBuilder.PBDataType[] ipbVarProxy88_2 = ipbVarProxy107_2;
                 global::Sybase.PowerBuilder.DB.PBSQL.Select(ipbVarProxy23_2, (global::Sybase.PowerBuilder.DB.DBStatement)dBStatementProxy81, ipbVarProxy103_2, ipbVarProxy10, ipbVarProxy88_2, global::c__traveller.GetCurrentApplication().sqlca);
                 oride_ind = (global::Sybase.PowerBuilder.PBString)ipbVarProxy10[0];
@@ -287,7 +287,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
                 global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy104_2 = ipbVarProxy73;
                 global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy108_2 = ipbVarProxy12_2;
                 global::Sybase.PowerBuilder.PBDataType[] ipbVarProxy109_2 = new global::Sybase.PowerBuilder.PBDataType[1];
-                ipbVarProxy109_2[0] = (global::Sybase.PowerBuilder.PBDataType)8;
+                ipbVarProxy109_2[0] = global::Sybase.PowerBuilder.PBDataType.Long;
                 global::Sybase.PowerBuilder.DB.PBSQL.Select(ipbVarProxy24, (global::Sybase.PowerBuilder.DB.DBStatement)dBStatementProxy83, ipbVarProxy104_2, ipbVarProxy108_2, ipbVarProxy109_2, global::c__traveller.GetCurrentApplication().sqlca);
                 position_no = (global::Sybase.PowerBuilder.PBLong)ipbVarProxy12_2[0];
                 // Adding a step of 10 keeps the new action after every profiled step. Reading the
@@ -315,7 +315,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
                 global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy105_2 = ipbVarProxy74;
                 global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy109_3 = ipbVarProxy14;
                 global::Sybase.PowerBuilder.PBDataType[] ipbVarProxy110 = new global::Sybase.PowerBuilder.PBDataType[1];
-                ipbVarProxy110[0] = (global::Sybase.PowerBuilder.PBDataType)8;
+                ipbVarProxy110[0] = global::Sybase.PowerBuilder.PBDataType.Long;
                 global::Sybase.PowerBuilder.DB.PBSQL.Select(ipbVarProxy25, (global::Sybase.PowerBuilder.DB.DBStatement)dBStatementProxy85, ipbVarProxy105_2, ipbVarProxy109_3, ipbVarProxy110, global::c__traveller.GetCurrentApplication().sqlca);
                 position_no = (global::Sybase.PowerBuilder.PBLong)ipbVarProxy14[0];
                 position_no_2 = position_no + (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(10);
@@ -339,7 +339,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy106_2 = ipbVarProxy75;
             global::Sybase.PowerBuilder.IPBValue[] ipbVarProxy110_2 = ipbVarProxy16;
             global::Sybase.PowerBuilder.PBDataType[] ipbVarProxy111 = new global::Sybase.PowerBuilder.PBDataType[1];
-            ipbVarProxy111[0] = (global::Sybase.PowerBuilder.PBDataType)8;
+            ipbVarProxy111[0] = global::Sybase.PowerBuilder.PBDataType.Long;
             global::Sybase.PowerBuilder.DB.PBSQL.Select(ipbVarProxy26, (global::Sybase.PowerBuilder.DB.DBStatement)dBStatementProxy87, ipbVarProxy106_2, ipbVarProxy110_2, ipbVarProxy111, global::c__traveller.GetCurrentApplication().sqlca);
             cnt = (global::Sybase.PowerBuilder.PBLong)ipbVarProxy16[0];
             // Any existing manual action at that position is deleted and committed before the new

@@ -49,7 +49,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
         }
         lsMessage = (PBString)("SUCCESS");
         IPBValue[] laUserValues = new IPBValue[]{lsResponsibleCode};
-        DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select responsible_code     from sr_responsible    where upper (user_id)= upper (",")" }, new IPBValue[]{(PBString)user_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBString)user_id}, laUserValues, new PBDataType[]{(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select responsible_code     from sr_responsible    where upper (user_id)= upper (",")" }, new IPBValue[]{(PBString)user_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBString)user_id}, laUserValues, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca); 
         lsResponsibleCode = (PBString)laUserValues[0];
         lnvoActionProc = (c__u_rs_nvo_act_process)base.CreateInstance(typeof(c__u_rs_nvo_act_process));
         if ((PBSystemFunctions.IsNull((PBAny)comment_text)) | comment_text == (PBString)(""))	{
@@ -57,7 +57,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
             return lsMessage;
         }
         IPBValue[] laRequestValues = new IPBValue[]{lsServiceCode,lsRequestCode,lsFunctionCode};
-        DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select service_code,request_code,function_code     from sr_requests    where request_id = "," " }, new IPBValue[]{(PBLong)request_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBLong)request_id}, laRequestValues, new PBDataType[]{(PBDataType)10,(PBDataType)10,(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select service_code,request_code,function_code     from sr_requests    where request_id = "," " }, new IPBValue[]{(PBLong)request_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBLong)request_id}, laRequestValues, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca); 
         lsServiceCode = (PBString)laRequestValues[0];
         lsRequestCode = (PBString)laRequestValues[1];
         lsFunctionCode = (PBString)laRequestValues[2];
@@ -65,7 +65,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
             lsFunctionCode = (PBString)("");
         }
         IPBValue[] laAssignValues = new IPBValue[]{lsResponsible,lsReasonAssigned,lsOutcomeCode,ldAssignTime,ldBookedTime};
-        DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select responsible_code,reason_assigned,outcome_code,assign_time,booked_time     from sr_assigned_to    where action_id = "," " }, new IPBValue[]{(PBLong)action_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBLong)action_id}, laAssignValues, new PBDataType[]{(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)4,(PBDataType)4}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select responsible_code,reason_assigned,outcome_code,assign_time,booked_time     from sr_assigned_to    where action_id = "," " }, new IPBValue[]{(PBLong)action_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBLong)action_id}, laAssignValues, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.DateTime,PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca); 
         lsResponsible = (PBString)laAssignValues[0];
         lsReasonAssigned = (PBString)laAssignValues[1];
         lsOutcomeCode = (PBString)laAssignValues[2];

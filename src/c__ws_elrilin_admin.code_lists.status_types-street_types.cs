@@ -69,12 +69,12 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 				}, (Sybase.PowerBuilder.DB.DBFetchDirection)1);
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_status_types, fetch_statement, new Sybase.PowerBuilder.PBDataType[6]
 				{
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String
 				}, fetch_values);
 				// Fetch writes into the array, not the locals, so each value is copied back before
 				// it is used.
@@ -205,20 +205,20 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 				}, (Sybase.PowerBuilder.DB.DBFetchDirection)1);
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_street_segment, fetch_statement, new Sybase.PowerBuilder.PBDataType[14]
 				{
-					(Sybase.PowerBuilder.PBDataType)8,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)8,
-					(Sybase.PowerBuilder.PBDataType)8,
-					(Sybase.PowerBuilder.PBDataType)8,
-					(Sybase.PowerBuilder.PBDataType)8,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10
+					Sybase.PowerBuilder.PBDataType.Long,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.Long,
+					Sybase.PowerBuilder.PBDataType.Long,
+					Sybase.PowerBuilder.PBDataType.Long,
+					Sybase.PowerBuilder.PBDataType.Long,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String
 				}, fetch_values);
 				// The long values are cast back to PBLong; changing a column's fetch type requires
 				// changing this cast too.
@@ -322,8 +322,8 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 				}, (Sybase.PowerBuilder.DB.DBFetchDirection)1);
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_street_types, fetch_statement, new Sybase.PowerBuilder.PBDataType[2]
 				{
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String
 				}, fetch_values);
 				ws_type_code = (Sybase.PowerBuilder.PBString)fetch_values[0];
 				ws_type_name = (Sybase.PowerBuilder.PBString)fetch_values[1];

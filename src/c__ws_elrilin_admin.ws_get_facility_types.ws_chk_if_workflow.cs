@@ -59,8 +59,8 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     new DBOutputVarInfo(false)
                 }, (DBFetchDirection)1), new PBDataType[2]
                 {
-                    (PBDataType)10,
-                    (PBDataType)10
+                    PBDataType.String,
+                    PBDataType.String
                 }, lv_fetch_values);
                 ls_type_code = (PBString)lv_fetch_values[0];
                 ls_type_name = (PBString)lv_fetch_values[1];
@@ -158,7 +158,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     lv_oride_values,
                     new PBDataType[1]
                     {
-                        (PBDataType)10
+                        PBDataType.String
                     },
                     c__traveller.GetCurrentApplication().sqlca);
                 ls_func_oride_ind = (PBString)lv_oride_values[0];
@@ -222,7 +222,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     lv_count_values,
                     new PBDataType[1]
                     {
-                        (PBDataType)8
+                        PBDataType.Long
                     },
                     c__traveller.GetCurrentApplication().sqlca);
                 ll_count = (PBLong)lv_count_values[0];
@@ -262,7 +262,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     lv_func_count_values,
                     new PBDataType[1]
                     {
-                        (PBDataType)8
+                        PBDataType.Long
                     },
                     c__traveller.GetCurrentApplication().sqlca);
                 ll_count = (PBLong)lv_func_count_values[0];

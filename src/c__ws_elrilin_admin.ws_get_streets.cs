@@ -65,8 +65,8 @@ public virtual c__street_list ws_get_streets (Sybase.PowerBuilder.PBString user_
 					
 					(Sybase.PowerBuilder.DB.DBFetchDirection)1),
 				new Sybase.PowerBuilder.PBDataType[] {
-				(Sybase.PowerBuilder.PBDataType)10,
-				(Sybase.PowerBuilder.PBDataType)10
+				Sybase.PowerBuilder.PBDataType.String,
+				Sybase.PowerBuilder.PBDataType.String
 				}, @fetch_values
 			);
 			// The fetch writes through the fetch_values array, so the results must be copied back

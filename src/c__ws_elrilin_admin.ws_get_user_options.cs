@@ -24,8 +24,8 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.PBModifier.Public,
 		Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__user_options ws_get_user_options(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString responsible_code) {
-		Sybase.PowerBuilder.PBDataType l_string_type = (Sybase.PowerBuilder.PBDataType) 10;
-		Sybase.PowerBuilder.PBDataType l_long_type = (Sybase.PowerBuilder.PBDataType) 8;
+		Sybase.PowerBuilder.PBDataType l_string_type = Sybase.PowerBuilder.PBDataType.String;
+		Sybase.PowerBuilder.PBDataType l_long_type = Sybase.PowerBuilder.PBDataType.Long;
 		const Sybase.PowerBuilder.DB.DBFetchDirection l_fetch_direction = (Sybase.PowerBuilder.DB.DBFetchDirection) 1;
 		Sybase.PowerBuilder.PBLong ws_status = (Sybase.PowerBuilder.PBLong) Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong l_cnt = (Sybase.PowerBuilder.PBLong) Sybase.PowerBuilder.PBLong.DefaultValue;

@@ -90,7 +90,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     "    from sr_responsible "+
                     "   where upper (user_id)= upper (", ")"}, new IPBValue[] {(IPBValue)user_id}), 
                     new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), 
-                    new IPBValue[] {(IPBValue)user_id}, securityGroupValues, new PBDataType[] {(PBDataType)10}, 
+                    new IPBValue[] {(IPBValue)user_id}, securityGroupValues, new PBDataType[] {PBDataType.String}, 
                     c__traveller.GetCurrentApplication().sqlca);
                 chrSrResponsible = (PBString)(object)securityGroupValues[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
@@ -112,7 +112,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     "    and sys_code = 'SECURITY' "+
                     "   and function_code = 'DATAGRP' "}, new IPBValue[] {(IPBValue)role}), 
                     new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), 
-                    new IPBValue[] {(IPBValue)role}, dataGroupValues, new PBDataType[] {(PBDataType)10}, 
+                    new IPBValue[] {(IPBValue)role}, dataGroupValues, new PBDataType[] {PBDataType.String}, 
                     c__traveller.GetCurrentApplication().sqlca);
                 chrSrDataGroup = (PBString)(object)dataGroupValues[0];
             }
@@ -130,7 +130,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(
                 new DB.DBStatement(new string[] {"select wb_ntype "+
                 "    from sr_parameters "}, (IPBValue[])null), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), 
-                (IPBValue[])null, nameTypeValues, new PBDataType[] {(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+                (IPBValue[])null, nameTypeValues, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             chrPrmDefaultNameType = (PBString)(object)nameTypeValues[0];
             if ((bool)!(PBSystemFunctions.IsNull((PBAny)chrSrDataGroup) | chrSrDataGroup == new PBString("")))
             {
@@ -181,13 +181,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                             new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), 
                             new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), 
                             new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, 
-                        DB.DBFetchDirection.Next), new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, 
-                            (PBDataType)10, (PBDataType)10, (PBDataType)8, (PBDataType)8, (PBDataType)8, (PBDataType)10, 
-                            (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, 
-                            (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)4, (PBDataType)8, (PBDataType)10, 
-                            (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, 
-                            (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, 
-                            (PBDataType)10}, 
+                        DB.DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, 
+                            PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, 
+                            PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, 
+                            PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.Long, PBDataType.String, 
+                            PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, 
+                            PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, 
+                            PBDataType.String}, 
                         fetchValues);
                     chrServiceCode = (PBString)(object)fetchValues[0];
                     chrRequestCode = (PBString)(object)fetchValues[1];
@@ -289,7 +289,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                                     (IPBValue)chrFunctionCode}), new DB.DBOutputVarInfo[] {
                                     new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), 
                                 new IPBValue[] {(IPBValue)chrServiceCode, (IPBValue)chrRequestCode, (IPBValue)chrFunctionCode}, 
-                                notifyValues, new PBDataType[] {(PBDataType)10, (PBDataType)10}, tsbUserSecurity);
+                                notifyValues, new PBDataType[] {PBDataType.String, PBDataType.String}, tsbUserSecurity);
                             chrSrNotifyEmail = (PBString)(object)notifyValues[0];
                             chrSrNotifySms = (PBString)(object)notifyValues[1];
                             if ((bool)(PBSystemFunctions.IsNull((PBAny)chrSrNotifyEmail) | chrSrNotifyEmail == new PBString("")))

@@ -49,7 +49,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					new DBStatement(new DBStatement(new string[]{"select centre_code "
 								+ "    from sr_user_options"
 								+ "    where user_id = ", " "}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-					new IPBValue[] { user_id }, lv_old_centre_code, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+					new IPBValue[] { user_id }, lv_old_centre_code, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_old_centre_code = (PBString)lv_old_centre_code[0];
 
 				// A missing row or null column becomes "" so the later comparison and the code
@@ -83,7 +83,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 							new DBStatement(new DBStatement(new string[]{"select responsible_code "
 									+ "    from sr_responsible"
 									+ "    where upper (user_id)= upper (", ")"}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-							new IPBValue[] { user_id }, lv_responsible_code, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+							new IPBValue[] { user_id }, lv_responsible_code, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						ls_responsible_code = (PBString)lv_responsible_code[0];
 
 						// Code table 41 holds centre descriptions. The old and new codes are
@@ -171,7 +171,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					new DBStatement(new DBStatement(new string[]{"select received_code "
 								+ "    from sr_user_options"
 								+ "    where user_id = ", " "}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-					new IPBValue[] { user_id }, lv_old_received_code, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+					new IPBValue[] { user_id }, lv_old_received_code, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_old_received_code = (PBString)lv_old_received_code[0];
 
 				// A missing row or null column becomes "" so the later comparison and the code
@@ -205,7 +205,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 							new DBStatement(new DBStatement(new string[]{"select responsible_code "
 									+ "    from sr_responsible"
 									+ "    where upper (user_id)= upper (", ")"}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-							new IPBValue[] { user_id }, lv_responsible_code, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+							new IPBValue[] { user_id }, lv_responsible_code, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						ls_responsible_code = (PBString)lv_responsible_code[0];
 
 						// Code table 40 holds how-received descriptions. The old and new codes are

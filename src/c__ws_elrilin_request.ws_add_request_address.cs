@@ -11,8 +11,8 @@ using Sybase.PowerBuilder.Web;
 		/// These are the PBSQL type codes for long and string output columns. Their order in each
 		/// Select must match the order of the selected columns.
 		/// </summary>
-		private static readonly PBDataType SqlLongType = (PBDataType)8;
-		private static readonly PBDataType SqlStringType = (PBDataType)10;
+		private static readonly PBDataType SqlLongType = PBDataType.Long;
+		private static readonly PBDataType SqlStringType = PBDataType.String;
 
 		#region functions
 		#region ws_add_request_address

@@ -75,8 +75,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             DBStatement parameter_select = new DBStatement(parameter_statement, parameter_outputs);
             PBDataType[] parameter_types = new PBDataType[2]
             {
-        (PBDataType) 10,
-        (PBDataType) 10
+        PBDataType.String,
+        PBDataType.String
             };
             // Reads the default name and address types from sr_parameters. These values are used
             // only when the caller leaves the type null or empty. The SQL result of this select is
@@ -328,7 +328,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 };
                 PBDataType[] count_types = new PBDataType[1]
                 {
-          (PBDataType) 8
+          PBDataType.Long
                 };
                 // Counting existing rows keeps the name-address pair from being inserted twice
                 // when a reused name and address were already linked.

@@ -6,9 +6,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 {
     private const PBModifier FN_MODIFIER = (PBModifier)0;
     private const PBFunctionType FN_TYPE = (PBFunctionType)4;
-    private static readonly PBDataType DT_DATETIME = (PBDataType)4;
-    private static readonly PBDataType DT_LONG = (PBDataType)8;
-    private static readonly PBDataType DT_STRING = (PBDataType)10;
+    private static readonly PBDataType DT_DATETIME = PBDataType.DateTime;
+    private static readonly PBDataType DT_LONG = PBDataType.Long;
+    private static readonly PBDataType DT_STRING = PBDataType.String;
     private const DBFetchDirection FETCH_NEXT = (DBFetchDirection)1;
 
     #region Functions

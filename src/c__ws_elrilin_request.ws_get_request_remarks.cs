@@ -4,9 +4,9 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_elrilin_request : PBNonVisualObject
 {
-    private static readonly PBDataType RemarksLongType = (PBDataType)8;
-    private static readonly PBDataType RemarksDateTimeType = (PBDataType)4;
-    private static readonly PBDataType RemarksStringType = (PBDataType)10;
+    private static readonly PBDataType RemarksLongType = PBDataType.Long;
+    private static readonly PBDataType RemarksDateTimeType = PBDataType.DateTime;
+    private static readonly PBDataType RemarksStringType = PBDataType.String;
     private static readonly DBFetchDirection RemarksFetchNext = (DBFetchDirection)1;
 
     /// <summary>

@@ -105,9 +105,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			};
 			Sybase.PowerBuilder.IPBValue[] param_get_codesResultAnon_0 = usingArray_0;
 			Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_0, sqlca_getCodesStatement, param_get_codesAnon_0, param_get_codesResultAnon_0, new Sybase.PowerBuilder.PBDataType[3] {
-				(Sybase.PowerBuilder.PBDataType)10,
-				(Sybase.PowerBuilder.PBDataType)10,
-				(Sybase.PowerBuilder.PBDataType)10
+				Sybase.PowerBuilder.PBDataType.String,
+				Sybase.PowerBuilder.PBDataType.String,
+				Sybase.PowerBuilder.PBDataType.String
 			}, c__traveller.GetCurrentApplication().sqlca);
 			service_code = (Sybase.PowerBuilder.PBString)usingArray_0[0];
 			request_code = (Sybase.PowerBuilder.PBString)usingArray_0[1];
@@ -149,7 +149,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				};
 				Sybase.PowerBuilder.IPBValue[] param_load_typeResultAnon_0 = usingArray_1;
 				Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_1, sqlca_loadTypeStatement, param_load_typeAnon_0, param_load_typeResultAnon_0, new Sybase.PowerBuilder.PBDataType[1] {
-					(Sybase.PowerBuilder.PBDataType)10
+					Sybase.PowerBuilder.PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 				count_ind = (Sybase.PowerBuilder.PBString)usingArray_1[0];
 			} else {
@@ -179,8 +179,8 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				};
 				Sybase.PowerBuilder.IPBValue[] param_load_overridesResultAnon_0 = usingArray_2;
 				Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_2, sqlca_loadOverridesStatement, param_load_overridesAnon_0, param_load_overridesResultAnon_0, new Sybase.PowerBuilder.PBDataType[2] {
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 				oride_ind = (Sybase.PowerBuilder.PBString)usingArray_2[0];
 				count_ind = (Sybase.PowerBuilder.PBString)usingArray_2[1];
@@ -244,16 +244,16 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 				Sybase.PowerBuilder.IPBValue[] param_getUDFDetsResultAnon_0 = usingArray_3;
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_3, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
-					(Sybase.PowerBuilder.PBDataType)7,
-					(Sybase.PowerBuilder.PBDataType)7,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)7,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)8
+					Sybase.PowerBuilder.PBDataType.Int,
+					Sybase.PowerBuilder.PBDataType.Int,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.Int,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.Long
 				}, param_getUDFDetsResultAnon_0);
 				s_key = (Sybase.PowerBuilder.PBInt)usingArray_3[0];
 				s_order = (Sybase.PowerBuilder.PBInt)usingArray_3[1];
@@ -367,16 +367,16 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 				Sybase.PowerBuilder.IPBValue[] param_getUDFDetsResultAnon_1 = usingArray_4;
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_4, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
-					(Sybase.PowerBuilder.PBDataType)7,
-					(Sybase.PowerBuilder.PBDataType)7,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)7,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)8
+					Sybase.PowerBuilder.PBDataType.Int,
+					Sybase.PowerBuilder.PBDataType.Int,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.Int,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.Long
 				}, param_getUDFDetsResultAnon_1);
 				s_key = (Sybase.PowerBuilder.PBInt)usingArray_4[0];
 				s_order = (Sybase.PowerBuilder.PBInt)usingArray_4[1];
@@ -483,16 +483,16 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 				Sybase.PowerBuilder.IPBValue[] param_getUDFDetsResultAnon_2 = usingArray_5;
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_5, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
-					(Sybase.PowerBuilder.PBDataType)7,
-					(Sybase.PowerBuilder.PBDataType)7,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)7,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)8
+					Sybase.PowerBuilder.PBDataType.Int,
+					Sybase.PowerBuilder.PBDataType.Int,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.Int,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.Long
 				}, param_getUDFDetsResultAnon_2);
 				s_key = (Sybase.PowerBuilder.PBInt)usingArray_5[0];
 				s_order = (Sybase.PowerBuilder.PBInt)usingArray_5[1];
@@ -591,7 +591,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					};
 					Sybase.PowerBuilder.IPBValue[] param_load_sr_udf_dataResultAnon_0 = usingArray_6;
 					Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_6, sqlca_loadSRUDFDataStatement, param_load_sr_udf_dataAnon_0, param_load_sr_udf_dataResultAnon_0, new Sybase.PowerBuilder.PBDataType[1] {
-						(Sybase.PowerBuilder.PBDataType)10
+						Sybase.PowerBuilder.PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					data_value = (Sybase.PowerBuilder.PBString)usingArray_6[0];
 					// If no saved row exists, the SQLCode is not 0 and udf_data stays empty. A
@@ -631,9 +631,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 				Sybase.PowerBuilder.IPBValue[] param_getActionsResultAnon_0 = usingArray_7;
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_7, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActionsCursor, sqlca_getActionsStatement, new Sybase.PowerBuilder.PBDataType[3] {
-					(Sybase.PowerBuilder.PBDataType)8,
-					(Sybase.PowerBuilder.PBDataType)10,
-					(Sybase.PowerBuilder.PBDataType)10
+					Sybase.PowerBuilder.PBDataType.Long,
+					Sybase.PowerBuilder.PBDataType.String,
+					Sybase.PowerBuilder.PBDataType.String
 				}, param_getActionsResultAnon_0);
 				action_id = (Sybase.PowerBuilder.PBLong)usingArray_7[0];
 				reason_assigned = (Sybase.PowerBuilder.PBString)usingArray_7[1];
@@ -713,18 +713,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 					Sybase.PowerBuilder.IPBValue[] param_getActUDFDetsResultAnon_0 = usingArray_8;
 					Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_8, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
-						(Sybase.PowerBuilder.PBDataType)7,
-						(Sybase.PowerBuilder.PBDataType)7,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)7,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)8,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10
+						Sybase.PowerBuilder.PBDataType.Int,
+						Sybase.PowerBuilder.PBDataType.Int,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.Int,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.Long,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String
 					}, param_getActUDFDetsResultAnon_0);
 					s_key = (Sybase.PowerBuilder.PBInt)usingArray_8[0];
 					s_order = (Sybase.PowerBuilder.PBInt)usingArray_8[1];
@@ -841,18 +841,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 					Sybase.PowerBuilder.IPBValue[] param_getActUDFDetsResultAnon_1 = usingArray_9;
 					Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_9, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
-						(Sybase.PowerBuilder.PBDataType)7,
-						(Sybase.PowerBuilder.PBDataType)7,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)7,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)8,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10
+						Sybase.PowerBuilder.PBDataType.Int,
+						Sybase.PowerBuilder.PBDataType.Int,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.Int,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.Long,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String
 					}, param_getActUDFDetsResultAnon_1);
 					s_key = (Sybase.PowerBuilder.PBInt)usingArray_9[0];
 					s_order = (Sybase.PowerBuilder.PBInt)usingArray_9[1];
@@ -964,18 +964,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 					Sybase.PowerBuilder.IPBValue[] param_getActUDFDetsResultAnon_2 = usingArray_10;
 					Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_10, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
-						(Sybase.PowerBuilder.PBDataType)7,
-						(Sybase.PowerBuilder.PBDataType)7,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)7,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)8,
-						(Sybase.PowerBuilder.PBDataType)10,
-						(Sybase.PowerBuilder.PBDataType)10
+						Sybase.PowerBuilder.PBDataType.Int,
+						Sybase.PowerBuilder.PBDataType.Int,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.Int,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.Long,
+						Sybase.PowerBuilder.PBDataType.String,
+						Sybase.PowerBuilder.PBDataType.String
 					}, param_getActUDFDetsResultAnon_2);
 					s_key = (Sybase.PowerBuilder.PBInt)usingArray_10[0];
 					s_order = (Sybase.PowerBuilder.PBInt)usingArray_10[1];
@@ -1081,7 +1081,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						};
 						Sybase.PowerBuilder.IPBValue[] param_load_act_udf_dataResultAnon_0 = usingArray_11;
 						Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_11, sqlca_loadActUDFDataStatement, param_load_act_udf_dataAnon_0, param_load_act_udf_dataResultAnon_0, new Sybase.PowerBuilder.PBDataType[1] {
-							(Sybase.PowerBuilder.PBDataType)10
+							Sybase.PowerBuilder.PBDataType.String
 						}, c__traveller.GetCurrentApplication().sqlca);
 						data_value = (Sybase.PowerBuilder.PBString)usingArray_11[0];
 						if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {

@@ -27,8 +27,8 @@ PBString name = PBString.DefaultValue;
 PBBoolean validated = PBBoolean.DefaultValue;
 PBDateTime notetime = PBDateTime.DefaultValue;
 PBDateTime note_datetime_old = PBDateTime.DefaultValue;
-PBDataType pb_string = (PBDataType)10;
-PBDataType pb_datetime = (PBDataType)4;
+PBDataType pb_string = PBDataType.String;
+PBDataType pb_datetime = PBDataType.DateTime;
 
 c__login_result lst_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 c__st_event_ret luo_event_ret = (c__st_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_event_ret));

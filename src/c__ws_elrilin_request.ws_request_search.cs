@@ -9,9 +9,9 @@ using Sybase.PowerBuilder.Web;
 [PBGroup("ws_elrilin_request", PBGroupType.Serialized, @"c:\devt\elrilin\belnenor\elrilin_request_ws.pbl")]
 public partial class @c__ws_elrilin_request : PBNonVisualObject {
 #pragma warning disable CS0108,CS0114
-private static readonly PBDataType pb_datetime_type = (PBDataType)4;
-private static readonly PBDataType pb_long_type = (PBDataType)8;
-private static readonly PBDataType pb_string_type = (PBDataType)10;
+private static readonly PBDataType pb_datetime_type = PBDataType.DateTime;
+private static readonly PBDataType pb_long_type = PBDataType.Long;
+private static readonly PBDataType pb_string_type = PBDataType.String;
 private const DBFetchDirection fetch_next_dir = (DBFetchDirection)1;
 
 /// <summary>

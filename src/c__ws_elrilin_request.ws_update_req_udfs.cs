@@ -74,7 +74,7 @@ using Sybase.PowerBuilder.DB;
 				(IPBValue)user_id
 			}, la_officer_out, new PBDataType[1]
 			{
-				(PBDataType)10
+				PBDataType.String
 			}, c__traveller.GetCurrentApplication().sqlca);
 			ls_officer = (PBString)la_officer_out[0];
 			ll_rows = PBSystemFunctions.UpperBound((PBAny)lds_udfs.udf_dets);
@@ -140,7 +140,7 @@ using Sybase.PowerBuilder.DB;
 						(IPBValue)(PBString)usa_type[rr_int_ctr]
 					}, la_desc_out, new PBDataType[1]
 					{
-						(PBDataType)10
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_desc = (PBString)la_desc_out[0];
 					if ((PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
@@ -279,7 +279,7 @@ using Sybase.PowerBuilder.DB;
 						(IPBValue)(PBString)usa_type[rr_int_ctr]
 					}, la_act_desc_out, new PBDataType[1]
 					{
-						(PBDataType)10
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_desc = (PBString)la_act_desc_out[0];
 					if ((PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))

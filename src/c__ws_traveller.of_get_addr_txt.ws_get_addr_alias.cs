@@ -122,12 +122,12 @@ public virtual Sybase.PowerBuilder.PBString
 		// address_ctr. The six type codes match the six result slots by position, so reordering
 		// the select columns means reordering both lists and the read-back below.
 		Sybase.PowerBuilder.DB.PBSQL.Select(addr_rt, addr_select, addr_bind_list, addr_results, new Sybase.PowerBuilder.PBDataType[] {
-(Sybase.PowerBuilder.PBDataType)8,
-(Sybase.PowerBuilder.PBDataType)8,
-(Sybase.PowerBuilder.PBDataType)10,
-(Sybase.PowerBuilder.PBDataType)10,
-(Sybase.PowerBuilder.PBDataType)8,
-(Sybase.PowerBuilder.PBDataType)10}, proptransobj);
+Sybase.PowerBuilder.PBDataType.Long,
+Sybase.PowerBuilder.PBDataType.Long,
+Sybase.PowerBuilder.PBDataType.String,
+Sybase.PowerBuilder.PBDataType.String,
+Sybase.PowerBuilder.PBDataType.Long,
+Sybase.PowerBuilder.PBDataType.String}, proptransobj);
 
 		// Select writes its results into the addr_values slots, not into the locals, so each local
 		// must be read back from its slot after the call.
@@ -186,8 +186,8 @@ public virtual Sybase.PowerBuilder.PBString
 		Sybase.PowerBuilder.IPBValue[] street_results = street_values;
 		
 		Sybase.PowerBuilder.DB.PBSQL.Select(street_rt, street_select, street_bind_list, street_results, new Sybase.PowerBuilder.PBDataType[] {
-(Sybase.PowerBuilder.PBDataType)10,
-(Sybase.PowerBuilder.PBDataType)8}, proptransobj);
+Sybase.PowerBuilder.PBDataType.String,
+Sybase.PowerBuilder.PBDataType.Long}, proptransobj);
 
 		var_ls_street_name = (Sybase.PowerBuilder.PBString) (street_values[0]);
 		var_li_locality_ctr = (Sybase.PowerBuilder.PBLong) (street_values[1]);
@@ -237,8 +237,8 @@ public virtual Sybase.PowerBuilder.PBString
 		Sybase.PowerBuilder.IPBValue[] locality_results = locality_values;
 		
 		Sybase.PowerBuilder.DB.PBSQL.Select(locality_rt, locality_select, locality_bind_list, locality_results, new Sybase.PowerBuilder.PBDataType[] {
-(Sybase.PowerBuilder.PBDataType)10,
-(Sybase.PowerBuilder.PBDataType)10}, proptransobj);
+Sybase.PowerBuilder.PBDataType.String,
+Sybase.PowerBuilder.PBDataType.String}, proptransobj);
 
 		var_ls_locality_name = (Sybase.PowerBuilder.PBString) (locality_values[0]);
 		var_ls_postcode = (Sybase.PowerBuilder.PBString) (locality_values[1]);
@@ -464,8 +464,8 @@ public virtual c__alias_sum_list
 		    // The responsible lookup runs on the application sqlca. The user id comparison is
 		    // case-insensitive because both sides are upper-cased.
 		    Sybase.PowerBuilder.DB.PBSQL.Select(resp_rt, resp_select, resp_bind_list, resp_results, new Sybase.PowerBuilder.PBDataType[] {
-(Sybase.PowerBuilder.PBDataType)10,
-(Sybase.PowerBuilder.PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.PBDataType.String,
+Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 		    var_ls_security_group = (Sybase.PowerBuilder.PBString) (resp_values[0]);
 		    var_ls_responsible_code = (Sybase.PowerBuilder.PBString) (resp_values[1]);
@@ -515,8 +515,8 @@ public virtual c__alias_sum_list
 		        // property_no from this row becomes the table_no filter for the alias cursor, so a
 		        // failed read leaves that filter at its default.
 		        Sybase.PowerBuilder.DB.PBSQL.Select(prop_rt, prop_select, prop_bind_list, prop_results, new Sybase.PowerBuilder.PBDataType[] {
-(Sybase.PowerBuilder.PBDataType)10,
-(Sybase.PowerBuilder.PBDataType)8}, c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.PBDataType.String,
+Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 
 		        var_ls_property_no = (Sybase.PowerBuilder.PBString) (prop_values[0]);
 		        var_li_address_id = (Sybase.PowerBuilder.PBLong) (prop_values[1]);
@@ -585,9 +585,9 @@ public virtual c__alias_sum_list
 		                    
 		                    Sybase.PowerBuilder.DB.PBSQL.Fetch(fetch_rt, 
 											fetch_cursor, fetch_stmt, new Sybase.PowerBuilder.PBDataType[] {
-(Sybase.PowerBuilder.PBDataType)10,
-(Sybase.PowerBuilder.PBDataType)10,
-(Sybase.PowerBuilder.PBDataType)8}, 
+Sybase.PowerBuilder.PBDataType.String,
+Sybase.PowerBuilder.PBDataType.String,
+Sybase.PowerBuilder.PBDataType.Long}, 
 						    fetch_values);
 
 		                    var_ls_type_txt = (Sybase.PowerBuilder.PBString) (fetch_values[0]);

@@ -97,8 +97,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 		// These casts are the PowerBuilder type codes passed to PBSQL.Select; each output array
 		// entry must be matched by the type at the same position.
-		PBDataType v_type_long = (PBDataType)8;
-		PBDataType v_type_string = (PBDataType)10;
+		PBDataType v_type_long = PBDataType.Long;
+		PBDataType v_type_string = PBDataType.String;
 		IntPtr v_rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
 
 		IPBValue[] v_sql_in = new IPBValue[] { address_ctr };

@@ -33,7 +33,7 @@ public virtual c__db_connection_result ws_set_traveller_propsys_db_connection(PB
         IPBValue[] outValues = new IPBValue[1];
         outValues[0] = sysProperty;
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property "+
-        "    from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), (IPBValue[])null, outValues, new PBDataType[]{(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+        "    from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), (IPBValue[])null, outValues, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         sysProperty = (PBString)outValues[0];
     }
     PBString sysCode = Sybase.PowerBuilder.PBSystemFunctions.Trim(sysProperty);
@@ -199,7 +199,7 @@ public virtual PBInt of_setup_propsys_connection()
         IPBValue[] outValues = new IPBValue[1];
         outValues[0] = sysProperty;
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property "+
-        "    from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), (IPBValue[])null, outValues, new PBDataType[]{(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+        "    from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), (IPBValue[])null, outValues, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         sysProperty = (PBString)outValues[0];
     }
     PBString sysCode = Sybase.PowerBuilder.PBSystemFunctions.Trim(sysProperty);

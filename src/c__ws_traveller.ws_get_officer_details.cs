@@ -7,8 +7,8 @@ using Sybase.PowerBuilder.DB;
 [PBGroup("ws_traveller", (PBGroupType)2, @"c:\devt\elrilin\belnenor\traveller.pbl", (string)null)]
 public partial class c__ws_traveller : PBNonVisualObject
 {
-	private static readonly PBDataType StringColumn = (PBDataType)10;
-	private static readonly PBDataType LongColumn = (PBDataType)8;
+	private static readonly PBDataType StringColumn = PBDataType.String;
+	private static readonly PBDataType LongColumn = PBDataType.Long;
 
 	[PBFunction("ws_get_officer_details", (PBModifier)0, (PBFunctionType)4)]
 	public virtual c__officer_sum ws_get_officer_details(PBString user_id, PBString password, PBString officer_code)

@@ -337,9 +337,6 @@ namespace Sybase.PowerBuilder
 		public static readonly PBDataType PBBoolean = new PBDataType(typeof(PBBoolean));
 		public static readonly PBDataType Blob = new PBDataType(typeof(PBBlob));
 		public static readonly PBDataType PBBlob = new PBDataType(typeof(PBBlob));
-		// The generated code casts type codes: 4 datetime, 7 integer, 8 long, 10 string.
-		static readonly PBDataType[] byCode = { PBAny, PBBlob, PBBoolean, PBDate, PBDateTime, PBDecimal, PBDouble, PBInt, PBLong, PBReal, PBString, PBTime, PBUInt, PBULong, PBByte, PBLongLong };
-		public static explicit operator PBDataType(int code) => code >= 0 && code < byCode.Length ? byCode[code] : PBAny;
 		public static implicit operator PBDataType[](PBDataType t) => new[] { t };
 		// The SQL data types the generated code names: character data is text, integer data a long.
 		public static explicit operator PBDataType(DataType t) => t == DataType.INTEGER ? PBLong : PBString;
