@@ -4,7 +4,7 @@ using System;
 [Sybase.PowerBuilder.PBGroupAttribute("f_check_login", (Sybase.PowerBuilder.PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", null)]
 public class c__f_check_login: Sybase.PowerBuilder.PBFunction_Object
 {
-	[Sybase.PowerBuilder.PBFunctionAttribute("f_check_login", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("f_check_login", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public static c__login_result f_check_login(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password)
 	{
 		Sybase.PowerBuilder.PBULong local_NTAuthenticated = new Sybase.PowerBuilder.PBInt(3);

@@ -1,6 +1,6 @@
 [Sybase.PowerBuilder.PBGroupAttribute("f_decode_parameter_string", (Sybase.PowerBuilder.PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
 public class c__f_decode_parameter_string : Sybase.PowerBuilder.PBFunction_Object {
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_decode_parameter_string", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_decode_parameter_string", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public static void f_decode_parameter_string([Sybase.PowerBuilder.PBArrayAttribute(typeof(Sybase.PowerBuilder.PBString))] ref Sybase.PowerBuilder.PBUnboundedStringArray a_strarray, Sybase.PowerBuilder.PBString a_string) {
         Sybase.PowerBuilder.PBInt li_count = Sybase.PowerBuilder.PBInt.DefaultValue;
         Sybase.PowerBuilder.PBString ls_remaining = Sybase.PowerBuilder.PBString.DefaultValue;

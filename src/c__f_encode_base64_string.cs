@@ -1,6 +1,6 @@
 [Sybase.PowerBuilder.PBGroupAttribute("f_encode_base64_string", (Sybase.PowerBuilder.PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
 public class c__f_encode_base64_string : Sybase.PowerBuilder.PBFunction_Object {
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_encode_base64_string", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_encode_base64_string", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public static Sybase.PowerBuilder.PBString f_encode_base64_string(Sybase.PowerBuilder.PBString a_string) {
         Sybase.PowerBuilder.PBLong ll_return = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBOleObject lole_base64 = null;

@@ -1,6 +1,6 @@
 [Sybase.PowerBuilder.PBGroupAttribute("f_get_action_id", (Sybase.PowerBuilder.PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
 public class c__f_get_action_id : Sybase.PowerBuilder.PBFunction_Object {
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_action_id", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_action_id", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public static Sybase.PowerBuilder.PBLong f_get_action_id() {
         Sybase.PowerBuilder.PBLong ll_action_id = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong ll_next_id = Sybase.PowerBuilder.PBLong.DefaultValue;

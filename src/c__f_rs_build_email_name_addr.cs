@@ -12,7 +12,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 	/// recorded on each action assigned to the request. Returns the text; fields with no name or no
 	/// value are left out.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_build_email_event", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_build_email_event", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public static Sybase.PowerBuilder.PBString f_rs_build_email_event(Sybase.PowerBuilder.PBLong a_request_id, Sybase.PowerBuilder.PBString a_service, Sybase.PowerBuilder.PBString a_request, Sybase.PowerBuilder.PBString a_function)
 	{
 		Sybase.PowerBuilder.PBLong requestId = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -511,7 +511,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 	/// an array, together with the ids of its assigned actions, names and addresses. a_id and
 	/// a_id_type are not read.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_build_email_name_addr", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_build_email_name_addr", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public static Sybase.PowerBuilder.PBString f_rs_build_email_name_addr(Sybase.PowerBuilder.PBLong a_request_id, Sybase.PowerBuilder.PBString a_email_type, Sybase.PowerBuilder.PBLong a_id, Sybase.PowerBuilder.PBString a_id_type)
 	{
 		Sybase.PowerBuilder.PBDataStore events = null;
@@ -651,7 +651,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 	/// that name. After these come the location address, the facilities with their addresses, and
 	/// other addresses.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_build_email_name_addr", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_build_email_name_addr", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public static Sybase.PowerBuilder.PBString f_rs_build_email_name_addr(Sybase.PowerBuilder.PBLong a_request_id)
 	{
 		Sybase.PowerBuilder.PBLong index = Sybase.PowerBuilder.PBLong.DefaultValue;

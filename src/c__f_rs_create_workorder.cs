@@ -1,7 +1,7 @@
 [Sybase.PowerBuilder.PBGroupAttribute("f_rs_create_workorder", (Sybase.PowerBuilder.PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", null)]
 public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 {
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_rs_create_workorder", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_rs_create_workorder", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public static Sybase.PowerBuilder.PBInt f_rs_create_workorder(Sybase.PowerBuilder.PBLong request_id, Sybase.PowerBuilder.PBLong action_id, Sybase.PowerBuilder.PBString officer, Sybase.PowerBuilder.PBString action_format)
     {
 		Sybase.PowerBuilder.PBLong request_no = 

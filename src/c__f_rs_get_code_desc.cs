@@ -7,7 +7,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 	#region Methods
 
 	#region f_rs_get_code_desc
-	[PBFunction("f_rs_get_code_desc", (PBModifier)(0), PBFunctionType.GlobalFunction)]
+	[PBFunction("f_rs_get_code_desc", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static PBString f_rs_get_code_desc(c__st_rs_code_ret a_param) {
 		#region Local Variables
 		PBLong ll_fork_gen = PBLong.DefaultValue;

@@ -7,7 +7,7 @@
 /// </summary>
 [Sybase.PowerBuilder.PBGroupAttribute("f_rs_get_event_places", (Sybase.PowerBuilder.PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
 public class c__f_rs_get_event_places : Sybase.PowerBuilder.PBFunction_Object {
-	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_get_event_places", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_get_event_places", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public static Sybase.PowerBuilder.PBInt
 	f_rs_get_event_places(Sybase.PowerBuilder.PBString a_service_code, Sybase.PowerBuilder.PBString a_request_code, Sybase.PowerBuilder.PBString a_function_code)
 

@@ -5,7 +5,7 @@
 /// </summary>
 [Sybase.PowerBuilder.PBGroupAttribute("f_rs_get_fld_txt", (Sybase.PowerBuilder.PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
 public class c__f_rs_get_fld_txt : Sybase.PowerBuilder.PBFunction_Object {
-	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_get_fld_txt", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_get_fld_txt", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public static c__st_rs_enotify_ret
 	f_rs_get_fld_txt(c__st_rs_enotify_ret a_params)
 

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroupAttribute("f_rs_get_formatted_doc_title", (PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", null)]
 public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 {
-	[PBFunctionAttribute("f_rs_get_formatted_doc_title", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("f_rs_get_formatted_doc_title", PBModifier.None, (PBFunctionType)4)]
 	public static PBString f_rs_get_formatted_doc_title(c__st_rs_set_ret a_param)
 	{
 		PBString result = PBString.DefaultValue;

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroupAttribute("f_rs_get_function_type", (PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", null)]
 public class c__f_rs_get_function_type : PBFunction_Object
 {
-	[PBFunctionAttribute("f_rs_get_function_type", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("f_rs_get_function_type", PBModifier.None, (PBFunctionType)4)]
 	public static PBString f_rs_get_function_type(PBString a_service, PBString a_request, PBString a_function)
 	{
 		PBLong sqlCode = PBLong.DefaultValue;

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroupAttribute("f_rs_get_help_text", (PBGroupType)5, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", null)]
 public class c__f_rs_get_help_text : PBFunction_Object
 {
-	[PBFunctionAttribute("f_rs_get_help_text", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("f_rs_get_help_text", PBModifier.None, (PBFunctionType)4)]
 	public static c__st_rs_help_ret f_rs_get_help_text(PBString a_service, PBString a_request, PBString a_function)
 	{
 		PBString partText = PBString.DefaultValue;

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 [PBGroupAttribute("f_rs_get_prov_help",(PBGroupType)5,"c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl",null)]
 public class c__f_rs_get_prov_help: PBFunction_Object {
-[PBFunctionAttribute("f_rs_get_prov_help", (PBModifier)0, (PBFunctionType)4)]
+[PBFunctionAttribute("f_rs_get_prov_help", PBModifier.None, (PBFunctionType)4)]
  static public c__st_rs_help_ret f_rs_get_prov_help(PBString a_service,PBString a_area,PBString a_subarea){
 	 PBString s_part_text = PBString.DefaultValue;
 	 PBString s_help_text = PBString.DefaultValue;

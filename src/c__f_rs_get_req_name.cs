@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 [PBGroupAttribute("f_rs_get_req_name",(PBGroupType)5,"c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl",null)]
 public class c__f_rs_get_req_name: PBFunction_Object {
-[PBFunctionAttribute("f_rs_get_req_name", (PBModifier)0, (PBFunctionType)4)]
+[PBFunctionAttribute("f_rs_get_req_name", PBModifier.None, (PBFunctionType)4)]
  static public PBString f_rs_get_req_name(PBLong a_name_id,PBLong a_req_id){
 	 PBString rtn = PBString.DefaultValue;
 	 PBLong ln_req_id = PBLong.DefaultValue;

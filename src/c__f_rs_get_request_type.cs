@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 [PBGroupAttribute("f_rs_get_request_type",(PBGroupType)5,"c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl",null)]
 public class c__f_rs_get_request_type: PBFunction_Object {
-[PBFunctionAttribute("f_rs_get_request_type", (PBModifier)0, (PBFunctionType)4)]
+[PBFunctionAttribute("f_rs_get_request_type", PBModifier.None, (PBFunctionType)4)]
  static public PBString f_rs_get_request_type(PBString a_service,PBString a_request){
 	 PBLong rtn = PBLong.DefaultValue;
 	 PBString s_service = PBString.DefaultValue;

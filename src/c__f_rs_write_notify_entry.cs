@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroupAttribute("f_rs_write_notify_entry", (PBGroupType)5, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 public class c__f_rs_write_notify_entry : PBFunction_Object
 {
-    [PBFunctionAttribute("f_rs_write_notify_entry", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("f_rs_write_notify_entry", PBModifier.None, (PBFunctionType)4)]
     public static void f_rs_write_notify_entry<T0>(ref T0 a_param) where T0 : c__st_rs_notify_ret
     {
         PBLong local_l_sqlcode = PBLong.DefaultValue;

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroupAttribute("f_rs_write_timer_entry", (PBGroupType)5, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 public class c__f_rs_write_timer_entry : PBFunction_Object
 {
-    [PBFunctionAttribute("f_rs_write_timer_entry", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("f_rs_write_timer_entry", PBModifier.None, (PBFunctionType)4)]
     public static PBLong f_rs_write_timer_entry(ref PBDateTime a_dt_date, PBDateTime a_dt_time, PBLong a_req_id, PBLong a_act_id, PBString a_type, PBString a_course_code)
     {
         PBLong local_l_sqlcode = PBLong.DefaultValue;

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 [PBGroupAttribute("f_setup_propsys_transaction", (PBGroupType)5, @"c:\devt\elrilin\belnenor\elrilin_ws_common.pbl", null)]
 public class c__f_setup_propsys_transaction : PBFunction_Object
 {
-    [PBFunctionAttribute("f_setup_propsys_transaction", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("f_setup_propsys_transaction", PBModifier.None, (PBFunctionType)4)]
     public static PBInt f_setup_propsys_transaction()
     {
         c__vl_cst_encryptor local_vl_cst_encryptor = null;

@@ -12,7 +12,7 @@ public class c__f_wordcap : Sybase.PowerBuilder.PBFunction_Object
 	/// </function_arguments>
 	/// <group>f_wordcap</group>
 	/// <library_path>c:\devt\elrilin\belnenor\elrilin_ws_common.pbl</library_path>
-	[PBFunctionAttribute("f_wordcap", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("f_wordcap", PBModifier.None, (PBFunctionType)4)]
 	public static PBString f_wordcap(PBString a_string) 
 	{
 		//##########################################################################################################################################################

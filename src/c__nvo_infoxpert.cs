@@ -1,7 +1,7 @@
 [Sybase.PowerBuilder.PBGroupAttribute("nvo_infoxpert", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
 public partial class c__nvo_infoxpert : Sybase.PowerBuilder.PBNonVisualObject
 {
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_get_linked_docs", (Sybase.PowerBuilder.PBModifier)(0), (Sybase.PowerBuilder.PBFunctionType)(4))]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_get_linked_docs", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)(4))]
 	public virtual c__document_list of_get_linked_docs(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString request_id)
 	{
 		Sybase.PowerBuilder.PBLong li_array = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -202,7 +202,7 @@ public partial class c__nvo_infoxpert : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		return ls_doc_ids;
 	}
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_search", (Sybase.PowerBuilder.PBModifier)(0), (Sybase.PowerBuilder.PBFunctionType)(4))]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_search", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)(4))]
 	public virtual c__document_list of_search(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString search_param, Sybase.PowerBuilder.PBString search_type)
 	{
 		Sybase.PowerBuilder.PBLong li_array = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -448,7 +448,7 @@ public partial class c__nvo_infoxpert : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		return ls_doc_ids;
 	}
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_link_document", (Sybase.PowerBuilder.PBModifier)(0), (Sybase.PowerBuilder.PBFunctionType)(4))]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_link_document", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)(4))]
 	public virtual c__ws_result of_link_document(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString request_id, Sybase.PowerBuilder.PBString doc_id)
 	{
 		Sybase.PowerBuilder.PBString ls_xmlpset = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -492,7 +492,7 @@ public partial class c__nvo_infoxpert : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		return str_ws_result;
 	}
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_chk_available", (Sybase.PowerBuilder.PBModifier)(0), (Sybase.PowerBuilder.PBFunctionType)(4))]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_chk_available", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)(4))]
 	public virtual c__ws_result of_chk_available(Sybase.PowerBuilder.PBString user_id)
 	{
 		Sybase.PowerBuilder.PBString ls_ifx_token = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -513,7 +513,7 @@ public partial class c__nvo_infoxpert : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		return str_ws_result;
 	}
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_unlink_document", (Sybase.PowerBuilder.PBModifier)(0), (Sybase.PowerBuilder.PBFunctionType)(4))]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_unlink_document", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)(4))]
 	public virtual c__ws_result of_unlink_document(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString request_id, Sybase.PowerBuilder.PBString doc_id)
 	{
 		Sybase.PowerBuilder.PBLong ll_length = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -633,15 +633,15 @@ public partial class c__nvo_infoxpert : Sybase.PowerBuilder.PBNonVisualObject
 		this.TriggerEvent(new Sybase.PowerBuilder.PBString("destructor"));
 		base.destroy();
 	}
-	[Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "il_cnt", (string)(null), "nvo_infoxpert", (object)(null), (System.Type)(null), (Sybase.PowerBuilder.PBModifier)(0), "")]
+	[Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "il_cnt", (string)(null), "nvo_infoxpert", (object)(null), (System.Type)(null), Sybase.PowerBuilder.PBModifier.None, "")]
 	public Sybase.PowerBuilder.PBLong il_cnt = Sybase.PowerBuilder.PBLong.DefaultValue;
-	[Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_mt", (string)(null), "nvo_infoxpert", (object)(null), (System.Type)(null), (Sybase.PowerBuilder.PBModifier)(0), "")]
+	[Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_mt", (string)(null), "nvo_infoxpert", (object)(null), (System.Type)(null), Sybase.PowerBuilder.PBModifier.None, "")]
 	[Sybase.PowerBuilder.PBArrayAttribute(typeof(Sybase.PowerBuilder.PBString))]
 	public Sybase.PowerBuilder.PBUnboundedStringArray istr_mt = new Sybase.PowerBuilder.PBUnboundedStringArray();
-	[Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_md", (string)(null), "nvo_infoxpert", (object)(null), (System.Type)(null), (Sybase.PowerBuilder.PBModifier)(0), "")]
+	[Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_md", (string)(null), "nvo_infoxpert", (object)(null), (System.Type)(null), Sybase.PowerBuilder.PBModifier.None, "")]
 	[Sybase.PowerBuilder.PBArrayAttribute(typeof(Sybase.PowerBuilder.PBString))]
 	public Sybase.PowerBuilder.PBUnboundedStringArray istr_md = new Sybase.PowerBuilder.PBUnboundedStringArray();
-	[Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_header", (string)(null), "nvo_infoxpert", (object)(null), (System.Type)(null), (Sybase.PowerBuilder.PBModifier)(0), "")]
+	[Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_header", (string)(null), "nvo_infoxpert", (object)(null), (System.Type)(null), Sybase.PowerBuilder.PBModifier.None, "")]
 	public Sybase.PowerBuilder.PBString istr_header = Sybase.PowerBuilder.PBString.DefaultValue;
 	public c__nvo_infoxpert()
 	{

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 public partial class c__nvo_name_search : PBNonVisualObject
 {
 
-    [PBFunctionAttribute("of_build_suffix", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("of_build_suffix", PBModifier.None, (PBFunctionType)4)]
     public virtual PBString of_build_suffix(PBLong house_no, PBString suffix, PBString prefix, PBString prop_sys)
     {
         PBLong local_house_no = PBLong.DefaultValue;

@@ -10,7 +10,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 	/// number; the other listed types need only a street, type or locality. Any other type is
 	/// rejected.
 	/// </summary>
-	[PBFunctionAttribute("of_get_property_no", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("of_get_property_no", PBModifier.None, (PBFunctionType)4)]
 	public virtual c__property_list of_get_property_no(PBLong a_house_number, PBString a_street_name, PBString a_street_type, PBString a_locality, ref PBString a_propertyno, ref PBString a_house_suffix, PBBoolean a_getmax)
 	{
 		// Working structures are created through the session so they are live PowerBuilder
@@ -420,7 +420,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 	/// ini file and are decrypted when Encrypted is "Y". The result carries ws_status -1 if the
 	/// code is unknown or the connect fails.
 	/// </summary>
-	[PBFunctionAttribute("of_connect_prop_sys2", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("of_connect_prop_sys2", PBModifier.None, (PBFunctionType)4)]
 	public virtual c__db_connection_result of_connect_prop_sys2()
 	{
 		c__vl_cst_encryptor lbo_auth = null;

@@ -10,7 +10,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// Appends a "Name" search result for the name id in istr_search_string. The description is the
 	/// company name, if any, followed by the title, given names and surname.
 	/// </summary>
-	[PBFunctionAttribute("of_get_name_ids", (PBModifier) 0, (PBFunctionType) 4)]
+	[PBFunctionAttribute("of_get_name_ids", PBModifier.None, (PBFunctionType) 4)]
 	public virtual void of_get_name_ids()
 	{
 		PBLong result = PBLong.DefaultValue;
@@ -134,7 +134,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// is the street address parts joined by single spaces, plus a flag when conf_ind is anything
 	/// other than "N".
 	/// </summary>
-	[PBFunctionAttribute("of_get_addr_ids", (PBModifier) 0, (PBFunctionType) 4)]
+	[PBFunctionAttribute("of_get_addr_ids", PBModifier.None, (PBFunctionType) 4)]
 	public virtual void of_get_addr_ids()
 	{
 		PBLong result = PBLong.DefaultValue;
@@ -261,7 +261,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// description is the looked-up description of the facility type, then " - " and the facility
 	/// name, then the facility details.
 	/// </summary>
-	[PBFunctionAttribute("of_get_fac_ids", (PBModifier) 0, (PBFunctionType) 4)]
+	[PBFunctionAttribute("of_get_fac_ids", PBModifier.None, (PBFunctionType) 4)]
 	public virtual void of_get_fac_ids()
 	{
 		PBLong result = PBLong.DefaultValue;

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 [Sybase.PowerBuilder.PBGroupAttribute ("nvo_search", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl")]
 public partial class c__nvo_search:PBNonVisualObject
 {
-	[Sybase.PowerBuilder.PBFunctionAttribute ("of_get_lynx_names", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute ("of_get_lynx_names", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public virtual void of_get_lynx_names ()
 	{
 		PBLong ll_num_rec = PBLong.DefaultValue;

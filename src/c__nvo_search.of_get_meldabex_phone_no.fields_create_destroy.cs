@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_search : PBNonVisualObject
 {
-	[PBFunction("of_get_meldabex_phone_no", (PBModifier) 0, PBFunctionType.userobject)]
+	[PBFunction("of_get_meldabex_phone_no", PBModifier.None, PBFunctionType.userobject)]
 	public virtual PBString of_get_meldabex_phone_no(PBLong a_key_id)
 	{
 		PBLong keyId = PBLong.DefaultValue;
@@ -194,101 +194,101 @@ public partial class c__nvo_search : PBNonVisualObject
 		base.destroy();
 	}
 
-	[PBVariable(VariableTypeKind.Instance, "il_limit", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "il_limit", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBLong il_limit = PBLong.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "il_prop_connect", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "il_prop_connect", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBLong il_prop_connect = PBLong.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "il_part_cnt", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "il_part_cnt", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBLong il_part_cnt = PBLong.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "istr_property_sys", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "istr_property_sys", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBString istr_property_sys = PBString.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "istr_part1", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "istr_part1", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBString istr_part1 = PBString.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "istr_part2", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "istr_part2", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBString istr_part2 = PBString.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "istr_part3", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "istr_part3", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBString istr_part3 = PBString.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "istr_part4", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "istr_part4", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBString istr_part4 = PBString.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "istr_search_string", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "istr_search_string", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBString istr_search_string = PBString.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "istr_data_group", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "istr_data_group", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBString istr_data_group = PBString.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "istr_provider", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "istr_provider", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBString istr_provider = PBString.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_req_id", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_req_id", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_req_id = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_act_id", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_act_id", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_act_id = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_name_id", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_name_id", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_name_id = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_addr_id", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_addr_id", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_addr_id = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_fac_id", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_fac_id", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_fac_id = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_phone_no", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_phone_no", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_phone_no = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_ref_no", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_ref_no", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_ref_no = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_prop_no", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_prop_no", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_prop_no = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_fac_no", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_fac_no", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_fac_no = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_bin_no", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_bin_no", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_bin_no = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_work_no", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_work_no", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_work_no = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_udf", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_udf", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_udf = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_cust_name", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_cust_name", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_cust_name = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_user_name", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_user_name", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_user_name = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_prov_name", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_prov_name", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_prov_name = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_addr_name", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_addr_name", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_addr_name = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_rap_name", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_rap_name", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_rap_name = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_rap_addr", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_rap_addr", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_rap_addr = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_num_ind", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_num_ind", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_num_ind = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_all_data", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_all_data", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_all_data = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_provider_ind", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_provider_ind", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_provider_ind = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_like1", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_like1", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_like1 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_like2", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_like2", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_like2 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_like3", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_like3", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_like3 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_like4", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_like4", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_like4 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_date1", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_date1", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_date1 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_date2", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_date2", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_date2 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_date3", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_date3", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_date3 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_date4", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_date4", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_date4 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_numb1", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_numb1", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_numb1 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_numb2", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_numb2", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_numb2 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_numb3", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_numb3", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_numb3 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_numb4", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_numb4", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_numb4 = PBBoolean.DefaultValue;
-	[PBVariable(VariableTypeKind.Instance, "ib_match", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ib_match", null, "nvo_search", null, null, PBModifier.None, "")]
 	public PBBoolean ib_match = PBBoolean.DefaultValue;
 	/// <summary>
 	/// Each search object gets its own search list instance, created in the current session when
 	/// the field is initialised.
 	/// </summary>
-	[PBVariable(VariableTypeKind.Instance, "ist_search_list", null, "nvo_search", null, null, (PBModifier) 0, "")]
+	[PBVariable(VariableTypeKind.Instance, "ist_search_list", null, "nvo_search", null, null, PBModifier.None, "")]
 	public c__search_list ist_search_list = (c__search_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_list));
 
 	/// <summary>

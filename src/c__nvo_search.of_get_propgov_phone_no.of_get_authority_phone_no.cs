@@ -10,7 +10,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
     /// a_key_id, trimmed and at most 100 characters. The phone, fax and email columns are fetched
     /// and null-checked but not used in the result.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_propgov_phone_no", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_propgov_phone_no", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual Sybase.PowerBuilder.PBString of_get_propgov_phone_no(Sybase.PowerBuilder.PBLong a_key_id) {
         Sybase.PowerBuilder.PBLong ll_key_id;
         ll_key_id = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -182,7 +182,7 @@ Sybase.PowerBuilder.PBDataType.STRING};
     /// a_key_id, trimmed and at most 100 characters. Titles "Company" and "Unknown" are dropped.
     /// Contact columns are fetched but not used in the result.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_authority_phone_no", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_authority_phone_no", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual Sybase.PowerBuilder.PBString of_get_authority_phone_no(Sybase.PowerBuilder.PBLong a_key_id) {
         Sybase.PowerBuilder.PBLong ll_key_id;
         ll_key_id = Sybase.PowerBuilder.PBLong.DefaultValue;

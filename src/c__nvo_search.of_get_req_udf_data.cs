@@ -1,5 +1,5 @@
 public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_req_udf_data", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_req_udf_data", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual void of_get_req_udf_data() {
         Sybase.PowerBuilder.PBLong ll_sqlcode = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong ll_request_id = Sybase.PowerBuilder.PBLong.DefaultValue;

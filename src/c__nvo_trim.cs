@@ -1,8 +1,8 @@
 [Sybase.PowerBuilder.PBGroupAttribute("nvo_trim", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
 public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject {
-    [Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)2, "gobj_trim", (string)null, "nvo_trim", (object)null, (System.Type)null, (Sybase.PowerBuilder.PBModifier)0, "")]
+    [Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)2, "gobj_trim", (string)null, "nvo_trim", (object)null, (System.Type)null, Sybase.PowerBuilder.PBModifier.None, "")]
     public Sybase.PowerBuilder.PBOleObject gobj_trim;
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_linked_docs", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_linked_docs", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual c__document_list of_get_linked_docs(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString request_id) {
         Sybase.PowerBuilder.PBUnboundedLongArray uris = new Sybase.PowerBuilder.PBUnboundedLongArray();
         Sybase.PowerBuilder.PBLong uri = Sybase.PowerBuilder.PBLong.DefaultValue;

@@ -9,7 +9,7 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
     /// request. Each failure path sets ws_status to -1 with a message. Only the TRIM-available
     /// path, a successful write and a set link get as far as creating a record.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_link_new_document",(Sybase.PowerBuilder.PBModifier)(0),(Sybase.PowerBuilder.PBFunctionType)(4))]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_link_new_document",Sybase.PowerBuilder.PBModifier.None,(Sybase.PowerBuilder.PBFunctionType)(4))]
     public virtual c__ws_result of_link_new_document(Sybase.PowerBuilder.PBString user_id,Sybase.PowerBuilder.PBLong request_id,Sybase.PowerBuilder.PBString base64_document,Sybase.PowerBuilder.PBString file_name)
     {
         Sybase.PowerBuilder.PBLong li_start_pos = Sybase.PowerBuilder.PBLong.DefaultValue, li_pos_char = Sybase.PowerBuilder.PBLong.DefaultValue, uri = Sybase.PowerBuilder.PBLong.DefaultValue, li_num_name = Sybase.PowerBuilder.PBLong.DefaultValue;

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Interop;
 
 public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 {
-	[PBFunctionAttribute("uf_get_start_date", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("uf_get_start_date", PBModifier.None, (PBFunctionType)4)]
 	public virtual PBDateTime uf_get_start_date(PBLong a_act_id, PBDateTime a_datetime)
 	{
 		PBUnboundedLongArray lla_empty = new PBUnboundedLongArray();
@@ -22,7 +22,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		return this.idt_assign;
 	}
 
-	[PBFunctionAttribute("uf_get_end_date", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("uf_get_end_date", PBModifier.None, (PBFunctionType)4)]
 	public virtual PBDateTime uf_get_end_date(PBLong a_act_id, PBDateTime a_datetime)
 	{
 		PBUnboundedLongArray lla_empty = new PBUnboundedLongArray();
@@ -38,7 +38,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		return this.idt_ocome;
 	}
 
-	[PBFunctionAttribute("uf_calc_suspend_time", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("uf_calc_suspend_time", PBModifier.None, (PBFunctionType)4)]
 	public virtual c__st_rs_taken uf_calc_suspend_time(PBLong a_act_id)
 	{
 		PBLong ll_days = PBLong.DefaultValue;

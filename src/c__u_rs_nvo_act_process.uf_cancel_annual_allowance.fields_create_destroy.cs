@@ -6,7 +6,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
     /// writes an audit entry when the delete succeeds. Returns an empty string on success or when
     /// nothing matches, or an error message after a rollback.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("uf_cancel_annual_allowance", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("uf_cancel_annual_allowance", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual Sybase.PowerBuilder.PBString uf_cancel_annual_allowance(Sybase.PowerBuilder.PBLong address_id, Sybase.PowerBuilder.PBLong request_id, Sybase.PowerBuilder.PBString service_code, Sybase.PowerBuilder.PBString request_code, Sybase.PowerBuilder.PBString function_code, Sybase.PowerBuilder.PBDateTime allowance_date, Sybase.PowerBuilder.PBString user_id)
     {
         Sybase.PowerBuilder.PBString local_error = Sybase.PowerBuilder.PBString.DefaultValue;

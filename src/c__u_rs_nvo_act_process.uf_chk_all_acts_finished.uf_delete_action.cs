@@ -8,7 +8,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
   /// Despite its name, returns true when unfinished assignments remain: any row for the request
   /// whose finalised_ind is not 'Y' makes the result true; false only when the count is zero.
   /// </summary>
-  [PBFunctionAttribute("uf_chk_all_acts_finished", (PBModifier) 0, (PBFunctionType) 4)]
+  [PBFunctionAttribute("uf_chk_all_acts_finished", PBModifier.None, (PBFunctionType) 4)]
   public virtual PBBoolean uf_chk_all_acts_finished(PBLong a_req_id)
   {
     PBLong pbLong1 = new PBLong();
@@ -60,7 +60,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
   /// Order matters: the request's codes are read before the assignment row is deleted, since that
   /// row is the only link from the action to its request.
   /// </summary>
-  [PBFunctionAttribute("uf_delete_action", (PBModifier) 0, (PBFunctionType) 4)]
+  [PBFunctionAttribute("uf_delete_action", PBModifier.None, (PBFunctionType) 4)]
   public virtual void uf_delete_action(PBLong a_act_id)
   {
     PBLong pbLong1 = new PBLong();

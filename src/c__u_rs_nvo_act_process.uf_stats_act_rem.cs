@@ -16,7 +16,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     /// call 5, refer 2, count 3, open 4, closed 1, out_time 2 and escalated 1. Remove an action
     /// with count N, finalised Y, in time N and escalated N. The row becomes 4, 1, 3, 4, 0, 1, 1.
     /// </summary>
-    [PBFunction("uf_stats_act_rem", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [PBFunction("uf_stats_act_rem", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual void uf_stats_act_rem(PBLong a_act_id, PBString a_service, PBString a_request, PBString a_function, PBString a_count)
     {
         // These deltas are always -1 or 0, and are worked out once from the assignment flags.

@@ -6,7 +6,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 	/// notify-log entries. If no completion code exists yet for the step, it registers one. If the
 	/// main insert fails, it rolls back and skips every follow-on step.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("uf_trigger_action", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("uf_trigger_action", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public virtual void uf_trigger_action(c__st_rs_req_sum a_param)
 	{
 		Sybase.PowerBuilder.PBDataType type_int = Sybase.PowerBuilder.PBDataType.Int;

@@ -6,7 +6,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     /// the allowed days are decided by the weekend and holiday flags. Otherwise a day is allowed
     /// only if it is listed for that calendar code in sr_cal_dates.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("uf_find_end_date", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("uf_find_end_date", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual Sybase.PowerBuilder.PBDateTime uf_find_end_date() {
         Sybase.PowerBuilder.PBLong ll_sql_code = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBInt ldec_day_num = Sybase.PowerBuilder.PBInt.DefaultValue;
@@ -131,7 +131,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     /// Any flag value other than "N", including empty, lets that kind of day through. The checks
     /// are ordered cheapest first: the weekday tests need no database access.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("uf_chk_date_ok", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("uf_chk_date_ok", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual Sybase.PowerBuilder.PBBoolean uf_chk_date_ok(Sybase.PowerBuilder.PBDate a_date, Sybase.PowerBuilder.PBString a_inc_sat, Sybase.PowerBuilder.PBString a_inc_sun, Sybase.PowerBuilder.PBString a_inc_hol, Sybase.PowerBuilder.PBString a_inc_shol) {
         Sybase.PowerBuilder.PBLong ll_sql_code = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBInt ldec_day_num = Sybase.PowerBuilder.PBInt.DefaultValue;
@@ -212,7 +212,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     /// Returns the first date in sr_cal_dates for a_code strictly after a_date, or null when there
     /// is none. Only the first row of the ascending cursor is fetched.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("uf_get_next_cal_date", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("uf_get_next_cal_date", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual Sybase.PowerBuilder.PBDate uf_get_next_cal_date(Sybase.PowerBuilder.PBString a_code, Sybase.PowerBuilder.PBDate a_date) {
         Sybase.PowerBuilder.PBLong ll_sql_code = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBString lstr_code = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -262,7 +262,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     /// there is none. uf_find_end_date relies on the strict "&lt;": it guarantees each step moves
     /// to an earlier date, so the loop cannot repeat the same day.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("uf_get_prev_cal_date", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("uf_get_prev_cal_date", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual Sybase.PowerBuilder.PBDate uf_get_prev_cal_date(Sybase.PowerBuilder.PBString a_code, Sybase.PowerBuilder.PBDate a_date) {
         Sybase.PowerBuilder.PBLong ll_sql_code = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBString lstr_code = Sybase.PowerBuilder.PBString.DefaultValue;

@@ -10,7 +10,7 @@ public partial class c__u_rs_nvo_req_process:
     /// return value is the insert's SQLCode when it failed, else the SQLCode of the commit.
     /// </summary>
     [
-        Sybase.PowerBuilder.PBFunction("uf_ins_sr_sum_client", (PBModifier)0, (PBFunctionType)4)]
+        Sybase.PowerBuilder.PBFunction("uf_ins_sr_sum_client", PBModifier.None, (PBFunctionType)4)]
     public virtual
         PBLong uf_ins_sr_sum_client
         (PBString a_type,
@@ -76,7 +76,7 @@ public partial class c__u_rs_nvo_req_process:
     /// commit handling. It is keyed additionally by postcode.
     /// </summary>
     [
-        Sybase.PowerBuilder.PBFunction("uf_ins_sr_sum_locality", (PBModifier)0, (PBFunctionType)4)]
+        Sybase.PowerBuilder.PBFunction("uf_ins_sr_sum_locality", PBModifier.None, (PBFunctionType)4)]
     public virtual
         PBLong
         uf_ins_sr_sum_locality
@@ -136,7 +136,7 @@ public partial class c__u_rs_nvo_req_process:
     /// string, so any letter data must be set elsewhere.
     /// </summary>
     [
-        Sybase.PowerBuilder.PBFunction("uf_ins_sr_status_types", (PBModifier)0, (PBFunctionType)4)]
+        Sybase.PowerBuilder.PBFunction("uf_ins_sr_status_types", PBModifier.None, (PBFunctionType)4)]
     public virtual
         PBLong
         uf_ins_sr_status_types
@@ -189,7 +189,7 @@ public partial class c__u_rs_nvo_req_process:
     /// is not checked here.
     /// </summary>
     [
-        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_6", (PBModifier)0, (PBFunctionType)4)]
+        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_6", PBModifier.None, (PBFunctionType)4)]
     public virtual
         PBLong uf_upd_sr_requests_6
         (PBLong a_req_id,
@@ -226,7 +226,7 @@ public partial class c__u_rs_nvo_req_process:
     /// built the same way as uf_upd_sr_requests_6.
     /// </summary>
     [
-        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_7", (PBModifier)0, (PBFunctionType)4)]
+        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_7", PBModifier.None, (PBFunctionType)4)]
     public virtual
         PBLong uf_upd_sr_requests_7
         (PBLong a_req_id,
@@ -262,7 +262,7 @@ public partial class c__u_rs_nvo_req_process:
     /// stored in separate columns.
     /// </summary>
     [
-        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_8", (PBModifier)0, (PBFunctionType)4)]
+        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_8", PBModifier.None, (PBFunctionType)4)]
     public virtual
         PBLong uf_upd_sr_requests_8
         (PBLong a_req_id,
@@ -337,7 +337,7 @@ public partial class c__u_rs_nvo_req_process:
     /// in_time_ind. The value arrays follow this method's own column order, not that of _8.
     /// </summary>
     [
-        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_3", (PBModifier)0, (PBFunctionType)4)]
+        Sybase.PowerBuilder.PBFunction("uf_upd_sr_requests_3", PBModifier.None, (PBFunctionType)4)]
     public virtual
         PBLong uf_upd_sr_requests_3
         (PBLong a_req_id,
@@ -407,7 +407,7 @@ public partial class c__u_rs_nvo_req_process:
     /// receives the value.
     /// </summary>
     [
-        Sybase.PowerBuilder.PBFunction("uf_upd_sr_parameters_2", (PBModifier)0, (PBFunctionType)4)]
+        Sybase.PowerBuilder.PBFunction("uf_upd_sr_parameters_2", PBModifier.None, (PBFunctionType)4)]
     public virtual
         PBLong uf_upd_sr_parameters_2
         (PBLong a_next_id)

@@ -128,7 +128,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// has been applied. For every action created it sends mail and writes notification log entries
     /// where configured, may raise a work order, and finally starts timers and statistics.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("uf_req_profile", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("uf_req_profile", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual PBString uf_req_profile(c__st_rs_action a_params)
     {
         PBLong ll_sqlcode = PBLong.DefaultValue;

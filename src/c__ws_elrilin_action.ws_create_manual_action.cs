@@ -9,7 +9,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
     /// whose ws_status is -1 with ws_message filled on any rejection, or whose action_id is set
     /// when the action is created.
     /// </summary>
-    [global::Sybase.PowerBuilder.PBFunction("ws_create_manual_action", (global::Sybase.PowerBuilder.PBModifier)0, (global::Sybase.PowerBuilder.PBFunctionType)4)]
+    [global::Sybase.PowerBuilder.PBFunction("ws_create_manual_action", global::Sybase.PowerBuilder.PBModifier.None, (global::Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual global::c__action_manual ws_create_manual_action(global::Sybase.PowerBuilder.PBString user_id, global::Sybase.PowerBuilder.PBString password, global::Sybase.PowerBuilder.PBLong request_id, global::Sybase.PowerBuilder.PBString action_required, global::Sybase.PowerBuilder.PBString officer_assigned, global::Sybase.PowerBuilder.PBDate due_date, global::Sybase.PowerBuilder.PBString email_officer, global::Sybase.PowerBuilder.PBString comment_text, global::Sybase.PowerBuilder.PBBoolean reopen)
     {
         // declarations

@@ -7,7 +7,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
     /// <summary>
     /// Web method: checks the login and returns the address type codes and descriptions.
     /// </summary>
-    [PBFunction("ws_get_address_types", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("ws_get_address_types", PBModifier.None, (PBFunctionType)4)]
     public virtual c__address_types_list ws_get_address_types(PBString user_id, PBString password)
     {
         PBLong login_status = PBLong.DefaultValue;
@@ -99,7 +99,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
     /// <summary>
     /// Web method: checks the login and returns centres ordered by name.
     /// </summary>
-    [PBFunction("ws_get_centres", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("ws_get_centres", PBModifier.None, (PBFunctionType)4)]
     public virtual c__centre_list ws_get_centres(PBString user_id, PBString password)
     {
         PBLong login_status = PBLong.DefaultValue;
@@ -177,7 +177,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
     /// <summary>
     /// Web method: checks the login and returns departments grouped by division.
     /// </summary>
-    [PBFunction("ws_get_departments", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("ws_get_departments", PBModifier.None, (PBFunctionType)4)]
     public virtual c__department_list ws_get_departments(PBString user_id, PBString password)
     {
         PBLong login_status = PBLong.DefaultValue;
@@ -260,7 +260,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
     /// <summary>
     /// Web method: checks the login and returns divisions ordered by name.
     /// </summary>
-    [PBFunction("ws_get_division", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("ws_get_division", PBModifier.None, (PBFunctionType)4)]
     public virtual c__division_list ws_get_division(PBString user_id, PBString password)
     {
         PBLong login_status = PBLong.DefaultValue;

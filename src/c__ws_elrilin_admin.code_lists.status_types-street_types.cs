@@ -7,7 +7,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 	/// Each entry holds the code, name, finalised indicator, letter code, log letter and resubmit
 	/// indicator.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_status_types", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_status_types", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public virtual c__status_types_list ws_get_status_types(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password)
 	{
 		Sybase.PowerBuilder.PBLong ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -122,7 +122,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 	/// and even number ranges, municipality, map references and road codes. No order by is given,
 	/// so the database decides the row order.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_street_segment", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_street_segment", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public virtual c__street_segment_list ws_get_street_segment(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password)
 	{
 		Sybase.PowerBuilder.PBLong ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -277,7 +277,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 	/// Returns every street type code and name, ordered by name, after the caller's login is
 	/// checked.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_street_types", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_street_types", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public virtual c__street_types_list ws_get_street_types(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password)
 	{
 		Sybase.PowerBuilder.PBLong ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;

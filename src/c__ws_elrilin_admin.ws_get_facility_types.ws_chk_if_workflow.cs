@@ -8,7 +8,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
     /// Returns the facility types held under code type '37', ordered by description. On a failed
     /// login the list stays empty and carries the login status and message.
     /// </summary>
-    [PBFunctionAttribute("ws_get_facility_types", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("ws_get_facility_types", PBModifier.None, (PBFunctionType)4)]
     public virtual c__facility_type_list ws_get_facility_types(PBString user_id, PBString password)
     {
         PBLong ll_status = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -94,7 +94,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
     /// Sets workflow_ind to "Y" when at least one matching sr_req_profile row exists, otherwise
     /// "N". On a failed login it returns only the login status and message.
     /// </summary>
-    [PBFunctionAttribute("ws_chk_if_workflow", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("ws_chk_if_workflow", PBModifier.None, (PBFunctionType)4)]
     public virtual c__srf_workflow ws_chk_if_workflow(
         PBString user_id,
         PBString password,

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 public partial class c__ws_elrilin_admin : PBNonVisualObject
 {
     
-    [PBFunction("ws_get_officers", ((PBModifier)(0)), ((PBFunctionType)(4)))]
+    [PBFunction("ws_get_officers", (PBModifier.None), ((PBFunctionType)(4)))]
     public virtual c__officers_list ws_get_officers(PBString user_id, PBString password)
     {
         PBLong ll_index = PBLong.DefaultValue;
@@ -237,7 +237,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         return elrilin_officer_list;
     }
 
-    [PBFunction("ws_get_priority", ((PBModifier)(0)), ((PBFunctionType)(4)))]
+    [PBFunction("ws_get_priority", (PBModifier.None), ((PBFunctionType)(4)))]
     public virtual c__priority_list ws_get_priority(PBString user_id, PBString password)
     {
         PBLong ll_index = PBLong.DefaultValue;

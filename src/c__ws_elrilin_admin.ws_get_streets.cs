@@ -1,6 +1,6 @@
 public partial class c__ws_elrilin_admin: Sybase.PowerBuilder.PBNonVisualObject
 {
-[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_streets", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_streets", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 public virtual c__street_list ws_get_streets (Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password)
 {
 	Sybase.PowerBuilder.PBLong @lo_count = Sybase.PowerBuilder.PBLong.DefaultValue;

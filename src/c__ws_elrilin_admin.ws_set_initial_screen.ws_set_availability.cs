@@ -9,7 +9,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 	/// Intray", "Request Intray" or "New Request" and stores them as A, C or W. Writes an audit
 	/// entry when the screen changes.
 	/// </summary>
-	[PBFunctionAttribute("ws_set_initial_screen", (PBModifier) 0, (PBFunctionType) 4)]
+	[PBFunctionAttribute("ws_set_initial_screen", PBModifier.None, (PBFunctionType) 4)]
 	public virtual c__initial_screen_result ws_set_initial_screen(PBString user_id, PBString password, PBString initial_screen)
 	{
 		PBString var_s_user_desc = PBString.DefaultValue;
@@ -179,7 +179,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 		}
 		return var_str_response;
 	}
-	[PBFunctionAttribute("ws_set_availability", (PBModifier) 0, (PBFunctionType) 4)]
+	[PBFunctionAttribute("ws_set_availability", PBModifier.None, (PBFunctionType) 4)]
 	public virtual c__ws_result ws_set_availability(PBString user_id, PBString password, PBString available_ind, PBDateTime avail_from, PBDateTime avail_to, PBString alternate_officer)
 	{
 		c__login_result var_login_response = ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result)) as c__login_result;

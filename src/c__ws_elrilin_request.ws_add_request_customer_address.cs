@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_elrilin_request : PBNonVisualObject
 {
-    [PBFunction("ws_add_request_customer_address", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("ws_add_request_customer_address", PBModifier.None, (PBFunctionType)4)]
     public virtual c__ws_result ws_add_request_customer_address(
       PBString user_id,
       PBString password,

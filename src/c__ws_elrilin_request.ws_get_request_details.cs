@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_elrilin_request : PBNonVisualObject
 {
-    private const PBModifier FN_MODIFIER = (PBModifier)0;
+    private const PBModifier FN_MODIFIER = PBModifier.None;
     private const PBFunctionType FN_TYPE = (PBFunctionType)4;
     private static readonly PBDataType DT_DATETIME = PBDataType.DateTime;
     private static readonly PBDataType DT_LONG = PBDataType.Long;

@@ -10,7 +10,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
     /// every action of the request. Each entry carries the time, the raw and described officer
     /// type, the reason, the recipients, the sender and the comments in Base64.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_request_notifications", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_request_notifications", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
     public virtual c__notification_list ws_get_request_notifications(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id, Sybase.PowerBuilder.PBLong action_id) {
         Sybase.PowerBuilder.PBLong __pb_return_value = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong li_action_id = Sybase.PowerBuilder.PBLong.DefaultValue;

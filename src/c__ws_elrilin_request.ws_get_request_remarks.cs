@@ -13,7 +13,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
     /// This web service returns the request's remarks as comments, notifications, events and
     /// attachments. On failure it returns only a status and a message.
     /// </summary>
-    [PBFunction("ws_get_request_remarks", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("ws_get_request_remarks", PBModifier.None, (PBFunctionType)4)]
     public virtual c__request_remarks ws_get_request_remarks(PBString user_id, PBString password, PBLong request_id)
     {
         PBLong ws_status = PBLong.DefaultValue;

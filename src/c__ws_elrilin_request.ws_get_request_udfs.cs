@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObject {
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_request_udfs", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_request_udfs", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public virtual c__request_udf_list ws_get_request_udfs(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id) {
 		#region local variables
 		Sybase.PowerBuilder.PBLong wsLLogin = Sybase.PowerBuilder.PBLong.DefaultValue;

@@ -7,7 +7,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
     /// matched to the second. Any mode other than DELETE, in any case, is treated as a modify.
     /// Returns "SUCCESS", the login message, or an error text carrying the database error.
     /// </summary>
-    [PBFunction(@"ws_modify_delete_attachments", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction(@"ws_modify_delete_attachments", PBModifier.None, (PBFunctionType)4)]
     public virtual PBString ws_modify_delete_attachments(PBString user_id, PBString password, PBString mode, PBLong request_id, PBLong action_id, PBString note_code, PBString comment_txt, PBString doc_name, PBDateTime note_datetime) {
 PBString login_message = PBString.DefaultValue;
 PBString ws_message = PBString.DefaultValue;

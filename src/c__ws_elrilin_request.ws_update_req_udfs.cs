@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 
 	public partial class c__ws_elrilin_request : PBNonVisualObject
 	{
-		[PBFunction("ws_update_req_udfs", (PBModifier)0, (PBFunctionType)4)]
+		[PBFunction("ws_update_req_udfs", PBModifier.None, (PBFunctionType)4)]
 		public virtual c__request_udf_list ws_update_req_udfs(PBString user_id, PBString password, PBLong request_id, c__request_udf_list a_data)
 		{
 			PBLong rr_int_ctr = PBLong.DefaultValue;

@@ -5,7 +5,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
     /// Web method that checks the login, then hands a base64 document and file name to the
     /// configured document system to attach to request_id.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("ws_edms_link_new_document", (Sybase.PowerBuilder.PBModifier)(0), (Sybase.PowerBuilder.PBFunctionType)(4))]
+    [Sybase.PowerBuilder.PBFunctionAttribute("ws_edms_link_new_document", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)(4))]
     public virtual c__ws_result ws_edms_link_new_document(
                         Sybase.PowerBuilder.PBString user_id
             ,
@@ -106,7 +106,7 @@ Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis
     /// configured document system for viewing. It follows the same steps as
     /// ws_edms_link_new_document.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("ws_edms_view_document", (Sybase.PowerBuilder.PBModifier)(0), (Sybase.PowerBuilder.PBFunctionType)(4))]
+    [Sybase.PowerBuilder.PBFunctionAttribute("ws_edms_view_document", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)(4))]
     public virtual c__trim_view ws_edms_view_document(
                         Sybase.PowerBuilder.PBString user_id
             ,
@@ -215,13 +215,13 @@ Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis
         base.destroy();
     }
 
-    [Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_property_sys", null, "ws_traveller", null, null, (Sybase.PowerBuilder.PBModifier)(0), "")]
+    [Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_property_sys", null, "ws_traveller", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
     public Sybase.PowerBuilder.PBString istr_property_sys = Sybase.PowerBuilder.PBString.DefaultValue;
 
-    [Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_part1", null, "ws_traveller", null, null, (Sybase.PowerBuilder.PBModifier)(0), "")]
+    [Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_part1", null, "ws_traveller", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
     public Sybase.PowerBuilder.PBString istr_part1 = Sybase.PowerBuilder.PBString.DefaultValue;
 
-    [Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_part2", null, "ws_traveller", null, null, (Sybase.PowerBuilder.PBModifier)(0), "")]
+    [Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)(2), "istr_part2", null, "ws_traveller", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
     public Sybase.PowerBuilder.PBString istr_part2 = Sybase.PowerBuilder.PBString.DefaultValue;
 
     public c__ws_traveller() : base()

@@ -7,7 +7,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 	/// Web service entry point: validates the caller, then forwards the search to whichever
 	/// document system the configuration names.
 	/// </summary>
-	[PBFunction("ws_edms_search", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunction("ws_edms_search", PBModifier.None, (PBFunctionType)4)]
 	public virtual c__document_list ws_edms_search(PBString user_id, PBString password, PBString search_param, PBString search_type) {
 		
 		//-------------------------------------------------------------------
@@ -93,7 +93,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 	/// Web service entry point: validates the caller, then links the document to the request
 	/// through the configured document system.
 	/// </summary>
-	[PBFunction("ws_edms_link_document", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunction("ws_edms_link_document", PBModifier.None, (PBFunctionType)4)]
 	public virtual c__ws_result ws_edms_link_document(PBString user_id, PBString password, PBString request_id, PBString doc_id) {
 		PBLong ws_status;
 		PBLong len;
@@ -162,7 +162,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 	/// Web service entry point: reports whether the configured document system is reachable and
 	/// which one it is. Unlike search and link, it also recognises "Dataworks".
 	/// </summary>
-	[PBFunction("ws_edms_available", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunction("ws_edms_available", PBModifier.None, (PBFunctionType)4)]
 	public virtual c__ws_result ws_edms_available(PBString user_id, PBString password) {
 		PBLong ws_status;
 		PBLong len;
@@ -243,7 +243,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 	/// Web service entry point: validates the caller and looks up properties by street address. It
 	/// never stops the database session, unlike the document operations.
 	/// </summary>
-	[PBFunction("ws_get_property", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunction("ws_get_property", PBModifier.None, (PBFunctionType)4)]
 	public virtual c__property_list ws_get_property(PBString user_id, PBString password, PBLong address_id, PBString house_no, PBString street_name, PBString street_type, PBString locality_name) {
 		PBLong ws_status;
 		PBString ws_message;

@@ -10,7 +10,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 	private static readonly PBDataType StringColumn = PBDataType.String;
 	private static readonly PBDataType LongColumn = PBDataType.Long;
 
-	[PBFunction("ws_get_officer_details", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunction("ws_get_officer_details", PBModifier.None, (PBFunctionType)4)]
 	public virtual c__officer_sum ws_get_officer_details(PBString user_id, PBString password, PBString officer_code)
 	{
 	IPBSession session = (IPBSession)PBSessionBase.GetCurrentSession();
