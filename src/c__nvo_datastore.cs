@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 /// <summary>
 /// Datastore: d_rs_chk_name_list
 /// </summary>
-[PBGroup("nvo_datastore", (PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", null)]
+[PBGroup("nvo_datastore", PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", null)]
 [PBFieldInfoCollection(new object[] {"DataObject", "d_rs_chk_name_list", typeof(PBString)})]
 public partial class c__nvo_datastore : PBDataStore
 {

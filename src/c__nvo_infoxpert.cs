@@ -1,4 +1,4 @@
-[Sybase.PowerBuilder.PBGroupAttribute("nvo_infoxpert", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("nvo_infoxpert", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
 public partial class c__nvo_infoxpert : Sybase.PowerBuilder.PBNonVisualObject
 {
 	[Sybase.PowerBuilder.PBFunctionAttribute("of_get_linked_docs", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)(4))]

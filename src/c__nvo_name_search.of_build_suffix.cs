@@ -1,6 +1,6 @@
 using Sybase.PowerBuilder;
 
-[PBGroupAttribute("nvo_name_search", (PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
+[PBGroupAttribute("nvo_name_search", PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
 public partial class c__nvo_name_search : PBNonVisualObject
 {
 

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[Sybase.PowerBuilder.PBGroupAttribute ("nvo_search", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl")]
+[Sybase.PowerBuilder.PBGroupAttribute ("nvo_search", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl")]
 public partial class c__nvo_search:PBNonVisualObject
 {
 	[Sybase.PowerBuilder.PBFunctionAttribute ("of_get_lynx_names", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]

@@ -1,4 +1,4 @@
-[Sybase.PowerBuilder.PBGroupAttribute("nvo_trim", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("nvo_trim", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", (string)null)]
 public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject {
     [Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)2, "gobj_trim", (string)null, "nvo_trim", (object)null, (System.Type)null, Sybase.PowerBuilder.PBModifier.None, "")]
     public Sybase.PowerBuilder.PBOleObject gobj_trim;

@@ -1,4 +1,4 @@
-[Sybase.PowerBuilder.PBGroupAttribute("ws_elrilin_admin", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_admin_ws.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("ws_elrilin_admin", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_admin_ws.pbl", (string)null)]
 public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 {
 

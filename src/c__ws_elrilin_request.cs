@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using Sybase.PowerBuilder;
 
-[PBGroupAttribute("ws_elrilin_request", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\elrilin\\belnenor\\elrilin_request_ws.pbl", (string)null)]
+[PBGroupAttribute("ws_elrilin_request", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\elrilin\\belnenor\\elrilin_request_ws.pbl", (string)null)]
 public partial class c__ws_elrilin_request : global::Sybase.PowerBuilder.PBNonVisualObject
 {
 	/// <summary>

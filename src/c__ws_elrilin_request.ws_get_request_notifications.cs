@@ -2,7 +2,7 @@
 /// Web service object for service request calls. This part holds the call that lists the
 /// notifications sent for a request.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("ws_elrilin_request", (Sybase.PowerBuilder.PBGroupType)2, @"c:\devt\elrilin\belnenor\elrilin_request_ws.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("ws_elrilin_request", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\elrilin\belnenor\elrilin_request_ws.pbl", (string)null)]
 public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObject {
     /// <summary>
     /// Checks the caller's login, then lists the notifications logged for a service request, newest

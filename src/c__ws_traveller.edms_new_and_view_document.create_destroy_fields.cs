@@ -1,4 +1,4 @@
-[Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", (Sybase.PowerBuilder.PBGroupType)2, @"c:\devt\elrilin\belnenor\traveller.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\elrilin\belnenor\traveller.pbl", null)]
 public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 {
     /// <summary>

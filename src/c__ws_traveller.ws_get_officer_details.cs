@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 
 [assembly: System.Reflection.AssemblyVersion("1.0.0.1")]
 
-[PBGroup("ws_traveller", (PBGroupType)2, @"c:\devt\elrilin\belnenor\traveller.pbl", (string)null)]
+[PBGroup("ws_traveller", PBGroupType.UserObject, @"c:\devt\elrilin\belnenor\traveller.pbl", (string)null)]
 public partial class c__ws_traveller : PBNonVisualObject
 {
 	private static readonly PBDataType StringColumn = PBDataType.String;
