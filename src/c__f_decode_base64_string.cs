@@ -40,13 +40,13 @@ public class c__f_decode_base64_string : Sybase.PowerBuilder.PBFunction_Object {
                     // Plain .NET exceptions are rethrown as PowerBuilder runtime errors so the
                     // typed handlers below can catch them. The throw that follows only satisfies
                     // the compiler.
-                    Sybase.PowerBuilder.PBRuntimeError.Throw((Sybase.PowerBuilder.RuntimeErrorCode)0);
+                    Sybase.PowerBuilder.PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.DivideByZero);
                     throw new System.Exception();
                 } catch (System.NullReferenceException) {
-                    Sybase.PowerBuilder.PBRuntimeError.Throw((Sybase.PowerBuilder.RuntimeErrorCode)1);
+                    Sybase.PowerBuilder.PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.NullObject);
                     throw new System.Exception();
                 } catch (System.IndexOutOfRangeException) {
-                    Sybase.PowerBuilder.PBRuntimeError.Throw((Sybase.PowerBuilder.RuntimeErrorCode)2);
+                    Sybase.PowerBuilder.PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.SubscriptOutOfRange);
                     throw new System.Exception();
                 }
             } catch (Sybase.PowerBuilder.PBDivideByZeroErrorE ex_divide) {

@@ -39,13 +39,13 @@ public class c__f_encode_base64_string : Sybase.PowerBuilder.PBFunction_Object {
                 } catch (System.DivideByZeroException) {
                     // This converts the .NET exception into a PowerBuilder runtime error for the
                     // typed handlers. The following throw is never reached in practice.
-                    Sybase.PowerBuilder.PBRuntimeError.Throw((Sybase.PowerBuilder.RuntimeErrorCode)0);
+                    Sybase.PowerBuilder.PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.DivideByZero);
                     throw new System.Exception();
                 } catch (System.NullReferenceException) {
-                    Sybase.PowerBuilder.PBRuntimeError.Throw((Sybase.PowerBuilder.RuntimeErrorCode)1);
+                    Sybase.PowerBuilder.PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.NullObject);
                     throw new System.Exception();
                 } catch (System.IndexOutOfRangeException) {
-                    Sybase.PowerBuilder.PBRuntimeError.Throw((Sybase.PowerBuilder.RuntimeErrorCode)2);
+                    Sybase.PowerBuilder.PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.SubscriptOutOfRange);
                     throw new System.Exception();
                 }
             } catch (Sybase.PowerBuilder.PBDivideByZeroErrorE ex_divide) {

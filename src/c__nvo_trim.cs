@@ -193,13 +193,13 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject {
                                     // Each .NET fault is turned into a PowerBuilder runtime error,
                                     // so that the outer handler below can count it. The plain
                                     // Exception after each call is only reached if Throw returns.
-                                    Sybase.PowerBuilder.PBRuntimeError.Throw((Sybase.PowerBuilder.RuntimeErrorCode)0);
+                                    Sybase.PowerBuilder.PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.DivideByZero);
                                     throw new System.Exception();
                                 } catch (System.NullReferenceException) {
-                                    Sybase.PowerBuilder.PBRuntimeError.Throw((Sybase.PowerBuilder.RuntimeErrorCode)1);
+                                    Sybase.PowerBuilder.PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.NullObject);
                                     throw new System.Exception();
                                 } catch (System.IndexOutOfRangeException) {
-                                    Sybase.PowerBuilder.PBRuntimeError.Throw((Sybase.PowerBuilder.RuntimeErrorCode)2);
+                                    Sybase.PowerBuilder.PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.SubscriptOutOfRange);
                                     throw new System.Exception();
                                 }
                             } catch (Sybase.PowerBuilder.PBRuntimeErrorE) {
