@@ -19,30 +19,30 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 	[PBFunction("f_rs_build_email_udf", PBModifier.None, PBFunctionType.Event)]
 	public static PBString f_rs_build_email_udf(PBLong a_request_id, PBString a_service, PBString a_request, PBString a_function)
 	{
-		PBLong ll_request_id = (PBLong)PBLong.DefaultValue;
-		PBLong ll_sqlcode = (PBLong)PBLong.DefaultValue;
-		PBLong ll_count = (PBLong)PBLong.DefaultValue;
-		PBLong ll_tot_count = (PBLong)PBLong.DefaultValue;
-		PBLong ll_action_id = (PBLong)PBLong.DefaultValue;
+		PBLong ll_request_id = PBLong.DefaultValue;
+		PBLong ll_sqlcode = PBLong.DefaultValue;
+		PBLong ll_count = PBLong.DefaultValue;
+		PBLong ll_tot_count = PBLong.DefaultValue;
+		PBLong ll_action_id = PBLong.DefaultValue;
 		PBUnboundedLongArray pbul_actions = new PBUnboundedLongArray();
 		PBUnboundedLongArray pbul_empty = new PBUnboundedLongArray();
 		PBUnboundedLongArray pbul_ActionIds = new PBUnboundedLongArray();
-		PBInt l_UdfNo = (PBInt)PBInt.DefaultValue;
+		PBInt l_UdfNo = PBInt.DefaultValue;
 		PBUnboundedIntArray pbui_UdfNos = new PBUnboundedIntArray();
 		PBUnboundedIntArray pbui_LevelNos = new PBUnboundedIntArray();
-		PBInt l_LevelNo = (PBInt)PBInt.DefaultValue;
-		PBString l_Service = (PBString)PBString.DefaultValue;
-		PBString l_Request = (PBString)PBString.DefaultValue;
-		PBString ls_function = (PBString)PBString.DefaultValue;
-		PBString ls_UDFName = (PBString)PBString.DefaultValue;
-		PBString lh_PopupType = (PBString)PBString.DefaultValue;
+		PBInt l_LevelNo = PBInt.DefaultValue;
+		PBString l_Service = PBString.DefaultValue;
+		PBString l_Request = PBString.DefaultValue;
+		PBString ls_function = PBString.DefaultValue;
+		PBString ls_UDFName = PBString.DefaultValue;
+		PBString lh_PopupType = PBString.DefaultValue;
 		PBUnboundedStringArray pbus_DataType = new PBUnboundedStringArray();
 		PBUnboundedStringArray pbus_UDFLevel = new PBUnboundedStringArray();
 		PBUnboundedStringArray pbus_UDFName = new PBUnboundedStringArray();
 		PBUnboundedStringArray pbus_DataValue = new PBUnboundedStringArray();
-		PBString lh_udf_level_desc = (PBString)PBString.DefaultValue;
-		PBString ls_DataValue = (PBString)PBString.DefaultValue;
-		PBString ls_mail_body = (PBString)PBString.DefaultValue;
+		PBString lh_udf_level_desc = PBString.DefaultValue;
+		PBString ls_DataValue = PBString.DefaultValue;
+		PBString ls_mail_body = PBString.DefaultValue;
 		PBString crlf = new PBString("\r\n");
 		PBString ls_dash_line = new PBString("------------------------------------------------");
 		DBCursor ls_cursor;

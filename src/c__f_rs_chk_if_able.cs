@@ -89,16 +89,16 @@ public class c__f_rs_chk_if_able : Sybase.PowerBuilder.PBFunction_Object
             Sybase.PowerBuilder.IPBValue[] __sql_index_var = ph_avail_ind;
             Sybase.PowerBuilder.PBDataType[] __sql_type_var;
             __sql_type_var = new Sybase.PowerBuilder.PBDataType[10];
-            __sql_type_var[0] = (Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String;
-            __sql_type_var[1] = (Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String;
-            __sql_type_var[2] = (Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String;
-            __sql_type_var[3] = (Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String;
-            __sql_type_var[4] = (Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String;
-            __sql_type_var[5] = (Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String;
-            __sql_type_var[6] = (Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String;
-            __sql_type_var[7] = (Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String;
-            __sql_type_var[8] = (Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String;
-            __sql_type_var[9] = (Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String;
+            __sql_type_var[0] = Sybase.PowerBuilder.PBDataType.String;
+            __sql_type_var[1] = Sybase.PowerBuilder.PBDataType.String;
+            __sql_type_var[2] = Sybase.PowerBuilder.PBDataType.String;
+            __sql_type_var[3] = Sybase.PowerBuilder.PBDataType.String;
+            __sql_type_var[4] = Sybase.PowerBuilder.PBDataType.String;
+            __sql_type_var[5] = Sybase.PowerBuilder.PBDataType.String;
+            __sql_type_var[6] = Sybase.PowerBuilder.PBDataType.String;
+            __sql_type_var[7] = Sybase.PowerBuilder.PBDataType.String;
+            __sql_type_var[8] = Sybase.PowerBuilder.PBDataType.String;
+            __sql_type_var[9] = Sybase.PowerBuilder.PBDataType.String;
             // This is a singleton select. The sqlca status it leaves behind is checked next,
             // before any other statement resets it.
             Sybase.PowerBuilder.DB.PBSQL.Select(__sql_handle_var, __sql_into_decls_var, __sql_use_extra_var, __sql_index_var, __sql_type_var, c__traveller.GetCurrentApplication().sqlca);

@@ -102,7 +102,7 @@ public class c__f_rs_chk_name_all : Sybase.PowerBuilder.PBFunction_Object
                     Sybase.PowerBuilder.PBDataType[] __sql_type_var;
                     __sql_type_var = new Sybase.PowerBuilder.PBDataType[1];
                     // name_id is read as a Long, which matches the PBLong return type.
-                    __sql_type_var[0] = (Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.Long;
+                    __sql_type_var[0] = Sybase.PowerBuilder.PBDataType.Long;
                     Sybase.PowerBuilder.DB.PBSQL.Fetch(__sql_handle_var, (Sybase.PowerBuilder.DB.DBDeclaration)__sql_cur_var, __sql_stmt, __sql_type_var, __sql_use_var);
                 }
             }

@@ -23,23 +23,23 @@ public class c__f_rs_get_ini_value : PBFunction_Object
 		// The group and name are upper-cased here and compared against upper-cased columns, so the
 		// lookup ignores case. A row inserted below always stores the upper-cased keys.
 		DBStatement lst_select = new DBStatement(new string[] { "select ini_data" + "     from sr_elrilin_ini" + "    WHERE Upper (ini_group)= ", "    and Upper (ini_name)= ", " " }, new IPBValue[] { ls_group, ls_name });
-		PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_group, ls_name }, lv_outputs, new PBDataType[] { PBDataType.String }, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_group, ls_name }, lv_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_setting = (PBString)lv_outputs[0];
-		li_sqlcode = (PBLong)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode);
+		li_sqlcode = (PBLong)(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 		// Any non-zero SQLCode falls back to the default, whether it is 100 (no row) or a database
 		// error. The default is then inserted, so later calls with the same group and name read it
 		// from the table.
 		if ((bool)(li_sqlcode != (PBLong)new PBInt(0)))
 		{
 			ls_setting = ls_default;
-			((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(false);
-			PBSQL.Insert(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_elrilin_ini" + "    (ini_group," + "   ini_name," + "   ini_data)" + "   VALUES (", ",   ", ",   ", ")" }, new IPBValue[] { ls_group, ls_name, ls_setting }), new IPBValue[] { ls_group, ls_name, ls_setting }, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
+			PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_elrilin_ini" + "    (ini_group," + "   ini_name," + "   ini_data)" + "   VALUES (", ",   ", ",   ", ")" }, new IPBValue[] { ls_group, ls_name, ls_setting }), new IPBValue[] { ls_group, ls_name, ls_setting }, c__traveller.GetCurrentApplication().sqlca);
 			// The insert and commit results are read but never acted on. The caller gets the
 			// default even if the insert fails.
-			li_sqlcode = (PBLong)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode);
-			PBSQL.Commit(((PBSession)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-			li_sqlcode = (PBLong)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode);
-			((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(true);
+			li_sqlcode = (PBLong)(c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+			li_sqlcode = (PBLong)(c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		// A stored NULL in ini_data, or a null default, is returned as an empty string, so callers
 		// never receive null.

@@ -19,16 +19,16 @@ public class c__f_rs_get_inst_text : PBFunction_Object
 		ls_final = new PBString("");
 		// Parts are ordered by part_no so the instruction text is rebuilt in its stored sequence.
 		// For parts "Call ", "before " and "entry", the result is "Call before entry".
-		c1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   select part_text" + "    from sr_req_inst_texts" + "    where request_id = ", "    order by request_id,part_no asc " }, new IPBValue[] { a_req_id }, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-		PBSQL.Open(((PBSession)PBSession.CurrentSession).rtthis, c1);
+		c1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   select part_text" + "    from sr_req_inst_texts" + "    where request_id = ", "    order by request_id,part_no asc " }, new IPBValue[] { a_req_id }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 		// li_sqlcode starts at 0, so the loop always makes at least one fetch. It stops on 100 (no
 		// more rows) or on any error.
 		while ((bool)(li_sqlcode == (PBLong)new PBInt(0)))
 		{
 			lv_outputs = new IPBValue[] { ls_part };
-			PBSQL.Fetch(((PBSession)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_outputs);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_outputs);
 			ls_part = (PBString)lv_outputs[0];
-			li_sqlcode = (PBLong)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode);
+			li_sqlcode = (PBLong)(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 			if ((bool)(li_sqlcode != (PBLong)new PBInt(0)))
 			{
 				break;
@@ -45,7 +45,7 @@ public class c__f_rs_get_inst_text : PBFunction_Object
 
 		// The cursor is closed on every path, because the loop exits only through the break or the
 		// condition above.
-		PBSQL.Close(((PBSession)PBSession.CurrentSession).rtthis, c1);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 
 		return ls_final;
 	}

@@ -21,11 +21,11 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
 		// This overload runs the query on the application's sqlca. The overload below takes its
 		// own transaction.
 		DBStatement lst_select = new DBStatement(new string[] { "select top 1 nucLand.lot,nucLand.plan_desc,nucLand.plan_no" + "     from nucLand,nucAssociation" + "    Where nucLand.land_no = nucAssociation.key2" + "    and nucAssociation.key1 = ", "    and (nucAssociation.date_ended is null or nucAssociation.date_ended > Getdate ())" + "   and nucAssociation.association_type = 'PropLand' " }, new IPBValue[] { ls_property_no });
-		PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_property_no }, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_property_no }, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		lot = (PBString)lv_outputs[0];
 		plan_des = (PBString)lv_outputs[1];
 		plan_no = (PBString)lv_outputs[2];
-		if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)new PBInt(0)))
+		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 		{
 			if ((bool)(PBSystemFunctions.IsNull(lot) == new PBBoolean(true)))
 			{
@@ -39,7 +39,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
 			{
 				plan_no = new PBString("");
 			}
-			ls_full_address = (PBString)(PBString)(PBString)(PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_des) + PBSystemFunctions.Trim(plan_no));
+			ls_full_address = (PBString)(PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_des) + PBSystemFunctions.Trim(plan_no));
 		}
 		return ls_full_address;
 	}
@@ -56,7 +56,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
 		ls_property_no = property_no;
 		IPBValue[] lv_outputs = new IPBValue[] { lot, plan_des, plan_no };
 		DBStatement lst_select = new DBStatement(new string[] { "select top 1 nucLand.lot,nucLand.plan_desc,nucLand.plan_no" + "     from nucLand,nucAssociation" + "    Where nucLand.land_no = nucAssociation.key2" + "    and nucAssociation.key1 = ", "    and (nucAssociation.date_ended is null or nucAssociation.date_ended > Getdate ())" + "   and nucAssociation.association_type = 'PropLand'    " }, new IPBValue[] { ls_property_no });
-		PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_property_no }, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, prop_tran);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_property_no }, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, prop_tran);
 		lot = (PBString)lv_outputs[0];
 		plan_des = (PBString)lv_outputs[1];
 		plan_no = (PBString)lv_outputs[2];
@@ -79,7 +79,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
 			}
 			// Each part is trimmed and joined with no separator, and null parts count as empty.
 			// For lot " 12 ", plan_desc "DP" and plan_no "345 ", the key is "12DP345".
-			ls_full_address = (PBString)(PBString)(PBString)(PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_des) + PBSystemFunctions.Trim(plan_no));
+			ls_full_address = (PBString)(PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_des) + PBSystemFunctions.Trim(plan_no));
 		}
 		else
 		{
@@ -87,7 +87,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
 			// In this reversed lookup, nucLand.land_no is joined to key1 and the property number
 			// is matched on key2.
 			lst_select = new DBStatement(new string[] { "select top 1 nucLand.lot,nucLand.plan_desc,nucLand.plan_no" + "     from nucLand,nucAssociation" + "    Where nucLand.land_no = nucAssociation.key1" + "    and nucAssociation.key2 = ", "    and (nucAssociation.date_ended is null or nucAssociation.date_ended > Getdate ())" + "   and nucAssociation.association_type = 'PropLand'    " }, new IPBValue[] { ls_property_no });
-			PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_property_no }, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, prop_tran);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_property_no }, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, prop_tran);
 			lot = (PBString)lv_outputs[0];
 			plan_des = (PBString)lv_outputs[1];
 			plan_no = (PBString)lv_outputs[2];
@@ -105,7 +105,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
 				{
 					plan_no = new PBString("");
 				}
-				ls_full_address = (PBString)(PBString)(PBString)(PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_des) + PBSystemFunctions.Trim(plan_no));
+				ls_full_address = (PBString)(PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_des) + PBSystemFunctions.Trim(plan_no));
 			}
 			else
 			{

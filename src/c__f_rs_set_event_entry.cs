@@ -43,16 +43,16 @@ public class c__f_rs_set_event_entry : PBFunction_Object
 	ldt_dt = PBSystemFunctions.DateTime (ld_date, lt_time);
 
 	/* insert event entry now - we don't care if it succeeds or not */
-	((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = false;
+	c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 	
     // The result is read and then dropped: the event is optional and nothing is returned to the
     // caller.
-    PBSQL.Insert (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert INTO sr_event_det    (key_id,   key_class,   event_datetime,   event_type,   responsible_code,   event_desc)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {an_key_id, as_class, ldt_dt, as_type, as_officer, as_desc}), new IPBValue[] {an_key_id, as_class, ldt_dt, as_type, as_officer, as_desc}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-	l_rc = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
+    PBSQL.Insert (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert INTO sr_event_det    (key_id,   key_class,   event_datetime,   event_type,   responsible_code,   event_desc)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {an_key_id, as_class, ldt_dt, as_type, as_officer, as_desc}), new IPBValue[] {an_key_id, as_class, ldt_dt, as_type, as_officer, as_desc}, c__traveller.GetCurrentApplication().sqlca);
+	l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 	
-    PBSQL.Commit (((PBSessionBase)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-	l_rc = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
-	((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = true;
+    PBSQL.Commit (((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+	l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+	c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 }
 
 public c__f_rs_set_event_entry()

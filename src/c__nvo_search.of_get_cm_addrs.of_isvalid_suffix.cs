@@ -67,20 +67,20 @@ public partial class c__nvo_search : PBNonVisualObject
             ls_sqls = ls_sqls + "PR_Property.StreetID = PR_Street.StreetID and PR_Property.PropertyNumber <> '' and Upper(PR_Street.Name) like '%" + PBSystemFunctions.Upper(of_escape_quote(ls_part1)) + "%'";
         }
         ls_sqls = ls_sqls + ")";
-        c_info = new DBCursor("__DBVARPrefix_lc_mycursor", ((c__traveller)c__traveller.GetCurrentApplication()).sqlsa);
-        PBSQL.Prepare(((PBSession)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlsa, ls_sqls.Value, (IPBPowerObject)proptransobj);
+        c_info = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
+        PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sqls.Value, (IPBPowerObject)proptransobj);
         if (c_info == null)
         {
-            c_info = new DBCursor("__DBVARPrefix_lc_mycursor", ((c__traveller)c__traveller.GetCurrentApplication()).sqlsa);
+            c_info = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
         }
-        PBSQL.OpenDynamically3(((PBSession)PBSession.CurrentSession).rtthis, c_info, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
+        PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, c_info, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
         li_count = new PBInt(0);
         li_sqlx = new PBInt(0);
         while (li_sqlx == new PBInt(0))
         {
             IPBValue[] setValues_0 = new IPBValue[1];
             setValues_0[0] = ll_propid;
-            nint rtss_0 = ((PBSession)PBSession.CurrentSession).rtthis;
+            nint rtss_0 = PBSession.CurrentSession.rtthis;
             DBCursor cur_0 = c_info;
             DBOutputVarInfo[] d1ss_0 = new DBOutputVarInfo[1];
             d1ss_0[0] = new DBOutputVarInfo(false);
@@ -107,7 +107,7 @@ public partial class c__nvo_search : PBNonVisualObject
             }
         }
         // The cursor is closed before the per-property selects run on the same transaction object.
-        PBSQL.Close(((PBSession)PBSession.CurrentSession).rtthis, c_info);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c_info);
         ll_upb = PBSystemFunctions.UpperBound(lal_addr);
         li_count = new PBInt(0);
         while (li_count < ll_upb)
@@ -120,7 +120,7 @@ public partial class c__nvo_search : PBNonVisualObject
             setValues_1[2] = ls_propertynum;
             setValues_1[3] = ll_streetid;
             setValues_1[4] = ll_suburbid;
-            nint rtss_1 = ((PBSession)PBSession.CurrentSession).rtthis;
+            nint rtss_1 = PBSession.CurrentSession.rtthis;
             string[] sqls_1 = new string[2];
             sqls_1[0] = "select StreetNumber,UnitNumber,PropertyNumber,StreetID,SuburbID     from PR_Property    where PropertyID = ";
             sqls_1[1] = "    ";
@@ -160,7 +160,7 @@ public partial class c__nvo_search : PBNonVisualObject
             }
             IPBValue[] setValues_3 = new IPBValue[1];
             setValues_3[0] = ls_parent;
-            nint rtss_2 = ((PBSession)PBSession.CurrentSession).rtthis;
+            nint rtss_2 = PBSession.CurrentSession.rtthis;
             string[] sqls_2 = new string[2];
             sqls_2[0] = "select property_no     from sr_new_address    where property_no = ";
             sqls_2[1] = "    ";
@@ -179,9 +179,9 @@ public partial class c__nvo_search : PBNonVisualObject
             types_2[0] = PBDataType.STRING;
             // This lookup runs against sqlca, not proptransobj, so the new-address table lives in
             // the application's own database.
-            PBSQL.Select(rtss_2, d3ss_2, selValues_2, setValues_4, types_2, (IPBPowerObject)((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+            PBSQL.Select(rtss_2, d3ss_2, selValues_2, setValues_4, types_2, (IPBPowerObject)c__traveller.GetCurrentApplication().sqlca);
             ls_parent = (PBString)setValues_3[0];
-            li_sqlx = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
+            li_sqlx = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             // SQLCode 0 means the property number is already recorded as a new address, so the
             // property is left out of the results.
             if (li_sqlx == new PBInt(0))
@@ -233,7 +233,7 @@ public partial class c__nvo_search : PBNonVisualObject
             ls_name = "";
             IPBValue[] setValues_5 = new IPBValue[1];
             setValues_5[0] = ls_name;
-            nint rtss_3 = ((PBSession)PBSession.CurrentSession).rtthis;
+            nint rtss_3 = PBSession.CurrentSession.rtthis;
             string[] sqls_3 = new string[2];
             sqls_3[0] = "select Name     from PR_Street    where StreetID = ";
             sqls_3[1] = "    ";
@@ -266,7 +266,7 @@ public partial class c__nvo_search : PBNonVisualObject
             ls_value = "";
             IPBValue[] setValues_7 = new IPBValue[1];
             setValues_7[0] = ls_value;
-            nint rtss_4 = ((PBSession)PBSession.CurrentSession).rtthis;
+            nint rtss_4 = PBSession.CurrentSession.rtthis;
             string[] sqls_4 = new string[2];
             sqls_4[0] = "select Name     from PR_Suburb    where SuburbID = ";
             sqls_4[1] = "    ";

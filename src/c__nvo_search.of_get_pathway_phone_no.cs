@@ -43,7 +43,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			sqlValues1 = new IPBValue[]{ pbstr_surname, pbstr_givname, pbstr_title, pbstr_homephone, pbstr_buzphone, pbstr_mobile, pbstr_fax, pbstr_email };
 			// Single-row select with the key bound as a parameter. All eight columns come back as
 			// strings into the matching slots of sqlValues1.
-			PBSQL.Select((nint) ((PBSession) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{ "select Surname,Given_Name,Title,Phone_H,Phone_W,Phone_M,Fax,Email  " +
+			PBSQL.Select((nint) PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{ "select Surname,Given_Name,Title,Phone_H,Phone_W,Phone_M,Fax,Email  " +
 				"   from Infodbo.Names  " +
 				"  where Name_key = ", "    " }, new IPBValue[]{ pbl_key }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]{ pbl_key }, sqlValues1, new PBDataType[]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, this.proptransobj);
 			pbstr_surname = (PBString) sqlValues1[0];
@@ -80,7 +80,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			}
 			// One row comes back per communication entry, ordered by TPKCNAPCOM descending. Name
 			// columns repeat on every row through the outer joins.
-			PBSQL.Open((nint) ((PBSession) PBSession.CurrentSession).rtthis, pbdc_cur1);
+			PBSQL.Open((nint) PBSession.CurrentSession.rtthis, pbdc_cur1);
 			pbl_icase = (PBLong) 0;
 			pbl_retcode = (PBLong) 0;
 			// The loop runs until a fetch sets a nonzero SQLCode, either at the end of rows or on
@@ -89,7 +89,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			{
 				IPBValue[] sqlValues2;
 				sqlValues2 = new IPBValue[]{ pbstr_surname, pbstr_givname, pbstr_title, pbstr_ftype, pbstr_fname, pbstr_comname, pbstr_initials };
-				PBSQL.Fetch((nint) ((PBSession) PBSession.CurrentSession).rtthis, pbdc_cur1, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, sqlValues2);
+				PBSQL.Fetch((nint) PBSession.CurrentSession.rtthis, pbdc_cur1, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, sqlValues2);
 				pbstr_surname = (PBString) sqlValues2[0];
 				pbstr_givname = (PBString) sqlValues2[1];
 				pbstr_title = (PBString) sqlValues2[2];
@@ -143,7 +143,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					}
 				}
 			}
-			PBSQL.Close((nint) ((PBSession) PBSession.CurrentSession).rtthis, (DBDeclaration) (object) pbdc_cur1);
+			PBSQL.Close((nint) PBSession.CurrentSession.rtthis, (DBDeclaration) (object) pbdc_cur1);
 			// The company pass runs only when the last fetched row carried a company name. Slots
 			// already filled by personal entries keep their values.
 			if((bool)(pbstr_comname != new PBString("")))
@@ -169,14 +169,14 @@ public partial class c__nvo_search : PBNonVisualObject
 						"   WHERE q.tpkcnaidty = ", "    ORDER BY b.TPKCNACCOM desc " +
 						"   " }, new IPBValue[]{ pbl_key }, this.proptransobj);
 				}
-				PBSQL.Open((nint) ((PBSession) PBSession.CurrentSession).rtthis, pbdc_cur2);
+				PBSQL.Open((nint) PBSession.CurrentSession.rtthis, pbdc_cur2);
 				pbl_icase = (PBLong) 0;
 				pbl_retcode = (PBLong) 0;
 				while((bool)((PBLong) pbl_retcode == 0))
 				{
 					IPBValue[] sqlValues3;
 					sqlValues3 = new IPBValue[]{ pbstr_surname, pbstr_givname, pbstr_title, pbstr_ftype, pbstr_fname, pbstr_comname, pbstr_initials };
-					PBSQL.Fetch((nint) ((PBSession) PBSession.CurrentSession).rtthis, pbdc_cur2, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, sqlValues3);
+					PBSQL.Fetch((nint) PBSession.CurrentSession.rtthis, pbdc_cur2, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, sqlValues3);
 					pbstr_surname = (PBString) sqlValues3[0];
 					pbstr_givname = (PBString) sqlValues3[1];
 					pbstr_title = (PBString) sqlValues3[2];
@@ -226,7 +226,7 @@ public partial class c__nvo_search : PBNonVisualObject
 						}
 					}
 				}
-				PBSQL.Close((nint) ((PBSession) PBSession.CurrentSession).rtthis, (DBDeclaration) (object) pbdc_cur2);
+				PBSQL.Close((nint) PBSession.CurrentSession.rtthis, (DBDeclaration) (object) pbdc_cur2);
 			}
 			break;
 		}

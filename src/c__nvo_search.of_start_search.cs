@@ -12,15 +12,15 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 	/// </summary>
 	[Sybase.PowerBuilder.PBFunction("of_start_search", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.AutoCall)]
 	public virtual c__search_list of_start_search(Sybase.PowerBuilder.PBString a_search_string, Sybase.PowerBuilder.PBString a_user_id, Sybase.PowerBuilder.PBInt a_search_limit) {
-		Sybase.PowerBuilder.PBLong ll_limit = (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
-		Sybase.PowerBuilder.PBLong ll_dataset = (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
-		Sybase.PowerBuilder.PBLong ll_limitlim = (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
-		Sybase.PowerBuilder.PBString ls_responsible_code = (Sybase.PowerBuilder.PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString ls_security_group = (Sybase.PowerBuilder.PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString ls_computer = (Sybase.PowerBuilder.PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString ls_provname = (Sybase.PowerBuilder.PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBString ls_prov = (Sybase.PowerBuilder.PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBBoolean lb_email_yn = (Sybase.PowerBuilder.PBBoolean)Sybase.PowerBuilder.PBBoolean.DefaultValue;
+		Sybase.PowerBuilder.PBLong ll_limit = Sybase.PowerBuilder.PBLong.DefaultValue;
+		Sybase.PowerBuilder.PBLong ll_dataset = Sybase.PowerBuilder.PBLong.DefaultValue;
+		Sybase.PowerBuilder.PBLong ll_limitlim = Sybase.PowerBuilder.PBLong.DefaultValue;
+		Sybase.PowerBuilder.PBString ls_responsible_code = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString ls_security_group = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString ls_computer = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString ls_provname = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString ls_prov = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBBoolean lb_email_yn = Sybase.PowerBuilder.PBBoolean.DefaultValue;
 		c__db_connection_result lstr_prop_connect = (c__db_connection_result) ((Sybase.PowerBuilder.IPBSession) Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
 		
 		istr_search_string = a_search_string;

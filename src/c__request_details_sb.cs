@@ -136,8 +136,8 @@ public class c__request_details_sb : Sybase.PowerBuilder.PBStructure
 			structValue.request_instruction = (Sybase.PowerBuilder.PBString) array[37];
 			// Each nested array is taken over as the same array object held in the value list, not
 			// copied.
-			structValue.customer_name_det = (Sybase.PowerBuilder.PBUnboundedArray) (Sybase.PowerBuilder.PBUnboundedArray) array[38];
-			structValue.address_det = (Sybase.PowerBuilder.PBUnboundedArray) (Sybase.PowerBuilder.PBUnboundedArray) array[39];
+			structValue.customer_name_det = (Sybase.PowerBuilder.PBUnboundedArray) array[38];
+			structValue.address_det = (Sybase.PowerBuilder.PBUnboundedArray) array[39];
 			// ws_status, name_id, address_id, location_id and audit_count are read as long values.
 			// A list holding another type in those slots fails at this cast.
 			structValue.ws_status = (Sybase.PowerBuilder.PBLong) array[40];
@@ -147,8 +147,8 @@ public class c__request_details_sb : Sybase.PowerBuilder.PBStructure
 			structValue.address_id = (Sybase.PowerBuilder.PBLong) array[44];
 			structValue.location_id = (Sybase.PowerBuilder.PBLong) array[45];
 			structValue.escalated_ind = (Sybase.PowerBuilder.PBString) array[46];
-			structValue.name_addr_xref = (Sybase.PowerBuilder.PBUnboundedArray) (Sybase.PowerBuilder.PBUnboundedArray) array[47];
-			structValue.facility_det = (Sybase.PowerBuilder.PBUnboundedArray) (Sybase.PowerBuilder.PBUnboundedArray) array[48];
+			structValue.name_addr_xref = (Sybase.PowerBuilder.PBUnboundedArray) array[47];
+			structValue.facility_det = (Sybase.PowerBuilder.PBUnboundedArray) array[48];
 			structValue.with_action = (Sybase.PowerBuilder.PBString) array[49];
 			structValue.address_type = (Sybase.PowerBuilder.PBString) array[50];
 			structValue.address_desc = (Sybase.PowerBuilder.PBString) array[51];

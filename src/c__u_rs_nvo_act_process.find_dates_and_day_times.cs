@@ -95,7 +95,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 					new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false)
 					});
-				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, lst_select, 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lst_select, 
 					new IPBValue[]{istr_cal_code, ldt_obj},
 					lv_into,
 					new PBDataType[] {PBDataType.String},
@@ -231,7 +231,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 					new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false)
 					});
-				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, lst_select, 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lst_select, 
 					new IPBValue[]{istr_cal_code, ldt_obj},
 					lv_into,
 					new PBDataType[] {PBDataType.String},
@@ -310,9 +310,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			new IPBValue[]{ls_code, ld_date},
 			c__traveller.GetCurrentApplication().sqlca
 		);
-		PBSQL.Open(((PBSession)PBSession.CurrentSession).rtthis, c1); 
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c1); 
 		IPBValue[] lv_into = new IPBValue[] {ldt_date};
-		PBSQL.Fetch(((PBSession)PBSession.CurrentSession).rtthis, c1, 
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, 
 			new Sybase.PowerBuilder.DB.DBStatement(
 				new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false)
@@ -323,7 +323,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		ldt_date = (PBDateTime)lv_into[0];
 		// SQLCode is read before Close so the close cannot overwrite the fetch result.
 		ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		PBSQL.Close(((PBSession)PBSession.CurrentSession).rtthis, c1); 
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c1); 
 
 		// Any nonzero code, including no row found, yields a null date.
 		if((bool)(ll_rc == (PBLong)new PBInt(0))) 

@@ -27,7 +27,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         DBStatement or_0733_6 = new DBStatement(or_0733_4, or_0733_5);
         IPBValue[] or_0733_7 = new IPBValue[] {                 (IPBValue)il_req_id };
         IPBValue[] or_0733_8 = or_0733_1;
-        PBDataType[] or_0733_9 = new PBDataType[] {                 (PBDataType)PBDataType.Datetime,                 (PBDataType)PBDataType.Datetime,                 (PBDataType)PBDataType.Datetime,                 (PBDataType)PBDataType.String,                 (PBDataType)PBDataType.String,                 (PBDataType)PBDataType.String };
+        PBDataType[] or_0733_9 = new PBDataType[] {                 PBDataType.Datetime,                 PBDataType.Datetime,                 PBDataType.Datetime,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String };
         PBSQL.Select(pboSessionId_0733, or_0733_6, or_0733_7, or_0733_8, or_0733_9, c__traveller.GetCurrentApplication().sqlca);
         idt_assign = (PBDateTime)or_0733_1[0];
         idt_due = (PBDateTime)or_0733_1[1];
@@ -55,7 +55,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         DBStatement or_0734_6 = new DBStatement(or_0734_4, or_0734_5);
         IPBValue[] or_0734_7 = new IPBValue[] {                 (IPBValue)istr_service,                 (IPBValue)istr_request };
         IPBValue[] or_0734_8 = or_0734_1;
-        PBDataType[] or_0734_9 = new PBDataType[] {                 (PBDataType)PBDataType.String,                 (PBDataType)PBDataType.String,                 (PBDataType)PBDataType.String,                 (PBDataType)PBDataType.String,                 (PBDataType)PBDataType.String };
+        PBDataType[] or_0734_9 = new PBDataType[] {                 PBDataType.String,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String };
         PBSQL.Select(pboSessionId_0734, or_0734_6, or_0734_7, or_0734_8, or_0734_9, c__traveller.GetCurrentApplication().sqlca);
         istr_inc_sat = (PBString)or_0734_1[0];
         istr_inc_sun = (PBString)or_0734_1[1];
@@ -84,7 +84,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             DBStatement or_0735_6 = new DBStatement(or_0735_4, or_0735_5);
             IPBValue[] or_0735_7 = new IPBValue[] {                     (IPBValue)istr_service,                     (IPBValue)istr_request,                     (IPBValue)istr_function };
             IPBValue[] or_0735_8 = or_0735_1;
-            PBDataType[] or_0735_9 = new PBDataType[] {                     (PBDataType)PBDataType.String };
+            PBDataType[] or_0735_9 = new PBDataType[] {                     PBDataType.String };
             PBSQL.Select(pboSessionId_0735, or_0735_6, or_0735_7, or_0735_8, or_0735_9, c__traveller.GetCurrentApplication().sqlca);
             ls_ood_decl = (PBString)or_0735_1[0];
             li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -117,7 +117,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             DBStatement or_0736_6 = new DBStatement(or_0736_4, or_0736_5);
             IPBValue[] or_0736_7 = new IPBValue[] {                     (IPBValue)istr_service,                     (IPBValue)istr_request,                     (IPBValue)ls_function };
             IPBValue[] or_0736_8 = or_0736_1;
-            PBDataType[] or_0736_9 = new PBDataType[] {                     (PBDataType)PBDataType.String,                     (PBDataType)PBDataType.String,                     (PBDataType)PBDataType.String,                     (PBDataType)PBDataType.String,                     (PBDataType)PBDataType.String };
+            PBDataType[] or_0736_9 = new PBDataType[] {                     PBDataType.String,                     PBDataType.String,                     PBDataType.String,                     PBDataType.String,                     PBDataType.String };
             PBSQL.Select(pboSessionId_0736, or_0736_6, or_0736_7, or_0736_8, or_0736_9, c__traveller.GetCurrentApplication().sqlca);
             istr_inc_sat = (PBString)or_0736_1[0];
             istr_inc_sun = (PBString)or_0736_1[1];
@@ -282,7 +282,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
                 DBStatement or_0738_6 = new DBStatement(or_0738_4, or_0738_5);
                 IPBValue[] or_0738_7 = new IPBValue[] {                         (IPBValue)istr_cal_code,                         (IPBValue)ldt_cal_dt_to_check };
                 IPBValue[] or_0738_8 = or_0738_1;
-                PBDataType[] or_0738_9 = new PBDataType[] {                         (PBDataType)PBDataType.String };
+                PBDataType[] or_0738_9 = new PBDataType[] {                         PBDataType.String };
                 PBSQL.Select(pboSessionId_0738, or_0738_6, or_0738_7, or_0738_8, or_0738_9, c__traveller.GetCurrentApplication().sqlca);
                 ls_cal_code_exists = (PBString)or_0738_1[0];
                 li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;

@@ -68,7 +68,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 				res[1] = (ls_received_name);
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1, new DBStatement(new DBOutputVarInfo[] {
 new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Forward), new PBDataType[] {
-(PBDataType)PBDataType.PBStringType, (PBDataType)PBDataType.PBStringType}, res);
+PBDataType.PBStringType, PBDataType.PBStringType}, res);
 				ls_received_code= (PBString)res[0];
 				ls_received_name= (PBString)res[1];
 				if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBLong((int)0))))
@@ -155,7 +155,7 @@ new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Forwar
 				res[2] = (ls_postcode);
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1, new DBStatement(new DBOutputVarInfo[] {
 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Forward), new PBDataType[] {
-(PBDataType)PBDataType.PBStringType, (PBDataType)PBDataType.PBStringType, (PBDataType)PBDataType.PBStringType}, res);
+PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType}, res);
 				ls_locality_code= (PBString)res[0];
 				ls_locality_name= (PBString)res[1];
 				ls_postcode= (PBString)res[2];
@@ -236,7 +236,7 @@ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(fals
 				res[2] = (ls_input_add);
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1, new DBStatement(new DBOutputVarInfo[] {
 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Forward), new PBDataType[] {
-(PBDataType)PBDataType.PBStringType, (PBDataType)PBDataType.PBStringType, (PBDataType)PBDataType.PBStringType}, res);
+PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType}, res);
 				ls_name_type= (PBString)res[0];
 				ls_type_desc= (PBString)res[1];
 				ls_input_add= (PBString)res[2];

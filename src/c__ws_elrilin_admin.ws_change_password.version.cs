@@ -25,7 +25,7 @@ public partial class c__ws_elrilin_admin
             Sybase.PowerBuilder.IPBValue[] count_values = new Sybase.PowerBuilder.IPBValue[]{a};
             Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new[]{@"select count (*)
 				from pb_user
-			   where login_id = ",@" "}, new Sybase.PowerBuilder.IPBValue[]{user_id}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{user_id}, count_values, new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType) Sybase.PowerBuilder.PBDataType.PBLONG}, c__traveller.GetCurrentApplication().sqlca);
+			   where login_id = ",@" "}, new Sybase.PowerBuilder.IPBValue[]{user_id}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{user_id}, count_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBLONG}, c__traveller.GetCurrentApplication().sqlca);
             a = (Sybase.PowerBuilder.PBLong) count_values[0];
             if ((bool)(a > new Sybase.PowerBuilder.PBInt(1)))
             {
@@ -44,7 +44,7 @@ public partial class c__ws_elrilin_admin
                     Sybase.PowerBuilder.IPBValue[] code_values = new Sybase.PowerBuilder.IPBValue[]{responsible_code};
                     Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new[]{@"select responsible_code
 			   from sr_responsible
-			  where upper (user_id)= upper (",@")"}, new Sybase.PowerBuilder.IPBValue[]{user_id}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{user_id}, code_values, new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType) Sybase.PowerBuilder.PBDataType.PBSTRING}, c__traveller.GetCurrentApplication().sqlca);
+			  where upper (user_id)= upper (",@")"}, new Sybase.PowerBuilder.IPBValue[]{user_id}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{user_id}, code_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBSTRING}, c__traveller.GetCurrentApplication().sqlca);
                     responsible_code = (Sybase.PowerBuilder.PBString) code_values[0];
                     c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new Sybase.PowerBuilder.PBString("OFFICER"), new Sybase.PowerBuilder.PBString("OFFICER OPTIONS"), new Sybase.PowerBuilder.PBString("PASSWORD"), new Sybase.PowerBuilder.PBString("M"), responsible_code, new Sybase.PowerBuilder.PBString(""), new Sybase.PowerBuilder.PBString(""));
                 }

@@ -88,14 +88,14 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     PBDataType.DT_LONG
                 };
-                PBSQL.Select(__ref2, __val5, __args6, __args7, __val8, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                PBSQL.Select(__ref2, __val5, __args6, __args7, __val8, c__traveller.GetCurrentApplication().sqlca);
                 lilogin = (PBLong)__args1[0];
                 // No counter row yet: this is the first failure, so the row is created with 1 and
                 // no read or increment is needed.
                 if (((bool)(lilogin == (PBLong)(new PBInt(0)))))
                 {
                     {
-                        ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(false);
+                        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                         nint __ref9 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                         string[] __val10 = new string[]
                         {
@@ -111,10 +111,10 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         {
                             (IPBValue)(user_id)
                         };
-                        PBSQL.Insert(__ref9, __val12, __val13, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        PBSQL.Insert(__ref9, __val12, __val13, c__traveller.GetCurrentApplication().sqlca);
                         // AutoCommit is off, so the insert has to be committed explicitly; on a
                         // SQL error it is rolled back.
-                        if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                         // Set by hand because no value was read back from the table; the lockout
                         // test below relies on it.
                         lilogin = (PBLong)(new PBInt(1));
@@ -150,14 +150,14 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         {
                             PBDataType.DT_STRING
                         };
-                        PBSQL.Select(__ref15, __val18, __args19, __args20, __val21, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        PBSQL.Select(__ref15, __val18, __args19, __args20, __val21, c__traveller.GetCurrentApplication().sqlca);
                         lsattempts = (PBString)__args14[0];
                         // Integer() converts the stored text to a number before the increment, so
                         // the column has to hold digits.
                         lilogin = (PBLong)PBSystemFunctions.Integer((PBAny)(lsattempts));
                         lilogin++;
                         lsattempts = PBSystemFunctions.String((PBAny)(lilogin));
-                        ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(false);
+                        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                         nint __ref22 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                         string[] __val23 = new string[]
                         {
@@ -178,8 +178,8 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         };
                         // Two concurrent failed logins can read the same value, and each then
                         // writes the same incremented count.
-                        PBSQL.Update(__ref22, __val25, __val26, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-                        if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        PBSQL.Update(__ref22, __val25, __val26, c__traveller.GetCurrentApplication().sqlca);
+                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 // Lockout threshold. The test is >= rather than ==, so every failure after the
@@ -204,13 +204,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         {
                             (IPBValue)(user_id)
                         };
-                        PBSQL.Update(__ref27, __val30, __val31, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-                        if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0)))))
+                        PBSQL.Update(__ref27, __val30, __val31, c__traveller.GetCurrentApplication().sqlca);
+                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0)))))
                         {
                             {
                                 // The pb_user change is committed on its own, so it stays in place
                                 // even if the sr_responsible update that follows is rolled back.
-                                PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                                PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                                 IPBValue[] __args32 = new IPBValue[]
                                 {
                                     (IPBValue)(lsusercode)
@@ -237,7 +237,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                                 {
                                     PBDataType.DT_STRING
                                 };
-                                PBSQL.Select(__ref33, __val36, __args37, __args38, __val39, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                                PBSQL.Select(__ref33, __val36, __args37, __args38, __val39, c__traveller.GetCurrentApplication().sqlca);
                                 lsusercode = (PBString)__args32[0];
                                 nint __ref40 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                                 string[] __val41 = new string[]
@@ -254,15 +254,15 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                                 {
                                     (IPBValue)(lsusercode)
                                 };
-                                PBSQL.Update(__ref40, __val43, __val44, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-                                if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                                PBSQL.Update(__ref40, __val43, __val44, c__traveller.GetCurrentApplication().sqlca);
+                                if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                             }
                         }
                         else
                         {
                             // The pb_user update failed, so it is undone and the sr_responsible
                             // row is left unchanged.
-                            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                 }
@@ -316,7 +316,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     PBDataType.DT_DATETIME,
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref46, __val49, __args50, __args51, __val52, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                PBSQL.Select(__ref46, __val49, __args50, __args51, __val52, c__traveller.GetCurrentApplication().sqlca);
                 lsusercode = (PBString)__args45[0];
                 lssurname = (PBString)__args45[1];
                 lsdecodedname = (PBString)__args45[2];
@@ -386,7 +386,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref54, __val57, __args58, __args59, __val60, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                PBSQL.Select(__ref54, __val57, __args58, __args59, __val60, c__traveller.GetCurrentApplication().sqlca);
                 lsdatagroup = (PBString)__args53[0];
                 if (((bool)(PBSystemFunctions.IsNull((PBAny)(lsdatagroup)))))
                 {
@@ -418,7 +418,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref62, __val65, __args66, __args67, __val68, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                PBSQL.Select(__ref62, __val65, __args66, __args67, __val68, c__traveller.GetCurrentApplication().sqlca);
                 lsstartwindow = (PBString)__args61[0];
                 if (((bool)(PBSystemFunctions.IsNull((PBAny)lsstartwindow) == new PBBoolean(true))))
                 {
@@ -490,7 +490,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     PBDataType.DT_STRING,
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref70, __val73, __args74, __args75, __val76, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                PBSQL.Select(__ref70, __val73, __args74, __args75, __val76, c__traveller.GetCurrentApplication().sqlca);
                 lsfacsvehcenter = (PBString)__args69[0];
                 lshowreceived = (PBString)__args69[1];
                 luservalidation.surname = lssurname;
@@ -533,7 +533,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     PBDataType.DT_STRING,
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref78, __val80, (IPBValue[])null, __args81, __val82, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                PBSQL.Select(__ref78, __val80, (IPBValue[])null, __args81, __val82, c__traveller.GetCurrentApplication().sqlca);
                 lsdivision = (PBString)__args77[0];
                 lsdepartment = (PBString)__args77[1];
                 // A null or empty label falls back to the generic word, so the client always has
@@ -559,7 +559,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref84, __val86, (IPBValue[])null, __val87, __val88, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                PBSQL.Select(__ref84, __val86, (IPBValue[])null, __val87, __val88, c__traveller.GetCurrentApplication().sqlca);
                 lsinsure = (PBString)__args83[0];
                 // notify_insurance is "Y" when any insurance officer is configured and "N"
                 // otherwise.
@@ -597,9 +597,9 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     PBDataType.DT_LONG
                 };
-                PBSQL.Select(__ref90, __val93, __args94, __args95, __val96, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                PBSQL.Select(__ref90, __val93, __args94, __args95, __val96, c__traveller.GetCurrentApplication().sqlca);
                 lilogin = (PBLong)__args89[0];
-                ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(false);
+                c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                 // The row is created with "0" here, not "1", because this call was a success.
                 if (((bool)(lilogin == (PBLong)(new PBInt(0)))))
                 {
@@ -619,8 +619,8 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         {
                             (IPBValue)(user_id)
                         };
-                        PBSQL.Insert(__ref97, __val100, __val101, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-                        if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        PBSQL.Insert(__ref97, __val100, __val101, c__traveller.GetCurrentApplication().sqlca);
+                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 else
@@ -641,8 +641,8 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         {
                             (IPBValue)(user_id)
                         };
-                        PBSQL.Update(__ref102, __val105, __val106, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-                        if (((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        PBSQL.Update(__ref102, __val105, __val106, c__traveller.GetCurrentApplication().sqlca);
+                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 // The log entry is written only on success, after the counter reset.

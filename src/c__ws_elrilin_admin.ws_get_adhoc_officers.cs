@@ -69,22 +69,22 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 		else
 		{
 			sqlsa_trans = (PBTransaction)CreateInstance(typeof(PBTransaction));
-			sqlsa_trans.DBMS = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.DBMS;
-			sqlsa_trans.Database = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.Database;
-			sqlsa_trans.LogID = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.LogID;
-			sqlsa_trans.LogPass = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.LogPass;
-			sqlsa_trans.DBParm = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlsa_trans, (bool)((c__traveller)c__traveller.GetCurrentApplication()).FreeDBLibraries);
+			sqlsa_trans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
+			sqlsa_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+			sqlsa_trans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
+			sqlsa_trans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
+			sqlsa_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
+			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlsa_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 			lsAdhoc = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("AllAdhoc"), new PBString("N"));
 			if ((bool)(lsAdhoc == new PBString("N")))
 			{
 				IPBValue[] officer_code_out = new IPBValue[] { ls_officer_code };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code " + "    from sr_responsible " + "   where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, officer_code_out, new PBDataType[] { PBDataType.String }, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code " + "    from sr_responsible " + "   where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, officer_code_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_officer_code = (PBString)officer_code_out[0];
-				long_gp_cursor = new DBCursor("__DBVARPrefix_c2", new string[] { "select group_code from sr_serv_offs where officer_code = ", " " }, new IPBValue[] { ls_officer_code }, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+				long_gp_cursor = new DBCursor("__DBVARPrefix_c2", new string[] { "select group_code from sr_serv_offs where officer_code = ", " " }, new IPBValue[] { ls_officer_code }, c__traveller.GetCurrentApplication().sqlca);
 				if (long_gp_cursor == null)
 				{
-					long_gp_cursor = new DBCursor("__DBVARPrefix_c2", new string[] { "select group_code from sr_serv_offs where officer_code = ", " " }, new IPBValue[] { ls_officer_code }, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					long_gp_cursor = new DBCursor("__DBVARPrefix_c2", new string[] { "select group_code from sr_serv_offs where officer_code = ", " " }, new IPBValue[] { ls_officer_code }, c__traveller.GetCurrentApplication().sqlca);
 				}
 				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, long_gp_cursor);
 				do
@@ -92,12 +92,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					IPBValue[] group_out = new IPBValue[] { ls_group_code };
 					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, long_gp_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, group_out);
 					ls_group_code = (PBString)group_out[0];
-					if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)new PBInt(0)))
+					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 					{
 						a_num++;
 						long_gp_codes[long_gp_codes.Extend((int)a_num)] = ls_group_code;
 					}
-				} while ((bool)!(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode != (PBLong)new PBInt(0)));
+				} while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
 				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, long_gp_cursor);
 				gp_code_list = new PBString("");
 				if ((bool)(PBSystemFunctions.UpperBound((PBAny)long_gp_codes) > (PBLong)new PBInt(0)))
@@ -126,11 +126,11 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					a_num = (PBLong)new PBInt(0);
 					ls_last_responsible_code = new PBString("");
 					sql_select = new PBString("select responsible_code, surname, given_names, telephone, supervisor_code, user_id, ") + new PBString("mail_id, sr_responsible.group_code, status_ind, other_officer, terminate_ind, fax_no, ") + new PBString("level_no, div_code, dep_code, def_printer, mobile_no, location, officer_type, ") + new PBString(" computer_point, comments, profile_name, profile_password, mail_client_type, ") + new PBString("calendar_code, user_profile, security_group, case_mgr ") + new PBString(" from sr_responsible, sr_serv_offs ") + new PBString(" where sr_responsible.responsible_code = sr_serv_offs.officer_code ") + new PBString(" and sr_responsible.terminate_ind = 'N' ") + new PBString(" and sr_serv_offs.group_code in ") + gp_code_list + new PBString(" order by sr_responsible.surname, sr_responsible.given_names ");
-					cur_resp = new DBCursor("__DBVARPrefix_c3", ((c__traveller)c__traveller.GetCurrentApplication()).sqlsa);
-					PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlsa, sql_select.Value, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					cur_resp = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().sqlsa);
+					PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sql_select.Value, c__traveller.GetCurrentApplication().sqlca);
 					if (cur_resp == null)
 					{
-						cur_resp = new DBCursor("__DBVARPrefix_c3", ((c__traveller)c__traveller.GetCurrentApplication()).sqlsa);
+						cur_resp = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().sqlsa);
 					}
 					PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_resp, new DBStatement("__DBVARPrefix_c3"), (IPBValue[])null);
 					do
@@ -165,7 +165,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 						ls_user_profile = (PBString)officer_row[25];
 						ls_security_group = (PBString)officer_row[26];
 						ls_case_mgr = (PBString)officer_row[27];
-						if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)new PBInt(0)) && (bool)(ls_last_responsible_code != ls_responsible_code))
+						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)) && (bool)(ls_last_responsible_code != ls_responsible_code))
 						{
 							ls_validated = new PBString("");
 							IPBValue[] validated_out = new IPBValue[] { ls_validated };
@@ -206,16 +206,16 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 							}
 							ls_last_responsible_code = ls_responsible_code;
 						}
-					} while ((bool)!(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode != (PBLong)new PBInt(0)));
+					} while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
 					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_resp);
 				}
 			}
 			else
 			{
-				cur_officer = new DBCursor("__DBVARPrefix_c1", new string[] { "select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr    from sr_responsible order by surname,given_names " }, (IPBValue[])null, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+				cur_officer = new DBCursor("__DBVARPrefix_c1", new string[] { "select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr    from sr_responsible order by surname,given_names " }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
 				if (cur_officer == null)
 				{
-					cur_officer = new DBCursor("__DBVARPrefix_c1", new string[] { "select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr    from sr_responsible order by surname,given_names " }, (IPBValue[])null, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					cur_officer = new DBCursor("__DBVARPrefix_c1", new string[] { "select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr    from sr_responsible order by surname,given_names " }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
 				}
 				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_officer);
 				do
@@ -250,7 +250,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					ls_user_profile = (PBString)officer_row[25];
 					ls_security_group = (PBString)officer_row[26];
 					ls_case_mgr = (PBString)officer_row[27];
-					if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)new PBInt(0)))
+					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 					{
 						a_num++;
 						officer_details.responsible_code = ls_responsible_code;
@@ -283,7 +283,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 						officer_details.case_mgr = ls_case_mgr;
 						officers_list.elrilin_officer_details[officers_list.elrilin_officer_details.Extend((int)a_num)] = (c__officer_details)PBSystemFunctions.PBClone((PBPowerObject)officer_details);
 					}
-				} while ((bool)!(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode != (PBLong)new PBInt(0)));
+				} while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
 				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_officer);
 			}
 			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlsa_trans);
@@ -291,7 +291,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 		pos = PBSystemFunctions.Pos(message, new PBString("database"));
 		if ((bool)(pos == (PBLong)new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return officers_list;
 	}

@@ -53,7 +53,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject {
 
         // Open u_curs_facility_list
 
-        PBSQL.Open(((PBSession)PBSession.CurrentSession).rtthis, u_curs_facility_list);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, u_curs_facility_list);
 
         // Iterate through the SQL Results
 
@@ -65,7 +65,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject {
 
           // Fetch u_curs_facility_list
 
-          PBSQL.Fetch(((PBSession)PBSession.CurrentSession).rtthis, u_curs_facility_list, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING}, sql_result);
+          PBSQL.Fetch(PBSession.CurrentSession.rtthis, u_curs_facility_list, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING}, sql_result);
 
           // Load Results
 
@@ -90,7 +90,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject {
 
         // Close u_curs_facility_list
 
-        PBSQL.Close(((PBSession)PBSession.CurrentSession).rtthis, u_curs_facility_list);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, u_curs_facility_list);
       }
 
       // Stop disconnects sqlca only when the login message does not contain "database"; Pos
@@ -102,7 +102,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject {
 
         // StopDatabase
 
-        PBSQL.Stop(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
       }
 
       return work_facility_list;
@@ -150,7 +150,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject {
         // This takes the security group of the caller's sr_responsible row, matching user_id
         // case-insensitively through upper() on both sides. If no row matches, ls_security_group
         // keeps its default value.
-        PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((new string[] {"select security_group     from sr_responsible    where upper (user_id)= upper (", ")"}), new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, security_group_result, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new string[] {"select security_group     from sr_responsible    where upper (user_id)= upper (", ")"}), new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, security_group_result, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
         ls_security_group = (PBString)security_group_result[0];
 
         // If the security group is set, select its data group
@@ -158,7 +158,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject {
         if (!(PBSystemFunctions.IsNull(ls_security_group) | ls_security_group == new PBString(""))) {
 
           IPBValue[] data_grp_result = new IPBValue[] {ls_data_grp};
-          PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((new string[] {"select wb_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}), new IPBValue[] {ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_security_group}, data_grp_result, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+          PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new string[] {"select wb_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}), new IPBValue[] {ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_security_group}, data_grp_result, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
           ls_data_grp = (PBString)data_grp_result[0];
         }
 
@@ -173,7 +173,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject {
 
         // Open u_curs_keywords
 
-        PBSQL.Open(((PBSession)PBSession.CurrentSession).rtthis, u_curs_keywords);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, u_curs_keywords);
 
         // Iterate through the SQL Results
 
@@ -183,7 +183,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject {
 
           // Fetch u_curs_keywords
 
-          PBSQL.Fetch(((PBSession)PBSession.CurrentSession).rtthis, u_curs_keywords, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.STRING}, sql_result);
+          PBSQL.Fetch(PBSession.CurrentSession.rtthis, u_curs_keywords, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.STRING}, sql_result);
 
           // Load Results
 
@@ -201,7 +201,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject {
 
         // Close u_curs_keywords
 
-        PBSQL.Close(((PBSession)PBSession.CurrentSession).rtthis, u_curs_keywords);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, u_curs_keywords);
       }
 
       // Same rule as in ws_get_facility_list: sqlca is disconnected unless the login message
@@ -211,7 +211,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject {
 
         // StopDatabase
 
-        PBSQL.Stop(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
       }
 
       return work_keyword_list;

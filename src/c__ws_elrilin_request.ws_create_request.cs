@@ -11,12 +11,12 @@ using Sybase.PowerBuilder.Web;
 
 		[PBFunctionAttribute("ws_create_request", PBModifier.Public, PBFunctionType.Boolean)]
 		public virtual c__request_creation ws_create_request (PBString user_id, PBString password, c__request_input req_input) {
-			PBLong ws_status = (PBLong)PBLong.DefaultValue;
-			PBString ws_message = (PBString)PBString.DefaultValue;
-			PBString responsible_code = (PBString)PBString.DefaultValue;
-			PBString centre = (PBString)PBString.DefaultValue;
-			PBString how_received = (PBString)PBString.DefaultValue;
-			PBBoolean validated = (PBBoolean)PBBoolean.DefaultValue;
+			PBLong ws_status = PBLong.DefaultValue;
+			PBString ws_message = PBString.DefaultValue;
+			PBString responsible_code = PBString.DefaultValue;
+			PBString centre = PBString.DefaultValue;
+			PBString how_received = PBString.DefaultValue;
+			PBBoolean validated = PBBoolean.DefaultValue;
 			PBBoolean sms_sent = new PBBoolean(false);
 			PBBoolean email_sent = new PBBoolean(false);
 			PBString sms_message = new PBString("");

@@ -79,13 +79,13 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         // per-row service name lookup below runs on its own connection while the main cursor is
         // still open on the application transaction.
         sqlca2 = ((PBTransaction)CreateInstance(typeof(PBTransaction)));
-        sqlca2.DBMS = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.DBMS;
-        sqlca2.Database = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.Database;
-        sqlca2.LogID = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.LogID;
-        sqlca2.LogPass = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.LogPass;
-        sqlca2.DBParm = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.DBParm;
+        sqlca2.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
+        sqlca2.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+        sqlca2.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
+        sqlca2.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
+        sqlca2.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 
-        DB.PBSQL.Start(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, sqlca2, ((c__traveller)c__traveller.GetCurrentApplication()).FreeDBLibraries);
+        DB.PBSQL.Start(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, sqlca2, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
         // SYSTEMTYPE defaults to "S" when the setting is absent and chooses which sr_site_setup
         // row is read.
@@ -100,7 +100,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         __DBVAR_2[0] = (IPBValue)ls_entity;
         __DBVAR_2[1] = (IPBValue)ls_action;
         // These two values are read but not used later in this method.
-        DB.PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select t_entity,t_actn     from sr_site_setup    where system_code = ", @" "}, new IPBValue[] {(IPBValue)ls_system_type}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_system_type}, __DBVAR_2, new PBDataType[] {PBDataType.String, PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+        DB.PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select t_entity,t_actn     from sr_site_setup    where system_code = ", @" "}, new IPBValue[] {(IPBValue)ls_system_type}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_system_type}, __DBVAR_2, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_entity = (PBString)__DBVAR_2[0];
         ls_action = (PBString)__DBVAR_2[1];
 
@@ -108,7 +108,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         __DBVAR_1[0] = (IPBValue)ls_ntype;
         __DBVAR_1[1] = (IPBValue)ls_ltype;
         __DBVAR_1[2] = (IPBValue)ls_atype;
-        DB.PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select wb_ntype,wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), (IPBValue[])null, __DBVAR_1, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+        DB.PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select wb_ntype,wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), (IPBValue[])null, __DBVAR_1, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_ntype = (PBString)__DBVAR_1[0];
         ls_ltype = (PBString)__DBVAR_1[1];
         ls_atype = (PBString)__DBVAR_1[2];
@@ -204,12 +204,12 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 
         // The cursor is declared on the application's dynamic staging area and then prepared from
         // the assembled SQL text.
-        c1 = new DB.DBCursor("__DBVARPrefix_c1", ((c__traveller)c__traveller.GetCurrentApplication()).sqlsa);
-        DB.PBSQL.Prepare(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlsa, ls_sql.Value, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+        c1 = new DB.DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
+        DB.PBSQL.Prepare(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
 
         if (c1 == null)
         {
-            c1 = new DB.DBCursor("__DBVARPrefix_c1", ((c__traveller)c__traveller.GetCurrentApplication()).sqlsa);
+            c1 = new DB.DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
         }
 
         DB.PBSQL.OpenDynamically3(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, c1, new DB.DBStatement(@"__DBVARPrefix_c1"), (IPBValue[])null);
@@ -259,7 +259,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             // This check has to come before the sub-select further down, because it reads the
             // application transaction's SQLCode; the sub-select runs on sqlca2, so the check at
             // the bottom of the loop still reflects the fetch.
-            if ((((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0))
+            if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
             {
                 /* --------------------------------------------------------
                 The information has been retrieved, so package it up
@@ -303,7 +303,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).service_name = ls_rows;
             }
 
-        } while (!(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode != 0));
+        } while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0));
 
         /* don't forget to close cursor when we are done                       */
         DB.PBSQL.Close(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, c1);

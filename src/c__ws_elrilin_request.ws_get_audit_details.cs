@@ -79,7 +79,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		transaction.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		transaction.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 		transaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		PBSQL.Start( ((PBSession)PBSession.CurrentSession).rtthis, transaction, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries );
+		PBSQL.Start( PBSession.CurrentSession.rtthis, transaction, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries );
 		lds = (PBDataStore)this.CreateInstance( typeof( PBDataStore ) );
 		lds.DataObject = new PBString( "d_audit_details" );
 		lds.SetTransObject( c__traveller.GetCurrentApplication().sqlca );
@@ -110,11 +110,11 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			cursor = new DBCursor( "__DBVARPrefix_c4", new string[] { "select action_id from sr_assigned_to where request_id = ", " " }, new IPBValue[] { a_id }, c__traveller.GetCurrentApplication().sqlca );
 			if (cursor == null)
 			  cursor = new DBCursor( "__DBVARPrefix_c4", new string[] { "select action_id from sr_assigned_to where request_id = ", " " }, new IPBValue[] { a_id }, c__traveller.GetCurrentApplication().sqlca );
-			PBSQL.Open( ((PBSession)PBSession.CurrentSession).rtthis, cursor );
+			PBSQL.Open( PBSession.CurrentSession.rtthis, cursor );
 			do
 			{
 				IPBValue[] lv_fetch = new IPBValue[] { ll_row };
-				PBSQL.Fetch( ((PBSession)PBSession.CurrentSession).rtthis, cursor, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.Long }, lv_fetch ); 
+				PBSQL.Fetch( PBSession.CurrentSession.rtthis, cursor, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.Long }, lv_fetch ); 
 				ll_row = (PBLong)lv_fetch[0];
 				if ((int) c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt( 0 ))
 				{
@@ -131,7 +131,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			// The request id itself goes one slot past the last action. With three actions it
 			// lands at index 4, and with none it lands at index 1. The request therefore always
 			// appears even when it has no actions.
-			PBSQL.Close( ((PBSession)PBSession.CurrentSession).rtthis, cursor );
+			PBSQL.Close( PBSession.CurrentSession.rtthis, cursor );
 			// select request id
 			((PBArray)ll_evts)[ll_evts.Extend( (int)(ll_evt_count + (PBLong)new PBInt( 1 ))) ] = a_id;
 			((PBArray)ls_audit_lev)[ls_audit_lev.Extend( (int)(ll_evt_count + (PBLong)new PBInt( 1 ))) ] = new PBString( "R" );
@@ -189,14 +189,14 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				cursor_2 = new DBCursor( "__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa );
 				// Prepare must run against sqlsa before OpenDynamically3 so that the cursor
 				// executes the statement just built for this id.
-				PBSQL.Prepare( ((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_cfield.Value, c__traveller.GetCurrentApplication().sqlca );
+				PBSQL.Prepare( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_cfield.Value, c__traveller.GetCurrentApplication().sqlca );
 				if (cursor_2 == null)
 				  cursor_2 = new DBCursor( "__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa );  
-				PBSQL.OpenDynamically3( ((PBSession)PBSession.CurrentSession).rtthis, cursor_2, new DBStatement( "__DBVARPrefix_my_cursor" ), null );
+				PBSQL.OpenDynamically3( PBSession.CurrentSession.rtthis, cursor_2, new DBStatement( "__DBVARPrefix_my_cursor" ), null );
 				do
 				{
 					IPBValue[] lv_fetch = new IPBValue[] { ldt_stamp, ls_ctype, ls_rl_code, ls_desc };
-					PBSQL.Fetch( ((PBSession)PBSession.CurrentSession).rtthis, cursor_2, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, lv_fetch ); 
+					PBSQL.Fetch( PBSession.CurrentSession.rtthis, cursor_2, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, lv_fetch ); 
 					ldt_stamp = (PBDateTime)lv_fetch[0];
 					ls_ctype = (PBString)lv_fetch[1];
 					// responsible_code is fetched into ls_rl_code, so the value set from a_type
@@ -224,7 +224,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 							// This lookup uses the separate transaction connected with the same
 							// credentials as sqlca, not sqlca itself. Otherwise its SQLCode would
 							// replace the one the enclosing fetch loop tests.
-							PBSQL.Select( ((PBSession)PBSession.CurrentSession).rtthis, new DBStatement( new DBStatement( new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " }, new IPBValue[] { ls_rl_code } ), new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } ), new IPBValue[] { ls_rl_code }, lv_names, new PBDataType[] { PBDataType.String, PBDataType.String }, transaction );
+							PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement( new DBStatement( new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " }, new IPBValue[] { ls_rl_code } ), new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } ), new IPBValue[] { ls_rl_code }, lv_names, new PBDataType[] { PBDataType.String, PBDataType.String }, transaction );
 							ls_last_nm = (PBString)lv_names[0];
 							ls_frst_nm = (PBString)lv_names[1];
 							// Nulls are blanked before concatenation. In PowerBuilder, joining a
@@ -250,7 +250,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					}
 				}
 				while ( !((int) c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt( 0 )) );
-				PBSQL.Close( ((PBSession)PBSession.CurrentSession).rtthis, cursor_2 );
+				PBSQL.Close( PBSession.CurrentSession.rtthis, cursor_2 );
 			}
 		}
 		if ( PBSystemFunctions.UpperBound( (PBArray)ll_evts ) > (PBLong)new PBInt( 0 ) ) 
@@ -267,12 +267,12 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				cursor_3 = new DBCursor( "__DBVARPrefix_c3", new string[] { "select date_time_stamp,user_id,change_field,old_data,new_data,operation from pb_audit where record_key = ", " and upper (entity)= ", " order by date_time_stamp desc " }, new IPBValue[] { ls_key, ls_ctuple }, c__traveller.GetCurrentApplication().sqlca );
 				if (cursor_3 == null)
 				  cursor_3 = new DBCursor( "__DBVARPrefix_c3", new string[] { "select date_time_stamp,user_id,change_field,old_data,new_data,operation from pb_audit where record_key = ", " and upper (entity)= ", " order by date_time_stamp desc " }, new IPBValue[] { ls_key, ls_ctuple }, c__traveller.GetCurrentApplication().sqlca );
-				PBSQL.Open( ((PBSession)PBSession.CurrentSession).rtthis, cursor_3 );
+				PBSQL.Open( PBSession.CurrentSession.rtthis, cursor_3 );
 				// Get the data
 				do
 				{
 					IPBValue[] lv_fetch = new IPBValue[] { ldt_stamp, ls_j, ls_cfield, ls_oldval, ls_nwval, ls_audit };
-					PBSQL.Fetch( ((PBSession)PBSession.CurrentSession).rtthis, cursor_3, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_fetch ); 
+					PBSQL.Fetch( PBSession.CurrentSession.rtthis, cursor_3, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_fetch ); 
 					ldt_stamp = (PBDateTime)lv_fetch[0];
 					ls_j = (PBString)lv_fetch[1];
 					ls_cfield = (PBString)lv_fetch[2];
@@ -294,7 +294,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 							IPBValue[] lv_names = new IPBValue[] { ls_last_nm, ls_frst_nm };
 							// The select runs on the separate transaction so that its SQLCode does
 							// not end the pb_audit fetch loop on sqlca.
-							PBSQL.Select( ((PBSession)PBSession.CurrentSession).rtthis, new DBStatement( new DBStatement( new string[] { "select surname,given_names     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { ls_j } ), new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } ), new IPBValue[] { ls_j }, lv_names, new PBDataType[] { PBDataType.String, PBDataType.String }, transaction );
+							PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement( new DBStatement( new string[] { "select surname,given_names     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { ls_j } ), new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } ), new IPBValue[] { ls_j }, lv_names, new PBDataType[] { PBDataType.String, PBDataType.String }, transaction );
 							ls_last_nm = (PBString)lv_names[0];
 							ls_frst_nm = (PBString)lv_names[1];
 							if (PBSystemFunctions.IsNull( (PBAny)ls_last_nm ))
@@ -345,7 +345,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					}
 				}
 				while ( !((int) c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt( 0 )) );
-				PBSQL.Close( ((PBSession)PBSession.CurrentSession).rtthis, cursor_3 );
+				PBSQL.Close( PBSession.CurrentSession.rtthis, cursor_3 );
 			}
 		}
 	    // We need to sort our audit list by date as we are dealing with multiple tables
@@ -373,7 +373,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				((c__audit_details)((PBArray)audit_list.audit_dets)[audit_list.audit_dets.Extend( (int) ll_row )]).audit_level = ls_lev;
 			}
 		}
-		PBSQL.Stop( ((PBSession)PBSession.CurrentSession).rtthis, transaction );
+		PBSQL.Stop( PBSession.CurrentSession.rtthis, transaction );
 
 		return audit_list;
 	}

@@ -192,16 +192,16 @@ using DB = Sybase.PowerBuilder.DB;
 			else 
 			{
 				transaction_1 = ((Sybase.PowerBuilder.PBTransaction)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction)));
-				transaction_1.DBMS = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.DBMS;
-				transaction_1.Database = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.Database;
-				transaction_1.ServerName = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.ServerName;
-				transaction_1.DBParm = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.DBParm;
-				PB.DB.PBSQL.Start(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, transaction_1, (bool)((c__traveller)c__traveller.GetCurrentApplication()).FreeDBLibraries);
+				transaction_1.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
+				transaction_1.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+				transaction_1.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
+				transaction_1.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
+				PB.DB.PBSQL.Start(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, transaction_1, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 				/* determine group  */
 				sql_out = new IPBValue[]{(IPBValue)es_privileges, (IPBValue)es_responsible};
 				PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select security_group,responsible_code " +
 							"    from sr_responsible " +
-							"    where upper (user_id)= upper (", ")"}, new IPBValue[]{(IPBValue)user_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)user_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+							"    where upper (user_id)= upper (", ")"}, new IPBValue[]{(IPBValue)user_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)user_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				es_privileges = (PBString)sql_out[0];
 				es_responsible = (PBString)sql_out[1];
 				/* determine group  */
@@ -211,7 +211,7 @@ using DB = Sybase.PowerBuilder.DB;
 					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select gen_code " +
 								"    from sr_sys_funct_data " +
 								"    where security_group = ", "    and sys_code = 'SECURITY' " +
-								"    and function_code = 'DATAGRP' "}, new IPBValue[]{(IPBValue)es_privileges}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_privileges}, sql_out, new PBDataType[]{PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+								"    and function_code = 'DATAGRP' "}, new IPBValue[]{(IPBValue)es_privileges}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_privileges}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_gen_code = (PBString)sql_out[0];
 				}
 				es_address_id = PBSystemFunctions.String(address_id);
@@ -225,7 +225,7 @@ using DB = Sybase.PowerBuilder.DB;
 								"  melway_ref,melway_map,gis_x_coord,gis_y_coord,property_no,address_ctr, " +
 								"  conf_ind,group_code,municip_code,road_type_code,road_resp_code " +
 								"    from sr_new_address " +
-								"    where address_id = ", " "}, new IPBValue[]{(IPBValue)address_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)address_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+								"    where address_id = ", " "}, new IPBValue[]{(IPBValue)address_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)address_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_house_number = (PBString)sql_out[0];
 					es_house_suffix = (PBString)sql_out[1];
 					es_street_name = (PBString)sql_out[2];
@@ -243,7 +243,7 @@ using DB = Sybase.PowerBuilder.DB;
 					es_municip_code = (PBString)sql_out[14];
 					es_road_type_code = (PBString)sql_out[15];
 					es_road_resp_code = (PBString)sql_out[16];
-					if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode != new PBInt(0)))
+					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)))
 					{
 						address_rec.ws_status = new PBInt(-1);
 						address_rec.ws_message = new PBString("Address not found");
@@ -276,17 +276,17 @@ using DB = Sybase.PowerBuilder.DB;
 					sql_out = new IPBValue[]{(IPBValue)es_street_code};
 					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select street_code " +
 								"    from sr_unique_street " +
-								"    where upper (street_name)= upper (", ")"}, new IPBValue[]{(IPBValue)es_street_name}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_name}, sql_out, new PBDataType[]{PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+								"    where upper (street_name)= upper (", ")"}, new IPBValue[]{(IPBValue)es_street_name}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_name}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_street_code = (PBString)sql_out[0];
 					sql_out = new IPBValue[]{(IPBValue)es_type_code};
 					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select type_code " +
 								"    from sr_street_type " +
-								"    where upper (type_name)= upper (", ")"}, new IPBValue[]{(IPBValue)es_street_type}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_type}, sql_out, new PBDataType[]{PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+								"    where upper (type_name)= upper (", ")"}, new IPBValue[]{(IPBValue)es_street_type}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_type}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_type_code = (PBString)sql_out[0];
 					sql_out = new IPBValue[]{(IPBValue)es_locality_code, (IPBValue)es_locality_postcode};
 					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select locality_code,postcode " +
 								"    from sr_locality " +
-								"    where upper (locality_name)= upper (", ")"}, new IPBValue[]{(IPBValue)es_locality}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_locality}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+								"    where upper (locality_name)= upper (", ")"}, new IPBValue[]{(IPBValue)es_locality}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_locality}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_locality_code = (PBString)sql_out[0];
 					es_locality_postcode = (PBString)sql_out[1];
 					if ((bool)(PBSystemFunctions.IsNull(es_postcode) | es_postcode == new PBString("")))
@@ -315,7 +315,7 @@ using DB = Sybase.PowerBuilder.DB;
 										"    and range_odd_low = 0 " +
 										"    and range_odd_high = 0 " +
 										"    and range_even_low = 0 " +
-										"    and range_even_high = 0 "}, new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+										"    and range_even_high = 0 "}, new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							es_detail_road_type_code = (PBString)sql_out[0];
 							es_detail_road_resp_code = (PBString)sql_out[1];
 							es_detail_group_code = (PBString)sql_out[2];
@@ -336,7 +336,7 @@ using DB = Sybase.PowerBuilder.DB;
 										" <= range_odd_high)   or (", 
 										" = 0 and ", 
 										" >= range_even_low and ", 
-										" <= range_even_high))"}, new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+										" <= range_even_high))"}, new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							es_detail_road_type_code = (PBString)sql_out[0];
 							es_detail_road_resp_code = (PBString)sql_out[1];
 							es_detail_group_code = (PBString)sql_out[2];
@@ -374,7 +374,7 @@ using DB = Sybase.PowerBuilder.DB;
 								"    where entity = 'ADDRESS' " +
 								"    and sub_entity = 'DETAIL' " +
 								"    and record_key = ", 
-								"    order by date_time_stamp "}, new IPBValue[]{(IPBValue)es_address_id}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+								"    order by date_time_stamp "}, new IPBValue[]{(IPBValue)es_address_id}, c__traveller.GetCurrentApplication().sqlca);
 					#endregion
 					PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, org_cursor);
 					#region FETCH FOR dbcursor_1
@@ -387,7 +387,7 @@ using DB = Sybase.PowerBuilder.DB;
 						es_audit_operation = (PBString)sql_out[2];
 						es_before_data = (PBString)sql_out[3];
 						es_after_data = (PBString)sql_out[4];
-						if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == new PBInt(0)))
+						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 						{
 							el_audit_ctr++;
 							audit_rec.audit_date = es_audit_date;
@@ -397,7 +397,7 @@ using DB = Sybase.PowerBuilder.DB;
 							audit_rec.after_data = es_after_data;
 							address_rec.audit_dets[address_rec.audit_dets.Extend((int)el_audit_ctr)] = (c__audit_details)PBSystemFunctions.PBClone(audit_rec);
 						}
-					} while ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == new PBInt(0)));
+					} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
 					#endregion
 					PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)org_cursor);
 					/* fetch names for address */
@@ -408,7 +408,7 @@ using DB = Sybase.PowerBuilder.DB;
 								"    from sr_name_addrs,sr_new_name " +
 								"    where sr_name_addrs.name_id = sr_new_name.name_id " +
 								"    and sr_name_addrs.address_id = ", 
-								" "}, new IPBValue[]{(IPBValue)address_id}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+								" "}, new IPBValue[]{(IPBValue)address_id}, c__traveller.GetCurrentApplication().sqlca);
 					#endregion
 					PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, comm_cursor);
 					#region FETCH FOR dbcursor_2
@@ -426,7 +426,7 @@ using DB = Sybase.PowerBuilder.DB;
 						es_name_telephone = (PBString)sql_out[7];
 						es_name_work_phone = (PBString)sql_out[8];
 						ll_animal_ctr = (PBLong)sql_out[9];
-						if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == new PBInt(0)))
+						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 						{
 							el_audit_ctr++;
 							name_rec.name_id = el_name_id;
@@ -440,7 +440,7 @@ using DB = Sybase.PowerBuilder.DB;
 							name_rec.name_ctr.AssignFrom((PBDecimal)ll_animal_ctr);
 							address_rec.name_dets[address_rec.name_dets.Extend((int)el_audit_ctr)] = (c__name_details)PBSystemFunctions.PBClone(name_rec);
 						}
-					} while ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == new PBInt(0)));
+					} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
 					#endregion
 					PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)comm_cursor);
 					/* fetch requests for address */
@@ -455,7 +455,7 @@ using DB = Sybase.PowerBuilder.DB;
 								"    d.data_group = ", 
 								" and " +
 								"    sr_req_addrs.address_id = ", 
-								" "}, new IPBValue[]{(IPBValue)es_gen_code, (IPBValue)address_id}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+								" "}, new IPBValue[]{(IPBValue)es_gen_code, (IPBValue)address_id}, c__traveller.GetCurrentApplication().sqlca);
 					#endregion
 					PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, req_cursor);
 					#region FETCH FOR dbcursor_3
@@ -476,7 +476,7 @@ using DB = Sybase.PowerBuilder.DB;
 						es_responsible = (PBString)sql_out[10];
 						es_provider = (PBString)sql_out[11];
 						es_status_code = (PBString)sql_out[12];
-						if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == new PBInt(0)))
+						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 						{
 							el_audit_ctr++;
 							req_rec.request_id = el_request_id;
@@ -652,7 +652,7 @@ using DB = Sybase.PowerBuilder.DB;
 							ls_comment_text = new PBString("");
 							address_rec.req_dets[address_rec.req_dets.Extend((int)el_audit_ctr)] = (c__request_details)PBSystemFunctions.PBClone(req_rec);
 						}
-					} while ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == new PBInt(0)));
+					} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
 					#endregion
 					PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)req_cursor);
 				}
@@ -661,7 +661,7 @@ using DB = Sybase.PowerBuilder.DB;
 				#region DBCursor dbcursor_6
 				fac_cursor = new DB.DBCursor("__DBVARPrefix_c6", new string[]{"select facility_no,facility_id,facility_name,c.code_desc,facility_desc " +
 							"    from sr_new_facility f left outer join sr_common_codes c on f.facility_type = c.code_code and c.code_type = '37' " +
-							"    where address_id = ", " "}, new IPBValue[]{(IPBValue)address_id}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+							"    where address_id = ", " "}, new IPBValue[]{(IPBValue)address_id}, c__traveller.GetCurrentApplication().sqlca);
 				#endregion
 				PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, fac_cursor);
 				#region FETCH FOR dbcursor_6
@@ -674,7 +674,7 @@ using DB = Sybase.PowerBuilder.DB;
 					es_facility_name = (PBString)sql_out[2];
 					es_facility_type = (PBString)sql_out[3];
 					es_facility_desc = (PBString)sql_out[4];
-					if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == new PBInt(0)))
+					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 					{
 						el_audit_ctr++;
 						fac_rec.facility_id = el_facility_id;
@@ -684,7 +684,7 @@ using DB = Sybase.PowerBuilder.DB;
 						fac_rec.facility_desc = es_facility_desc;
 						address_rec.fac_dets[address_rec.fac_dets.Extend((int)el_audit_ctr)] = (c__facility_details)PBSystemFunctions.PBClone(fac_rec);
 					}
-				} while ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == new PBInt(0)));
+				} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
 				#endregion
 				PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)fac_cursor);
 				conn_rec = (c__db_connection_result)PBSystemFunctions.PBClone(ws_connect_prop_sys());
