@@ -136,11 +136,9 @@ public class c__f_get_facility : Sybase.PowerBuilder.PBFunction_Object
 	public static PBString f_get_facility ( PBLong a_request_id, PBTransaction transobj )
 	{
 		PBLong l_request_id;
-		PBString get_facility;
 		PBString facility_name = PBString.DefaultValue;
 		IPBValue[] fetched;
 		DBCursor c3 = null;
-		get_facility = new PBString("");
 		l_request_id = a_request_id;
 		c3 = new DBCursor("__DBVARPrefix_c1", new string[] {"select facility_name from sr_req_facilities a,sr_new_facility b    where a.f" +
 			    "acility_id = b.facility_id    and a.request_id = ",
@@ -163,8 +161,7 @@ public class c__f_get_facility : Sybase.PowerBuilder.PBFunction_Object
 		{
 			facility_name = new PBString("");
 		}
-		get_facility = facility_name;
-		return get_facility;
+		return facility_name;
 	}
 }
 [PBGroup( "f_get_first_actn_note", PBGroupType.Function, "c:\\devt\\elrilin\\belnenor\\elrilin_ws_common.pbl", null )]
@@ -178,7 +175,6 @@ public class c__f_get_first_actn_note : Sybase.PowerBuilder.PBFunction_Object
 	[PBFunction("f_get_first_actn_note", PBModifier.Public, PBFunctionType.kGlobalFunction)]
 	public static PBString f_get_first_actn_note ( PBLong a_act_id, PBString a_show_last_act_comment, PBTransaction transobj )
 	{
-		PBString get_first_actn_note;
 		PBString comment_txt = PBString.DefaultValue;
 		PBString act_id;
 		PBString show_last_act_comment;
@@ -226,7 +222,6 @@ public class c__f_get_first_actn_note : Sybase.PowerBuilder.PBFunction_Object
 		}
 		// Only one row is ever fetched. If no comment matches, comment_txt keeps its default
 		// value.
-		get_first_actn_note = comment_txt;
-		return get_first_actn_note;
+		return comment_txt;
 	}
 }

@@ -10,7 +10,6 @@ public class c__f_rs_gen_send_sms : Sybase.PowerBuilder.PBFunction_Object
         var ls_msg = Sybase.PowerBuilder.PBString.DefaultValue;
         var ls_from = Sybase.PowerBuilder.PBString.DefaultValue;
         var ls_phone_no = Sybase.PowerBuilder.PBString.DefaultValue;
-        var ll_sequence_from = Sybase.PowerBuilder.PBBoolean.DefaultValue;
 
         // Body...
         Sybase.PowerBuilder.PBSystemFunctions.SetPointer(new Sybase.PowerBuilder.PBPointerValue(Sybase.PowerBuilder.PBPointer.HOURGLASS));
@@ -19,11 +18,8 @@ public class c__f_rs_gen_send_sms : Sybase.PowerBuilder.PBFunction_Object
         ls_phone_no = a_phone_no.Copy();
         ls_msg = a_msg.Copy();
         ls_from = a_from.Copy();
-        ll_sequence_from = new Sybase.PowerBuilder.PBBoolean(false);
 
-        // The number, text and sender are passed through unchanged; the false set above is always
-        // replaced by this result.
-        ll_sequence_from = c__f_rs_send_sms_messagenet.f_rs_send_sms_messagenet(ls_phone_no, ls_msg, ls_from);
-        return ll_sequence_from;
+        // The number, text and sender are passed through unchanged.
+        return c__f_rs_send_sms_messagenet.f_rs_send_sms_messagenet(ls_phone_no, ls_msg, ls_from);
     }
 }

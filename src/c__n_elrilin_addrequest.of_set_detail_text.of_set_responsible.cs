@@ -69,7 +69,6 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
         PBString ls_area = PBString.DefaultValue;
         PBString ls_subarea = PBString.DefaultValue;
         PBString ls_prov = PBString.DefaultValue;
-        PBString ls_return = PBString.DefaultValue;
         PBString ls_internalind = PBString.DefaultValue;
         PBString ls_oride = PBString.DefaultValue;
         PBString ls_termind = PBString.DefaultValue;
@@ -182,7 +181,6 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                 }
             }
         }
-        ls_return = ls_res_off;
-        return ls_return;
+        return ls_res_off;
     }
 }

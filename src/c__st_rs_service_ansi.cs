@@ -19,8 +19,7 @@
         /// </summary>
         public static implicit operator c__st_rs_service(c__st_rs_service_ansi other)
         {
-            c__st_rs_service _service = new c__st_rs_service();
-            return _service;
+            return new c__st_rs_service();
         }
     }
 

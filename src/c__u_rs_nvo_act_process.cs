@@ -15,7 +15,6 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         var due_time = PBTime.DefaultValue;
         var out_time = PBTime.DefaultValue;
         var pbLocalReturnVal0 = PBBoolean.DefaultValue;
-        var return_val = PBBoolean.DefaultValue;
         this_date_txt = PBSystemFunctions.@String(PBSystemFunctions.Today(), new PBString("dd/mm/yyyy"));
         PBSystemFunctions.@Date(this_date_txt);
         today_time = a_due_date;
@@ -51,7 +50,6 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                 pbLocalReturnVal0 = new PBBoolean(false);
             }
         }
-        return_val = pbLocalReturnVal0;
-        return return_val;
+        return pbLocalReturnVal0;
     }
 }

@@ -58,7 +58,6 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         PBDateTime l_response_time = PBDateTime.DefaultValue;
         PBDateTime l_special_from_dtm = PBDateTime.DefaultValue;
         PBDateTime l_special_to_dtm = PBDateTime.DefaultValue;
-        PBDateTime l_resp_dtm = PBDateTime.DefaultValue;
         PBBoolean day_value_ok = PBBoolean.DefaultValue;
         PBBoolean day_logic = new PBBoolean(false);
         PBBoolean first_time = PBBoolean.DefaultValue;
@@ -623,7 +622,6 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         }
         // Joins the final date and time. In day mode the time is the start time found at the
         // beginning; in the other modes it is the time reached after spending the seconds.
-        l_resp_dtm = PBSystemFunctions.DateTime(ws_avail_cal_date, ws_avail_time);
-        return l_resp_dtm;
+        return PBSystemFunctions.DateTime(ws_avail_cal_date, ws_avail_time);
     }
 }

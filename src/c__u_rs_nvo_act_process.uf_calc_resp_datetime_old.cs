@@ -51,7 +51,6 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		PBDateTime ld_req_resp_datetime = PBDateTime.DefaultValue;
 		PBDateTime ld_from_time = PBDateTime.DefaultValue;
 		PBDateTime ld_to_time = PBDateTime.DefaultValue;
-		PBDateTime ld_resp_datetime = PBDateTime.DefaultValue;
 		PBBoolean lb_date_ok = PBBoolean.DefaultValue;
 		PBBoolean lb_get_next = PBBoolean.DefaultValue;
 		PBBoolean lb_first_loop = PBBoolean.DefaultValue;
@@ -466,8 +465,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		}
 		// The date comes from the day walk and the time from the working-hour walk. With a
 		// days-only period the time is still the start time found by the first loop.
-		ld_resp_datetime = PBSystemFunctions.DateTime(ld_cal_date, ld_remain_time);
-		return ld_resp_datetime;
+		return PBSystemFunctions.DateTime(ld_cal_date, ld_remain_time);
 	}
 	#endregion
 

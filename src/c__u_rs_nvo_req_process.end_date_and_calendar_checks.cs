@@ -20,7 +20,6 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         Sybase.PowerBuilder.PBTime lt_end_time = Sybase.PowerBuilder.PBTime.DefaultValue;
         Sybase.PowerBuilder.PBTime ldec_end_time2 = Sybase.PowerBuilder.PBTime.DefaultValue;
         Sybase.PowerBuilder.PBDateTime ldt_cur_date = Sybase.PowerBuilder.PBDateTime.DefaultValue;
-        Sybase.PowerBuilder.PBDateTime ldt_end_date = Sybase.PowerBuilder.PBDateTime.DefaultValue;
         Sybase.PowerBuilder.PBBoolean lb_ret = Sybase.PowerBuilder.PBBoolean.DefaultValue;
         // The assign date and time are kept only for one case. If the calendar has no date on or
         // before the due date, the result falls back to exactly idt_assign.
@@ -122,8 +121,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                 }
             }
         }
-        ldt_end_date = Sybase.PowerBuilder.PBSystemFunctions.DateTime(ld_end_date2, ldec_end_time2);
-        return ldt_end_date;
+        return Sybase.PowerBuilder.PBSystemFunctions.DateTime(ld_end_date2, ldec_end_time2);
     }
 
     /// <summary>

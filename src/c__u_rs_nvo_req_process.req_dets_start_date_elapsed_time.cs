@@ -232,7 +232,6 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         PBTime lt_start_time = PBTime.DefaultValue;
         PBTime lt_time_to_check = PBTime.DefaultValue;
         PBDateTime ldt_cal_dt_to_check = PBDateTime.DefaultValue;
-        PBDateTime ldt_return_dt = PBDateTime.DefaultValue;
         PBBoolean lb_date_ok = PBBoolean.DefaultValue;
         ld_start_date = PBSystemFunctions.Date(idt_assign);
         lt_start_time = PBSystemFunctions.Time(idt_assign);
@@ -311,7 +310,6 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
                 }
             }
         }
-        ldt_return_dt = PBSystemFunctions.DateTime(ld_date_to_check, lt_time_to_check);
-        return ldt_return_dt;
+        return PBSystemFunctions.DateTime(ld_date_to_check, lt_time_to_check);
     } // uf_find_start_date
 }

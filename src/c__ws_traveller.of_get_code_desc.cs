@@ -9,14 +9,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 	public virtual PBString of_get_code_desc(PBString a_type, PBString a_code)
 	{
 		PBString lvs_description = PBString.DefaultValue;
-		PBString lvs_return = PBString.DefaultValue;
 		PBString __temp_string_0 = PBString.DefaultValue;
 		PBString __temp_string_1 = PBString.DefaultValue;
 		// The select binds these copies as the two placeholders, type first and then code, so
 		// their order must match the order of the conditions in the SQL text.
 		__temp_string_0 = a_type;
 		__temp_string_1 = a_code;
-		lvs_return = new PBString("");
 		IPBValue[] lva_output = new IPBValue[] {lvs_description};
 		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string []{"select description     from nucdescriptor    where descriptor_type = ","    and descriptor_value = ","    "},new IPBValue []{__temp_string_0,__temp_string_1}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue []{__temp_string_0,__temp_string_1}, lva_output, new PBDataType[] {PBDataType.String}, this.proptransobj);
 		// The single output slot receives the selected description.
@@ -27,7 +25,6 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lvs_description = new PBString("");
 		}
-		lvs_return = lvs_description;
-		return lvs_return;
+		return lvs_description;
 	}
 }
