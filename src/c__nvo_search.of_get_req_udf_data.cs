@@ -60,8 +60,8 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         ls_search_string = c__f_global_replace.f_global_replace(istr_search_string, (Sybase.PowerBuilder.PBString)new Sybase.PowerBuilder.PBString("'"), (Sybase.PowerBuilder.PBString)new Sybase.PowerBuilder.PBString("''"));
         ls_like_string = ls_search_string;
         // Each space becomes a wildcard, so the words must appear in the same order but may have
-        // anything between them. For example, "red car" becomes "%red%car%" after line 58 adds the
-        // outer wildcards.
+        // anything between them. For example, "red car" becomes "%red%car%" with the
+        // outer wildcards added just below.
         ls_like_string = c__f_global_replace.f_global_replace(ls_like_string, (Sybase.PowerBuilder.PBString)new Sybase.PowerBuilder.PBString(" "), (Sybase.PowerBuilder.PBString)new Sybase.PowerBuilder.PBString("%"));
         ls_like_string = new Sybase.PowerBuilder.PBString("%") + ls_like_string + new Sybase.PowerBuilder.PBString("%");
         ls_result_type = new Sybase.PowerBuilder.PBString("Request");

@@ -754,7 +754,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                             }
                             nv_addr_details.postcode = ls_postcode;
                             // The road lookup runs only when street, type and locality all
-                            // resolved. If any lookup at 678-684 fails, its variable stays
+                            // resolved. If any of the three lookups above fails, its variable stays
                             // empty.
                             if ((bool)(ls_street_code != new PBString("") & ls_type_code != new PBString("") & ls_locality_code != new PBString("")))
                             {
