@@ -24,7 +24,7 @@ using PBGenerics = Sybase.PowerBuilder.Generics;
                 PBString ls_delim = PBString.DefaultValue;
                 PBString ls_retorn = PBString.DefaultValue;
                 PBString ls_legal_desc = PBString.DefaultValue;
-                PBDateTime as_as_of_date = PBDateTime.DefaultValue;
+                PBDateTime ldt_as_of_date = PBDateTime.DefaultValue;
 
                 // The property number goes into the query as the first argument of
                 // dbo.funnucPropLegalDesc.
@@ -33,17 +33,17 @@ using PBGenerics = Sybase.PowerBuilder.Generics;
                 ls_delim = new PBString("~");
                 // The as-of moment is the current date and time, so the description reflects the
                 // state at the time of the call.
-                as_as_of_date = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
+                ldt_as_of_date = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
 
                 {
                     IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     IPBValue[] dbIn1 = new IPBValue[] { ls_legal_desc };
-                    IPBValue[] dbIn2 = new IPBValue[] { ls_retorn, li_sw_included_accounts, ls_delim, as_as_of_date };
+                    IPBValue[] dbIn2 = new IPBValue[] { ls_retorn, li_sw_included_accounts, ls_delim, ldt_as_of_date };
                     PBDataType[] dbDataTypes = new PBDataType[] { PBDataType.STRING };
                     // The function is selected against the row of dbo.sysfiles where fileid = 1,
                     // so one row yields the single value. The arguments are the property number,
                     // the switch 1, the "~" delimiter and the as-of date, in that order.
-                    PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] {"select dbo.funnucPropLegalDesc (", ",", ",", ",", ")    from dbo.sysfiles (nolock)   where fileid = 1    "}, new IPBValue[] {ls_retorn, li_sw_included_accounts, ls_delim, as_as_of_date}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), dbIn2, dbIn1, dbDataTypes, this.proptransobj);
+                    PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] {"select dbo.funnucPropLegalDesc (", ",", ",", ",", ")    from dbo.sysfiles (nolock)   where fileid = 1    "}, new IPBValue[] {ls_retorn, li_sw_included_accounts, ls_delim, ldt_as_of_date}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), dbIn2, dbIn1, dbDataTypes, this.proptransobj);
                     ls_legal_desc = (PBString)dbIn1[0];
                 }
 

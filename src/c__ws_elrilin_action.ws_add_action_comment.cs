@@ -12,7 +12,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
     [Sybase.PowerBuilder.PBFunctionAttribute("ws_add_action_comment", Sybase.PowerBuilder.PBModifier.Unknown, Sybase.PowerBuilder.PBFunctionType.Unknown)]
     public virtual PBString ws_add_action_comment(PBString user_id, PBString password, PBString comment_text, PBLong action_id, PBLong request_id, PBString email_act_officer, PBString email_resp_officer, PBString email_all_officer, PBString action_required, PBString t_action) {
-    PBLong ls_code_no = PBLong.DefaultValue;
+    PBLong ll_login_status = PBLong.DefaultValue;
     PBLong ll_pos = PBLong.DefaultValue;
     PBLong i = PBLong.DefaultValue;
     PBLong ll_count = PBLong.DefaultValue;
@@ -36,7 +36,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
       DBCursor ld_cur_assens2 = null;
     l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
     lb_ret =l_login_result.validated;
-    ls_code_no =l_login_result.ws_status;
+    ll_login_status =l_login_result.ws_status;
     ls_ret =l_login_result.ws_message;
           // A failed login skips every database step and returns the login message unchanged as
           // the result.

@@ -20,7 +20,7 @@ public virtual c__elrilin_ini_list ws_get_elrilin_ini (PBString user_id, PBStrin
 
 {
 
-	PBLong lb_no_entries = PBLong.DefaultValue
+	PBLong ll_no_entries = PBLong.DefaultValue
 	;
 	PBLong ll_pos = PBLong.DefaultValue
 	;
@@ -85,11 +85,11 @@ public virtual c__elrilin_ini_list ws_get_elrilin_ini (PBString user_id, PBStrin
 		// Only a successful fetch adds a row, so the final fetch that reports end of data adds
 		// nothing.
 		if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0) )) {
-			lb_no_entries++;
+			ll_no_entries++;
 			elrilin_admin_ini_details.ini_group = ls_ini_group;
 			elrilin_admin_ini_details.ini_name = ls_ini_name;
 			elrilin_admin_ini_details.ini_data = ls_ini_value;
-			((PBArray) elrilin_admin_ini_list.elrilin_ini_det)[elrilin_admin_ini_list.elrilin_ini_det.Extend((int) lb_no_entries)] = (c__elrilin_ini_details) PBSystemFunctions.PBClone((PBPowerObject) (IPBValue) elrilin_admin_ini_details);
+			((PBArray) elrilin_admin_ini_list.elrilin_ini_det)[elrilin_admin_ini_list.elrilin_ini_det.Extend((int) ll_no_entries)] = (c__elrilin_ini_details) PBSystemFunctions.PBClone((PBPowerObject) (IPBValue) elrilin_admin_ini_details);
 		}
 	}while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0) ));
 	PBSQL.Close ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ids_get_elrilin_ini) ;

@@ -75,13 +75,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
             if ((bool)(facility_type != new PBString("")))
             {
-                PBString ll_type1;
+                PBString ls_type1;
 
                 // *** see if it is a code_type ***
 
-                ll_type1 = new PBString("");
+                ls_type1 = new PBString("");
 
-                IPBValue[] type_values = new IPBValue[] { ll_type1 };
+                IPBValue[] type_values = new IPBValue[] { ls_type1 };
 
                 PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
                     new DBStatement(new DBStatement(new string[]
@@ -93,19 +93,19 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     new IPBValue[] { facility_type }, type_values,
                     new PBDataType[] { PBString.DataType }, c__traveller.GetCurrentApplication().sqlca);
 
-                ll_type1 = (PBString)type_values[0];
+                ls_type1 = (PBString)type_values[0];
 
-                if ((bool)PBSystemFunctions.IsNull(ll_type1))
+                if ((bool)PBSystemFunctions.IsNull(ls_type1))
                 {
-                    ll_type1 = new PBString("");
+                    ls_type1 = new PBString("");
                 }
 
                 // If the text matches a type description (case-insensitive, code_type 37), its
                 // code replaces it. Otherwise the caller's value is used unchanged as the type
                 // code.
-                if ((bool)(ll_type1 != new PBString("")))
+                if ((bool)(ls_type1 != new PBString("")))
                 {
-                    facility_type = ll_type1;
+                    facility_type = ls_type1;
                 }
 
                 // *** now do the select **

@@ -40,10 +40,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
     global::c__request_udf_list temp = this.GetSession().CreateInstance<global::c__request_udf_list>();
     PBUnboundedArray temp_info = new PBUnboundedArray(typeof(global::c__udf_details));
     ls_result.AssignFrom((global::c__login_result)(c__f_check_login.f_check_login(user_id, password)).Clone());
-    PBBoolean ls_resultvalidated = ls_result.validated;
+    PBBoolean lb_resultvalidated = ls_result.validated;
     PBString ls_save_type = a_save_type;
     rtn_data.AssignFrom((global::c__request_udf_list) a_data.Clone());
-    if ((bool) (ls_resultvalidated == new PBBoolean(false))) {
+    if ((bool) (lb_resultvalidated == new PBBoolean(false))) {
       f_error = ls_result.ws_message;
       temp.ws_status = ls_result.ws_status;
       temp.ws_message = f_error;

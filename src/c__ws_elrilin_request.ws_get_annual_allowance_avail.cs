@@ -31,7 +31,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		PBUnboundedStringArray service_code_array = new PBUnboundedStringArray();
 		PBUnboundedStringArray request_code_array = new PBUnboundedStringArray();
 		PBUnboundedStringArray function_code_array = new PBUnboundedStringArray();
-		PBString ll_ws_status_msg = PBString.DefaultValue;
+		PBString ls_ws_status_msg = PBString.DefaultValue;
 		PBBoolean validated = PBBoolean.DefaultValue;
 		PBDateTime date_used = PBDateTime.DefaultValue;
 		PBDate dt_date_used = PBDate.DefaultValue;
@@ -46,13 +46,13 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		ls_login_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = ls_login_result.validated;
 		ws_status = ls_login_result.ws_status;
-		ll_ws_status_msg = ls_login_result.ws_message;
+		ls_ws_status_msg = ls_login_result.ws_message;
 		// A failed login returns only the status and message from the login check, and no database
 		// work is done.
 		if((bool)(validated == new PBBoolean(false)))
 		{
 			response_object.ws_status = (PBInt) ws_status;
-			response_object.ws_message = ll_ws_status_msg;
+			response_object.ws_message = ls_ws_status_msg;
 		}
 		else
 		{

@@ -16,7 +16,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 public virtual PBString ws_attach_req_file_multiple(PBString user_id, PBString password, PBLong request_id, [PBArray(typeof(PBString))]PBUnboundedStringArray filename, [PBArray(typeof(PBString))]PBUnboundedStringArray description)
 {
 PBLong rc = PBLong.DefaultValue;
-PBLong ls_note_no = PBLong.DefaultValue;
+PBLong ll_note_no = PBLong.DefaultValue;
 PBLong ll_sqlcode = PBLong.DefaultValue;
 PBLong i = PBLong.DefaultValue;
 PBString as_message = PBString.DefaultValue;
@@ -61,7 +61,7 @@ lt_null.AssignFrom(lt_now);
 ldt_date.AssignFrom(PBSystemFunctions.DateTime(ld_today));
 ldt_datetime.AssignFrom(PBSystemFunctions.DateTime(ld_today, lt_now));
 // action_id is always 0 for these notes.
-ls_note_no.AssignFrom(new PBInt(0));
+ll_note_no.AssignFrom(new PBInt(0));
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 // An empty filename array inserts nothing and returns an empty message.
 if ((PBSystemFunctions.UpperBound(filename) > new PBInt(0)))
@@ -78,13 +78,13 @@ if ((PBSystemFunctions.UpperBound(filename) > new PBInt(0)))
  lt_now.AssignFrom(PBSystemFunctions.RelativeTime(lt_null, new PBInt(5)));
  ldt_datetime.AssignFrom(PBSystemFunctions.DateTime(ld_today, lt_now));
 PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert INTO sr_new_attach    (request_id,   action_id,   note_code,   note_date,   note_time,   note_desc,   doc_name,   officer_code)   VALUES (", ",   ", ",   'TRAVELLER',   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {request_id,
-ls_note_no,
+ll_note_no,
 ldt_date,
 ldt_datetime,
 s_description,
 s_filename,
 ls_responsible_code}), new IPBValue[] {request_id,
-ls_note_no,
+ll_note_no,
 ldt_date,
 ldt_datetime,
 s_description,
@@ -117,7 +117,7 @@ return as_message;
 public virtual PBString ws_attach_req_file(PBString user_id, PBString password, PBLong request_id, PBString filename, PBString description)
 {
 PBLong rc = PBLong.DefaultValue;
-PBLong ls_note_no = PBLong.DefaultValue;
+PBLong ll_note_no = PBLong.DefaultValue;
 PBLong ll_sqlcode = PBLong.DefaultValue;
 PBString as_message = PBString.DefaultValue;
 PBString ls_message = PBString.DefaultValue;
@@ -152,16 +152,16 @@ ld_today.AssignFrom(PBSystemFunctions.Today());
 lt_now.AssignFrom(PBSystemFunctions.Now());
 ldt_date.AssignFrom(PBSystemFunctions.DateTime(ld_today));
 ldt_datetime.AssignFrom(PBSystemFunctions.DateTime(ld_today, lt_now));
-ls_note_no.AssignFrom(new PBInt(0));
+ll_note_no.AssignFrom(new PBInt(0));
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert INTO sr_new_attach    (request_id,   action_id,   note_code,   note_date,   note_time,   note_desc,   doc_name,   officer_code)   VALUES (", ",   ", ",   'TRAVELLER',   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {request_id,
-ls_note_no,
+ll_note_no,
 ldt_date,
 ldt_datetime,
 description,
 filename,
 ls_responsible_code}), new IPBValue[] {request_id,
-ls_note_no,
+ll_note_no,
 ldt_date,
 ldt_datetime,
 description,
