@@ -58,7 +58,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			"   select udf_no,order_no,udf_name,udf_type    from sr_serv_udf    where service_code = ",
 			"    and request_code = '*ALL*'    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc "
-		}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)service }, c__traveller.GetCurrentApplication().sqlca);
+		}, new Sybase.PowerBuilder.IPBValue[1] { service }, c__traveller.GetCurrentApplication().sqlca);
 		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, serviceCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		// A fetch that fails or finds no more rows sets sqlCode nonzero, which ends the loop. No
@@ -67,10 +67,10 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[4]
 			{
-				(Sybase.PowerBuilder.IPBValue)udfNo,
-				(Sybase.PowerBuilder.IPBValue)orderNo,
-				(Sybase.PowerBuilder.IPBValue)udfName,
-				(Sybase.PowerBuilder.IPBValue)udfType
+				udfNo,
+				orderNo,
+				udfName,
+				udfType
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)serviceCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4]
 			{
@@ -115,8 +115,8 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			"    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc "
 		}, new Sybase.PowerBuilder.IPBValue[2]
 		{
-			(Sybase.PowerBuilder.IPBValue)service,
-			(Sybase.PowerBuilder.IPBValue)request
+			service,
+			request
 		}, c__traveller.GetCurrentApplication().sqlca);
 		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, requestCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -124,10 +124,10 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[4]
 			{
-				(Sybase.PowerBuilder.IPBValue)udfNo,
-				(Sybase.PowerBuilder.IPBValue)orderNo,
-				(Sybase.PowerBuilder.IPBValue)udfName,
-				(Sybase.PowerBuilder.IPBValue)udfType
+				udfNo,
+				orderNo,
+				udfName,
+				udfType
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)requestCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4]
 			{
@@ -170,9 +170,9 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			"    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc "
 		}, new Sybase.PowerBuilder.IPBValue[3]
 		{
-			(Sybase.PowerBuilder.IPBValue)service,
-			(Sybase.PowerBuilder.IPBValue)request,
-			(Sybase.PowerBuilder.IPBValue)function
+			service,
+			request,
+			function
 		}, c__traveller.GetCurrentApplication().sqlca);
 		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, functionCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -180,10 +180,10 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[4]
 			{
-				(Sybase.PowerBuilder.IPBValue)udfNo,
-				(Sybase.PowerBuilder.IPBValue)orderNo,
-				(Sybase.PowerBuilder.IPBValue)udfName,
-				(Sybase.PowerBuilder.IPBValue)udfType
+				udfNo,
+				orderNo,
+				udfName,
+				udfType
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)functionCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4]
 			{
@@ -222,7 +222,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			if ((bool)((Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)udfValues)[index] == new Sybase.PowerBuilder.PBString("")))
 			{
-				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)dataValue };
+				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { dataValue };
 				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
 				{
 					"select data_value     from sr_req_udf    where request_id = ",
@@ -233,7 +233,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 					" "
 				}, new Sybase.PowerBuilder.IPBValue[5]
 				{
-					(Sybase.PowerBuilder.IPBValue)requestId,
+					requestId,
 					(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBInt)((Sybase.PowerBuilder.PBArray)orderNos)[((Sybase.PowerBuilder.PBUnboundedArray)orderNos).Extend((int)index)],
 					(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBInt)((Sybase.PowerBuilder.PBArray)udfNos)[((Sybase.PowerBuilder.PBUnboundedArray)udfNos).Extend((int)index)],
 					(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)udfLevels)[((Sybase.PowerBuilder.PBUnboundedArray)udfLevels).Extend((int)index)],
@@ -243,7 +243,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}), new Sybase.PowerBuilder.IPBValue[5]
 				{
-					(Sybase.PowerBuilder.IPBValue)requestId,
+					requestId,
 					(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBInt)((Sybase.PowerBuilder.PBArray)orderNos)[((Sybase.PowerBuilder.PBUnboundedArray)orderNos).Extend((int)index)],
 					(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBInt)((Sybase.PowerBuilder.PBArray)udfNos)[((Sybase.PowerBuilder.PBUnboundedArray)udfNos).Extend((int)index)],
 					(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)udfLevels)[((Sybase.PowerBuilder.PBUnboundedArray)udfLevels).Extend((int)index)],
@@ -293,12 +293,12 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			"   select action_id from sr_assigned_to where request_id = ",
 			" "
-		}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)requestId }, c__traveller.GetCurrentApplication().sqlca);
+		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
 		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, assignedCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)actionId };
+			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { actionId };
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)assignedCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
@@ -330,18 +330,18 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			{
 				"   select data_value,udf_type,udf_no,order_no,act_level_ind    from sr_act_udf where action_id = ",
 				" "
-			}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)actionId }, c__traveller.GetCurrentApplication().sqlca);
+			}, new Sybase.PowerBuilder.IPBValue[1] { actionId }, c__traveller.GetCurrentApplication().sqlca);
 			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, actionUdfCursor);
 			sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
 				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[5]
 				{
-					(Sybase.PowerBuilder.IPBValue)dataValue,
-					(Sybase.PowerBuilder.IPBValue)udfType,
-					(Sybase.PowerBuilder.IPBValue)udfNo,
-					(Sybase.PowerBuilder.IPBValue)orderNo,
-					(Sybase.PowerBuilder.IPBValue)actLevel
+					dataValue,
+					udfType,
+					udfNo,
+					orderNo,
+					actLevel
 				};
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)actionUdfCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[5]
 				{
@@ -390,7 +390,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			// request and function.
 			if ((bool)(actLevel == new Sybase.PowerBuilder.PBString("S")))
 			{
-				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)udfName };
+				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { udfName };
 				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[5]
 				{
 					"select udf_name     from sr_serv_udf    where service_code = ",
@@ -400,25 +400,25 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 					" "
 				}, new Sybase.PowerBuilder.IPBValue[4]
 				{
-					(Sybase.PowerBuilder.IPBValue)service,
-					(Sybase.PowerBuilder.IPBValue)udfNo,
-					(Sybase.PowerBuilder.IPBValue)orderNo,
-					(Sybase.PowerBuilder.IPBValue)udfType
+					service,
+					udfNo,
+					orderNo,
+					udfType
 				}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 				{
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}), new Sybase.PowerBuilder.IPBValue[4]
 				{
-					(Sybase.PowerBuilder.IPBValue)service,
-					(Sybase.PowerBuilder.IPBValue)udfNo,
-					(Sybase.PowerBuilder.IPBValue)orderNo,
-					(Sybase.PowerBuilder.IPBValue)udfType
+					service,
+					udfNo,
+					orderNo,
+					udfType
 				}, outputs, new Sybase.PowerBuilder.PBDataType[1] { StringType }, c__traveller.GetCurrentApplication().sqlca);
 				udfName = (Sybase.PowerBuilder.PBString)outputs[0];
 			}
 			else if ((bool)(actLevel == new Sybase.PowerBuilder.PBString("R")))
 			{
-				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)udfName };
+				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { udfName };
 				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
 				{
 					"select udf_name     from sr_serv_udf    where service_code = ",
@@ -429,27 +429,27 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 					" "
 				}, new Sybase.PowerBuilder.IPBValue[5]
 				{
-					(Sybase.PowerBuilder.IPBValue)service,
-					(Sybase.PowerBuilder.IPBValue)request,
-					(Sybase.PowerBuilder.IPBValue)udfNo,
-					(Sybase.PowerBuilder.IPBValue)orderNo,
-					(Sybase.PowerBuilder.IPBValue)udfType
+					service,
+					request,
+					udfNo,
+					orderNo,
+					udfType
 				}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 				{
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}), new Sybase.PowerBuilder.IPBValue[5]
 				{
-					(Sybase.PowerBuilder.IPBValue)service,
-					(Sybase.PowerBuilder.IPBValue)request,
-					(Sybase.PowerBuilder.IPBValue)udfNo,
-					(Sybase.PowerBuilder.IPBValue)orderNo,
-					(Sybase.PowerBuilder.IPBValue)udfType
+					service,
+					request,
+					udfNo,
+					orderNo,
+					udfType
 				}, outputs, new Sybase.PowerBuilder.PBDataType[1] { StringType }, c__traveller.GetCurrentApplication().sqlca);
 				udfName = (Sybase.PowerBuilder.PBString)outputs[0];
 			}
 			else if ((bool)(actLevel == new Sybase.PowerBuilder.PBString("F")))
 			{
-				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)udfName };
+				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { udfName };
 				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[7]
 				{
 					"select udf_name     from sr_serv_udf    where service_code = ",
@@ -461,23 +461,23 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 					" "
 				}, new Sybase.PowerBuilder.IPBValue[6]
 				{
-					(Sybase.PowerBuilder.IPBValue)service,
-					(Sybase.PowerBuilder.IPBValue)request,
-					(Sybase.PowerBuilder.IPBValue)function,
-					(Sybase.PowerBuilder.IPBValue)udfNo,
-					(Sybase.PowerBuilder.IPBValue)orderNo,
-					(Sybase.PowerBuilder.IPBValue)udfType
+					service,
+					request,
+					function,
+					udfNo,
+					orderNo,
+					udfType
 				}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 				{
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}), new Sybase.PowerBuilder.IPBValue[6]
 				{
-					(Sybase.PowerBuilder.IPBValue)service,
-					(Sybase.PowerBuilder.IPBValue)request,
-					(Sybase.PowerBuilder.IPBValue)function,
-					(Sybase.PowerBuilder.IPBValue)udfNo,
-					(Sybase.PowerBuilder.IPBValue)orderNo,
-					(Sybase.PowerBuilder.IPBValue)udfType
+					service,
+					request,
+					function,
+					udfNo,
+					orderNo,
+					udfType
 				}, outputs, new Sybase.PowerBuilder.PBDataType[1] { StringType }, c__traveller.GetCurrentApplication().sqlca);
 				udfName = (Sybase.PowerBuilder.PBString)outputs[0];
 			}
@@ -542,12 +542,12 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			"   select action_id    from sr_assigned_to where request_id = ",
 			" "
-		}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)requestId }, c__traveller.GetCurrentApplication().sqlca);
+		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
 		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, actionCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)fetchedId };
+			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { fetchedId };
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)actionCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
@@ -565,12 +565,12 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			"   select name_id    from sr_req_names where request_id = ",
 			" "
-		}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)requestId }, c__traveller.GetCurrentApplication().sqlca);
+		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
 		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nameCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)fetchedId };
+			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { fetchedId };
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)nameCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
@@ -588,12 +588,12 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			"   select address_id    from sr_req_addrs where request_id = ",
 			" "
-		}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)requestId }, c__traveller.GetCurrentApplication().sqlca);
+		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
 		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, addressCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)fetchedId };
+			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { fetchedId };
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)addressCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
@@ -695,9 +695,9 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		Sybase.PowerBuilder.DB.DBCursor facilityCursor = null;
 		Sybase.PowerBuilder.IPBValue[] parameters = new Sybase.PowerBuilder.IPBValue[3]
 		{
-			(Sybase.PowerBuilder.IPBValue)paramNameType,
-			(Sybase.PowerBuilder.IPBValue)paramAddressType,
-			(Sybase.PowerBuilder.IPBValue)locationType
+			paramNameType,
+			paramAddressType,
+			locationType
 		};
 		// wb_ltype from sr_parameters is the address type treated as the location. Addresses of
 		// this type are kept out of the customer and facility groupings and shown under Location
@@ -724,7 +724,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			"   select name_id,name_type    from sr_req_names    where request_id = ",
 			" "
-		}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)requestId }, c__traveller.GetCurrentApplication().sqlca);
+		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
 		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nameCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -732,8 +732,8 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[2]
 			{
-				(Sybase.PowerBuilder.IPBValue)id,
-				(Sybase.PowerBuilder.IPBValue)typeCode
+				id,
+				typeCode
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)nameCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]
 			{
@@ -765,15 +765,15 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			codeRequest.s_code_no = new Sybase.PowerBuilder.PBInt(18);
 			codeRequest.s_key1 = typeCode;
 			typeDesc = c__f_rs_get_code_desc.f_rs_get_code_desc(codeRequest);
-			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)companyName };
+			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { companyName };
 			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
 			{
 				"select company_name     from sr_new_name    Where name_id = ",
 				" "
-			}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
+			}, new Sybase.PowerBuilder.IPBValue[1] { id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
-			}), new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)id }, outputs, new Sybase.PowerBuilder.PBDataType[1] { StringType }, c__traveller.GetCurrentApplication().sqlca);
+			}), new Sybase.PowerBuilder.IPBValue[1] { id }, outputs, new Sybase.PowerBuilder.PBDataType[1] { StringType }, c__traveller.GetCurrentApplication().sqlca);
 			companyName = (Sybase.PowerBuilder.PBString)outputs[0];
 			if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)companyName))
 			{
@@ -791,7 +791,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			"   select address_id,address_type    from sr_req_addrs    where request_id = ",
 			" "
-		}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)requestId }, c__traveller.GetCurrentApplication().sqlca);
+		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
 		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, addressCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -799,8 +799,8 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[2]
 			{
-				(Sybase.PowerBuilder.IPBValue)id,
-				(Sybase.PowerBuilder.IPBValue)typeCode
+				id,
+				typeCode
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)addressCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]
 			{
@@ -832,15 +832,15 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			codeRequest.s_code_no = new Sybase.PowerBuilder.PBInt(36);
 			codeRequest.s_key1 = typeCode;
 			typeDesc = c__f_rs_get_code_desc.f_rs_get_code_desc(codeRequest);
-			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)propertyNo };
+			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { propertyNo };
 			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
 			{
 				"select property_no     from sr_new_address    where address_id = ",
 				" "
-			}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
+			}, new Sybase.PowerBuilder.IPBValue[1] { id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
-			}), new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)id }, outputs, new Sybase.PowerBuilder.PBDataType[1] { StringType }, c__traveller.GetCurrentApplication().sqlca);
+			}), new Sybase.PowerBuilder.IPBValue[1] { id }, outputs, new Sybase.PowerBuilder.PBDataType[1] { StringType }, c__traveller.GetCurrentApplication().sqlca);
 			propertyNo = (Sybase.PowerBuilder.PBString)outputs[0];
 			if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)propertyNo))
 			{
@@ -857,7 +857,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			"   select facility_id,rel_no    from sr_req_facilities    where request_id = ",
 			" "
-		}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)requestId }, c__traveller.GetCurrentApplication().sqlca);
+		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
 		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, facilityCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -865,8 +865,8 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		{
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[2]
 			{
-				(Sybase.PowerBuilder.IPBValue)id,
-				(Sybase.PowerBuilder.IPBValue)relNo
+				id,
+				relNo
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)facilityCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]
 			{
@@ -896,18 +896,18 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			relNo = Sybase.PowerBuilder.PBSystemFunctions.Long((Sybase.PowerBuilder.PBAny)typeDesc);
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[2]
 			{
-				(Sybase.PowerBuilder.IPBValue)typeCode,
-				(Sybase.PowerBuilder.IPBValue)facilityName
+				typeCode,
+				facilityName
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
 			{
 				"select facility_type,facility_name     from sr_new_facility    where facility_id = ",
 				" "
-			}, new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]
+			}, new Sybase.PowerBuilder.IPBValue[1] { id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
-			}), new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)id }, outputs, new Sybase.PowerBuilder.PBDataType[2]
+			}), new Sybase.PowerBuilder.IPBValue[1] { id }, outputs, new Sybase.PowerBuilder.PBDataType[2]
 			{
 				StringType,
 				StringType
@@ -929,7 +929,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			for (inner = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1); (bool)(inner <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)addressIds)); inner += (Sybase.PowerBuilder.PBLong)1)
 			{
 				addressId = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)addressIds)[inner];
-				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)linkedCount };
+				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { linkedCount };
 				// The count is one query per name-address pair, so the cost grows with names times
 				// addresses.
 				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[3]
@@ -983,7 +983,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			((Sybase.PowerBuilder.PBArray)linkTypes)[((Sybase.PowerBuilder.PBUnboundedArray)linkTypes).Extend((int)linkCount)] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)facilityRelNos)[index];
 			result += newLine + divider + newLine + new Sybase.PowerBuilder.PBString("Facility") + newLine + divider + newLine;
 			result += (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)facilityLines)[index] + newLine;
-			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { (Sybase.PowerBuilder.IPBValue)addressId };
+			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { addressId };
 			// The facility's own address_id is looked up. A matching non-location request address
 			// is marked as shown, recorded in the link arrays and written under the facility.
 			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]

@@ -53,9 +53,9 @@ public class c__f_rs_chk_officer : PBFunction_Object
 		  	  	 "     from sr_responsible" +
 		  	  	 "    where responsible_code = ",
 		  	  	 " "
-		  	  	}, new IPBValue[]{ (IPBValue)ls_loop_officer }),
+		  	  	}, new IPBValue[]{ ls_loop_officer }),
 		  	new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
-		  new IPBValue[]{ (IPBValue)ls_loop_officer }, lsa_params2,
+		  new IPBValue[]{ ls_loop_officer }, lsa_params2,
 		  new PBDataType[]{ PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString },
 		  c__traveller.GetCurrentApplication().sqlca);
 		status = (PBString) lsa_params2[0] ;
@@ -126,9 +126,9 @@ public class c__f_rs_chk_officer : PBFunction_Object
 			  	  	 "     from sr_responsible" +
 			  	  	 "    where responsible_code = ",
 			  	  	 " "
-			  	  	}, new IPBValue[]{ (IPBValue)ls_loop_officer }),
+			  	  	}, new IPBValue[]{ ls_loop_officer }),
 			  	new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
-			  new IPBValue[]{ (IPBValue)ls_loop_officer }, lsa_params4,
+			  new IPBValue[]{ ls_loop_officer }, lsa_params4,
 			  new PBDataType[]{ PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString },
 			  c__traveller.GetCurrentApplication().sqlca);
 			status = (PBString) lsa_params4[0] ;

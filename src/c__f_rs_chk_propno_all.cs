@@ -43,12 +43,12 @@ public class c__f_rs_chk_propno_all : PBFunction_Object
 				 "    order by property_no desc "
 				},
 			new IPBValue[]{
-				(IPBValue)ls_house_number,
-				(IPBValue)ls_house_suffix,
-				(IPBValue)ls_street_name,
-				(IPBValue)ls_street_type,
-				(IPBValue)ls_locality,
-				(IPBValue)ls_property_no,
+				ls_house_number,
+				ls_house_suffix,
+				ls_street_name,
+				ls_street_type,
+				ls_locality,
+				ls_property_no,
 			}, c__traveller.GetCurrentApplication().sqlca); 
 		// Only the first row is fetched. With several matches, the descending property_no order
 		// decides which id is returned, and the rest are ignored.

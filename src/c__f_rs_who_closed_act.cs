@@ -20,11 +20,11 @@ public class c__f_rs_who_closed_act : PBFunction_Object
 		ls_null = (PBString) "";
 		// Rows for this activity with class 'A' and the 'Details Completed' detail event, newest
 		// first, so the first fetch gives the most recent officer who completed the details.
-		cd_who = new DBCursor("__DBVARPrefix_c9", new string[]{"   select responsible_code    from sr_event_det    where key_id = ", "    and key_class = 'A'    and event_type = 'Detail'    and event_desc = 'Details Completed'    order by event_datetime desc "}, new IPBValue[]{(IPBValue) ll_act}, c__traveller.GetCurrentApplication().sqlca);
+		cd_who = new DBCursor("__DBVARPrefix_c9", new string[]{"   select responsible_code    from sr_event_det    where key_id = ", "    and key_class = 'A'    and event_type = 'Detail'    and event_desc = 'Details Completed'    order by event_datetime desc "}, new IPBValue[]{ll_act}, c__traveller.GetCurrentApplication().sqlca);
 		if (cd_who == null)
-			cd_who = new DBCursor("__DBVARPrefix_c9", new string[]{"   select responsible_code    from sr_event_det    where key_id = ", "    and key_class = 'A'    and event_type = 'Detail'    and event_desc = 'Details Completed'    order by event_datetime desc "}, new IPBValue[]{(IPBValue) ll_act}, c__traveller.GetCurrentApplication().sqlca);
+			cd_who = new DBCursor("__DBVARPrefix_c9", new string[]{"   select responsible_code    from sr_event_det    where key_id = ", "    and key_class = 'A'    and event_type = 'Detail'    and event_desc = 'Details Completed'    order by event_datetime desc "}, new IPBValue[]{ll_act}, c__traveller.GetCurrentApplication().sqlca);
 		PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cd_who);
-		IPBValue[] lv_into = new IPBValue[]{(IPBValue) ls_who};
+		IPBValue[] lv_into = new IPBValue[]{ls_who};
 		// Only one row is fetched; older completions for the same activity are ignored.
 		PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cd_who, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String_Type}, lv_into);
 		ls_who = (PBString) lv_into[0];

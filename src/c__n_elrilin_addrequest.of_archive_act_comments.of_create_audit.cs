@@ -51,7 +51,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
         // error the loop stops, and no partial row is stored.
         while (SQLCode == new PBInt(0))
         {
-            IPBValue[] fetch_values = new IPBValue[] { (IPBValue)ll_key_id, (IPBValue)ls_comment_txt, (IPBValue)ldt_key_time, (IPBValue)ls_responsible_code, (IPBValue)ls_key_type };
+            IPBValue[] fetch_values = new IPBValue[] { ll_key_id, ls_comment_txt, ldt_key_time, ls_responsible_code, ls_key_type };
             PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ds_comments, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Bulk), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String }, fetch_values);
             ll_key_id = (PBLong)fetch_values[0];
             ls_comment_txt = (PBString)fetch_values[1];

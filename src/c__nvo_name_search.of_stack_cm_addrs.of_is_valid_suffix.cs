@@ -14,16 +14,16 @@ public partial class c__nvo_name_search : PBNonVisualObject {
         DBCursor c_cmad = null;
         m_id = il_name_ctr; 
         y_ctr = (PBLong) new PBInt(0); 
-        c_p = new DBCursor("__DBVARPrefix_c1", new string[] { "   select NA_Association.EntityID    from NA_Association,PR_Property    Where NA_Association.AssociateID = ", "    and NA_Association.EntityID = PR_Property.PropertyID    and PR_Property.IsDefunct = 0 " }, new IPBValue[] { (IPBValue) m_id }, proptransobj);
+        c_p = new DBCursor("__DBVARPrefix_c1", new string[] { "   select NA_Association.EntityID    from NA_Association,PR_Property    Where NA_Association.AssociateID = ", "    and NA_Association.EntityID = PR_Property.PropertyID    and PR_Property.IsDefunct = 0 " }, new IPBValue[] { m_id }, proptransobj);
         if (c_p == null) {
-            c_p = new DBCursor("__DBVARPrefix_c1", new string[] { "   select NA_Association.EntityID    from NA_Association,PR_Property    Where NA_Association.AssociateID = ", "    and NA_Association.EntityID = PR_Property.PropertyID    and PR_Property.IsDefunct = 0 " }, new IPBValue[] { (IPBValue) m_id }, proptransobj);
+            c_p = new DBCursor("__DBVARPrefix_c1", new string[] { "   select NA_Association.EntityID    from NA_Association,PR_Property    Where NA_Association.AssociateID = ", "    and NA_Association.EntityID = PR_Property.PropertyID    and PR_Property.IsDefunct = 0 " }, new IPBValue[] { m_id }, proptransobj);
         }
         PBSQL.Open(PBSession.CurrentSession.rtthis, c_p);
         y_row = (PBLong) new PBInt(0); 
         // Loops until the fetch sets a non-zero SQLCode, which ends the cursor at end of data or
         // on an error.
         while ((bool) (y_row == (PBInt) 0)) {
-            IPBValue[] y_out = new IPBValue[] { (IPBValue) y_id };
+            IPBValue[] y_out = new IPBValue[] { y_id };
             PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_p, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Other }, y_out);
             y_id = (PBLong) y_out[0];
             y_row = proptransobj.SQLCode; 
@@ -35,16 +35,16 @@ public partial class c__nvo_name_search : PBNonVisualObject {
             }
         }
         PBSQL.Close(PBSession.CurrentSession.rtthis, c_p);
-        c_cmad = new DBCursor("__DBVARPrefix_c2", new string[] { "   select NA_AssociateAddressMap.AddressID    from NA_AssociateAddressMap    Where NA_AssociateAddressMap.AssociateID = ", " " }, new IPBValue[] { (IPBValue) m_id }, proptransobj);
+        c_cmad = new DBCursor("__DBVARPrefix_c2", new string[] { "   select NA_AssociateAddressMap.AddressID    from NA_AssociateAddressMap    Where NA_AssociateAddressMap.AssociateID = ", " " }, new IPBValue[] { m_id }, proptransobj);
         if (c_cmad == null) {
-            c_cmad = new DBCursor("__DBVARPrefix_c2", new string[] { "   select NA_AssociateAddressMap.AddressID    from NA_AssociateAddressMap    Where NA_AssociateAddressMap.AssociateID = ", " " }, new IPBValue[] { (IPBValue) m_id }, proptransobj);
+            c_cmad = new DBCursor("__DBVARPrefix_c2", new string[] { "   select NA_AssociateAddressMap.AddressID    from NA_AssociateAddressMap    Where NA_AssociateAddressMap.AssociateID = ", " " }, new IPBValue[] { m_id }, proptransobj);
         }
         PBSQL.Open(PBSession.CurrentSession.rtthis, c_cmad);
         // Reset so the second fetch loop starts even though the first one ended with a non-zero
         // SQLCode.
         y_row = (PBLong) new PBInt(0); 
         while ((bool) (y_row == (PBInt) 0)) {
-            IPBValue[] y_out = new IPBValue[] { (IPBValue) y_id };
+            IPBValue[] y_out = new IPBValue[] { y_id };
             PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_cmad, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Other }, y_out);
             y_id = (PBLong) y_out[0];
             y_row = proptransobj.SQLCode; 

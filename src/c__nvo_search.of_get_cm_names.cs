@@ -85,8 +85,8 @@ public partial class c__nvo_search : PBNonVisualObject
 			                   "like Upper (",
 			                   "))" +
 			                   "   "}, new IPBValue[]{
-			                   (IPBValue)lstr_search_string_inner, 
-			                   (IPBValue)lstr_search_string_inner}, proptransobj);
+			                   lstr_search_string_inner, 
+			                   lstr_search_string_inner}, proptransobj);
 
 			// open l_cn
 
@@ -102,7 +102,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				#region SQL Operations
 
 				// fetch l_cn into :ll_row
-				IPBValue[] lv_fetch_into = new IPBValue[] { (IPBValue)ll_row };
+				IPBValue[] lv_fetch_into = new IPBValue[] { ll_row };
 				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cn,
 					new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.NEXT),
 					new PBDataType[] { PBDataType.LONG }, lv_fetch_into);
@@ -154,8 +154,8 @@ public partial class c__nvo_search : PBNonVisualObject
 			                   "like upper (",
 			                   "))" +
 			                   "   "}, new IPBValue[]{
-			                   (IPBValue)lstr_search_str, 
-			                   (IPBValue)lstr_search_str}, proptransobj);
+			                   lstr_search_str, 
+			                   lstr_search_str}, proptransobj);
 
 			// open l_cn_name
 
@@ -171,7 +171,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				#region SQL Operations
 
 				// fetch l_cn_name into :ll_row
-				IPBValue[] lv_fetch_into = new IPBValue[] { (IPBValue)ll_row };
+				IPBValue[] lv_fetch_into = new IPBValue[] { ll_row };
 				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cn_name,
 					new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.NEXT),
 					new PBDataType[] { PBDataType.LONG }, lv_fetch_into);
@@ -218,7 +218,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			#region SQL Operations
 
 			// select name_id into :ll_sqlcode
-			IPBValue[] lv_name_into = new IPBValue[] { (IPBValue)ll_sqlcode };
+			IPBValue[] lv_name_into = new IPBValue[] { ll_sqlcode };
 			PBSQL.Select(
 				((PBSessionBase)PBSession.CurrentSession).rtthis,
 				new DBStatement(
@@ -226,9 +226,9 @@ public partial class c__nvo_search : PBNonVisualObject
 						"select name_id " + 
 						"    from sr_new_name" + 
 						"    where name_ctr = ", 
-						"    " }, new IPBValue[] { (IPBValue)ll_row }),
+						"    " }, new IPBValue[] { ll_row }),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				new IPBValue[] { (IPBValue)ll_row }, lv_name_into, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				new IPBValue[] { ll_row }, lv_name_into, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
 			ll_sqlcode = (PBLong)lv_name_into[0];
 
 			// The fetched name_id is discarded; only the SQL code from the shared transaction
@@ -244,7 +244,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				#region SQL Operations
 
 				// select LastName, FirstName, Title
-				IPBValue[] lv_associate_into = new IPBValue[] { (IPBValue)lstr_lastname, (IPBValue)lstr_first_name, (IPBValue)lstr_title };
+				IPBValue[] lv_associate_into = new IPBValue[] { lstr_lastname, lstr_first_name, lstr_title };
 				PBSQL.Select(
 					((PBSessionBase)PBSession.CurrentSession).rtthis,
 					new DBStatement(
@@ -252,9 +252,9 @@ public partial class c__nvo_search : PBNonVisualObject
 							"select LastName,FirstName,Title " + 
 							"    from NA_Associate" + 
 							"    where AssociateID = ", 
-							"    " }, new IPBValue[] { (IPBValue)ll_row }),
+							"    " }, new IPBValue[] { ll_row }),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-					new IPBValue[] { (IPBValue)ll_row }, lv_associate_into, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, proptransobj);
+					new IPBValue[] { ll_row }, lv_associate_into, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, proptransobj);
 				lstr_lastname = (PBString)lv_associate_into[0];
 				lstr_first_name = (PBString)lv_associate_into[1];
 				lstr_title = (PBString)lv_associate_into[2];

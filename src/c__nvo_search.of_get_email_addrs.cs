@@ -59,7 +59,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
         vt = (PBString)PBSystemFunctions.Trim(this.istr_search_string);
         cursor_search = new DBCursor("__DBVARPrefix_c9", new string[] {
             "   select rel_no    from sr_email_addrs    where email_address = ",
-            " "}, new IPBValue[] {(IPBValue)vt}, c__traveller.GetCurrentApplication().sqlca);
+            " "}, new IPBValue[] {vt}, c__traveller.GetCurrentApplication().sqlca);
         /* BEGIN: Select Cursor ORIG: Select rel_no from sr_email_addrs where email_address = :vt using sqlca; */
         PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_search);
         /* END: Select Cursor ORIG: Select rel_no from sr_email_addrs where email_address = :vt using sqlca; */
@@ -73,7 +73,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
         while ((bool)(il_email_sys == (PBLong)new PBInt(0)))
         {
             /* BEGIN: Cursor Fetch for Cursor cursor_search ORIG: fetch cursor_search into :vcurr_row; */
-            IPBValue[] fetch_values = new IPBValue[] {(IPBValue)vcurr_row};
+            IPBValue[] fetch_values = new IPBValue[] {vcurr_row};
             // Each fetch reads only rel_no; the full row is read again by rel_no in the second
             // loop, after this cursor is closed, so two statements are never open on sqlca at the
             // same time.
@@ -111,13 +111,13 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             row_count = (PBLong)new PBDecimal(((PBDecimal)row_count) + (PBDecimal)new PBInt(1));
             il_current = (PBLong)((PBArray)iRow_list)[row_count];
             /* BEGIN: Embedded SQL ORIG: select system_no,key_id,key_code     into :vname_type,:il_key_id,:vkey_code     from sr_email_addrs    where rel_no = :il_current using sqlca; */
-            IPBValue[] system_values = new IPBValue[] {(IPBValue)vname_type, (IPBValue)il_key_id, (IPBValue)vkey_code};
+            IPBValue[] system_values = new IPBValue[] {vname_type, il_key_id, vkey_code};
             // This select reads one row by rel_no and expects exactly one. A missing row (SQLCode
             // 100) or a database error abandons the whole method with return, so entries already
             // appended stay and later matches are not processed.
             PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select system_no,key_id,key_code     from sr_email_addrs    where rel_no = ",
-            " "}, new IPBValue[] {(IPBValue)il_current}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
-            false)}), new IPBValue[] {(IPBValue)il_current}, system_values, new PBDataType[] {PBDataType.STRING, PBDataType.LONG, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            " "}, new IPBValue[] {il_current}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
+            false)}), new IPBValue[] {il_current}, system_values, new PBDataType[] {PBDataType.STRING, PBDataType.LONG, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             vname_type = (PBString)system_values[0];
             il_key_id = (PBLong)system_values[1];
             vkey_code = (PBString)system_values[2];
@@ -135,13 +135,13 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             {
                 source = new PBString("Name");
                 /* BEGIN: Embedded SQL ORIG: select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     into :vesurname,:vegiven_names,:vepref_title,:vtelephone,:vwork_phone,:vemobile_no,:vecompany_name     from sr_new_name    where name_id = :il_key_id using sqlca; */
-                IPBValue[] name_values = new IPBValue[] {(IPBValue)vesurname, (IPBValue)vegiven_names, (IPBValue)vepref_title, (IPBValue)vtelephone, (IPBValue)vwork_phone, (IPBValue)vemobile_no,
-                (IPBValue)vecompany_name};
+                IPBValue[] name_values = new IPBValue[] {vesurname, vegiven_names, vepref_title, vtelephone, vwork_phone, vemobile_no,
+                vecompany_name};
                 // The name is looked up by the numeric key_id, whereas the provider and officer
                 // branches look up by the text key_code.
                 PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = ",
-                " "}, new IPBValue[] {(IPBValue)il_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
-                false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)il_key_id},
+                " "}, new IPBValue[] {il_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
+                false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {il_key_id},
                 name_values, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,
                 PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                 vesurname = (PBString)name_values[0];
@@ -227,14 +227,14 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             {
                 source = new PBString("Provider");
                 /* BEGIN: Embedded SQL ORIG: select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     into :vprovider_no,:vprovider_name,:vaddress_line_1,:vaddress_line_2,:vpostcode,:vbh_telephone,:vah_telephone,   :vcontact_name,:vcontact_phone,:vcontact_mobile     from sr_providers    where provider_no = :vkey_code using sqlca; */
-                IPBValue[] provider_values = new IPBValue[] {(IPBValue)vprovider_no,
-                (IPBValue)vprovider_name, (IPBValue)vaddress_line_1, (IPBValue)vaddress_line_2, (IPBValue)vpostcode, (IPBValue)vbh_telephone,
-                (IPBValue)vah_telephone, (IPBValue)vcontact_name, (IPBValue)vcontact_phone, (IPBValue)vcontact_mobile};
+                IPBValue[] provider_values = new IPBValue[] {vprovider_no,
+                vprovider_name, vaddress_line_1, vaddress_line_2, vpostcode, vbh_telephone,
+                vah_telephone, vcontact_name, vcontact_phone, vcontact_mobile};
                 // Providers are keyed by provider_no, which is matched against the text key_code.
                 PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = ",
-                " "}, new IPBValue[] {(IPBValue)vkey_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
+                " "}, new IPBValue[] {vkey_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
-                false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)vkey_code}, provider_values, new PBDataType[] {PBDataType.STRING, PBDataType.STRING,
+                false), new DBOutputVarInfo(false)}), new IPBValue[] {vkey_code}, provider_values, new PBDataType[] {PBDataType.STRING, PBDataType.STRING,
                 PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                 vprovider_no = (PBString)provider_values[0];
                 vprovider_name = (PBString)provider_values[1];
@@ -339,12 +339,12 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             {
                 source = new PBString("Officer");
                 /* BEGIN: Embedded SQL ORIG: select surname,given_names,telephone,mobile_no,terminate_ind,user_id     into :vesurname,:vegiven_names,:vtelephone,:vemobile_no,:vewho_leo,:vewho_user     from sr_responsible    where responsible_code = :vkey_code using sqlca; */
-                IPBValue[] officer_values = new IPBValue[] {(IPBValue)vesurname,
-                (IPBValue)vegiven_names, (IPBValue)vtelephone, (IPBValue)vemobile_no, (IPBValue)vewho_leo, (IPBValue)vewho_user};
+                IPBValue[] officer_values = new IPBValue[] {vesurname,
+                vegiven_names, vtelephone, vemobile_no, vewho_leo, vewho_user};
                 // If no row is found, this match is skipped and no entry is added.
                 PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ",
-                " "}, new IPBValue[] {(IPBValue)vkey_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
-                new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)vkey_code}, officer_values, new PBDataType[] {PBDataType.STRING,
+                " "}, new IPBValue[] {vkey_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
+                new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {vkey_code}, officer_values, new PBDataType[] {PBDataType.STRING,
                 PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                 vesurname = (PBString)officer_values[0];
                 vegiven_names = (PBString)officer_values[1];
@@ -403,13 +403,13 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                     case "P":
                         source = new PBString("Proclaim name");
                         /* BEGIN: Embedded SQL ORIG: select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     into :vesurname,:vegiven_names,:vepref_title,:vtelephone,:vwork_phone,:vemobile_no,:vecompany_name     from nucname    where name_ctr = :il_key_id using proptransobj; */
-                        IPBValue[] property_values = new IPBValue[] {(IPBValue)vesurname, (IPBValue)vegiven_names, (IPBValue)vepref_title, (IPBValue)vtelephone, (IPBValue)vwork_phone,
-                        (IPBValue)vemobile_no, (IPBValue)vecompany_name};
+                        IPBValue[] property_values = new IPBValue[] {vesurname, vegiven_names, vepref_title, vtelephone, vwork_phone,
+                        vemobile_no, vecompany_name};
                         // This query runs on proptransobj, not sqlca, so its SQLCode is read from
                         // proptransobj. As in the officer branch, a failed status skips this match.
                         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ",
-                        "    "}, new IPBValue[] {(IPBValue)il_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
-                        false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)il_key_id},
+                        "    "}, new IPBValue[] {il_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
+                        false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {il_key_id},
                         property_values, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,
                         PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, proptransobj);
                         vesurname = (PBString)property_values[0];

@@ -64,16 +64,16 @@ public partial class c__nvo_search : PBNonVisualObject
 				// "%PART%" and upper-cased to match Upper(Streets.Name).
 				sqlParams = new IPBValue[3]
 				{
-					(IPBValue) ls_part1,
-					(IPBValue) ls_part1,
+					ls_part1,
+					ls_part1,
 					(IPBValue) (new PBString("%") + PBSystemFunctions.Upper(ls_part2) + new PBString("%"))
 				};
 			}
 			else
 				sqlParams = new IPBValue[2]
 				{
-					(IPBValue) ls_part1,
-					(IPBValue) ls_part1
+					ls_part1,
+					ls_part1
 				};
 		}
 		else
@@ -101,7 +101,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		{
 			IPBValue[] ipbValueArray = new IPBValue[1]
 			{
-				(IPBValue) ll_fetched
+				ll_fetched
 			};
 			IntPtr rtThis1 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
 			DBCursor Curs2 = Curs1;
@@ -134,11 +134,11 @@ public partial class c__nvo_search : PBNonVisualObject
 			ll_property = (PBLong) ll_properties[ll_count];
 			IPBValue[] ipbValueArray = new IPBValue[5]
 			{
-				(IPBValue) ls_street_no_from,
-				(IPBValue) ls_street_no_to,
-				(IPBValue) ll_property_no,
-				(IPBValue) ll_street_id,
-				(IPBValue) ls_unit_no
+				ls_street_no_from,
+				ls_street_no_to,
+				ll_property_no,
+				ll_street_id,
+				ls_unit_no
 			};
 			IntPtr rtThis2 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
 			string[] Strings1 = new string[2]
@@ -146,11 +146,11 @@ public partial class c__nvo_search : PBNonVisualObject
 				"select StreetNoFrom,StreetNoTo,Property,StreetID,UnitNo     from Propertys    where Property = ",
 				" "
 			};
-			IPBValue[] ParmArray = new IPBValue[1]{ (IPBValue) ll_property};
+			IPBValue[] ParmArray = new IPBValue[1]{ ll_property};
 			DBStatement Statement1 = new DBStatement(Strings1, ParmArray);
 			DBOutputVarInfo[] OutputVarInfos = new DBOutputVarInfo[5]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)};
 			DBStatement Statement2 = new DBStatement(Statement1, OutputVarInfos);
-			IPBValue[] From = new IPBValue[1]{ (IPBValue) ll_property};
+			IPBValue[] From = new IPBValue[1]{ ll_property};
 			IPBValue[] To = ipbValueArray;
 			PBDataType[] PBDataTypes = new PBDataType[5]
 			{
@@ -174,7 +174,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			ls_property_no = PBSystemFunctions.String((PBAny) ll_property_no);
 			IPBValue[] ipbValueArray1 = new IPBValue[1]
 			{
-				(IPBValue) ls_new_property_no
+				ls_new_property_no
 			};
 			IntPtr rtThis3 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
 			string[] Strings2 = new string[2]
@@ -182,11 +182,11 @@ public partial class c__nvo_search : PBNonVisualObject
 				"select property_no     from sr_new_address    where property_no = ",
 				"    "
 			};
-			IPBValue[] ParmArray1 = new IPBValue[1]{ (IPBValue) ls_property_no};
+			IPBValue[] ParmArray1 = new IPBValue[1]{ ls_property_no};
 			DBStatement Statement3 = new DBStatement(Strings2, ParmArray1);
 			DBOutputVarInfo[] OutputVarInfos1 = new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)};
 			DBStatement Statement4 = new DBStatement(Statement3, OutputVarInfos1);
-			IPBValue[] From1 = new IPBValue[1]{ (IPBValue) ls_property_no};
+			IPBValue[] From1 = new IPBValue[1]{ ls_property_no};
 			IPBValue[] To1 = ipbValueArray1;
 			PBDataType[] PBDataTypes1 = new PBDataType[1]
 			{
@@ -239,9 +239,9 @@ public partial class c__nvo_search : PBNonVisualObject
 					ls_street_no_full = new PBString("");
 				IPBValue[] ipbValueArray2 = new IPBValue[3]
 				{
-					(IPBValue) ls_street_name,
-					(IPBValue) ll_street_type_id,
-					(IPBValue) ll_locality_id
+					ls_street_name,
+					ll_street_type_id,
+					ll_locality_id
 				};
 				IntPtr rtThis4 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
 				string[] Strings3 = new string[2]
@@ -249,11 +249,11 @@ public partial class c__nvo_search : PBNonVisualObject
 					"select Name,Type,Locality     from Streets    where ID = ",
 					"    "
 				};
-				IPBValue[] ParmArray2 = new IPBValue[1]{ (IPBValue) ll_street_id};
+				IPBValue[] ParmArray2 = new IPBValue[1]{ ll_street_id};
 				DBStatement Statement5 = new DBStatement(Strings3, ParmArray2);
 				DBOutputVarInfo[] pDBOutput = new DBOutputVarInfo[3]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)};
 				DBStatement Statement6 = new DBStatement(Statement5, pDBOutput);
-				IPBValue[] From2 = new IPBValue[1]{ (IPBValue) ll_street_id};
+				IPBValue[] From2 = new IPBValue[1]{ ll_street_id};
 				IPBValue[] To2 = ipbValueArray2;
 				PBDataType[] PBDataTypes2 = new PBDataType[3]
 				{
@@ -274,7 +274,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				ls_street_type = new PBString("");
 				IPBValue[] ipbValueArray3 = new IPBValue[1]
 				{
-					(IPBValue) ls_street_type
+					ls_street_type
 				};
 				IntPtr rtThis5 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
 				string[] Strings4 = new string[2]
@@ -282,11 +282,11 @@ public partial class c__nvo_search : PBNonVisualObject
 					"select Type     from StreetType    Where ID = ",
 					" "
 				};
-				IPBValue[] ParmArray3 = new IPBValue[1]{ (IPBValue) ll_street_type_id};
+				IPBValue[] ParmArray3 = new IPBValue[1]{ ll_street_type_id};
 				DBStatement Statement7 = new DBStatement(Strings4, ParmArray3);
 				DBOutputVarInfo[] OutputVarInfos2 = new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)};
 				DBStatement Statement8 = new DBStatement(Statement7, OutputVarInfos2);
-				IPBValue[] From3 = new IPBValue[1]{ (IPBValue) ll_street_type_id};
+				IPBValue[] From3 = new IPBValue[1]{ ll_street_type_id};
 				IPBValue[] To3 = ipbValueArray3;
 				PBDataType[] PBDataTypes3 = new PBDataType[1]
 				{
@@ -299,8 +299,8 @@ public partial class c__nvo_search : PBNonVisualObject
 				ls_locality = new PBString("");
 				IPBValue[] ipbValueArray4 = new IPBValue[2]
 				{
-					(IPBValue) ls_locality,
-					(IPBValue) ls_postcode
+					ls_locality,
+					ls_postcode
 				};
 				IntPtr rtThis6 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
 				// Only localities belonging to Council 1 are returned. For any other council the
@@ -310,11 +310,11 @@ public partial class c__nvo_search : PBNonVisualObject
 					"select Locality,Postcode     from Localities    where ID = ",
 					" and Council = 1    "
 				};
-				IPBValue[] ParmArray4 = new IPBValue[1]{ (IPBValue) ll_locality_id};
+				IPBValue[] ParmArray4 = new IPBValue[1]{ ll_locality_id};
 				DBStatement Statement9 = new DBStatement(Strings5, ParmArray4);
 				DBOutputVarInfo[] OutputVarInfos3 = new DBOutputVarInfo[2]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false)};
 				DBStatement Statement10 = new DBStatement(Statement9, OutputVarInfos3);
-				IPBValue[] From4 = new IPBValue[1]{ (IPBValue) ll_locality_id};
+				IPBValue[] From4 = new IPBValue[1]{ ll_locality_id};
 				IPBValue[] To4 = ipbValueArray4;
 				PBDataType[] PBDataTypes4 = new PBDataType[2]
 				{

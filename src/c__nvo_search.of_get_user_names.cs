@@ -65,13 +65,13 @@ public partial class c__nvo_search : PBNonVisualObject
 			}
 			// Both name orders are compared, so "given surname" and "surname given" each find the
 			// officer.
-			ldc_search = new DBCursor(@"__DBVARPrefix_c10", new string[] {@"   select responsible_code    from sr_responsible    where (upper (given_names + ' ' + surname)= upper (", @"))   OR (upper (surname + ' ' + given_names)= upper (", @"))" }, new IPBValue[] {(IPBValue)ls_search, (IPBValue)ls_search }, c__traveller.GetCurrentApplication().sqlca);
+			ldc_search = new DBCursor(@"__DBVARPrefix_c10", new string[] {@"   select responsible_code    from sr_responsible    where (upper (given_names + ' ' + surname)= upper (", @"))   OR (upper (surname + ' ' + given_names)= upper (", @"))" }, new IPBValue[] {ls_search, ls_search }, c__traveller.GetCurrentApplication().sqlca);
 			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ldc_search);
 			li_idx = (PBLong)new PBInt(0);
 			li_ret = (PBLong)new PBInt(0);
 			while ((li_ret) == ((PBLong)new PBInt(0)))
 			{
-				lv_fetch = new IPBValue[] {(IPBValue)ls_name };
+				lv_fetch = new IPBValue[] {ls_name };
 				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ldc_search, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false) }, DBFetchDirection.FETCH_NEXT), new PBDataType[] {PBDataType.CHAR }, lv_fetch);
 				ls_name = (PBString)lv_fetch[0];
 				// SQLCode 0 means a row was fetched. Any other value, whether end of data or an
@@ -101,13 +101,13 @@ public partial class c__nvo_search : PBNonVisualObject
 			ls_search = c__f_global_replace.f_global_replace(ls_search, new PBString(@" "), new PBString(@"%"));
 			ls_search = new PBString(@"%") + ls_search + new PBString(@"%");
 			// Both name orders are matched with LIKE, so partial words can match either form.
-			name_cursor = new DBCursor(@"__DBVARPrefix_c9", new string[] {@"select responsible_code    from sr_responsible    where upper (sr_responsible.given_names + ' ' + sr_responsible.surname)like upper (", @")   or upper (sr_responsible.surname + ' ' + sr_responsible.given_names)like upper (", @")" }, new IPBValue[] {(IPBValue)ls_search, (IPBValue)ls_search }, c__traveller.GetCurrentApplication().sqlca);
+			name_cursor = new DBCursor(@"__DBVARPrefix_c9", new string[] {@"select responsible_code    from sr_responsible    where upper (sr_responsible.given_names + ' ' + sr_responsible.surname)like upper (", @")   or upper (sr_responsible.surname + ' ' + sr_responsible.given_names)like upper (", @")" }, new IPBValue[] {ls_search, ls_search }, c__traveller.GetCurrentApplication().sqlca);
 			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, name_cursor);
 			li_idx = (PBLong)new PBInt(0);
 			li_ret = (PBLong)new PBInt(0);
 			while ((li_ret) == ((PBLong)new PBInt(0)))
 			{
-				lv_fetch = new IPBValue[] {(IPBValue)ls_name };
+				lv_fetch = new IPBValue[] {ls_name };
 				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)name_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false) }, DBFetchDirection.FETCH_NEXT), new PBDataType[] {PBDataType.CHAR }, lv_fetch);
 				ls_name = (PBString)lv_fetch[0];
 				li_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -135,8 +135,8 @@ public partial class c__nvo_search : PBNonVisualObject
 			ls_name = lstr_final[li_idx];
 			// The output array is rebuilt on every pass so that the select writes into this row's
 			// variables.
-			lv_select = new IPBValue[] {(IPBValue)ls_upper_surname, (IPBValue)ls_given_name, (IPBValue)ls_phone, (IPBValue)ls_mobile, (IPBValue)ls_term, (IPBValue)ls_userid };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ", @" " }, new IPBValue[] {(IPBValue)ls_name }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] {(IPBValue)ls_name }, lv_select, new PBDataType[] {PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR }, c__traveller.GetCurrentApplication().sqlca);
+			lv_select = new IPBValue[] {ls_upper_surname, ls_given_name, ls_phone, ls_mobile, ls_term, ls_userid };
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ", @" " }, new IPBValue[] {ls_name }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] {ls_name }, lv_select, new PBDataType[] {PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR }, c__traveller.GetCurrentApplication().sqlca);
 			ls_upper_surname = (PBString)lv_select[0];
 			ls_given_name = (PBString)lv_select[1];
 			ls_phone = (PBString)lv_select[2];

@@ -22,7 +22,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
     PBLong pbLong3 = (PBLong) new PBInt(0);
     IPBValue[] ipbValueArray1 = new IPBValue[1]
     {
-      (IPBValue) pbLong3
+      pbLong3
     };
     IntPtr rtthis_1 = (Sybase.PowerBuilder.Web.PBSession.CurrentSession as Sybase.PowerBuilder.PBSessionBase).rtthis;
     string[] SQLtext_1 = new string[3]
@@ -31,7 +31,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
       "    and finalised_ind <> ",
       " "
     };
-    IPBValue[] SQLparams_1 = new IPBValue[2]{ (IPBValue) a_val1, (IPBValue) pbString1 };
+    IPBValue[] SQLparams_1 = new IPBValue[2]{ a_val1, pbString1 };
     DBStatement SQLstmt_1 = new DBStatement((string[]) SQLtext_1, SQLparams_1);
     DBOutputVarInfo[] outvars_1 = new DBOutputVarInfo[1]
     {
@@ -40,8 +40,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
     DBStatement stmt_1 = new DBStatement(SQLstmt_1, outvars_1);
     IPBValue[] ipbValueArray2 = new IPBValue[2]
     {
-      (IPBValue) a_val1,
-      (IPBValue) pbString1
+      a_val1,
+      pbString1
     };
     IPBValue[] ipBindVal_1 = ipbValueArray2;
     IPBValue[] ipbValueArray3 = ipbValueArray1;
@@ -71,7 +71,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
     PBLong a_val1 = a_act_id;
     IPBValue[] ipbValueArray1 = new IPBValue[1]
     {
-      (IPBValue) pbLong1
+      pbLong1
     };
     IntPtr rtthis_1 = (Sybase.PowerBuilder.Web.PBSession.CurrentSession as Sybase.PowerBuilder.PBSessionBase).rtthis;
     string[] SQLtext_1 = new string[2]
@@ -79,7 +79,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
       "select request_id     from sr_assigned_to    where action_id = ",
       " "
     };
-    IPBValue[] SQLparams_1 = new IPBValue[1]{ (IPBValue) a_val1 };
+    IPBValue[] SQLparams_1 = new IPBValue[1]{ a_val1 };
     DBStatement SQLstmt_1 = new DBStatement((string[]) SQLtext_1, SQLparams_1);
     DBOutputVarInfo[] outvars_1 = new DBOutputVarInfo[1]
     {
@@ -88,7 +88,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
     DBStatement stmt_1 = new DBStatement(SQLstmt_1, outvars_1);
     IPBValue[] ipbValueArray2 = new IPBValue[1]
     {
-      (IPBValue) a_val1
+      a_val1
     };
     IPBValue[] ipBindVal_1 = ipbValueArray2;
     IPBValue[] ipbValueArray3 = ipbValueArray1;
@@ -99,10 +99,10 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
     pbLong1 = (PBLong) ipbValueArray1[0];
     IPBValue[] ipbValueArray4 = new IPBValue[4]
     {
-      (IPBValue) pbString1,
-      (IPBValue) pbString2,
-      (IPBValue) pbString3,
-      (IPBValue) pbString4
+      pbString1,
+      pbString2,
+      pbString3,
+      pbString4
     };
     IntPtr rtthis_2 = (Sybase.PowerBuilder.Web.PBSession.CurrentSession as Sybase.PowerBuilder.PBSessionBase).rtthis;
     string[] SQLtext_2 = new string[2]
@@ -110,7 +110,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
       "select service_code,request_code,function_code,count_only     from sr_requests    where request_id = ",
       " "
     };
-    IPBValue[] SQLparams_2 = new IPBValue[1]{ (IPBValue) pbLong1 };
+    IPBValue[] SQLparams_2 = new IPBValue[1]{ pbLong1 };
     DBStatement SQLstmt_2 = new DBStatement((string[]) SQLtext_2, SQLparams_2);
     DBOutputVarInfo[] outvars_2 = new DBOutputVarInfo[4]
     {
@@ -122,7 +122,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
     DBStatement stmt_2 = new DBStatement(SQLstmt_2, outvars_2);
     IPBValue[] ipbValueArray5 = new IPBValue[1]
     {
-      (IPBValue) pbLong1
+      pbLong1
     };
     IPBValue[] ipBindVal_2 = ipbValueArray5;
     IPBValue[] ipbValueArray6 = ipbValueArray4;

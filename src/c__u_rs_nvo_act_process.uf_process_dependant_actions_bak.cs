@@ -117,7 +117,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         ib_reassigned = new PBBoolean(false);
 
         IPBValue[] lva_db_type = new IPBValue[1] {
-            (IPBValue)ls_db_type
+            ls_db_type
         };
         PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[1] { "select dbms_type     from sr_parameters " }, null), new DBOutputVarInfo[1] {
             new DBOutputVarInfo(false)
@@ -127,8 +127,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         ls_db_type = (PBString)lva_db_type[0];
 
         IPBValue[] lva_params = new IPBValue[2] {
-            (IPBValue)ls_res_code,
-            (IPBValue)ls_def_priority
+            ls_res_code,
+            ls_def_priority
         };
         PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[1] { "select responsible_code,priority_code     from sr_parameters " }, null), new DBOutputVarInfo[2] {
             new DBOutputVarInfo(false),
@@ -149,32 +149,32 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         }
 
         IPBValue[] lva_area = new IPBValue[9] {
-            (IPBValue)ls_action_officer,
-            (IPBValue)i_norm_days,
-            (IPBValue)i_norm_hrs,
-            (IPBValue)ls_sa_include_sat,
-            (IPBValue)ls_sa_include_sun,
-            (IPBValue)ls_sa_include_hols,
-            (IPBValue)ls_sa_include_shols,
-            (IPBValue)ls_sa_cal_code,
-            (IPBValue)ls_sa_weekend_ind
+            ls_action_officer,
+            i_norm_days,
+            i_norm_hrs,
+            ls_sa_include_sat,
+            ls_sa_include_sun,
+            ls_sa_include_hols,
+            ls_sa_include_shols,
+            ls_sa_cal_code,
+            ls_sa_weekend_ind
         };
         PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[6] { "select action_officer,norm_days,norm_hrs,inc_sat,inc_sun,inc_hols,inc_shols,cal_code,weekend_Ind     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", "    and provider_no = ", " " }, new IPBValue[5] {
-            (IPBValue)ls_service_code,
-            (IPBValue)ls_request_code,
-            (IPBValue)ls_status,
-            (IPBValue)ls_area,
-            (IPBValue)ls_prov
+            ls_service_code,
+            ls_request_code,
+            ls_status,
+            ls_area,
+            ls_prov
         }), new DBOutputVarInfo[9] {
             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
         }), new IPBValue[5] {
-            (IPBValue)ls_service_code,
-            (IPBValue)ls_request_code,
-            (IPBValue)ls_status,
-            (IPBValue)ls_area,
-            (IPBValue)ls_prov
+            ls_service_code,
+            ls_request_code,
+            ls_status,
+            ls_area,
+            ls_prov
         }, lva_area, new PBDataType[9] {
             PBDataType.Char_,
             PBDataType.Int_,
@@ -227,32 +227,32 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                 // request and position.
                 if (ls_action_code == new PBString("M")) {
                     IPBValue[] lva_manual = new IPBValue[22] {
-                        (IPBValue)i_num1,
-                        (IPBValue)ls_assign_code,
-                        (IPBValue)ls_responsible_code,
-                        (IPBValue)ls_mail_notify,
-                        (IPBValue)ls_priority_code,
-                        (IPBValue)i_resp_days,
-                        (IPBValue)i_resp_hrs,
-                        (IPBValue)ls_include_sat,
-                        (IPBValue)ls_include_sun,
-                        (IPBValue)ls_include_hols,
-                        (IPBValue)ls_formatted,
-                        (IPBValue)ls_notify_client,
-                        (IPBValue)ls_ack_code,
-                        (IPBValue)ls_weekend_ind,
-                        (IPBValue)li_after_pos_no,
-                        (IPBValue)ls_include_shols,
-                        (IPBValue)ls_cal_code,
-                        (IPBValue)ls_change_booked_date,
-                        (IPBValue)ls_change_action_officer,
-                        (IPBValue)ls_change_action_reqd,
-                        (IPBValue)ls_change_priority,
-                        (IPBValue)i_num2
+                        i_num1,
+                        ls_assign_code,
+                        ls_responsible_code,
+                        ls_mail_notify,
+                        ls_priority_code,
+                        i_resp_days,
+                        i_resp_hrs,
+                        ls_include_sat,
+                        ls_include_sun,
+                        ls_include_hols,
+                        ls_formatted,
+                        ls_notify_client,
+                        ls_ack_code,
+                        ls_weekend_ind,
+                        li_after_pos_no,
+                        ls_include_shols,
+                        ls_cal_code,
+                        ls_change_booked_date,
+                        ls_change_action_officer,
+                        ls_change_action_reqd,
+                        ls_change_priority,
+                        i_num2
                     };
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[3] { "select position_no,assign_code,responsible_code,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no     from sr_req_manual_act    where request_id = ", "    and position_no = ", " " }, new IPBValue[2] {
-                        (IPBValue)al_request_id,
-                        (IPBValue)ll_position_no
+                        al_request_id,
+                        ll_position_no
                     }), new DBOutputVarInfo[22] {
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -261,8 +261,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false)
                     }), new IPBValue[2] {
-                        (IPBValue)al_request_id,
-                        (IPBValue)ll_position_no
+                        al_request_id,
+                        ll_position_no
                     }, lva_manual, new PBDataType[22] {
                         PBDataType.Int_,
                         PBDataType.Char_,
@@ -316,38 +316,38 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                 // no override.
                 if (ls_action_code == new PBString("F")) {
                     IPBValue[] lva_profile = new IPBValue[26] {
-                        (IPBValue)i_num1,
-                        (IPBValue)ls_assign_code,
-                        (IPBValue)ls_responsible_code,
-                        (IPBValue)ls_comments,
-                        (IPBValue)ls_mail_notify,
-                        (IPBValue)ls_priority_code,
-                        (IPBValue)i_resp_days,
-                        (IPBValue)i_resp_hrs,
-                        (IPBValue)ls_include_sat,
-                        (IPBValue)ls_include_sun,
-                        (IPBValue)ls_include_hols,
-                        (IPBValue)ls_formatted,
-                        (IPBValue)ls_notify_client,
-                        (IPBValue)ls_ack_code,
-                        (IPBValue)ls_comments,
-                        (IPBValue)ls_weekend_ind,
-                        (IPBValue)li_after_pos_no,
-                        (IPBValue)ls_include_shols,
-                        (IPBValue)ls_cal_code,
-                        (IPBValue)ls_change_booked_date,
-                        (IPBValue)ls_change_action_officer,
-                        (IPBValue)ls_change_action_reqd,
-                        (IPBValue)ls_change_priority,
-                        (IPBValue)i_num2,
-                        (IPBValue)ls_prompt_time,
-                        (IPBValue)ls_skip_time_taken
+                        i_num1,
+                        ls_assign_code,
+                        ls_responsible_code,
+                        ls_comments,
+                        ls_mail_notify,
+                        ls_priority_code,
+                        i_resp_days,
+                        i_resp_hrs,
+                        ls_include_sat,
+                        ls_include_sun,
+                        ls_include_hols,
+                        ls_formatted,
+                        ls_notify_client,
+                        ls_ack_code,
+                        ls_comments,
+                        ls_weekend_ind,
+                        li_after_pos_no,
+                        ls_include_shols,
+                        ls_cal_code,
+                        ls_change_booked_date,
+                        ls_change_action_officer,
+                        ls_change_action_reqd,
+                        ls_change_priority,
+                        i_num2,
+                        ls_prompt_time,
+                        ls_skip_time_taken
                     };
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[5] { "select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " }, new IPBValue[4] {
-                        (IPBValue)ls_service_code,
-                        (IPBValue)ls_request_code,
-                        (IPBValue)ls_status,
-                        (IPBValue)ll_position_no
+                        ls_service_code,
+                        ls_request_code,
+                        ls_status,
+                        ll_position_no
                     }), new DBOutputVarInfo[26] {
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -357,10 +357,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false)
                     }), new IPBValue[4] {
-                        (IPBValue)ls_service_code,
-                        (IPBValue)ls_request_code,
-                        (IPBValue)ls_status,
-                        (IPBValue)ll_position_no
+                        ls_service_code,
+                        ls_request_code,
+                        ls_status,
+                        ll_position_no
                     }, lva_profile, new PBDataType[26] {
                         PBDataType.Int_,
                         PBDataType.Char_,
@@ -425,39 +425,39 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     ls_space_function = new PBString(" ");
 
                     IPBValue[] lva_default = new IPBValue[26] {
-                        (IPBValue)i_num1,
-                        (IPBValue)ls_assign_code,
-                        (IPBValue)ls_responsible_code,
-                        (IPBValue)ls_comments,
-                        (IPBValue)ls_mail_notify,
-                        (IPBValue)ls_priority_code,
-                        (IPBValue)i_resp_days,
-                        (IPBValue)i_resp_hrs,
-                        (IPBValue)ls_include_sat,
-                        (IPBValue)ls_include_sun,
-                        (IPBValue)ls_include_hols,
-                        (IPBValue)ls_formatted,
-                        (IPBValue)ls_notify_client,
-                        (IPBValue)ls_ack_code,
-                        (IPBValue)ls_comments,
-                        (IPBValue)ls_weekend_ind,
-                        (IPBValue)li_after_pos_no,
-                        (IPBValue)ls_include_shols,
-                        (IPBValue)ls_cal_code,
-                        (IPBValue)ls_change_booked_date,
-                        (IPBValue)ls_change_action_officer,
-                        (IPBValue)ls_change_action_reqd,
-                        (IPBValue)ls_change_priority,
-                        (IPBValue)i_num2,
-                        (IPBValue)ls_prompt_time,
-                        (IPBValue)ls_skip_time_taken
+                        i_num1,
+                        ls_assign_code,
+                        ls_responsible_code,
+                        ls_comments,
+                        ls_mail_notify,
+                        ls_priority_code,
+                        i_resp_days,
+                        i_resp_hrs,
+                        ls_include_sat,
+                        ls_include_sun,
+                        ls_include_hols,
+                        ls_formatted,
+                        ls_notify_client,
+                        ls_ack_code,
+                        ls_comments,
+                        ls_weekend_ind,
+                        li_after_pos_no,
+                        ls_include_shols,
+                        ls_cal_code,
+                        ls_change_booked_date,
+                        ls_change_action_officer,
+                        ls_change_action_reqd,
+                        ls_change_priority,
+                        i_num2,
+                        ls_prompt_time,
+                        ls_skip_time_taken
                     };
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[6] { "select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken     from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code = ", " or function_code = ", ")   and position_no = ", " " }, new IPBValue[5] {
-                        (IPBValue)ls_service_code,
-                        (IPBValue)ls_request_code,
-                        (IPBValue)ls_blank_function,
-                        (IPBValue)ls_space_function,
-                        (IPBValue)ll_position_no
+                        ls_service_code,
+                        ls_request_code,
+                        ls_blank_function,
+                        ls_space_function,
+                        ll_position_no
                     }), new DBOutputVarInfo[26] {
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -467,11 +467,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false)
                     }), new IPBValue[5] {
-                        (IPBValue)ls_service_code,
-                        (IPBValue)ls_request_code,
-                        (IPBValue)ls_blank_function,
-                        (IPBValue)ls_space_function,
-                        (IPBValue)ll_position_no
+                        ls_service_code,
+                        ls_request_code,
+                        ls_blank_function,
+                        ls_space_function,
+                        ll_position_no
                     }, lva_default, new PBDataType[26] {
                         PBDataType.Int_,
                         PBDataType.Char_,
@@ -554,13 +554,13 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 
                 if (ls_return == new PBString("O")) {
                     cur_resp1 = new DBCursor("__DBVARPrefix_c3", new string[3] { "   select responsible_code    from sr_assigned_to    where request_id = ", "    and position_no = ", " " }, new IPBValue[2] {
-                        (IPBValue)al_request_id,
-                        (IPBValue)i_num2
+                        al_request_id,
+                        i_num2
                     }, c__traveller.GetCurrentApplication().sqlca);
 
                     PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_resp1);
                     IPBValue[] lva_fetch = new IPBValue[1] {
-                        (IPBValue)ls_officer_type
+                        ls_officer_type
                     };
                     PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)cur_resp1, new DBStatement(new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
@@ -575,14 +575,14 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         ls_recv_resp = ls_officer_type;
                     } else {
                         IPBValue[] lva_req_resp = new IPBValue[1] {
-                            (IPBValue)ls_recv_resp
+                            ls_recv_resp
                         };
                         PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select responsible_code     from sr_requests    where request_id = ", " " }, new IPBValue[1] {
-                            (IPBValue)al_request_id
+                            al_request_id
                         }), new DBOutputVarInfo[1] {
                             new DBOutputVarInfo(false)
                         }), new IPBValue[1] {
-                            (IPBValue)al_request_id
+                            al_request_id
                         }, lva_req_resp, new PBDataType[1] {
                             PBDataType.Char_
                         }, c__traveller.GetCurrentApplication().sqlca);
@@ -592,42 +592,42 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)cur_resp1);
                 } else if (ls_return == new PBString("A")) {
                     IPBValue[] lva_action_resp = new IPBValue[1] {
-                        (IPBValue)ls_recv_resp
+                        ls_recv_resp
                     };
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select responsible_code     from sr_assigned_to    where action_id = ", " " }, new IPBValue[1] {
-                        (IPBValue)al_action_id
+                        al_action_id
                     }), new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
                     }), new IPBValue[1] {
-                        (IPBValue)al_action_id
+                        al_action_id
                     }, lva_action_resp, new PBDataType[1] {
                         PBDataType.Char_
                     }, c__traveller.GetCurrentApplication().sqlca);
                     ls_recv_resp = (PBString)lva_action_resp[0];
                 } else if (ls_return == new PBString("R")) {
                     IPBValue[] lva_request_resp = new IPBValue[1] {
-                        (IPBValue)ls_recv_resp
+                        ls_recv_resp
                     };
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select responsible_code     from sr_requests    where request_id = ", " " }, new IPBValue[1] {
-                        (IPBValue)al_request_id
+                        al_request_id
                     }), new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
                     }), new IPBValue[1] {
-                        (IPBValue)al_request_id
+                        al_request_id
                     }, lva_request_resp, new PBDataType[1] {
                         PBDataType.Char_
                     }, c__traveller.GetCurrentApplication().sqlca);
                     ls_recv_resp = (PBString)lva_request_resp[0];
                 } else if (ls_return == new PBString("I")) {
                     IPBValue[] lva_received = new IPBValue[1] {
-                        (IPBValue)ls_recv_resp
+                        ls_recv_resp
                     };
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select received_by     from sr_requests    where request_id = ", " " }, new IPBValue[1] {
-                        (IPBValue)al_request_id
+                        al_request_id
                     }), new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
                     }), new IPBValue[1] {
-                        (IPBValue)al_request_id
+                        al_request_id
                     }, lva_received, new PBDataType[1] {
                         PBDataType.Char_
                     }, c__traveller.GetCurrentApplication().sqlca);
@@ -720,23 +720,23 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                 }
 
                 IPBValue[] lva_officer = new IPBValue[7] {
-                    (IPBValue)ls_terminate_ind,
-                    (IPBValue)ls_other_officer,
-                    (IPBValue)ls_status_ind,
-                    (IPBValue)ls_division_code,
-                    (IPBValue)ls_department_code,
-                    (IPBValue)ls_surname,
-                    (IPBValue)ls_given_names
+                    ls_terminate_ind,
+                    ls_other_officer,
+                    ls_status_ind,
+                    ls_division_code,
+                    ls_department_code,
+                    ls_surname,
+                    ls_given_names
                 };
                 // The officer's division and department are copied into the assignment row. Their
                 // surname and given names feed the summary name.
                 PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select terminate_ind,other_officer,status_ind,div_code,dep_code,   surname,given_names     from sr_responsible    where responsible_code = ", " " }, new IPBValue[1] {
-                    (IPBValue)ls_assigned_resp
+                    ls_assigned_resp
                 }), new DBOutputVarInfo[7] {
                     new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                     new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
                 }), new IPBValue[1] {
-                    (IPBValue)ls_assigned_resp
+                    ls_assigned_resp
                 }, lva_officer, new PBDataType[7] {
                     PBDataType.Char_,
                     PBDataType.Char_,
@@ -770,87 +770,87 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
                         ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
                         ")" }, new IPBValue[40] {
-                        (IPBValue)al_request_id,
-                        (IPBValue)ls_assigned_resp,
-                        (IPBValue)ldt_today,
-                        (IPBValue)ldt_now,
-                        (IPBValue)ls_assign_code,
-                        (IPBValue)ls_outcome_code,
-                        (IPBValue)ldt_today,
-                        (IPBValue)ldt_now,
-                        (IPBValue)ls_status_code,
-                        (IPBValue)ls_comments,
-                        (IPBValue)ls_no,
-                        (IPBValue)ls_null,
-                        (IPBValue)ldt_null,
-                        (IPBValue)ls_no,
-                        (IPBValue)ldt_resp_date,
-                        (IPBValue)ldt_resp,
-                        (IPBValue)ls_mail_notify,
-                        (IPBValue)ls_priority_code,
-                        (IPBValue)ls_formatted,
-                        (IPBValue)li_zero,
-                        (IPBValue)ls_null,
-                        (IPBValue)i_num1,
-                        (IPBValue)li_after_pos_no,
-                        (IPBValue)ldec_zero,
-                        (IPBValue)ls_yes,
-                        (IPBValue)ls_no,
-                        (IPBValue)ldec_zero,
-                        (IPBValue)ldec_zero,
-                        (IPBValue)ll_action,
-                        (IPBValue)ls_division_code,
-                        (IPBValue)ls_department_code,
-                        (IPBValue)li_zero,
-                        (IPBValue)li_zero,
-                        (IPBValue)li_zero,
-                        (IPBValue)ls_no,
-                        (IPBValue)ls_change_booked_date,
-                        (IPBValue)ls_change_action_reqd,
-                        (IPBValue)ls_change_action_officer,
-                        (IPBValue)ls_change_priority,
-                        (IPBValue)ls_skip_time_taken
+                        al_request_id,
+                        ls_assigned_resp,
+                        ldt_today,
+                        ldt_now,
+                        ls_assign_code,
+                        ls_outcome_code,
+                        ldt_today,
+                        ldt_now,
+                        ls_status_code,
+                        ls_comments,
+                        ls_no,
+                        ls_null,
+                        ldt_null,
+                        ls_no,
+                        ldt_resp_date,
+                        ldt_resp,
+                        ls_mail_notify,
+                        ls_priority_code,
+                        ls_formatted,
+                        li_zero,
+                        ls_null,
+                        i_num1,
+                        li_after_pos_no,
+                        ldec_zero,
+                        ls_yes,
+                        ls_no,
+                        ldec_zero,
+                        ldec_zero,
+                        ll_action,
+                        ls_division_code,
+                        ls_department_code,
+                        li_zero,
+                        li_zero,
+                        li_zero,
+                        ls_no,
+                        ls_change_booked_date,
+                        ls_change_action_reqd,
+                        ls_change_action_officer,
+                        ls_change_priority,
+                        ls_skip_time_taken
                     }), new IPBValue[40] {
-                        (IPBValue)al_request_id,
-                        (IPBValue)ls_assigned_resp,
-                        (IPBValue)ldt_today,
-                        (IPBValue)ldt_now,
-                        (IPBValue)ls_assign_code,
-                        (IPBValue)ls_outcome_code,
-                        (IPBValue)ldt_today,
-                        (IPBValue)ldt_now,
-                        (IPBValue)ls_status_code,
-                        (IPBValue)ls_comments,
-                        (IPBValue)ls_no,
-                        (IPBValue)ls_null,
-                        (IPBValue)ldt_null,
-                        (IPBValue)ls_no,
-                        (IPBValue)ldt_resp_date,
-                        (IPBValue)ldt_resp,
-                        (IPBValue)ls_mail_notify,
-                        (IPBValue)ls_priority_code,
-                        (IPBValue)ls_formatted,
-                        (IPBValue)li_zero,
-                        (IPBValue)ls_null,
-                        (IPBValue)i_num1,
-                        (IPBValue)li_after_pos_no,
-                        (IPBValue)ldec_zero,
-                        (IPBValue)ls_yes,
-                        (IPBValue)ls_no,
-                        (IPBValue)ldec_zero,
-                        (IPBValue)ldec_zero,
-                        (IPBValue)ll_action,
-                        (IPBValue)ls_division_code,
-                        (IPBValue)ls_department_code,
-                        (IPBValue)li_zero,
-                        (IPBValue)li_zero,
-                        (IPBValue)li_zero,
-                        (IPBValue)ls_no,
-                        (IPBValue)ls_change_booked_date,
-                        (IPBValue)ls_change_action_reqd,
-                        (IPBValue)ls_change_action_officer,
-                        (IPBValue)ls_change_priority,
-                        (IPBValue)ls_skip_time_taken
+                        al_request_id,
+                        ls_assigned_resp,
+                        ldt_today,
+                        ldt_now,
+                        ls_assign_code,
+                        ls_outcome_code,
+                        ldt_today,
+                        ldt_now,
+                        ls_status_code,
+                        ls_comments,
+                        ls_no,
+                        ls_null,
+                        ldt_null,
+                        ls_no,
+                        ldt_resp_date,
+                        ldt_resp,
+                        ls_mail_notify,
+                        ls_priority_code,
+                        ls_formatted,
+                        li_zero,
+                        ls_null,
+                        i_num1,
+                        li_after_pos_no,
+                        ldec_zero,
+                        ls_yes,
+                        ls_no,
+                        ldec_zero,
+                        ldec_zero,
+                        ll_action,
+                        ls_division_code,
+                        ls_department_code,
+                        li_zero,
+                        li_zero,
+                        li_zero,
+                        ls_no,
+                        ls_change_booked_date,
+                        ls_change_action_reqd,
+                        ls_change_action_officer,
+                        ls_change_priority,
+                        ls_skip_time_taken
                     }, c__traveller.GetCurrentApplication().sqlca);
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
                         PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -877,22 +877,22 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     }
 
                     IPBValue[] lva_comp = new IPBValue[1] {
-                        (IPBValue)ls_comp_service
+                        ls_comp_service
                     };
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[6] { "select service_code     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " " }, new IPBValue[5] {
-                        (IPBValue)ls_service_code,
-                        (IPBValue)ls_request_code,
-                        (IPBValue)ls_comp_function,
-                        (IPBValue)ls_assign_code,
-                        (IPBValue)ls_outcome_code
+                        ls_service_code,
+                        ls_request_code,
+                        ls_comp_function,
+                        ls_assign_code,
+                        ls_outcome_code
                     }), new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
                     }), new IPBValue[5] {
-                        (IPBValue)ls_service_code,
-                        (IPBValue)ls_request_code,
-                        (IPBValue)ls_comp_function,
-                        (IPBValue)ls_assign_code,
-                        (IPBValue)ls_outcome_code
+                        ls_service_code,
+                        ls_request_code,
+                        ls_comp_function,
+                        ls_assign_code,
+                        ls_outcome_code
                     }, lva_comp, new PBDataType[1] {
                         PBDataType.Char_
                     }, c__traveller.GetCurrentApplication().sqlca);
@@ -903,19 +903,19 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(100)) {
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                         PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[7] { "insert into sr_actn_comp_code (service_code,   request_code,   function_code,   assign_code,   action_code,   action_name,   status_code,   active_ind)   values (", ",   ", ",   ", ",   ", ",   ", ",   'Not started yet',   ", ",   'Y')" }, new IPBValue[6] {
-                            (IPBValue)ls_service_code,
-                            (IPBValue)ls_request_code,
-                            (IPBValue)ls_comp_function,
-                            (IPBValue)ls_assign_code,
-                            (IPBValue)ls_outcome_code,
-                            (IPBValue)ls_status_code
+                            ls_service_code,
+                            ls_request_code,
+                            ls_comp_function,
+                            ls_assign_code,
+                            ls_outcome_code,
+                            ls_status_code
                         }), new IPBValue[6] {
-                            (IPBValue)ls_service_code,
-                            (IPBValue)ls_request_code,
-                            (IPBValue)ls_comp_function,
-                            (IPBValue)ls_assign_code,
-                            (IPBValue)ls_outcome_code,
-                            (IPBValue)ls_status_code
+                            ls_service_code,
+                            ls_request_code,
+                            ls_comp_function,
+                            ls_assign_code,
+                            ls_outcome_code,
+                            ls_status_code
                         }, c__traveller.GetCurrentApplication().sqlca);
                         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
                             PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -948,29 +948,29 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     }
 
                     IPBValue[] lva_assign_name = new IPBValue[1] {
-                        (IPBValue)ls_dup_action
+                        ls_dup_action
                     };
                     // Looks up the display name of the assign code for the summary task text.
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select assign_name     from view_sr_actn_reqd    where assign_code = ", " " }, new IPBValue[1] {
-                        (IPBValue)ls_assign_code
+                        ls_assign_code
                     }), new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
                     }), new IPBValue[1] {
-                        (IPBValue)ls_assign_code
+                        ls_assign_code
                     }, lva_assign_name, new PBDataType[1] {
                         PBDataType.Char_
                     }, c__traveller.GetCurrentApplication().sqlca);
                     ls_dup_action = (PBString)lva_assign_name[0];
 
                     IPBValue[] lva_priority = new IPBValue[1] {
-                        (IPBValue)ls_priority_name
+                        ls_priority_name
                     };
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select priority_name     from sr_priority_codes    where priority_code = ", " " }, new IPBValue[1] {
-                        (IPBValue)ls_priority_code
+                        ls_priority_code
                     }), new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
                     }), new IPBValue[1] {
-                        (IPBValue)ls_priority_code
+                        ls_priority_code
                     }, lva_priority, new PBDataType[1] {
                         PBDataType.Char_
                     }, c__traveller.GetCurrentApplication().sqlca);

@@ -73,9 +73,9 @@ ipbvalue_PB1_1[6] = (IPBValue) (esc_ind);
 ipbvalue_PB1_1[7] = (IPBValue) (outcome_code);
 IntPtr intptr_PB2 = PBSession.CurrentSession.rtthis;
 IPBValue[] ipbvalue_PB3_1, ipbvalue_PB4_1, ipbvalue_PB5_1;
-DBStatement dbstatement_PB3_1 = new DBStatement(new string[] {@"select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code     from sr_assigned_to    where action_id = ", @" "}, new IPBValue[] {(IPBValue) (act_id)});
+DBStatement dbstatement_PB3_1 = new DBStatement(new string[] {@"select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code     from sr_assigned_to    where action_id = ", @" "}, new IPBValue[] {act_id});
 DBStatement sQLStatement_PB3_1_1 = new DBStatement(dbstatement_PB3_1, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-IPBValue[] ipbvalues_PB3_1 = new IPBValue[] {(IPBValue) (act_id)};
+IPBValue[] ipbvalues_PB3_1 = new IPBValue[] {act_id};
 // assign_date holds only the day, so sum_date (a datetime) and the summary key carry only the day.
 PBSQL.Select(intptr_PB2, sQLStatement_PB3_1_1, ipbvalues_PB3_1, ipbvalue_PB1_1, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 req_id = (PBLong) ipbvalue_PB1_1[0];
@@ -148,9 +148,9 @@ ipbvalue_PB4_1[5] = (IPBValue) (cnt_out_time);
 ipbvalue_PB4_1[6] = (IPBValue) (cnt_esc);
 IntPtr intptr_PB6 = PBSession.CurrentSession.rtthis;
 // The summary date is the assignment date, so an action is tallied on the day it was assigned.
-DBStatement dbstatement_PB4_1 = new DBStatement(new string[] {@"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from SR_SUM_ACTION    WHERE (ACTION_CODE = ", @")AND    (SUM_DATE = ", @")AND    (SERVICE_CODE = ", @")AND    (REQUEST_CODE = ", @")AND    (FUNCTION_CODE = ", @")"}, new IPBValue[] {(IPBValue) (reason_assigned), (IPBValue) (sum_date), (IPBValue) (service_code), (IPBValue) (request_code), (IPBValue) (function_code)});
+DBStatement dbstatement_PB4_1 = new DBStatement(new string[] {@"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from SR_SUM_ACTION    WHERE (ACTION_CODE = ", @")AND    (SUM_DATE = ", @")AND    (SERVICE_CODE = ", @")AND    (REQUEST_CODE = ", @")AND    (FUNCTION_CODE = ", @")"}, new IPBValue[] {reason_assigned, sum_date, service_code, request_code, function_code});
 DBStatement sQLStatement_PB4_1_1 = new DBStatement(dbstatement_PB4_1, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-IPBValue[] ipbvalues_PB4_1 = new IPBValue[] {(IPBValue) (reason_assigned), (IPBValue) (sum_date), (IPBValue) (service_code), (IPBValue) (request_code), (IPBValue) (function_code)};
+IPBValue[] ipbvalues_PB4_1 = new IPBValue[] {reason_assigned, sum_date, service_code, request_code, function_code};
 // Takes the current tallies for this action code, day and service, request and function codes.
 PBSQL.Select(intptr_PB6, sQLStatement_PB4_1_1, ipbvalues_PB4_1, ipbvalue_PB4_1, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 cnt_call = (PBLong) ipbvalue_PB4_1[0];
@@ -216,9 +216,9 @@ ipbvalue_PB5_1[4] = (IPBValue) (cnt_closed);
 ipbvalue_PB5_1[5] = (IPBValue) (cnt_out_time);
 ipbvalue_PB5_1[6] = (IPBValue) (cnt_esc);
 IntPtr intptr_PB7 = PBSession.CurrentSession.rtthis;
-DBStatement dbstatement_PB5_1 = new DBStatement(new string[] {@"select CALL_NO,   REFER_NO,   COUNT_NO,   OPEN_NO,   CLOSED_NO,   OUT_TIME_NO,   ESCALATED_NO     from SR_SUM_OUTCOME    WHERE (OUTCOME_CODE = ", @")AND    (SUM_DATE = ", @")AND    (SERVICE_CODE = ", @")AND    (REQUEST_CODE = ", @")AND    (FUNCTION_CODE = ", @")"}, new IPBValue[] {(IPBValue) (outcome_code), (IPBValue) (sum_date), (IPBValue) (service_code), (IPBValue) (request_code), (IPBValue) (function_code)});
+DBStatement dbstatement_PB5_1 = new DBStatement(new string[] {@"select CALL_NO,   REFER_NO,   COUNT_NO,   OPEN_NO,   CLOSED_NO,   OUT_TIME_NO,   ESCALATED_NO     from SR_SUM_OUTCOME    WHERE (OUTCOME_CODE = ", @")AND    (SUM_DATE = ", @")AND    (SERVICE_CODE = ", @")AND    (REQUEST_CODE = ", @")AND    (FUNCTION_CODE = ", @")"}, new IPBValue[] {outcome_code, sum_date, service_code, request_code, function_code});
 DBStatement sQLStatement_PB5_1_1 = new DBStatement(dbstatement_PB5_1, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-IPBValue[] ipbvalues_PB5_1 = new IPBValue[] {(IPBValue) (outcome_code), (IPBValue) (sum_date), (IPBValue) (service_code), (IPBValue) (request_code), (IPBValue) (function_code)};
+IPBValue[] ipbvalues_PB5_1 = new IPBValue[] {outcome_code, sum_date, service_code, request_code, function_code};
 // The same lookup as for the action code, but keyed on the outcome code in its place.
 PBSQL.Select(intptr_PB7, sQLStatement_PB5_1_1, ipbvalues_PB5_1, ipbvalue_PB5_1, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 cnt_call = (PBLong) ipbvalue_PB5_1[0];
@@ -279,9 +279,9 @@ ipbvalue_PB3_1[4] = (IPBValue) (cnt_closed);
 ipbvalue_PB3_1[5] = (IPBValue) (cnt_out_time);
 ipbvalue_PB3_1[6] = (IPBValue) (cnt_esc);
 IntPtr intptr_PB8 = PBSession.CurrentSession.rtthis;
-DBStatement dbstatement_PB4_1_2 = new DBStatement(new string[] {@"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ", @")AND    (officer_type = ", @")AND    (sum_date = ", @")AND    (service_code = ", @")AND    (request_code = ", @")AND    (function_code = ", @")AND    (action_code = ", @")"}, new IPBValue[] {(IPBValue) (responsible_code), (IPBValue) (reason_req), (IPBValue) (sum_date), (IPBValue) (service_code), (IPBValue) (request_code), (IPBValue) (function_code), (IPBValue) (reason_assigned)});
+DBStatement dbstatement_PB4_1_2 = new DBStatement(new string[] {@"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ", @")AND    (officer_type = ", @")AND    (sum_date = ", @")AND    (service_code = ", @")AND    (request_code = ", @")AND    (function_code = ", @")AND    (action_code = ", @")"}, new IPBValue[] {responsible_code, reason_req, sum_date, service_code, request_code, function_code, reason_assigned});
 DBStatement sQLStatement_PB4_1_3 = new DBStatement(dbstatement_PB4_1_2, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-IPBValue[] ipbvalues_PB4_1_2 = new IPBValue[] {(IPBValue) (responsible_code), (IPBValue) (reason_req), (IPBValue) (sum_date), (IPBValue) (service_code), (IPBValue) (request_code), (IPBValue) (function_code), (IPBValue) (reason_assigned)};
+IPBValue[] ipbvalues_PB4_1_2 = new IPBValue[] {responsible_code, reason_req, sum_date, service_code, request_code, function_code, reason_assigned};
 // The officer row adds the officer code, the officer type and the action code to the day and the
 // service, request and function keys.
 PBSQL.Select(intptr_PB8, sQLStatement_PB4_1_3, ipbvalues_PB4_1_2, ipbvalue_PB3_1, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);

@@ -75,21 +75,21 @@ function = new PBString(" ");
 external_ind = new PBString("N");
 
 IPBValue[] assigned_values = new IPBValue[] {
-(IPBValue)(call_no), 
-(IPBValue)(officer_code), 
-(IPBValue)(today), 
-(IPBValue)(action), 
-(IPBValue)(outcome_code), 
-(IPBValue)(finalised_ind), 
-(IPBValue)(in_time_ind), 
-(IPBValue)(escalated_ind)};
+call_no, 
+officer_code, 
+today, 
+action, 
+outcome_code, 
+finalised_ind, 
+in_time_ind, 
+escalated_ind};
 
 // The SELECT reads a single assignment row by action_id. Its eight columns map by position onto
 // assigned_values, so the column list, this array and the type list must stay in the same order.
 PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select request_id,responsible_code,assign_date,reason_assigned,   outcome_code,finalised_ind,in_time_ind,escalated_ind     from sr_assigned_to    where action_id = ",
 " "}, new IPBValue[] {
-(IPBValue)(local_act_id)}), new DBOutputVarInfo[] {
+local_act_id}), new DBOutputVarInfo[] {
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
@@ -98,7 +98,7 @@ new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false)}), new IPBValue[] {
-(IPBValue)(local_act_id)}, assigned_values, new PBDataType[] {
+local_act_id}, assigned_values, new PBDataType[] {
 PBDataType.PBLong, 
 PBDataType.PBString, 
 PBDataType.PBDateTime, 
@@ -127,13 +127,13 @@ count = new PBInt(1);
 // skips this block and leaves the day_* values as declared.
 if (   !((   PBSystemFunctions.IsNull(outcome_code) || outcome_code == new PBString(""))) ) {
 IPBValue[] outcome_values = new IPBValue[] {
-(IPBValue)(day_call_no), 
-(IPBValue)(day_refer_no), 
-(IPBValue)(day_count_no), 
-(IPBValue)(day_open_no), 
-(IPBValue)(day_closed_no), 
-(IPBValue)(day_out_time_no), 
-(IPBValue)(day_escalated_no)};
+day_call_no, 
+day_refer_no, 
+day_count_no, 
+day_open_no, 
+day_closed_no, 
+day_out_time_no, 
+day_escalated_no};
 
 // The key is outcome, date, service, request and function. Output columns map by position onto
 // outcome_values.
@@ -144,11 +144,11 @@ PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(ne
 ")AND    (REQUEST_CODE = ",
 ")AND    (FUNCTION_CODE = ",
 ")"}, new IPBValue[] {
-(IPBValue)(outcome_code), 
-(IPBValue)(today), 
-(IPBValue)(service), 
-(IPBValue)(request), 
-(IPBValue)(function)}), new DBOutputVarInfo[] {
+outcome_code, 
+today, 
+service, 
+request, 
+function}), new DBOutputVarInfo[] {
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
@@ -156,11 +156,11 @@ new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false)}), new IPBValue[] {
-(IPBValue)(outcome_code), 
-(IPBValue)(today), 
-(IPBValue)(service), 
-(IPBValue)(request), 
-(IPBValue)(function)}, outcome_values, new PBDataType[] {
+outcome_code, 
+today, 
+service, 
+request, 
+function}, outcome_values, new PBDataType[] {
 PBDataType.PBLong, 
 PBDataType.PBLong, 
 PBDataType.PBLong, 
@@ -195,13 +195,13 @@ uf_upd_sr_sum_outcome(outcome_code, today, service, request, function, day_call_
 // update below uses them only when this SELECT succeeded, so values left from the outcome block
 // are never written to the action row.
 IPBValue[] action_values = new IPBValue[] {
-(IPBValue)(day_call_no), 
-(IPBValue)(day_refer_no), 
-(IPBValue)(day_count_no), 
-(IPBValue)(day_open_no), 
-(IPBValue)(day_closed_no), 
-(IPBValue)(day_out_time_no), 
-(IPBValue)(day_escalated_no)};
+day_call_no, 
+day_refer_no, 
+day_count_no, 
+day_open_no, 
+day_closed_no, 
+day_out_time_no, 
+day_escalated_no};
 
 PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from SR_SUM_ACTION    WHERE (ACTION_CODE = ",
@@ -210,11 +210,11 @@ PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(ne
 ")AND    (REQUEST_CODE = ",
 ")AND    (FUNCTION_CODE = ",
 ")"}, new IPBValue[] {
-(IPBValue)(action), 
-(IPBValue)(today), 
-(IPBValue)(service), 
-(IPBValue)(request), 
-(IPBValue)(function)}), new DBOutputVarInfo[] {
+action, 
+today, 
+service, 
+request, 
+function}), new DBOutputVarInfo[] {
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
@@ -222,11 +222,11 @@ new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false)}), new IPBValue[] {
-(IPBValue)(action), 
-(IPBValue)(today), 
-(IPBValue)(service), 
-(IPBValue)(request), 
-(IPBValue)(function)}, action_values, new PBDataType[] {
+action, 
+today, 
+service, 
+request, 
+function}, action_values, new PBDataType[] {
 PBDataType.PBLong, 
 PBDataType.PBLong, 
 PBDataType.PBLong, 
@@ -257,13 +257,13 @@ uf_upd_sr_sum_action(action, today, service, request, function, day_call_no, day
 final_action = new PBString("A");
 
 IPBValue[] officer_values = new IPBValue[] {
-(IPBValue)(day_call_no), 
-(IPBValue)(day_refer_no), 
-(IPBValue)(day_count_no), 
-(IPBValue)(day_open_no), 
-(IPBValue)(day_closed_no), 
-(IPBValue)(day_out_time_no), 
-(IPBValue)(day_escalated_no)};
+day_call_no, 
+day_refer_no, 
+day_count_no, 
+day_open_no, 
+day_closed_no, 
+day_out_time_no, 
+day_escalated_no};
 
 PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from SR_SUM_OFFICER    WHERE (OFFICER_CODE = ",
@@ -274,13 +274,13 @@ PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(ne
 ")AND    (FUNCTION_CODE = ",
 ")AND    (ACTION_CODE = ",
 ")"}, new IPBValue[] {
-(IPBValue)(officer_code), 
-(IPBValue)(final_action), 
-(IPBValue)(today), 
-(IPBValue)(service), 
-(IPBValue)(request), 
-(IPBValue)(function), 
-(IPBValue)(action)}), new DBOutputVarInfo[] {
+officer_code, 
+final_action, 
+today, 
+service, 
+request, 
+function, 
+action}), new DBOutputVarInfo[] {
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
@@ -288,13 +288,13 @@ new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false),
 new DBOutputVarInfo(false)}), new IPBValue[] {
-(IPBValue)(officer_code), 
-(IPBValue)(final_action), 
-(IPBValue)(today), 
-(IPBValue)(service), 
-(IPBValue)(request), 
-(IPBValue)(function), 
-(IPBValue)(action)}, officer_values, new PBDataType[] {
+officer_code, 
+final_action, 
+today, 
+service, 
+request, 
+function, 
+action}, officer_values, new PBDataType[] {
 PBDataType.PBLong, 
 PBDataType.PBLong, 
 PBDataType.PBLong, 

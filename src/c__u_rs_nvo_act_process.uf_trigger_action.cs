@@ -155,15 +155,15 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		// column list and the type array passed to PBSQL.Select. Adding or moving a column means
 		// changing all three in step, and also the index-based copy-back that follows.
 		Sybase.PowerBuilder.IPBValue[] l_area_into = new Sybase.PowerBuilder.IPBValue[]{
-			(Sybase.PowerBuilder.IPBValue)l_action_officer, 
-			(Sybase.PowerBuilder.IPBValue)l_norm_days, 
-			(Sybase.PowerBuilder.IPBValue)l_norm_hrs, 
-			(Sybase.PowerBuilder.IPBValue)l_cal_inc_sat, 
-			(Sybase.PowerBuilder.IPBValue)l_cal_inc_sun, 
-			(Sybase.PowerBuilder.IPBValue)l_cal_inc_hols, 
-			(Sybase.PowerBuilder.IPBValue)l_cal_inc_shols, 
-			(Sybase.PowerBuilder.IPBValue)l_area_cal_code, 
-			(Sybase.PowerBuilder.IPBValue)l_area_weekend_ind
+			l_action_officer, 
+			l_norm_days, 
+			l_norm_hrs, 
+			l_cal_inc_sat, 
+			l_cal_inc_sun, 
+			l_cal_inc_hols, 
+			l_cal_inc_shols, 
+			l_area_cal_code, 
+			l_area_weekend_ind
 		};
 		// The area row is keyed on service, request, function, area and provider. Any one of these
 		// that does not match gives no row, so the step has no area officer and no area calendar.
@@ -175,11 +175,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			"    and provider_no = ", 
 			" "
 		}, new Sybase.PowerBuilder.IPBValue[]{
-			(Sybase.PowerBuilder.IPBValue)l_service_code, 
-			(Sybase.PowerBuilder.IPBValue)l_request_code, 
-			(Sybase.PowerBuilder.IPBValue)l_function_code, 
-			(Sybase.PowerBuilder.IPBValue)l_area, 
-			(Sybase.PowerBuilder.IPBValue)l_provider_no
+			l_service_code, 
+			l_request_code, 
+			l_function_code, 
+			l_area, 
+			l_provider_no
 		}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -191,11 +191,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 		}), new Sybase.PowerBuilder.IPBValue[]{
-			(Sybase.PowerBuilder.IPBValue)l_service_code, 
-			(Sybase.PowerBuilder.IPBValue)l_request_code, 
-			(Sybase.PowerBuilder.IPBValue)l_function_code, 
-			(Sybase.PowerBuilder.IPBValue)l_area, 
-			(Sybase.PowerBuilder.IPBValue)l_provider_no
+			l_service_code, 
+			l_request_code, 
+			l_function_code, 
+			l_area, 
+			l_provider_no
 		}, l_area_into, new Sybase.PowerBuilder.PBDataType[]{
 			type_string, 
 			type_int, 
@@ -237,28 +237,28 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		if ((bool)(l_action_type == new Sybase.PowerBuilder.PBString("M")))
 		{
 			Sybase.PowerBuilder.IPBValue[] l_manual_into = new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_req_position, 
-				(Sybase.PowerBuilder.IPBValue)l_assign_code, 
-				(Sybase.PowerBuilder.IPBValue)l_responsible_code, 
-				(Sybase.PowerBuilder.IPBValue)l_mail_notify, 
-				(Sybase.PowerBuilder.IPBValue)l_priority_code, 
-				(Sybase.PowerBuilder.IPBValue)l_days_response, 
-				(Sybase.PowerBuilder.IPBValue)l_hrs_response, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_sat, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_sun, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_hols, 
-				(Sybase.PowerBuilder.IPBValue)l_action_format, 
-				(Sybase.PowerBuilder.IPBValue)l_notify_client, 
-				(Sybase.PowerBuilder.IPBValue)l_acknowledge_code, 
-				(Sybase.PowerBuilder.IPBValue)l_weekend_ind, 
-				(Sybase.PowerBuilder.IPBValue)l_after_pos_no, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_shols, 
-				(Sybase.PowerBuilder.IPBValue)l_cal_code, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_booked_date, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_act_officer, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_act_reqd, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_priority, 
-				(Sybase.PowerBuilder.IPBValue)l_in_id_no
+				l_req_position, 
+				l_assign_code, 
+				l_responsible_code, 
+				l_mail_notify, 
+				l_priority_code, 
+				l_days_response, 
+				l_hrs_response, 
+				l_inc_sat, 
+				l_inc_sun, 
+				l_inc_hols, 
+				l_action_format, 
+				l_notify_client, 
+				l_acknowledge_code, 
+				l_weekend_ind, 
+				l_after_pos_no, 
+				l_inc_shols, 
+				l_cal_code, 
+				l_chg_booked_date, 
+				l_chg_act_officer, 
+				l_chg_act_reqd, 
+				l_chg_priority, 
+				l_in_id_no
 			};
 			// The select list order must stay aligned with l_manual_into and with the 22 entries
 			// of the type array.
@@ -267,8 +267,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				"    and position_no = ", 
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_request_id, 
-				(Sybase.PowerBuilder.IPBValue)l_position_no
+				l_request_id, 
+				l_position_no
 			}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -293,8 +293,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}), new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_request_id, 
-				(Sybase.PowerBuilder.IPBValue)l_position_no
+				l_request_id, 
+				l_position_no
 			}, l_manual_into, new Sybase.PowerBuilder.PBDataType[]{
 				type_int, 
 				type_string, 
@@ -354,34 +354,34 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			// at l_comments, and the second copy-back wins, although the two slots hold the same
 			// column.
 			Sybase.PowerBuilder.IPBValue[] l_profile_into = new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_req_position, 
-				(Sybase.PowerBuilder.IPBValue)l_assign_code, 
-				(Sybase.PowerBuilder.IPBValue)l_responsible_code, 
-				(Sybase.PowerBuilder.IPBValue)l_comments, 
-				(Sybase.PowerBuilder.IPBValue)l_mail_notify, 
-				(Sybase.PowerBuilder.IPBValue)l_priority_code, 
-				(Sybase.PowerBuilder.IPBValue)l_days_response, 
-				(Sybase.PowerBuilder.IPBValue)l_hrs_response, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_sat, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_sun, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_hols, 
-				(Sybase.PowerBuilder.IPBValue)l_action_format, 
-				(Sybase.PowerBuilder.IPBValue)l_notify_client, 
-				(Sybase.PowerBuilder.IPBValue)l_acknowledge_code, 
-				(Sybase.PowerBuilder.IPBValue)l_comments, 
-				(Sybase.PowerBuilder.IPBValue)l_weekend_ind, 
-				(Sybase.PowerBuilder.IPBValue)l_after_pos_no, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_shols, 
-				(Sybase.PowerBuilder.IPBValue)l_cal_code, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_booked_date, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_act_officer, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_act_reqd, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_priority, 
-				(Sybase.PowerBuilder.IPBValue)l_in_id_no, 
-				(Sybase.PowerBuilder.IPBValue)l_prompt_for_time, 
-				(Sybase.PowerBuilder.IPBValue)l_skip_timer, 
-				(Sybase.PowerBuilder.IPBValue)l_notify_oth_officer, 
-				(Sybase.PowerBuilder.IPBValue)l_notify_oth_sys
+				l_req_position, 
+				l_assign_code, 
+				l_responsible_code, 
+				l_comments, 
+				l_mail_notify, 
+				l_priority_code, 
+				l_days_response, 
+				l_hrs_response, 
+				l_inc_sat, 
+				l_inc_sun, 
+				l_inc_hols, 
+				l_action_format, 
+				l_notify_client, 
+				l_acknowledge_code, 
+				l_comments, 
+				l_weekend_ind, 
+				l_after_pos_no, 
+				l_inc_shols, 
+				l_cal_code, 
+				l_chg_booked_date, 
+				l_chg_act_officer, 
+				l_chg_act_reqd, 
+				l_chg_priority, 
+				l_in_id_no, 
+				l_prompt_for_time, 
+				l_skip_timer, 
+				l_notify_oth_officer, 
+				l_notify_oth_sys
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 				"select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken,notify_oth_officer,notify_oth_sys     from sr_req_profile    where service_code = ", 
@@ -390,10 +390,10 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				"    and position_no = ", 
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_service_code, 
-				(Sybase.PowerBuilder.IPBValue)l_request_code, 
-				(Sybase.PowerBuilder.IPBValue)l_func, 
-				(Sybase.PowerBuilder.IPBValue)l_position_no
+				l_service_code, 
+				l_request_code, 
+				l_func, 
+				l_position_no
 			}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -424,10 +424,10 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}), new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_service_code, 
-				(Sybase.PowerBuilder.IPBValue)l_request_code, 
-				(Sybase.PowerBuilder.IPBValue)l_func, 
-				(Sybase.PowerBuilder.IPBValue)l_position_no
+				l_service_code, 
+				l_request_code, 
+				l_func, 
+				l_position_no
 			}, l_profile_into, new Sybase.PowerBuilder.PBDataType[]{
 				type_int, 
 				type_string, 
@@ -498,34 +498,34 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			l_auto_ind = new Sybase.PowerBuilder.PBString("");
 			l_reject_ind = new Sybase.PowerBuilder.PBString(" ");
 			Sybase.PowerBuilder.IPBValue[] l_reject_into = new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_req_position, 
-				(Sybase.PowerBuilder.IPBValue)l_assign_code, 
-				(Sybase.PowerBuilder.IPBValue)l_responsible_code, 
-				(Sybase.PowerBuilder.IPBValue)l_comments, 
-				(Sybase.PowerBuilder.IPBValue)l_mail_notify, 
-				(Sybase.PowerBuilder.IPBValue)l_priority_code, 
-				(Sybase.PowerBuilder.IPBValue)l_days_response, 
-				(Sybase.PowerBuilder.IPBValue)l_hrs_response, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_sat, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_sun, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_hols, 
-				(Sybase.PowerBuilder.IPBValue)l_action_format, 
-				(Sybase.PowerBuilder.IPBValue)l_notify_client, 
-				(Sybase.PowerBuilder.IPBValue)l_acknowledge_code, 
-				(Sybase.PowerBuilder.IPBValue)l_comments, 
-				(Sybase.PowerBuilder.IPBValue)l_weekend_ind, 
-				(Sybase.PowerBuilder.IPBValue)l_after_pos_no, 
-				(Sybase.PowerBuilder.IPBValue)l_inc_shols, 
-				(Sybase.PowerBuilder.IPBValue)l_cal_code, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_booked_date, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_act_officer, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_act_reqd, 
-				(Sybase.PowerBuilder.IPBValue)l_chg_priority, 
-				(Sybase.PowerBuilder.IPBValue)l_in_id_no, 
-				(Sybase.PowerBuilder.IPBValue)l_prompt_for_time, 
-				(Sybase.PowerBuilder.IPBValue)l_skip_timer, 
-				(Sybase.PowerBuilder.IPBValue)l_notify_oth_officer, 
-				(Sybase.PowerBuilder.IPBValue)l_notify_oth_sys
+				l_req_position, 
+				l_assign_code, 
+				l_responsible_code, 
+				l_comments, 
+				l_mail_notify, 
+				l_priority_code, 
+				l_days_response, 
+				l_hrs_response, 
+				l_inc_sat, 
+				l_inc_sun, 
+				l_inc_hols, 
+				l_action_format, 
+				l_notify_client, 
+				l_acknowledge_code, 
+				l_comments, 
+				l_weekend_ind, 
+				l_after_pos_no, 
+				l_inc_shols, 
+				l_cal_code, 
+				l_chg_booked_date, 
+				l_chg_act_officer, 
+				l_chg_act_reqd, 
+				l_chg_priority, 
+				l_in_id_no, 
+				l_prompt_for_time, 
+				l_skip_timer, 
+				l_notify_oth_officer, 
+				l_notify_oth_sys
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 				"select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken,notify_oth_officer,notify_oth_sys     from sr_req_profile    where service_code = ", 
@@ -535,11 +535,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				")   and position_no = ", 
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_service_code, 
-				(Sybase.PowerBuilder.IPBValue)l_request_code, 
-				(Sybase.PowerBuilder.IPBValue)l_auto_ind, 
-				(Sybase.PowerBuilder.IPBValue)l_reject_ind, 
-				(Sybase.PowerBuilder.IPBValue)l_position_no
+				l_service_code, 
+				l_request_code, 
+				l_auto_ind, 
+				l_reject_ind, 
+				l_position_no
 			}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -570,11 +570,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}), new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_service_code, 
-				(Sybase.PowerBuilder.IPBValue)l_request_code, 
-				(Sybase.PowerBuilder.IPBValue)l_auto_ind, 
-				(Sybase.PowerBuilder.IPBValue)l_reject_ind, 
-				(Sybase.PowerBuilder.IPBValue)l_position_no
+				l_service_code, 
+				l_request_code, 
+				l_auto_ind, 
+				l_reject_ind, 
+				l_position_no
 			}, l_reject_into, new Sybase.PowerBuilder.PBDataType[]{
 				type_int, 
 				type_string, 
@@ -689,12 +689,12 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				"    and position_no = ", 
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_request_id, 
-				(Sybase.PowerBuilder.IPBValue)l_in_id_no
+				l_request_id, 
+				l_in_id_no
 			}, c__traveller.GetCurrentApplication().sqlca);
 			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_prev_officer);
 			Sybase.PowerBuilder.IPBValue[] l_prev_into = new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_temp
+				l_temp
 			};
 			// Only the first row is fetched. If the earlier position was assigned more than once,
 			// the database's row order decides which officer is reused.
@@ -714,17 +714,17 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			else
 			{
 				Sybase.PowerBuilder.IPBValue[] l_req_officer_into = new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_selected_officer
+					l_selected_officer
 				};
 				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 					"select responsible_code     from sr_requests    where request_id = ", 
 					" "
 				}, new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_request_id
+					l_request_id
 				}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}), new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_request_id
+					l_request_id
 				}, l_req_officer_into, new Sybase.PowerBuilder.PBDataType[]{
 					type_string
 				}, c__traveller.GetCurrentApplication().sqlca);
@@ -736,7 +736,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		else if ((bool)(l_choice == new Sybase.PowerBuilder.PBString("A")))
 		{
 			Sybase.PowerBuilder.IPBValue[] l_act_officer_into = new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_selected_officer
+				l_selected_officer
 			};
 			// This uses the action id of the step that triggered this one, not the new action id,
 			// which has not been allocated yet.
@@ -744,11 +744,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				"select responsible_code     from sr_assigned_to    where action_id = ", 
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_action_id
+				l_action_id
 			}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}), new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_action_id
+				l_action_id
 			}, l_act_officer_into, new Sybase.PowerBuilder.PBDataType[]{
 				type_string
 			}, c__traveller.GetCurrentApplication().sqlca);
@@ -757,17 +757,17 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		else if ((bool)(l_choice == new Sybase.PowerBuilder.PBString("R")))
 		{
 			Sybase.PowerBuilder.IPBValue[] l_req_resp_into = new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_selected_officer
+				l_selected_officer
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 				"select responsible_code     from sr_requests    where request_id = ", 
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_request_id
+				l_request_id
 			}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}), new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_request_id
+				l_request_id
 			}, l_req_resp_into, new Sybase.PowerBuilder.PBDataType[]{
 				type_string
 			}, c__traveller.GetCurrentApplication().sqlca);
@@ -776,17 +776,17 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		else if ((bool)(l_choice == new Sybase.PowerBuilder.PBString("I")))
 		{
 			Sybase.PowerBuilder.IPBValue[] l_received_into = new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_selected_officer
+				l_selected_officer
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 				"select received_by     from sr_requests    where request_id = ", 
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_request_id
+				l_request_id
 			}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}), new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_request_id
+				l_request_id
 			}, l_received_into, new Sybase.PowerBuilder.PBDataType[]{
 				type_string
 			}, c__traveller.GetCurrentApplication().sqlca);
@@ -813,11 +813,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				"select facility_id from sr_req_facilities where request_id = ", 
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_request_id
+				l_request_id
 			}, c__traveller.GetCurrentApplication().sqlca);
 			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_req_facility);
 			Sybase.PowerBuilder.IPBValue[] l_facility_into = new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_facility_id
+				l_facility_id
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_req_facility, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
@@ -831,17 +831,17 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			if ((bool)(!Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)l_facility_id) | l_facility_id > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
 				Sybase.PowerBuilder.IPBValue[] l_fac_resp_into = new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_selected_officer
+					l_selected_officer
 				};
 				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 					"select responsible_code     from sr_new_facility    where facility_id = ", 
 					" "
 				}, new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_facility_id
+					l_facility_id
 				}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}), new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_facility_id
+					l_facility_id
 				}, l_fac_resp_into, new Sybase.PowerBuilder.PBDataType[]{
 					type_string
 				}, c__traveller.GetCurrentApplication().sqlca);
@@ -851,7 +851,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)l_selected_officer) | l_selected_officer == new Sybase.PowerBuilder.PBString("")))
 				{
 					Sybase.PowerBuilder.IPBValue[] l_param_resp_into = new Sybase.PowerBuilder.IPBValue[]{
-						(Sybase.PowerBuilder.IPBValue)l_selected_officer
+						l_selected_officer
 					};
 					// sr_parameters is read without a WHERE clause, so it is expected to hold a
 					// single row.
@@ -868,7 +868,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			else
 			{
 				Sybase.PowerBuilder.IPBValue[] l_param_resp_into = new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_selected_officer
+					l_selected_officer
 				};
 				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 					"select responsible_code     from sr_parameters "
@@ -931,13 +931,13 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			l_officer = l_reassign_officer;
 		}
 		Sybase.PowerBuilder.IPBValue[] l_officer_into = new Sybase.PowerBuilder.IPBValue[]{
-			(Sybase.PowerBuilder.IPBValue)l_terminate_ind, 
-			(Sybase.PowerBuilder.IPBValue)l_other_officer, 
-			(Sybase.PowerBuilder.IPBValue)l_status_ind, 
-			(Sybase.PowerBuilder.IPBValue)l_div_code, 
-			(Sybase.PowerBuilder.IPBValue)l_dep_code, 
-			(Sybase.PowerBuilder.IPBValue)l_surname, 
-			(Sybase.PowerBuilder.IPBValue)l_given_names
+			l_terminate_ind, 
+			l_other_officer, 
+			l_status_ind, 
+			l_div_code, 
+			l_dep_code, 
+			l_surname, 
+			l_given_names
 		};
 		// The officer's division and department are copied onto the new action row. If the officer
 		// row is missing, these columns keep their defaults.
@@ -945,7 +945,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			"select terminate_ind,other_officer,status_ind,div_code,dep_code,   surname,given_names     from sr_responsible    where responsible_code = ", 
 			" "
 		}, new Sybase.PowerBuilder.IPBValue[]{
-			(Sybase.PowerBuilder.IPBValue)l_officer
+			l_officer
 		}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -955,7 +955,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 		}), new Sybase.PowerBuilder.IPBValue[]{
-			(Sybase.PowerBuilder.IPBValue)l_officer
+			l_officer
 		}, l_officer_into, new Sybase.PowerBuilder.PBDataType[]{
 			type_string, 
 			type_string, 
@@ -985,46 +985,46 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		// "NORESPONSE" and status as "OPEN". Indicators default to "N" except in_time_ind, which
 		// is "Y", and counters and amounts start at zero.
 		Sybase.PowerBuilder.IPBValue[] l_insert_values = new Sybase.PowerBuilder.IPBValue[]{
-			(Sybase.PowerBuilder.IPBValue)l_request_id, 
-			(Sybase.PowerBuilder.IPBValue)l_officer, 
-			(Sybase.PowerBuilder.IPBValue)l_assign_date, 
-			(Sybase.PowerBuilder.IPBValue)l_assign_time, 
-			(Sybase.PowerBuilder.IPBValue)l_assign_code, 
-			(Sybase.PowerBuilder.IPBValue)l_outcome_code, 
-			(Sybase.PowerBuilder.IPBValue)l_assign_date, 
-			(Sybase.PowerBuilder.IPBValue)l_assign_time, 
-			(Sybase.PowerBuilder.IPBValue)l_status_code, 
-			(Sybase.PowerBuilder.IPBValue)l_comments, 
-			(Sybase.PowerBuilder.IPBValue)l_no_ind, 
-			(Sybase.PowerBuilder.IPBValue)l_null_string, 
-			(Sybase.PowerBuilder.IPBValue)l_null_datetime, 
-			(Sybase.PowerBuilder.IPBValue)l_no_ind, 
-			(Sybase.PowerBuilder.IPBValue)l_booked_day, 
-			(Sybase.PowerBuilder.IPBValue)l_booked_datetime, 
-			(Sybase.PowerBuilder.IPBValue)l_mail_notify, 
-			(Sybase.PowerBuilder.IPBValue)l_priority_code, 
-			(Sybase.PowerBuilder.IPBValue)l_action_format, 
-			(Sybase.PowerBuilder.IPBValue)l_zero, 
-			(Sybase.PowerBuilder.IPBValue)l_null_string, 
-			(Sybase.PowerBuilder.IPBValue)l_req_position, 
-			(Sybase.PowerBuilder.IPBValue)l_after_pos_no, 
-			(Sybase.PowerBuilder.IPBValue)l_zero_dec, 
-			(Sybase.PowerBuilder.IPBValue)l_in_time_ind, 
-			(Sybase.PowerBuilder.IPBValue)l_no_ind, 
-			(Sybase.PowerBuilder.IPBValue)l_zero_dec, 
-			(Sybase.PowerBuilder.IPBValue)l_zero_dec, 
-			(Sybase.PowerBuilder.IPBValue)l_new_action_id, 
-			(Sybase.PowerBuilder.IPBValue)l_div_code, 
-			(Sybase.PowerBuilder.IPBValue)l_dep_code, 
-			(Sybase.PowerBuilder.IPBValue)l_zero, 
-			(Sybase.PowerBuilder.IPBValue)l_zero, 
-			(Sybase.PowerBuilder.IPBValue)l_zero, 
-			(Sybase.PowerBuilder.IPBValue)l_no_ind, 
-			(Sybase.PowerBuilder.IPBValue)l_chg_booked_date, 
-			(Sybase.PowerBuilder.IPBValue)l_chg_act_reqd, 
-			(Sybase.PowerBuilder.IPBValue)l_chg_act_officer, 
-			(Sybase.PowerBuilder.IPBValue)l_chg_priority, 
-			(Sybase.PowerBuilder.IPBValue)l_skip_timer
+			l_request_id, 
+			l_officer, 
+			l_assign_date, 
+			l_assign_time, 
+			l_assign_code, 
+			l_outcome_code, 
+			l_assign_date, 
+			l_assign_time, 
+			l_status_code, 
+			l_comments, 
+			l_no_ind, 
+			l_null_string, 
+			l_null_datetime, 
+			l_no_ind, 
+			l_booked_day, 
+			l_booked_datetime, 
+			l_mail_notify, 
+			l_priority_code, 
+			l_action_format, 
+			l_zero, 
+			l_null_string, 
+			l_req_position, 
+			l_after_pos_no, 
+			l_zero_dec, 
+			l_in_time_ind, 
+			l_no_ind, 
+			l_zero_dec, 
+			l_zero_dec, 
+			l_new_action_id, 
+			l_div_code, 
+			l_dep_code, 
+			l_zero, 
+			l_zero, 
+			l_zero, 
+			l_no_ind, 
+			l_chg_booked_date, 
+			l_chg_act_reqd, 
+			l_chg_act_officer, 
+			l_chg_priority, 
+			l_skip_timer
 		};
 		Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 			"insert INTO sr_assigned_to    (request_id,   responsible_code,   assign_date,   assign_time,   reason_assigned,   outcome_code,   outcome_date,   outcome_time,   status_code,   comments,   client_notified,   notified_via,   date_notified,   finalised_ind,   booked_date,   booked_time,   officer_notified,   priority_code,   action_format,   collect_extras,   serial_no,   position_no,   after_pos_no,   amount_held,   in_time_ind,   escalated_ind,   length_no,   width_no,   action_id,   div_code,   dep_code,   taken_hrs,   over_hrs,   under_hrs,   posted_ind,   change_booked_date,   change_action_reqd,   change_action_officer,   change_priority,   skip_time_taken)   VALUES (", 
@@ -1075,7 +1075,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		{
 			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			Sybase.PowerBuilder.IPBValue[] l_dbms_into = new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_dbms_type
+				l_dbms_type
 			};
 			// dbms_type is needed both by the timer function and for choosing which blank function
 			// form to use below.
@@ -1118,7 +1118,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			if ((bool)(l_mail_notify == new Sybase.PowerBuilder.PBString("Y") | l_mail_notify == new Sybase.PowerBuilder.PBString("F") | l_mail_notify == new Sybase.PowerBuilder.PBString("M") | l_mail_notify == new Sybase.PowerBuilder.PBString("D")))
 			{
 				Sybase.PowerBuilder.IPBValue[] l_sender_into = new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_sender_code
+					l_sender_code
 				};
 				// The sender is the officer whose user id matches the current user, compared
 				// case-insensitively. If there is no match, the sender code is left at its
@@ -1127,17 +1127,17 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 					"select responsible_code     from sr_responsible    where upper (user_id)= upper (", 
 					")"
 				}, new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_user_id
+					l_user_id
 				}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}), new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_user_id
+					l_user_id
 				}, l_sender_into, new Sybase.PowerBuilder.PBDataType[]{
 					type_string
 				}, c__traveller.GetCurrentApplication().sqlca);
 				l_sender_code = (Sybase.PowerBuilder.PBString)l_sender_into[0];
 				Sybase.PowerBuilder.IPBValue[] l_assign_name_into = new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_assign_name
+					l_assign_name
 				};
 				// The step name comes from the required-action table, using the blank-adjusted
 				// l_func. A missing row leaves the name at its default, and the subject then
@@ -1149,17 +1149,17 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 					"    and assign_code = ", 
 					" "
 				}, new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_service_code, 
-					(Sybase.PowerBuilder.IPBValue)l_request_code, 
-					(Sybase.PowerBuilder.IPBValue)l_func, 
-					(Sybase.PowerBuilder.IPBValue)l_assign_code
+					l_service_code, 
+					l_request_code, 
+					l_func, 
+					l_assign_code
 				}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}), new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_service_code, 
-					(Sybase.PowerBuilder.IPBValue)l_request_code, 
-					(Sybase.PowerBuilder.IPBValue)l_func, 
-					(Sybase.PowerBuilder.IPBValue)l_assign_code
+					l_service_code, 
+					l_request_code, 
+					l_func, 
+					l_assign_code
 				}, l_assign_name_into, new Sybase.PowerBuilder.PBDataType[]{
 					type_string
 				}, c__traveller.GetCurrentApplication().sqlca);
@@ -1171,11 +1171,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 					"select comment_txt from sr_comments where key_code = ", 
 					"    and key_class = 'Y' and key_type = 'Notes'    order by key_time desc "
 				}, new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_temp
+					l_temp
 				}, c__traveller.GetCurrentApplication().sqlca);
 				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_action_comment);
 				Sybase.PowerBuilder.IPBValue[] l_comment_into = new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_action_comment
+					l_action_comment
 				};
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_action_comment, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
@@ -1256,17 +1256,17 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				if ((bool)(l_notify_oth_sys == new Sybase.PowerBuilder.PBString("I")))
 				{
 					Sybase.PowerBuilder.IPBValue[] l_oth_act_into = new Sybase.PowerBuilder.IPBValue[]{
-						(Sybase.PowerBuilder.IPBValue)l_oth_officer
+						l_oth_officer
 					};
 					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 						"select responsible_code     from sr_assigned_to    where action_id = ", 
 						" "
 					}, new Sybase.PowerBuilder.IPBValue[]{
-						(Sybase.PowerBuilder.IPBValue)l_new_action_id
+						l_new_action_id
 					}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					}), new Sybase.PowerBuilder.IPBValue[]{
-						(Sybase.PowerBuilder.IPBValue)l_new_action_id
+						l_new_action_id
 					}, l_oth_act_into, new Sybase.PowerBuilder.PBDataType[]{
 						type_string
 					}, c__traveller.GetCurrentApplication().sqlca);
@@ -1275,17 +1275,17 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				else if ((bool)(l_notify_oth_sys == new Sybase.PowerBuilder.PBString("R")))
 				{
 					Sybase.PowerBuilder.IPBValue[] l_oth_req_into = new Sybase.PowerBuilder.IPBValue[]{
-						(Sybase.PowerBuilder.IPBValue)l_oth_officer
+						l_oth_officer
 					};
 					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 						"select responsible_code     from sr_requests    where request_id = ", 
 						" "
 					}, new Sybase.PowerBuilder.IPBValue[]{
-						(Sybase.PowerBuilder.IPBValue)l_request_id
+						l_request_id
 					}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					}), new Sybase.PowerBuilder.IPBValue[]{
-						(Sybase.PowerBuilder.IPBValue)l_request_id
+						l_request_id
 					}, l_oth_req_into, new Sybase.PowerBuilder.PBDataType[]{
 						type_string
 					}, c__traveller.GetCurrentApplication().sqlca);
@@ -1312,12 +1312,12 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 							"select facility_id from sr_req_facilities where request_id = ", 
 							" "
 						}, new Sybase.PowerBuilder.IPBValue[]{
-							(Sybase.PowerBuilder.IPBValue)l_request_id
+							l_request_id
 						}, c__traveller.GetCurrentApplication().sqlca);
 					}
 					Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_req_facility);
 					Sybase.PowerBuilder.IPBValue[] l_oth_facility_into = new Sybase.PowerBuilder.IPBValue[]{
-						(Sybase.PowerBuilder.IPBValue)l_facility_id
+						l_facility_id
 					};
 					Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_req_facility, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
@@ -1331,17 +1331,17 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 					if ((bool)(!Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)l_facility_id) | l_facility_id > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 					{
 						Sybase.PowerBuilder.IPBValue[] l_oth_fac_resp_into = new Sybase.PowerBuilder.IPBValue[]{
-							(Sybase.PowerBuilder.IPBValue)l_oth_officer
+							l_oth_officer
 						};
 						Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 							"select responsible_code     from sr_new_facility    where facility_id = ", 
 							" "
 						}, new Sybase.PowerBuilder.IPBValue[]{
-							(Sybase.PowerBuilder.IPBValue)l_facility_id
+							l_facility_id
 						}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 							new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 						}), new Sybase.PowerBuilder.IPBValue[]{
-							(Sybase.PowerBuilder.IPBValue)l_facility_id
+							l_facility_id
 						}, l_oth_fac_resp_into, new Sybase.PowerBuilder.PBDataType[]{
 							type_string
 						}, c__traveller.GetCurrentApplication().sqlca);
@@ -1349,7 +1349,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 						if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)l_oth_officer) | l_oth_officer == new Sybase.PowerBuilder.PBString("")))
 						{
 							Sybase.PowerBuilder.IPBValue[] l_oth_param_into = new Sybase.PowerBuilder.IPBValue[]{
-								(Sybase.PowerBuilder.IPBValue)l_oth_officer
+								l_oth_officer
 							};
 							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 								"select responsible_code     from sr_parameters "
@@ -1364,7 +1364,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 					else
 					{
 						Sybase.PowerBuilder.IPBValue[] l_oth_param_into = new Sybase.PowerBuilder.IPBValue[]{
-							(Sybase.PowerBuilder.IPBValue)l_oth_officer
+							l_oth_officer
 						};
 						Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 							"select responsible_code     from sr_parameters "
@@ -1403,7 +1403,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				c__f_rs_write_notify_entry.f_rs_write_notify_entry(ref l_notify_ret);
 			}
 			Sybase.PowerBuilder.IPBValue[] l_comp_into = new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_comp_service
+				l_comp_service
 			};
 			// This checks whether a completion code already exists for this step and the
 			// "NORESPONSE" outcome.
@@ -1415,19 +1415,19 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				"    and action_code = ", 
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_service_code, 
-				(Sybase.PowerBuilder.IPBValue)l_request_code, 
-				(Sybase.PowerBuilder.IPBValue)l_func, 
-				(Sybase.PowerBuilder.IPBValue)l_assign_code, 
-				(Sybase.PowerBuilder.IPBValue)l_outcome_code
+				l_service_code, 
+				l_request_code, 
+				l_func, 
+				l_assign_code, 
+				l_outcome_code
 			}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}), new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_service_code, 
-				(Sybase.PowerBuilder.IPBValue)l_request_code, 
-				(Sybase.PowerBuilder.IPBValue)l_func, 
-				(Sybase.PowerBuilder.IPBValue)l_assign_code, 
-				(Sybase.PowerBuilder.IPBValue)l_outcome_code
+				l_service_code, 
+				l_request_code, 
+				l_func, 
+				l_assign_code, 
+				l_outcome_code
 			}, l_comp_into, new Sybase.PowerBuilder.PBDataType[]{
 				type_string
 			}, c__traveller.GetCurrentApplication().sqlca);
@@ -1441,12 +1441,12 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				// this insert is rolled back, and the action row committed above stays.
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
 				Sybase.PowerBuilder.IPBValue[] l_comp_values = new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_service_code, 
-					(Sybase.PowerBuilder.IPBValue)l_request_code, 
-					(Sybase.PowerBuilder.IPBValue)l_func, 
-					(Sybase.PowerBuilder.IPBValue)l_assign_code, 
-					(Sybase.PowerBuilder.IPBValue)l_outcome_code, 
-					(Sybase.PowerBuilder.IPBValue)l_status_code
+					l_service_code, 
+					l_request_code, 
+					l_func, 
+					l_assign_code, 
+					l_outcome_code, 
+					l_status_code
 				};
 				Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 					"insert into sr_actn_comp_code (service_code,   request_code,   function_code,   assign_code,   action_code,   action_name,   status_code,   active_ind)   values (", 

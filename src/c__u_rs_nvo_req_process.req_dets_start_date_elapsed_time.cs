@@ -9,7 +9,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         PBLong li_sqlcode = PBLong.DefaultValue;
         PBString ls_function = PBString.DefaultValue;
         PBString ls_ood_decl = PBString.DefaultValue;
-        IPBValue[] or_0733_1 = new IPBValue[] {                 (IPBValue)idt_assign,                 (IPBValue)idt_due,                 (IPBValue)idt_ocome,                 (IPBValue)istr_service,                 (IPBValue)istr_request,                 (IPBValue)istr_function };
+        IPBValue[] or_0733_1 = new IPBValue[] {                 idt_assign,                 idt_due,                 idt_ocome,                 istr_service,                 istr_request,                 istr_function };
         IntPtr pboSessionId_0733 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
         string[] or_0733_2 = new string[2];
         or_0733_2[0] = @"select request_time,booked_time,status_time,service_code,request_code,function_code     from sr_requests    where request_id = ";
@@ -25,7 +25,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         or_0733_5[4] = new DBOutputVarInfo(false);
         or_0733_5[5] = new DBOutputVarInfo(false);
         DBStatement or_0733_6 = new DBStatement(or_0733_4, or_0733_5);
-        IPBValue[] or_0733_7 = new IPBValue[] {                 (IPBValue)il_req_id };
+        IPBValue[] or_0733_7 = new IPBValue[] {                 il_req_id };
         IPBValue[] or_0733_8 = or_0733_1;
         PBDataType[] or_0733_9 = new PBDataType[] {                 PBDataType.Datetime,                 PBDataType.Datetime,                 PBDataType.Datetime,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String };
         PBSQL.Select(pboSessionId_0733, or_0733_6, or_0733_7, or_0733_8, or_0733_9, c__traveller.GetCurrentApplication().sqlca);
@@ -36,7 +36,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         istr_request = (PBString)or_0733_1[4];
         istr_function = (PBString)or_0733_1[5];
         li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        IPBValue[] or_0734_1 = new IPBValue[] {                 (IPBValue)istr_inc_sat,                 (IPBValue)istr_inc_sun,                 (IPBValue)istr_inc_hol,                 (IPBValue)istr_inc_shol,                 (IPBValue)istr_cal_code };
+        IPBValue[] or_0734_1 = new IPBValue[] {                 istr_inc_sat,                 istr_inc_sun,                 istr_inc_hol,                 istr_inc_shol,                 istr_cal_code };
         IntPtr pboSessionId_0734 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
         string[] or_0734_2 = new string[3];
         or_0734_2[0] = @"select include_sat,include_sun,include_hols,include_shols,cal_code     from sr_request_types    where service_code = ";
@@ -53,7 +53,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         or_0734_5[3] = new DBOutputVarInfo(false);
         or_0734_5[4] = new DBOutputVarInfo(false);
         DBStatement or_0734_6 = new DBStatement(or_0734_4, or_0734_5);
-        IPBValue[] or_0734_7 = new IPBValue[] {                 (IPBValue)istr_service,                 (IPBValue)istr_request };
+        IPBValue[] or_0734_7 = new IPBValue[] {                 istr_service,                 istr_request };
         IPBValue[] or_0734_8 = or_0734_1;
         PBDataType[] or_0734_9 = new PBDataType[] {                 PBDataType.String,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String };
         PBSQL.Select(pboSessionId_0734, or_0734_6, or_0734_7, or_0734_8, or_0734_9, c__traveller.GetCurrentApplication().sqlca);
@@ -67,7 +67,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         if (PBSystemFunctions.IsNull(istr_function) | (PBString)istr_function == "") {
             ls_ood_decl = "N";
         } else {
-            IPBValue[] or_0735_1 = new IPBValue[] {                     (IPBValue)ls_ood_decl };
+            IPBValue[] or_0735_1 = new IPBValue[] {                     ls_ood_decl };
             IntPtr pboSessionId_0735 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
             string[] or_0735_2 = new string[4];
             or_0735_2[0] = @"select oride_ind     from sr_request_fncts    where service_code = ";
@@ -82,7 +82,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             DBOutputVarInfo[] or_0735_5 = new DBOutputVarInfo[1];
             or_0735_5[0] = new DBOutputVarInfo(false);
             DBStatement or_0735_6 = new DBStatement(or_0735_4, or_0735_5);
-            IPBValue[] or_0735_7 = new IPBValue[] {                     (IPBValue)istr_service,                     (IPBValue)istr_request,                     (IPBValue)istr_function };
+            IPBValue[] or_0735_7 = new IPBValue[] {                     istr_service,                     istr_request,                     istr_function };
             IPBValue[] or_0735_8 = or_0735_1;
             PBDataType[] or_0735_9 = new PBDataType[] {                     PBDataType.String };
             PBSQL.Select(pboSessionId_0735, or_0735_6, or_0735_7, or_0735_8, or_0735_9, c__traveller.GetCurrentApplication().sqlca);
@@ -96,7 +96,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         }
         if ((PBString)ls_ood_decl == "Y") {
             ls_function = istr_function;
-            IPBValue[] or_0736_1 = new IPBValue[] {                     (IPBValue)istr_inc_sat,                     (IPBValue)istr_inc_sun,                     (IPBValue)istr_inc_hol,                     (IPBValue)istr_inc_shol,                     (IPBValue)istr_cal_code };
+            IPBValue[] or_0736_1 = new IPBValue[] {                     istr_inc_sat,                     istr_inc_sun,                     istr_inc_hol,                     istr_inc_shol,                     istr_cal_code };
             IntPtr pboSessionId_0736 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
             string[] or_0736_2 = new string[4];
             or_0736_2[0] = @"select include_sat,include_sun,include_hols,include_shols,cal_code     from sr_request_fncts    where service_code = ";
@@ -115,7 +115,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             or_0736_5[3] = new DBOutputVarInfo(false);
             or_0736_5[4] = new DBOutputVarInfo(false);
             DBStatement or_0736_6 = new DBStatement(or_0736_4, or_0736_5);
-            IPBValue[] or_0736_7 = new IPBValue[] {                     (IPBValue)istr_service,                     (IPBValue)istr_request,                     (IPBValue)ls_function };
+            IPBValue[] or_0736_7 = new IPBValue[] {                     istr_service,                     istr_request,                     ls_function };
             IPBValue[] or_0736_8 = or_0736_1;
             PBDataType[] or_0736_9 = new PBDataType[] {                     PBDataType.String,                     PBDataType.String,                     PBDataType.String,                     PBDataType.String,                     PBDataType.String };
             PBSQL.Select(pboSessionId_0736, or_0736_6, or_0736_7, or_0736_8, or_0736_9, c__traveller.GetCurrentApplication().sqlca);
@@ -266,7 +266,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
                 }
             } else {
                 ldt_cal_dt_to_check = PBSystemFunctions.DateTime(ld_date_to_check);
-                IPBValue[] or_0738_1 = new IPBValue[] {                         (IPBValue)ls_cal_code_exists };
+                IPBValue[] or_0738_1 = new IPBValue[] {                         ls_cal_code_exists };
                 IntPtr pboSessionId_0738 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
                 string[] or_0738_2 = new string[3];
                 or_0738_2[0] = @"select cal_code     from sr_cal_dates    where cal_code = ";
@@ -279,7 +279,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
                 DBOutputVarInfo[] or_0738_5 = new DBOutputVarInfo[1];
                 or_0738_5[0] = new DBOutputVarInfo(false);
                 DBStatement or_0738_6 = new DBStatement(or_0738_4, or_0738_5);
-                IPBValue[] or_0738_7 = new IPBValue[] {                         (IPBValue)istr_cal_code,                         (IPBValue)ldt_cal_dt_to_check };
+                IPBValue[] or_0738_7 = new IPBValue[] {                         istr_cal_code,                         ldt_cal_dt_to_check };
                 IPBValue[] or_0738_8 = or_0738_1;
                 PBDataType[] or_0738_9 = new PBDataType[] {                         PBDataType.String };
                 PBSQL.Select(pboSessionId_0738, or_0738_6, or_0738_7, or_0738_8, or_0738_9, c__traveller.GetCurrentApplication().sqlca);

@@ -35,13 +35,13 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 				"select street_code,street_name " + "   from sr_unique_street " + "   where street_name like "
 				,"    order by street_name "
 			}, new IPBValue [] {
-				(IPBValue) l_pct_partial_street
+				l_pct_partial_street
 			}, c__traveller.GetCurrentApplication ().sqlca);
 			PBSQL.Open (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_street);
 			do {
 				l_fetch_values = new IPBValue [] {
-					(IPBValue) l_street_code,
-					(IPBValue) l_street_name
+					l_street_code,
+					l_street_name
 				};
 				PBSQL.Fetch (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_street, new DBStatement (new DBOutputVarInfo [] {
 					new DBOutputVarInfo (false),
@@ -120,9 +120,9 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 			PBSQL.OpenDynamically3 (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_cursor, new DBStatement ("__DBVARPrefix_c1"), (IPBValue[]) null);
 			do {
 				l_fetch_values = new IPBValue [] {
-					(IPBValue) l_locality_code,
-					(IPBValue) l_locality_name,
-					(IPBValue) l_postcode
+					l_locality_code,
+					l_locality_name,
+					l_postcode
 				};
 				PBSQL.Fetch (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_cursor, new DBStatement (new DBOutputVarInfo [] {
 					new DBOutputVarInfo (false),
@@ -194,8 +194,8 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 			PBSQL.OpenDynamically3 (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_cursor, new DBStatement ("__DBVARPrefix_c1"), (IPBValue[]) null);
 			do {
 				l_fetch_values = new IPBValue [] {
-					(IPBValue) l_street_type_code,
-					(IPBValue) l_street_type_name
+					l_street_type_code,
+					l_street_type_name
 				};
 				PBSQL.Fetch (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_cursor, new DBStatement (new DBOutputVarInfo [] {
 					new DBOutputVarInfo (false),

@@ -64,7 +64,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 luservalidation.ws_message = lsstatus;
                 IPBValue[] __args1 = new IPBValue[]
                 {
-                    (IPBValue)(lilogin)
+                    lilogin
                 };
                 nint __ref2 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                 // Counts rows rather than selecting the value, so a user with no counter row yet
@@ -76,12 +76,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 };
                 IPBValue[] __val4 = new IPBValue[]
                 {
-                    (IPBValue)(user_id)
+                    user_id
                 };
                 DBStatement __val5 = new DBStatement(new DBStatement(__val3, __val4), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                 IPBValue[] __args6 = new IPBValue[]
                 {
-                    (IPBValue)(user_id)
+                    user_id
                 };
                 IPBValue[] __args7 = __args1;
                 PBDataType[] __val8 = new PBDataType[]
@@ -104,12 +104,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         };
                         IPBValue[] __val11 = new IPBValue[]
                         {
-                            (IPBValue)(user_id)
+                            user_id
                         };
                         DBStatement __val12 = new DBStatement(__val10, __val11);
                         IPBValue[] __val13 = new IPBValue[]
                         {
-                            (IPBValue)(user_id)
+                            user_id
                         };
                         PBSQL.Insert(__ref9, __val12, __val13, c__traveller.GetCurrentApplication().sqlca);
                         // AutoCommit is off, so the insert has to be committed explicitly; on a
@@ -128,7 +128,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         // lockout below.
                         IPBValue[] __args14 = new IPBValue[]
                         {
-                            (IPBValue)(lsattempts)
+                            lsattempts
                         };
                         nint __ref15 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                         string[] __val16 = new string[]
@@ -138,12 +138,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         };
                         IPBValue[] __val17 = new IPBValue[]
                         {
-                            (IPBValue)(user_id)
+                            user_id
                         };
                         DBStatement __val18 = new DBStatement(new DBStatement(__val16, __val17), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                         IPBValue[] __args19 = new IPBValue[]
                         {
-                            (IPBValue)(user_id)
+                            user_id
                         };
                         IPBValue[] __args20 = __args14;
                         PBDataType[] __val21 = new PBDataType[]
@@ -167,14 +167,14 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         };
                         IPBValue[] __val24 = new IPBValue[]
                         {
-                            (IPBValue)(lsattempts),
-                            (IPBValue)(user_id)
+                            lsattempts,
+                            user_id
                         };
                         DBStatement __val25 = new DBStatement(__val23, __val24);
                         IPBValue[] __val26 = new IPBValue[]
                         {
-                            (IPBValue)(lsattempts),
-                            (IPBValue)(user_id)
+                            lsattempts,
+                            user_id
                         };
                         // Two concurrent failed logins can read the same value, and each then
                         // writes the same incremented count.
@@ -197,12 +197,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         };
                         IPBValue[] __val29 = new IPBValue[]
                         {
-                            (IPBValue)(user_id)
+                            user_id
                         };
                         DBStatement __val30 = new DBStatement(__val28, __val29);
                         IPBValue[] __val31 = new IPBValue[]
                         {
-                            (IPBValue)(user_id)
+                            user_id
                         };
                         PBSQL.Update(__ref27, __val30, __val31, c__traveller.GetCurrentApplication().sqlca);
                         if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0)))))
@@ -213,7 +213,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                                 PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                                 IPBValue[] __args32 = new IPBValue[]
                                 {
-                                    (IPBValue)(lsusercode)
+                                    lsusercode
                                 };
                                 // Looks up the responsible_code for this login, because
                                 // sr_responsible is updated by that code and not by user_id.
@@ -225,12 +225,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                                 };
                                 IPBValue[] __val35 = new IPBValue[]
                                 {
-                                    (IPBValue)(user_id)
+                                    user_id
                                 };
                                 DBStatement __val36 = new DBStatement(new DBStatement(__val34, __val35), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                                 IPBValue[] __args37 = new IPBValue[]
                                 {
-                                    (IPBValue)(user_id)
+                                    user_id
                                 };
                                 IPBValue[] __args38 = __args32;
                                 PBDataType[] __val39 = new PBDataType[]
@@ -247,12 +247,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                                 };
                                 IPBValue[] __val42 = new IPBValue[]
                                 {
-                                    (IPBValue)(lsusercode)
+                                    lsusercode
                                 };
                                 DBStatement __val43 = new DBStatement(__val41, __val42);
                                 IPBValue[] __val44 = new IPBValue[]
                                 {
-                                    (IPBValue)(lsusercode)
+                                    lsusercode
                                 };
                                 PBSQL.Update(__ref40, __val43, __val44, c__traveller.GetCurrentApplication().sqlca);
                                 if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -276,16 +276,16 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 // of the array has to match the column list exactly.
                 IPBValue[] __args45 = new IPBValue[]
                 {
-                    (IPBValue)(lsusercode),
-                    (IPBValue)(lssurname),
-                    (IPBValue)(lsdecodedname),
-                    (IPBValue)(lsresponsiblecode),
-                    (IPBValue)(lsclasscode),
-                    (IPBValue)(lssecuritygrpfrompb),
-                    (IPBValue)(lsavailableind),
-                    (IPBValue)(ldtavailable_from),
-                    (IPBValue)(ldtavailable_to),
-                    (IPBValue)(lsalternateofficer)
+                    lsusercode,
+                    lssurname,
+                    lsdecodedname,
+                    lsresponsiblecode,
+                    lsclasscode,
+                    lssecuritygrpfrompb,
+                    lsavailableind,
+                    ldtavailable_from,
+                    ldtavailable_to,
+                    lsalternateofficer
                 };
                 nint __ref46 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                 string[] __val47 = new string[]
@@ -295,12 +295,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 };
                 IPBValue[] __val48 = new IPBValue[]
                 {
-                    (IPBValue)(user_id)
+                    user_id
                 };
                 DBStatement __val49 = new DBStatement(new DBStatement(__val47, __val48), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
                 IPBValue[] __args50 = new IPBValue[]
                 {
-                    (IPBValue)(user_id)
+                    user_id
                 };
                 IPBValue[] __args51 = __args45;
                 PBDataType[] __val52 = new PBDataType[]
@@ -362,7 +362,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 }
                 IPBValue[] __args53 = new IPBValue[]
                 {
-                    (IPBValue)(lsdatagroup)
+                    lsdatagroup
                 };
                 nint __ref54 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                 // The data group is found through the user's security group in the
@@ -374,12 +374,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 };
                 IPBValue[] __val56 = new IPBValue[]
                 {
-                    (IPBValue)(lssecuritygrpfrompb)
+                    lssecuritygrpfrompb
                 };
                 DBStatement __val57 = new DBStatement(new DBStatement(__val55, __val56), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                 IPBValue[] __args58 = new IPBValue[]
                 {
-                    (IPBValue)(lssecuritygrpfrompb)
+                    lssecuritygrpfrompb
                 };
                 IPBValue[] __args59 = __args53;
                 PBDataType[] __val60 = new PBDataType[]
@@ -394,7 +394,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 }
                 IPBValue[] __args61 = new IPBValue[]
                 {
-                    (IPBValue)(lsstartwindow)
+                    lsstartwindow
                 };
                 nint __ref62 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                 // Unlike the other lookups, sr_user_options is matched on user_id without upper(),
@@ -406,12 +406,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 };
                 IPBValue[] __val64 = new IPBValue[]
                 {
-                    (IPBValue)(user_id)
+                    user_id
                 };
                 DBStatement __val65 = new DBStatement(new DBStatement(__val63, __val64), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                 IPBValue[] __args66 = new IPBValue[]
                 {
-                    (IPBValue)(user_id)
+                    user_id
                 };
                 IPBValue[] __args67 = __args61;
                 PBDataType[] __val68 = new PBDataType[]
@@ -464,8 +464,8 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 }
                 IPBValue[] __args69 = new IPBValue[]
                 {
-                    (IPBValue)(lsfacsvehcenter),
-                    (IPBValue)(lshowreceived)
+                    lsfacsvehcenter,
+                    lshowreceived
                 };
                 nint __ref70 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                 // The centre and how-received codes come from the same sr_user_options row as
@@ -477,12 +477,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 };
                 IPBValue[] __val72 = new IPBValue[]
                 {
-                    (IPBValue)(user_id)
+                    user_id
                 };
                 DBStatement __val73 = new DBStatement(new DBStatement(__val71, __val72), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
                 IPBValue[] __args74 = new IPBValue[]
                 {
-                    (IPBValue)(user_id)
+                    user_id
                 };
                 IPBValue[] __args75 = __args69;
                 PBDataType[] __val76 = new PBDataType[]
@@ -516,8 +516,8 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 luservalidation.validated = (PBBoolean)(new PBBoolean(true));
                 IPBValue[] __args77 = new IPBValue[]
                 {
-                    (IPBValue)(lsdivision),
-                    (IPBValue)(lsdepartment)
+                    lsdivision,
+                    lsdepartment
                 };
                 nint __ref78 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                 // Site-wide labels are read from the system 'S' row in sr_site_setup and are the
@@ -544,7 +544,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 luservalidation.dept_name = lsdepartment;
                 IPBValue[] __args83 = new IPBValue[]
                 {
-                    (IPBValue)(lsinsure)
+                    lsinsure
                 };
                 nint __ref84 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                 // Reads sr_parameters with no filter, so the table is expected to hold a single
@@ -573,7 +573,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 }
                 IPBValue[] __args89 = new IPBValue[]
                 {
-                    (IPBValue)(lilogin)
+                    lilogin
                 };
                 nint __ref90 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
                 // Resets the failed-attempt counter after a success, again creating the row if it
@@ -585,12 +585,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 };
                 IPBValue[] __val92 = new IPBValue[]
                 {
-                    (IPBValue)(user_id)
+                    user_id
                 };
                 DBStatement __val93 = new DBStatement(new DBStatement(__val91, __val92), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                 IPBValue[] __args94 = new IPBValue[]
                 {
-                    (IPBValue)(user_id)
+                    user_id
                 };
                 IPBValue[] __args95 = __args89;
                 PBDataType[] __val96 = new PBDataType[]
@@ -612,12 +612,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         };
                         IPBValue[] __val99 = new IPBValue[]
                         {
-                            (IPBValue)(user_id)
+                            user_id
                         };
                         DBStatement __val100 = new DBStatement(__val98, __val99);
                         IPBValue[] __val101 = new IPBValue[]
                         {
-                            (IPBValue)(user_id)
+                            user_id
                         };
                         PBSQL.Insert(__ref97, __val100, __val101, c__traveller.GetCurrentApplication().sqlca);
                         if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -634,12 +634,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         };
                         IPBValue[] __val104 = new IPBValue[]
                         {
-                            (IPBValue)(user_id)
+                            user_id
                         };
                         DBStatement __val105 = new DBStatement(__val103, __val104);
                         IPBValue[] __val106 = new IPBValue[]
                         {
-                            (IPBValue)(user_id)
+                            user_id
                         };
                         PBSQL.Update(__ref102, __val105, __val106, c__traveller.GetCurrentApplication().sqlca);
                         if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);

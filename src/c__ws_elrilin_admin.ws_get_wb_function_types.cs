@@ -84,13 +84,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             role = new PBString("");
             if ((bool)(PBSystemFunctions.IsNull((PBAny)role) | role == new PBString("")))
             {
-                IPBValue[] securityGroupValues = new IPBValue[] {(IPBValue)chrSrResponsible};
+                IPBValue[] securityGroupValues = new IPBValue[] {chrSrResponsible};
                 DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(
                     new DB.DBStatement(new string[] {"select security_group "+
                     "    from sr_responsible "+
-                    "   where upper (user_id)= upper (", ")"}, new IPBValue[] {(IPBValue)user_id}), 
+                    "   where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), 
                     new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), 
-                    new IPBValue[] {(IPBValue)user_id}, securityGroupValues, new PBDataType[] {PBDataType.String}, 
+                    new IPBValue[] {user_id}, securityGroupValues, new PBDataType[] {PBDataType.String}, 
                     c__traveller.GetCurrentApplication().sqlca);
                 chrSrResponsible = (PBString)(object)securityGroupValues[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
@@ -104,15 +104,15 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             }
             if ((bool)!(PBSystemFunctions.IsNull((PBAny)role) | role == new PBString("")))
             {
-                IPBValue[] dataGroupValues = new IPBValue[] {(IPBValue)chrSrDataGroup};
+                IPBValue[] dataGroupValues = new IPBValue[] {chrSrDataGroup};
                 DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(
                     new DB.DBStatement(new string[] {"select wb_code "+
                     "    from sr_sys_funct_data "+
                     "   where security_group = ", 
                     "    and sys_code = 'SECURITY' "+
-                    "   and function_code = 'DATAGRP' "}, new IPBValue[] {(IPBValue)role}), 
+                    "   and function_code = 'DATAGRP' "}, new IPBValue[] {role}), 
                     new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), 
-                    new IPBValue[] {(IPBValue)role}, dataGroupValues, new PBDataType[] {PBDataType.String}, 
+                    new IPBValue[] {role}, dataGroupValues, new PBDataType[] {PBDataType.String}, 
                     c__traveller.GetCurrentApplication().sqlca);
                 chrSrDataGroup = (PBString)(object)dataGroupValues[0];
             }
@@ -126,7 +126,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             {
                 chrSrIncludeTours = new PBString("N");
             }
-            IPBValue[] nameTypeValues = new IPBValue[] {(IPBValue)chrPrmDefaultNameType};
+            IPBValue[] nameTypeValues = new IPBValue[] {chrPrmDefaultNameType};
             DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(
                 new DB.DBStatement(new string[] {"select wb_ntype "+
                 "    from sr_parameters "}, (IPBValue[])null), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), 
@@ -145,7 +145,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     "    where data_group = ", "    and a.service_code = b.service_code"+
                     "    and a.request_code = b.request_code"+
                     " order by a.service_code,a.request_code,a.function_name "}, 
-                    new IPBValue[] {(IPBValue)chrSrDataGroup}, c__traveller.GetCurrentApplication().sqlca);
+                    new IPBValue[] {chrSrDataGroup}, c__traveller.GetCurrentApplication().sqlca);
                 if ((object)curWbFunctions == null) curWbFunctions = new DB.DBCursor("__DBVARPrefix_c1", new string[] {"select a.service_code,a.request_code,function_code,function_name,count_only,priority_code,"+
                     "   normal_response,normal_hours,normal_mins,include_sat,include_sun,"+
                     "   include_hols,include_shols,notify_client,acknowledge_code,function_note,"+
@@ -157,19 +157,17 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     "    where data_group = ", "    and a.service_code = b.service_code"+
                     "    and a.request_code = b.request_code"+
                     " order by a.service_code,a.request_code,a.function_name "}, 
-                    new IPBValue[] {(IPBValue)chrSrDataGroup}, c__traveller.GetCurrentApplication().sqlca);
+                    new IPBValue[] {chrSrDataGroup}, c__traveller.GetCurrentApplication().sqlca);
                 DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curWbFunctions);
                 do
                 {
-                    IPBValue[] fetchValues = new IPBValue[] {(IPBValue)chrServiceCode, (IPBValue)chrRequestCode, (IPBValue)chrFunctionCode, (IPBValue)
-                        chrFunctionName, (IPBValue)chrCountOnly, (IPBValue)chrPriorityCode, (IPBValue)intResponseDays, 
-                        (IPBValue)intResponseHrs, (IPBValue)intResponseMins, (IPBValue)chrIncludeSat, (IPBValue)chrIncludeSun, 
-                        (IPBValue)chrIncludeHolidy, (IPBValue)chrIncludeSHoliday, (IPBValue)chrNotifyClient, (IPBValue)chrProviderCode, 
-                        (IPBValue)chrFunctionNote, (IPBValue)chrResponsible, (IPBValue)chrMailNotify, (IPBValue)chrAssInputOfficer, 
-                        (IPBValue)chrOnDate, (IPBValue)intMaxNo, (IPBValue)chrNameTypeCount, (IPBValue)chrRsCountInd, (IPBValue)
-                        chrRsNeedProvider, (IPBValue)chrRsNeedFunction, (IPBValue)chrRsEscNotify, (IPBValue)chrRsEscOfficer, 
-                        (IPBValue)chrRsActiveInd, (IPBValue)chrRsRespFrmActions, (IPBValue)chrRsSetInOut, (IPBValue)chrRsSetEsc, 
-                        (IPBValue)chrRsOverride, (IPBValue)chrRsCal, (IPBValue)chrRsWeekendInd, (IPBValue)chrRsAutoHelpNotes};
+                    IPBValue[] fetchValues = new IPBValue[] {chrServiceCode, chrRequestCode, chrFunctionCode, chrFunctionName, chrCountOnly, chrPriorityCode, intResponseDays, 
+                        intResponseHrs, intResponseMins, chrIncludeSat, chrIncludeSun, 
+                        chrIncludeHolidy, chrIncludeSHoliday, chrNotifyClient, chrProviderCode, 
+                        chrFunctionNote, chrResponsible, chrMailNotify, chrAssInputOfficer, 
+                        chrOnDate, intMaxNo, chrNameTypeCount, chrRsCountInd, chrRsNeedProvider, chrRsNeedFunction, chrRsEscNotify, chrRsEscOfficer, 
+                        chrRsActiveInd, chrRsRespFrmActions, chrRsSetInOut, chrRsSetEsc, 
+                        chrRsOverride, chrRsCal, chrRsWeekendInd, chrRsAutoHelpNotes};
                     DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)curWbFunctions, 
                         new DB.DBStatement(new DB.DBOutputVarInfo[] {
                         new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), 
@@ -279,16 +277,16 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                             chrSrNotifyEmail = new PBString("");
                             chrSrNotifySms = new PBString("");
                             chrBCustomerNotify = new PBString("N");
-                            IPBValue[] notifyValues = new IPBValue[] {(IPBValue)chrSrNotifyEmail, (IPBValue)chrSrNotifySms};
+                            IPBValue[] notifyValues = new IPBValue[] {chrSrNotifyEmail, chrSrNotifySms};
                             DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(
                                 new DB.DBStatement(new string[] {"select oi_email_ind,oi_sms_ind "+
                                 "    from sr_notify_cust"+
                                 "    where service_code = ", 
                                 "    and request_code = ", 
-                                "    and function_code = ", " "}, new IPBValue[] {(IPBValue)chrServiceCode, (IPBValue)chrRequestCode, 
-                                    (IPBValue)chrFunctionCode}), new DB.DBOutputVarInfo[] {
+                                "    and function_code = ", " "}, new IPBValue[] {chrServiceCode, chrRequestCode, 
+                                    chrFunctionCode}), new DB.DBOutputVarInfo[] {
                                     new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), 
-                                new IPBValue[] {(IPBValue)chrServiceCode, (IPBValue)chrRequestCode, (IPBValue)chrFunctionCode}, 
+                                new IPBValue[] {chrServiceCode, chrRequestCode, chrFunctionCode}, 
                                 notifyValues, new PBDataType[] {PBDataType.String, PBDataType.String}, tsbUserSecurity);
                             chrSrNotifyEmail = (PBString)(object)notifyValues[0];
                             chrSrNotifySms = (PBString)(object)notifyValues[1];

@@ -59,8 +59,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             // match the select list.
             IPBValue[] parameter_values = new IPBValue[2]
             {
-        (IPBValue) default_name_type,
-        (IPBValue) default_address_type
+        default_name_type,
+        default_address_type
             };
             nint session_handle = PBSession.CurrentSession.rtthis;
             DBStatement parameter_statement = new DBStatement(new string[1]
@@ -150,32 +150,32 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                     // in the same order as the column list in name_sql.
                     IPBValue[] name_statement_values = new IPBValue[11]
                     {
-            (IPBValue) name_id,
-            (IPBValue) surname,
-            (IPBValue) given_names,
-            (IPBValue) initials,
-            (IPBValue) pref_title,
-            (IPBValue) telephone,
-            (IPBValue) work_phone,
-            (IPBValue) mobile_no,
-            (IPBValue) fax_no,
-            (IPBValue) email_address,
-            (IPBValue) company_name
+            name_id,
+            surname,
+            given_names,
+            initials,
+            pref_title,
+            telephone,
+            work_phone,
+            mobile_no,
+            fax_no,
+            email_address,
+            company_name
                     };
                     DBStatement name_statement = new DBStatement(name_sql, name_statement_values);
                     IPBValue[] name_insert_values = new IPBValue[11]
                     {
-            (IPBValue) name_id,
-            (IPBValue) surname,
-            (IPBValue) given_names,
-            (IPBValue) initials,
-            (IPBValue) pref_title,
-            (IPBValue) telephone,
-            (IPBValue) work_phone,
-            (IPBValue) mobile_no,
-            (IPBValue) fax_no,
-            (IPBValue) email_address,
-            (IPBValue) company_name
+            name_id,
+            surname,
+            given_names,
+            initials,
+            pref_title,
+            telephone,
+            work_phone,
+            mobile_no,
+            fax_no,
+            email_address,
+            company_name
                     };
                     PBSQL.Insert(session_handle, name_statement, name_insert_values, c__traveller.GetCurrentApplication().sqlca);
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
@@ -208,16 +208,16 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 // column list of sr_req_names.
                 IPBValue[] request_name_statement_values = new IPBValue[3]
                 {
-          (IPBValue) request_id,
-          (IPBValue) name_id,
-          (IPBValue) name_type
+          request_id,
+          name_id,
+          name_type
                 };
                 DBStatement request_name_statement = new DBStatement(request_name_sql, request_name_statement_values);
                 IPBValue[] request_name_insert_values = new IPBValue[3]
                 {
-          (IPBValue) request_id,
-          (IPBValue) name_id,
-          (IPBValue) name_type
+          request_id,
+          name_id,
+          name_type
                 };
                 PBSQL.Insert(session_handle, request_name_statement, request_name_insert_values, c__traveller.GetCurrentApplication().sqlca);
                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
@@ -271,16 +271,16 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 // the column list of sr_req_addrs.
                 IPBValue[] request_address_statement_values = new IPBValue[3]
                 {
-          (IPBValue) request_id,
-          (IPBValue) address_id,
-          (IPBValue) address_type
+          request_id,
+          address_id,
+          address_type
                 };
                 DBStatement request_address_statement = new DBStatement(request_address_sql, request_address_statement_values);
                 IPBValue[] request_address_insert_values = new IPBValue[3]
                 {
-          (IPBValue) request_id,
-          (IPBValue) address_id,
-          (IPBValue) address_type
+          request_id,
+          address_id,
+          address_type
                 };
                 PBSQL.Insert(session_handle, request_address_statement, request_address_insert_values, c__traveller.GetCurrentApplication().sqlca);
                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
@@ -301,7 +301,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             {
                 IPBValue[] count_values = new IPBValue[1]
                 {
-          (IPBValue) link_count
+          link_count
                 };
                 session_handle = PBSession.CurrentSession.rtthis;
                 string[] count_sql = new string[3]
@@ -312,8 +312,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 };
                 IPBValue[] count_statement_values = new IPBValue[2]
                 {
-          (IPBValue) address_id,
-          (IPBValue) name_id
+          address_id,
+          name_id
                 };
                 DBStatement count_statement = new DBStatement(count_sql, count_statement_values);
                 DBOutputVarInfo[] count_outputs = new DBOutputVarInfo[1]
@@ -323,8 +323,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 DBStatement count_select = new DBStatement(count_statement, count_outputs);
                 IPBValue[] count_input_values = new IPBValue[2]
                 {
-          (IPBValue) address_id,
-          (IPBValue) name_id
+          address_id,
+          name_id
                 };
                 PBDataType[] count_types = new PBDataType[1]
                 {
@@ -347,14 +347,14 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                     };
                     IPBValue[] name_address_statement_values = new IPBValue[2]
                     {
-            (IPBValue) address_id,
-            (IPBValue) name_id
+            address_id,
+            name_id
                     };
                     DBStatement name_address_statement = new DBStatement(name_address_sql, name_address_statement_values);
                     IPBValue[] name_address_insert_values = new IPBValue[2]
                     {
-            (IPBValue) address_id,
-            (IPBValue) name_id
+            address_id,
+            name_id
                     };
                     PBSQL.Insert(session_handle, name_address_statement, name_address_insert_values, c__traveller.GetCurrentApplication().sqlca);
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))

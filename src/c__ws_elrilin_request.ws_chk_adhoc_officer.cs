@@ -78,8 +78,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
       {
         IPBValue[] argv_1 = new IPBValue[2]
         {
-          (IPBValue)the_count_only,
-          (IPBValue)the_oride_ind
+          the_count_only,
+          the_oride_ind
         };
         
         DBStatement the_statement_1 = new DBStatement(new string[4]
@@ -88,12 +88,12 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
           "    and request_code = ",
           "    and function_code = ",
           " "
-        }, new IPBValue[3]{ (IPBValue)the_service_code, (IPBValue)the_request_code, (IPBValue)the_function_code });
+        }, new IPBValue[3]{ the_service_code, the_request_code, the_function_code });
         PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(the_statement_1, new DBOutputVarInfo[2]
         {
           new DBOutputVarInfo(false),
           new DBOutputVarInfo(false)
-        }), new IPBValue[3]{ (IPBValue)the_service_code, (IPBValue)the_request_code, (IPBValue)the_function_code }, argv_1, new PBDataType[2]{ PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+        }), new IPBValue[3]{ the_service_code, the_request_code, the_function_code }, argv_1, new PBDataType[2]{ PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
         the_count_only = (PBString) argv_1[0];
         the_oride_ind = (PBString) argv_1[1];
         
@@ -126,7 +126,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
       {
         IPBValue[] argv_2 = new IPBValue[1]
         {
-          (IPBValue)the_count_only
+          the_count_only
         };
         
         DBStatement the_statement_2 = new DBStatement(new string[3]
@@ -134,11 +134,11 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
           "select count_only     from sr_request_types    where service_code = ",
           "    and request_code = ",
           " "
-        }, new IPBValue[2]{ (IPBValue)the_service_code, (IPBValue)the_request_code });
+        }, new IPBValue[2]{ the_service_code, the_request_code });
         PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(the_statement_2, new DBOutputVarInfo[1]
         {
           new DBOutputVarInfo(false)
-        }), new IPBValue[2]{ (IPBValue)the_service_code, (IPBValue)the_request_code }, argv_2, new PBDataType[1]{ PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+        }), new IPBValue[2]{ the_service_code, the_request_code }, argv_2, new PBDataType[1]{ PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
         the_count_only = (PBString) argv_2[0];
       }
       
@@ -160,7 +160,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
           "   select position_no,v.assign_name    from sr_req_profile p left outer join view_sr_actn_reqd v on p.assign_code = v.assign_code    where service_code = ",
           "    and request_code = ",
           "    and (function_code = '' or function_code = ' ' or function_code is null)   and after_pos_no = 0    and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ')   and weekend_ind = 'K' "
-        }, new IPBValue[2]{ (IPBValue)the_service_code, (IPBValue)the_request_code }, c__traveller.GetCurrentApplication().sqlca);
+        }, new IPBValue[2]{ the_service_code, the_request_code }, c__traveller.GetCurrentApplication().sqlca);
         
         // The cursor is only built again if construction gave back null. Both builds use the same
         // statement.
@@ -171,7 +171,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             "   select position_no,v.assign_name    from sr_req_profile p left outer join view_sr_actn_reqd v on p.assign_code = v.assign_code    where service_code = ",
             "    and request_code = ",
             "    and (function_code = '' or function_code = ' ' or function_code is null)   and after_pos_no = 0    and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ')   and weekend_ind = 'K' "
-          }, new IPBValue[2]{ (IPBValue)the_service_code, (IPBValue)the_request_code }, c__traveller.GetCurrentApplication().sqlca);
+          }, new IPBValue[2]{ the_service_code, the_request_code }, c__traveller.GetCurrentApplication().sqlca);
         }
         
         PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, the_cursor_1);
@@ -182,8 +182,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
           // The outputs are then copied back into the locals.
           IPBValue[] argv_3 = new IPBValue[2]
           {
-            (IPBValue) position_number,
-            (IPBValue) the_assign_name
+            position_number,
+            the_assign_name
           };
           PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) the_cursor_1, new DBStatement(new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[2] { PBDataType.LONG, PBDataType.STRING }, argv_3);
           position_number = (PBLong) argv_3[0];
@@ -218,7 +218,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
           "    and request_code = ",
           "    and function_code = ",
           "    and after_pos_no = 0    and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ')   and weekend_ind = 'K' "
-        }, new IPBValue[3]{ (IPBValue)the_service_code, (IPBValue)the_request_code, (IPBValue)the_function_code }, c__traveller.GetCurrentApplication().sqlca);
+        }, new IPBValue[3]{ the_service_code, the_request_code, the_function_code }, c__traveller.GetCurrentApplication().sqlca);
         
         if ((object)the_cursor_2 == null)
         {
@@ -228,7 +228,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             "    and request_code = ",
             "    and function_code = ",
             "    and after_pos_no = 0    and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ')   and weekend_ind = 'K' "
-          }, new IPBValue[3] { (IPBValue)the_service_code, (IPBValue)the_request_code, (IPBValue)the_function_code }, c__traveller.GetCurrentApplication().sqlca);
+          }, new IPBValue[3] { the_service_code, the_request_code, the_function_code }, c__traveller.GetCurrentApplication().sqlca);
         }
         
         PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, the_cursor_2);
@@ -237,8 +237,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         {
           IPBValue[] argv_4 = new IPBValue[2]
           {
-            (IPBValue) position_number,
-            (IPBValue) the_assign_name
+            position_number,
+            the_assign_name
           };
           PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) the_cursor_2, new DBStatement(new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[2]
           {

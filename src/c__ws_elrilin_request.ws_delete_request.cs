@@ -61,8 +61,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		// get user Id
 		// 
 		{
-			IPBValue[] temp_values = new IPBValue[]{(IPBValue)ls_user_code};
-			PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (",")"}, new IPBValue[]{(IPBValue)user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)user_id}, temp_values, new PBDataType[]{PBDataType.String}, SQLCA);
+			IPBValue[] temp_values = new IPBValue[]{ls_user_code};
+			PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (",")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, temp_values, new PBDataType[]{PBDataType.String}, SQLCA);
 			ls_user_code = (PBString)temp_values[0];
 		}
 		// 
@@ -70,8 +70,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		// get request details
 		// 
 		{
-			IPBValue[] temp_values = new IPBValue[]{(IPBValue)ls_service_code, (IPBValue)ls_request_code, (IPBValue)ls_function_code, (IPBValue)ls_responsible_code};
-			PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code,responsible_code     from sr_requests    where request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)request_id}, temp_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, SQLCA);
+			IPBValue[] temp_values = new IPBValue[]{ls_service_code, ls_request_code, ls_function_code, ls_responsible_code};
+			PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code,responsible_code     from sr_requests    where request_id = "," "}, new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, temp_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, SQLCA);
 			ls_service_code = (PBString)temp_values[0];
 			ls_request_code = (PBString)temp_values[1];
 			ls_function_code = (PBString)temp_values[2];
@@ -81,12 +81,12 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		// 
 		// get action details
 		// 
-		DBCursor lc_actions = new DBCursor("__DBVARPrefix_c1", new string[]{"select action_id,responsible_code,finalised_ind from sr_assigned_to where request_id = "," "}, new IPBValue[]{(IPBValue)request_id}, c__traveller.GetCurrentApplication().sqlca);
+		DBCursor lc_actions = new DBCursor("__DBVARPrefix_c1", new string[]{"select action_id,responsible_code,finalised_ind from sr_assigned_to where request_id = "," "}, new IPBValue[]{request_id}, c__traveller.GetCurrentApplication().sqlca);
 		PBSQL.Open(rtthis, lc_actions);
 		do
 		{
 			{
-				IPBValue[] temp_values = new IPBValue[]{(IPBValue)ll_action, (IPBValue)ls_officer_id, (IPBValue)ls_finalised};
+				IPBValue[] temp_values = new IPBValue[]{ll_action, ls_officer_id, ls_finalised};
 				PBSQL.Fetch(rtthis, lc_actions, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String}, temp_values);
 				ll_action = (PBLong)temp_values[0];
 				ls_officer_id = (PBString)temp_values[1];
@@ -117,7 +117,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				
 				ls_action_id = PBSystemFunctions.String(ll_action);
 				
-				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_comments Where key_code = ","    and key_class = "," "}, new IPBValue[]{(IPBValue)ls_action_id, (IPBValue)ls_entity}), new IPBValue[]{(IPBValue)ls_action_id, (IPBValue)ls_entity}, SQLCA);
+				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_comments Where key_code = ","    and key_class = "," "}, new IPBValue[]{ls_action_id, ls_entity}), new IPBValue[]{ls_action_id, ls_entity}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (ll_sql_code == new PBInt(0))
 				{
@@ -132,7 +132,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				// delete audit entries for the action
 				SQLCA.AutoCommit = new PBBoolean(false);
 				
-				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from pb_audit WHERE record_key = ","    and entity = "," "}, new IPBValue[]{(IPBValue)ls_action_id, (IPBValue)ls_entity}), new IPBValue[]{(IPBValue)ls_action_id, (IPBValue)ls_entity}, SQLCA);
+				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from pb_audit WHERE record_key = ","    and entity = "," "}, new IPBValue[]{ls_action_id, ls_entity}), new IPBValue[]{ls_action_id, ls_entity}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (ll_sql_code == new PBInt(0))
 				{
@@ -146,7 +146,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				// delete event log for the action
 				SQLCA.AutoCommit = new PBBoolean(false);
 				
-				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_event_det WHERE key_id = ","    and key_class = "," "}, new IPBValue[]{(IPBValue)ll_action, (IPBValue)ls_entity}), new IPBValue[]{(IPBValue)ll_action, (IPBValue)ls_entity}, SQLCA);
+				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_event_det WHERE key_id = ","    and key_class = "," "}, new IPBValue[]{ll_action, ls_entity}), new IPBValue[]{ll_action, ls_entity}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (ll_sql_code == new PBInt(0))
 				{
@@ -159,7 +159,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				// delete the action
 				SQLCA.AutoCommit = new PBBoolean(false);
 				
-				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_assigned_to WHERE action_id = "," "}, new IPBValue[]{(IPBValue)ll_action}), new IPBValue[]{(IPBValue)ll_action}, SQLCA);
+				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_assigned_to WHERE action_id = "," "}, new IPBValue[]{ll_action}), new IPBValue[]{ll_action}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (ll_sql_code == new PBInt(0))
 				{
@@ -169,7 +169,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				{
 					PBSQL.Rollback(rtthis, SQLCA);
 				}
-				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_action_text WHERE action_id = "," "}, new IPBValue[]{(IPBValue)ll_action}), new IPBValue[]{(IPBValue)ll_action}, SQLCA);
+				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_action_text WHERE action_id = "," "}, new IPBValue[]{ll_action}), new IPBValue[]{ll_action}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (ll_sql_code == new PBInt(0))
 				{
@@ -179,7 +179,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				{
 					PBSQL.Rollback(rtthis, SQLCA);
 				}
-				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_act_udf WHERE action_id = "," "}, new IPBValue[]{(IPBValue)ll_action}), new IPBValue[]{(IPBValue)ll_action}, SQLCA);
+				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_act_udf WHERE action_id = "," "}, new IPBValue[]{ll_action}), new IPBValue[]{ll_action}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (ll_sql_code == new PBInt(0))
 				{
@@ -191,7 +191,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				}
 				ls_entity = new PBString("ACTION");
 				
-				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_request_look WHERE record_key = ","    and entity = "," "}, new IPBValue[]{(IPBValue)ls_action_id, (IPBValue)ls_entity}), new IPBValue[]{(IPBValue)ls_action_id, (IPBValue)ls_entity}, SQLCA);
+				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_request_look WHERE record_key = ","    and entity = "," "}, new IPBValue[]{ls_action_id, ls_entity}), new IPBValue[]{ls_action_id, ls_entity}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (ll_sql_code == new PBInt(0))
 				{
@@ -225,7 +225,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 		}
 		
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_new_attach WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_new_attach WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -236,7 +236,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
 		// delete request texts and references
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_new_note_text WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_new_note_text WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -246,7 +246,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_escalate_log WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_escalate_log WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -256,7 +256,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_names WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_names WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -266,7 +266,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_addrs WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_addrs WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -276,7 +276,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_facilities WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_facilities WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -291,7 +291,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		ls_action_id = new PBString("REQUEST");
 		SQLCA.AutoCommit = new PBBoolean(false);
 		
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from pb_audit WHERE record_key = ","    and entity = "," "}, new IPBValue[]{(IPBValue)ls_entity, (IPBValue)ls_action_id}), new IPBValue[]{(IPBValue)ls_entity, (IPBValue)ls_action_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from pb_audit WHERE record_key = ","    and entity = "," "}, new IPBValue[]{ls_entity, ls_action_id}), new IPBValue[]{ls_entity, ls_action_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -301,7 +301,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_wor_batch WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_wor_batch WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -311,7 +311,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_request_link WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_request_link WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -323,7 +323,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		}
 		ls_action_id = new PBString("REQUEST");
 		
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_request_look WHERE record_key = ","    and entity = "," "}, new IPBValue[]{(IPBValue)ls_entity, (IPBValue)ls_action_id}), new IPBValue[]{(IPBValue)ls_entity, (IPBValue)ls_action_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_request_look WHERE record_key = ","    and entity = "," "}, new IPBValue[]{ls_entity, ls_action_id}), new IPBValue[]{ls_entity, ls_action_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -338,7 +338,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		
 		ls_action_id = new PBString("R");
 		
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_event_det WHERE key_id = ","    and key_class = "," "}, new IPBValue[]{(IPBValue)request_id, (IPBValue)ls_action_id}), new IPBValue[]{(IPBValue)request_id, (IPBValue)ls_action_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_event_det WHERE key_id = ","    and key_class = "," "}, new IPBValue[]{request_id, ls_action_id}), new IPBValue[]{request_id, ls_action_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -356,7 +356,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		// delete comments
 		SQLCA.AutoCommit = new PBBoolean(false);
 		
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_comments WHERE key_code = ","    and key_class = "," "}, new IPBValue[]{(IPBValue)request_id, (IPBValue)ls_action_id}), new IPBValue[]{(IPBValue)request_id, (IPBValue)ls_action_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_comments WHERE key_code = ","    and key_class = "," "}, new IPBValue[]{request_id, ls_action_id}), new IPBValue[]{request_id, ls_action_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -369,12 +369,12 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		// suspension reasons
 		ll_ctr = new PBInt(0);
 		
-		DBCursor lc_suspensions = new DBCursor("__DBVARPrefix_c2", new string[]{"select sus_txt_id,act_txt_id from sr_suspend_det where request_id = "," "}, new IPBValue[]{(IPBValue)request_id}, c__traveller.GetCurrentApplication().sqlca);
+		DBCursor lc_suspensions = new DBCursor("__DBVARPrefix_c2", new string[]{"select sus_txt_id,act_txt_id from sr_suspend_det where request_id = "," "}, new IPBValue[]{request_id}, c__traveller.GetCurrentApplication().sqlca);
 		PBSQL.Open(rtthis, lc_suspensions);
 		do
 		{
 			{
-				IPBValue[] temp_values = new IPBValue[]{(IPBValue)ll_sus_txt_id, (IPBValue)ll_action};
+				IPBValue[] temp_values = new IPBValue[]{ll_sus_txt_id, ll_action};
 				PBSQL.Fetch(rtthis, lc_suspensions, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long}, temp_values);
 				ll_sus_txt_id = (PBLong)temp_values[0];
 				ll_action = (PBLong)temp_values[1];
@@ -389,7 +389,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		}			
 		while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 		PBSQL.Close(rtthis, lc_suspensions);
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_suspend_det WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_suspend_det WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -407,7 +407,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				ll_idx = (PBLong)(al_sus_txt_ids)[ll_ctr];
 				if (!((PBBoolean)(PBSystemFunctions.IsNull(ll_idx) | ll_idx == new PBInt(0))))
 				{
-					PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_suspend_txt WHERE txt_id = "," "}, new IPBValue[]{(IPBValue)ll_idx}), new IPBValue[]{(IPBValue)ll_idx}, SQLCA);
+					PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_suspend_txt WHERE txt_id = "," "}, new IPBValue[]{ll_idx}), new IPBValue[]{ll_idx}, SQLCA);
 					ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if (ll_sql_code == new PBInt(0))
 					{
@@ -421,7 +421,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				ll_ctr++;
 			}
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_new_reassign WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_new_reassign WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -432,7 +432,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
 		// Manual Advice
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_manual_act WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_manual_act WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -443,7 +443,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
 		// delete the main request
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_requests WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_requests WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -454,7 +454,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			PBSQL.Rollback(rtthis, SQLCA);
 			return new PBString("Error deleting request");
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_inst_texts WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_inst_texts WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -464,7 +464,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_det_texts WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_det_texts WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -474,7 +474,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_ufields WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_ufields WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -484,7 +484,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_udf WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_udf WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{
@@ -494,7 +494,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
 		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_timer_tasks WHERE request_id = "," "}, new IPBValue[]{(IPBValue)request_id}), new IPBValue[]{(IPBValue)request_id}, SQLCA);
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_timer_tasks WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sql_code == new PBInt(0))
 		{

@@ -100,7 +100,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         __DBVAR_2[0] = (IPBValue)ls_entity;
         __DBVAR_2[1] = (IPBValue)ls_action;
         // These two values are read but not used later in this method.
-        DB.PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select t_entity,t_actn     from sr_site_setup    where system_code = ", @" "}, new IPBValue[] {(IPBValue)ls_system_type}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_system_type}, __DBVAR_2, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        DB.PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select t_entity,t_actn     from sr_site_setup    where system_code = ", @" "}, new IPBValue[] {ls_system_type}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_system_type}, __DBVAR_2, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_entity = (PBString)__DBVAR_2[0];
         ls_action = (PBString)__DBVAR_2[1];
 
@@ -290,7 +290,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 __DBVAR_3[0] = (IPBValue)ls_rows;
                 // The service name is looked up once per row through sqlca2, so the open cursor on
                 // the application transaction is not disturbed.
-                DB.PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select service_name     from sr_service_types    where service_code = ", @" "}, new IPBValue[] {(IPBValue)ls_service_code_10}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service_code_10}, __DBVAR_3, new PBDataType[] {PBDataType.String}, sqlca2);
+                DB.PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select service_name     from sr_service_types    where service_code = ", @" "}, new IPBValue[] {ls_service_code_10}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code_10}, __DBVAR_3, new PBDataType[] {PBDataType.String}, sqlca2);
                 ls_rows = (PBString)__DBVAR_3[0];
 
                 // When no service type matches, the service name is returned as an empty string

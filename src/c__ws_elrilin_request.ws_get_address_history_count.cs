@@ -71,8 +71,8 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 				// back into the locals once it has run.
 				IPBValue[] ipbvalueModifiedArg0 = new IPBValue[]
 				{
-					(IPBValue)(ls_request_code),
-					(IPBValue)(ls_function_code)
+					ls_request_code,
+					ls_function_code
 				};
 				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(
 											new string[]
@@ -82,7 +82,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 												}, 
 											new Sybase.PowerBuilder.IPBValue[]
 											{
-												(IPBValue)(ls_service_code)
+												ls_service_code
 											}), 
 											new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
 												{
@@ -90,7 +90,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 													new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 												}), new IPBValue[]
 						{
-							(IPBValue)(ls_service_code)
+							ls_service_code
 						}, 
 							ipbvalueModifiedArg0, new PBDataType[]
 					{
@@ -107,9 +107,9 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 				// fetched is used.
 				IPBValue[] ipbvalueModifiedArg1 = new IPBValue[]
 				{
-					(IPBValue)(ls_ntype),
-					(IPBValue)(ls_ltype),
-					(IPBValue)(ls_atype)
+					ls_ntype,
+					ls_ltype,
+					ls_atype
 				};
 				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(
 							new string[]
@@ -154,11 +154,11 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 			}, 
 					new Sybase.PowerBuilder.IPBValue[]
 			{
-				(IPBValue)(house_no),
-				(IPBValue)(house_suffix),
-				(IPBValue)(street_name),
-				(IPBValue)(street_type),
-				(IPBValue)(locality)
+				house_no,
+				house_suffix,
+				street_name,
+				street_type,
+				locality
 			}, c__traveller.GetCurrentApplication().sqlca);
 			if(c1 == null)
 			{
@@ -172,11 +172,11 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 					")"
 				}, new Sybase.PowerBuilder.IPBValue[]
 				{
-					(IPBValue)(house_no),
-					(IPBValue)(house_suffix),
-					(IPBValue)(street_name),
-					(IPBValue)(street_type),
-					(IPBValue)(locality)
+					house_no,
+					house_suffix,
+					street_name,
+					street_type,
+					locality
 				}, c__traveller.GetCurrentApplication().sqlca);
 			}
 			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
@@ -188,7 +188,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 				{
 					IPBValue[] ipbvalueModifiedArg2 = new IPBValue[]
 					{
-						(IPBValue)(ll_address_id)
+						ll_address_id
 					};
 					Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
 					{
@@ -294,7 +294,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 				{
 					IPBValue[] ipbvalueModifiedArg3 = new IPBValue[]
 					{
-						(IPBValue)(ll_total)
+						ll_total
 					};
 					// A count query returns a single row, so one fetch is enough to read the
 					// total.
@@ -366,7 +366,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 					{
 						IPBValue[] ipbvalueModifiedArg4 = new IPBValue[]
 						{
-							(IPBValue)(ll_limit)
+							ll_limit
 						};
 						Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
 						{

@@ -100,10 +100,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					" and service_code = ",
 					" and request_code = ",
 					" and function_code = ", " "
-				 }, new IPBValue[]{(IPBValue)property_no, 
-				(IPBValue)service_code, 
-				(IPBValue)request_code, 
-				(IPBValue)function_code}, c__traveller.GetCurrentApplication().sqlca);
+				 }, new IPBValue[]{property_no, 
+				service_code, 
+				request_code, 
+				function_code}, c__traveller.GetCurrentApplication().sqlca);
 			if (curx == null)
 			{
 
@@ -115,35 +115,35 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 						" and service_code = ",
 						" and request_code = ",
 						" and function_code = ", " "
-					 }, new IPBValue[]{(IPBValue)property_no, 
-					(IPBValue)service_code, 
-					(IPBValue)request_code, 
-					(IPBValue)function_code}, c__traveller.GetCurrentApplication().sqlca);
+					 }, new IPBValue[]{property_no, 
+					service_code, 
+					request_code, 
+					function_code}, c__traveller.GetCurrentApplication().sqlca);
 			}
 		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, curx);
 
-			IPBValue[] lv_address_id = new IPBValue[]{(IPBValue)address_id};
+			IPBValue[] lv_address_id = new IPBValue[]{address_id};
 			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, curx, new DBStatement(new []{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new []{PBDataType.Long}, lv_address_id);
 			address_id = (PBLong)lv_address_id[0];
 			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, curx);
 		}
 
-		IPBValue[] lv_address = new IPBValue[]{(IPBValue)ls_house_nbr, 
-(IPBValue)ls_valid, 
-(IPBValue)ls_street_name, 
-(IPBValue)ls_street_type, 
-(IPBValue)ls_locality};
+		IPBValue[] lv_address = new IPBValue[]{ls_house_nbr, 
+ls_valid, 
+ls_street_name, 
+ls_street_type, 
+ls_locality};
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
 			new DBStatement(new DBStatement(
 				 new []
 				 {
 					"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ",
 					" "
-				 }, new IPBValue[]{(IPBValue)address_id}), new []{new DBOutputVarInfo(false), 
+				 }, new IPBValue[]{address_id}), new []{new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
-new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)address_id}, 
+new DBOutputVarInfo(false)}), new IPBValue[]{address_id}, 
 lv_address, 
 new PBDataType[]{PBDataType.Char, 
 PBDataType.Char, 
@@ -210,7 +210,7 @@ PBDataType.Char}, c__traveller.GetCurrentApplication().sqlca);
 				 {
 					"   select date_used,no_used,service_code,request_code,function_code    from sr_addr_allow    where (address_id = ",
 					")"
-				 }, new IPBValue[]{(IPBValue)address_id}, tc);
+				 }, new IPBValue[]{address_id}, tc);
 			if (cur == null)
 			{
 
@@ -220,18 +220,18 @@ PBDataType.Char}, c__traveller.GetCurrentApplication().sqlca);
 					 {
 						"   select date_used,no_used,service_code,request_code,function_code    from sr_addr_allow    where (address_id = ",
 						")"
-					 }, new IPBValue[]{(IPBValue)address_id}, tc);
+					 }, new IPBValue[]{address_id}, tc);
 			}
 		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur);
 			// The last fetch sets a non-zero SQLCode and ends the loop, and that failed row is
 			// never added to the history.
 			do
 			{
-				IPBValue[] lv_history = new IPBValue[]{(IPBValue)ldtm_start, 
-(IPBValue)ll_no_used, 
-(IPBValue)ls_service_code, 
-(IPBValue)ls_request_code, 
-(IPBValue)ls_function_code};
+				IPBValue[] lv_history = new IPBValue[]{ldtm_start, 
+ll_no_used, 
+ls_service_code, 
+ls_request_code, 
+ls_function_code};
 				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur, new DBStatement(new []{new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
@@ -269,9 +269,9 @@ PBDataType.Char}, lv_history);
 			// request type rather than per function.
 			if (PBSystemFunctions.IsNull(function_code) || function_code == "" || function_code == " ")
 			{
-				IPBValue[] lv_allowance = new IPBValue[]{(IPBValue)li_period_allowance, 
-(IPBValue)li_period_allow_day, 
-(IPBValue)li_period_allow_mth};
+				IPBValue[] lv_allowance = new IPBValue[]{li_period_allowance, 
+li_period_allow_day, 
+li_period_allow_mth};
 				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
 					new DBStatement(new DBStatement(
 						 new []
@@ -279,11 +279,11 @@ PBDataType.Char}, lv_history);
 							"select allow_no,allow_day,allow_mth     from sr_request_types    where service_code = ",
 							"    and request_code = ",
 							"    and active_ind = 'Y'    and allow_no > 0 "
-						 }, new IPBValue[]{(IPBValue)service_code, 
-						(IPBValue)request_code}), new []{new DBOutputVarInfo(false), 
+						 }, new IPBValue[]{service_code, 
+						request_code}), new []{new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
-new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)service_code, 
-(IPBValue)request_code}, 
+new DBOutputVarInfo(false)}), new IPBValue[]{service_code, 
+request_code}, 
 lv_allowance, 
 new PBDataType[]{PBDataType.Int, 
 PBDataType.Int, 
@@ -301,9 +301,9 @@ PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
-				IPBValue[] lv_allowance = new IPBValue[]{(IPBValue)li_period_allowance, 
-(IPBValue)li_period_allow_day, 
-(IPBValue)li_period_allow_mth};
+				IPBValue[] lv_allowance = new IPBValue[]{li_period_allowance, 
+li_period_allow_day, 
+li_period_allow_mth};
 				// A function-level allowance applies only when the row is active, marked as an
 				// override, and allows more than zero.
 				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
@@ -314,13 +314,13 @@ PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 							"    and request_code = ",
 							"    and function_code = ",
 							"    and active_ind = 'Y'    and oride_ind = 'Y'    and allow_no > 0 "
-						 }, new IPBValue[]{(IPBValue)service_code, 
-						(IPBValue)request_code, 
-						(IPBValue)function_code}), new []{new DBOutputVarInfo(false), 
+						 }, new IPBValue[]{service_code, 
+						request_code, 
+						function_code}), new []{new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
-new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)service_code, 
-(IPBValue)request_code, 
-(IPBValue)function_code}, 
+new DBOutputVarInfo(false)}), new IPBValue[]{service_code, 
+request_code, 
+function_code}, 
 lv_allowance, 
 new PBDataType[]{PBDataType.Int, 
 PBDataType.Int, 
@@ -333,9 +333,9 @@ PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 				{
 					// When no active override row exists for the function, fall back to the
 					// request-type allowance, and use zero if that is missing too.
-					lv_allowance = new IPBValue[]{(IPBValue)li_period_allowance, 
-(IPBValue)li_period_allow_day, 
-(IPBValue)li_period_allow_mth};
+					lv_allowance = new IPBValue[]{li_period_allowance, 
+li_period_allow_day, 
+li_period_allow_mth};
 					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
 						new DBStatement(new DBStatement(
 							 new []
@@ -343,11 +343,11 @@ PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 								"select allow_no,allow_day,allow_mth     from sr_request_types    where service_code = ",
 								"    and request_code = ",
 								"    and active_ind = 'Y'    and allow_no > 0 "
-							 }, new IPBValue[]{(IPBValue)service_code, 
-							(IPBValue)request_code}), new []{new DBOutputVarInfo(false), 
+							 }, new IPBValue[]{service_code, 
+							request_code}), new []{new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
-new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)service_code, 
-(IPBValue)request_code}, 
+new DBOutputVarInfo(false)}), new IPBValue[]{service_code, 
+request_code}, 
 lv_allowance, 
 new PBDataType[]{PBDataType.Int, 
 PBDataType.Int, 
@@ -404,7 +404,7 @@ PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 			ls_tmp = PBSystemFunctions.String(li_period_allowance) + " max allowed for " + PBSystemFunctions.String(li_period_allow_day) + "-" + PBSystemFunctions.String(li_period_allow_mth) + "-" + PBSystemFunctions.Mid(PBSystemFunctions.String(ll_yr2), (PBLong)(PBInt)3, (PBLong)(PBInt)2) + " to " + PBSystemFunctions.String(li_period_allow_day) + "-" + PBSystemFunctions.String(li_period_allow_mth) + "-" + PBSystemFunctions.Mid(PBSystemFunctions.String(ll_yr2 + (PBLong)(PBInt)1), (PBLong)(PBInt)3, (PBLong)(PBInt)2);
 				ll_peroid_no_used = (PBLong)(PBInt)0;
 
-				IPBValue[] lv_period_used = new IPBValue[]{(IPBValue)ll_peroid_no_used};
+				IPBValue[] lv_period_used = new IPBValue[]{ll_peroid_no_used};
 				// The sum matches rows by address_id or by property_no and has only a lower date
 				// bound, so any use recorded after the period start counts against this period.
 				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
@@ -417,17 +417,17 @@ PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 							"    and request_code = ",
 							"    and function_code = ",
 							"    and date_used >= ", " "
-						 }, new IPBValue[]{(IPBValue)address_id, 
-						(IPBValue)property_no, 
-						(IPBValue)service_code, 
-						(IPBValue)request_code, 
-						(IPBValue)function_code, 
-						(IPBValue)ldtm_start}), new []{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)address_id, 
-(IPBValue)property_no, 
-(IPBValue)service_code, 
-(IPBValue)request_code, 
-(IPBValue)function_code, 
-(IPBValue)ldtm_start}, 
+						 }, new IPBValue[]{address_id, 
+						property_no, 
+						service_code, 
+						request_code, 
+						function_code, 
+						ldtm_start}), new []{new DBOutputVarInfo(false)}), new IPBValue[]{address_id, 
+property_no, 
+service_code, 
+request_code, 
+function_code, 
+ldtm_start}, 
 lv_period_used, 
 new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				ll_peroid_no_used = (PBLong)lv_period_used[0];
@@ -463,15 +463,15 @@ new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				curm = new DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 			}
 		// The bind values must stay in the same order as the ? placeholders in ls_sql.
-		PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, curm, new DBStatement("__DBVARPrefix_mycursor"), new IPBValue[]{(IPBValue)service_code, 
-(IPBValue)request_code, 
-(IPBValue)function_code});
+		PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, curm, new DBStatement("__DBVARPrefix_mycursor"), new IPBValue[]{service_code, 
+request_code, 
+function_code});
 			// The last fetch fails and ends the loop, and rows are only kept while SQLCode is 0.
 			// An empty result leaves the arrays empty.
 			do
 			{
-				IPBValue[] lv_row = new IPBValue[]{(IPBValue)ldtm_start, 
-(IPBValue)ll_used};
+				IPBValue[] lv_row = new IPBValue[]{ldtm_start, 
+ll_used};
 				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, curm, new DBStatement(new []{new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false)}, DBFetchDirection.Next), new []{PBDataType.DateTime, 
 PBDataType.Long}, lv_row);

@@ -94,14 +94,14 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				"select service_code,request_code,function_code     from sr_requests    where request_id = ",
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[1] {
-				(Sybase.PowerBuilder.IPBValue)request_id
+				request_id
 			}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[3] {
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			});
 			Sybase.PowerBuilder.IPBValue[] param_get_codesAnon_0 = new Sybase.PowerBuilder.IPBValue[1] {
-				(Sybase.PowerBuilder.IPBValue)request_id
+				request_id
 			};
 			Sybase.PowerBuilder.IPBValue[] param_get_codesResultAnon_0 = usingArray_0;
 			Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_0, sqlca_getCodesStatement, param_get_codesAnon_0, param_get_codesResultAnon_0, new Sybase.PowerBuilder.PBDataType[3] {
@@ -138,14 +138,14 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					"    and request_code = ",
 					" "
 				}, new Sybase.PowerBuilder.IPBValue[2] {
-					(Sybase.PowerBuilder.IPBValue)service_code,
-					(Sybase.PowerBuilder.IPBValue)request_code
+					service_code,
+					request_code
 				}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				});
 				Sybase.PowerBuilder.IPBValue[] param_load_typeAnon_0 = new Sybase.PowerBuilder.IPBValue[2] {
-					(Sybase.PowerBuilder.IPBValue)service_code,
-					(Sybase.PowerBuilder.IPBValue)request_code
+					service_code,
+					request_code
 				};
 				Sybase.PowerBuilder.IPBValue[] param_load_typeResultAnon_0 = usingArray_1;
 				Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_1, sqlca_loadTypeStatement, param_load_typeAnon_0, param_load_typeResultAnon_0, new Sybase.PowerBuilder.PBDataType[1] {
@@ -165,17 +165,17 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					"    and function_code = ",
 					" "
 				}, new Sybase.PowerBuilder.IPBValue[3] {
-					(Sybase.PowerBuilder.IPBValue)service_code,
-					(Sybase.PowerBuilder.IPBValue)request_code,
-					(Sybase.PowerBuilder.IPBValue)function_code
+					service_code,
+					request_code,
+					function_code
 				}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				});
 				Sybase.PowerBuilder.IPBValue[] param_load_overridesAnon_0 = new Sybase.PowerBuilder.IPBValue[3] {
-					(Sybase.PowerBuilder.IPBValue)service_code,
-					(Sybase.PowerBuilder.IPBValue)request_code,
-					(Sybase.PowerBuilder.IPBValue)function_code
+					service_code,
+					request_code,
+					function_code
 				};
 				Sybase.PowerBuilder.IPBValue[] param_load_overridesResultAnon_0 = usingArray_2;
 				Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_2, sqlca_loadOverridesStatement, param_load_overridesAnon_0, param_load_overridesResultAnon_0, new Sybase.PowerBuilder.PBDataType[2] {
@@ -209,7 +209,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size    from sr_serv_udf    where service_code = ",
 				"    and request_code = '*ALL*'    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    order by order_no asc "
 			}, new Sybase.PowerBuilder.IPBValue[1] {
-				(Sybase.PowerBuilder.IPBValue)service_code
+				service_code
 			}, c__traveller.GetCurrentApplication().sqlca);
 			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_counts);
 			// sqlresult is set to 0 before every fetch loop because the loop runs while it is 0.
@@ -334,8 +334,8 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				"    and request_code = ",
 				"    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    order by order_no asc "
 			}, new Sybase.PowerBuilder.IPBValue[2] {
-				(Sybase.PowerBuilder.IPBValue)service_code,
-				(Sybase.PowerBuilder.IPBValue)request_code
+				service_code,
+				request_code
 			}, c__traveller.GetCurrentApplication().sqlca);
 			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_udfs);
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -449,9 +449,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				"    and function_code = ",
 				"    and active_ind = 'Y'    and act_level_ind = 'N'    order by order_no asc "
 			}, new Sybase.PowerBuilder.IPBValue[3] {
-				(Sybase.PowerBuilder.IPBValue)service_code,
-				(Sybase.PowerBuilder.IPBValue)request_code,
-				(Sybase.PowerBuilder.IPBValue)function_code
+				service_code,
+				request_code,
+				function_code
 			}, c__traveller.GetCurrentApplication().sqlca);
 			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_fnct_udfs);
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -574,7 +574,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						" and    udf_type = ",
 						" "
 					}, new Sybase.PowerBuilder.IPBValue[5] {
-						(Sybase.PowerBuilder.IPBValue)request_id,
+						request_id,
 						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_order[row],
 						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_no[row],
 						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_level[row],
@@ -583,7 +583,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					});
 					Sybase.PowerBuilder.IPBValue[] param_load_sr_udf_dataAnon_0 = new Sybase.PowerBuilder.IPBValue[5] {
-						(Sybase.PowerBuilder.IPBValue)request_id,
+						request_id,
 						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_order[row],
 						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_no[row],
 						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_level[row],
@@ -613,7 +613,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				"   select action_id,reason_assigned,outcome_code    from sr_assigned_to    where request_id = ",
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[1] {
-				(Sybase.PowerBuilder.IPBValue)request_id
+				request_id
 			}, c__traveller.GetCurrentApplication().sqlca);
 			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_actions);
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -677,7 +677,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size,act_reqd_code,act_comp_code    from sr_serv_udf    where service_code = ",
 					"    and request_code = '*ALL*'    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'Y'    order by order_no asc "
 				}, new Sybase.PowerBuilder.IPBValue[1] {
-					(Sybase.PowerBuilder.IPBValue)service_code
+					service_code
 				}, c__traveller.GetCurrentApplication().sqlca);
 				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_action_udfs);
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -804,8 +804,8 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					"    and request_code = ",
 					"    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'Y'    order by order_no asc "
 				}, new Sybase.PowerBuilder.IPBValue[2] {
-					(Sybase.PowerBuilder.IPBValue)service_code,
-					(Sybase.PowerBuilder.IPBValue)request_code
+					service_code,
+					request_code
 				}, c__traveller.GetCurrentApplication().sqlca);
 				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_req_action_udfs);
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -926,9 +926,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					"    and function_code = ",
 					"    and active_ind = 'Y'    and act_level_ind = 'Y'    order by order_no asc "
 				}, new Sybase.PowerBuilder.IPBValue[3] {
-					(Sybase.PowerBuilder.IPBValue)service_code,
-					(Sybase.PowerBuilder.IPBValue)request_code,
-					(Sybase.PowerBuilder.IPBValue)function_code
+					service_code,
+					request_code,
+					function_code
 				}, c__traveller.GetCurrentApplication().sqlca);
 				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_fnct_action_udfs);
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);

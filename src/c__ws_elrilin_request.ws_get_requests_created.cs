@@ -64,11 +64,11 @@ using Sybase.PowerBuilder.Web;
 				ws_db.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 				ws_db.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 				PBSQL.Start(PBSession.CurrentSession.rtthis, ws_db, c__traveller.GetCurrentApplication().FreeDBLibraries);
-				IPBValue[] officer_values = new IPBValue[] {(IPBValue)reponse_code};
+				IPBValue[] officer_values = new IPBValue[] {reponse_code};
 				PBSQL.Select
 				(
-					PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {(IPBValue)user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}) 
-					,new IPBValue[] {(IPBValue)user_id}, officer_values, new PBDataType[] {PBDataType.cString}
+					PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}) 
+					,new IPBValue[] {user_id}, officer_values, new PBDataType[] {PBDataType.cString}
 					, c__traveller.GetCurrentApplication().sqlca
 				);
 				reponse_code = (PBString)officer_values[0];
@@ -89,16 +89,16 @@ using Sybase.PowerBuilder.Web;
 					// "05 Mar 2024" must equal the converted column value exactly; changing either
 					// side drops every match.
 					request_date = PBSystemFunctions.String(PBSystemFunctions.Today(), "dd mmm yyyy");
-					csr_officer_sr = new DBCursor(@"__DBVARPrefix_c1", new string[] {"select request_id,service_code,request_code,function_code,name_id,location_id,count_only    from sr_requests where received_by = ", " and convert (varchar (11),request_date,13)= ", " "}, new IPBValue[] {(IPBValue)reponse_code, (IPBValue)request_date}, c__traveller.GetCurrentApplication().sqlca);
+					csr_officer_sr = new DBCursor(@"__DBVARPrefix_c1", new string[] {"select request_id,service_code,request_code,function_code,name_id,location_id,count_only    from sr_requests where received_by = ", " and convert (varchar (11),request_date,13)= ", " "}, new IPBValue[] {reponse_code, request_date}, c__traveller.GetCurrentApplication().sqlca);
 					if( null == csr_officer_sr )
-						csr_officer_sr = new DBCursor(@"__DBVARPrefix_c1", new string[] {"select request_id,service_code,request_code,function_code,name_id,location_id,count_only    from sr_requests where received_by = ", " and convert (varchar (11),request_date,13)= ", " "}, new IPBValue[] {(IPBValue)reponse_code, (IPBValue)request_date}, c__traveller.GetCurrentApplication().sqlca);
+						csr_officer_sr = new DBCursor(@"__DBVARPrefix_c1", new string[] {"select request_id,service_code,request_code,function_code,name_id,location_id,count_only    from sr_requests where received_by = ", " and convert (varchar (11),request_date,13)= ", " "}, new IPBValue[] {reponse_code, request_date}, c__traveller.GetCurrentApplication().sqlca);
 					PBSQL.Open(PBSession.CurrentSession.rtthis, csr_officer_sr);
 					// The loop stops on the first fetch whose SQLCode is not 0, either at the end
 					// of rows or on an error. Only fetches that return 0 add an entry, so an
 					// officer with no requests today gets an empty list and no error status.
 					do
 					{
-						IPBValue[] fetch_values = new IPBValue[] {(IPBValue)request_id, (IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code, (IPBValue)name_id, (IPBValue)address_id, (IPBValue)count_only};
+						IPBValue[] fetch_values = new IPBValue[] {request_id, service_code, request_code, function_code, name_id, address_id, count_only};
 						PBSQL.Fetch(PBSession.CurrentSession.rtthis, csr_officer_sr, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new []{PBDataType.cLong, PBDataType.cString, PBDataType.cString, PBDataType.cString, PBDataType.cLong, PBDataType.cLong, PBDataType.cString}
 							,fetch_values);
 						request_id = (PBLong)fetch_values[0];
@@ -133,20 +133,20 @@ using Sybase.PowerBuilder.Web;
 								count_only = "";
 							}
 
-							IPBValue[] service_values = new IPBValue[] {(IPBValue)service_name};
+							IPBValue[] service_values = new IPBValue[] {service_name};
 							PBSQL.Select
 							(
-								PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[] {(IPBValue)service_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}) 
-								,new IPBValue[] {(IPBValue)service_code}, service_values, new PBDataType[] {PBDataType.cString}
+								PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[] {service_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}) 
+								,new IPBValue[] {service_code}, service_values, new PBDataType[] {PBDataType.cString}
 								, ws_db
 							);
 							service_name = (PBString)service_values[0];
 
-							IPBValue[] request_values = new IPBValue[] {(IPBValue)request_name};
+							IPBValue[] request_values = new IPBValue[] {request_name};
 							PBSQL.Select
 							(
-								PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {(IPBValue)service_code, (IPBValue)request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}) 
-								,new IPBValue[] {(IPBValue)service_code, (IPBValue)request_code}, request_values, new PBDataType[] {PBDataType.cString}
+								PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {service_code, request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}) 
+								,new IPBValue[] {service_code, request_code}, request_values, new PBDataType[] {PBDataType.cString}
 								, ws_db
 							);
 							request_name = (PBString)request_values[0];
@@ -154,11 +154,11 @@ using Sybase.PowerBuilder.Web;
 							// empty codes skip the lookup and leave function_name as "".
 							if( !PBSystemFunctions.IsNull(function_code) && function_code != "" )
 							{
-								IPBValue[] function_values = new IPBValue[] {(IPBValue)function_name};
+								IPBValue[] function_values = new IPBValue[] {function_name};
 								PBSQL.Select
 								(
-									PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {(IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}) 
-									,new IPBValue[] {(IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code}, function_values, new PBDataType[] {PBDataType.cString}
+									PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}) 
+									,new IPBValue[] {service_code, request_code, function_code}, function_values, new PBDataType[] {PBDataType.cString}
 									, ws_db
 								);
 								function_name = (PBString)function_values[0];
@@ -172,11 +172,11 @@ using Sybase.PowerBuilder.Web;
 							// location_address stays "".
 							if( !(PBSystemFunctions.IsNull(address_id) | address_id == 0) )
 							{
-								IPBValue[] address_values = new IPBValue[] {(IPBValue)house_number, (IPBValue)house_no_suffix, (IPBValue)street_name, (IPBValue)type_name, (IPBValue)locality_name};
+								IPBValue[] address_values = new IPBValue[] {house_number, house_no_suffix, street_name, type_name, locality_name};
 								PBSQL.Select
 								(
-									PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ", " "}, new IPBValue[] {(IPBValue)address_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}) 
-									,new IPBValue[] {(IPBValue)address_id}, address_values, new PBDataType[] {PBDataType.cString, PBDataType.cString, PBDataType.cString, PBDataType.cString, PBDataType.cString}
+									PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ", " "}, new IPBValue[] {address_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}) 
+									,new IPBValue[] {address_id}, address_values, new PBDataType[] {PBDataType.cString, PBDataType.cString, PBDataType.cString, PBDataType.cString, PBDataType.cString}
 									, ws_db
 								);
 								house_number = (PBString)address_values[0];
@@ -223,11 +223,11 @@ using Sybase.PowerBuilder.Web;
 							// A name_id that is null or 0 gives an empty customer name.
 							if( !(PBSystemFunctions.IsNull(name_id) | name_id == 0) )
 							{
-								IPBValue[] name_values = new IPBValue[] {(IPBValue)surname, (IPBValue)given_names, (IPBValue)pref_title};
+								IPBValue[] name_values = new IPBValue[] {surname, given_names, pref_title};
 								PBSQL.Select
 								(
-									PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,pref_title     from sr_new_name    where name_id = ", " "}, new IPBValue[] {(IPBValue)name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}) 
-									,new IPBValue[] {(IPBValue)name_id}, name_values, new PBDataType[] {PBDataType.cString, PBDataType.cString, PBDataType.cString}
+									PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,pref_title     from sr_new_name    where name_id = ", " "}, new IPBValue[] {name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}) 
+									,new IPBValue[] {name_id}, name_values, new PBDataType[] {PBDataType.cString, PBDataType.cString, PBDataType.cString}
 									, ws_db
 								);
 								surname = (PBString)name_values[0];

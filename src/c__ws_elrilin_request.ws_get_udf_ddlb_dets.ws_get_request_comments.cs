@@ -54,7 +54,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 			"    order by look_name asc "},
 			
 			new IPBValue[]{
-			(IPBValue)look_type},
+			look_type},
 			c__traveller.GetCurrentApplication().sqlca); 
 			// If cursor creation yields null, creation is tried once more with the same statement
 			// before the cursor is opened.
@@ -67,7 +67,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 				"    order by look_name asc "},
 				
 				new IPBValue[]{
-				(IPBValue)look_type},
+				look_type},
 				c__traveller.GetCurrentApplication().sqlca); 
 			}
 			
@@ -79,7 +79,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 			while((ll_int==((PBInt)0)))
 			{
 				lv_fetch=new IPBValue[]{
-				(IPBValue)ls_look_type};
+				ls_look_type};
 				PBSQL.Fetch( PBSession.CurrentSession.rtthis,lcsr_look,new DBStatement(
 				new DBOutputVarInfo[]{
 				new DBOutputVarInfo(false)},
@@ -198,18 +198,18 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 		      lu_req_remark.request_id=request_id;
 		      ls_sys=c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"),new PBString( "SYSTEMTYPE"),new PBString( "S"));
 			   IPBValue[] ref_site=new IPBValue[]{
-				(IPBValue)ls_senior_code,
-				(IPBValue)ls_supervisor_code,
-				(IPBValue)ls_officer};
+				ls_senior_code,
+				ls_supervisor_code,
+				ls_officer};
 			PBSQL.Select( PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(
 				new string[]{
 				"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ",
 				" "},
 				new IPBValue[]{
-				(IPBValue)ls_sys}),
+				ls_sys}),
 				new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), 
 			   new IPBValue[]{
-				(IPBValue)ls_sys}, 
+				ls_sys}, 
 			   ref_site, 
 			   new PBDataType[]{
 				PBDataType.StringDataType,
@@ -238,8 +238,8 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 			" and key_class = 'R')or (key_code in (Select action_id from sr_assigned_to where request_id = ",")and key_class in ('A','Y'))"},
 			
 			new IPBValue[]{
-			(IPBValue)ls_request_code,
-			(IPBValue)request_id},c__traveller.GetCurrentApplication().sqlca); 
+			ls_request_code,
+			request_id},c__traveller.GetCurrentApplication().sqlca); 
 			if (lcsr_comment==null)
 			{
 				lcsr_comment=new DBCursor(
@@ -248,8 +248,8 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 				" and key_class = 'R')or (key_code in (Select action_id from sr_assigned_to where request_id = ",")and key_class in ('A','Y'))"},
 				
 				new IPBValue[]{
-				(IPBValue)ls_request_code,
-				(IPBValue)request_id},c__traveller.GetCurrentApplication().sqlca); 
+				ls_request_code,
+				request_id},c__traveller.GetCurrentApplication().sqlca); 
 			}
 			
 			PBSQL.Open( PBSession.CurrentSession.rtthis,lcsr_comment);
@@ -258,13 +258,13 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 			do
 			{
 				lv_fetch=new IPBValue[]{
-				(IPBValue)ll_key_id,
-				(IPBValue)ls_key_code,
-				(IPBValue)ld_key_datetime,
-				(IPBValue)ls_key_type,
-				(IPBValue)ls_responsible_code,
-				(IPBValue)ls_comment_txt,
-				(IPBValue)ls_key_class};
+				ll_key_id,
+				ls_key_code,
+				ld_key_datetime,
+				ls_key_type,
+				ls_responsible_code,
+				ls_comment_txt,
+				ls_key_class};
 				PBSQL.Fetch( PBSession.CurrentSession.rtthis,lcsr_comment,new DBStatement(
 				new DBOutputVarInfo[]{
 				new DBOutputVarInfo(false),
@@ -325,17 +325,17 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 					ls_surname=new PBString("");
 					ls_given_names=new PBString("");
 					IPBValue[] ref_names=new IPBValue[]{
-						(IPBValue)ls_surname,
-						(IPBValue)ls_given_names};
+						ls_surname,
+						ls_given_names};
 					PBSQL.Select( PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(
 						new string[]{
 						"select surname,given_names     from sr_responsible    where responsible_code = ",
 						" "},
 						new IPBValue[]{
-						(IPBValue)ls_responsible_code}),
+						ls_responsible_code}),
 						new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), 
 						new IPBValue[]{
-						(IPBValue)ls_responsible_code}, 
+						ls_responsible_code}, 
 						ref_names, 
 						new PBDataType[]{
 						PBDataType.StringDataType,
@@ -371,16 +371,16 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 					if ((ll_action_id>(new PBLong( 0))))
 					{
 						IPBValue[] ref_reason_assigned=new IPBValue[]{
-							(IPBValue)ls_action_code};
+							ls_action_code};
 						PBSQL.Select( PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(
 							new string[]{
 							"select reason_assigned     from sr_assigned_to    where action_id = ",
 							" "},
 							new IPBValue[]{
-							(IPBValue)ll_action_id}),
+							ll_action_id}),
 							new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), 
 							new IPBValue[]{
-							(IPBValue)ll_action_id}, 
+							ll_action_id}, 
 							ref_reason_assigned, 
 							new PBDataType[]{
 							PBDataType.StringDataType},lt_comm);
@@ -394,16 +394,16 @@ public partial class c__ws_elrilin_request: PBNonVisualObject
 						if ((ls_action_code!=(new PBString(""))))
 						{
 							 IPBValue[] ref_assign_name=new IPBValue[]{
-								(IPBValue)ls_action_name};
+								ls_action_name};
 							PBSQL.Select( PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(
 								new string[]{
 								"select assign_name     from view_sr_actn_reqd    where assign_code = ",
 								" "},
 								new IPBValue[]{
-								(IPBValue)ls_action_code}),
+								ls_action_code}),
 								new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), 
 								new IPBValue[]{
-								(IPBValue)ls_action_code}, 
+								ls_action_code}, 
 								ref_assign_name, 
 								new PBDataType[]{
 								PBDataType.StringDataType},lt_comm);

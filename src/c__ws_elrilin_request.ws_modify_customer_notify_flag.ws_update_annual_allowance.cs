@@ -48,10 +48,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				return ws_result;
 			}
 		
-			IPBValue[] select_into = new IPBValue[] { (IPBValue) notify_cust_ind };
-			DBStatement select_statement = new DBStatement(new string[] { "select notify_cust_ind     from sr_requests    where request_id = ", " " }, new IPBValue[] { (IPBValue) request_id });
+			IPBValue[] select_into = new IPBValue[] { notify_cust_ind };
+			DBStatement select_statement = new DBStatement(new string[] { "select notify_cust_ind     from sr_requests    where request_id = ", " " }, new IPBValue[] { request_id });
 			select_statement = new DBStatement(select_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, select_statement, new IPBValue[] { (IPBValue) request_id }, select_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, select_statement, new IPBValue[] { request_id }, select_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			notify_cust_ind = (PBString) select_into[0];
 		
 			if((bool) PBSystemFunctions.IsNull((PBAny) notify_cust_ind)) 
@@ -72,8 +72,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 
 				// upper() in the SQL means the stored flag is always upper case, even when the
 				// caller sent lower case.
-				DBStatement update_statement = new DBStatement(new string[] { "update sr_requests    set notify_cust_ind = upper (", ")   where request_id = ", " " }, new IPBValue[] { (IPBValue) customer_notify_ind, (IPBValue) request_id });
-				PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, update_statement, new IPBValue[] { (IPBValue) customer_notify_ind, (IPBValue) request_id }, c__traveller.GetCurrentApplication().sqlca);
+				DBStatement update_statement = new DBStatement(new string[] { "update sr_requests    set notify_cust_ind = upper (", ")   where request_id = ", " " }, new IPBValue[] { customer_notify_ind, request_id });
+				PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, update_statement, new IPBValue[] { customer_notify_ind, request_id }, c__traveller.GetCurrentApplication().sqlca);
 
 
 
@@ -132,8 +132,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				// The row is matched on the date formatted with style 120 (yyyy-mm-dd hh:mi:ss).
 				// For example, a date_used of 2 March at 14:05:00 only matches the text "...-03-02
 				// 14:05:00", so the caller's string must have exactly that form.
-				DBStatement update_statement = new DBStatement(new string[] { "update sr_addr_allow    set no_used = ", "    where address_id = ", "    and service_code = ", "    and request_code = ", "    and function_code = ", "    and convert (char,date_used,120)= ", " " }, new IPBValue[] { (IPBValue) number_used, (IPBValue) address_id, (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code, (IPBValue) ls_allowance_date });
-				PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, update_statement, new IPBValue[] { (IPBValue) number_used, (IPBValue) address_id, (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code, (IPBValue) ls_allowance_date }, c__traveller.GetCurrentApplication().sqlca);
+				DBStatement update_statement = new DBStatement(new string[] { "update sr_addr_allow    set no_used = ", "    where address_id = ", "    and service_code = ", "    and request_code = ", "    and function_code = ", "    and convert (char,date_used,120)= ", " " }, new IPBValue[] { number_used, address_id, service_code, request_code, function_code, ls_allowance_date });
+				PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, update_statement, new IPBValue[] { number_used, address_id, service_code, request_code, function_code, ls_allowance_date }, c__traveller.GetCurrentApplication().sqlca);
 
 				if((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
 				{
@@ -180,8 +180,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				function_code = new PBString("");
 			}
 
-			DBStatement insert_statement = new DBStatement(new string[] { "insert into sr_addr_allow (address_id,   service_code,   request_code,   function_code,   date_used,   property_no,   no_used)   values (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { (IPBValue) address_id, (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code, (IPBValue) ld_allowance_date, (IPBValue) property_no, (IPBValue) number_used });
-			PBSQL.Insert(((PBSessionBase) PBWebSession.CurrentSession).rtthis, insert_statement, new IPBValue[] { (IPBValue) address_id, (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code, (IPBValue) ld_allowance_date, (IPBValue) property_no, (IPBValue) number_used }, c__traveller.GetCurrentApplication().sqlca);
+			DBStatement insert_statement = new DBStatement(new string[] { "insert into sr_addr_allow (address_id,   service_code,   request_code,   function_code,   date_used,   property_no,   no_used)   values (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { address_id, service_code, request_code, function_code, ld_allowance_date, property_no, number_used });
+			PBSQL.Insert(((PBSessionBase) PBWebSession.CurrentSession).rtthis, insert_statement, new IPBValue[] { address_id, service_code, request_code, function_code, ld_allowance_date, property_no, number_used }, c__traveller.GetCurrentApplication().sqlca);
 
 			if((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
 			{

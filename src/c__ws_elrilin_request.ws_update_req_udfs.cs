@@ -57,7 +57,7 @@ using Sybase.PowerBuilder.DB;
 			}
 			IPBValue[] la_officer_out = new IPBValue[1]
 			{
-				(IPBValue)ls_officer
+				ls_officer
 			};
 			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
 			{
@@ -65,13 +65,13 @@ using Sybase.PowerBuilder.DB;
 				")"
 			}, new IPBValue[1]
 			{
-				(IPBValue)user_id
+				user_id
 			}), new DBOutputVarInfo[1]
 			{
 				new DBOutputVarInfo(false)
 			}), new IPBValue[1]
 			{
-				(IPBValue)user_id
+				user_id
 			}, la_officer_out, new PBDataType[1]
 			{
 				PBDataType.String
@@ -111,7 +111,7 @@ using Sybase.PowerBuilder.DB;
 				{
 					IPBValue[] la_desc_out = new IPBValue[1]
 					{
-						(IPBValue)ls_desc
+						ls_desc
 					};
 					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
 					{
@@ -123,7 +123,7 @@ using Sybase.PowerBuilder.DB;
 						" "
 					}, new IPBValue[5]
 					{
-						(IPBValue)ll_found,
+						ll_found,
 						(IPBValue)(PBLong)ula_order[rr_int_ctr],
 						(IPBValue)(PBLong)ula_udf_no[rr_int_ctr],
 						(IPBValue)(PBString)usa_level[rr_int_ctr],
@@ -133,7 +133,7 @@ using Sybase.PowerBuilder.DB;
 						new DBOutputVarInfo(false)
 					}), new IPBValue[5]
 					{
-						(IPBValue)ll_found,
+						ll_found,
 						(IPBValue)(PBLong)ula_order[rr_int_ctr],
 						(IPBValue)(PBLong)ula_udf_no[rr_int_ctr],
 						(IPBValue)(PBString)usa_level[rr_int_ctr],
@@ -164,7 +164,7 @@ using Sybase.PowerBuilder.DB;
 							}, new IPBValue[6]
 							{
 								(IPBValue)(PBString)usa_data[rr_int_ctr],
-								(IPBValue)ll_found,
+								ll_found,
 								(IPBValue)(PBLong)ula_order[rr_int_ctr],
 								(IPBValue)(PBLong)ula_udf_no[rr_int_ctr],
 								(IPBValue)(PBString)usa_level[rr_int_ctr],
@@ -172,7 +172,7 @@ using Sybase.PowerBuilder.DB;
 							}), new IPBValue[6]
 							{
 								(IPBValue)(PBString)usa_data[rr_int_ctr],
-								(IPBValue)ll_found,
+								ll_found,
 								(IPBValue)(PBLong)ula_order[rr_int_ctr],
 								(IPBValue)(PBLong)ula_udf_no[rr_int_ctr],
 								(IPBValue)(PBString)usa_level[rr_int_ctr],
@@ -219,7 +219,7 @@ using Sybase.PowerBuilder.DB;
 							")"
 						}, new IPBValue[6]
 						{
-							(IPBValue)ll_found,
+							ll_found,
 							(IPBValue)(PBLong)ula_order[rr_int_ctr],
 							(IPBValue)(PBLong)ula_udf_no[rr_int_ctr],
 							(IPBValue)(PBString)usa_level[rr_int_ctr],
@@ -227,7 +227,7 @@ using Sybase.PowerBuilder.DB;
 							(IPBValue)(PBString)usa_data[rr_int_ctr]
 						}), new IPBValue[6]
 						{
-							(IPBValue)ll_found,
+							ll_found,
 							(IPBValue)(PBLong)ula_order[rr_int_ctr],
 							(IPBValue)(PBLong)ula_udf_no[rr_int_ctr],
 							(IPBValue)(PBString)usa_level[rr_int_ctr],
@@ -250,7 +250,7 @@ using Sybase.PowerBuilder.DB;
 				{
 					IPBValue[] la_act_desc_out = new IPBValue[1]
 					{
-						(IPBValue)ls_desc
+						ls_desc
 					};
 					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
 					{

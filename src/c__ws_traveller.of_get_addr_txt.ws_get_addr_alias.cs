@@ -89,7 +89,7 @@ public virtual Sybase.PowerBuilder.PBString
 																"    "};
 
 		Sybase.PowerBuilder.IPBValue[] addr_params = new Sybase.PowerBuilder.IPBValue[] {
-																(Sybase.PowerBuilder.IPBValue) (var_li_address_id)
+																var_li_address_id
 																};
 
 		Sybase.PowerBuilder.DB.DBStatement addr_stmt = new Sybase.PowerBuilder.DB.DBStatement(addr_sql, addr_params);
@@ -111,7 +111,7 @@ public virtual Sybase.PowerBuilder.PBString
 		Sybase.PowerBuilder.DB.DBStatement addr_select = new Sybase.PowerBuilder.DB.DBStatement(addr_stmt, addr_out_info);
 
 		Sybase.PowerBuilder.IPBValue[] addr_bind = new Sybase.PowerBuilder.IPBValue[] {
-																(Sybase.PowerBuilder.IPBValue) (var_li_address_id)
+																var_li_address_id
 																};
 
 		Sybase.PowerBuilder.IPBValue[] addr_bind_list = addr_bind;
@@ -164,7 +164,7 @@ Sybase.PowerBuilder.PBDataType.String}, proptransobj);
 																"    "};
 
 		Sybase.PowerBuilder.IPBValue[] street_params = new Sybase.PowerBuilder.IPBValue[] {
-																(Sybase.PowerBuilder.IPBValue) (var_li_street_no)
+																var_li_street_no
 																};
 
 		Sybase.PowerBuilder.DB.DBStatement street_stmt = new Sybase.PowerBuilder.DB.DBStatement(street_sql, street_params);
@@ -178,7 +178,7 @@ Sybase.PowerBuilder.PBDataType.String}, proptransobj);
 		Sybase.PowerBuilder.DB.DBStatement street_select = new Sybase.PowerBuilder.DB.DBStatement(street_stmt, street_out_info);
 
 		Sybase.PowerBuilder.IPBValue[] street_bind = new Sybase.PowerBuilder.IPBValue[] {
-																(Sybase.PowerBuilder.IPBValue) (var_li_street_no)
+																var_li_street_no
 																};
 
 		Sybase.PowerBuilder.IPBValue[] street_bind_list = street_bind;
@@ -215,7 +215,7 @@ Sybase.PowerBuilder.PBDataType.Long}, proptransobj);
 																"    "};
 
 		Sybase.PowerBuilder.IPBValue[] locality_params = new Sybase.PowerBuilder.IPBValue[] {
-																(Sybase.PowerBuilder.IPBValue) (var_li_locality_ctr)
+																var_li_locality_ctr
 																};
 
 		Sybase.PowerBuilder.DB.DBStatement locality_stmt = new Sybase.PowerBuilder.DB.DBStatement(locality_sql, locality_params);
@@ -229,7 +229,7 @@ Sybase.PowerBuilder.PBDataType.Long}, proptransobj);
 		Sybase.PowerBuilder.DB.DBStatement locality_select = new Sybase.PowerBuilder.DB.DBStatement(locality_stmt, locality_out_info);
 
 		Sybase.PowerBuilder.IPBValue[] locality_bind = new Sybase.PowerBuilder.IPBValue[] {
-																(Sybase.PowerBuilder.IPBValue) (var_li_locality_ctr)
+																var_li_locality_ctr
 																};
 
 		Sybase.PowerBuilder.IPBValue[] locality_bind_list = locality_bind;
@@ -440,7 +440,7 @@ public virtual c__alias_sum_list
 																	")"};
 
 		    Sybase.PowerBuilder.IPBValue[] resp_params = new Sybase.PowerBuilder.IPBValue[] {
-																	(Sybase.PowerBuilder.IPBValue) (user_id)
+																	user_id
 																	};
 
 		    Sybase.PowerBuilder.DB.DBStatement resp_stmt = new Sybase.PowerBuilder.DB.DBStatement(resp_sql, resp_params);
@@ -454,7 +454,7 @@ public virtual c__alias_sum_list
 		    Sybase.PowerBuilder.DB.DBStatement resp_select = new Sybase.PowerBuilder.DB.DBStatement(resp_stmt, resp_out_info);
 
 		    Sybase.PowerBuilder.IPBValue[] resp_bind = new Sybase.PowerBuilder.IPBValue[] {
-																	(Sybase.PowerBuilder.IPBValue) (user_id)
+																	user_id
 																	};
 
 		    Sybase.PowerBuilder.IPBValue[] resp_bind_list = resp_bind;
@@ -491,7 +491,7 @@ Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sql
 																		" "};
 
 		        Sybase.PowerBuilder.IPBValue[] prop_params = new Sybase.PowerBuilder.IPBValue[] {
-																		(Sybase.PowerBuilder.IPBValue) (address_id)
+																		address_id
 																		};
 
 		        Sybase.PowerBuilder.DB.DBStatement prop_stmt = new Sybase.PowerBuilder.DB.DBStatement(prop_sql, prop_params);
@@ -505,7 +505,7 @@ Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sql
 		        Sybase.PowerBuilder.DB.DBStatement prop_select = new Sybase.PowerBuilder.DB.DBStatement(prop_stmt, prop_out_info);
 
 		        Sybase.PowerBuilder.IPBValue[] prop_bind = new Sybase.PowerBuilder.IPBValue[] {
-																		(Sybase.PowerBuilder.IPBValue) (address_id)
+																		address_id
 																		};
 
 		        Sybase.PowerBuilder.IPBValue[] prop_bind_list = prop_bind;
@@ -552,7 +552,7 @@ Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca
 																				"   and nucAlias.table_no = ",  
 																				"    GROUP BY nucAlias.alias_type,nucAliasControl.description " + 
 																				"   ORDER BY nucAliasControl.description    "}, new Sybase.PowerBuilder.IPBValue[] {
-																				(Sybase.PowerBuilder.IPBValue) (var_ls_property_no)
+																				var_ls_property_no
 																				}, proptransobj);
 
 		                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis, 

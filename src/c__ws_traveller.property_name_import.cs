@@ -95,31 +95,31 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		",", 
 		")"},
 		new IPBValue[] {
-		(IPBValue)l_name_id,
-		(IPBValue)l_surname,
-		(IPBValue)l_given_names,
-		(IPBValue)l_initials,
-		(IPBValue)l_pref_title,
-		(IPBValue)l_telephone,
-		(IPBValue)l_work_phone,
-		(IPBValue)l_mobile_no,
-		(IPBValue)l_fax_no,
-		(IPBValue)l_email_address,
-		(IPBValue)l_company_name,
-		(IPBValue)l_name_ctr}), 
+		l_name_id,
+		l_surname,
+		l_given_names,
+		l_initials,
+		l_pref_title,
+		l_telephone,
+		l_work_phone,
+		l_mobile_no,
+		l_fax_no,
+		l_email_address,
+		l_company_name,
+		l_name_ctr}), 
 		new IPBValue[] {
-		(IPBValue)l_name_id,
-		(IPBValue)l_surname,
-		(IPBValue)l_given_names,
-		(IPBValue)l_initials,
-		(IPBValue)l_pref_title,
-		(IPBValue)l_telephone,
-		(IPBValue)l_work_phone,
-		(IPBValue)l_mobile_no,
-		(IPBValue)l_fax_no,
-		(IPBValue)l_email_address,
-		(IPBValue)l_company_name,
-		(IPBValue)l_name_ctr}, c__traveller.GetCurrentApplication().sqlca);
+		l_name_id,
+		l_surname,
+		l_given_names,
+		l_initials,
+		l_pref_title,
+		l_telephone,
+		l_work_phone,
+		l_mobile_no,
+		l_fax_no,
+		l_email_address,
+		l_company_name,
+		l_name_ctr}, c__traveller.GetCurrentApplication().sqlca);
 		// SQLCode 0 means the insert succeeded; only then is the row committed and status 0
 		// returned.
 		if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
@@ -166,15 +166,15 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		c__name_details lom_name_details = (c__name_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_details));
 
 		IPBValue[] l_select_values = new IPBValue[] {
-		(IPBValue)l_surname,
-		(IPBValue)l_given_names,
-		(IPBValue)l_pref_title,
-		(IPBValue)l_telephone,
-		(IPBValue)l_work_phone,
-		(IPBValue)l_mobile_no,
-		(IPBValue)l_fax_no,
-		(IPBValue)l_email_address,
-		(IPBValue)l_name_type};
+		l_surname,
+		l_given_names,
+		l_pref_title,
+		l_telephone,
+		l_work_phone,
+		l_mobile_no,
+		l_fax_no,
+		l_email_address,
+		l_name_type};
 
 		// Reads one nucname row through this object's own transaction, while the insert in
 		// ws_new_name uses the application's sqlca.
@@ -185,7 +185,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,fax_phone,email_address,name_type_desc     from nucname    where name_ctr = ", 
 		"    "},
 		new IPBValue[] {
-		(IPBValue)name_ctr}), 
+		name_ctr}), 
 		new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 		new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 		new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -197,7 +197,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 		new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), 
 		new IPBValue[] {
-		(IPBValue)name_ctr}, 
+		name_ctr}, 
 		l_select_values, 
 		new PBDataType[] {
 		Sybase.PowerBuilder.PBDataType.String,

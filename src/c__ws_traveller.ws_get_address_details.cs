@@ -198,20 +198,20 @@ using DB = Sybase.PowerBuilder.DB;
 				transaction_1.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 				PB.DB.PBSQL.Start(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, transaction_1, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 				/* determine group  */
-				sql_out = new IPBValue[]{(IPBValue)es_privileges, (IPBValue)es_responsible};
+				sql_out = new IPBValue[]{es_privileges, es_responsible};
 				PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select security_group,responsible_code " +
 							"    from sr_responsible " +
-							"    where upper (user_id)= upper (", ")"}, new IPBValue[]{(IPBValue)user_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)user_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+							"    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{user_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				es_privileges = (PBString)sql_out[0];
 				es_responsible = (PBString)sql_out[1];
 				/* determine group  */
 				if ((bool)!(PBSystemFunctions.IsNull(es_privileges) | es_privileges == new PBString("")))
 				{
-					sql_out = new IPBValue[]{(IPBValue)es_gen_code};
+					sql_out = new IPBValue[]{es_gen_code};
 					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select gen_code " +
 								"    from sr_sys_funct_data " +
 								"    where security_group = ", "    and sys_code = 'SECURITY' " +
-								"    and function_code = 'DATAGRP' "}, new IPBValue[]{(IPBValue)es_privileges}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_privileges}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								"    and function_code = 'DATAGRP' "}, new IPBValue[]{es_privileges}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_privileges}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_gen_code = (PBString)sql_out[0];
 				}
 				es_address_id = PBSystemFunctions.String(address_id);
@@ -220,12 +220,12 @@ using DB = Sybase.PowerBuilder.DB;
 				/* ok to access address */
 				if ((bool)(ok_access == new PBBoolean(true)))
 				{
-					sql_out = new IPBValue[]{(IPBValue)es_house_number, (IPBValue)es_house_suffix, (IPBValue)es_street_name, (IPBValue)es_street_type, (IPBValue)es_locality, (IPBValue)es_postcode, (IPBValue)es_melway_ref, (IPBValue)es_melway_map, (IPBValue)es_gis_x_coord, (IPBValue)es_gis_y_coord, (IPBValue)es_property_no, (IPBValue)el_name_ctr, (IPBValue)es_conf_ind, (IPBValue)es_group_code, (IPBValue)es_municip_code, (IPBValue)es_road_type_code, (IPBValue)es_road_resp_code};
+					sql_out = new IPBValue[]{es_house_number, es_house_suffix, es_street_name, es_street_type, es_locality, es_postcode, es_melway_ref, es_melway_map, es_gis_x_coord, es_gis_y_coord, es_property_no, el_name_ctr, es_conf_ind, es_group_code, es_municip_code, es_road_type_code, es_road_resp_code};
 					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode, " +
 								"  melway_ref,melway_map,gis_x_coord,gis_y_coord,property_no,address_ctr, " +
 								"  conf_ind,group_code,municip_code,road_type_code,road_resp_code " +
 								"    from sr_new_address " +
-								"    where address_id = ", " "}, new IPBValue[]{(IPBValue)address_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)address_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								"    where address_id = ", " "}, new IPBValue[]{address_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{address_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_house_number = (PBString)sql_out[0];
 					es_house_suffix = (PBString)sql_out[1];
 					es_street_name = (PBString)sql_out[2];
@@ -273,20 +273,20 @@ using DB = Sybase.PowerBuilder.DB;
 						es_desc = new PBString("");
 					}
 					address_rec.municipality = es_desc;
-					sql_out = new IPBValue[]{(IPBValue)es_street_code};
+					sql_out = new IPBValue[]{es_street_code};
 					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select street_code " +
 								"    from sr_unique_street " +
-								"    where upper (street_name)= upper (", ")"}, new IPBValue[]{(IPBValue)es_street_name}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_name}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								"    where upper (street_name)= upper (", ")"}, new IPBValue[]{es_street_name}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_street_name}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_street_code = (PBString)sql_out[0];
-					sql_out = new IPBValue[]{(IPBValue)es_type_code};
+					sql_out = new IPBValue[]{es_type_code};
 					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select type_code " +
 								"    from sr_street_type " +
-								"    where upper (type_name)= upper (", ")"}, new IPBValue[]{(IPBValue)es_street_type}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_type}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								"    where upper (type_name)= upper (", ")"}, new IPBValue[]{es_street_type}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_street_type}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_type_code = (PBString)sql_out[0];
-					sql_out = new IPBValue[]{(IPBValue)es_locality_code, (IPBValue)es_locality_postcode};
+					sql_out = new IPBValue[]{es_locality_code, es_locality_postcode};
 					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select locality_code,postcode " +
 								"    from sr_locality " +
-								"    where upper (locality_name)= upper (", ")"}, new IPBValue[]{(IPBValue)es_locality}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_locality}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								"    where upper (locality_name)= upper (", ")"}, new IPBValue[]{es_locality}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_locality}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_locality_code = (PBString)sql_out[0];
 					es_locality_postcode = (PBString)sql_out[1];
 					if ((bool)(PBSystemFunctions.IsNull(es_postcode) | es_postcode == new PBString("")))
@@ -306,7 +306,7 @@ using DB = Sybase.PowerBuilder.DB;
 						}
 						if ((bool)(el_counter == new PBInt(0)))
 						{
-							sql_out = new IPBValue[]{(IPBValue)es_detail_road_type_code, (IPBValue)es_detail_road_resp_code, (IPBValue)es_detail_group_code};
+							sql_out = new IPBValue[]{es_detail_road_type_code, es_detail_road_resp_code, es_detail_group_code};
 							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select road_type_code,road_resp_code,group_code " +
 										"    from sr_street_detail " +
 										"    where street_code = ", 
@@ -315,14 +315,14 @@ using DB = Sybase.PowerBuilder.DB;
 										"    and range_odd_low = 0 " +
 										"    and range_odd_high = 0 " +
 										"    and range_even_low = 0 " +
-										"    and range_even_high = 0 "}, new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+										"    and range_even_high = 0 "}, new IPBValue[]{es_street_code, es_type_code, es_locality_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_street_code, es_type_code, es_locality_code}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							es_detail_road_type_code = (PBString)sql_out[0];
 							es_detail_road_resp_code = (PBString)sql_out[1];
 							es_detail_group_code = (PBString)sql_out[2];
 						}
 						else 
 						{
-							sql_out = new IPBValue[]{(IPBValue)es_detail_road_type_code, (IPBValue)es_detail_road_resp_code, (IPBValue)es_detail_group_code};
+							sql_out = new IPBValue[]{es_detail_road_type_code, es_detail_road_resp_code, es_detail_group_code};
 							// An odd house number matches only the odd range and an even one only the even range.
 							PBLong el_parity = (PBLong)PBSystemFunctions.Mod(el_counter, (PBLong)new PBInt(2));
 							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select road_type_code,road_resp_code,group_code " +
@@ -336,7 +336,7 @@ using DB = Sybase.PowerBuilder.DB;
 										" <= range_odd_high)   or (", 
 										" = 0 and ", 
 										" >= range_even_low and ", 
-										" <= range_even_high))"}, new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_street_code, (IPBValue)es_type_code, (IPBValue)es_locality_code, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter, (IPBValue)el_parity, (IPBValue)el_counter, (IPBValue)el_counter}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+										" <= range_even_high))"}, new IPBValue[]{es_street_code, es_type_code, es_locality_code, el_parity, el_counter, el_counter, el_parity, el_counter, el_counter}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_street_code, es_type_code, es_locality_code, el_parity, el_counter, el_counter, el_parity, el_counter, el_counter}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							es_detail_road_type_code = (PBString)sql_out[0];
 							es_detail_road_resp_code = (PBString)sql_out[1];
 							es_detail_group_code = (PBString)sql_out[2];
@@ -374,13 +374,13 @@ using DB = Sybase.PowerBuilder.DB;
 								"    where entity = 'ADDRESS' " +
 								"    and sub_entity = 'DETAIL' " +
 								"    and record_key = ", 
-								"    order by date_time_stamp "}, new IPBValue[]{(IPBValue)es_address_id}, c__traveller.GetCurrentApplication().sqlca);
+								"    order by date_time_stamp "}, new IPBValue[]{es_address_id}, c__traveller.GetCurrentApplication().sqlca);
 					#endregion
 					PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, org_cursor);
 					#region FETCH FOR dbcursor_1
 					do
 					{
-						sql_out = new IPBValue[]{(IPBValue)es_audit_date, (IPBValue)es_audit_field, (IPBValue)es_audit_operation, (IPBValue)es_before_data, (IPBValue)es_after_data};
+						sql_out = new IPBValue[]{es_audit_date, es_audit_field, es_audit_operation, es_before_data, es_after_data};
 						PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)org_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
 						es_audit_date = (PBDateTime)sql_out[0];
 						es_audit_field = (PBString)sql_out[1];
@@ -408,13 +408,13 @@ using DB = Sybase.PowerBuilder.DB;
 								"    from sr_name_addrs,sr_new_name " +
 								"    where sr_name_addrs.name_id = sr_new_name.name_id " +
 								"    and sr_name_addrs.address_id = ", 
-								" "}, new IPBValue[]{(IPBValue)address_id}, c__traveller.GetCurrentApplication().sqlca);
+								" "}, new IPBValue[]{address_id}, c__traveller.GetCurrentApplication().sqlca);
 					#endregion
 					PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, comm_cursor);
 					#region FETCH FOR dbcursor_2
 					do
 					{
-						sql_out = new IPBValue[]{(IPBValue)el_name_id, (IPBValue)es_name_surname, (IPBValue)es_name_given_names, (IPBValue)es_name_initials, (IPBValue)es_name_pref_title, (IPBValue)es_name_company, (IPBValue)es_name_mobile_no, (IPBValue)es_name_telephone, (IPBValue)es_name_work_phone, (IPBValue)ll_animal_ctr};
+						sql_out = new IPBValue[]{el_name_id, es_name_surname, es_name_given_names, es_name_initials, es_name_pref_title, es_name_company, es_name_mobile_no, es_name_telephone, es_name_work_phone, ll_animal_ctr};
 						PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)comm_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, sql_out);
 						el_name_id = (PBLong)sql_out[0];
 						es_name_surname = (PBString)sql_out[1];
@@ -455,13 +455,13 @@ using DB = Sybase.PowerBuilder.DB;
 								"    d.data_group = ", 
 								" and " +
 								"    sr_req_addrs.address_id = ", 
-								" "}, new IPBValue[]{(IPBValue)es_gen_code, (IPBValue)address_id}, c__traveller.GetCurrentApplication().sqlca);
+								" "}, new IPBValue[]{es_gen_code, address_id}, c__traveller.GetCurrentApplication().sqlca);
 					#endregion
 					PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, req_cursor);
 					#region FETCH FOR dbcursor_3
 					do
 					{
-						sql_out = new IPBValue[]{(IPBValue)el_request_id, (IPBValue)es_request_addr_type, (IPBValue)es_add_desc, (IPBValue)es_service_code, (IPBValue)es_request_code, (IPBValue)es_func_code, (IPBValue)es_request_date, (IPBValue)es_due_date, (IPBValue)es_status_date, (IPBValue)es_finalised, (IPBValue)es_responsible, (IPBValue)es_provider, (IPBValue)es_status_code};
+						sql_out = new IPBValue[]{el_request_id, es_request_addr_type, es_add_desc, es_service_code, es_request_code, es_func_code, es_request_date, es_due_date, es_status_date, es_finalised, es_responsible, es_provider, es_status_code};
 						PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)req_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
 						el_request_id = (PBLong)sql_out[0];
 						es_request_addr_type = (PBString)sql_out[1];
@@ -488,10 +488,10 @@ using DB = Sybase.PowerBuilder.DB;
 							if ((bool)!(PBSystemFunctions.IsNull(es_status_code) | es_status_code == new PBString("")))
 							{
 								req_rec.status_code = es_status_code;
-								sql_out = new IPBValue[]{(IPBValue)es_request_desc};
+								sql_out = new IPBValue[]{es_request_desc};
 								PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select status_name " +
 											"    from sr_status_types " +
-											"    where status_code = ", " "}, new IPBValue[]{(IPBValue)es_status_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_status_code}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
+											"    where status_code = ", " "}, new IPBValue[]{es_status_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_status_code}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
 								es_request_desc = (PBString)sql_out[0];
 								if ((bool)(transaction_1.SQLCode == new PBInt(0)))
 								{
@@ -499,11 +499,11 @@ using DB = Sybase.PowerBuilder.DB;
 								}
 							}
 							es_desc = new PBString("");
-							sql_out = new IPBValue[]{(IPBValue)es_desc};
+							sql_out = new IPBValue[]{es_desc};
 							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select code_desc " +
 										"    from sr_common_codes " +
 										"    where code_type = '36' " +
-										"    and code_code = ", " "}, new IPBValue[]{(IPBValue)es_request_addr_type}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_request_addr_type}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
+										"    and code_code = ", " "}, new IPBValue[]{es_request_addr_type}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_request_addr_type}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
 							es_desc = (PBString)sql_out[0];
 							if ((bool)PBSystemFunctions.IsNull(es_desc))
 							{
@@ -511,19 +511,19 @@ using DB = Sybase.PowerBuilder.DB;
 							}
 							req_rec.address_type = es_desc;
 							es_desc = new PBString("");
-							sql_out = new IPBValue[]{(IPBValue)es_desc};
+							sql_out = new IPBValue[]{es_desc};
 							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select service_name " +
 										"    from sr_service_types " +
-										"    where service_code = ", " "}, new IPBValue[]{(IPBValue)es_service_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_service_code}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
+										"    where service_code = ", " "}, new IPBValue[]{es_service_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_service_code}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
 							es_desc = (PBString)sql_out[0];
 							req_rec.service_name = es_desc;
 							es_desc = new PBString("");
-							sql_out = new IPBValue[]{(IPBValue)es_desc};
+							sql_out = new IPBValue[]{es_desc};
 							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select request_name " +
 										"    from sr_request_types " +
 										"    where service_code = ", 
 										"    and request_code = ", 
-										" "}, new IPBValue[]{(IPBValue)es_service_code, (IPBValue)es_request_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_service_code, (IPBValue)es_request_code}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
+										" "}, new IPBValue[]{es_service_code, es_request_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_service_code, es_request_code}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
 							es_desc = (PBString)sql_out[0];
 							if ((bool)PBSystemFunctions.IsNull(es_desc))
 							{
@@ -533,13 +533,13 @@ using DB = Sybase.PowerBuilder.DB;
 							es_desc = new PBString("");
 							if ((bool)!(PBSystemFunctions.IsNull(es_func_code) & es_func_code == new PBString("")))
 							{
-								sql_out = new IPBValue[]{(IPBValue)es_desc};
+								sql_out = new IPBValue[]{es_desc};
 								PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select function_name " +
 											"    from sr_request_fncts " +
 											"    where service_code = ", 
 											"    and request_code = ", 
 											"    and function_code = ", 
-											" "}, new IPBValue[]{(IPBValue)es_service_code, (IPBValue)es_request_code, (IPBValue)es_func_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_service_code, (IPBValue)es_request_code, (IPBValue)es_func_code}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
+											" "}, new IPBValue[]{es_service_code, es_request_code, es_func_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_service_code, es_request_code, es_func_code}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
 								es_desc = (PBString)sql_out[0];
 								if ((bool)PBSystemFunctions.IsNull(es_desc))
 								{
@@ -552,10 +552,10 @@ using DB = Sybase.PowerBuilder.DB;
 							}
 							req_rec.function_name = es_desc;
 							es_desc = new PBString("");
-							sql_out = new IPBValue[]{(IPBValue)es_name_surname, (IPBValue)es_name_given_names};
+							sql_out = new IPBValue[]{es_name_surname, es_name_given_names};
 							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select surname,given_names " +
 										"    from sr_responsible " +
-										"    where responsible_code = ", " "}, new IPBValue[]{(IPBValue)es_responsible}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_responsible}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, transaction_1);
+										"    where responsible_code = ", " "}, new IPBValue[]{es_responsible}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_responsible}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, transaction_1);
 							es_name_surname = (PBString)sql_out[0];
 							es_name_given_names = (PBString)sql_out[1];
 							if ((bool)PBSystemFunctions.IsNull(es_name_surname))
@@ -569,10 +569,10 @@ using DB = Sybase.PowerBuilder.DB;
 							es_desc = PBSystemFunctions.Trim(es_name_given_names + new PBString(" ") + es_name_surname);
 							req_rec.officer_responsible_name = es_desc;
 							es_desc = new PBString("");
-							sql_out = new IPBValue[]{(IPBValue)es_desc};
+							sql_out = new IPBValue[]{es_desc};
 							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select provider_name " +
 										"    from sr_providers " +
-										"    where provider_no = ", " "}, new IPBValue[]{(IPBValue)es_provider}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)es_provider}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
+										"    where provider_no = ", " "}, new IPBValue[]{es_provider}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_provider}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
 							es_desc = (PBString)sql_out[0];
 							if ((bool)PBSystemFunctions.IsNull(es_desc))
 							{
@@ -583,13 +583,13 @@ using DB = Sybase.PowerBuilder.DB;
 							#region DBCursor dbcursor_4
 							name_cursor = new DB.DBCursor("__DBVARPrefix_c3", new string[]{"select part_text from sr_req_det_texts " +
 										"    where request_id = ", 
-										" order by request_id,part_no asc "}, new IPBValue[]{(IPBValue)el_request_id}, transaction_1);
+										" order by request_id,part_no asc "}, new IPBValue[]{el_request_id}, transaction_1);
 							#endregion
 							PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, name_cursor);
 							#region FETCH FOR dbcursor_4
 							do
 							{
-								sql_out = new IPBValue[]{(IPBValue)es_desc};
+								sql_out = new IPBValue[]{es_desc};
 								PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)name_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, sql_out);
 								es_desc = (PBString)sql_out[0];
 								if ((bool)(transaction_1.SQLCode != new PBInt(0))) break;
@@ -611,13 +611,13 @@ using DB = Sybase.PowerBuilder.DB;
 										"    where sr_comments.responsible_code = sr_responsible.responsible_code " +
 										"    and sr_comments.key_code = ", 
 										"    and sr_comments.key_class = 'R' " +
-										"    order by sr_comments.key_time desc "}, new IPBValue[]{(IPBValue)es_assoc_key}, transaction_1);
+										"    order by sr_comments.key_time desc "}, new IPBValue[]{es_assoc_key}, transaction_1);
 							#endregion
 							PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, assoc_cursor);
 							#region FETCH FOR dbcursor_5
 							do
 							{
-								sql_out = new IPBValue[]{(IPBValue)es_comment_date_ts, (IPBValue)es_comment_time_ts, (IPBValue)es_comment_responsible, (IPBValue)es_comment_txt, (IPBValue)es_comment_surname, (IPBValue)es_comment_given_names};
+								sql_out = new IPBValue[]{es_comment_date_ts, es_comment_time_ts, es_comment_responsible, es_comment_txt, es_comment_surname, es_comment_given_names};
 								PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)assoc_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
 								es_comment_date_ts = (PBDateTime)sql_out[0];
 								es_comment_time_ts = (PBDateTime)sql_out[1];
@@ -661,13 +661,13 @@ using DB = Sybase.PowerBuilder.DB;
 				#region DBCursor dbcursor_6
 				fac_cursor = new DB.DBCursor("__DBVARPrefix_c6", new string[]{"select facility_no,facility_id,facility_name,c.code_desc,facility_desc " +
 							"    from sr_new_facility f left outer join sr_common_codes c on f.facility_type = c.code_code and c.code_type = '37' " +
-							"    where address_id = ", " "}, new IPBValue[]{(IPBValue)address_id}, c__traveller.GetCurrentApplication().sqlca);
+							"    where address_id = ", " "}, new IPBValue[]{address_id}, c__traveller.GetCurrentApplication().sqlca);
 				#endregion
 				PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, fac_cursor);
 				#region FETCH FOR dbcursor_6
 				do
 				{
-					sql_out = new IPBValue[]{(IPBValue)es_facility_no, (IPBValue)el_facility_id, (IPBValue)es_facility_name, (IPBValue)es_facility_type, (IPBValue)es_facility_desc};
+					sql_out = new IPBValue[]{es_facility_no, el_facility_id, es_facility_name, es_facility_type, es_facility_desc};
 					PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)fac_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
 					es_facility_no = (PBString)sql_out[0];
 					el_facility_id = (PBLong)sql_out[1];
@@ -720,13 +720,13 @@ using DB = Sybase.PowerBuilder.DB;
 					el_audit_ctr = new PBInt(0);
 					#region DBCursor dbcursor_7
 					anim_cursor = new DB.DBCursor("__DBVARPrefix_c5", new string[]{"select key1 from nucassociation where association_type = 'AniProp' and key2 = ", 
-							" "}, new IPBValue[]{(IPBValue)el_name_ctr}, proptransobj);
+							" "}, new IPBValue[]{el_name_ctr}, proptransobj);
 					#endregion
 					PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, anim_cursor);
 					#region FETCH FOR dbcursor_7
 					do
 					{
-						sql_out = new IPBValue[]{(IPBValue)ll_request_id};
+						sql_out = new IPBValue[]{ll_request_id};
 						PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)anim_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, sql_out);
 						ll_request_id = (PBLong)sql_out[0];
 						if ((bool)(proptransobj.SQLCode == new PBInt(0)))
@@ -743,7 +743,7 @@ using DB = Sybase.PowerBuilder.DB;
 						while ((bool)(el_audit_ctr <= PBSystemFunctions.UpperBound(lla_animal_ctr)))
 						{
 							ll_request_id = lla_animal_ctr[el_audit_ctr];
-							sql_out = new IPBValue[]{(IPBValue)es_animal_type, (IPBValue)es_licence_no, (IPBValue)es_dob, (IPBValue)el_age, (IPBValue)es_status, (IPBValue)es_animal_name, (IPBValue)es_desexed, (IPBValue)es_breed, (IPBValue)es_colour, (IPBValue)es_class, (IPBValue)es_gender, (IPBValue)es_chip_no};
+							sql_out = new IPBValue[]{es_animal_type, es_licence_no, es_dob, el_age, es_status, es_animal_name, es_desexed, es_breed, es_colour, es_class, es_gender, es_chip_no};
 							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select 'Animal Type' = animal_type,'Licence No' = ISNULL (licence_no,''),'DOB' = ISNULL (ani.date_of_birth,0) " +
 										"  ,'Age' = ISNULL (datediff (Year,ani.date_of_birth,getdate ()),0) " +
 										"  ,'Status' = disposal_desc,'Animal Name' = animal_name,'DeSexed' = desexed,'Breed' = brd.description,'Colour' = clr.description,'Class' = cla.description " +
@@ -753,7 +753,7 @@ using DB = Sybase.PowerBuilder.DB;
 										"   left outer join nucdescriptor clr with (nolock)on clr.descriptor_type = '#aniclr' and clr.descriptor_value = colour_desc  " +
 										"    left outer join nucdescriptor brd with (nolock)ON brd.descriptor_type = '#anibrd' AND brd.descriptor_value = breed_desc  " +
 										"    left outer join nucdescriptor cla with (nolock)ON cla.descriptor_type = '#anicls' AND cla.descriptor_value = animal_class  " +
-										"    where ani.animal_ctr = ", " "}, new IPBValue[]{(IPBValue)ll_request_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)ll_request_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
+										"    where ani.animal_ctr = ", " "}, new IPBValue[]{ll_request_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{ll_request_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 							es_animal_type = (PBString)sql_out[0];
 							es_licence_no = (PBString)sql_out[1];
 							es_dob = (PBDateTime)sql_out[2];

@@ -61,10 +61,10 @@ using System;
             }
             else
             {
-                lv_select_into = new IPBValue[] { (IPBValue)ls_responsible_code};
+                lv_select_into = new IPBValue[] { ls_responsible_code};
                 // Looks up the officer code case-insensitively by user id. If no row matches, the
                 // code keeps its default and the group cursor below finds nothing.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, (new IPBValue[] { (IPBValue)user_id})), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (new IPBValue[] { (IPBValue)user_id}), lv_select_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, (new IPBValue[] { user_id})), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (new IPBValue[] { user_id}), lv_select_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 ls_responsible_code = (PBString)lv_select_into[0];
                 // ACTION lists get six fixed entries, every other type five; the count also sets
                 // where database filters start.
@@ -131,12 +131,12 @@ using System;
                 }
                 // Group membership is read before the filter query because the SQL form chosen
                 // below depends on whether any groups exist.
-                declare_c1 = new DBCursor(@"__DBVARPrefix_c1", new string[] { "   select group_code from sr_serv_offs where officer_code = ", " " }, (new IPBValue[] { (IPBValue)ls_responsible_code}), c__traveller.GetCurrentApplication().sqlca);
-                if (declare_c1 == null) declare_c1 = new DBCursor(@"__DBVARPrefix_c1", new string[] { "   select group_code from sr_serv_offs where officer_code = ", " " }, (new IPBValue[] { (IPBValue)ls_responsible_code}), c__traveller.GetCurrentApplication().sqlca);
+                declare_c1 = new DBCursor(@"__DBVARPrefix_c1", new string[] { "   select group_code from sr_serv_offs where officer_code = ", " " }, (new IPBValue[] { ls_responsible_code}), c__traveller.GetCurrentApplication().sqlca);
+                if (declare_c1 == null) declare_c1 = new DBCursor(@"__DBVARPrefix_c1", new string[] { "   select group_code from sr_serv_offs where officer_code = ", " " }, (new IPBValue[] { ls_responsible_code}), c__traveller.GetCurrentApplication().sqlca);
                 PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_c1);
                 do
                 {
-                    lv_fetch_group = new IPBValue[] { (IPBValue)ls_groupstring};
+                    lv_fetch_group = new IPBValue[] { ls_groupstring};
                     PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_fetch_group);
                     ls_groupstring = (PBString)lv_fetch_group[0];
                     if (((PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))))
@@ -181,15 +181,15 @@ using System;
                 {
                     // The private filters of this user plus all E and G shared filters of the
                     // requested type, newest-named first.
-                    declare_c2 = new DBCursor(@"__DBVARPrefix_c2", new string[] { "   select filter_no,filter_type,filter_share,filter_name,filter_data    from sr_filters    where ((user_id = ", " and filter_share = 'P')or    (filter_share in ('E','G')))and    filter_type = ", " order by filter_name desc " }, (new IPBValue[] { (IPBValue)user_id, (IPBValue)filter_type}), c__traveller.GetCurrentApplication().sqlca);
-                    if (declare_c2 == null) declare_c2 = new DBCursor(@"__DBVARPrefix_c2", new string[] { "   select filter_no,filter_type,filter_share,filter_name,filter_data    from sr_filters    where ((user_id = ", " and filter_share = 'P')or    (filter_share in ('E','G')))and    filter_type = ", " order by filter_name desc " }, (new IPBValue[] { (IPBValue)user_id, (IPBValue)filter_type}), c__traveller.GetCurrentApplication().sqlca);
+                    declare_c2 = new DBCursor(@"__DBVARPrefix_c2", new string[] { "   select filter_no,filter_type,filter_share,filter_name,filter_data    from sr_filters    where ((user_id = ", " and filter_share = 'P')or    (filter_share in ('E','G')))and    filter_type = ", " order by filter_name desc " }, (new IPBValue[] { user_id, filter_type}), c__traveller.GetCurrentApplication().sqlca);
+                    if (declare_c2 == null) declare_c2 = new DBCursor(@"__DBVARPrefix_c2", new string[] { "   select filter_no,filter_type,filter_share,filter_name,filter_data    from sr_filters    where ((user_id = ", " and filter_share = 'P')or    (filter_share in ('E','G')))and    filter_type = ", " order by filter_name desc " }, (new IPBValue[] { user_id, filter_type}), c__traveller.GetCurrentApplication().sqlca);
                     PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_c2);
                     do
                     {
                         // The fetch buffer is rebuilt each pass from the current locals, so a
                         // column the database returns as null can leave the previous row's value
                         // in place for that field.
-                        lv_fetch_filter = new IPBValue[] { (IPBValue)li_filter_no, (IPBValue)ls_filter_type, (IPBValue)ls_filter_share, (IPBValue)ls_filter_name, (IPBValue)ls_filter_data};
+                        lv_fetch_filter = new IPBValue[] { li_filter_no, ls_filter_type, ls_filter_share, ls_filter_name, ls_filter_data};
                         PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_c2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_fetch_filter);
                         li_filter_no = (PBLong)lv_fetch_filter[0];
                         ls_filter_type = (PBString)lv_fetch_filter[1];
@@ -223,10 +223,10 @@ using System;
                     if (declare_my_cursor == null) declare_my_cursor = new DBCursor(@"__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
                     // Arguments bind by position and must follow the order of the ? markers:
                     // user_id, then filter_type.
-                    PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_my_cursor, new DBStatement(@"__DBVARPrefix_my_cursor"), (new IPBValue[] { (IPBValue)user_id, (IPBValue)filter_type}));
+                    PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_my_cursor, new DBStatement(@"__DBVARPrefix_my_cursor"), (new IPBValue[] { user_id, filter_type}));
                     do
                     {
-                        lv_fetch_dynamic = new IPBValue[] { (IPBValue)li_filter_no, (IPBValue)ls_filter_type, (IPBValue)ls_filter_share, (IPBValue)ls_filter_name, (IPBValue)ls_filter_group, (IPBValue)ls_filter_data};
+                        lv_fetch_dynamic = new IPBValue[] { li_filter_no, ls_filter_type, ls_filter_share, ls_filter_name, ls_filter_group, ls_filter_data};
                         PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_my_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_fetch_dynamic);
                         li_filter_no = (PBLong)lv_fetch_dynamic[0];
                         ls_filter_type = (PBString)lv_fetch_dynamic[1];

@@ -80,8 +80,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 			__PBTX__1.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			__PBTX__1.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 			PBSQL.Start(((PBSessionBase) PBSession.CurrentSession).rtthis , _is_sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
-			IPBValue[] __PBIN_OUTVAR_ARRAY__2 = new IPBValue[]{(IPBValue)officer_found};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where responsible_code = ", " "}, new IPBValue[]{(IPBValue)officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)officer_code}, __PBIN_OUTVAR_ARRAY__2, new PBDataType[]{PBDataType.StringValue}, c__traveller.GetCurrentApplication().sqlca);
+			IPBValue[] __PBIN_OUTVAR_ARRAY__2 = new IPBValue[]{officer_found};
+			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, __PBIN_OUTVAR_ARRAY__2, new PBDataType[]{PBDataType.StringValue}, c__traveller.GetCurrentApplication().sqlca);
 			officer_found = (PBString)__PBIN_OUTVAR_ARRAY__2[0];
 			// Any non-zero SQLCode ends the call here with status -1. That covers a missing row as
 			// well as a database error.
@@ -97,13 +97,13 @@ public partial class c__ws_traveller : PBNonVisualObject
 			req_count = (PBLong)new PBInt(0);
 			// Only unfinished requests are returned. A row is skipped when finalised_ind is 'Y',
 			// but not for other values.
-			__DBCUR__1 = new DBCursor("__DBVARPrefix_c2", new string[]{"   select request_id,service_code,request_code,function_code,request_time,booked_time,finalised_ind,responsible_code    from sr_requests    where sr_requests.responsible_code = ", " and sr_requests.finalised_ind <> 'Y' "}, new IPBValue[]{(IPBValue)officer_code}, c__traveller.GetCurrentApplication().sqlca);
+			__DBCUR__1 = new DBCursor("__DBVARPrefix_c2", new string[]{"   select request_id,service_code,request_code,function_code,request_time,booked_time,finalised_ind,responsible_code    from sr_requests    where sr_requests.responsible_code = ", " and sr_requests.finalised_ind <> 'Y' "}, new IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca);
 			PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis , __DBCUR__1);
 			// The fetch runs before the test, so the last pass reads nothing and stops on the
 			// non-zero SQLCode. An officer with no open requests returns an empty request_det.
 			do
 			{
-				IPBValue[] __PBIN_OUTVAR_ARRAY__7 = new IPBValue[]{(IPBValue)request_id, (IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code, (IPBValue)request_datetime, (IPBValue)due_datetime, (IPBValue)finalised_ind, (IPBValue)respons_code};
+				IPBValue[] __PBIN_OUTVAR_ARRAY__7 = new IPBValue[]{request_id, service_code, request_code, function_code, request_datetime, due_datetime, finalised_ind, respons_code};
 				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis , (DBDeclaration)__DBCUR__1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LongValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.DateTimeValue, PBDataType.DateTimeValue, PBDataType.StringValue, PBDataType.StringValue}, __PBIN_OUTVAR_ARRAY__7);
 				request_id = (PBLong)__PBIN_OUTVAR_ARRAY__7[0];
 				service_code = (PBString)__PBIN_OUTVAR_ARRAY__7[1];
@@ -128,8 +128,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 					// comments_tmp is cleared before each lookup, and a null result is turned into
 					// "". A missing type name comes back as an empty string, not null.
 					comments_tmp = new PBString("");
-					IPBValue[] __PBIN_OUTVAR_ARRAY__11 = new IPBValue[]{(IPBValue)comments_tmp};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[]{(IPBValue)service_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)service_code}, __PBIN_OUTVAR_ARRAY__11, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
+					IPBValue[] __PBIN_OUTVAR_ARRAY__11 = new IPBValue[]{comments_tmp};
+					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[]{service_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{service_code}, __PBIN_OUTVAR_ARRAY__11, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
 					comments_tmp = (PBString)__PBIN_OUTVAR_ARRAY__11[0];
 					if ((bool)PBSystemFunctions.IsNull((PBAny)comments_tmp))
 					{
@@ -137,8 +137,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 					}
 					ws_ws_request_fields.service_name = comments_tmp;
 					comments_tmp = new PBString("");
-					IPBValue[] __PBIN_OUTVAR_ARRAY__13 = new IPBValue[]{(IPBValue)comments_tmp};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{(IPBValue)service_code, (IPBValue)request_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)service_code, (IPBValue)request_code}, __PBIN_OUTVAR_ARRAY__13, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
+					IPBValue[] __PBIN_OUTVAR_ARRAY__13 = new IPBValue[]{comments_tmp};
+					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{service_code, request_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{service_code, request_code}, __PBIN_OUTVAR_ARRAY__13, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
 					comments_tmp = (PBString)__PBIN_OUTVAR_ARRAY__13[0];
 					if ((bool)PBSystemFunctions.IsNull((PBAny)comments_tmp))
 					{
@@ -151,8 +151,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 					if ((bool)!(PBSystemFunctions.IsNull((PBAny)function_code) | function_code == new PBString("")))
 					{
 						comments_tmp = new PBString("");
-						IPBValue[] __PBIN_OUTVAR_ARRAY__15 = new IPBValue[]{(IPBValue)comments_tmp};
-						PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{(IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code}, __PBIN_OUTVAR_ARRAY__15, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
+						IPBValue[] __PBIN_OUTVAR_ARRAY__15 = new IPBValue[]{comments_tmp};
+						PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{service_code, request_code, function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{service_code, request_code, function_code}, __PBIN_OUTVAR_ARRAY__15, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
 						comments_tmp = (PBString)__PBIN_OUTVAR_ARRAY__15[0];
 						if ((bool)PBSystemFunctions.IsNull((PBAny)comments_tmp))
 						{
@@ -163,8 +163,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 					// respons_code comes from the fetched row, not from officer_code, although the
 					// outer query filters on officer_code.
 					comments_tmp = new PBString("");
-					IPBValue[] __PBIN_OUTVAR_ARRAY__17 = new IPBValue[]{(IPBValue)resp_surname, (IPBValue)resp_given_names};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[]{(IPBValue)respons_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)respons_code}, __PBIN_OUTVAR_ARRAY__17, new PBDataType[]{PBDataType.StringValue, PBDataType.StringValue}, _is_sqlca);
+					IPBValue[] __PBIN_OUTVAR_ARRAY__17 = new IPBValue[]{resp_surname, resp_given_names};
+					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[]{respons_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{respons_code}, __PBIN_OUTVAR_ARRAY__17, new PBDataType[]{PBDataType.StringValue, PBDataType.StringValue}, _is_sqlca);
 					resp_surname = (PBString)__PBIN_OUTVAR_ARRAY__17[0];
 					resp_given_names = (PBString)__PBIN_OUTVAR_ARRAY__17[1];
 					if ((bool)PBSystemFunctions.IsNull((PBAny)resp_surname))
@@ -179,11 +179,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 					request_description = new PBString("");
 					// Description parts are joined in part_no order with no separator, so their
 					// order in the table is their order in the text.
-					__DBCUR__2 = new DBCursor("__DBVARPrefix_c3", new string[]{"select part_text from sr_req_det_texts    where request_id = ", " order by request_id,part_no asc "}, new IPBValue[]{(IPBValue)request_id}, _is_sqlca);
+					__DBCUR__2 = new DBCursor("__DBVARPrefix_c3", new string[]{"select part_text from sr_req_det_texts    where request_id = ", " order by request_id,part_no asc "}, new IPBValue[]{request_id}, _is_sqlca);
 					PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis , __DBCUR__2);
 					do
 					{
-						IPBValue[] __PBIN_OUTVAR_ARRAY__24 = new IPBValue[]{(IPBValue)comments_tmp};
+						IPBValue[] __PBIN_OUTVAR_ARRAY__24 = new IPBValue[]{comments_tmp};
 						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis , (DBDeclaration)__DBCUR__2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.StringValue}, __PBIN_OUTVAR_ARRAY__24);
 						comments_tmp = (PBString)__PBIN_OUTVAR_ARRAY__24[0];
 						// A null part adds nothing; it does not end the description.
@@ -207,11 +207,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 					// Only comments with key_class 'R' whose author exists in sr_responsible are
 					// returned, because of the inner join. They are sorted newest first by
 					// key_time alone.
-					__DBCUR__3 = new DBCursor("__DBVARPrefix_c4", new string[]{"declare C1 cursor for    select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ", "    and sr_comments.key_class = 'R'    order by sr_comments.key_time desc "}, new IPBValue[]{(IPBValue)comment_key}, _is_sqlca);
+					__DBCUR__3 = new DBCursor("__DBVARPrefix_c4", new string[]{"declare C1 cursor for    select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ", "    and sr_comments.key_class = 'R'    order by sr_comments.key_time desc "}, new IPBValue[]{comment_key}, _is_sqlca);
 					PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis , __DBCUR__3);
 					do
 					{
-						IPBValue[] __PBIN_OUTVAR_ARRAY__34 = new IPBValue[]{(IPBValue)comment_datetime, (IPBValue)comment_time, (IPBValue)comment_resp_code, (IPBValue)comment_text, (IPBValue)comment_surname, (IPBValue)comment_given_names};
+						IPBValue[] __PBIN_OUTVAR_ARRAY__34 = new IPBValue[]{comment_datetime, comment_time, comment_resp_code, comment_text, comment_surname, comment_given_names};
 						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis , (DBDeclaration)__DBCUR__3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.DateTimeValue, PBDataType.DateTimeValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.StringValue}, __PBIN_OUTVAR_ARRAY__34);
 						comment_datetime = (PBDateTime)__PBIN_OUTVAR_ARRAY__34[0];
 						comment_time = (PBDateTime)__PBIN_OUTVAR_ARRAY__34[1];
