@@ -145,7 +145,7 @@ namespace Traveller.Tests
 			var restore = Settings.SetIni("APPLICATION", "RWBEXCRATEANAL", "RA Skip, RA Other");
 			try
 			{
-				// A list of several entries is split at its commas; the split once never ended.
+				// A list of several entries is split at its commas, and the split ends after the last entry.
 				var call = System.Threading.Tasks.Task.Run(() => Db.Get("ws_traveller", "ws_address_lookup", new NameValueCollection {
 					{ "user_id", "ext_excl" }, { "password", "pw4" }, { "name_origin", "P" }, { "name_id", "0" }, { "name_ctr", "950010" } }));
 				Assert.True(call.Wait(TimeSpan.FromSeconds(30)), "the lookup did not end");

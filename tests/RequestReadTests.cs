@@ -1,4 +1,4 @@
-// ws_elrilin_request read operations (slot rqa) through the host's dispatch, on rows each test inserts (ids 920000–929999, codes RQA…).
+// ws_elrilin_request read operations through the host's dispatch, on rows each test inserts (ids 920000–929999, codes RQA…).
 using System;
 using System.Collections.Specialized;
 using System.Linq;
@@ -27,7 +27,7 @@ namespace Traveller.Tests
 		static string F(XElement e, string name) => Db.Field(e, name);
 		static string Decode(string b64) => Encoding.UTF8.GetString(Convert.FromBase64String(b64));
 
-		/// <summary>Deletes the rows of the given tables whose column lies in the slot's id range.</summary>
+		/// <summary>Deletes the rows of the given tables whose column lies in this class's id range (920000-929999).</summary>
 		static void Clear(string column, params string[] tables)
 		{
 			foreach (var t in tables) Db.Sql("delete from " + t + " where " + column + " between 920000 and 929999");

@@ -1296,7 +1296,7 @@ namespace Traveller.Tests
 				Assert.Contains("Name 960642: Pat Trvphone", Search("0396064100"));
 				Assert.Contains("Name 960652: Em Trvemail", Search("trv960651@example.test"));
 				Assert.Contains("Name 960661: Cy Trvcustomer", Search("Trvcustomer"));
-				// provider names are matched with LIKE on the upper-cased text (the stand-in compares case-sensitively)
+				// provider names are matched with LIKE on the upper-cased text
 				Assert.Contains("Provider TRVP1: TRVPROVIDER PTY", Search("TRVPROVIDER"));
 				Assert.Contains("Officer TRVO1: Olly Trvofficer", Search("Trvofficer"));
 				Assert.Contains("Address 960671: 6 Trvlane LANE Trvtown", Search("Trvlane"));

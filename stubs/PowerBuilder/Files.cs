@@ -47,7 +47,7 @@ namespace Sybase.PowerBuilder
 			return path.Replace('\\', '/');
 		}
 
-		// ProfileString and SetProfileString (INI files) are in More.req.cs, with the same path mapping.
+		// ProfileString and SetProfileString (INI files) are at the end of this file, with the same path mapping.
 
 		// ---- files
 		sealed class OpenFile
