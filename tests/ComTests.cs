@@ -80,7 +80,7 @@ namespace Traveller.Tests
 		[Fact]
 		public void Web_service_gets_and_posts_and_marks_an_answer_of_300_or_more_as_an_error()
 		{
-			using (var http = new HttpListenerOnce())
+			using (var http = new HttpServer())
 			{
 				Db.AddUser("ext_web", "pw3", "EXTWEB");
 				PBSessionBase.CurrentBase = new Sybase.PowerBuilder.Web.PBSession();
@@ -123,7 +123,7 @@ namespace Traveller.Tests
 		}
 
 		/// <summary>An HTTP server on 127.0.0.1 answering each request with the status and body last set.</summary>
-		sealed class HttpListenerOnce : IDisposable
+		sealed class HttpServer : IDisposable
 		{
 			readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 			readonly Thread thread;
@@ -134,7 +134,7 @@ namespace Traveller.Tests
 			public string Body { get; private set; }
 			public Dictionary<string, string> Headers { get; private set; }
 
-			public HttpListenerOnce()
+			public HttpServer()
 			{
 				listener.Start();
 				thread = new Thread(Serve) { IsBackground = true };
