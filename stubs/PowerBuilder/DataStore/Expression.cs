@@ -128,13 +128,13 @@ namespace Sybase.PowerBuilder
 		// ---- parser: or := and {or and}; and := not {and not}; not := [not] not | comparison; comparison := operand [op operand]
 		sealed class Parser
 		{
-			readonly List<Token> t;
+			readonly List<Token> tokens;
 			readonly Func<string, int> column;
 			int pos;
-			public Parser(List<Token> tokens, Func<string, int> column) { t = tokens; this.column = column; }
-			public bool More => pos < t.Count;
-			public string Peek => More ? t[pos].Text : "end";
-			bool IsWord(string w) => More && t[pos].Kind == Kind.Word && string.Equals(t[pos].Text, w, StringComparison.OrdinalIgnoreCase);
+			public Parser(List<Token> tokens, Func<string, int> column) { this.tokens = tokens; this.column = column; }
+			public bool More => pos < tokens.Count;
+			public string Peek => More ? tokens[pos].Text : "end";
+			bool IsWord(string w) => More && tokens[pos].Kind == Kind.Word && string.Equals(tokens[pos].Text, w, StringComparison.OrdinalIgnoreCase);
 
 			public Condition Or()
 			{
@@ -163,7 +163,7 @@ namespace Sybase.PowerBuilder
 			Condition Not()
 			{
 				if (IsWord("not")) { pos++; var inner = Not(); return row => !inner(row); }
-				if (More && t[pos].Kind == Kind.Open && IsCondition())
+				if (More && tokens[pos].Kind == Kind.Open && IsCondition())
 				{
 					pos++;
 					var c = Or();
@@ -171,8 +171,8 @@ namespace Sybase.PowerBuilder
 					return c;
 				}
 				var left = Operand();
-				if (!More || t[pos].Kind != Kind.Op) return row => { var v = left(row); return IsNull(v) ? (bool?)null : v is PBBoolean b ? b.Value : ((PBValue)v).ToDecimalSafe() != 0; };
-				string op = t[pos++].Text;
+				if (!More || tokens[pos].Kind != Kind.Op) return row => { var v = left(row); return IsNull(v) ? (bool?)null : v is PBBoolean b ? b.Value : ((PBValue)v).ToDecimalSafe() != 0; };
+				string op = tokens[pos++].Text;
 				var right = Operand();
 				return row =>
 				{
@@ -194,10 +194,10 @@ namespace Sybase.PowerBuilder
 			bool IsCondition()
 			{
 				int depth = 0;
-				for (int i = pos; i < t.Count; i++)
+				for (int i = pos; i < tokens.Count; i++)
 				{
-					if (t[i].Kind == Kind.Open) depth++;
-					else if (t[i].Kind == Kind.Close && --depth == 0) return !(i + 1 < t.Count && t[i + 1].Kind == Kind.Op);
+					if (tokens[i].Kind == Kind.Open) depth++;
+					else if (tokens[i].Kind == Kind.Close && --depth == 0) return !(i + 1 < tokens.Count && tokens[i + 1].Kind == Kind.Op);
 				}
 				return true;
 			}
@@ -205,31 +205,31 @@ namespace Sybase.PowerBuilder
 			Operand Operand()
 			{
 				if (!More) throw new FormatException("Missing operand");
-				Token k = t[pos++];
-				switch (k.Kind)
+				Token token = tokens[pos++];
+				switch (token.Kind)
 				{
-					case Kind.Text: { var v = new PBString(k.Text); return row => v; }
+					case Kind.Text: { var v = new PBString(token.Text); return row => v; }
 					case Kind.Number:
 						{
-							if (!decimal.TryParse(k.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out var d)) throw new FormatException("Bad number " + k.Text);
+							if (!decimal.TryParse(token.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out var d)) throw new FormatException("Bad number " + token.Text);
 							var v = new PBDecimal(d); return row => v;
 						}
 					case Kind.Open: { var o = Operand(); Expect(Kind.Close); return o; }
 					case Kind.Column:
 					case Kind.Word:
 						{
-							if (k.Kind == Kind.Word && string.Equals(k.Text, "null", StringComparison.OrdinalIgnoreCase)) return row => null;
-							int c = column(k.Text);
-							if (c < 0) throw new FormatException("Unknown column " + k.Text);
+							if (token.Kind == Kind.Word && string.Equals(token.Text, "null", StringComparison.OrdinalIgnoreCase)) return row => null;
+							int c = column(token.Text);
+							if (c < 0) throw new FormatException("Unknown column " + token.Text);
 							return row => row[c];
 						}
-					default: throw new FormatException("Unexpected '" + k.Text + "'");
+					default: throw new FormatException("Unexpected '" + token.Text + "'");
 				}
 			}
 
 			void Expect(Kind kind)
 			{
-				if (!More || t[pos].Kind != kind) throw new FormatException("Expected " + (kind == Kind.Close ? ")" : kind.ToString()));
+				if (!More || tokens[pos].Kind != kind) throw new FormatException("Expected " + (kind == Kind.Close ? ")" : kind.ToString()));
 				pos++;
 			}
 		}
