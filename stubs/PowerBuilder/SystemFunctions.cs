@@ -39,7 +39,7 @@ namespace Sybase.PowerBuilder
 			{
 				var r = (PBValue)Activator.CreateInstance(t);
 				if (nul) r.SetNull();
-				else t.GetMethod("AssignFrom", new[] { typeof(IPBValue) })?.Invoke(r, new object[] { v is PBString s ? new PBDecimal(((PBValue)s).ToDecimalSafe()) : v });
+				else t.GetMethod("AssignFrom", new[] { typeof(IPBValue) })?.Invoke(r, new object[] { v is PBString s ? new PBDecimal(s.ToDecimalSafe()) : v });
 				return r;
 			}
 			return null;

@@ -298,7 +298,7 @@ namespace Sybase.PowerBuilder.DB
 		/// <summary>The CLR value to bind for a 4GL value (DBNull for null).</summary>
 		public static object ToDb(IPBValue v)
 		{
-			if (v is PBAny a) v = a.Value as IPBValue ?? (a.Value == null ? null : (IPBValue)PBValue.FromObject(a.Value));
+			if (v is PBAny a) v = a.Value as IPBValue ?? (a.Value == null ? null : PBValue.FromObject(a.Value));
 			if (v == null || v.IsNullValue || v is DBOutputVarInfo) return DBNull.Value;
 			switch (v)
 			{

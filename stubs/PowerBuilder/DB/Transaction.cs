@@ -88,7 +88,7 @@ namespace Sybase.PowerBuilder
 				string dbms = ((string)DBMS ?? "").Trim();
 				if (!dbms.StartsWith("ODBC", StringComparison.OrdinalIgnoreCase))
 					throw new NotSupportedException("DBMS '" + dbms + "' is not supported by the stand-in (only ODBC)");
-				var cs = ConnectString((string)DBParm);
+				var cs = ConnectString(DBParm);
 				if (string.IsNullOrEmpty(cs)) throw new ArgumentException("DBParm has no ConnectString");
 				var c = new OdbcConnection(ForPostgreSql(cs));
 				c.Open();
@@ -289,7 +289,7 @@ namespace Sybase.PowerBuilder
 		{
 			if (refs == null) return null;
 			var r = new IPBValue[refs.Length];
-			for (int i = 0; i < r.Length; i++) r[i] = refs[i] == null ? null : (object)refs[i].val as IPBValue;
+			for (int i = 0; i < r.Length; i++) r[i] = refs[i] == null ? null : refs[i].val as IPBValue;
 			return r;
 		}
 	}

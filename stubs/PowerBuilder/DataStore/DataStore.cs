@@ -268,7 +268,7 @@ namespace Sybase.PowerBuilder
 			rows[r - 1][c] = Convert(value, definition.Columns[c].Type);
 		}
 
-		static int Row(PBUnboundedLongArray index) => index != null && index.Count > 0 ? (int)(PBLong)index[1] : 0;
+		static int Row(PBUnboundedLongArray index) => index != null && index.Count > 0 ? (int)index[1] : 0;
 
 		void DotError(string column, int row)
 		{
