@@ -84,7 +84,7 @@ namespace Sybase.PowerBuilder
 		public PBString Clone() => new PBString(Value);
 		public PBString Copy() => new PBString(Value);
 		public static PBString Assign(PBString x) => x is null ? DefaultValue : x.Clone();
-		public void AssignFrom(object x) { var s = x is IPBValue p ? (p.IsNullValue ? null : PBSystemFunctions.String(p).Value) : x?.ToString(); Value = s; }
+		public void AssignFrom(object x) { Value = x is IPBValue p ? (p.IsNullValue ? null : PBSystemFunctions.String(p).Value) : x?.ToString(); }
 		public override bool Equals(object o) => o is PBString s && !isNull && !s.isNull && s.v == v;
 		public override int GetHashCode() => v.GetHashCode();
 		public int CompareTo(object o) => string.CompareOrdinal(v, (o as PBString)?.v ?? o?.ToString());

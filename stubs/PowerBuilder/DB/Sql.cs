@@ -306,8 +306,7 @@ namespace Sybase.PowerBuilder.DB
 				case PBDate d: return ((DateTime)d).Date;
 				case PBDateTime dt: return (DateTime)dt;
 			}
-			var o = v.ToObject();
-			return o ?? DBNull.Value;
+			return v.ToObject() ?? DBNull.Value;
 		}
 
 		/// <summary>An ODBC parameter for a 4GL value, typed by the value's 4GL type (also when it is null).</summary>
@@ -386,8 +385,7 @@ namespace Sybase.PowerBuilder.DB
 
 		internal static T Out<T>(object[] row, int i) where T : class
 		{
-			var type = PBDataType.Get(typeof(T));
-			var v = FromDb(row != null && i < row.Length ? row[i] : DBNull.Value, type);
+			var v = FromDb(row != null && i < row.Length ? row[i] : DBNull.Value, PBDataType.Get(typeof(T)));
 			return v as T ?? (typeof(T) == typeof(PBAny) ? new PBAny(v) as T : null);
 		}
 

@@ -255,8 +255,7 @@ namespace Sybase.PowerBuilder
 		{
 			int c = ColumnIndex(column), r = Row(index);
 			if (c < 0 || r < 1 || r > rows.Count) DotError(column, r);
-			IPBValue v = rows[r - 1][c];
-			return PBArray.CloneElement(v);
+			return PBArray.CloneElement(rows[r - 1][c]);
 		}
 
 		/// <summary>Assigning to the row just past the last one adds that row.</summary>

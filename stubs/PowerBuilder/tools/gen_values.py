@@ -65,8 +65,7 @@ for n, c, r in NUM:
     for m, mc, mr in NUM:
         if m == n: continue
         # The 4GL converts between its numeric types on assignment, narrowing included.
-        kind = "implicit"
-        w(f"\tpublic static {kind} operator {n}({m} x) => N(x) ? Null() : From({'Dbl' if c in ('double','float') else 'Dec'}(x));")
+        w(f"\tpublic static implicit operator {n}({m} x) => N(x) ? Null() : From({'Dbl' if c in ('double','float') else 'Dec'}(x));")
     w("\tpublic static implicit operator PBAny(" + n + " x) => new PBAny(x);")
     w("\tpublic static explicit operator " + n + "(PBAny x) => x?.Value is null ? Null() : x.Value is PBValue pv ? (pv.IsNullValue ? Null() : From(pv.ToDecimalSafe())) : From(Convert.ToDecimal(x.Value));")
     w("\tpublic static explicit operator " + n + "(PBString x) => N(x) ? Null() : From(x is null ? 0m : decimal.Parse(x.Value.Trim(), System.Globalization.CultureInfo.InvariantCulture));")
