@@ -68,14 +68,12 @@ namespace Sybase.PowerBuilder
 				case PBTime t: return new PBString(FormatDate(t.v, fmt ?? "hh:mm:ss"));
 				case PBDateTime dt: return new PBString(FormatDate(dt.v, fmt ?? "yyyy-mm-dd hh:mm:ss"));
 				case PBBoolean b: return new PBString(b.Value ? "true" : "false");
-				case PBValue n when fmt != null && fmt.Length > 0: return new PBString(n.ToDecimalSafe().ToString(NetNumberFormat(fmt), CultureInfo.InvariantCulture));
+				case PBValue n when fmt != null && fmt.Length > 0: return new PBString(n.ToDecimalSafe().ToString(fmt, CultureInfo.InvariantCulture));
 				case PBValue n: return new PBString(n.ToString());
 				case System.DateTime d2: return new PBString(FormatDate(d2, fmt ?? "yyyy-mm-dd hh:mm:ss"));
 				default: return new PBString(Convert.ToString(v, CultureInfo.InvariantCulture));
 			}
 		}
-
-		static string NetNumberFormat(string fmt) => fmt.Replace("#,##0", "#,##0");
 
 		/// <summary>Formats a date with the 4GL's masks (yyyy, mm, dd, hh, mm after hh is minutes, ss, ff, mmm, dddd...).</summary>
 		internal static string FormatDate(System.DateTime d, string mask)

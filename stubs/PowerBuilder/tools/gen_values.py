@@ -75,9 +75,6 @@ def res(a, b):
     ra = RANK.get(a, PRIM.get(a)); rb = RANK.get(b, PRIM.get(b))
     if a == "PBReal" or b == "PBReal": return "PBDouble" if max(ra, rb) >= 7 else "PBReal"
     return BYRANK[max(ra, rb)]
-def ex(t, x):
-    if t in RANK: return f"{x}.ToDecimalSafe()" if True else ""
-    return f"(decimal){x}"
 for n, c, r in NUM:
     w(f"public sealed partial class {n}\n{{")
     others = [m for m, _, _ in NUM] + sorted(PRIM)
@@ -91,10 +88,7 @@ for n, c, r in NUM:
             dbl = "double" in (a, b) or "float" in (a, b) or any(t in ("PBDouble", "PBReal") for t in (a, b))
             conv = (lambda t, x: f"Dbl({x})" if t in RANK else f"(double){x}") if dbl else (lambda t, x: f"Dec({x})" if t in RANK else f"(decimal){x}")
             for op in OPS_CMP:
-                if op in ("==", "!="):
-                    w(f"\tpublic static bool operator {op}({a} a, {b} b) => ({nulltest}) ? false : {conv(a,'a')} {op} {conv(b,'b')};")
-                else:
-                    w(f"\tpublic static bool operator {op}({a} a, {b} b) => ({nulltest}) ? false : {conv(a,'a')} {op} {conv(b,'b')};")
+                w(f"\tpublic static bool operator {op}({a} a, {b} b) => ({nulltest}) ? false : {conv(a,'a')} {op} {conv(b,'b')};")
             rt = res(a, b)
             for op in OPS_AR:
                 body = f"{conv(a,'a')} {op} {conv(b,'b')}"
