@@ -56,7 +56,7 @@ public class c__f_check_login: Sybase.PowerBuilder.PBFunction_Object
 		if (netret == false || usenetauth == "Y" && netret == false)
 		{    //carry on with normal login
 			Sybase.PowerBuilder.IPBValue[] password_values = new Sybase.PowerBuilder.IPBValue[] { logon_id, dbpass, act_ind };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new System.String[] {"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " collate SQL_Latin1_General_CP1_CS_AS " }, new Sybase.PowerBuilder.IPBValue[] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }),
 				new Sybase.PowerBuilder.IPBValue[] { user_id },
 				password_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -66,7 +66,7 @@ public class c__f_check_login: Sybase.PowerBuilder.PBFunction_Object
 			if(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0)
 			{	// check a bit more in case a case sensitivity issue
 				Sybase.PowerBuilder.IPBValue[] retry_values = new Sybase.PowerBuilder.IPBValue[] { logon_id, dbpass, act_ind };
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new System.String[] {"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }),
 				new Sybase.PowerBuilder.IPBValue[] { user_id },
 				retry_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -108,7 +108,7 @@ public class c__f_check_login: Sybase.PowerBuilder.PBFunction_Object
 			//NT Login has been done by now
 			// Get the logon username from the database
 			Sybase.PowerBuilder.IPBValue[] account_values = new Sybase.PowerBuilder.IPBValue[] { logon_id, dbpass, act_ind };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new System.String[] {"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }),
 				new Sybase.PowerBuilder.IPBValue[] { user_id },
 				account_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -127,7 +127,7 @@ public class c__f_check_login: Sybase.PowerBuilder.PBFunction_Object
 	       // check to see if logon account is setup in elrilin
 
 		Sybase.PowerBuilder.IPBValue[] responsible_values = new Sybase.PowerBuilder.IPBValue[] { assigned_user_id, surname, given_names, responsible_code, class_code, sec_group, terminated };
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new System.String[] {"select responsible_code,surname,given_names,responsible_code,class_code,security_group,terminate_ind     from sr_responsible    WHERE Upper (user_id)= Upper (", ")" }, new Sybase.PowerBuilder.IPBValue[] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }),
 			new Sybase.PowerBuilder.IPBValue[] { user_id },
 			responsible_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);

@@ -20,7 +20,7 @@ public class c__f_chk_data_secgroup : PBFunction_Object {
 		sa_select[0] = db_request_id;
 
 		PBSQL.Select(
-			((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSession.CurrentSession.rtthis,
 			new DBStatement(
 				new DBStatement(
 					new string[]{

@@ -100,7 +100,7 @@ using Sybase.PowerBuilder.Web;
 			
 			#region Line #013
 			lv_outputs = new IPBValue[]{ ll_cnt };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select Count (*)    from sr_assigned_to    where request_id = ",
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select Count (*)    from sr_assigned_to    where request_id = ",
 			"    and finalised_ind = "," "},new IPBValue[]{request_id, ls_value }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{request_id, ls_value }, lv_outputs, new []{PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_cnt = (PBLong)lv_outputs[0];
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -116,7 +116,7 @@ using Sybase.PowerBuilder.Web;
 				{
 					#region Line #016
 					lv_outputs = new IPBValue[]{ ls_value };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select esc5_log     from sr_actn_reqd_code    where service_code = ",
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select esc5_log     from sr_actn_reqd_code    where service_code = ",
 					"    and request_code = ","    and function_code = ","    and assign_code = "," "},new IPBValue[]{service_code, request_code, function_code, assign_code }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{service_code, request_code, function_code, assign_code }, lv_outputs, new []{PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
 					ls_value = (PBString)lv_outputs[0];
 					ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -131,7 +131,7 @@ using Sybase.PowerBuilder.Web;
 					
 					#region Line #020
 					lv_outputs = new IPBValue[]{ ls_value };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select esc5_log     from sr_actn_reqd_code    where service_code = ","    and request_code = ",
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select esc5_log     from sr_actn_reqd_code    where service_code = ","    and request_code = ",
 					"    and (function_code = '' or function_code = ' ' or function_code is null)   and assign_code = "," "},new IPBValue[]{service_code, request_code, assign_code }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{service_code, request_code, assign_code }, lv_outputs, new []{PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
 					ls_value = (PBString)lv_outputs[0];
 					ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -152,7 +152,7 @@ using Sybase.PowerBuilder.Web;
 			// overwrites them. The audit entries below need them as the "old" side, so this read
 			// must stay ahead of the update.
 			lv_outputs = new IPBValue[]{ ldt_req_time, ldt_bkd_time, ls_old_in_time, ls_old_escalate, ls_ct, ls_rec_code };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select request_time,booked_time,in_time_ind,escalated_ind,status_code,received_code     from sr_requests    where request_id = "," "},new IPBValue[]{request_id }), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]{request_id }, lv_outputs, new []{PBDataType.DateTime,PBDataType.DateTime,PBDataType.Text,PBDataType.Text,PBDataType.Text,PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select request_time,booked_time,in_time_ind,escalated_ind,status_code,received_code     from sr_requests    where request_id = "," "},new IPBValue[]{request_id }), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]{request_id }, lv_outputs, new []{PBDataType.DateTime,PBDataType.DateTime,PBDataType.Text,PBDataType.Text,PBDataType.Text,PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
 			ldt_req_time = (PBDateTime)lv_outputs[0];
 			ldt_bkd_time = (PBDateTime)lv_outputs[1];
 			ls_old_in_time = (PBString)lv_outputs[2];
@@ -207,7 +207,7 @@ using Sybase.PowerBuilder.Web;
 			lv_outputs = new IPBValue[]{ ll_cunt };
 			// The profile is matched on ls_func, so with override_ind 'N' only profile rows whose
 			// function_code equals the blank value can match.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select count (*)    from sr_req_profile rp,sr_assigned_to a,sr_requests r    where rp.service_code = ",
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select count (*)    from sr_req_profile rp,sr_assigned_to a,sr_requests r    where rp.service_code = ",
 			"    and rp.request_code = ","    and rp.function_code = ","    and rp.position_no = a.position_no    and rp.skip_time_taken in ('I','R')   and a.request_id = r.request_id    and r.request_id = "," "},new IPBValue[]{service_code, request_code, ls_func, request_id }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{service_code, request_code, ls_func, request_id }, lv_outputs, new []{PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_cunt = (PBLong)lv_outputs[0];
 			#endregion
@@ -295,7 +295,7 @@ using Sybase.PowerBuilder.Web;
 			
 			#region Line #057
 			lv_outputs = new IPBValue[]{ ls_value };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select status_name     from sr_status_types    where status_code = "," "},new IPBValue[]{ls_sta }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{ls_sta }, lv_outputs, new []{PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select status_name     from sr_status_types    where status_code = "," "},new IPBValue[]{ls_sta }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{ls_sta }, lv_outputs, new []{PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
 			ls_value = (PBString)lv_outputs[0];
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			#endregion
@@ -667,7 +667,7 @@ using Sybase.PowerBuilder.Web;
 			lv_outputs = new IPBValue[]{ ls_officer };
 			// Here the officer is the responsible_code matched case-insensitively on user_id. That
 			// code, not the login, goes into the event, the notice and every audit entry.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (",")"},new IPBValue[]{user_id }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{user_id }, lv_outputs, new []{PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (",")"},new IPBValue[]{user_id }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{user_id }, lv_outputs, new []{PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
 			ls_officer = (PBString)lv_outputs[0];
 			#endregion
 			
@@ -681,7 +681,7 @@ using Sybase.PowerBuilder.Web;
 			
 			#region Line #014
 			lv_outputs = new IPBValue[]{ ll_cnt };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select Count (*)    from sr_assigned_to    where request_id = ",
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select Count (*)    from sr_assigned_to    where request_id = ",
 			"    and finalised_ind = "," "},new IPBValue[]{request_id, ls_value }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{request_id, ls_value }, lv_outputs, new []{PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_cnt = (PBLong)lv_outputs[0];
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -697,7 +697,7 @@ using Sybase.PowerBuilder.Web;
 				{
 					#region Line #017
 					lv_outputs = new IPBValue[]{ ls_value };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select esc5_log     from sr_actn_reqd_code    where service_code = ",
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select esc5_log     from sr_actn_reqd_code    where service_code = ",
 					"    and request_code = ","    and function_code = ","    and assign_code = "," "},new IPBValue[]{service_code, request_code, function_code, assign_code }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{service_code, request_code, function_code, assign_code }, lv_outputs, new []{PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
 					ls_value = (PBString)lv_outputs[0];
 					ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -712,7 +712,7 @@ using Sybase.PowerBuilder.Web;
 					
 					#region Line #021
 					lv_outputs = new IPBValue[]{ ls_value };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select esc5_log     from sr_actn_reqd_code    where service_code = ","    and request_code = ",
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select esc5_log     from sr_actn_reqd_code    where service_code = ","    and request_code = ",
 					"    and (function_code = '' or function_code = ' ' or function_code is null)   and assign_code = "," "},new IPBValue[]{service_code, request_code, assign_code }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{service_code, request_code, assign_code }, lv_outputs, new []{PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
 					ls_value = (PBString)lv_outputs[0];
 					ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -732,7 +732,7 @@ using Sybase.PowerBuilder.Web;
 			// This read must come before the update at uf_upd_sr_requests_3, because its values
 			// are the "old" side of the audit entries.
 			lv_outputs = new IPBValue[]{ ldt_req_time, ldt_bkd_time, ls_old_in_time, ls_old_escalate, ls_ct, ls_rec_code };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select request_time,booked_time,in_time_ind,escalated_ind,status_code,received_code     from sr_requests    where request_id = "," "},new IPBValue[]{request_id }), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]{request_id }, lv_outputs, new []{PBDataType.DateTime,PBDataType.DateTime,PBDataType.Text,PBDataType.Text,PBDataType.Text,PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select request_time,booked_time,in_time_ind,escalated_ind,status_code,received_code     from sr_requests    where request_id = "," "},new IPBValue[]{request_id }), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]{request_id }, lv_outputs, new []{PBDataType.DateTime,PBDataType.DateTime,PBDataType.Text,PBDataType.Text,PBDataType.Text,PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
 			ldt_req_time = (PBDateTime)lv_outputs[0];
 			ldt_bkd_time = (PBDateTime)lv_outputs[1];
 			ls_old_in_time = (PBString)lv_outputs[2];
@@ -782,7 +782,7 @@ using Sybase.PowerBuilder.Web;
 			
 			#region Line #038
 			lv_outputs = new IPBValue[]{ ll_cunt };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select count (*)    from sr_req_profile rp,sr_assigned_to a,sr_requests r    where rp.service_code = ",
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select count (*)    from sr_req_profile rp,sr_assigned_to a,sr_requests r    where rp.service_code = ",
 			"    and rp.request_code = ","    and rp.function_code = ","    and rp.position_no = a.position_no    and rp.skip_time_taken in ('I','R')   and a.request_id = r.request_id    and r.request_id = "," "},new IPBValue[]{service_code, request_code, ls_func, request_id }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{service_code, request_code, ls_func, request_id }, lv_outputs, new []{PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_cunt = (PBLong)lv_outputs[0];
 			#endregion
@@ -865,7 +865,7 @@ using Sybase.PowerBuilder.Web;
 			
 			#region Line #058
 			lv_outputs = new IPBValue[]{ ls_value };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select status_name     from sr_status_types    where status_code = "," "},new IPBValue[]{ls_sta }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{ls_sta }, lv_outputs, new []{PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select status_name     from sr_status_types    where status_code = "," "},new IPBValue[]{ls_sta }), new DBOutputVarInfo[]{new DBOutputVarInfo(false) }), new IPBValue[]{ls_sta }, lv_outputs, new []{PBDataType.Text }, c__traveller.GetCurrentApplication().sqlca);
 			ls_value = (PBString)lv_outputs[0];
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			#endregion

@@ -61,7 +61,7 @@ public class c__f_create_new_action : Sybase.PowerBuilder.PBFunction_Object
 		// action row. If no row matches, both keep their default values.
 		Sybase.PowerBuilder.IPBValue[] lv_responsible = new Sybase.PowerBuilder.IPBValue[] { ls_div_code, ls_dep_code };
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new Sybase.PowerBuilder.DB.DBStatement(
 				new Sybase.PowerBuilder.DB.DBStatement(
 					new string[] { "select div_code,dep_code     from sr_responsible    where responsible_code = ", " " },
@@ -88,7 +88,7 @@ public class c__f_create_new_action : Sybase.PowerBuilder.PBFunction_Object
 
 		Sybase.PowerBuilder.IPBValue[] lv_reqd_code = new Sybase.PowerBuilder.IPBValue[] { ls_object_code, ls_action_desc };
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new Sybase.PowerBuilder.DB.DBStatement(
 				new Sybase.PowerBuilder.DB.DBStatement(
 					new string[] { "select priority_code,assign_name     from sr_actn_reqd_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " " },
@@ -108,7 +108,7 @@ public class c__f_create_new_action : Sybase.PowerBuilder.PBFunction_Object
 		{
 			Sybase.PowerBuilder.IPBValue[] lv_parameters = new Sybase.PowerBuilder.IPBValue[] { ls_object_code };
 			Sybase.PowerBuilder.DB.PBSQL.Select(
-				((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new Sybase.PowerBuilder.DB.DBStatement(
 					new Sybase.PowerBuilder.DB.DBStatement(
 						new string[] { "select priority_code     from sr_parameters " },
@@ -134,7 +134,7 @@ public class c__f_create_new_action : Sybase.PowerBuilder.PBFunction_Object
 		ls_action_code = new Sybase.PowerBuilder.PBString("NORESPONSE");
 		Sybase.PowerBuilder.IPBValue[] lv_comp_code = new Sybase.PowerBuilder.IPBValue[] { ls_name };
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new Sybase.PowerBuilder.DB.DBStatement(
 				new Sybase.PowerBuilder.DB.DBStatement(
 					new string[] { "select action_code     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " " },
@@ -154,21 +154,21 @@ public class c__f_create_new_action : Sybase.PowerBuilder.PBFunction_Object
 			// action insert later fails.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
 			Sybase.PowerBuilder.DB.PBSQL.Insert(
-				((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new Sybase.PowerBuilder.DB.DBStatement(
 					new string[] { "insert INTO sr_actn_comp_code    (service_code,   request_code,   function_code,   assign_code,   action_code,   action_name,   status_code,   active_ind)   Values (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")" },
 					new Sybase.PowerBuilder.IPBValue[] { service_code, request_code, ls_function_code, action_reqd, ls_action_code, ls_name, ls_status_code, ls_y }),
 				new Sybase.PowerBuilder.IPBValue[] { service_code, request_code, ls_function_code, action_reqd, ls_action_code, ls_name, ls_status_code, ls_y },
 				c__traveller.GetCurrentApplication().sqlca);
 			li_null = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			li_null = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(true);
 		}
 
 		Sybase.PowerBuilder.IPBValue[] lv_status = new Sybase.PowerBuilder.IPBValue[] { ls_name };
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new Sybase.PowerBuilder.DB.DBStatement(
 				new Sybase.PowerBuilder.DB.DBStatement(
 					new string[] { "select status_name     from sr_status_types    where status_code = ", " " },
@@ -188,14 +188,14 @@ public class c__f_create_new_action : Sybase.PowerBuilder.PBFunction_Object
 			ls_name = new Sybase.PowerBuilder.PBString("Open");
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
 			Sybase.PowerBuilder.DB.PBSQL.Insert(
-				((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new Sybase.PowerBuilder.DB.DBStatement(
 					new string[] { "insert INTO sr_status_types    (status_code,   status_name,   finalised_ind,   letter_code,   log_letter)   Values (", ",   ", ",   ", ",   ", ",   ", ")" },
 					new Sybase.PowerBuilder.IPBValue[] { ls_status_code, ls_name, ls_n, ls_blank, ls_n }),
 				new Sybase.PowerBuilder.IPBValue[] { ls_status_code, ls_name, ls_n, ls_blank, ls_n },
 				c__traveller.GetCurrentApplication().sqlca);
 			li_null = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			li_null = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(true);
 		}
@@ -223,7 +223,7 @@ public class c__f_create_new_action : Sybase.PowerBuilder.PBFunction_Object
 		// into the wrong fields. outcome_code starts as NORESPONSE, and officer_notified takes the
 		// send_email flag as given.
 		Sybase.PowerBuilder.DB.PBSQL.Insert(
-			((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new Sybase.PowerBuilder.DB.DBStatement(
 				new string[] {
 					"insert INTO sr_assigned_to    (request_id,   responsible_code,   assign_date,   reason_assigned,   outcome_code,   outcome_date,   status_code,   comments,   client_notified,   notified_via,   date_notified,   finalised_ind,   assign_time,   booked_date,   booked_time,   officer_notified,   outcome_time,   priority_code,   action_format,   collect_extras,   serial_no,   position_no,   after_pos_no,   amount_held,   in_time_ind,   escalated_ind,   length_no,   width_no,   action_id,   div_code,   dep_code,   taken_hrs,   over_hrs,   under_hrs,   posted_ind,   change_booked_date,   change_action_reqd,   change_action_officer,   change_priority,   skip_time_taken)   Values (",
@@ -257,13 +257,13 @@ public class c__f_create_new_action : Sybase.PowerBuilder.PBFunction_Object
 		// stays "Success" only when this insert succeeds.
 		if ((bool) (li_null == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(true);
 		}
 		else
 		{
 			ls_err_text = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-			Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			ls_result = new Sybase.PowerBuilder.PBString("Error - Failed to add new action.") + new Sybase.PowerBuilder.PBString("\r\n") + ls_err_text;
 			return ls_result;
 		}

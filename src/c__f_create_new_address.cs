@@ -64,7 +64,7 @@ public class c__f_create_new_address : PBFunction_Object
         IPBValue[] __params = new IPBValue[] { v_sys_property };
         // sys_property is read as a single value. "Z" and "S" change how the street is found, and
         // "S" also changes whether an existing address may be reused.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), 
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), 
             null, __params, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         v_sys_property = (PBString) __params[0];
         // The display names are resolved here, before v_strname, v_strtype and v_strlocality are
@@ -77,7 +77,7 @@ public class c__f_create_new_address : PBFunction_Object
         // When the street name is found, v_strname is replaced by its trimmed code. When it is not
         // found, SQLCode is non-zero and the raw text is kept, so later lookups receive the name
         // as given.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select street_code     from sr_unique_street    WHERE street_name = ", " " }, new IPBValue[] { v_strname }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strname }, __params1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select street_code     from sr_unique_street    WHERE street_name = ", " " }, new IPBValue[] { v_strname }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strname }, __params1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         v_typecode = (PBString) __params1[0];
         v_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         if ((bool)(v_cnt == (PBLong)(PBInt)0))
@@ -87,7 +87,7 @@ public class c__f_create_new_address : PBFunction_Object
         IPBValue[] __params2 = new IPBValue[] { v_typecode };
         // The type lookup follows the same rule: the code replaces the name only when a row is
         // found.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select type_code     from sr_street_type    WHERE type_name = ", " " }, new IPBValue[] { v_strtype }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strtype }, __params2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select type_code     from sr_street_type    WHERE type_name = ", " " }, new IPBValue[] { v_strtype }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strtype }, __params2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         v_typecode = (PBString) __params2[0];
         v_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         if ((bool)(v_cnt == (PBLong)(PBInt)0))
@@ -95,7 +95,7 @@ public class c__f_create_new_address : PBFunction_Object
             v_strtype = PBSystemFunctions.Trim(v_typecode);
         }
         IPBValue[] __params3 = new IPBValue[] { v_typecode };
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select locality_code     from sr_locality    WHERE locality_name = ", " " }, new IPBValue[] { v_strlocality }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strlocality }, __params3, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select locality_code     from sr_locality    WHERE locality_name = ", " " }, new IPBValue[] { v_strlocality }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strlocality }, __params3, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         v_typecode = (PBString) __params3[0];
         v_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         if ((bool)(v_cnt == (PBLong)(PBInt)0))
@@ -125,10 +125,10 @@ public class c__f_create_new_address : PBFunction_Object
                     IPBValue[] __inputs = new IPBValue[] { v_strname, v_strtype, v_strtype, v_strlocality, v_strlocality };
                     cursor = new DBCursor(__VarPrefix1, __statements, __inputs, c__traveller.GetCurrentApplication().sqlca);
                 }
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, cursor);
                 IPBValue[] __params4 = new IPBValue[] { v_long_street_id };
                 // Only the first matching street row is taken. Further matches are ignored.
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, __params4);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, __params4);
                 v_long_street_id = (PBLong) __params4[0];
                 // When no row is fetched, the street id is 0, which is read as "no street" from
                 // here on.
@@ -136,7 +136,7 @@ public class c__f_create_new_address : PBFunction_Object
                 {
                     v_long_street_id = (PBLong)(PBInt)0;
                 }
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor);
             }
             else
             {
@@ -184,21 +184,21 @@ public class c__f_create_new_address : PBFunction_Object
             if ((bool)!(PBSystemFunctions.IsNull((PBAny)v_prop_no) | v_prop_no == (PBString)""))
             {
                 IPBValue[] __params5 = new IPBValue[] { v_old_prop_no };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select property_no     from sr_new_address    where address_id = ", " " }, new IPBValue[] { v_add_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_add_id }, __params5, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select property_no     from sr_new_address    where address_id = ", " " }, new IPBValue[] { v_add_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_add_id }, __params5, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 v_old_prop_no = (PBString) __params5[0];
                 if ((bool)(PBSystemFunctions.IsNull((PBAny)v_old_prop_no) | v_old_prop_no == (PBString)""))
                 {
                     // Auto-commit is switched off so the update can be committed or rolled back
                     // explicitly, depending on SQLCode.
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                    PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_new_address    set property_no = ", "    where address_id = ", " " }, new IPBValue[] { v_prop_no, v_add_id }), new IPBValue[] { v_prop_no, v_add_id }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_new_address    set property_no = ", "    where address_id = ", " " }, new IPBValue[] { v_prop_no, v_add_id }), new IPBValue[] { v_prop_no, v_add_id }, c__traveller.GetCurrentApplication().sqlca);
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(PBInt)0))
                     {
-                        PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                     else
                     {
-                        PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
             }
@@ -217,7 +217,7 @@ public class c__f_create_new_address : PBFunction_Object
             // that case the road type passed in is replaced by the street's own value. With no
             // street, the caller's road type is kept and the other fields stay at their defaults.
             IPBValue[] __params6 = new IPBValue[] { v_muncode, v_melwayref, v_melwaymap, v_roadtypecode, v_roadrespcode };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select municip_code,melway_ref,melway_map,road_type_code,road_resp_code     from sr_street_detail    where street_id = ", " " }, new IPBValue[] { v_street_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { v_street_id }, __params6, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select municip_code,melway_ref,melway_map,road_type_code,road_resp_code     from sr_street_detail    where street_id = ", " " }, new IPBValue[] { v_street_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { v_street_id }, __params6, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             v_muncode = (PBString) __params6[0];
             v_melwayref = (PBString) __params6[1];
             v_melwaymap = (PBString) __params6[2];
@@ -232,7 +232,7 @@ public class c__f_create_new_address : PBFunction_Object
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
         // A new row always starts with conf_ind 'N'. group_code is filled from the same
         // municipality code as municip_code.
-        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_new_address (address_id,house_number,house_no_suffix,street_id,street_name,   type_name,locality_name,postcode,property_no,conf_ind,municip_code,melway_map,   melway_ref,road_type_code,road_resp_code,group_code,gis_x_coord,gis_y_coord)   VALUES (", 
+        PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_new_address (address_id,house_number,house_no_suffix,street_id,street_name,   type_name,locality_name,postcode,property_no,conf_ind,municip_code,melway_map,   melway_ref,road_type_code,road_resp_code,group_code,gis_x_coord,gis_y_coord)   VALUES (", 
             ",", ",", ",", ",", ",", ",   ", ",", ",", ",'N',", ",", 
             ",", ",   ", ",", ",", ",", ",", ")"}, new IPBValue[] { v_add_id, v_houseno, v_suffix, v_street_id, v_streetname, v_typename, v_localityname, v_pcode, v_prop_no, v_muncode, v_melwaymap, 
             v_melwayref, v_roadtypecode, v_roadrespcode, v_muncode, v_x_coord, v_y_coord }), new IPBValue[] { v_add_id, v_houseno, v_suffix, v_street_id, v_streetname, v_typename, v_localityname, 
@@ -240,7 +240,7 @@ public class c__f_create_new_address : PBFunction_Object
             v_x_coord, v_y_coord }, c__traveller.GetCurrentApplication().sqlca);
         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(PBInt)0))
         {
-            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             l_ws_result.ws_status = v_add_id;
             l_ws_result.ws_message = (PBString)"success";
         }
@@ -250,7 +250,7 @@ public class c__f_create_new_address : PBFunction_Object
             // transaction's SQL status.
             l_ws_result.ws_status = (PBLong)(PBInt)(-1);
             l_ws_result.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         c__f_rs_create_udfs.f_rs_create_udfs(v_add_id, (PBString)"A");
         return l_ws_result;

@@ -14,8 +14,8 @@ public class c__f_get_action_id : Sybase.PowerBuilder.PBFunction_Object {
         string[] lock_sql = new string[1];
         lock_sql[0] = "update sr_parameters    SET next_action_id = next_action_id ";
         Sybase.PowerBuilder.DB.DBStatement lock_statement = new Sybase.PowerBuilder.DB.DBStatement(lock_sql, (Sybase.PowerBuilder.IPBValue[])null);
-        Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lock_statement, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-        System.IntPtr select_handle = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lock_statement, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+        System.IntPtr select_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         string[] select_sql = new string[1];
         // This reads a single value. If the table holds several rows, which row supplies the value
         // depends on the database.
@@ -38,7 +38,7 @@ public class c__f_get_action_id : Sybase.PowerBuilder.PBFunction_Object {
         ll_action_id = ll_next_id;
         // For example, a stored 41 returns 41 and writes back 42.
         ll_next_id += (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-        System.IntPtr update_handle = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        System.IntPtr update_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         string[] update_sql = new string[2];
         // The update has no WHERE clause, so every sr_parameters row gets the new value.
         update_sql[0] = "update sr_parameters    SET next_action_id = ";
@@ -52,7 +52,7 @@ public class c__f_get_action_id : Sybase.PowerBuilder.PBFunction_Object {
         // The read and the update are separate statements; the lock taken before the read keeps two
         // concurrent calls from receiving the same id.
         Sybase.PowerBuilder.DB.PBSQL.Update(update_handle, update_statement, update_values, c__traveller.GetCurrentApplication().sqlca);
-        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         // AutoCommit is restored only on this path. An error in the update or commit would leave
         // it off.
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(true);

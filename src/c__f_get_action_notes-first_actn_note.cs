@@ -48,7 +48,7 @@ public class c__f_get_action_notes : Sybase.PowerBuilder.PBFunction_Object
 				    "    and (sr_comments.key_class = 'Y' or sr_comments.key_class = 'A')   order by" +
 				    " sr_comments.key_time asc "}, new IPBValue[] {key_text}, c__traveller.GetCurrentApplication().sqlca );
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 		// SQLError starts at 0, so at least one fetch runs. The loop ends at the first nonzero
 		// SQLCode, which is either the end of the rows or an error. Notes fetched before that
 		// point are kept.
@@ -58,7 +58,7 @@ public class c__f_get_action_notes : Sybase.PowerBuilder.PBFunction_Object
 			// from the first and the time part from the second, so the column order here must
 			// match the select list.
 			fetched = new IPBValue[] {cur_key_date_time, key_datetime, cur_responsible_code, cur_comment_txt, cur_pers_name, cur_given_names};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false ), new DBOutputVarInfo(false ), new DBOutputVarInfo(false ), new DBOutputVarInfo(false ), new DBOutputVarInfo(false ), new DBOutputVarInfo(false )}, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, fetched);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false ), new DBOutputVarInfo(false ), new DBOutputVarInfo(false ), new DBOutputVarInfo(false ), new DBOutputVarInfo(false ), new DBOutputVarInfo(false )}, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, fetched);
 			cur_key_date_time = (PBDateTime)fetched[0];
 			key_datetime = (PBDateTime)fetched[1];
 			cur_responsible_code = (PBString)fetched[2];
@@ -98,7 +98,7 @@ public class c__f_get_action_notes : Sybase.PowerBuilder.PBFunction_Object
 			get_action_notes = (get_action_notes + new PBString(" by ") + cur_given_names + new PBString(" ") + cur_pers_name + new PBString("\r\n") + cur_comment_txt + new PBString("\r\n"));
 		}
 		// The cursor is closed whether the loop ended at the end of the rows or on an error.
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 		return get_action_notes;
 	}
 }
@@ -149,13 +149,13 @@ public class c__f_get_facility : Sybase.PowerBuilder.PBFunction_Object
 				    "acility_id = b.facility_id    and a.request_id = ",
 				    " "}, new IPBValue[] {l_request_id}, transobj );
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c3);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c3);
 		fetched = new IPBValue[] {facility_name};
 		// Only one row is fetched. If the request has several facilities, the first one returned
 		// is used.
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false )}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, fetched);
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, c3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false )}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, fetched);
 		facility_name = (PBString)fetched[0];
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c3);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c3);
 		// A null name becomes an empty string, so callers never get null from this function.
 		if( PBSystemFunctions.IsNull(facility_name) )
 		{
@@ -196,11 +196,11 @@ public class c__f_get_first_actn_note : Sybase.PowerBuilder.PBFunction_Object
 					    "    and key_class in ('A','Y')   and key_type in ('Notes','General')   order by ke" +
 					    "y_time desc "}, new IPBValue[] {act_id}, transobj );
 			}
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c2);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, c2);
 			fetched = new IPBValue[] {comment_txt};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false )}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, fetched);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false )}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, fetched);
 			comment_txt = (PBString)fetched[0];
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c2);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, c2);
 		}
 		else
 		{
@@ -214,11 +214,11 @@ public class c__f_get_first_actn_note : Sybase.PowerBuilder.PBFunction_Object
 					    "    and key_class in ('A','Y')   and key_type in ('Notes','General')   order by ke" +
 					    "y_time asc "}, new IPBValue[] {act_id}, transobj );
 			}
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 			fetched = new IPBValue[] {comment_txt};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false )}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, fetched);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false )}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, fetched);
 			comment_txt = (PBString)fetched[0];
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 		}
 		// Only one row is ever fetched. If no comment matches, comment_txt keeps its default
 		// value.

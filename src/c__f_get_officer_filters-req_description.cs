@@ -37,10 +37,10 @@ public class c__f_get_officer_filters : PBFunction_Object
 		}
 		
 		
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_grp);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c_grp);
 		do {
 			IPBValue[] grp_values = new IPBValue[] {s_group_code};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_grp, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, grp_values);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_grp, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, grp_values);
 			s_group_code = (PBString)grp_values[0];
 			// Only SQLCode 0 adds a group. Any other code, whether end of rows or an error, ends
 			// the loop without adding anything.
@@ -50,7 +50,7 @@ public class c__f_get_officer_filters : PBFunction_Object
 			}
 		} while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0));
 		
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_grp);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c_grp);
 		// Builds only the placeholder list, not the codes themselves. Two groups give "?, ?". The
 		// codes are bound as parameters further down.
 		if (PBSystemFunctions.UpperBound(s_officer) > 0) {
@@ -81,10 +81,10 @@ public class c__f_get_officer_filters : PBFunction_Object
 			}
 			
 			
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_filter);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, c_filter);
 			do {
 				IPBValue[] filter_values = new IPBValue[] {i_filter_no, s_filter_type, s_filter_share, s_filter_name, s_filter_data};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_filter,
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_filter,
 					new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
 					new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, filter_values);
 				i_filter_no = (PBLong)filter_values[0];
@@ -107,7 +107,7 @@ public class c__f_get_officer_filters : PBFunction_Object
 				}
 			} while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0));
 			
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_filter);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, c_filter);
 		}
 		else {
 			
@@ -134,16 +134,16 @@ public class c__f_get_officer_filters : PBFunction_Object
 			
 			// The statement text is prepared into sqlsa before the dynamic cursor is opened. The
 			// cursor reads its SQL from sqlsa, so this order has to be kept.
-			PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, s_group_type.Value, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, s_group_type.Value, c__traveller.GetCurrentApplication().sqlca);
 			
 			if (my_cursor == null) {
 				my_cursor =  new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
 			}
 			
-			PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), sql_params);
+			PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), sql_params);
 			do {
 				IPBValue[] filter_values = new IPBValue[] {i_filter_no, s_filter_type, s_filter_share, s_filter_name, s_group_code, s_filter_data};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor,
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor,
 					new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
 					new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, filter_values);
 				i_filter_no = (PBLong)filter_values[0];
@@ -169,7 +169,7 @@ public class c__f_get_officer_filters : PBFunction_Object
 				}
 			} while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0));
 			
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, my_cursor);
 		}
 		return filter_det_list;
 	}
@@ -215,12 +215,12 @@ public class c__f_get_request_notes : PBFunction_Object
 		}
 		
 		
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_key);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c_key);
 		// The loop stops at the first non-zero SQLCode, so an error part way through returns the
 		// entries gathered so far.
 		while (i_return == 0) {
 			IPBValue[] key_values = new IPBValue[] {dt_key_date, dt_key_time, s_responsible_code, s_text, s_surname, s_given_names};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_key,
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_key,
 				new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
 				new PBDataType[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, key_values);
 			dt_key_date = (PBDateTime)key_values[0];
@@ -256,7 +256,7 @@ public class c__f_get_request_notes : PBFunction_Object
 			}
 			s_display_text = s_display_text + " by " + s_given_names + " " + s_surname + "\r\n" + s_text + "\r\n";
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_key);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c_key);
 		return s_display_text;
 	}
 
@@ -288,12 +288,12 @@ public class c__f_get_req_description : PBFunction_Object
 		}
 		
 		
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_descr);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c_descr);
 		// The loop ends on end of rows or on any error. In either case the parts joined up to that
 		// point are returned.
 		while (i_rtn == 0) {
 			IPBValue[] text_values = new IPBValue[] {s_text};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_descr, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, text_values);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_descr, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, text_values);
 			s_text = (PBString)text_values[0];
 			i_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if (i_rtn != 0) {
@@ -306,7 +306,7 @@ public class c__f_get_req_description : PBFunction_Object
 			}
 			s_description += s_text;
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_descr);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c_descr);
 		return s_description;
 	}
 

@@ -18,13 +18,13 @@ public class c__f_get_req_instruction : Sybase.PowerBuilder.PBFunction_Object {
         if (c__get_inst1__cur == null) {
             c__get_inst1__cur = new DBCursor("__DBVARPrefix_c1", new string[]{"   select part_text    from sr_req_inst_texts    where request_id = ", "    order by request_id,part_no asc "}, new Sybase.PowerBuilder.IPBValue[]{request_id}, c__traveller.GetCurrentApplication().sqlca);
         }
-        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__get_inst1__cur);
+        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__get_inst1__cur);
         // lpt_sql_code starts at 0, so the loop always runs at least one fetch. Any nonzero
         // SQLCode, whether end of rows or an error, stops the loop without appending anything.
         while (lpt_sql_code == 0) {
             Sybase.PowerBuilder.IPBValue[] tmp_param_value__0 = null;
             tmp_param_value__0 = new Sybase.PowerBuilder.IPBValue[]{lpt_src_text};
-            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__get_inst1__cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.STRING}, tmp_param_value__0);
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__get_inst1__cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.STRING}, tmp_param_value__0);
             lpt_src_text = (Sybase.PowerBuilder.PBString) tmp_param_value__0[0];
             tmp_param_value__0 = null;
             lpt_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -39,7 +39,7 @@ public class c__f_get_req_instruction : Sybase.PowerBuilder.PBFunction_Object {
         }
         // The cursor is closed on every path out of the loop because the loop only exits through
         // break or a nonzero code.
-        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__get_inst1__cur);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__get_inst1__cur);
         return _return;
     }
 }

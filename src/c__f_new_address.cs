@@ -96,7 +96,7 @@ public class c__f_new_address : Sybase.PowerBuilder.PBFunction_Object {
             Sybase.PowerBuilder.IPBValue[] tmp_param_value__ = null;
             tmp_param_value__ = new Sybase.PowerBuilder.IPBValue[]{ls_db_house_no, ls_db_suffix, l_db_street_id, ls_db_street_name, ls_db_type, ls_db_locality, ls_db_pcode, ls_db_prop_no, ls_db_road_type};
             // Loads the stored address so the incoming values can be compared field by field.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_id,street_name,type_name,   locality_name,postcode,property_no,road_type_code     from sr_new_address    where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{a_addr_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{a_addr_id}, tmp_param_value__, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.LONG, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_id,street_name,type_name,   locality_name,postcode,property_no,road_type_code     from sr_new_address    where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{a_addr_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{a_addr_id}, tmp_param_value__, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.LONG, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             ls_db_house_no = (Sybase.PowerBuilder.PBString) tmp_param_value__[0];
             ls_db_suffix = (Sybase.PowerBuilder.PBString) tmp_param_value__[1];
             l_db_street_id = (Sybase.PowerBuilder.PBLong) tmp_param_value__[2];
@@ -212,13 +212,13 @@ public class c__f_new_address : Sybase.PowerBuilder.PBFunction_Object {
                     // been replaced by its stored value.
                     tmp_param_value__ = new Sybase.PowerBuilder.IPBValue[]{l_pcode, ls_code_number, ls_road_type, a_addr_id};
                     PBSQL.Update(
-                        ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+                        Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
                         new DBStatement(new string[]{"update sr_new_address    SET postcode = ", ",   property_no = ", ",   road_type_code = ", "    WHERE (address_id = ", ")"}, new Sybase.PowerBuilder.IPBValue[]{l_pcode, ls_code_number, ls_road_type, a_addr_id}), 
                         tmp_param_value__, 
                         c__traveller.GetCurrentApplication().sqlca);
                     tmp_param_value__ = null;
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) {
-                        PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         // On success the status is the address id. On failure it is -1 with the
                         // database error text.
                         _return.ws_status = a_addr_id;
@@ -226,7 +226,7 @@ public class c__f_new_address : Sybase.PowerBuilder.PBFunction_Object {
                     } else {
                         _return.ws_status = -1;
                         _return.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                        PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
             }

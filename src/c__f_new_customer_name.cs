@@ -83,11 +83,11 @@ public class c__f_new_customer_name : PBFunction_Object
                     // explicitly according to SQLCode.
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
-                    PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ")" }, new IPBValue[] { name_id, surname, given, initials, title, phone, work, mobile, fax, email, company }), new IPBValue[] { name_id, surname, given, initials, title, phone, work, mobile, fax, email, company }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ")" }, new IPBValue[] { name_id, surname, given, initials, title, phone, work, mobile, fax, email, company }), new IPBValue[] { name_id, surname, given, initials, title, phone, work, mobile, fax, email, company }, c__traveller.GetCurrentApplication().sqlca);
 
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
                     {
-                        PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
                         // On success the status carries the name_id itself, so callers can tell
                         // success (positive id) from failure (-1).
@@ -101,7 +101,7 @@ public class c__f_new_customer_name : PBFunction_Object
 
                         // The error text is read into the result before the rollback, which would
                         // otherwise replace the SQLCA error details.
-                        PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
             }
@@ -115,7 +115,7 @@ public class c__f_new_customer_name : PBFunction_Object
 
             // If no row exists for name_id, the output variables stay null and are turned into
             // empty strings below, so every non-empty input then counts as a change.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,   email_address,company_name     from sr_new_name    where name_id = ", " " }, new IPBValue[] { name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { name_id }, name_values, new PBDataType[] { PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,   email_address,company_name     from sr_new_name    where name_id = ", " " }, new IPBValue[] { name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { name_id }, name_values, new PBDataType[] { PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE, PBDataType.ANY_TYPE }, c__traveller.GetCurrentApplication().sqlca);
 
             prev_surname = (PBString)name_values[0];
 
@@ -201,12 +201,12 @@ public class c__f_new_customer_name : PBFunction_Object
                     {
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
-                        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ")" }, new IPBValue[] { name_id, surname, given, initials, title, phone, work, mobile, fax, email, company }), new IPBValue[] { name_id, surname, given, initials, title, phone, work, mobile, fax, email, company }, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ")" }, new IPBValue[] { name_id, surname, given, initials, title, phone, work, mobile, fax, email, company }), new IPBValue[] { name_id, surname, given, initials, title, phone, work, mobile, fax, email, company }, c__traveller.GetCurrentApplication().sqlca);
 
                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
                         {
 
-                            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 
                             ws_result.ws_status = name_id;
@@ -217,7 +217,7 @@ public class c__f_new_customer_name : PBFunction_Object
                             ws_result.ws_status = new PBInt(-1);
                             ws_result.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 
-                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                 }
@@ -391,11 +391,11 @@ public class c__f_new_customer_name : PBFunction_Object
                 {
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
-                    PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_new_name    SET initials = ", ",   pref_title = ", ",   telephone = ", ",   work_phone = ", ",   mobile_no = ", ",   fax_no = ", ",   email_address = ", ",   company_name = ", "    WHERE (name_id = ", ")" }, new IPBValue[] { initials, title, phone, work, mobile, fax, email, company, name_id }), new IPBValue[] { initials, title, phone, work, mobile, fax, email, company, name_id }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_new_name    SET initials = ", ",   pref_title = ", ",   telephone = ", ",   work_phone = ", ",   mobile_no = ", ",   fax_no = ", ",   email_address = ", ",   company_name = ", "    WHERE (name_id = ", ")" }, new IPBValue[] { initials, title, phone, work, mobile, fax, email, company, name_id }), new IPBValue[] { initials, title, phone, work, mobile, fax, email, company, name_id }, c__traveller.GetCurrentApplication().sqlca);
 
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
                     {
-                        PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 
                         ws_result.ws_status = name_id;
@@ -406,7 +406,7 @@ public class c__f_new_customer_name : PBFunction_Object
                         ws_result.ws_status = new PBInt(-1);
                         ws_result.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 
-                        PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
             }

@@ -69,7 +69,7 @@ public class c__f_rs_act_new_timer : PBFunction_Object
       pbl_over_ind = new PBString("N");
       IPBValue[] ast_param_list_h0 = new IPBValue[1];
       ast_param_list_h0[0] = (IPBValue) pbl_over_ind;
-      nint rt_context = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+      nint rt_context = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
       string[] lst_sql1 = new string[4];
       lst_sql1[0] = "select oride_ind     from sr_request_fncts    where service_code = ";
       lst_sql1[1] = "    and request_code = ";
@@ -134,7 +134,7 @@ public class c__f_rs_act_new_timer : PBFunction_Object
     ast_param_list_h1[14] = (IPBValue) pbl_esc4_over_days;
     ast_param_list_h1[15] = (IPBValue) pbl_esc4_over_hrs;
     ast_param_list_h1[16] = (IPBValue) pbl_esc5_ind;
-    nint rt_context1 = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+    nint rt_context1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     string[] lst_sql2 = new string[5];
     // The columns fill the parameter list by position, so a variable's name is one level behind
     // the column it receives. pbl_esc_over_days holds esc2_over_days, pbl_esc2_ind holds
@@ -238,7 +238,7 @@ public class c__f_rs_act_new_timer : PBFunction_Object
       ast_param_list_h2[14] = (IPBValue) pbl_esc4_over_days;
       ast_param_list_h2[15] = (IPBValue) pbl_esc4_over_hrs;
       ast_param_list_h2[16] = (IPBValue) pbl_esc5_ind;
-      nint rt_context2 = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+      nint rt_context2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
       string[] lst_sql3 = new string[5];
       lst_sql3[0] = "select if_over_days,if_over_hrs,if_under_days,if_under_hrs,escalation_ind,esc2_over_days,esc2_over_hrs,   esc2_esc_ind,esc3_over_days,esc3_over_hrs,esc3_esc_ind,esc4_over_days,esc4_over_hrs,esc4_esc_ind,   esc5_over_days,esc5_over_hrs,esc5_esc_ind     from sr_actn_reqd_code    where service_code = ";
       lst_sql3[1] = "    and request_code = ";

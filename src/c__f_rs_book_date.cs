@@ -64,7 +64,7 @@ public class c__f_rs_book_date : PBFunction_Object
 		IPBValue[] outputs = new IPBValue[] { PBInt.DefaultValue, PBInt.DefaultValue, PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue };
 		DBOutputVarInfo[] info = new DBOutputVarInfo[outputs.Length];
 		for (int i = 0; i < info.Length; i++) info[i] = new DBOutputVarInfo(false);
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(sql, inputs), info), inputs, outputs,
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(sql, inputs), info), inputs, outputs,
 			new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String },
 			c__traveller.GetCurrentApplication().sqlca);
 		return c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0) ? outputs : null;

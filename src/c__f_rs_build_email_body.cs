@@ -16,7 +16,7 @@ public class c__f_rs_build_email_body : PBFunction_Object {
 	private static readonly DBFetchDirection FETCH_NEXT = (DBFetchDirection)1;
 
 	private static IntPtr RuntimeHandle() {
-		return ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		return PBSession.CurrentSession.rtthis;
 	}
 
 	private static bool LastSqlFailed() {

@@ -59,7 +59,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			"   select udf_no,order_no,udf_name,udf_type    from sr_serv_udf    where service_code = ",
 			"    and request_code = '*ALL*'    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc "
 		}, new Sybase.PowerBuilder.IPBValue[1] { service }, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, serviceCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, serviceCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		// A fetch that fails or finds no more rows sets sqlCode nonzero, which ends the loop. No
 		// row is stored on that pass, so udfCount counts only the rows actually fetched.
@@ -72,7 +72,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				udfName,
 				udfType
 			};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)serviceCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4]
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)serviceCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -104,7 +104,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				((Sybase.PowerBuilder.PBArray)udfValues)[((Sybase.PowerBuilder.PBUnboundedArray)udfValues).Extend((int)udfCount)] = (object)new Sybase.PowerBuilder.PBString("");
 			}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)serviceCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)serviceCursor);
 		// Request-level fields are the ones defined for this request code with function_code
 		// '*ALL*'. They are added after the service-level entries, in their own order_no order,
 		// and are tagged "R".
@@ -118,7 +118,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			service,
 			request
 		}, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, requestCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, requestCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
@@ -129,7 +129,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				udfName,
 				udfType
 			};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)requestCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4]
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)requestCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -158,7 +158,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				((Sybase.PowerBuilder.PBArray)udfValues)[((Sybase.PowerBuilder.PBUnboundedArray)udfValues).Extend((int)udfCount)] = (object)new Sybase.PowerBuilder.PBString("");
 			}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)requestCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)requestCursor);
 		// Function-level fields match service, request and function. They are added last and
 		// tagged "F", so the listing order is service, then request, then function, each sorted by
 		// order_no.
@@ -174,7 +174,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			request,
 			function
 		}, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, functionCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, functionCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
@@ -185,7 +185,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				udfName,
 				udfType
 			};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)functionCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4]
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)functionCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -214,7 +214,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				((Sybase.PowerBuilder.PBArray)udfValues)[((Sybase.PowerBuilder.PBUnboundedArray)udfValues).Extend((int)udfCount)] = (object)new Sybase.PowerBuilder.PBString("");
 			}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)functionCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)functionCursor);
 		// Every value slot was set to "" when it was collected, so this test passes for every
 		// entry. Each field therefore gets its own lookup in sr_req_udf, keyed by order, number,
 		// level and type.
@@ -223,7 +223,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			if ((bool)((Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)udfValues)[index] == new Sybase.PowerBuilder.PBString("")))
 			{
 				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { dataValue };
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
 				{
 					"select data_value     from sr_req_udf    where request_id = ",
 					" and    order_no = ",
@@ -294,12 +294,12 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			"   select action_id from sr_assigned_to where request_id = ",
 			" "
 		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, assignedCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, assignedCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { actionId };
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)assignedCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)assignedCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}, FetchDirection), new Sybase.PowerBuilder.PBDataType[1] { LongType }, outputs);
@@ -311,7 +311,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				((Sybase.PowerBuilder.PBArray)actionIds)[((Sybase.PowerBuilder.PBUnboundedArray)actionIds).Extend((int)index)] = (object)actionId;
 			}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)assignedCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)assignedCursor);
 		// Clearing these arrays lets the action pass reuse them. Any leftover entries would be
 		// printed again as if they belonged to an action. udfNames is not cleared because the
 		// action pass looks each name up fresh.
@@ -331,7 +331,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				"   select data_value,udf_type,udf_no,order_no,act_level_ind    from sr_act_udf where action_id = ",
 				" "
 			}, new Sybase.PowerBuilder.IPBValue[1] { actionId }, c__traveller.GetCurrentApplication().sqlca);
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, actionUdfCursor);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, actionUdfCursor);
 			sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
@@ -343,7 +343,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 					orderNo,
 					actLevel
 				};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)actionUdfCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[5]
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)actionUdfCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[5]
 				{
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -375,7 +375,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 					((Sybase.PowerBuilder.PBArray)udfActionIds)[((Sybase.PowerBuilder.PBUnboundedArray)udfActionIds).Extend((int)udfCount)] = (object)actionId;
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)actionUdfCursor);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)actionUdfCursor);
 		}
 		for (index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1); (bool)(index <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)udfValues)); index += (Sybase.PowerBuilder.PBLong)1)
 		{
@@ -391,7 +391,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			if ((bool)(actLevel == new Sybase.PowerBuilder.PBString("S")))
 			{
 				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { udfName };
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[5]
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[5]
 				{
 					"select udf_name     from sr_serv_udf    where service_code = ",
 					"    and request_code = '*ALL*'    and function_code = '*ALL*'    and udf_no = ",
@@ -419,7 +419,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			else if ((bool)(actLevel == new Sybase.PowerBuilder.PBString("R")))
 			{
 				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { udfName };
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
 				{
 					"select udf_name     from sr_serv_udf    where service_code = ",
 					"    and request_code = ",
@@ -450,7 +450,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			else if ((bool)(actLevel == new Sybase.PowerBuilder.PBString("F")))
 			{
 				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { udfName };
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[7]
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[7]
 				{
 					"select udf_name     from sr_serv_udf    where service_code = ",
 					"    and request_code = ",
@@ -543,12 +543,12 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			"   select action_id    from sr_assigned_to where request_id = ",
 			" "
 		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, actionCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, actionCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { fetchedId };
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)actionCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)actionCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}, FetchDirection), new Sybase.PowerBuilder.PBDataType[1] { LongType }, outputs);
@@ -560,18 +560,18 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				((Sybase.PowerBuilder.PBArray)ids)[((Sybase.PowerBuilder.PBUnboundedArray)ids).Extend((int)idCount)] = (object)fetchedId;
 			}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)actionCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)actionCursor);
 		nameCursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", new string[2]
 		{
 			"   select name_id    from sr_req_names where request_id = ",
 			" "
 		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nameCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nameCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { fetchedId };
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)nameCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)nameCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}, FetchDirection), new Sybase.PowerBuilder.PBDataType[1] { LongType }, outputs);
@@ -583,18 +583,18 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				((Sybase.PowerBuilder.PBArray)ids)[((Sybase.PowerBuilder.PBUnboundedArray)ids).Extend((int)idCount)] = (object)fetchedId;
 			}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)nameCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)nameCursor);
 		addressCursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3", new string[2]
 		{
 			"   select address_id    from sr_req_addrs where request_id = ",
 			" "
 		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, addressCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, addressCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { fetchedId };
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)addressCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)addressCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}, FetchDirection), new Sybase.PowerBuilder.PBDataType[1] { LongType }, outputs);
@@ -606,7 +606,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				((Sybase.PowerBuilder.PBArray)ids)[((Sybase.PowerBuilder.PBUnboundedArray)ids).Extend((int)idCount)] = (object)fetchedId;
 			}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)addressCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)addressCursor);
 		events = (Sybase.PowerBuilder.PBDataStore)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(Sybase.PowerBuilder.PBDataStore));
 		events.DataObject = new Sybase.PowerBuilder.PBString("d_rs_email_events");
 		events.SetTransObject(c__traveller.GetCurrentApplication().sqlca);
@@ -702,7 +702,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 		// wb_ltype from sr_parameters is the address type treated as the location. Addresses of
 		// this type are kept out of the customer and facility groupings and shown under Location
 		// Details.
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1]
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1]
 		{
 			"select wb_ntype,wb_atype,wb_ltype     from sr_parameters "
 		}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[3]
@@ -725,7 +725,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			"   select name_id,name_type    from sr_req_names    where request_id = ",
 			" "
 		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nameCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nameCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
@@ -735,7 +735,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				id,
 				typeCode
 			};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)nameCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)nameCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
@@ -754,7 +754,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				((Sybase.PowerBuilder.PBArray)nameTypes)[((Sybase.PowerBuilder.PBUnboundedArray)nameTypes).Extend((int)index)] = (object)typeCode;
 			}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)nameCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)nameCursor);
 		upper = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)nameIds);
 		for (index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1); (bool)(index <= upper); index += (Sybase.PowerBuilder.PBLong)1)
 		{
@@ -766,7 +766,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			codeRequest.s_key1 = typeCode;
 			typeDesc = c__f_rs_get_code_desc.f_rs_get_code_desc(codeRequest);
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { companyName };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
 			{
 				"select company_name     from sr_new_name    Where name_id = ",
 				" "
@@ -792,7 +792,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			"   select address_id,address_type    from sr_req_addrs    where request_id = ",
 			" "
 		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, addressCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, addressCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
@@ -802,7 +802,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				id,
 				typeCode
 			};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)addressCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)addressCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
@@ -821,7 +821,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				((Sybase.PowerBuilder.PBArray)addressTypes)[((Sybase.PowerBuilder.PBUnboundedArray)addressTypes).Extend((int)index)] = (object)typeCode;
 			}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)addressCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)addressCursor);
 		upper = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)addressIds);
 		for (index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1); (bool)(index <= upper); index += (Sybase.PowerBuilder.PBLong)1)
 		{
@@ -833,7 +833,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			codeRequest.s_key1 = typeCode;
 			typeDesc = c__f_rs_get_code_desc.f_rs_get_code_desc(codeRequest);
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { propertyNo };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
 			{
 				"select property_no     from sr_new_address    where address_id = ",
 				" "
@@ -858,7 +858,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			"   select facility_id,rel_no    from sr_req_facilities    where request_id = ",
 			" "
 		}, new Sybase.PowerBuilder.IPBValue[1] { requestId }, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, facilityCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, facilityCursor);
 		sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
@@ -868,7 +868,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				id,
 				relNo
 			};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)facilityCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)facilityCursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
@@ -887,7 +887,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				((Sybase.PowerBuilder.PBArray)facilityRelNos)[((Sybase.PowerBuilder.PBUnboundedArray)facilityRelNos).Extend((int)index)] = (object)Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)relNo);
 			}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)facilityCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)facilityCursor);
 		upper = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)facilityIds);
 		for (index = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1); (bool)(index <= upper); index += (Sybase.PowerBuilder.PBLong)1)
 		{
@@ -899,7 +899,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				typeCode,
 				facilityName
 			};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
 			{
 				"select facility_type,facility_name     from sr_new_facility    where facility_id = ",
 				" "
@@ -932,7 +932,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 				Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { linkedCount };
 				// The count is one query per name-address pair, so the cost grows with names times
 				// addresses.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[3]
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[3]
 				{
 					"select count (address_id)    from sr_name_addrs    where name_id = ",
 					" and    address_id = ",
@@ -986,7 +986,7 @@ public class c__f_rs_build_email_name_addr : Sybase.PowerBuilder.PBFunction_Obje
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[1] { addressId };
 			// The facility's own address_id is looked up. A matching non-location request address
 			// is marked as shown, recorded in the link arrays and written under the facility.
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
 			{
 				"select address_id     from sr_new_facility    where facility_id = ",
 				" "

@@ -70,7 +70,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 		if(ls_cursor == null) {
 			ls_cursor = new DBCursor("__DBVARPrefix_c7", new string[]{"   select udf_no,order_no,udf_name,udf_type    from sr_serv_udf    where service_code = ", "    and request_code = '*ALL*'    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc "}, new IPBValue[] {(PBString)(l_Service)}, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursor);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, ls_cursor);
 		
 		// The code is set to 0 first so the loop runs at least once. The loop stops on the first
 		// non-zero SQLCode, which means end of rows or an error.
@@ -80,7 +80,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 			// lv_values serves as both input and output buffer for the fetch. Its order and types
 			// must match the select list and the PBDataType array.
 			lv_values = new IPBValue[] {(PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(ls_UDFName), (PBString)(lh_PopupType)};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int,PBDataType.Int,PBDataType.String,PBDataType.String}, lv_values);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, ls_cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int,PBDataType.Int,PBDataType.String,PBDataType.String}, lv_values);
 			l_UdfNo = (PBInt)(lv_values[0]);
 			l_LevelNo = (PBInt)(lv_values[1]);
 			ls_UDFName = (PBString)(lv_values[2]);
@@ -104,7 +104,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 				pbus_DataValue[pbus_DataValue.Extend((int)ll_tot_count)] = (PBString)(new PBString(""));
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursor);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, ls_cursor);
 		
 		// Request-level definitions are those for this request code with function '*ALL*'. They
 		// are appended after the service-level ones.
@@ -112,13 +112,13 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 		if(ls_cursorR == null) {
 			ls_cursorR = new DBCursor("__DBVARPrefix_c8", new string[]{"   select udf_no,order_no,udf_name,udf_type    from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc "}, new IPBValue[] {(PBString)(l_Service), (PBString)(l_Request)}, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursorR);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, ls_cursorR);
 		
 		ll_sqlcode = (PBLong)(new PBInt(0));
 		
 		while((bool)(ll_sqlcode == (PBLong)(new PBInt(0)))) {
 			lv_values = new IPBValue[] {(PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(ls_UDFName), (PBString)(lh_PopupType)};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursorR, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int,PBDataType.Int,PBDataType.String,PBDataType.String}, lv_values);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, ls_cursorR, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int,PBDataType.Int,PBDataType.String,PBDataType.String}, lv_values);
 			l_UdfNo = (PBInt)(lv_values[0]);
 			l_LevelNo = (PBInt)(lv_values[1]);
 			ls_UDFName = (PBString)(lv_values[2]);
@@ -135,20 +135,20 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 				pbus_DataValue[pbus_DataValue.Extend((int)ll_tot_count)] = (PBString)(new PBString(""));
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursorR);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, ls_cursorR);
 		
 		// Function-level definitions need all three codes to match. They are appended last.
 		ls_cursorA = new DBCursor("__DBVARPrefix_c9", new string[]{"   select udf_no,order_no,udf_name,udf_type    from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc "}, new IPBValue[] {(PBString)(l_Service), (PBString)(l_Request), (PBString)(ls_function)}, c__traveller.GetCurrentApplication().sqlca);
 		if(ls_cursorA == null) {
 			ls_cursorA = new DBCursor("__DBVARPrefix_c9", new string[]{"   select udf_no,order_no,udf_name,udf_type    from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc "}, new IPBValue[] {(PBString)(l_Service), (PBString)(l_Request), (PBString)(ls_function)}, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursorA);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, ls_cursorA);
 		
 		ll_sqlcode = (PBLong)(new PBInt(0));
 		
 		while((bool)(ll_sqlcode == (PBLong)(new PBInt(0)))) {
 			lv_values = new IPBValue[] {(PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(ls_UDFName), (PBString)(lh_PopupType)};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursorA, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int,PBDataType.Int,PBDataType.String,PBDataType.String}, lv_values);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, ls_cursorA, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int,PBDataType.Int,PBDataType.String,PBDataType.String}, lv_values);
 			l_UdfNo = (PBInt)(lv_values[0]);
 			l_LevelNo = (PBInt)(lv_values[1]);
 			ls_UDFName = (PBString)(lv_values[2]);
@@ -164,7 +164,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 				pbus_DataValue[pbus_DataValue.Extend((int)ll_tot_count)] = (PBString)(new PBString(""));
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursorA);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, ls_cursorA);
 		
 		for(ll_count = (PBLong)(new PBInt(1)) ; (bool)(ll_count <= ll_tot_count) ; ll_count = ll_count + (PBLong)1) {
 			// Every slot was filled with "" when it was gathered, so at this point each collected
@@ -175,7 +175,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 				// The definition's order_no, held in the LevelNo arrays, is matched against the
 				// order_no column. The letter S, R or F goes into udf_level, so the same udf_no at
 				// two levels reads two different rows.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_req_udf    where request_id = ", " and    order_no = ", " and    udf_no = ", " and    udf_level = ", " and    udf_type = ", " "}, new IPBValue[] {(PBLong)(ll_request_id), (PBInt)(pbui_LevelNos[(int)ll_count]), (PBInt)(pbui_UdfNos[(int)ll_count]), (PBString)(pbus_UDFLevel[(int)ll_count]), (PBString)(pbus_DataType[(int)ll_count])}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong)(ll_request_id), (PBInt)(pbui_LevelNos[(int)ll_count]), (PBInt)(pbui_UdfNos[(int)ll_count]), (PBString)(pbus_UDFLevel[(int)ll_count]), (PBString)(pbus_DataType[(int)ll_count])}, lv_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_req_udf    where request_id = ", " and    order_no = ", " and    udf_no = ", " and    udf_level = ", " and    udf_type = ", " "}, new IPBValue[] {(PBLong)(ll_request_id), (PBInt)(pbui_LevelNos[(int)ll_count]), (PBInt)(pbui_UdfNos[(int)ll_count]), (PBString)(pbus_UDFLevel[(int)ll_count]), (PBString)(pbus_DataType[(int)ll_count])}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong)(ll_request_id), (PBInt)(pbui_LevelNos[(int)ll_count]), (PBInt)(pbui_UdfNos[(int)ll_count]), (PBString)(pbus_UDFLevel[(int)ll_count]), (PBString)(pbus_DataType[(int)ll_count])}, lv_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_DataValue = (PBString)(lv_values[0]);
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0)))) {
 					if((bool)(PBSystemFunctions.IsNull((PBAny)(ls_DataValue)) == (new PBBoolean(true)))) {
@@ -218,13 +218,13 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 		if(ls_cursor1 == null) {
 			ls_cursor1 = new DBCursor("__DBVARPrefix_c10", new string[]{"   select action_id from sr_assigned_to where request_id = ", " "}, new IPBValue[] {(PBLong)(ll_request_id)}, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursor1);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, ls_cursor1);
 		
 		ll_sqlcode = (PBLong)(new PBInt(0));
 		
 		while((bool)(ll_sqlcode == (PBLong)(new PBInt(0)))) {
 			lv_values = new IPBValue[] {(PBLong)(ll_action_id)};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursor1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lv_values);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, ls_cursor1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lv_values);
 			ll_action_id = (PBLong)(lv_values[0]);
 			ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if((bool)(ll_sqlcode == (PBLong)(new PBInt(0)))) {
@@ -232,7 +232,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 				pbul_actions[pbul_actions.Extend((int)ll_count)] = (PBLong)(ll_action_id);
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursor1);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, ls_cursor1);
 		
 		ll_tot_count = (PBLong)(new PBInt(0));
 		// The arrays are emptied before they are reused for action-level rows. The loops below
@@ -253,7 +253,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 			if(ls_cursor2 == null) {
 				ls_cursor2 = new DBCursor("__DBVARPrefix_c11", new string[]{"   select data_value,udf_type,udf_no,order_no,act_level_ind    from sr_act_udf where action_id = ", " "}, new IPBValue[] {(PBLong)(ll_action_id)}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursor2);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, ls_cursor2);
 			
 			ll_sqlcode = (PBLong)(new PBInt(0));
 			
@@ -261,7 +261,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 				// The fifth column, act_level_ind, is read into the level variable. The S/R/F
 				// branches below choose which definition query names the field from it.
 				lv_values = new IPBValue[] {(PBString)(ls_DataValue), (PBString)(lh_PopupType), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_udf_level_desc)};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursor2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.Int,PBDataType.String}, lv_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, ls_cursor2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.Int,PBDataType.String}, lv_values);
 				ls_DataValue = (PBString)(lv_values[0]);
 				lh_PopupType = (PBString)(lv_values[1]);
 				l_UdfNo = (PBInt)(lv_values[2]);
@@ -280,7 +280,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 					pbul_ActionIds[pbul_ActionIds.Extend((int)ll_tot_count)] = (PBLong)(ll_action_id);
 				}
 			}
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_cursor2);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, ls_cursor2);
 			
 		}
 		
@@ -298,15 +298,15 @@ public class c__f_rs_build_email_udf : PBFunction_Object
 			// level keys as the definition queries above.
 			if((bool)(lh_udf_level_desc == (new PBString("S")))) {
 				lv_values = new IPBValue[] {(PBString)(ls_UDFName)};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = '*ALL*'    and function_code = '*ALL*'    and udf_no = ", "    and order_no = ", "    and udf_type = ", " "}, new IPBValue[] {(PBString)(l_Service), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[] {(PBString)(l_Service), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}, lv_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = '*ALL*'    and function_code = '*ALL*'    and udf_no = ", "    and order_no = ", "    and udf_type = ", " "}, new IPBValue[] {(PBString)(l_Service), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[] {(PBString)(l_Service), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}, lv_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_UDFName = (PBString)(lv_values[0]);
 			} else if((bool)(lh_udf_level_desc == (new PBString("R")))) {
 				lv_values = new IPBValue[] {(PBString)(ls_UDFName)};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and udf_no = ", "    and order_no = ", "    and udf_type = ", " "}, new IPBValue[] {(PBString)(l_Service), (PBString)(l_Request), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[] {(PBString)(l_Service), (PBString)(l_Request), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}, lv_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and udf_no = ", "    and order_no = ", "    and udf_type = ", " "}, new IPBValue[] {(PBString)(l_Service), (PBString)(l_Request), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[] {(PBString)(l_Service), (PBString)(l_Request), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}, lv_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_UDFName = (PBString)(lv_values[0]);
 			} else if((bool)(lh_udf_level_desc == (new PBString("F")))) {
 				lv_values = new IPBValue[] {(PBString)(ls_UDFName)};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and udf_no = ", "    and order_no = ", "    and udf_type = ", " "}, new IPBValue[] {(PBString)(l_Service), (PBString)(l_Request), (PBString)(ls_function), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[] {(PBString)(l_Service), (PBString)(l_Request), (PBString)(ls_function), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}, lv_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and udf_no = ", "    and order_no = ", "    and udf_type = ", " "}, new IPBValue[] {(PBString)(l_Service), (PBString)(l_Request), (PBString)(ls_function), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[] {(PBString)(l_Service), (PBString)(l_Request), (PBString)(ls_function), (PBInt)(l_UdfNo), (PBInt)(l_LevelNo), (PBString)(lh_PopupType)}, lv_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_UDFName = (PBString)(lv_values[0]);
 			}
 			// Any failed name lookup blanks the name, so the row is skipped even if it has a

@@ -27,11 +27,11 @@ public class c__f_rs_chk_addr_all : PBFunction_Object
         // column means adding both a fragment and a value at the same position.
         DBDeclarationgetcount = new DBCursor("__DBVARPrefix_c10", new string[] { "   select address_id    from sr_new_address    where house_number = ", "    and house_no_suffix = ", "    and street_name = ", "    and type_name = ", "    and locality_name = ", " " }, new IPBValue[] { lstr_house, lstr_suffix, lstr_street, lstr_type, lstr_locality }, c__traveller.GetCurrentApplication().sqlca);
 
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, DBDeclarationgetcount);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, DBDeclarationgetcount);
         fetchValues = new IPBValue[] { ll_id };
         // Only the first row is fetched; if several addresses match, which id is returned depends
         // on the row order the database gives.
-        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, DBDeclarationgetcount, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), (PBDataType[])new PBDataType[] { PBDataType.Long }, fetchValues);
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, DBDeclarationgetcount, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), (PBDataType[])new PBDataType[] { PBDataType.Long }, fetchValues);
         ll_id = (PBLong)fetchValues[0];
         // SQLCode is 0 only when a row was fetched; no row (100) and an error (-1) both return 0,
         // so callers cannot tell a missing address from a failed query.
@@ -46,7 +46,7 @@ public class c__f_rs_chk_addr_all : PBFunction_Object
 
         // The cursor is closed on every path, including when nothing was found, so the same cursor
         // name can be opened again on the next call.
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, DBDeclarationgetcount);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, DBDeclarationgetcount);
         return ll_rtn;
     }
 

@@ -27,11 +27,11 @@ public class c__f_rs_chk_addr_used : PBFunction_Object
         // "MAIN ST"; house number and suffix still need an exact match.
         DBDeclarationgetcount = new DBCursor("__DBVARPrefix_c10", new string[] { "   select address_id    from sr_new_address    where house_number = ", "    and house_no_suffix = ", "    and Upper (street_name)= Upper (", ")   and Upper (type_name)= Upper (", ")   and Upper (locality_name)= Upper (", ")" }, new IPBValue[] { lstr_house, lstr_suffix, lstr_street, lstr_type, lstr_locality }, c__traveller.GetCurrentApplication().sqlca);
 
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, DBDeclarationgetcount);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, DBDeclarationgetcount);
         fetchValues = new IPBValue[] { ll_id };
         // Only the first matching row is read; case-folding can make several stored spellings
         // match, and then the row order decides which id is returned.
-        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, DBDeclarationgetcount, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), (PBDataType[])new PBDataType[] { PBDataType.Long }, fetchValues);
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, DBDeclarationgetcount, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), (PBDataType[])new PBDataType[] { PBDataType.Long }, fetchValues);
         ll_id = (PBLong)fetchValues[0];
         // Any non-zero SQLCode, whether no row was found or an error occurred, makes the result 0,
         // so an id of 0 means "not found" as well as "query failed".
@@ -44,7 +44,7 @@ public class c__f_rs_chk_addr_used : PBFunction_Object
             ll_rtn = (PBLong)(new PBInt(0));
         }
 
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, DBDeclarationgetcount);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, DBDeclarationgetcount);
         return ll_rtn;
     }
 

@@ -31,7 +31,7 @@ public class c__f_rs_chk_book_ind : PBFunction_Object
         else
         {
             selectValues = new IPBValue[] { lsb_ind, lso_ind };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select oride_ind,count_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { ls_service, ls_request, ls_function }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_service, ls_request, ls_function }, selectValues, (PBDataType[])new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select oride_ind,count_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { ls_service, ls_request, ls_function }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_service, ls_request, ls_function }, selectValues, (PBDataType[])new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             lsb_ind = (PBString)(selectValues[0]);
             lso_ind = (PBString)(selectValues[1]);
             // A null override, whether the column was null or no row matched, counts as "N" so
@@ -53,7 +53,7 @@ public class c__f_rs_chk_book_ind : PBFunction_Object
         else
         {
             typeValues = new IPBValue[] { ls_rtn };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select count_ind     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[] { ls_service, ls_request }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_service, ls_request }, typeValues, (PBDataType[])new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select count_ind     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[] { ls_service, ls_request }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_service, ls_request }, typeValues, (PBDataType[])new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_rtn = (PBString)(typeValues[0]);
         }
 

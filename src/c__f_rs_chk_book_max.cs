@@ -65,7 +65,7 @@ public class c__f_rs_chk_book_max : PBFunction_Object
 				}
 		//Get max number of request per area and function
 		lv_out = new IPBValue[]{ul_max};
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[]{
 				"select max_no     from sr_service_area    where service_code = ",
 				"    and request_code = ",
@@ -86,7 +86,7 @@ public class c__f_rs_chk_book_max : PBFunction_Object
 				// The date is used for both bounds, so only bookings on that single day are
 				// counted. Function is not part of this filter even though the limit was looked up
 				// by function.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[]{
 						"select count (request_id)    from sr_requests    WHERE service_code = ",
 						"    AND request_code = ",
@@ -115,7 +115,7 @@ public class c__f_rs_chk_book_max : PBFunction_Object
 			{
 				//Get the maximum number of requests per request type
 				lv_out = new IPBValue[]{ul_max};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[]{
 						"select max_no     from sr_request_types    WHERE service_code = ",
 						"    AND request_code = ",
@@ -130,7 +130,7 @@ public class c__f_rs_chk_book_max : PBFunction_Object
 					ls_no = "Y";
 					
 					lv_out = new IPBValue[]{ul_count};
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[]{
 							"select count (request_id)    from sr_requests    WHERE service_code = ",
 							"    AND request_code = ",
@@ -150,7 +150,7 @@ public class c__f_rs_chk_book_max : PBFunction_Object
 				{
 					//Get the maximum number of requests per request function
 					lv_out = new IPBValue[]{ul_max};
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[]{
 							"select max_no     from sr_request_fncts    WHERE service_code = ",
 							"    AND request_code = ",
@@ -166,7 +166,7 @@ public class c__f_rs_chk_book_max : PBFunction_Object
 						ls_no = "Y";
 						
 						lv_out = new IPBValue[]{ul_count};
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 							new DBStatement(new DBStatement(new string[]{
 								"select count (request_id)    from sr_requests    WHERE service_code = ",
 								"    AND request_code = ",
@@ -187,7 +187,7 @@ public class c__f_rs_chk_book_max : PBFunction_Object
 		{
 			//Get the maximum number of requests per service type
 			lv_out = new IPBValue[]{ul_max};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[]{
 					"select max_no     from sr_service_types    WHERE service_code = ",
 					" "},
@@ -199,7 +199,7 @@ public class c__f_rs_chk_book_max : PBFunction_Object
 			if(!(PBSystemFunctions.IsNull(ul_max) || (ul_max == new PBInt(0))))
 			{
 				lv_out = new IPBValue[]{ul_count};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[]{
 						"select count (request_id)    from sr_requests    WHERE service_code = ",
 						"    AND finalised_ind = ",

@@ -35,7 +35,7 @@ public class c__f_rs_chk_calendar : PBFunction_Object
 		ld_today = PBSystemFunctions.Today();
 		
 		lv_out = new IPBValue[]{ls_cal_code};
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[]{
 				"select cal_code     from sr_cal_dates    where cal_code = ",
 				"    and cal_date = ",

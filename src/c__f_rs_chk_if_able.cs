@@ -50,7 +50,7 @@ public class c__f_rs_chk_if_able : Sybase.PowerBuilder.PBFunction_Object
         ph_avail_ind[8] = (Sybase.PowerBuilder.IPBValue)ls_other5;
         ph_avail_ind[9] = (Sybase.PowerBuilder.IPBValue)ls_gen_code;
         nint __sql_handle_var;
-        __sql_handle_var = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        __sql_handle_var = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         {
             string[] __sql_stmt_var;
             __sql_stmt_var = new string[4];
@@ -120,7 +120,7 @@ public class c__f_rs_chk_if_able : Sybase.PowerBuilder.PBFunction_Object
         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
         {
             nint __sql_insert_handle_var;
-            __sql_insert_handle_var = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            __sql_insert_handle_var = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             {
                 string[] __sql_stmt_var;
                 __sql_stmt_var = new string[4];
@@ -144,7 +144,7 @@ public class c__f_rs_chk_if_able : Sybase.PowerBuilder.PBFunction_Object
                 // The default row is committed at once on the shared transaction object. This also
                 // commits any other pending work on that connection.
                 Sybase.PowerBuilder.DB.PBSQL.Insert(__sql_insert_handle_var, __sql_stmt, __sql_use_var, c__traveller.GetCurrentApplication().sqlca);
-                Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 // The locals are set to match the inserted row. They are not read back, so the
                 // checks below see the same denial the table now holds.
                 ls_avail = new Sybase.PowerBuilder.PBString(@"N");

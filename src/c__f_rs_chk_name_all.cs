@@ -78,7 +78,7 @@ public class c__f_rs_chk_name_all : Sybase.PowerBuilder.PBFunction_Object
         }
         // The cursor must be opened before the fetch. It is closed again before returning, so
         // every call starts a new search.
-        Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
         Sybase.PowerBuilder.IPBValue[] ph_li_name_id_chk;
         ph_li_name_id_chk = new Sybase.PowerBuilder.IPBValue[1];
         // The fetch writes through this one-element array. li_name_id_chk is refreshed from the
@@ -86,7 +86,7 @@ public class c__f_rs_chk_name_all : Sybase.PowerBuilder.PBFunction_Object
         ph_li_name_id_chk[0] = (Sybase.PowerBuilder.IPBValue)li_name_id_chk;
         {
             nint __sql_handle_var;
-            __sql_handle_var = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            __sql_handle_var = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             {
                 Sybase.PowerBuilder.DB.DBCursor __sql_cur_var;
                 __sql_cur_var = c1;
@@ -108,7 +108,7 @@ public class c__f_rs_chk_name_all : Sybase.PowerBuilder.PBFunction_Object
             }
             li_name_id_chk = (Sybase.PowerBuilder.PBLong)ph_li_name_id_chk[0];
         }
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c1);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c1);
         return li_name_id_chk;
     }
 

@@ -29,7 +29,7 @@ public class c__f_rs_chk_officer : PBFunction_Object
 		{
 			IPBValue[] lsa_params = {(IPBValue)ls_return_officer};
 			PBSQL.Select(
-			  ((PBSessionBase)PBSession.CurrentSession).rtthis,
+			  PBSession.CurrentSession.rtthis,
 			  new DBStatement(
 			  	new DBStatement(
 			  	  new string[]{
@@ -45,7 +45,7 @@ public class c__f_rs_chk_officer : PBFunction_Object
 		}
 		IPBValue[] lsa_params2 = {(IPBValue)status, (IPBValue)other_officer, (IPBValue)terminate_ind, (IPBValue)calendar_code};
 		PBSQL.Select(
-		  ((PBSessionBase)PBSession.CurrentSession).rtthis,
+		  PBSession.CurrentSession.rtthis,
 		  new DBStatement(
 		  	new DBStatement(
 		  	  new string[]{
@@ -68,7 +68,7 @@ public class c__f_rs_chk_officer : PBFunction_Object
 		{
 			IPBValue[] lsa_params3 = {(IPBValue)ls_return_officer};
 			PBSQL.Select(
-			  ((PBSessionBase)PBSession.CurrentSession).rtthis,
+			  PBSession.CurrentSession.rtthis,
 			  new DBStatement(
 			  	new DBStatement(
 			  	  new string[]{
@@ -118,7 +118,7 @@ public class c__f_rs_chk_officer : PBFunction_Object
 			}
 			IPBValue[] lsa_params4 = {(IPBValue)status, (IPBValue)other_officer, (IPBValue)terminate_ind, (IPBValue)calendar_code};
 			PBSQL.Select(
-			  ((PBSessionBase)PBSession.CurrentSession).rtthis,
+			  PBSession.CurrentSession.rtthis,
 			  new DBStatement(
 			  	new DBStatement(
 			  	  new string[]{
@@ -172,7 +172,7 @@ public class c__f_rs_chk_officer : PBFunction_Object
 		{
 			IPBValue[] lsa_params5 = {(IPBValue)ls_return_officer};
 			PBSQL.Select(
-			  ((PBSessionBase)PBSession.CurrentSession).rtthis,
+			  PBSession.CurrentSession.rtthis,
 			  new DBStatement(
 			  	new DBStatement(
 			  	  new string[]{

@@ -52,9 +52,9 @@ public class c__f_rs_chk_propno_all : PBFunction_Object
 			}, c__traveller.GetCurrentApplication().sqlca); 
 		// Only the first row is fetched. With several matches, the descending property_no order
 		// decides which id is returned, and the rest are ignored.
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, rs);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, rs);
 		IPBValue[] lsa_params = {(IPBValue)al_address_id};
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)rs, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{ PBDataType.PBLong }, lsa_params);
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)rs, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{ PBDataType.PBLong }, lsa_params);
 		al_address_id = (PBLong) lsa_params[0] ;
 		// A non-zero SQLCode, whether 100 for no row or an error, is reported as 0. Callers
 		// therefore cannot tell a failed query from a missing address.
@@ -68,7 +68,7 @@ public class c__f_rs_chk_propno_all : PBFunction_Object
 		}
 		// The cursor is closed on both paths before returning, so a later call can reopen the same
 		// named cursor.
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)rs);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)rs);
 		return ll_address_id;
 	}
 	public   c__f_rs_chk_propno_all()

@@ -54,7 +54,7 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
         // Reads the owning request and the action's reason and outcome codes. These decide below
         // which field definitions apply to this action.
         lo_values = new IPBValue[]{ln_request_id, ls_reason_assigned, ls_outcome_code};
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select request_id,reason_assigned,outcome_code     from sr_assigned_to    where action_id = ", " "}, new IPBValue[]{ln_key_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ln_key_id}, lo_values, new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select request_id,reason_assigned,outcome_code     from sr_assigned_to    where action_id = ", " "}, new IPBValue[]{ln_key_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ln_key_id}, lo_values, new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         
         ln_request_id = (PBLong)lo_values[0];
         ls_reason_assigned = (PBString)lo_values[1];
@@ -64,7 +64,7 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
         lo_values = new IPBValue[]{ls_service_code, ls_request_code, ls_function_code};
         // Reads the codes that select the field definitions. If the lookup fails, the codes keep
         // their empty defaults and the cursor finds no rows.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[]{ln_request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ln_request_id}, lo_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[]{ln_request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ln_request_id}, lo_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         
         ls_service_code = (PBString)lo_values[0];
         ls_request_code = (PBString)lo_values[1];
@@ -80,7 +80,7 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
         else
         {
             lo_values = new IPBValue[]{ls_oride_ind};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lo_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lo_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_oride_ind = (PBString)lo_values[0];
             ln_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
@@ -105,7 +105,7 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
         c1 = new DBCursor("__DBVARPrefix_c1", new string[]{"   select udf_no,act_reqd_code,act_comp_code,order_no,udf_type,service_code,request_code,function_code    from sr_serv_udf    where service_code = ", "    and (request_code = ", " or request_code = '*ALL*')   and (function_code = ", " or function_code = '*ALL*')   and act_level_ind = ", "    and active_ind = ", " "}, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code, ls_act_level_ind, ls_act_level_ind}, c__traveller.GetCurrentApplication().sqlca);
         // Rows are matched on exact codes or '*ALL*'. ls_act_level_ind still holds "Y" here and
         // filters both act_level_ind and active_ind.
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
         // Execute SQL
         
         ln_sqlcode = (PBLong)new PBInt(0);
@@ -114,7 +114,7 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
         while ((bool)(ln_sqlcode == (PBLong)new PBInt(0)))
         {
             lo_values = new IPBValue[]{ln_udf_no, ls_act_reqd_code, ls_act_comp_code, ln_order_no, ls_udf_type, ls_service_code, ls_request_code, ls_function_code};
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lo_values);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lo_values);
             
             ln_udf_no = (PBLong)lo_values[0];
             ls_act_reqd_code = (PBString)lo_values[1];
@@ -169,7 +169,7 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
         }
         // The cursor is closed before any inserts, so the inserts run with no cursor open on
         // sqlca.
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 
         // Find how many values are stored
         ln_max_count = Sybase.PowerBuilder.PBSystemFunctions.UpperBound(lnb_udf_no);
@@ -205,8 +205,8 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
                 lo_values = new IPBValue[]{ln_key_id, ln_order_no, ln_udf_no, ls_usage, ls_data_value, ls_act_level_ind};
                 // data_value is always inserted as an empty string, ready for the user to fill in
                 // later.
-                PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"insert INTO sr_act_udf    (action_id,   order_no,   udf_no,   udf_type,   data_value,   act_level_ind)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, lo_values), lo_values, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert INTO sr_act_udf    (action_id,   order_no,   udf_no,   udf_type,   data_value,   act_level_ind)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, lo_values), lo_values, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 ln_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);

@@ -218,14 +218,14 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
 				@"   select name_id,name_type    from sr_req_names    where request_id = " + PBCompilerHelper.BuildSqlCode(true,ll_request_id) +
 				@" ",
 				ll_request_id);
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_1);
-			PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_1, NEXT(), out ll_name_id, out ls_name_type);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_1);
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)lc_1, NEXT(), out ll_name_id, out ls_name_type);
 			ll_rc_temp = lt_sqlca.SQLCode;
 			if ((bool)PBSystemFunctions.IsNull((PBAny)ll_name_id))
 			{
 				ll_name_id = (PBLong)new PBInt(0);
 			}
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_1);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)lc_1);
 		}
 		else
 		{
@@ -341,14 +341,14 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
 				@"   select address_id,address_type    from sr_req_addrs    where request_id = " + PBCompilerHelper.BuildSqlCode(true,ll_request_id) +
 				@" ",
 				ll_request_id);
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_2);
-			PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_2, NEXT(), out ll_address_id, out ls_address_type);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_2);
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)lc_2, NEXT(), out ll_address_id, out ls_address_type);
 			ll_rc_temp = lt_sqlca.SQLCode;
 			if ((bool)PBSystemFunctions.IsNull((PBAny)ll_address_id))
 			{
 				ll_address_id = (PBLong)new PBInt(0);
 			}
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_2);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)lc_2);
 		}
 		else
 		{
@@ -433,8 +433,8 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
 			@"   select facility_id,address_id    from sr_req_facilities    where request_id = " + PBCompilerHelper.BuildSqlCode(true,ll_request_id) +
 			@" ",
 			ll_request_id);
-		PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_3);
-		PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_3, NEXT(), out ll_facility_id, out ll_facility_address_id);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_3);
+		PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)lc_3, NEXT(), out ll_facility_id, out ll_facility_address_id);
 		ll_rc_temp = lt_sqlca.SQLCode;
 		if ((bool)PBSystemFunctions.IsNull((PBAny)ll_facility_id))
 		{
@@ -444,7 +444,7 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
 		{
 			ll_facility_address_id = (PBLong)new PBInt(0);
 		}
-		PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_3);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)lc_3);
 		if ((bool)(ll_facility_id == (PBLong)new PBInt(0)))
 		{
 			ls_facility_no = new PBString("");
@@ -572,10 +572,10 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
 				ls_wb_ltype,
 				ll_used_address_id,
 				ll_used_facility_id);
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_4);
-			PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_4, NEXT(), out ll_location_id);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_4);
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)lc_4, NEXT(), out ll_location_id);
 			ll_rc_temp = lt_sqlca.SQLCode;
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_4);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)lc_4);
 		}
 		if ((bool)(ll_location_id != (PBLong)new PBInt(0)))
 		{
@@ -637,7 +637,7 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
 		// Any failure from here to Stop sets lb_return. That flag drives the retry path below
 		// instead of the event entries.
 		lt_assetdb = c__f_rs_connect_assetdb.f_rs_connect_assetdb();
-		PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_assetdb, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_assetdb, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 		ll_rc_temp = lt_assetdb.SQLCode;
 		if ((bool)(ll_rc_temp != (PBLong)new PBInt(0)))
 		{
@@ -717,7 +717,7 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
 			}
 			else
 			{
-				PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_assetdb);
+				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_assetdb);
 				ll_rc_temp = lt_assetdb.SQLCode;
 				if ((bool)(ll_rc_temp != (PBLong)new PBInt(0)))
 				{
@@ -731,7 +731,7 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
 		}
 		// Stop runs on every path, including a failed connect, so the asset transaction is always
 		// released before the result is acted on.
-		PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_assetdb);
+		PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_assetdb);
 		// On any asset-database failure, a timer entry is written with type "9" for this request
 		// and action, so the work order can be attempted again. On success, the request and action
 		// events are written instead.

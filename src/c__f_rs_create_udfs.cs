@@ -47,7 +47,7 @@ ls_active, ls_class
 ls_active, ls_class
 }, c__traveller.GetCurrentApplication().sqlca);
         }
-        PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, c1);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
             li_sts = new PBInt(0);
             // Fetch until SQLCode leaves 0 (100 at end of rows, -1 on error); only rows fetched
             // with status 0 are kept.
@@ -56,7 +56,7 @@ ls_active, ls_class
                 IPBValue[] la_fetch = new IPBValue[]{
 ll_udf
 };
-                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[]{
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{
 new DBOutputVarInfo(false)
 }, DBFetchDirection.NextAny), new PBDataType[]{
 PBDataType.Long
@@ -71,7 +71,7 @@ PBDataType.Long
                     la_keys[la_keys.Extend((int) ll_count)] = ll_udf;
                 }
             }
-            PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, c1);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
             ll_rows = PBSystemFunctions.UpperBound(la_keys);
             // No active UDFs means nothing to insert.
             if(ll_rows < new PBInt(1))
@@ -88,7 +88,7 @@ ll_order, ls_udf_type
 };
                 // The cursor above collects only active UDF numbers of this class; here their
                 // order and type are read, and a number whose read fails is skipped.
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 "select order_no,udf_type " +
 "    from sr_gen_udf " +
 "    where class_code = ", "    and udf_no = ", " "
@@ -113,7 +113,7 @@ PBDataType.Long, PBDataType.String
                 // AutoCommit is turned off around each insert and back on after its commit, so
                 // every row is committed separately; a failed insert leaves earlier rows in place.
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[]{
+                PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{
 "insert INTO sr_data_udf " +
 "    (key_id,   order_no,   class_code,   udf_no,   udf_type,   data_value) " +
 "   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")"
@@ -122,7 +122,7 @@ ll_keys, ll_order, ls_class, ll_udf, ls_udf_type, ls_udf_data
 }), new IPBValue[]{
 ll_keys, ll_order, ls_class, ll_udf, ls_udf_type, ls_udf_data
 }, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 li_sts = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
             }

@@ -225,7 +225,7 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 		// 0 receives service_code into request_code, and slot 10 overwrites receipt_code, which
 		// slot 2 had filled from request_code.
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-		((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+		global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 		new Sybase.PowerBuilder.DB.DBStatement(new 
 		Sybase.PowerBuilder.DB.DBStatement(new string[]{ "select service_code,request_code,function_code,location_id,name_id,received_by,address_id,request_time,booked_time,   priority_code,received_code,status_code     from sr_requests    where request_id = ", " " }, 
 		new Sybase.PowerBuilder.IPBValue[]{ request_no }), new 
@@ -287,7 +287,7 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 		array = new Sybase.PowerBuilder.IPBValue[]{ wko_num }
 		;
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-		((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+		global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 		new Sybase.PowerBuilder.DB.DBStatement(new 
 		Sybase.PowerBuilder.DB.DBStatement(new string[]{ "select max (rel_no)    from sr_wor_batch " }, (Sybase.PowerBuilder.IPBValue[])null), new 
 		Sybase.PowerBuilder.DB.DBOutputVarInfo[]{ new 
@@ -437,8 +437,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 		// --------------------------------------------------
 		// Create the workorder transaction
 		// --------------------------------------------------
-		Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-		.PBSession.CurrentSession).rtthis, new 
+		Sybase.PowerBuilder.DB.PBSQL.Insert(global::Sybase.PowerBuilder.Web
+		.PBSession.CurrentSession.rtthis, new 
 		Sybase.PowerBuilder.DB.DBStatement(new string[]{ 
 		"insert INTO sr_wor_batch    (rel_no,   request_id,   action_id,   date_created,   elrilin_officer,   address_text,   location_text,   cust_name_text,   request_desc,   request_doc_links,   status_id)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, 
 		new 
@@ -455,16 +455,16 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			.sqlca.SQLErrText + new 
 			Sybase.PowerBuilder.PBString(" Request/Relno=") + request_no_trans + new 
 			Sybase.PowerBuilder.PBString("/") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)rel_no));
-			Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-			.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Rollback(global::Sybase.PowerBuilder.Web
+			.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = 
 			new Sybase.PowerBuilder.PBBoolean(true);
 			return new Sybase.PowerBuilder.PBInt(-1);
 		}
 		// The batch row is committed before the target system is contacted. A later failure in the
 		// Hansen, Conquest or T1 step therefore leaves this row in place with no wko_id.
-		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-		.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Commit(global::Sybase.PowerBuilder.Web
+		.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = 
 		new Sybase.PowerBuilder.PBBoolean(true);
 		// ---- END OF TRANSACTION 
@@ -489,8 +489,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			c__f_rs_connect_assetdb.f_rs_connect_assetdb();
 			// Any failure to connect to the asset database returns -1 without further logging. The
 			// batch row is already committed at this point.
-			Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-			.PBSession.CurrentSession).rtthis, asset_transaction, 
+			Sybase.PowerBuilder.DB.PBSQL.Start(global::Sybase.PowerBuilder.Web
+			.PBSession.CurrentSession.rtthis, asset_transaction, 
 			(bool)c__traveller.GetCurrentApplication()
 			.FreeDBLibraries);
 			if ((bool)(asset_transaction.SQLCode != (Sybase.PowerBuilder.PBLong)new 
@@ -557,8 +557,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			mail_address_text;
 			// The command is queued in batch_input on the asset connection, keyed by the action
 			// id, with the source 'ELRILIN' and priority 1.
-			Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-			.PBSession.CurrentSession).rtthis, new 
+			Sybase.PowerBuilder.DB.PBSQL.Insert(global::Sybase.PowerBuilder.Web
+			.PBSession.CurrentSession.rtthis, new 
 			Sybase.PowerBuilder.DB.DBStatement(new string[]{ 
 			"insert INTO batch_input (input_id,system,command,priority)   VALUES (", ",'ELRILIN',", ",1)" }, 
 			new 
@@ -571,18 +571,18 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			if ((bool)(asset_transaction.SQLCode != (Sybase.PowerBuilder.PBLong)new 
 			Sybase.PowerBuilder.PBInt(0)) )
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-				.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-				.PBSession.CurrentSession).rtthis, asset_transaction);
+				Sybase.PowerBuilder.DB.PBSQL.Rollback(global::Sybase.PowerBuilder.Web
+				.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(global::Sybase.PowerBuilder.Web
+				.PBSession.CurrentSession.rtthis, asset_transaction);
 				return new Sybase.PowerBuilder.PBInt(-1);
 			}
 			else
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-				.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-				.PBSession.CurrentSession).rtthis, asset_transaction);
+				Sybase.PowerBuilder.DB.PBSQL.Commit(global::Sybase.PowerBuilder.Web
+				.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(global::Sybase.PowerBuilder.Web
+				.PBSession.CurrentSession.rtthis, asset_transaction);
 			}
 		}
 		else if ((bool)(system_code_switch == new 
@@ -595,8 +595,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			(c__u_nvo_asset_trans_object)(object)c__f_rs_connect_asset_transobj.f_rs_connect_asset_transobj();
 			// A connection failure returns -1 before any Conquest lookups run. The batch row stays
 			// committed.
-			Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-			.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.PBTransaction)asset_trans_obj, 
+			Sybase.PowerBuilder.DB.PBSQL.Start(global::Sybase.PowerBuilder.Web
+			.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.PBTransaction)asset_trans_obj, 
 			(bool)c__traveller.GetCurrentApplication()
 			.FreeDBLibraries);
 			if ((bool)(asset_trans_obj.SQLCode != (Sybase.PowerBuilder.PBLong)new 
@@ -634,8 +634,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			// in the slot at the same position, whatever the variable is called.
 			array = new Sybase.PowerBuilder.IPBValue[]{ surname, given_names, person_title, notify_type, contact_type, mail_address_text, timing_code, cur_conq_status_code };
 			Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-			.PBSession.CurrentSession).rtthis, new 
+			global::Sybase.PowerBuilder.Web
+			.PBSession.CurrentSession.rtthis, new 
 			Sybase.PowerBuilder.DB.DBStatement(new 
 			Sybase.PowerBuilder.DB.DBStatement(new string[]{ 
 			"select surname,given_names,pref_title,email_address,telephone,work_phone,mobile_no,fax_no     from sr_new_name    where name_id = ", " " }, 
@@ -676,8 +676,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			// street_no, street_name, street_type, suburb and postcode in that order.
 			array = new Sybase.PowerBuilder.IPBValue[]{ house_no, street_no, street_name, street_type, suburb, postcode };
 			Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-			.PBSession.CurrentSession).rtthis, new 
+			global::Sybase.PowerBuilder.Web
+			.PBSession.CurrentSession.rtthis, new 
 			Sybase.PowerBuilder.DB.DBStatement(new 
 			Sybase.PowerBuilder.DB.DBStatement(new string[]{ 
 			"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode     from sr_new_address    where address_id = ", " " }, 
@@ -764,8 +764,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			// cr_status, priority_code and receipt_code to Conquest codes. A missing match leaves
 			// null, which is then replaced with 0.
 			Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-			.PBSession.CurrentSession).rtthis, new 
+			global::Sybase.PowerBuilder.Web
+			.PBSession.CurrentSession.rtthis, new 
 			Sybase.PowerBuilder.DB.DBStatement(new 
 			Sybase.PowerBuilder.DB.DBStatement(new string[]{ 
 			"select conquest_code     from sr_conq_look_xref    where type_code = 1    and elrilin_code = ", " " }, 
@@ -789,8 +789,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			}
 			array = new Sybase.PowerBuilder.IPBValue[]{ conquest_priority };
 			Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-			.PBSession.CurrentSession).rtthis, new 
+			global::Sybase.PowerBuilder.Web
+			.PBSession.CurrentSession.rtthis, new 
 			Sybase.PowerBuilder.DB.DBStatement(new 
 			Sybase.PowerBuilder.DB.DBStatement(new string[]{ 
 			"select conquest_code     from sr_conq_look_xref    where type_code = 2    and elrilin_code = ", " " }, 
@@ -814,8 +814,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			}
 			array = new Sybase.PowerBuilder.IPBValue[]{ conquest_received_by };
 			Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-			.PBSession.CurrentSession).rtthis, new 
+			global::Sybase.PowerBuilder.Web
+			.PBSession.CurrentSession.rtthis, new 
 			Sybase.PowerBuilder.DB.DBStatement(new 
 			Sybase.PowerBuilder.DB.DBStatement(new string[]{ 
 			"select conquest_code     from sr_conq_look_xref    where type_code = 3    and elrilin_code = ", " " }, 
@@ -858,14 +858,14 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			if ((bool)(asset_trans_obj.SQLCode != (Sybase.PowerBuilder.PBLong)new 
 			Sybase.PowerBuilder.PBInt(0)) )
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-				.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.PBTransaction)
+				Sybase.PowerBuilder.DB.PBSQL.Stop(global::Sybase.PowerBuilder.Web
+				.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.PBTransaction)
 				asset_trans_obj);
 			}
 			else
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-				.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.PBTransaction)
+				Sybase.PowerBuilder.DB.PBSQL.Stop(global::Sybase.PowerBuilder.Web
+				.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.PBTransaction)
 				asset_trans_obj);
 				// The new work order number comes back in no_pending as text. It is trimmed and
 				// converted to a long before being stored as wko_id, so "  1234     " becomes
@@ -876,8 +876,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 				ret_value = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				array = new Sybase.PowerBuilder.IPBValue[]{ ret_value };
 				Sybase.PowerBuilder.DB.PBSQL.Select(
-				((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-				.PBSession.CurrentSession).rtthis, new 
+				global::Sybase.PowerBuilder.Web
+				.PBSession.CurrentSession.rtthis, new 
 				Sybase.PowerBuilder.DB.DBStatement(new 
 				Sybase.PowerBuilder.DB.DBStatement(new string[]{ 
 				"select count (*)    from sr_wor_batch    where rel_no = ", "    and request_id = ", "    and action_id = ", " " }, 
@@ -904,8 +904,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 					// below decides the outcome. AutoCommit is switched back on afterwards.
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = 
 					new Sybase.PowerBuilder.PBBoolean(false);
-					Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-					.PBSession.CurrentSession).rtthis, new 
+					Sybase.PowerBuilder.DB.PBSQL.Update(global::Sybase.PowerBuilder.Web
+					.PBSession.CurrentSession.rtthis, new 
 					Sybase.PowerBuilder.DB.DBStatement(new string[]{ 
 					"update sr_wor_batch    Set wko_id = ", "    Where rel_no = ", "    and request_id = ", "    and action_id = ", " " }, 
 					new 
@@ -916,13 +916,13 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 					.sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)new 
 					Sybase.PowerBuilder.PBInt(0)) )
 					{
-						Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-						.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Rollback(global::Sybase.PowerBuilder.Web
+						.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
-						Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-						.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Commit(global::Sybase.PowerBuilder.Web
+						.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = 
 					new Sybase.PowerBuilder.PBBoolean(true);
@@ -950,8 +950,8 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			Sybase.PowerBuilder.PBString(""));
 			// A marker row for rel_no is added to sr_wor_t1_batch and committed or rolled back on
 			// its own. f_rs_create_t1_workorder is called whether or not that insert succeeded.
-			Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-			.PBSession.CurrentSession).rtthis, new 
+			Sybase.PowerBuilder.DB.PBSQL.Insert(global::Sybase.PowerBuilder.Web
+			.PBSession.CurrentSession.rtthis, new 
 			Sybase.PowerBuilder.DB.DBStatement(new string[]{ "insert into sr_wor_t1_batch (rel_no)VALUES (", ")" }, 
 			new 
 			Sybase.PowerBuilder.IPBValue[]{ rel_no }), 
@@ -960,13 +960,13 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			if ((bool)(c__traveller.GetCurrentApplication()
 			.sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) )
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-				.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Commit(global::Sybase.PowerBuilder.Web
+				.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web
-				.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Rollback(global::Sybase.PowerBuilder.Web
+				.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			c__f_rs_create_t1_workorder.f_rs_create_t1_workorder(request_no, action_no);
 		}

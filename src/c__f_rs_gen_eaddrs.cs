@@ -47,7 +47,7 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
             sqlParams1[0] = (a_name_id);
             var addrParams1 = new IPBValue[1];
             addrParams1[0] = (ls_addrs);
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement,
+            PBSQL.Select(PBSession.CurrentSession.rtthis, statement,
                 sqlParams1,
                 addrParams1,
     new PBDataType[] { PBDataType.String }, 
@@ -76,7 +76,7 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
                  "   where request_id = ", " " }, new IPBValue[] { req_id },
             c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBCursor)u);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, (DBCursor)u);
             nc = 0;
             err_ind = 0;
             while (err_ind == 0)
@@ -86,7 +86,7 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
                 var statement = new DBStatement(attrs3, DBFetchDirection.Next);
                 var sqlParams3 = new IPBValue[1];
                 sqlParams3[0] = (l_name_id);
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)u, statement, new PBDataType[]{ PBDataType.Long }, sqlParams3);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)u, statement, new PBDataType[]{ PBDataType.Long }, sqlParams3);
                 l_name_id = (PBLong)(sqlParams3[0]);
                 err_ind = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 
@@ -96,7 +96,7 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
                     la_name_id[la_name_id.Extend((int)nc)] = (l_name_id);
                 }
             }
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)u);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)u);
             upbnd = PBSystemFunctions.UpperBound((PBAny)(PBArray)la_name_id);
             nc = 0; upb = 0;
             while (nc < upbnd)
@@ -117,7 +117,7 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
                 sqlParams4[0] = (l_name_id);
                 var addrParams4 = new IPBValue[1];
                 addrParams4[0] = (ls_addrs);
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement,
+                PBSQL.Select(PBSession.CurrentSession.rtthis, statement,
                     sqlParams4,
                     addrParams4,
         new PBDataType[] { PBDataType.String },

@@ -168,7 +168,7 @@ public class c__f_rs_gen_log_notify : PBFunction_Object
 			// null column becomes an empty string below, so the later concatenation never works
 			// with a null.
 			IPBValue[] lv_name_out = new IPBValue[] {ls_last_name, ls_first_name};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_new_name    where name_id = ", " "}, new IPBValue[] {ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_name_id}, lv_name_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_new_name    where name_id = ", " "}, new IPBValue[] {ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_name_id}, lv_name_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_last_name = (PBString)lv_name_out[0];
 			ls_first_name = (PBString)lv_name_out[1];
 			if (PBSystemFunctions.IsNull(ls_last_name))
@@ -195,7 +195,7 @@ public class c__f_rs_gen_log_notify : PBFunction_Object
 		// The officer's names are read from sr_responsible by responsible code. This runs whether
 		// or not the person block ran, and it reuses the last and first name variables.
 		IPBValue[] lv_officer_out = new IPBValue[] {ls_last_name, ls_first_name};
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_officer}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_officer}, lv_officer_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_officer}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_officer}, lv_officer_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_last_name = (PBString)lv_officer_out[0];
 		ls_first_name = (PBString)lv_officer_out[1];
 		if (PBSystemFunctions.IsNull(ls_last_name))

@@ -104,7 +104,7 @@ public class c__f_rs_gen_notify : PBFunction_Object
 		la_into = new IPBValue[] { ls_service, ls_request, ls_function, ls_send_sms };
 		// The request's own service, request and function codes replace the values passed in. They
 		// pick the templates used below.
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code,notify_cust_ind     from sr_requests    where request_id = "," "},new IPBValue[] {ll_req_id}),new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[] {ll_req_id},la_into,new PBDataType[] { PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code,notify_cust_ind     from sr_requests    where request_id = "," "},new IPBValue[] {ll_req_id}),new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[] {ll_req_id},la_into,new PBDataType[] { PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 		ls_service = (PBString) la_into[0];
 		ls_request = (PBString) la_into[1];
 		ls_function = (PBString) la_into[2];
@@ -121,7 +121,7 @@ public class c__f_rs_gen_notify : PBFunction_Object
 			if ((bool)(ls_function != new PBString("")))
 			{
 				la_into = new IPBValue[] { ls_oride_ind };
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] { "select oride_ind     from sr_request_fncts    where service_code = ","    and request_code = ","    and function_code = "," "},new IPBValue[] {ls_service,ls_request,ls_function}),new DBOutputVarInfo[] { new DBOutputVarInfo(false)}),new IPBValue[] {ls_service,ls_request,ls_function},la_into,new PBDataType[] { PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] { "select oride_ind     from sr_request_fncts    where service_code = ","    and request_code = ","    and function_code = "," "},new IPBValue[] {ls_service,ls_request,ls_function}),new DBOutputVarInfo[] { new DBOutputVarInfo(false)}),new IPBValue[] {ls_service,ls_request,ls_function},la_into,new PBDataType[] { PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 				ls_oride_ind = (PBString) la_into[0];
 				// When the function's oride_ind is "N", the function is dropped. Templates are
 				// then looked up by service and request only.
@@ -239,10 +239,10 @@ public class c__f_rs_gen_notify : PBFunction_Object
 				{
 					lb_from_me = new PBBoolean(true);
 					la_into = new IPBValue[] { ls_responsible_code };
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_parameters "},(IPBValue[]) null),new DBOutputVarInfo[] { new DBOutputVarInfo(false)}),(IPBValue[]) null,la_into,new PBDataType[] { PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_parameters "},(IPBValue[]) null),new DBOutputVarInfo[] { new DBOutputVarInfo(false)}),(IPBValue[]) null,la_into,new PBDataType[] { PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 					ls_responsible_code = (PBString) la_into[0];
 					la_into = new IPBValue[] { ls_mail_id };
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] { "select mail_id     from sr_responsible    where responsible_code = "," "},new IPBValue[] {ls_responsible_code}),new DBOutputVarInfo[] { new DBOutputVarInfo(false)}),new IPBValue[] {ls_responsible_code},la_into,new PBDataType[] { PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] { "select mail_id     from sr_responsible    where responsible_code = "," "},new IPBValue[] {ls_responsible_code}),new DBOutputVarInfo[] { new DBOutputVarInfo(false)}),new IPBValue[] {ls_responsible_code},la_into,new PBDataType[] { PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 					ls_mail_id = (PBString) la_into[0];
 					ls_officer = ls_mail_id;
 				}
@@ -304,10 +304,10 @@ public class c__f_rs_gen_notify : PBFunction_Object
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 						// For SMS rows, email_subject holds the phone number and email_body_txt
 						// holds the SMS text.
-						PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis,new DBStatement(new string[] { "insert into sr_notify_engine (notify_id,request_id,action_id,name_id,event_type,event_officer,email_subject,email_from,email_body_txt,officer_type,officer_code)   values (",",",",",",",",",",",",",",",",",",",",",")"},new IPBValue[] {ll_na_id,ll_req_id,ll_act_id,ll_sms_name_id,ls_etype,ls_email_officer,ls_sms_to,ls_officer,ls_sms_msg,ls_officer_type,ls_officer_code}),new IPBValue[] { ll_na_id,ll_req_id,ll_act_id,ll_sms_name_id,ls_etype,ls_email_officer,ls_sms_to,ls_officer,ls_sms_msg,ls_officer_type,ls_officer_code},c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Insert(PBSession.CurrentSession.rtthis,new DBStatement(new string[] { "insert into sr_notify_engine (notify_id,request_id,action_id,name_id,event_type,event_officer,email_subject,email_from,email_body_txt,officer_type,officer_code)   values (",",",",",",",",",",",",",",",",",",",",",")"},new IPBValue[] {ll_na_id,ll_req_id,ll_act_id,ll_sms_name_id,ls_etype,ls_email_officer,ls_sms_to,ls_officer,ls_sms_msg,ls_officer_type,ls_officer_code}),new IPBValue[] { ll_na_id,ll_req_id,ll_act_id,ll_sms_name_id,ls_etype,ls_email_officer,ls_sms_to,ls_officer,ls_sms_msg,ls_officer_type,ls_officer_code},c__traveller.GetCurrentApplication().sqlca);
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
 						{
-							PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 							// The timer entry spans from midnight today to now, keyed by the new
 							// notify_id.
 							ldt_date_from = PBSystemFunctions.DateTime(PBSystemFunctions.Today() ,PBSystemFunctions.Time(new PBString(@"00:00:00")));
@@ -324,7 +324,7 @@ public class c__f_rs_gen_notify : PBFunction_Object
 							// rolled back, then the loop moves on to the next recipient.
 							lst_params.s_sms_sent = new PBBoolean(false);
 							lst_params.s_sms_msg = new PBString("");
-							PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 						}
 					}
 				}
@@ -357,10 +357,10 @@ public class c__f_rs_gen_notify : PBFunction_Object
 							{
 								ls_key_3 = (PBString) ((PBArray) a_email_attach)[(PBLong) new PBInt(1)];
 							}
-							PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis,new DBStatement(new string[] { "insert into sr_notify_engine (notify_id,request_id,action_id,name_id,event_type,event_officer,email_to,email_from,email_subject,email_body_txt,email_attach,officer_type,officer_code,link_to)   values (",",",",0,",",",",",",",",",",",",",",",",",",",",",")"},new IPBValue[] {ll_na_id,ll_req_id,ll_name_id,ls_email_etype,ls_email_officer,ls_email_to,ls_officer,ls_email_subj,ls_email_msg,ls_key_3,ls_officer_type,ls_officer_code,ls_elrilin_link}),new IPBValue[] { ll_na_id,ll_req_id,ll_name_id,ls_email_etype,ls_email_officer,ls_email_to,ls_officer,ls_email_subj,ls_email_msg,ls_key_3,ls_officer_type,ls_officer_code,ls_elrilin_link},c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Insert(PBSession.CurrentSession.rtthis,new DBStatement(new string[] { "insert into sr_notify_engine (notify_id,request_id,action_id,name_id,event_type,event_officer,email_to,email_from,email_subject,email_body_txt,email_attach,officer_type,officer_code,link_to)   values (",",",",0,",",",",",",",",",",",",",",",",",",",",",")"},new IPBValue[] {ll_na_id,ll_req_id,ll_name_id,ls_email_etype,ls_email_officer,ls_email_to,ls_officer,ls_email_subj,ls_email_msg,ls_key_3,ls_officer_type,ls_officer_code,ls_elrilin_link}),new IPBValue[] { ll_na_id,ll_req_id,ll_name_id,ls_email_etype,ls_email_officer,ls_email_to,ls_officer,ls_email_subj,ls_email_msg,ls_key_3,ls_officer_type,ls_officer_code,ls_elrilin_link},c__traveller.GetCurrentApplication().sqlca);
 							if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
 							{
-								PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 								ldt_date_from = PBSystemFunctions.DateTime(PBSystemFunctions.Today() ,PBSystemFunctions.Time(new PBString(@"00:00:00")));
 								ldt_time_from = PBSystemFunctions.DateTime(PBSystemFunctions.Today() ,PBSystemFunctions.Now());
 								c__f_rs_write_timer_entry.f_rs_write_timer_entry(ref ldt_date_from ,ldt_time_from ,ll_na_id ,(PBLong) new PBInt(0) ,new PBString("8") ,new PBString("TRAVELLER"));
@@ -373,7 +373,7 @@ public class c__f_rs_gen_notify : PBFunction_Object
 							{
 								lst_params.s_email_sent = new PBBoolean(false);
 								lst_params.s_email_msg = new PBString("");
-								PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 					}

@@ -46,7 +46,7 @@ public class c__f_rs_get_act_udf_data : global::Sybase.PowerBuilder.PBFunction_O
 		a_udf_type_local = a_udf_type;
 		name_values = new global::Sybase.PowerBuilder.IPBValue[] { name };
 		global::Sybase.PowerBuilder.DB.PBSQL.Select(
-			((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(
 				new DBStatement(
 					new string[] {
@@ -84,7 +84,7 @@ public class c__f_rs_get_act_udf_data : global::Sybase.PowerBuilder.PBFunction_O
 			// This select is the same as the first except that act_level_ind is 'R'.
 			name_values = new global::Sybase.PowerBuilder.IPBValue[] { name };
 			global::Sybase.PowerBuilder.DB.PBSQL.Select(
-				((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(
 					new DBStatement(
 						new string[] {
@@ -120,7 +120,7 @@ public class c__f_rs_get_act_udf_data : global::Sybase.PowerBuilder.PBFunction_O
 				// This select is the same again except that act_level_ind is 'F'.
 				name_values = new global::Sybase.PowerBuilder.IPBValue[] { name };
 				global::Sybase.PowerBuilder.DB.PBSQL.Select(
-					((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(
 						new DBStatement(
 							new string[] {

@@ -80,7 +80,7 @@ public class c__f_rs_get_actn_notes : global::Sybase.PowerBuilder.PBFunction_Obj
 				c__traveller.GetCurrentApplication().sqlca
 			);
 		}
-		global::Sybase.PowerBuilder.DB.PBSQL.Open(((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, csr_1);
+		global::Sybase.PowerBuilder.DB.PBSQL.Open(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, csr_1);
 		// a_act_id_local serves as the loop flag. It is zero on entry and takes sqlca.SQLCode
 		// after every fetch, so any nonzero code ends the loop.
 		while ((bool)(a_act_id_local == (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(0)))
@@ -96,7 +96,7 @@ public class c__f_rs_get_actn_notes : global::Sybase.PowerBuilder.PBFunction_Obj
 			given_names,
 			};
 			global::Sybase.PowerBuilder.DB.PBSQL.Fetch(
-				((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				csr_1,
 				new global::Sybase.PowerBuilder.DB.DBStatement(
 					new global::Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -157,7 +157,7 @@ public class c__f_rs_get_actn_notes : global::Sybase.PowerBuilder.PBFunction_Obj
 			most_recent = (global::Sybase.PowerBuilder.PBString)(object)(((global::Sybase.PowerBuilder.PBString)(object)(most_recent)) + new global::Sybase.PowerBuilder.PBString(" by ") + ((global::Sybase.PowerBuilder.PBString)(object)(given_names)) + new global::Sybase.PowerBuilder.PBString(" ") + ((global::Sybase.PowerBuilder.PBString)(object)(surname)) + new global::Sybase.PowerBuilder.PBString("\r\n") + ((global::Sybase.PowerBuilder.PBString)(object)(comment)) + new global::Sybase.PowerBuilder.PBString("\r\n"));
 		}
 		// The cursor is closed whether the loop ended at the end of rows or on an error code.
-		global::Sybase.PowerBuilder.DB.PBSQL.Close(((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, csr_1);
+		global::Sybase.PowerBuilder.DB.PBSQL.Close(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, csr_1);
 		return most_recent;
 	}
 	#endregion

@@ -33,7 +33,7 @@ public class c__f_rs_get_addr_desc : PBFunction_Object
 			ll_address_id
 		};
 		var lv_into = new IPBValue[]{ls_addr_text}; var lt_into = new PBDataType[]{PBDataType.String}; 
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(SQLCmd_sql, SQLBind_var), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[]{ll_request_id, ll_address_id}, lv_into, lt_into, c__traveller.GetCurrentApplication().sqlca); 	ls_addr_text = (PBString) lv_into[0]; };
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(SQLCmd_sql, SQLBind_var), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[]{ll_request_id, ll_address_id}, lv_into, lt_into, c__traveller.GetCurrentApplication().sqlca); 	ls_addr_text = (PBString) lv_into[0]; };
 		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		// Any nonzero SQLCode, whether 100 for no row or negative for an error, yields an empty
 		// result rather than a partly filled value.

@@ -37,7 +37,7 @@ public class c__f_rs_get_addr_det : PBFunction_Object
 		{
 			ll_address_id
 		};
-		var lt_into = new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}; PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(SQLCmd_sql, SQLBind_var), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ll_address_id}, lv_into, lt_into, c__traveller.GetCurrentApplication().sqlca);
+		var lt_into = new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}; PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(SQLCmd_sql, SQLBind_var), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ll_address_id}, lv_into, lt_into, c__traveller.GetCurrentApplication().sqlca);
 		ls_house_no = (PBString) lv_into[0];ls_suffix = (PBString) lv_into[1];ls_street_name = (PBString) lv_into[2];ls_type_name = (PBString) lv_into[3];ls_local_name = (PBString) lv_into[4];ls_postcode = (PBString) lv_into[5];	};
 		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		// On no row or a select error every part is blanked, so the result is a string of spaces

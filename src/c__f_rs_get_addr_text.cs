@@ -47,12 +47,12 @@ public class c__f_rs_get_addr_text : PBFunction_Object
 		l_cur_addr = new DBCursor("__DBVARPrefix_c1", SQLPre_sql, SQLPre_bind, c__traveller.GetCurrentApplication().sqlca);
 		}
 		};
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cur_addr);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, l_cur_addr);
 		// ll_count starts at 0, so the loop runs until a fetch returns a nonzero SQLCode, either
 		// end of rows or an error.
 		while(ll_count == 0){
 		var lv_into = new IPBValue[]{ls_text};
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cur_addr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, lv_into); 	ls_text = (PBString) lv_into[0];
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_cur_addr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, lv_into); 	ls_text = (PBString) lv_into[0];
 		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if(ll_count != 0){
 			break;
@@ -64,7 +64,7 @@ public class c__f_rs_get_addr_text : PBFunction_Object
 		ls_address += ls_text;
 		}
 		// The cursor is closed after the loop exits, whichever nonzero SQLCode ended it.
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cur_addr);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, l_cur_addr);
 		return ls_address;
 	}
 }

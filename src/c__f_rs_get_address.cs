@@ -63,7 +63,7 @@ public class c__f_rs_get_address : global::Sybase.PowerBuilder.PBFunction_Object
 			melway_ref,
 		};
 		global::Sybase.PowerBuilder.DB.PBSQL.Select(
-			((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(
 				new DBStatement(
 					new string[] {

@@ -51,7 +51,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// Every query below is built from literal SQL fragments, with the key values bound
 			// between them as parameters. Key text is never concatenated into the SQL, so quotes
 			// in a code cannot change the statement.
@@ -69,7 +69,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select area_name " + "    from sr_area_types" + "    where area_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -80,7 +80,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select service_name " + "    from sr_service_types" + "    where service_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -91,7 +91,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// Request types are keyed by service plus request. Key1 is the service code and key2
 			// is the request code. A request code is matched only within its own service.
 			DBStatement l_statement = new DBStatement(new string[] { "select request_name " + "    from sr_request_types" + "    where service_code = ", "    and request_code = ", " " }, new IPBValue[] {
@@ -106,7 +106,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// Function types need three keys, in the order service, request and function, taken
 			// from key1, key2 and key3.
 			DBStatement l_statement = new DBStatement(new string[] { "select function_name " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] {
@@ -122,7 +122,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			IPBValue[] l_exec_args = new IPBValue[2];
 			l_exec_args[0] = (IPBValue)(object)ls_surname;
 			l_exec_args[1] = (IPBValue)(object)ls_given_names;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// This category returns two columns, so two output slots and two Char types are
 			// passed. The arrays must stay the same length as the select list.
 			DBStatement l_statement = new DBStatement(new string[] { "select surname,given_names " + "    from sr_responsible" + "    where responsible_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
@@ -151,7 +151,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select format_name " + "    from sr_out_format" + "    where format_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -162,7 +162,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select street_name " + "    from sr_unique_street" + "    where street_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -173,7 +173,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select type_name " + "    from sr_street_type" + "    where type_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -184,7 +184,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select locality_name " + "    from sr_locality" + "    where locality_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -195,7 +195,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select municip_name " + "    from sr_municipality" + "    where municip_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -206,7 +206,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select group_name " + "    from sr_area_group" + "    where group_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -217,7 +217,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select road_type_desc " + "    from sr_road_types" + "    where type_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -228,7 +228,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select road_resp_desc " + "    from sr_road_resp" + "    where resp_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -239,7 +239,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select div_name " + "    from sr_div_codes" + "    where div_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -250,7 +250,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select dep_name " + "    from sr_dep_codes" + "    where div_code = ", "    and dep_code = ", " " }, new IPBValue[] {
 					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
@@ -262,7 +262,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select type_desc " + "    from sr_name_type" + "    where name_type = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -275,7 +275,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			IPBValue[] l_exec_args = new IPBValue[2];
 			l_exec_args[0] = (IPBValue)(object)ls_surname;
 			l_exec_args[1] = (IPBValue)(object)ls_given_names;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select surname,given_names " + "    from sr_new_name" + "    where name_id = ", " " }, new IPBValue[] { (IPBValue)(object)ll_key_no });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ll_key_no }, l_exec_args,
 					new PBDataType[] { PBDataType.Char, PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -296,7 +296,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select cal_name " + "    from sr_calendars" + "    where cal_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -307,7 +307,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select description " + "    from sr_syst_closure" + "    where system_type = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -318,7 +318,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select note_name " + "    from sr_note_types" + "    where note_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -329,7 +329,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select priority_name " + "    from sr_priority_codes" + "    where priority_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -340,7 +340,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select supp_name " + "    from sr_suppliers" + "    where supplier_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -351,7 +351,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select type_name " + "    from sr_sw_types" + "    where type_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -362,7 +362,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select group_name " + "    from sr_data_group" + "    where data_group = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -373,7 +373,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// This runs the same query as category 7. Both category numbers return the format_name
 			// for a format_code.
 			DBStatement l_statement = new DBStatement(new string[] { "select format_name " + "    from sr_out_format" + "    where format_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
@@ -386,7 +386,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select letter_name " + "    from sr_std_letters" + "    where letter_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -397,7 +397,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select acknowledge_name " + "    from sr_acknowledge_via" + "    where acknowledge_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -408,7 +408,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select group_name " + "    from sr_request_group" + "    where group_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -419,7 +419,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select status_name " + "    from sr_status_types" + "    where status_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -430,7 +430,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_dbms_type;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// The dbms_type is read first because the key adjustment below depends on it. When no
 			// row is found, ls_dbms_type keeps its default value and the space substitution does
 			// not happen.
@@ -448,7 +448,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			}
 			l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			l_global_vars = PBSession.CurrentSession.rtthis;
 			// The third key is bound to function_code and the fourth to assign_code, in that
 			// order. Keep the parameter list and the placeholder order identical, because the two
 			// are paired by position.
@@ -466,7 +466,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_dbms_type;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// This select has no where clause, so it expects sr_parameters to hold a single row.
 			// It binds no parameters and writes only into ls_dbms_type.
 			DBStatement l_statement = new DBStatement(new string[] { "select dbms_type " + "    from sr_parameters " }, (IPBValue[])null);
@@ -482,7 +482,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			}
 			l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			l_global_vars = PBSession.CurrentSession.rtthis;
 			// Five keys are bound by position: key1 to service_code, key2 to request_code, key3 to
 			// function_code, key4 to assign_code and key5 to action_code. Each literal fragment
 			// must stay paired with its value in the same order.
@@ -500,7 +500,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			ls_code_code = new PBString(@"07");
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select code_desc " + "    from sr_common_codes" + "    where code_code = ", "    and code_type = ", " " }, new IPBValue[] {
 					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
@@ -513,7 +513,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			ls_code_code = new PBString(@"35");
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select code_desc " + "    from sr_common_codes" + "    where code_code = ", "    and code_type = ", " " }, new IPBValue[] {
 					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
@@ -526,7 +526,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			ls_code_code = new PBString(@"36");
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select code_desc " + "    from sr_common_codes" + "    where code_code = ", "    and code_type = ", " " }, new IPBValue[] {
 					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
@@ -539,7 +539,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			ls_code_code = new PBString(@"37");
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select code_desc " + "    from sr_common_codes" + "    where code_code = ", "    and code_type = ", " " }, new IPBValue[] {
 					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
@@ -551,7 +551,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// This select returns the key column itself. It therefore gives back key1 when a
 			// matching look_type exists, and empty text when none does, so it works as an
 			// existence check.
@@ -565,7 +565,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// The value returned is look_name, which is also the key2 filter. A match gives back
 			// key2 unchanged, and no match gives empty text.
 			DBStatement l_statement = new DBStatement(new string[] { "select look_name " + "    from sr_look_det" + "    where look_type = ", "    and look_name = ", " " }, new IPBValue[] {
@@ -579,7 +579,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select received_name " + "    from sr_how_received" + "    where received_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -590,7 +590,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select centre_name " + "    from sr_centre_type" + "    where centre_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -601,7 +601,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select language_name " + "    from sr_language" + "    where language_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -613,7 +613,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			ll_key_no = PBSystemFunctions.Long(ls_code);
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select filter_name " + "    from sr_filters" + "    where filter_no = ", " " }, new IPBValue[] { (IPBValue)(object)ll_key_no });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ll_key_no }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
@@ -625,7 +625,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			ls_code_code = new PBString(@"44");
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select code_desc " + "    from sr_common_codes" + "    where code_code = ", "    and code_type = ", " " }, new IPBValue[] {
 					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
@@ -637,7 +637,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			IPBValue[] l_exec_args = new IPBValue[1];
 			l_exec_args[0] = (IPBValue)(object)ls_desc;
-			nint l_global_vars = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select village_name " + "    from sr_village_com" + "    where village_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);

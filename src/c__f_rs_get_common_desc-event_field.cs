@@ -15,7 +15,7 @@ public class c__f_rs_get_common_desc : PBFunction_Object {
         ls_required = new PBString("");
         IPBValue[] out_values = new IPBValue[1];
         out_values[0] = ls_code;
-        IntPtr rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        IntPtr rt_this = PBSession.CurrentSession.rtthis;
         string[] sql_parts = new string[2];
         sql_parts[0] = "select code_desc     from sr_common_codes    where code_code = ";
         sql_parts[1] = " ";
@@ -67,13 +67,13 @@ public class c__f_rs_get_detail_text : PBFunction_Object {
             retry_sql_args[0] = a_req_id;
             ic_sr_req_det_texts = new DBCursor(retry_cursor_name, retry_sql_parts, retry_sql_args, c__traveller.GetCurrentApplication().sqlca);
         }
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ic_sr_req_det_texts);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, ic_sr_req_det_texts);
         // Loops until a fetch sets a nonzero SQLCode, either 100 when rows run out or negative on
         // error. In both cases the loop stops, and the parts joined so far are returned.
         while ((bool) (ll_error == new PBInt(0))) {
             fetch_values = new IPBValue[1];
             fetch_values[0] = ls_part_text;
-            IntPtr rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            IntPtr rt_this = PBSession.CurrentSession.rtthis;
             DBCursor fetch_cursor = ic_sr_req_det_texts;
             DBOutputVarInfo[] ovis = new DBOutputVarInfo[1];
             ovis[0] = new DBOutputVarInfo(false);
@@ -95,7 +95,7 @@ public class c__f_rs_get_detail_text : PBFunction_Object {
         }
         // The cursor is closed on every path out of the loop, so later calls can open it again
         // under the same name.
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ic_sr_req_det_texts);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, ic_sr_req_det_texts);
         return ls_return_text;
     }
 }

@@ -17,7 +17,7 @@ s_udf_name = new Sybase.PowerBuilder.PBString("Attendees");
 {Sybase.PowerBuilder.IPBValue[] __DBVAR_1 = new Sybase.PowerBuilder.IPBValue[1];
 __DBVAR_1[0] = (Sybase.PowerBuilder.IPBValue)l_udf_no;
 
-nint rtthis = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 /* SELECT INTO */
 string[] spSelect_1 =  {
@@ -64,7 +64,7 @@ else
 	{Sybase.PowerBuilder.IPBValue[] __DBVAR_2 = new Sybase.PowerBuilder.IPBValue[1];
 	__DBVAR_2[0] = (Sybase.PowerBuilder.IPBValue)l_udf_no;
 
-	nint rtthis = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+	nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 	/* SELECT INTO */
 	string[] spSelect_2 =  {
@@ -112,7 +112,7 @@ else
 		{Sybase.PowerBuilder.IPBValue[] __DBVAR_3 = new Sybase.PowerBuilder.IPBValue[1];
 		__DBVAR_3[0] = (Sybase.PowerBuilder.IPBValue)l_udf_no;
 
-		nint rtthis = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 		/* SELECT INTO */
 		string[] spSelect_3 =  {
@@ -205,7 +205,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 			"   	  sr_req_udf.udf_no = ",
 			" "}, new Sybase.PowerBuilder.IPBValue[] { s_l_service, s_l_request, s_l_function, s_level, l_udf_no }, c__traveller.GetCurrentApplication().sqlca);}
 
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbc_profiles_all_req);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_profiles_all_req);
 
 		// The loop keeps going while the last fetch set SQLCode to 0. Setting l_udf_no_2 to 0
 		// first makes sure at least one fetch is attempted. Any other SQLCode, whether end of rows
@@ -216,7 +216,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 			{Sybase.PowerBuilder.IPBValue[] __DBVAR_5 = new Sybase.PowerBuilder.IPBValue[1];
 			__DBVAR_5[0] = (Sybase.PowerBuilder.IPBValue)s_udf_value;
 
-			nint rtthis = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 			// data_value is fetched as a string, so non-numeric text can be skipped instead of
 			// making the fetch fail.
@@ -231,7 +231,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 			{
 				i_ret = (Sybase.PowerBuilder.PBInt)((Sybase.PowerBuilder.PBLong)i_ret + (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBSystemFunctions.Integer((Sybase.PowerBuilder.PBAny)s_udf_value));}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)dbc_profiles_all_req);}
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)dbc_profiles_all_req);}
 	else
 	{
 		// This is the function-level cursor: function_code must equal s_l_function, so requests
@@ -268,7 +268,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 			"   	  sr_req_udf.udf_no = ",
 			" "}, new Sybase.PowerBuilder.IPBValue[] { s_l_service, s_l_request, s_l_function, s_level, l_udf_no }, c__traveller.GetCurrentApplication().sqlca);}
 
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbc_profiles_all_req_func);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_profiles_all_req_func);
 
 		// This loop works the same way as the one above: it fetches until SQLCode is no longer 0,
 		// adds the numeric values, and then closes the cursor.
@@ -278,7 +278,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 			{Sybase.PowerBuilder.IPBValue[] __DBVAR_7 = new Sybase.PowerBuilder.IPBValue[1];
 			__DBVAR_7[0] = (Sybase.PowerBuilder.IPBValue)s_udf_value;
 
-			nint rtthis = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(rtthis, dbc_profiles_all_req_func, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, __DBVAR_7);
 
@@ -289,7 +289,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 			{
 				i_ret = (Sybase.PowerBuilder.PBInt)((Sybase.PowerBuilder.PBLong)i_ret + (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBSystemFunctions.Integer((Sybase.PowerBuilder.PBAny)s_udf_value));}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)dbc_profiles_all_req_func);}}
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)dbc_profiles_all_req_func);}}
 // If the sum turns out null, 0 is returned instead, so callers always get a number.
 if ((Sybase.PowerBuilder.PBBool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)i_ret)))//THEN
 {

@@ -58,7 +58,7 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 			if ((bool)(locAddress == new PBString("")) && (bool)(addressId > (PBLong)new PBInt(0)))
 			{
 				IPBValue[] addressValues = new IPBValue[] { houseNumber, houseNoSuffix, streetName, typeName, localityName, propertyNo, postcode };
-				IntPtr rtThis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				IntPtr rtThis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				DBStatement addressQuery = new DBStatement(
 					new string[] { "select house_number,house_no_suffix,street_name,type_name,locality_name,property_no,postcode     from sr_new_address    where address_id = ", " " },
 					new IPBValue[] { addressId });
@@ -102,7 +102,7 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 			if ((bool)(customerName == new PBString("")) && (bool)(nameId > (PBLong)new PBInt(0)))
 			{
 				IPBValue[] nameValues = new IPBValue[] { surname, givenNames, prefTitle };
-				IntPtr rtThis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				IntPtr rtThis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				DBStatement nameQuery = new DBStatement(
 					new string[] { "select surname,given_names,pref_title     from sr_new_name    where name_id = ", " " },
 					new IPBValue[] { nameId });

@@ -21,7 +21,7 @@ public class c__f_rs_get_function_type : PBFunction_Object
 		else
 		{
 			IPBValue[] outputs = new IPBValue[] { functionName };
-			IntPtr rtThis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			IntPtr rtThis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			DBStatement query = new DBStatement(
 				new string[]
 				{

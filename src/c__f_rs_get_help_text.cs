@@ -26,13 +26,13 @@ public class c__f_rs_get_help_text : PBFunction_Object
 			new IPBValue[] { a_service, a_request, a_function },
 			c__traveller.GetCurrentApplication().sqlca);
 
-		PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor);
 		// The loop relies on sqlCode starting at 0 from its default value; it stops at the first
 		// fetch that is not successful, which includes running past the last row.
 		while ((bool)(sqlCode == (PBLong)new PBInt(0)))
 		{
 			IPBValue[] row = new IPBValue[] { partText, docName };
-			IntPtr rtThis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			IntPtr rtThis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			DBStatement fetch = new DBStatement(
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) },
 				(DBFetchDirection)1);
@@ -50,7 +50,7 @@ public class c__f_rs_get_help_text : PBFunction_Object
 			// in the part text itself.
 			helpText += partText;
 		}
-		PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)cursor);
 
 		helpRet.s_help_text = helpText;
 		// docName holds the value from the last row fetched successfully; when there are no rows

@@ -20,7 +20,7 @@ public class c__f_rs_get_mail_details : global::Sybase.PowerBuilder.PBFunction_O
     global::Sybase.PowerBuilder.PBSystemFunctions.SetPointer(new global::Sybase.PowerBuilder.PBPointerValue(global::Sybase.PowerBuilder.PBPointer.HourGlass));
     global::Sybase.PowerBuilder.IPBValue[] OutParam_ls_use_local_ini = new global::Sybase.PowerBuilder.IPBValue[] {
 		local_ls_use_local_ini};
-    global::System.IntPtr nrtSession1 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+    global::System.IntPtr nrtSession1 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     // Every lookup below filters on local_ls_which_user, so all of them read the same
     // SR_RESPONSIBLE row.
     global::Sybase.PowerBuilder.DB.DBStatement CheckStmt1 = new global::Sybase.PowerBuilder.DB.DBStatement(new string[] {
@@ -42,7 +42,7 @@ public class c__f_rs_get_mail_details : global::Sybase.PowerBuilder.PBFunction_O
     if ((bool)(local_ls_use_local_ini == new global::Sybase.PowerBuilder.PBString("Y"))) {
       global::Sybase.PowerBuilder.IPBValue[] OutParam_ls_mail_ini_file_location = new global::Sybase.PowerBuilder.IPBValue[] {
 		local_ls_mail_ini_file_location};
-      global::System.IntPtr nrtSession2 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+      global::System.IntPtr nrtSession2 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
       global::Sybase.PowerBuilder.DB.DBStatement CheckStmt2 = new global::Sybase.PowerBuilder.DB.DBStatement(new string[] {
 			"select LOCAL_INI_FILE     from SR_RESPONSIBLE    WHERE USER_ID = ",
 			" "}, new global::Sybase.PowerBuilder.IPBValue[] {
@@ -76,7 +76,7 @@ public class c__f_rs_get_mail_details : global::Sybase.PowerBuilder.PBFunction_O
     } else {
       global::Sybase.PowerBuilder.IPBValue[] OutParam_s_mail_profile_name = new global::Sybase.PowerBuilder.IPBValue[] {
 		local_s_mail_profile_name};
-      global::System.IntPtr nrtSession3 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+      global::System.IntPtr nrtSession3 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
       global::Sybase.PowerBuilder.DB.DBStatement CheckStmt3 = new global::Sybase.PowerBuilder.DB.DBStatement(new string[] {
 			"select PROFILE_NAME     from SR_RESPONSIBLE    WHERE USER_ID = ",
 			" "}, new global::Sybase.PowerBuilder.IPBValue[] {
@@ -93,7 +93,7 @@ public class c__f_rs_get_mail_details : global::Sybase.PowerBuilder.PBFunction_O
       local_s_mail_profile_name = ((global::Sybase.PowerBuilder.PBString)OutParam_s_mail_profile_name[0]);
       global::Sybase.PowerBuilder.IPBValue[] OutParam_s_mail_profile_password = new global::Sybase.PowerBuilder.IPBValue[] {
 		local_s_mail_profile_password};
-      global::System.IntPtr nrtSession4 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+      global::System.IntPtr nrtSession4 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
       global::Sybase.PowerBuilder.DB.DBStatement CheckStmt4 = new global::Sybase.PowerBuilder.DB.DBStatement(new string[] {
 			"select PROFILE_PASSWORD     from SR_RESPONSIBLE    WHERE USER_ID = ",
 			" "}, new global::Sybase.PowerBuilder.IPBValue[] {
@@ -115,7 +115,7 @@ public class c__f_rs_get_mail_details : global::Sybase.PowerBuilder.PBFunction_O
       if ((bool)(global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((global::Sybase.PowerBuilder.PBAny)local_s_mail_profile_name) | global::Sybase.PowerBuilder.PBSystemFunctions.Len(local_s_mail_profile_name) < (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(1))) {
         global::Sybase.PowerBuilder.IPBValue[] OutParam_s_mail_profile_name_2 = new global::Sybase.PowerBuilder.IPBValue[] {
 		local_s_mail_profile_name};
-        global::System.IntPtr nrtSession6 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        global::System.IntPtr nrtSession6 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // This select has no WHERE clause, so it relies on SR_PARAMETERS holding a single row.
         global::Sybase.PowerBuilder.DB.DBStatement CheckStmt5 = new global::Sybase.PowerBuilder.DB.DBStatement(new string[] {
 			"select PROFILE_NAME     from SR_PARAMETERS "}, null);
@@ -130,7 +130,7 @@ public class c__f_rs_get_mail_details : global::Sybase.PowerBuilder.PBFunction_O
 
         global::Sybase.PowerBuilder.IPBValue[] OutParam_s_mail_profile_password_2 = new global::Sybase.PowerBuilder.IPBValue[] {
 		local_s_mail_profile_password};
-        global::System.IntPtr nrtSession8 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        global::System.IntPtr nrtSession8 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         global::Sybase.PowerBuilder.DB.DBStatement CheckStmt6 = new global::Sybase.PowerBuilder.DB.DBStatement(new string[] {
 			"select PROFILE_PASSWORD     from SR_PARAMETERS "}, null);
         global::Sybase.PowerBuilder.DB.DBOutputVarInfo[] CheckOutInfo6 = new global::Sybase.PowerBuilder.DB.DBOutputVarInfo[] {

@@ -27,7 +27,7 @@ public class c__f_rs_get_name : global::Sybase.PowerBuilder.PBFunction_Object {
 		local_ls_given_names,
 		local_ls_pref_title,
 		local_ls_telephone};
-    global::System.IntPtr nrtSession3 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+    global::System.IntPtr nrtSession3 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     global::Sybase.PowerBuilder.DB.DBStatement CheckStmt1 = new global::Sybase.PowerBuilder.DB.DBStatement(new string[] {
 			"select surname,given_names,pref_title,telephone     from sr_new_name    WHERE name_id = ",
 			" "}, new global::Sybase.PowerBuilder.IPBValue[] {

@@ -16,7 +16,7 @@ public class c__f_rs_get_name_type : global::Sybase.PowerBuilder.PBFunction_Obje
 
     global::Sybase.PowerBuilder.IPBValue[] OutParam_ls_type_name = new global::Sybase.PowerBuilder.IPBValue[] {
 		local_ls_type_name};
-    global::System.IntPtr nrtSession3 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+    global::System.IntPtr nrtSession3 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     global::Sybase.PowerBuilder.DB.DBStatement CheckStmt1 = new global::Sybase.PowerBuilder.DB.DBStatement(new string[] {
 			"select type_desc     from sr_name_type    where name_type = ",
 			" "}, new global::Sybase.PowerBuilder.IPBValue[] {

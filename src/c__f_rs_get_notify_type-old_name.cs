@@ -201,7 +201,7 @@ if((bool) (code == new PBString(@"")))
 }
 fname_type = (PBString) (gs_fname_type);
 name_values = new IPBValue[]{surname,given_names};
-PBSQL.Select( ((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{@"select surname,given_names 
+PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select surname,given_names 
     from sr_responsible
    where responsible_code = ", @" "}, new IPBValue[]{code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{code}, name_values, new PBDataType[]{PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 surname = (PBString) (name_values[0]);
@@ -212,7 +212,7 @@ dberror = (PBLong) (c__traveller.GetCurrentApplication().sqlca.SQLCode);
 if((bool) (dberror != new PBInt(0)))
 {
 name_values = new IPBValue[]{surname,given_names};
-PBSQL.Select( ((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{@"select surname,given_names 
+PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select surname,given_names 
     from sr_responsible
    where user_id = ", @" "}, new IPBValue[]{code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{code}, name_values, new PBDataType[]{PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 surname = (PBString) (name_values[0]);
@@ -293,7 +293,7 @@ return_code = (PBString) (new PBString(@"N"));
 request_values = new IPBValue[]{entered_ind,when};
 // Only a request whose finalised_ind is "Y" is rebuilt; any other value, including a missing row
 // or a null, returns at once with s_return "N" and every other field left at its default.
-PBSQL.Select( ((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{@"select finalised_ind,status_time 
+PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select finalised_ind,status_time 
     from sr_requests
    where request_id = ", @" "}, new IPBValue[]{req_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{req_id}, request_values, new PBDataType[]{PBDataType.String,PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
 entered_ind = (PBString) (request_values[0]);
@@ -307,7 +307,7 @@ if((bool) (entered_ind != new PBString(@"Y")))
 // The current contact details are the starting point; each audited change made after the request's
 // status_time then overwrites one field with the value it held before that change.
 name_values = new IPBValue[]{telephone,work_phone,mobile_no,fax_no,company_name,email_address,given_names,surname};
-PBSQL.Select( ((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{@"select telephone,work_phone,mobile_no,fax_no,company_name,email_address,given_names,surname 
+PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select telephone,work_phone,mobile_no,fax_no,company_name,email_address,given_names,surname 
     from sr_new_name
    where name_id = ", @" "}, new IPBValue[]{name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{name_id}, name_values, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 telephone = (PBString) (name_values[0]);
@@ -341,13 +341,13 @@ cursor1 = new DBCursor(@"__DBVARPrefix_c9", new string[]{@"   select change_fiel
    and date_time_stamp > ", @"  
    ORDER BY date_time_stamp DESC "},new IPBValue[]{entity,detail,key,when}, c__traveller.GetCurrentApplication().sqlca);
 }
-PBSQL.Open( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor1);
+PBSQL.Open( PBSession.CurrentSession.rtthis, cursor1);
 // dberror still holds the result of the sr_new_name select, so if that lookup failed no audit row
 // is fetched and the stored details come back unchanged with s_return "N".
 while((bool) (dberror == new PBInt(0)))
 {
 audit_values = new IPBValue[]{change_field,old_data};
-PBSQL.Fetch( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String}, audit_values);
+PBSQL.Fetch( PBSession.CurrentSession.rtthis, cursor1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String}, audit_values);
 change_field = (PBString) (audit_values[0]);
 old_data = (PBString) (audit_values[1]);
 dberror = (PBLong) (c__traveller.GetCurrentApplication().sqlca.SQLCode);
@@ -404,7 +404,7 @@ if((bool) (change_field == new PBString(@"SURNAME")))
 }
 // The cursor is closed on every path that opened it; the early return above happens before it is
 // opened.
-PBSQL.Close( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor1);
+PBSQL.Close( PBSession.CurrentSession.rtthis, cursor1);
 f_rs_get_old_name.s_phone = (PBString) (telephone);
 f_rs_get_old_name.s_work = (PBString) (work_phone);
 f_rs_get_old_name.s_mobile = (PBString) (mobile_no);

@@ -20,12 +20,12 @@ public class c__f_rs_get_prov_help: PBFunction_Object {
 		c1 = new DBCursor("__DBVARPrefix_c1",new string[] { "   select part_text,doc_name " + "   from sr_serv_prov_hlp " + "   where service_code = ", 
 		"    and area_code = 'ALL' " + "   and subarea_code = 'ALL' " + "   order by service_code,area_code,subarea_code,part_no asc " },new IPBValue[] { a_service }, c__traveller.GetCurrentApplication().sqlca);
    }
-PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
   // The loop runs while the last fetch returned SQLCode 0, so it stops at the end of the rows or
   // on a database error; with no rows the help text stays empty.
   for (; rtn == new PBInt(0);) {
 		IPBValue[] fetched = new IPBValue[] { s_part_text, s_doc_name };
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, (DBFetchDirection)1), new PBDataType[] { PBDataType.String, PBDataType.String }, fetched);
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, (DBFetchDirection)1), new PBDataType[] { PBDataType.String, PBDataType.String }, fetched);
 		s_part_text=(PBString)fetched[0];
 		s_doc_name=(PBString)fetched[1];
    rtn=c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -39,7 +39,7 @@ PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
 	
 
 
-  PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis,c1);
+  PBSQL.Close(PBSession.CurrentSession.rtthis,c1);
 	s_help.s_help_text=s_help_text;
 	// This holds the document name from the last row fetched, and it is only set when at least one
 	// row was read.

@@ -27,7 +27,7 @@ public class c__f_rs_get_req_name: PBFunction_Object {
   ln_req_id=a_req_id;
 
  IPBValue[] selected = new IPBValue[] { ls_surname, ls_given_names, ls_pref_title, ls_initials, ls_phone, ls_workph, ls_mobile };
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names,pref_title,initials,telephone,work_phone,mobile_no  " + "   from sr_new_name " + "   WHERE name_id = ", 
+PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names,pref_title,initials,telephone,work_phone,mobile_no  " + "   from sr_new_name " + "   WHERE name_id = ", 
   " " },new IPBValue[] { ln_name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ln_name_id }, selected, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, 
    PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
        ls_surname=(PBString)selected[0];

@@ -45,7 +45,7 @@ using Sybase.PowerBuilder.DB;
             // At service level, request_code and function_code must both be '*ALL*', so only
             // service-wide definitions match. The five bound values fill the five gaps between the
             // text fragments, in order.
-            PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new String[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
                     "select distinct sr_serv_udf.udf_name " +
                     "    from sr_req_udf,sr_serv_udf " +
                     "   where sr_req_udf.order_no = sr_serv_udf.order_no and " +
@@ -75,7 +75,7 @@ using Sybase.PowerBuilder.DB;
                 // Request-level rows match on service and request codes, with function_code
                 // '*ALL*'. That gives six bound values, and the request code sits second, matching
                 // its placeholder.
-                PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new String[] {
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
                         "select distinct sr_serv_udf.udf_name " +
                         "    from sr_req_udf,sr_serv_udf " +
                         "   where sr_req_udf.order_no = sr_serv_udf.order_no and " +
@@ -104,7 +104,7 @@ using Sybase.PowerBuilder.DB;
                     // All three codes are matched here, giving seven bound values. If this lookup
                     // also fails, no further level is tried and the earlier name is returned
                     // unchanged.
-                    PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new String[] {
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
                             "select distinct sr_serv_udf.udf_name " +
                             "    from sr_req_udf,sr_serv_udf " +
                             "   where sr_req_udf.order_no = sr_serv_udf.order_no and " +

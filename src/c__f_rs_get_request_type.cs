@@ -27,7 +27,7 @@ public class c__f_rs_get_request_type: PBFunction_Object {
 	 }
 
  IPBValue[] selected = new IPBValue[] { s_request_name };
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select request_name  " + "   from sr_request_types " + "   WHERE service_code = ", 
+PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select request_name  " + "   from sr_request_types " + "   WHERE service_code = ", 
   "    AND request_code = ", " " },new IPBValue[] { s_service, s_request }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { s_service, s_request }, selected, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
    s_request_name=(PBString)selected[0];
    rtn=c__traveller.GetCurrentApplication().sqlca.SQLCode;

@@ -29,7 +29,7 @@ public class c__f_rs_get_sent_to : Sybase.PowerBuilder.PBFunction_Object
 		l_sent_to_other};
 		// The row is keyed on request, action, date and time together, so all four must match the
 		// logged escalation exactly.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 		"select responsible_code,sent_to" +
 		"     from sr_escalate_log" +
 		"    where request_id = ",

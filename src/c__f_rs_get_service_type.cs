@@ -25,7 +25,7 @@ public class c__f_rs_get_service_type : Sybase.PowerBuilder.PBFunction_Object
 		}
 		IPBValue[] l_outputs = new IPBValue[] {
 		l_service_name};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 		"select service_name" +
 		"     from sr_service_types" +
 		"    WHERE service_code = ",

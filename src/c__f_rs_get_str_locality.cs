@@ -25,7 +25,7 @@ public class c__f_rs_get_str_locality : Sybase.PowerBuilder.PBFunction_Object
 		}
 		IPBValue[] l_outputs = new IPBValue[] {
 		l_locality_name};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 		"select locality_name" +
 		"     from sr_locality" +
 		"    WHERE locality_code = ",

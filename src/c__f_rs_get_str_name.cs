@@ -25,7 +25,7 @@ public class c__f_rs_get_str_name : Sybase.PowerBuilder.PBFunction_Object
 		}
 		IPBValue[] l_outputs = new IPBValue[] {
 		l_street_name};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 		"select street_name" +
 		"     from sr_unique_street" +
 		"    WHERE street_code = ",

@@ -27,7 +27,7 @@ public class c__f_rs_get_str_type : PBFunction_Object
             ls_type_code = new PBString("");
         }
         IPBValue[] __pbsql_args_0 = new IPBValue[] {ls_type_name};
-        IntPtr __pbsql_rtthis_0 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        IntPtr __pbsql_rtthis_0 = PBSession.CurrentSession.rtthis;
         DBStatement __pbsql_stat_0 = new DBStatement(new string[]{"select type_name " +
         "    from sr_street_type " +
         "   WHERE type_code = ",

@@ -64,7 +64,7 @@ public class c__f_rs_get_street_id : Sybase.PowerBuilder.PBFunction_Object
 			a_type,
 			a_locality,
 			a_locality}, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_get_street_id);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, cur_get_street_id);
 			l_ret_value = new PBLong(0);
 			// Rows are scanned until one matches (l_ret_value set to 1) or the fetch returns a
 			// nonzero SQLCode (no more rows or an error). The first matching row wins.
@@ -76,7 +76,7 @@ public class c__f_rs_get_street_id : Sybase.PowerBuilder.PBFunction_Object
 				l_highest,
 				l_wrk_range,
 				l_doubled_range};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_get_street_id, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_get_street_id, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -111,7 +111,7 @@ public class c__f_rs_get_street_id : Sybase.PowerBuilder.PBFunction_Object
 				}
 			}
 			// The cursor is closed on every path out of the loop, including a match.
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_get_street_id);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, cur_get_street_id);
 		}
 		return (l_street_id);
     }

@@ -87,7 +87,7 @@ public class c__f_rs_infoxpert_login : PBFunction_Object
         ls_ticket = new PBString("");
         // * Check for database setting first
         IPBValue[] __pbsql_args_0 = new IPBValue[]{ls_tmp_user_id, ls_tmp_password};
-        IntPtr __pbsql_rtthis_0 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        IntPtr __pbsql_rtthis_0 = PBSession.CurrentSession.rtthis;
         DBStatement __pbsql_stat_0 = new DBStatement(new string[]{"select fld_no_01,fld_no_02 " +
         "    from sr_user_display " +
         "   where user_id = ",

@@ -77,7 +77,7 @@ public class c__f_rs_send_mail : PBFunction_Object
 				IPBValue[] tmpOutVars0 = { var_u_notify_officer };
 				PBDataType[] tmpArgTypes0 = { PBDataType.PBString };
 				
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), (IPBValue[]) null, tmpOutVars0, tmpArgTypes0, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), (IPBValue[]) null, tmpOutVars0, tmpArgTypes0, c__traveller.GetCurrentApplication().sqlca);
 				var_u_notify_officer = (PBString) tmpOutVars0[0];
 				if (!(PBSystemFunctions.IsNull(var_u_notify_officer) | var_u_notify_officer == new PBString("")))
 				{
@@ -85,7 +85,7 @@ public class c__f_rs_send_mail : PBFunction_Object
 						//****Get email of the specified officer
 						IPBValue[] tmpOutVars1 = { var_notify_officer_from_email };
 						PBDataType[] tmpArgTypes1 = { PBDataType.PBString };
-					 	PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {var_u_notify_officer}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {var_u_notify_officer}, tmpOutVars1, tmpArgTypes1, c__traveller.GetCurrentApplication().sqlca);
+					 	PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {var_u_notify_officer}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {var_u_notify_officer}, tmpOutVars1, tmpArgTypes1, c__traveller.GetCurrentApplication().sqlca);
 						var_notify_officer_from_email = (PBString) tmpOutVars1[0];
 					}
 				}
@@ -97,7 +97,7 @@ public class c__f_rs_send_mail : PBFunction_Object
 		IPBValue[] tmpOutVars2 = { var_t_request_id, var_t_officer, var_t_entity, var_t_provider, var_t_req_id };
 		PBDataType[] tmpArgTypes2 = { PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString };
 		
-		PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select t_request_id,t_officer,t_entity,t_provider,t_req_id     from sr_site_setup    where system_code = ", " "}, new IPBValue[] {var_s_site_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {var_s_site_type}, tmpOutVars2, tmpArgTypes2, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select t_request_id,t_officer,t_entity,t_provider,t_req_id     from sr_site_setup    where system_code = ", " "}, new IPBValue[] {var_s_site_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {var_s_site_type}, tmpOutVars2, tmpArgTypes2, c__traveller.GetCurrentApplication().sqlca);
 		var_t_request_id = (PBString) tmpOutVars2[0];
 		var_t_officer = (PBString) tmpOutVars2[1];
 		var_t_entity = (PBString) tmpOutVars2[2];
@@ -136,7 +136,7 @@ public class c__f_rs_send_mail : PBFunction_Object
 				//****get the email address of the officer
 				IPBValue[] tmpOutVars3 = { var_u_name, var_u_given_names, var_u_email };
 				PBDataType[] tmpArgTypes3 = { PBDataType.PBString, PBDataType.PBString, PBDataType.PBString };
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {var_s_officer}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {var_s_officer}, tmpOutVars3, tmpArgTypes3, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {var_s_officer}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {var_s_officer}, tmpOutVars3, tmpArgTypes3, c__traveller.GetCurrentApplication().sqlca);
 				var_u_name = (PBString) tmpOutVars3[0];
 				var_u_given_names = (PBString) tmpOutVars3[1];
 				var_u_email = (PBString) tmpOutVars3[2];
@@ -158,7 +158,7 @@ public class c__f_rs_send_mail : PBFunction_Object
 			//****get the email address of the provider
 			IPBValue[] tmpOutVars4 = { var_u_name, var_u_email };
 			PBDataType[] tmpArgTypes4 = { PBDataType.PBString, PBDataType.PBString };
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select provider_name,email_address     from sr_providers    where provider_no = ", " "}, new IPBValue[] {var_s_provider}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {var_s_provider}, tmpOutVars4, tmpArgTypes4, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select provider_name,email_address     from sr_providers    where provider_no = ", " "}, new IPBValue[] {var_s_provider}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {var_s_provider}, tmpOutVars4, tmpArgTypes4, c__traveller.GetCurrentApplication().sqlca);
 			var_u_name = (PBString) tmpOutVars4[0];
 			var_u_email = (PBString) tmpOutVars4[1];
 
@@ -191,7 +191,7 @@ public class c__f_rs_send_mail : PBFunction_Object
 			IPBValue[] tmpOutVars6 = { var_u_profile_name, var_u_password };
 			PBDataType[] tmpArgTypes6 = { PBDataType.PBString, PBDataType.PBString };
 			
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select profile_name,profile_password     from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), (IPBValue[]) null, tmpOutVars6, tmpArgTypes6, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select profile_name,profile_password     from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), (IPBValue[]) null, tmpOutVars6, tmpArgTypes6, c__traveller.GetCurrentApplication().sqlca);
 			var_u_profile_name = (PBString) tmpOutVars6[0];
 			var_u_password = (PBString) tmpOutVars6[1];
 			oMail__ = (PBOleObject) ((IPBSession) Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(PBOleObject));
@@ -269,7 +269,7 @@ public class c__f_rs_send_mail : PBFunction_Object
 				
 				// The sender code is only used to find a from address here. The from field set
 				// below still uses the notify officer address.
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {var_s_sender_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {var_s_sender_code}, tmpOutVars7, tmpArgTypes7, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {var_s_sender_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {var_s_sender_code}, tmpOutVars7, tmpArgTypes7, c__traveller.GetCurrentApplication().sqlca);
 				var_u_from_mail_id = (PBString) tmpOutVars7[0];
 				if (var_ssl_enabled == new PBString("Y"))
 				{

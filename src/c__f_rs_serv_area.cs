@@ -142,7 +142,7 @@ public class c__f_rs_serv_area : PBFunction_Object
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false)
 			});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, oride_stmt, new IPBValue[]
+            PBSQL.Select(PBSession.CurrentSession.rtthis, oride_stmt, new IPBValue[]
 				{
 					ls_function_code,
 					ls_request_code,
@@ -192,7 +192,7 @@ public class c__f_rs_serv_area : PBFunction_Object
 		{
 			new DBOutputVarInfo(false)
 		});
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, request_stmt, new IPBValue[]
+        PBSQL.Select(PBSession.CurrentSession.rtthis, request_stmt, new IPBValue[]
 				{
 					ls_function_code,
 					ls_request_code
@@ -227,7 +227,7 @@ public class c__f_rs_serv_area : PBFunction_Object
 		{
 			new DBOutputVarInfo(false)
 		});
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, service_stmt, new IPBValue[]
+        PBSQL.Select(PBSession.CurrentSession.rtthis, service_stmt, new IPBValue[]
 				{
 					ls_function_code
 				}, service_out, new PBDataType[]
@@ -259,7 +259,7 @@ public class c__f_rs_serv_area : PBFunction_Object
 			{
 				new DBOutputVarInfo(false)
 			});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, provider_stmt, new IPBValue[]
+            PBSQL.Select(PBSession.CurrentSession.rtthis, provider_stmt, new IPBValue[]
 					{
 						ls_def_provider
 					}, provider_out, new PBDataType[]
@@ -286,7 +286,7 @@ public class c__f_rs_serv_area : PBFunction_Object
 			a_type,
 			a_locality
 		}, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_1);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c_1);
         // ll_sqlcode starts at its default of zero, so the loop runs at least once. It stops on
         // the first fetch that returns a nonzero SQL code, either because no rows are left or
         // because the fetch failed.
@@ -308,7 +308,7 @@ public class c__f_rs_serv_area : PBFunction_Object
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false)
 			}, FetchNext);
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_1, street_fetch, new PBDataType[]
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_1, street_fetch, new PBDataType[]
 				{
 					SqlLongType,
 					SqlLongType,
@@ -345,7 +345,7 @@ public class c__f_rs_serv_area : PBFunction_Object
             }
         }
 
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_1);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c_1);
         // A null group_code on a matched street row is treated the same as having no match.
         if ((bool)PBSystemFunctions.IsNull((PBAny)ls_group))
         {
@@ -370,7 +370,7 @@ public class c__f_rs_serv_area : PBFunction_Object
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false)
 			});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, param_stmt, null, param_out, new PBDataType[]
+            PBSQL.Select(PBSession.CurrentSession.rtthis, param_stmt, null, param_out, new PBDataType[]
 				{
 					SqlStringType,
 					SqlStringType,
@@ -401,7 +401,7 @@ public class c__f_rs_serv_area : PBFunction_Object
 		{
 			ls_group
 		}, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_2);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c_2);
 
         // Retrieve possible areas/sub areas and keep them for future
         // reference
@@ -421,7 +421,7 @@ public class c__f_rs_serv_area : PBFunction_Object
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false)
 			}, FetchNext);
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_2, group_fetch, new PBDataType[]
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_2, group_fetch, new PBDataType[]
 				{
 					SqlStringType,
 					SqlStringType
@@ -440,7 +440,7 @@ public class c__f_rs_serv_area : PBFunction_Object
             ((PBArray)ls_subarea_list)[((PBUnboundedArray)ls_subarea_list).Extend((int)(PBLong)li_ll)] = ls_subarea;
         }
 
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_2);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c_2);
 
         // Check for the presence of a service without an area/sub area through a 
         // request/function, then request then function
@@ -492,7 +492,7 @@ public class c__f_rs_serv_area : PBFunction_Object
 			{
 				new DBOutputVarInfo(false)
 			});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, area_stmt, new IPBValue[]
+            PBSQL.Select(PBSession.CurrentSession.rtthis, area_stmt, new IPBValue[]
 					{
 						ls_function_code,
 						ls_def_req_code,
@@ -539,7 +539,7 @@ public class c__f_rs_serv_area : PBFunction_Object
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false)
 				});
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, default_stmt, null, default_out,
+                PBSQL.Select(PBSession.CurrentSession.rtthis, default_stmt, null, default_out,
                     new PBDataType[]
 					{
 						SqlStringType,

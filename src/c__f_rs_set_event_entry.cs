@@ -47,10 +47,10 @@ public class c__f_rs_set_event_entry : PBFunction_Object
 	
     // The result is read and then dropped: the event is optional and nothing is returned to the
     // caller.
-    PBSQL.Insert (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert INTO sr_event_det    (key_id,   key_class,   event_datetime,   event_type,   responsible_code,   event_desc)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {an_key_id, as_class, ldt_dt, as_type, as_officer, as_desc}), new IPBValue[] {an_key_id, as_class, ldt_dt, as_type, as_officer, as_desc}, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Insert (PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"insert INTO sr_event_det    (key_id,   key_class,   event_datetime,   event_type,   responsible_code,   event_desc)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {an_key_id, as_class, ldt_dt, as_type, as_officer, as_desc}), new IPBValue[] {an_key_id, as_class, ldt_dt, as_type, as_officer, as_desc}, c__traveller.GetCurrentApplication().sqlca);
 	l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 	
-    PBSQL.Commit (((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Commit (PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 	c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 }

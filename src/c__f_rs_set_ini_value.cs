@@ -26,7 +26,7 @@ public class c__f_rs_set_ini_value : PBFunction_Object
 		IPBValue[] l_out = new IPBValue[] {ls_data};
 		// Any non-zero SQLCode leads to an insert, including a database error and more than one
 		// matching row, not only a missing row.
-		PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select ini_data     from sr_elrilin_ini    WHERE Upper (ini_group)= ", "    and Upper (ini_name)= ", " "}, new IPBValue[] {ls_group, ls_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_group, ls_name}, l_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select (PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select ini_data     from sr_elrilin_ini    WHERE Upper (ini_group)= ", "    and Upper (ini_name)= ", " "}, new IPBValue[] {ls_group, ls_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_group, ls_name}, l_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_data = (PBString)l_out[0];
 		l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
@@ -37,10 +37,10 @@ public class c__f_rs_set_ini_value : PBFunction_Object
 
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 		
-	    PBSQL.Insert (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert INTO sr_elrilin_ini    (ini_group,   ini_name,   ini_data)   VALUES (", ",   ", ",   ", ")"}, new IPBValue[] {ls_group, ls_name, ls_data}), new IPBValue[] {ls_group, ls_name, ls_data}, c__traveller.GetCurrentApplication().sqlca);
+	    PBSQL.Insert (PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"insert INTO sr_elrilin_ini    (ini_group,   ini_name,   ini_data)   VALUES (", ",   ", ",   ", ")"}, new IPBValue[] {ls_group, ls_name, ls_data}), new IPBValue[] {ls_group, ls_name, ls_data}, c__traveller.GetCurrentApplication().sqlca);
 		l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
-		PBSQL.Commit (((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Commit (PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 		// Returns here so a new row is not also run through the update.
@@ -50,10 +50,10 @@ public class c__f_rs_set_ini_value : PBFunction_Object
 	c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 	
     // Writes the value to every row that matches the group and name, whatever its case.
-    PBSQL.Update (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"update sr_elrilin_ini    SET ini_data = ", "    WHERE Upper (ini_group)= ", "    and Upper (ini_name)= ", " "}, new IPBValue[] {ls_val, ls_group, ls_name}), new IPBValue[] {ls_val, ls_group, ls_name}, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Update (PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"update sr_elrilin_ini    SET ini_data = ", "    WHERE Upper (ini_group)= ", "    and Upper (ini_name)= ", " "}, new IPBValue[] {ls_val, ls_group, ls_name}), new IPBValue[] {ls_val, ls_group, ls_name}, c__traveller.GetCurrentApplication().sqlca);
 	l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 	
-    PBSQL.Commit (((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Commit (PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 	c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 }

@@ -33,14 +33,14 @@ public class c__f_rs_set_inst_text : PBFunction_Object
 	c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 
 	/* delete first */
-	    PBSQL.Delete (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"delete from sr_req_inst_texts WHERE (request_id = ", ")"}, new IPBValue[] {an_key_id}), new IPBValue[] {an_key_id}, c__traveller.GetCurrentApplication().sqlca);
+	    PBSQL.Delete (PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"delete from sr_req_inst_texts WHERE (request_id = ", ")"}, new IPBValue[] {an_key_id}), new IPBValue[] {an_key_id}, c__traveller.GetCurrentApplication().sqlca);
 	// The delete result is read but never checked, so a failed delete still goes on to the
 	// inserts.
 	l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 	// The delete is committed on its own, so if a later insert fails, the old text is gone and
 	// only the parts already stored remain.
-	PBSQL.Commit (((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Commit (PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 	c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 
@@ -76,13 +76,13 @@ public class c__f_rs_set_inst_text : PBFunction_Object
 			
 			/* and store it */
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
-		    PBSQL.Insert (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert INTO sr_req_inst_texts    (request_id,   part_no,   part_text)   VALUES (", ",   ", ",   ", ")"}, new IPBValue[] {an_key_id, li_part_no, ls_part}), new IPBValue[] {an_key_id, li_part_no, ls_part}, c__traveller.GetCurrentApplication().sqlca);
+		    PBSQL.Insert (PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"insert INTO sr_req_inst_texts    (request_id,   part_no,   part_text)   VALUES (", ",   ", ",   ", ")"}, new IPBValue[] {an_key_id, li_part_no, ls_part}), new IPBValue[] {an_key_id, li_part_no, ls_part}, c__traveller.GetCurrentApplication().sqlca);
 			l_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if (l_rc == 0) {
-			    PBSQL.Commit (((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			    PBSQL.Commit (PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			} else {
 				vs_ret = "Error - " + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-			    PBSQL.Rollback (((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			    PBSQL.Rollback (PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 				// Parts committed before the failure stay stored, so the request keeps a partial
 				// text.

@@ -21,7 +21,7 @@ using Sybase.PowerBuilder.DB;
 			PBLong l_new_name_id = PBLong.DefaultValue;
 			#endregion
 
-			IntPtr _rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			IntPtr _rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 			IPBValue[] l_select_into = new IPBValue[] { l_data1 };
 			PBSQL.Select(_rtthis,

@@ -23,7 +23,7 @@ using Sybase.PowerBuilder.DB;
 			PBLong l_try=PBLong.DefaultValue;
 			#endregion
 
-			IntPtr _rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			IntPtr _rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 			for(l_try=1;l_try<=5;l_try++)
 				{//for 

@@ -32,7 +32,7 @@ using Sybase.PowerBuilder.DB;
 			PBDateTime ldt_date2=PBDateTime.DefaultValue;
 			#endregion
 
-			IntPtr _rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			IntPtr _rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 			L_data1=a_req_id;
 			L_data2=a_act_id;

@@ -28,7 +28,7 @@ using Sybase.PowerBuilder.DB;
 			PBString ls_text_trunc=PBString.DefaultValue;
 			#endregion
 
-			IntPtr _rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			IntPtr _rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 			ls_text = a_text;
 			L_data1=a_txt_id;

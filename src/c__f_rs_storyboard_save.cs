@@ -78,7 +78,7 @@ public class c__f_rs_storyboard_save : PBFunction_Object
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 				// oride_ind is read into ls_storybrd_save; only "Y" makes the next lookup match
 				// this exact function code instead of the blank/null fallback.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_select, la_args, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_select, la_args, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_storybrd_save = (PBString)la_into[0];
 			}
 			else
@@ -93,7 +93,7 @@ public class c__f_rs_storyboard_save : PBFunction_Object
 				DBStatement lst_select = new DBStatement(
 					new DBStatement(new string[] { "select storybd_save     from sr_request_doc_save    where service_code = ", " and    request_code = ", " and    function_code = ", " " }, la_args),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_select, la_args, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_select, la_args, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_function_parm = (PBString)la_into[0];
 			}
 			else
@@ -107,7 +107,7 @@ public class c__f_rs_storyboard_save : PBFunction_Object
 				DBStatement lst_select = new DBStatement(
 					new DBStatement(new string[] { "select storybd_save     from sr_request_doc_save    where service_code = ", " and    request_code = ", " and    (function_code = ", " or function_code = ", " or function_code is null)" }, la_args),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_select, la_args, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_select, la_args, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_function_parm = (PBString)la_into[0];
 			}
 

@@ -23,10 +23,10 @@ public class c__f_rs_who_closed_act : PBFunction_Object
 		cd_who = new DBCursor("__DBVARPrefix_c9", new string[]{"   select responsible_code    from sr_event_det    where key_id = ", "    and key_class = 'A'    and event_type = 'Detail'    and event_desc = 'Details Completed'    order by event_datetime desc "}, new IPBValue[]{ll_act}, c__traveller.GetCurrentApplication().sqlca);
 		if (cd_who == null)
 			cd_who = new DBCursor("__DBVARPrefix_c9", new string[]{"   select responsible_code    from sr_event_det    where key_id = ", "    and key_class = 'A'    and event_type = 'Detail'    and event_desc = 'Details Completed'    order by event_datetime desc "}, new IPBValue[]{ll_act}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cd_who);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, cd_who);
 		IPBValue[] lv_into = new IPBValue[]{ls_who};
 		// Only one row is fetched; older completions for the same activity are ignored.
-		PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cd_who, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String_Type}, lv_into);
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) cd_who, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String_Type}, lv_into);
 		ls_who = (PBString) lv_into[0];
 		ll_null = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		// A SQLCode of 0 means a row was read; "no row" (100) and an error (-1) both give an empty
@@ -39,7 +39,7 @@ public class c__f_rs_who_closed_act : PBFunction_Object
 		{
 			ls_me_code = (PBString) "";
 		}
-		PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cd_who);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration) cd_who);
 		// A null responsible_code is also turned into "", so callers always get a string, and ""
 		// means no completing officer was found.
 		if (PBSystemFunctions.IsNull((PBAny) ls_me_code) | ls_me_code == (PBString) "")

@@ -49,7 +49,7 @@ public class c__f_rs_write_audit_entry : PBFunction_Object
 		while (ls_tran == "Y")
 		{
 			IPBValue[] lv_into = new IPBValue[]{ls_found_entity};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select entity     from pb_audit    where date_time_stamp = ", "    and rel_no = ", "    and user_id = ", " "}, new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id}, lv_into, new PBDataType[]{PBDataType.String_Type}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select entity     from pb_audit    where date_time_stamp = ", "    and rel_no = ", "    and user_id = ", " "}, new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id}, lv_into, new PBDataType[]{PBDataType.String_Type}, c__traveller.GetCurrentApplication().sqlca);
 			ls_found_entity = (PBString) lv_into[0];
 			if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 			{
@@ -63,9 +63,9 @@ public class c__f_rs_write_audit_entry : PBFunction_Object
 		// AutoCommit is turned off so the insert is committed by the explicit Commit below. It is
 		// set back to true afterwards whatever the insert's outcome.
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = (PBBoolean) false;
-		PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"insert INTO pb_audit    (date_time_stamp,   rel_no,   user_id,   entity,   sub_entity,   change_field,   operation,   record_key,   old_data,   new_data)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id, ls_entity, ls_sub_entity, ls_change_field, ls_opertation, ls_record_key, ls_old, ls_new}), new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id, ls_entity, ls_sub_entity, ls_change_field, ls_opertation, ls_record_key, ls_old, ls_new}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert INTO pb_audit    (date_time_stamp,   rel_no,   user_id,   entity,   sub_entity,   change_field,   operation,   record_key,   old_data,   new_data)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id, ls_entity, ls_sub_entity, ls_change_field, ls_opertation, ls_record_key, ls_old, ls_new}), new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id, ls_entity, ls_sub_entity, ls_change_field, ls_opertation, ls_record_key, ls_old, ls_new}, c__traveller.GetCurrentApplication().sqlca);
 		ll_rowcount = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		ll_rowcount = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = (PBBoolean) true;
 	}

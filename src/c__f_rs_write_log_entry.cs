@@ -34,7 +34,7 @@ public class c__f_rs_write_log_entry : PBFunction_Object
 		IPBValue[] lv_into = new IPBValue[]{ls_officer, ls_surname, ls_firstname};
 		// Looks up the officer code and name for this user id. If no row matches, the three values
 		// keep their defaults, and the SQLCode is stored but not checked.
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code,surname,given_names     from sr_responsible    where user_id = ", " "}, new IPBValue[]{ls_user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_user_id}, lv_into, new PBDataType[]{PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code,surname,given_names     from sr_responsible    where user_id = ", " "}, new IPBValue[]{ls_user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_user_id}, lv_into, new PBDataType[]{PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type}, c__traveller.GetCurrentApplication().sqlca);
 		ls_officer = (PBString) lv_into[0];
 		ls_surname = (PBString) lv_into[1];
 		ls_firstname = (PBString) lv_into[2];
@@ -55,9 +55,9 @@ public class c__f_rs_write_log_entry : PBFunction_Object
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = (PBBoolean) false;
 		// The values are bound in the column order shown, so "log-in" goes into entity, the
 		// officer code into sub_entity, and "TRAVELLER" into change_field.
-		PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"insert INTO pb_audit    (date_time_stamp,   rel_no,   user_id,   entity,   sub_entity,   change_field,   operation,   record_key,   old_data,   new_data)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id, ls_loginevent, ls_entity, ls_sub_entity, ls_change_field, ls_record_key, ls_old_data, ls_new_data}), new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id, ls_loginevent, ls_entity, ls_sub_entity, ls_change_field, ls_record_key, ls_old_data, ls_new_data}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert INTO pb_audit    (date_time_stamp,   rel_no,   user_id,   entity,   sub_entity,   change_field,   operation,   record_key,   old_data,   new_data)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id, ls_loginevent, ls_entity, ls_sub_entity, ls_change_field, ls_record_key, ls_old_data, ls_new_data}), new IPBValue[]{ldt_timestamp, li_cnt, ls_user_id, ls_loginevent, ls_entity, ls_sub_entity, ls_change_field, ls_record_key, ls_old_data, ls_new_data}, c__traveller.GetCurrentApplication().sqlca);
 		ll_row = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		ll_row = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = (PBBoolean) true;
 	}

@@ -56,7 +56,7 @@ public class c__f_rs_write_notify_entry : PBFunction_Object
         // Insert escalation row
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
-        IntPtr local_insert_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr local_insert_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // The SQL fragments sit between the bound values, so there are ten separators for ten
         // columns. Keep the fragment count, the value order and the column list in step.
         string[] local_insert_sql = new string[]
@@ -85,14 +85,14 @@ public class c__f_rs_write_notify_entry : PBFunction_Object
         if ((bool)(local_l_sqlcode == (PBLong)new PBInt(0)))
         {
             // Working fine, complete updates
-            PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 
             // Get form for task
             local_s_form = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("SYSTEMTYPE"), new PBString("S"));
 
             IPBValue[] local_select_into = new IPBValue[] { local_s_type, local_s_agenda, local_s_receipient };
-            IntPtr local_select_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IntPtr local_select_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             string[] local_select_sql = new string[]
             {
                 "select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ",
@@ -169,7 +169,7 @@ public class c__f_rs_write_notify_entry : PBFunction_Object
         }
         else
         {
-            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
     }

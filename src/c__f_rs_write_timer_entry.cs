@@ -13,7 +13,7 @@ public class c__f_rs_write_timer_entry : PBFunction_Object
         // Insert timer_tasks row
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
-        IntPtr local_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr local_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         string[] local_insert_sql = new string[]
         {
             "insert INTO sr_timer_tasks    (timer_date,   timer_time,   request_id,   action_id,   process_type,   course_code)   VALUES (",
@@ -30,13 +30,13 @@ public class c__f_rs_write_timer_entry : PBFunction_Object
         if ((bool)(local_l_sqlcode == new PBLong(0)))
         {
             // Working fine, complete updates
-            PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
             local_l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         }
         else
         {
-            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);

@@ -35,13 +35,13 @@ public class c__f_set_event_entry : PBFunction_Object
 		ldt_datetime = PBSystemFunctions.DateTime(ldt_date, ldt_time);
 		// Autocommit is turned off so the insert and commit form one unit.
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-		PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert INTO sr_event_det    (key_id,   key_class,   event_datetime,   event_type,   responsible_code,   event_desc)   VALUES (", 
+		PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"insert INTO sr_event_det    (key_id,   key_class,   event_datetime,   event_type,   responsible_code,   event_desc)   VALUES (", 
 			",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {ln_key_id, ls_class, ldt_datetime, ls_type, ls_officer, ls_desc}), new IPBValue[] {ln_key_id, ls_class, ldt_datetime, ls_type, ls_officer, ls_desc}, c__traveller.GetCurrentApplication().sqlca);
 		
 		// The outcome is not returned, so a failed insert or commit cannot be seen by the caller.
 		if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
 			{
 				// Every path puts autocommit back to true before returning, so the shared

@@ -17,7 +17,7 @@ public class c__f_set_othr_no : PBFunction_Object
 		
 		IPBValue[] lv_other_no = new IPBValue[] {ln_other_no};
 		// The select has no where clause, so it relies on sr_parameters holding a single row.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select next_other_id     from sr_parameters "}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, lv_other_no, new PBDataType[] {PBLong.DataType}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select next_other_id     from sr_parameters "}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, lv_other_no, new PBDataType[] {PBLong.DataType}, c__traveller.GetCurrentApplication().sqlca);
 		ln_other_no = (PBLong)lv_other_no[0];
 		// select next number;
 		ln_err = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -30,17 +30,17 @@ public class c__f_set_othr_no : PBFunction_Object
 			ln_str = ln_other_no + (PBLong)new PBInt(1);
 			// set new number allocated;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"update sr_parameters    SET next_other_id = ", " "}, new IPBValue[] {ln_str}), new IPBValue[] {ln_str}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"update sr_parameters    SET next_other_id = ", " "}, new IPBValue[] {ln_str}), new IPBValue[] {ln_str}, c__traveller.GetCurrentApplication().sqlca);
 			// check for error;
 			ln_err = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if (ln_err != (PBLong)new PBInt(0))
 			{
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 				return ln_err;
 			}
 			// The commit's result does not change what is returned.
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			// check for error;
 			ln_err = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);

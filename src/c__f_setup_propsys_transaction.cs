@@ -34,7 +34,7 @@ public class c__f_setup_propsys_transaction : PBFunction_Object
 
         // Get system code
         IPBValue[] local_select_into = new IPBValue[] { local_sys_property };
-        IntPtr local_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr local_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         DBStatement local_select_base = new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null);
         DBStatement local_select_stmt = new DBStatement(local_select_base, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
         PBDataType[] local_select_types = new PBDataType[] { PBDataType.String };
@@ -143,7 +143,7 @@ public class c__f_setup_propsys_transaction : PBFunction_Object
         ((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(local_vl_cst_encryptor);
 
         // Connect to the database.
-        PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, local_ll_sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, local_ll_sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
         // The connect result is returned as PBInt, so a Long SQLCode is narrowed.
         local_ll_code = local_ll_sqlca.SQLCode;
 

@@ -75,7 +75,7 @@ public class c__f_setup_transaction : PBFunction_Object
         ((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(local_vl_cst_encryptor);
 
         // Connect to the database.
-        PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 
         return (PBInt)c__traveller.GetCurrentApplication().sqlca.SQLCode;
     }

@@ -92,7 +92,7 @@ public class c__f_sr_need_day : PBFunction_Object
 				lv_work = new IPBValue[] {ls_work};
 				// A date with no row in sr_holiday_dates gives a non-zero SQLCode and is treated
 				// as a normal day.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select special_ind     from sr_holiday_dates    where holiday_date = ", " "}, new IPBValue[] {ld_wk_date}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ld_wk_date}, lv_work, new PBDataType[] {PBString.DataType}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select special_ind     from sr_holiday_dates    where holiday_date = ", " "}, new IPBValue[] {ld_wk_date}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ld_wk_date}, lv_work, new PBDataType[] {PBString.DataType}, c__traveller.GetCurrentApplication().sqlca);
 				ls_work = (PBString)lv_work[0];
 				// special_ind "N" marks an ordinary holiday, skipped when a_inc_hols is "N".
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) && ls_work == ls_skip_nxt)
@@ -111,7 +111,7 @@ public class c__f_sr_need_day : PBFunction_Object
 			if (ls_inc_shols == ls_skip_nxt)
 			{
 				lv_work = new IPBValue[] {ls_work};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select special_ind     from sr_holiday_dates    where holiday_date = ", " "}, new IPBValue[] {ld_wk_date}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ld_wk_date}, lv_work, new PBDataType[] {PBString.DataType}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select special_ind     from sr_holiday_dates    where holiday_date = ", " "}, new IPBValue[] {ld_wk_date}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ld_wk_date}, lv_work, new PBDataType[] {PBString.DataType}, c__traveller.GetCurrentApplication().sqlca);
 				ls_work = (PBString)lv_work[0];
 				// special_ind "Y" marks a special holiday, skipped when a_inc_shols is "N".
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) && ls_work == ls_skip_ind)
@@ -144,7 +144,7 @@ public class c__f_sr_need_day : PBFunction_Object
 			if (ls_inc_hols == ls_skip_nxt)
 			{
 				lv_work = new IPBValue[] {ls_work};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select special_ind     from sr_holiday_dates    where holiday_date = ", " "}, new IPBValue[] {ld_wk_date}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ld_wk_date}, lv_work, new PBDataType[] {PBString.DataType}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select special_ind     from sr_holiday_dates    where holiday_date = ", " "}, new IPBValue[] {ld_wk_date}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ld_wk_date}, lv_work, new PBDataType[] {PBString.DataType}, c__traveller.GetCurrentApplication().sqlca);
 				ls_work = (PBString)lv_work[0];
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) && ls_work == ls_skip_nxt)
 				{
@@ -155,7 +155,7 @@ public class c__f_sr_need_day : PBFunction_Object
 			if (ls_inc_shols == ls_skip_nxt)
 			{
 				lv_work = new IPBValue[] {ls_work};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select special_ind     from sr_holiday_dates    where holiday_date = ", " "}, new IPBValue[] {ld_wk_date}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ld_wk_date}, lv_work, new PBDataType[] {PBString.DataType}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select special_ind     from sr_holiday_dates    where holiday_date = ", " "}, new IPBValue[] {ld_wk_date}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ld_wk_date}, lv_work, new PBDataType[] {PBString.DataType}, c__traveller.GetCurrentApplication().sqlca);
 				ls_work = (PBString)lv_work[0];
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) && ls_work == ls_skip_ind)
 				{

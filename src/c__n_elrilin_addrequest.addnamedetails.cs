@@ -30,7 +30,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
 			Sybase.PowerBuilder.IPBValue[] ldwo_select = new Sybase.PowerBuilder.IPBValue[1] {l_name_description};
 			// First treats a_name_type as a description and looks up its code; on success the code
 			// replaces it.
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] {"select name_type     from sr_name_type    where type_desc = "," "},new Sybase.PowerBuilder.IPBValue[1] {l_type_code}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[1] {l_type_code},ldwo_select,new Sybase.PowerBuilder.PBDataType[1] {Sybase.PowerBuilder.PBDataType.STRING},c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] {"select name_type     from sr_name_type    where type_desc = "," "},new Sybase.PowerBuilder.IPBValue[1] {l_type_code}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[1] {l_type_code},ldwo_select,new Sybase.PowerBuilder.PBDataType[1] {Sybase.PowerBuilder.PBDataType.STRING},c__traveller.GetCurrentApplication().sqlca);
 			l_name_description = (Sybase.PowerBuilder.PBString) (ldwo_select[0]);
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
 			{
@@ -43,7 +43,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
 			if ((bool)(lb_all_exists == new Sybase.PowerBuilder.PBBoolean(false)))
 			{
 				Sybase.PowerBuilder.IPBValue[] ldwo_select2 = new Sybase.PowerBuilder.IPBValue[1] {l_name_description};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] {"select type_desc     from sr_name_type    where name_type = "," "},new Sybase.PowerBuilder.IPBValue[1] {l_type_code}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[1] {l_type_code},ldwo_select2,new Sybase.PowerBuilder.PBDataType[1] {Sybase.PowerBuilder.PBDataType.STRING},c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] {"select type_desc     from sr_name_type    where name_type = "," "},new Sybase.PowerBuilder.IPBValue[1] {l_type_code}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[1] {l_type_code},ldwo_select2,new Sybase.PowerBuilder.PBDataType[1] {Sybase.PowerBuilder.PBDataType.STRING},c__traveller.GetCurrentApplication().sqlca);
 				l_name_description = (Sybase.PowerBuilder.PBString) (ldwo_select2[0]);
 				// Any nonzero SQLCode, whether not found or a database error, swaps in
 				// istr_def_ntype, so an unknown type is stored as the default rather than

@@ -79,7 +79,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                     s_more_data_end,
                     l_house
                 }, proptransobj);
-                PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_addr);
+                PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_addr);
                 s_more_data = (PBString) "Y";
                 // Read the matching assessments
                 while ((s_more_data == (PBString) "Y"))
@@ -90,7 +90,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                         s_land_use,
                         s_ass_id
                     };
-                    PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_addr, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{
+                    PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_addr, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{
                         PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String
                     }, fetch_values);
                     s_st_desc = (PBString) fetch_values[0];
@@ -157,7 +157,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                         }
                     }
                 }
-                PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_addr);
+                PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_addr);
                 st_rs_prop_retn_out.s_ass_int_id = l_ass_int_id;
                 st_rs_prop_retn_out.s_count = l_count;
                 st_rs_prop_retn_out.s_ass_id = s_found_ass_id;
@@ -192,7 +192,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                         s_street_desc,
                         s_more_data
                     }, proptransobj);
-                    PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_addr_za);
+                    PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_addr_za);
                     // s_more_data held the LIKE pattern until this point and is reused as the loop
                     // flag once the cursor is open.
                     s_more_data = (PBString) "Y";
@@ -204,7 +204,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                             s_land_use,
                             s_ass_id
                         };
-                        PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_addr_za, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{
+                        PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_addr_za, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{
                             PBDataType.Long, PBDataType.String, PBDataType.String
                         }, fetch_values);
                         l_prop_no = (PBLong) fetch_values[0];
@@ -230,7 +230,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                             }
                         }
                     }
-                    PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_addr_za);
+                    PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_addr_za);
                 }
                 else
                 {
@@ -246,7 +246,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                         s_more_data,
                         l_house
                     }, proptransobj);
-                    PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_addr_zb);
+                    PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_addr_zb);
                     s_more_data = (PBString) "Y";
                     // Count the matching assessments
                     while ((s_more_data == (PBString) "Y"))
@@ -256,7 +256,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                             s_land_use,
                             s_ass_id
                         };
-                        PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_addr_zb, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{
+                        PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_addr_zb, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{
                             PBDataType.Long, PBDataType.String, PBDataType.String
                         }, fetch_values);
                         l_prop_no = (PBLong) fetch_values[0];
@@ -280,7 +280,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                             }
                         }
                     }
-                    PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_addr_zb);
+                    PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_addr_zb);
                 }
                 st_rs_prop_retn_out.s_ass_int_id = l_ass_int_id;
                 st_rs_prop_retn_out.s_count = l_count;

@@ -40,7 +40,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				ls_service_code
 			};
 
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 							new DBStatement(new DBStatement(new string[]
 							{
 								"select service_code     from sr_service_types    where service_name = ", 
@@ -83,7 +83,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				ls_request_code
 			};
 
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 							new DBStatement(new DBStatement(new string[]
 							{
 								"select request_code     from sr_request_types    where service_code = ", 
@@ -148,7 +148,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				}, c__traveller.GetCurrentApplication().sqlca );
 		}
 
-		PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor_1);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_1);
 		li_count = new PBInt(0);
 
 		// ll_null starts at 0 and holds the last fetch's SQLCode, so the loop runs until a fetch
@@ -161,7 +161,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					ls_function_name
 				};
 
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 					(DBDeclaration)cursor_1, 
 					new DBStatement(new DBOutputVarInfo[]
 					{
@@ -196,7 +196,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 
 		// The cursor is closed only on this path. The early returns above all happen before it is
 		// opened.
-		PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_1);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)cursor_1);
 
 		return lst_rs_service;
 	}

@@ -44,7 +44,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
         // ids. After the move, key_code holds the request id, so these rows no longer match this
         // query.
         ds_comments = new DBCursor("__DBVARPrefix_c1", new string[] { "   select key_id,comment_txt,key_time,responsible_code,key_type    from sr_comments    where key_code = ", " " }, new IPBValue[] { ls_action_id }, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBCursor)ds_comments);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, (DBCursor)ds_comments);
         SQLCode = new PBInt(0);
         ll_count = new PBInt(0);
         // Rows are fetched until SQLCode is no longer 0. At the end of the cursor (100) or on an
@@ -52,7 +52,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
         while (SQLCode == new PBInt(0))
         {
             IPBValue[] fetch_values = new IPBValue[] { ll_key_id, ls_comment_txt, ldt_key_time, ls_responsible_code, ls_key_type };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ds_comments, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Bulk), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String }, fetch_values);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)ds_comments, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Bulk), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String }, fetch_values);
             ll_key_id = (PBLong)fetch_values[0];
             ls_comment_txt = (PBString)fetch_values[1];
             ldt_key_time = (PBDateTime)fetch_values[2];
@@ -73,7 +73,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
         }
         // The cursor is closed before any update. The rows are buffered first, so updating
         // sr_comments never happens while a cursor on that table is still open.
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ds_comments);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)ds_comments);
         ll_count = new PBInt(0);
         // The loop walks the buffered arrays from 1 to UpperBound. When the action has no comments
         // it does nothing.
@@ -104,17 +104,17 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             // Each row is moved by key_id together with the old action key_code, so a row already
             // moved to the request is not matched again. The row keeps its key_id while its
             // key_class becomes 'R' and its key_type 'Recategorised'.
-            PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_comments    Set key_code = ", ",   key_class = 'R',   key_date = ", ",   key_time = ", ",   responsible_code = ", ",   comment_txt = ", ",   key_type = 'Recategorised'    Where key_id = ", " and key_code = ", " " }, new IPBValue[] { ls_request_id, ld_key_date, ldt_current, ls_user, ls_comment, ll_key_id, ls_action_id }), new IPBValue[] { ls_request_id, ld_key_date, ldt_current, ls_user, ls_comment, ll_key_id, ls_action_id }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_comments    Set key_code = ", ",   key_class = 'R',   key_date = ", ",   key_time = ", ",   responsible_code = ", ",   comment_txt = ", ",   key_type = 'Recategorised'    Where key_id = ", " and key_code = ", " " }, new IPBValue[] { ls_request_id, ld_key_date, ldt_current, ls_user, ls_comment, ll_key_id, ls_action_id }), new IPBValue[] { ls_request_id, ld_key_date, ldt_current, ls_user, ls_comment, ll_key_id, ls_action_id }, c__traveller.GetCurrentApplication().sqlca);
             if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
             {
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             else
             {
                 // A failure is reported and only that comment's update is rolled back. The loop
                 // goes on, so earlier commits stay and later comments are still attempted.
                 Sybase.PowerBuilder.PBSystemFunctions.MessageBox(new PBString("Error"), new PBString("Error updating action comments with action id ") + ls_action_id, new PBIconValue(PBIcon.Exclamation));
-                PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
     }

@@ -48,7 +48,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		//Does the request relate to the service
         IPBValue[] _args__1 = new IPBValue[1];
         _args__1[0] = ls_needfunc;
-		nint _obj__1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		nint _obj__1 = PBSession.CurrentSession.rtthis;
 		IPBValue[] _args__4;
 		IPBValue[] _args__5;
 		DBStatement SelectSQLVar__4 = new DBStatement(new string[]{ "select need_function     from sr_request_types    where service_code = ", "    and request_code = ", " "}, 
@@ -90,7 +90,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		{
 			IPBValue[] _args__2 = new IPBValue[1];
 			_args__2[0] = ls_scratch;
-			nint _obj__2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint _obj__2 = PBSession.CurrentSession.rtthis;
 			IPBValue[] _args__8;
 			IPBValue[] _args__9;
 			DBStatement SelectSQLVar__8 = new DBStatement(new string[]{ "select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, 
@@ -131,7 +131,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		//centre exists
 		IPBValue[] _args__3 = new IPBValue[1];
 		_args__3[0] = ls_scratch;
-		nint _obj__3 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		nint _obj__3 = PBSession.CurrentSession.rtthis;
 		IPBValue[] _args__12;
 		IPBValue[] _args__13;
 		DBStatement SelectSQLVar__12 = new DBStatement(new string[]{ "select centre_code     from sr_centre_type    where centre_code = ", " "}, 
@@ -168,7 +168,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		//exists
 		IPBValue[] _args__28 = new IPBValue[1];
 		_args__28[0] = ls_scratch;
-		nint _obj__4 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		nint _obj__4 = PBSession.CurrentSession.rtthis;
 		IPBValue[] _args__16;
 		IPBValue[] _args__17;
 		DBStatement SelectSQLVar__16 = new DBStatement(new string[]{ "select responsible_code     from sr_responsible    where responsible_code = ", " "}, 
@@ -203,7 +203,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		//exists
 		IPBValue[] _args__29 = new IPBValue[1];
 		_args__29[0] = ls_scratch;
-		nint _obj__5 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		nint _obj__5 = PBSession.CurrentSession.rtthis;
 		IPBValue[] _args__20;
 		IPBValue[] _args__21;
 		DBStatement SelectSQLVar__20 = new DBStatement(new string[]{ "select received_code     from sr_how_received    where received_code = ", " "}, 
@@ -285,7 +285,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		_args__6[1] = this.istr_def_ntype;
 		_args__6[2] = this.istr_def_atype;
 		_args__6[3] = this.istr_def_ltype;
-		nint _obj__7 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		nint _obj__7 = PBSession.CurrentSession.rtthis;
 		IPBValue[] _args__24;
 		IPBValue[] _args__25;
 		DBStatement SelectSQLVar__24 = new DBStatement(new string[]{ "select sys_property,wb_ntype,wb_atype,wb_ltype     from sr_parameters "}, null);

@@ -50,7 +50,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			});
 		// If no row matches a_request_id, the outputs keep their null defaults and become empty
 		// strings below. The same-choice check then compares against empty values.
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lxweb__stmt_stmt_0, new IPBValue[] { a_request_id }, lxweb__out_0, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, lxweb__stmt_stmt_0, new IPBValue[] { a_request_id }, lxweb__out_0, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 		ls_service_code_sso = (PBString) lxweb__out_0[0];
 		ls_request_code_sso = (PBString) lxweb__out_0[1];
 		ls_function_code_sso = (PBString) lxweb__out_0[2];
@@ -98,7 +98,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				" "
 			}, new IPBValue[] { service_code }), new DBOutputVarInfo[]{ new DBOutputVarInfo(
 				false) });
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lxweb__stmt_stmt_1, new IPBValue[] { service_code }, lxweb__out_1, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, lxweb__stmt_stmt_1, new IPBValue[] { service_code }, lxweb__out_1, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
 		ll_event_cnt = (PBLong) lxweb__out_1[0];
 
 		// A count query always returns one row, so a zero count is the only way to detect an
@@ -125,7 +125,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false)
 			});
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lxweb__stmt_stmt_2, new IPBValue[] { service_code, request_code }, lxweb__out_2, new PBDataType[] { PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, lxweb__stmt_stmt_2, new IPBValue[] { service_code, request_code }, lxweb__out_2, new PBDataType[] { PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 		ls_request_code_sel = (PBString) lxweb__out_2[0];
 		ls_need_function_ind = (PBString) lxweb__out_2[1];
 
@@ -154,7 +154,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					" "
 				}, new IPBValue[] { service_code, request_code, function_code }), new DBOutputVarInfo[]{ new DBOutputVarInfo(
 					false) });
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lxweb__stmt_stmt_3, new IPBValue[] { service_code, request_code, function_code }, lxweb__out_3, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, lxweb__stmt_stmt_3, new IPBValue[] { service_code, request_code, function_code }, lxweb__out_3, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
 			ll_request_cnt = (PBLong) lxweb__out_3[0];
 
 			if (ll_request_cnt == new PBInt(0)) {
@@ -178,7 +178,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false)
 				});
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lxweb__stmt_stmt_4, new IPBValue[] { service_code, request_code, function_code }, lxweb__out_4, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, lxweb__stmt_stmt_4, new IPBValue[] { service_code, request_code, function_code }, lxweb__out_4, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 			ls_oride_ind = (PBString) lxweb__out_4[0];
 			ls_count_only = (PBString) lxweb__out_4[1];
 			ls_mail_notify = (PBString) lxweb__out_4[2];
@@ -195,7 +195,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false)
 				});
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lxweb__stmt_stmt_5, new IPBValue[] { service_code, request_code }, lxweb__out_5, new PBDataType[] { PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, lxweb__stmt_stmt_5, new IPBValue[] { service_code, request_code }, lxweb__out_5, new PBDataType[] { PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 			ls_count_only = (PBString) lxweb__out_5[0];
 			ls_mail_notify = (PBString) lxweb__out_5[1];
 		}
@@ -213,7 +213,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false)
 				});
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lxweb__stmt_stmt_6, new IPBValue[] { service_code, request_code }, lxweb__out_6, new PBDataType[] { PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, lxweb__stmt_stmt_6, new IPBValue[] { service_code, request_code }, lxweb__out_6, new PBDataType[] { PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 			ls_notify_ind = (PBString) lxweb__out_6[0];
 			ls_mail_notify = (PBString) lxweb__out_6[1];
 		} else {
@@ -243,7 +243,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 						"    and function_code = '' "
 					}, new IPBValue[] { service_code, request_code }), new DBOutputVarInfo[]{ new DBOutputVarInfo(
 						false) });
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lxweb__stmt_stmt_7, new IPBValue[] { service_code, request_code }, lxweb__out_7, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lxweb__stmt_stmt_7, new IPBValue[] { service_code, request_code }, lxweb__out_7, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
 				ll_event_cnt = (PBLong) lxweb__out_7[0];
 			} else {
 				// select count(*) into :ll_event_cnt FROM sr_req_profile   where service_code = :service_code   and request_code = :request_code   and   function_code = :function_code 
@@ -256,7 +256,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 						" "
 					}, new IPBValue[] { service_code, request_code, function_code }), new DBOutputVarInfo[]{ new DBOutputVarInfo(
 						false) });
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lxweb__stmt_stmt_8, new IPBValue[] { service_code, request_code, function_code }, lxweb__out_8, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lxweb__stmt_stmt_8, new IPBValue[] { service_code, request_code, function_code }, lxweb__out_8, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
 				ll_event_cnt = (PBLong) lxweb__out_8[0];
 			}
 

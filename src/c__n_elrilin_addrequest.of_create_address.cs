@@ -63,7 +63,7 @@ private PBLong of_create_address(PBLong a_addr_id, PBLong a_street_id, PBString 
 			sc_locality = c__f_rs_get_str_locality.f_rs_get_str_locality(loc);
 
 			var sqlca = c__traveller.GetCurrentApplication().sqlca;
-			IntPtr lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			IntPtr lp_rtthis = PBSession.CurrentSession.rtthis;
 
 			//look up the street code for the street name
 			IPBValue[] lv_in = new IPBValue[] { st };

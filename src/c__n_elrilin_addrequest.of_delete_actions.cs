@@ -62,7 +62,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		};
 		// If the request row is missing, ls_service, ls_request and ls_fnct stay at their
 		// defaults. The later lookups then run with those empty or null keys.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {a_request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {a_request_id}, __temp1, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {a_request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {a_request_id}, __temp1, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_service = (PBString)__temp1[0];
 		ls_request = (PBString)__temp1[1];
 		ls_fnct = (PBString)__temp1[2];
@@ -77,7 +77,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			IPBValue[] __temp2 = {
 				ls_oride
 			};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service, ls_request, ls_fnct}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service, ls_request, ls_fnct}, __temp2, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service, ls_request, ls_fnct}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service, ls_request, ls_fnct}, __temp2, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_oride = (PBString)__temp2[0];
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// Only an override indicator other than null, empty or "N" makes key3 the function
@@ -93,7 +93,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		}
 		// Gather the actions for the request
 		c2 = new DBCursor("__DBVARPrefix_c1", new string[] {"   select action_id    from sr_assigned_to    where request_id = ", " "}, new IPBValue[] {a_request_id}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c2);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c2);
 		sqlcode = (PBLong)new PBInt(0);
 		nbr_tasks = (PBLong)new PBInt(0);
 		// The loop stops on the first nonzero SQLCode, so end of data (100) and an error both end
@@ -104,7 +104,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			IPBValue[] __temp3 = {
 				j
 			};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, __temp3);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, __temp3);
 			j = (PBLong)__temp3[0];
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((bool)(sqlcode == (PBLong)new PBInt(0)))
@@ -115,7 +115,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				task_list[task_list.Extend((int)nbr_tasks)] = j;
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c2);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c2);
 		ll_nbr_actions = PBSystemFunctions.UpperBound(task_list);
 		nbr_tasks = (PBLong)new PBInt(0);
 		// The loop is driven by the buffered count and not by sqlcode. That sqlcode is overwritten
@@ -130,7 +130,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				ls_responsible_code,
 				ls_finalised_ind
 			};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select reason_assigned,outcome_code,responsible_code,finalised_ind     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {j}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {j}, __temp4, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select reason_assigned,outcome_code,responsible_code,finalised_ind     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {j}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {j}, __temp4, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_reason_assigned = (PBString)__temp4[0];
 			ls_outcome_code = (PBString)__temp4[1];
 			ls_responsible_code = (PBString)__temp4[2];
@@ -178,9 +178,9 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			// switched back on. Each delete is its own transaction, so a failure part way through
 			// leaves the earlier deletes committed.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"delete from sr_assigned_to WHERE action_id = ", " "}, new IPBValue[] {j}), new IPBValue[] {j}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"delete from sr_assigned_to WHERE action_id = ", " "}, new IPBValue[] {j}), new IPBValue[] {j}, c__traveller.GetCurrentApplication().sqlca);
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 			nbr_act_udf = (PBLong)new PBInt(0);
@@ -191,7 +191,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			// All UDF rows are buffered before any comment is written, so writing request comments
 			// does not interleave with this open cursor.
 			c3 = new DBCursor("__DBVARPrefix_c2", new string[] {"   select order_no,act_level_ind,udf_no,data_value    from sr_act_udf    where action_id = ", " "}, new IPBValue[] {j}, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c3);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, c3);
 			do
 			{
 				IPBValue[] __temp5 = {
@@ -200,7 +200,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					uf_nbr,
 					uf_value
 				};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String}, __temp5);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, c3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String}, __temp5);
 				uf_order_no = (PBLong)__temp5[0];
 				uf_ind_val = (PBString)__temp5[1];
 				uf_nbr = (PBLong)__temp5[2];
@@ -216,7 +216,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					act_udf_val[act_udf_val.Extend((int)nbr_act_udf)] = uf_value;
 				}
 			} while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c3);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, c3);
 			// The index is reset to 1 so it can walk the four parallel arrays, which all share the
 			// same index.
 			nbr_act_udf = (PBLong)new PBInt(1);
@@ -235,7 +235,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					IPBValue[] __temp6 = {
 						uf_name
 					};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = '*ALL*'    and function_code = '*ALL*'    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, uf_order_no, uf_nbr}, __temp6, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = '*ALL*'    and function_code = '*ALL*'    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, uf_order_no, uf_nbr}, __temp6, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					uf_name = (PBString)__temp6[0];
 				}
 				else if ((bool)(uf_ind_val == new PBString("R")))
@@ -243,7 +243,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					IPBValue[] __temp7 = {
 						uf_name
 					};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, request_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, uf_order_no, uf_nbr}, __temp7, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, request_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, uf_order_no, uf_nbr}, __temp7, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					uf_name = (PBString)__temp7[0];
 				}
 				else if ((bool)(uf_ind_val == new PBString("F")))
@@ -251,7 +251,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					IPBValue[] __temp8 = {
 						uf_name
 					};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, request_code, function_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, uf_order_no, uf_nbr}, __temp8, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, request_code, function_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, uf_order_no, uf_nbr}, __temp8, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					uf_name = (PBString)__temp8[0];
 				}
 				// For any indicator other than S, R or F no select runs, so this test reads the
@@ -272,15 +272,15 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			// The UDF rows are deleted only after their values have been copied into request
 			// comments, because this delete removes the only source of those values.
-			PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"delete from sr_act_udf WHERE action_id = ", " "}, new IPBValue[] {j}), new IPBValue[] {j}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"delete from sr_act_udf WHERE action_id = ", " "}, new IPBValue[] {j}), new IPBValue[] {j}, c__traveller.GetCurrentApplication().sqlca);
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"delete from sr_timer_tasks WHERE action_id = ", " "}, new IPBValue[] {j}), new IPBValue[] {j}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"delete from sr_timer_tasks WHERE action_id = ", " "}, new IPBValue[] {j}), new IPBValue[] {j}, c__traveller.GetCurrentApplication().sqlca);
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}

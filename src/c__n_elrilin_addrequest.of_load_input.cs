@@ -28,7 +28,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
         // sr_parameters is read with no where clause, so the table is expected to hold a single
         // row of system defaults.
         DBStatement lc__sql0 = new DBStatement(new DBStatement(new string[]{"select sys_property,wb_ntype,wb_atype,wb_ltype,insurance_officer     from sr_parameters "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql0, null, la_out, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql0, null, la_out, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
         istr_prop_sys = (PBString)la_out[0];
         istr_def_ntype = (PBString)la_out[1];
         istr_def_atype = (PBString)la_out[2];
@@ -133,7 +133,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             lb_exists = new PBBoolean(false);
             la_out = new IPBValue[]{ls_code};
             DBStatement lc__sql1 = new DBStatement(new DBStatement(new string[]{"select centre_code     from sr_centre_type    where centre_name = ", " "}, new IPBValue[]{web.centre}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql1, new IPBValue[]{web.centre}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql1, new IPBValue[]{web.centre}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             ls_code = (PBString)la_out[0];
             // SQLCode 0 means the select returned a row. Not-found or an error both fall through
             // to the code lookup.
@@ -148,7 +148,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                 // The name fetched here goes into ls_code but is not used. The query only confirms
                 // that web.centre is a valid code.
                 DBStatement lc__sql2 = new DBStatement(new DBStatement(new string[]{"select centre_name     from sr_centre_type    where centre_code = ", " "}, new IPBValue[]{web.centre}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql2, new IPBValue[]{web.centre}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql2, new IPBValue[]{web.centre}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                 ls_code = (PBString)la_out[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
                 {
@@ -166,7 +166,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             lb_exists = new PBBoolean(false);
             la_out = new IPBValue[]{ls_code};
             DBStatement lc__sql3 = new DBStatement(new DBStatement(new string[]{"select priority_code     from sr_priority_codes    where priority_name = ", " "}, new IPBValue[]{web.priority}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql3, new IPBValue[]{web.priority}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql3, new IPBValue[]{web.priority}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             ls_code = (PBString)la_out[0];
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
             {
@@ -177,7 +177,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             {
                 la_out = new IPBValue[]{ls_code};
                 DBStatement lc__sql4 = new DBStatement(new DBStatement(new string[]{"select priority_name     from sr_priority_codes    where priority_code = ", " "}, new IPBValue[]{web.priority}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql4, new IPBValue[]{web.priority}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql4, new IPBValue[]{web.priority}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                 ls_code = (PBString)la_out[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
                 {
@@ -196,7 +196,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             lb_exists = new PBBoolean(false);
             la_out = new IPBValue[]{ls_code};
             DBStatement lc__sql5 = new DBStatement(new DBStatement(new string[]{"select received_code     from sr_how_received    where received_name = ", " "}, new IPBValue[]{web.how_received}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql5, new IPBValue[]{web.how_received}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql5, new IPBValue[]{web.how_received}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             ls_code = (PBString)la_out[0];
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
             {
@@ -207,7 +207,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             {
                 la_out = new IPBValue[]{ls_code};
                 DBStatement lc__sql6 = new DBStatement(new DBStatement(new string[]{"select received_name     from sr_how_received    where received_code = ", " "}, new IPBValue[]{web.how_received}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql6, new IPBValue[]{web.how_received}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql6, new IPBValue[]{web.how_received}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                 ls_code = (PBString)la_out[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
                 {
@@ -227,7 +227,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             // "english" matches a stored "English". The code fallback below is still an exact
             // match.
             DBStatement lc__sql7 = new DBStatement(new DBStatement(new string[]{"select language_code     from sr_language    where upper (language_name)= upper (", ")"}, new IPBValue[]{web.issue_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql7, new IPBValue[]{web.issue_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql7, new IPBValue[]{web.issue_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             ls_code = (PBString)la_out[0];
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
             {
@@ -240,7 +240,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             {
                 la_out = new IPBValue[]{ls_code};
                 DBStatement lc__sql8 = new DBStatement(new DBStatement(new string[]{"select language_name     from sr_language    where language_code = ", " "}, new IPBValue[]{web.issue_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql8, new IPBValue[]{web.issue_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql8, new IPBValue[]{web.issue_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                 ls_code = (PBString)la_out[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
                 {
@@ -259,7 +259,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             lb_exists = new PBBoolean(false);
             la_out = new IPBValue[]{ls_code};
             DBStatement lc__sql9 = new DBStatement(new DBStatement(new string[]{"select service_code     from sr_service_types    where service_name = ", " "}, new IPBValue[]{web.service_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql9, new IPBValue[]{web.service_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql9, new IPBValue[]{web.service_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             ls_code = (PBString)la_out[0];
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
             {
@@ -270,7 +270,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             {
                 la_out = new IPBValue[]{ls_code};
                 DBStatement lc__sql10 = new DBStatement(new DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[]{web.service_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql10, new IPBValue[]{web.service_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql10, new IPBValue[]{web.service_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                 ls_code = (PBString)la_out[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
                 {
@@ -290,7 +290,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             lb_exists = new PBBoolean(false);
             la_out = new IPBValue[]{ls_code};
             DBStatement lc__sql11 = new DBStatement(new DBStatement(new string[]{"select request_code     from sr_request_types    where service_code = ", " and    request_name = ", " "}, new IPBValue[]{servicecode, web.request_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql11, new IPBValue[]{servicecode, web.request_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql11, new IPBValue[]{servicecode, web.request_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             ls_code = (PBString)la_out[0];
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
             {
@@ -303,7 +303,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                 // The code fallback is also scoped to the service, so a request code that belongs
                 // to a different service is rejected.
                 DBStatement lc__sql12 = new DBStatement(new DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ", " and    request_code = ", " "}, new IPBValue[]{servicecode, web.request_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql12, new IPBValue[]{servicecode, web.request_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql12, new IPBValue[]{servicecode, web.request_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                 ls_code = (PBString)la_out[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
                 {
@@ -323,7 +323,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             lb_exists = new PBBoolean(false);
             la_out = new IPBValue[]{ls_code};
             DBStatement lc__sql13 = new DBStatement(new DBStatement(new string[]{"select function_code     from sr_request_fncts    where service_code = ", " and    request_code = ", " and    function_name = ", " "}, new IPBValue[]{servicecode, requestcode, web.function_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql13, new IPBValue[]{servicecode, requestcode, web.function_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql13, new IPBValue[]{servicecode, requestcode, web.function_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             ls_code = (PBString)la_out[0];
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
             {
@@ -336,7 +336,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                 // If requestcode resolved to empty above, neither function query can match.
                 // functioncode then becomes empty.
                 DBStatement lc__sql14 = new DBStatement(new DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ", " and    request_code = ", " and    function_code = ", " "}, new IPBValue[]{servicecode, requestcode, web.function_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lc__sql14, new IPBValue[]{servicecode, requestcode, web.function_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, lc__sql14, new IPBValue[]{servicecode, requestcode, web.function_type}, la_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                 ls_code = (PBString)la_out[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
                 {

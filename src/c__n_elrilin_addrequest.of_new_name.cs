@@ -113,9 +113,9 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             }, c__traveller.GetCurrentApplication().sqlca);
             // The cursor is opened, read once and closed within this block, so it is never left
             // open on any path.
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_name_id);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, c_name_id);
             fetch_values = new IPBValue[] { ref_no };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_name_id, new DBStatement(new DBOutputVarInfo[] {
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_name_id, new DBStatement(new DBOutputVarInfo[] {
                 new DBOutputVarInfo( false )
             }, DBFetchDirection.NEXT), new PBDataType[] {
                 ( PBDataType ) (DataType.INTEGER)
@@ -123,7 +123,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             // ref_no was placed in the fetch buffer beforehand, so if no row comes back it keeps
             // its earlier value of 0 and the next step still runs.
             ref_no = (PBLong)fetch_values[0];
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_name_id);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, c_name_id);
          }
 
          // Second fallback runs only when an officer code is given. It scans every name held by
@@ -180,7 +180,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             }, new IPBValue[] {
                 a_officer
             }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_chk);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, c_chk);
             // Every fetch result is checked for SQLCode 0 before it is used. The loop ends when
             // the cursor is exhausted or reports an error, or through the break on the first
             // match.
@@ -198,7 +198,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                    db_company_name_text,
                    db_responsible
                };
-               PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_chk, new DBStatement(new DBOutputVarInfo[] {
+               PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_chk, new DBStatement(new DBOutputVarInfo[] {
                    new DBOutputVarInfo( false ),
                    new DBOutputVarInfo( false ),
                    new DBOutputVarInfo( false ),
@@ -292,7 +292,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                }
             }
             while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0));
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_chk);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, c_chk);
          }
 
          // Any positive id from the three matches is reused rather than inserting a new row. A
@@ -303,7 +303,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             select_values = new IPBValue[] { ctr };
             // The counter is re-read from the matched row because ctr has not been loaded on the
             // create path.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select name_ctr     from sr_new_name    where name_id = ", @" " }, new IPBValue[] { name_no }), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) }), new IPBValue[] { name_no }, select_values, new PBDataType[] { ( PBDataType ) (DataType.INTEGER) }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select name_ctr     from sr_new_name    where name_id = ", @" " }, new IPBValue[] { name_no }), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) }), new IPBValue[] { name_no }, select_values, new PBDataType[] { ( PBDataType ) (DataType.INTEGER) }, c__traveller.GetCurrentApplication().sqlca);
             ctr = (PBLong)select_values[0];
             // A null counter is treated as 0, which means no counter is set yet.
             if (PBSystemFunctions.IsNull(ctr))
@@ -320,14 +320,14 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                // and rolled back otherwise, and ib_db_save is not touched on either path.
                c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
                sql_values = new IPBValue[] { a_name_ctr, name_no };
-               PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { @"update sr_new_name    set name_ctr = ", @"    where name_id = ", @" " }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
+               PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { @"update sr_new_name    set name_ctr = ", @"    where name_id = ", @" " }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
                if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
                {
-                  PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                  PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                }
                else
                {
-                  PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                  PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                }
             }
 
@@ -339,14 +339,14 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             {
                c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
                sql_values = new IPBValue[] { a_officer, name_no };
-               PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { @"update sr_new_name    set responsible_code = ", @"    where name_id = ", @" " }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
+               PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { @"update sr_new_name    set responsible_code = ", @"    where name_id = ", @" " }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
                if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
                {
-                  PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                  PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                }
                else
                {
-                  PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                  PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                }
             }
          }
@@ -374,7 +374,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                };
                // The arguments are inserted as given, so nulls stay null in this path. name_ctr
                // may be 0 here, and the row is then stored with a zero counter.
-               PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { @"insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name,name_ctr)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ",", ")" }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
+               PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { @"insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name,name_ctr)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ",", ")" }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
                // A failed insert is only flagged in ib_db_save. No commit or rollback is issued
                // here, and name_no is still returned, so the caller must check ib_db_save.
                if (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0)
@@ -403,7 +403,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
          };
          // If the id matches no row, the buffers keep their defaults and are blanked below. The
          // code then goes on to compare the arguments against those blanks.
-         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,   email_address,company_name,name_ctr     from sr_new_name    where name_id = ", @" " }, new IPBValue[] { name_no }), new DBOutputVarInfo[] {
+         PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,   email_address,company_name,name_ctr     from sr_new_name    where name_id = ", @" " }, new IPBValue[] { name_no }), new DBOutputVarInfo[] {
             new DBOutputVarInfo( false ),
             new DBOutputVarInfo( false ),
             new DBOutputVarInfo( false ),
@@ -506,7 +506,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             {
                name_no = ref_no;
                select_values = new IPBValue[] { ctr };
-               PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select name_ctr     from sr_new_name    where name_id = ", @" " }, new IPBValue[] { name_no }), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) }), new IPBValue[] { name_no }, select_values, new PBDataType[] { ( PBDataType ) (DataType.INTEGER) }, c__traveller.GetCurrentApplication().sqlca);
+               PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select name_ctr     from sr_new_name    where name_id = ", @" " }, new IPBValue[] { name_no }), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) }), new IPBValue[] { name_no }, select_values, new PBDataType[] { ( PBDataType ) (DataType.INTEGER) }, c__traveller.GetCurrentApplication().sqlca);
                ctr = (PBLong)select_values[0];
                if (PBSystemFunctions.IsNull(ctr))
                {
@@ -517,14 +517,14 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                {
                   c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
                   sql_values = new IPBValue[] { a_name_ctr, name_no };
-                  PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { @"update sr_new_name    set name_ctr = ", @"    where name_id = ", @" " }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
+                  PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { @"update sr_new_name    set name_ctr = ", @"    where name_id = ", @" " }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
                   if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
                   {
-                     PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                     PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                   }
                   else
                   {
-                     PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                     PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                   }
                }
             }
@@ -549,7 +549,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                      sle_company_name_text,
                      name_ctr
                   };
-                  PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { @"insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name,name_ctr)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ",", ")" }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
+                  PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { @"insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name,name_ctr)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ",", ")" }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
                   if (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0)
                   {
                      ib_db_save = false;
@@ -694,7 +694,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                   sle_company_name_text,
                   name_no
                };
-               PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { @"update sr_new_name    SET initials = ", @",   pref_title = ", @",   telephone = ", @",   work_phone = ", @",   mobile_no = ", @",   fax_no = ", @",   email_address = ", @",   company_name = ", @"    WHERE (name_id = ", @")" }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
+               PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { @"update sr_new_name    SET initials = ", @",   pref_title = ", @",   telephone = ", @",   work_phone = ", @",   mobile_no = ", @",   fax_no = ", @",   email_address = ", @",   company_name = ", @"    WHERE (name_id = ", @")" }, sql_values), sql_values, c__traveller.GetCurrentApplication().sqlca);
                // Failure is only flagged in ib_db_save. No commit or rollback follows here, so the
                // caller decides whether to commit the open transaction.
                if (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0)

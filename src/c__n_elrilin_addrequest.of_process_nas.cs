@@ -148,7 +148,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                 new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                          name_query,
                          new IPBValue[] { (IPBValue)(object)name_id },
                          sr_values,
@@ -223,7 +223,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                         "    where name_id = ",
                         " " },
                     update_values);
-                PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Update(PBSession.CurrentSession.rtthis,
                              update_stmt,
                              new IPBValue[] {
                                  (IPBValue)(object)sl_phone,
@@ -239,7 +239,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                 // new value, keyed by the name id as a string. A changed company name is stored
                 // but gets no audit entry.
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
-                    PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     wk_officer = istr_inp_officer;
                     wk_name_id = PBSystemFunctions.String((PBAny)name_id);
                     if ((bool)(wk_sr_tel != sl_phone)) {
@@ -257,7 +257,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                 }
                 else {
                     // A failed update is rolled back and nothing is audited for this person.
-                    PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
             }
         }
@@ -357,14 +357,14 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                     ",   ",
                     ")" },
                 new IPBValue[] { (IPBValue)(object)req_id, (IPBValue)(object)name_id, (IPBValue)(object)sl_nme_typ });
-            PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Insert(PBSession.CurrentSession.rtthis,
                          req_name_stmt,
                          new IPBValue[] { (IPBValue)(object)req_id, (IPBValue)(object)name_id, (IPBValue)(object)sl_nme_typ },
                          c__traveller.GetCurrentApplication().sqlca);
             // SQLCode is read after the insert and again after the commit, but neither value
             // changes the flow. A failed insert does not stop the address links.
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 
@@ -386,7 +386,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                         " " },
                     new IPBValue[] { (IPBValue)(object)name_id, (IPBValue)(object)address_id });
                 DBStatement link_query = new DBStatement(link_stmt, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                              link_query,
                              new IPBValue[] { (IPBValue)(object)name_id, (IPBValue)(object)address_id },
                              found_values,
@@ -406,12 +406,12 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                             ",   ",
                             ")" },
                         new IPBValue[] { (IPBValue)(object)name_id, (IPBValue)(object)address_id });
-                    PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSQL.Insert(PBSession.CurrentSession.rtthis,
                                  name_addr_stmt,
                                  new IPBValue[] { (IPBValue)(object)name_id, (IPBValue)(object)address_id },
                                  c__traveller.GetCurrentApplication().sqlca);
                     sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-                    PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
                 }

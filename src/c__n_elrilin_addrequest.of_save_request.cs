@@ -93,7 +93,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                     new string[] { "select count_only,profile_ind,responsible_code,mail_notify,priority_code,notify_officer,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " },
                     new IPBValue[] { istr_service, istr_request, istr_function }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, fnctStatement, new IPBValue[] { istr_service, istr_request, istr_function }, fnctOutputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, fnctStatement, new IPBValue[] { istr_service, istr_request, istr_function }, fnctOutputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             count_only = (PBString)fnctOutputs[0];
             prof_ind = (PBString)fnctOutputs[1];
             ls_resp_off = (PBString)fnctOutputs[2];
@@ -139,7 +139,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                     new string[] { "select oi_email_ind,oi_sms_ind     from sr_notify_cust    where service_code = ", "    and request_code = ", "    and function_code = ", " " },
                     new IPBValue[] { istr_service, istr_request, istr_function }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, notifyStatement, new IPBValue[] { istr_service, istr_request, istr_function }, notifyOutputs, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, notifyStatement, new IPBValue[] { istr_service, istr_request, istr_function }, notifyOutputs, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             oi_email_ind = (PBString)notifyOutputs[0];
             oi_sms_ind = (PBString)notifyOutputs[1];
             if ((bool)(PBSystemFunctions.IsNull(oi_email_ind) | oi_email_ind == new PBString("")))
@@ -159,7 +159,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                     new string[] { "select oi_email_ind,oi_sms_ind     from sr_notify_cust    where service_code = ", "    and request_code = ", "    and function_code = '' " },
                     new IPBValue[] { istr_service, istr_request }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, notifyStatement, new IPBValue[] { istr_service, istr_request }, notifyOutputs, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, notifyStatement, new IPBValue[] { istr_service, istr_request }, notifyOutputs, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             oi_email_ind = (PBString)notifyOutputs[0];
             oi_sms_ind = (PBString)notifyOutputs[1];
             if ((bool)(PBSystemFunctions.IsNull(oi_email_ind) | oi_email_ind == new PBString("")))
@@ -193,7 +193,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                     new string[] { "select count_only,profile_ind,responsible_code,mail_notify,priority_code,notify_officer     from sr_request_types    where service_code = ", "    and request_code = ", " " },
                     new IPBValue[] { istr_service, istr_request }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, typeStatement, new IPBValue[] { istr_service, istr_request }, typeOutputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, typeStatement, new IPBValue[] { istr_service, istr_request }, typeOutputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             count_only = (PBString)typeOutputs[0];
             prof_ind = (PBString)typeOutputs[1];
             ls_resp_off = (PBString)typeOutputs[2];
@@ -242,7 +242,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                 new string[] { "select a.house_number,s.street_code,st.type_code,l.locality_code     from sr_new_address a,sr_street_detail d,sr_unique_street s,sr_street_type st,sr_locality l    where a.street_id = d.street_id and    d.street_code = s.street_code and    d.type_code = st.type_code and    d.locality_code = l.locality_code and    a.address_id = ", " " },
                 new IPBValue[] { loc_id }),
             new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, addressStatement, new IPBValue[] { loc_id }, addressOutputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, addressStatement, new IPBValue[] { loc_id }, addressOutputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         num_txt = (PBString)addressOutputs[0];
         street_code = (PBString)addressOutputs[1];
         type_code = (PBString)addressOutputs[2];
@@ -269,7 +269,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             DBStatement providerStatement = new DBStatement(
                 new DBStatement(new string[] { "select default_prov     from sr_parameters " }, (IPBValue[])null),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, providerStatement, (IPBValue[])null, providerOutputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, providerStatement, (IPBValue[])null, providerOutputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             provider_no = (PBString)providerOutputs[0];
         }
         // Null area, subarea and notify officer become empty strings. The insert,
@@ -292,7 +292,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                 new string[] { "select need_provider,need_function,priority_code     from sr_request_types    where service_code = ", "    and request_code = ", " " },
                 new IPBValue[] { ls_service, ls_request }),
             new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, needStatement, new IPBValue[] { ls_service, ls_request }, needOutputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, needStatement, new IPBValue[] { ls_service, ls_request }, needOutputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         need_provider = (PBString)needOutputs[0];
         need_function = (PBString)needOutputs[1];
         priority = (PBString)needOutputs[2];
@@ -348,7 +348,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                 new string[] { "select div_code,dep_code     from sr_responsible    where responsible_code = ", " " },
                 new IPBValue[] { istr_resp_officer }),
             new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, respStatement, new IPBValue[] { istr_resp_officer }, respOutputs, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, respStatement, new IPBValue[] { istr_resp_officer }, respOutputs, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         divison = (PBString)respOutputs[0];
         department = (PBString)respOutputs[1];
 
@@ -360,7 +360,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                 new string[] { "select Count (*)    from sr_req_profile    Where service_code = ", " and request_code = ", " and function_code = ", "    and position_no = 10 and action_format = 'B' " },
                 new IPBValue[] { istr_service, istr_request, istr_function }),
             new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, countStatement, new IPBValue[] { istr_service, istr_request, istr_function }, countOutputs, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, countStatement, new IPBValue[] { istr_service, istr_request, istr_function }, countOutputs, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
         ll_count = (PBLong)countOutputs[0];
         if ((bool)(ll_count > (PBLong)new PBInt(0)))
         {
@@ -447,7 +447,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
                 ",", ",", ",0,0,   ",
                 ",", ",", ",", ")" },
             new IPBValue[] { req_id, ldt_req_sta_dt, ldt_prov_sta_dt, istr_service, istr_request, provider_no, ldt_book_date, s_book_dt, status_code, ldt_status_dt, il_req_address_id, il_req_name_id, ldt_req_sta_dt, ls_null, istr_resp_officer, priority, istr_received_via, ls_null, istr_inp_officer, ls_null, ls_null, no_ind, ls_finalised_ind, ls_null, no_ind, ldt_notified, istr_function, istr_centre, s_area, s_subarea, il_req_location_id, count_only, in_time_ind, no_ind, ldt_status_time, no_ind, refer_no, booked_ind, divison, department, taken_hrs, over_hrs, under_hrs, no_ind, ls_notify, no_ind, notify_cust_ind });
-        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, insertStatement, new IPBValue[] { req_id, ldt_req_sta_dt, ldt_prov_sta_dt, istr_service, istr_request, provider_no, ldt_book_date, s_book_dt, status_code, ldt_status_dt, il_req_address_id, il_req_name_id, ldt_req_sta_dt, ls_null, istr_resp_officer, priority, istr_received_via, ls_null, istr_inp_officer, ls_null, ls_null, no_ind, ls_finalised_ind, ls_null, no_ind, ldt_notified, istr_function, istr_centre, s_area, s_subarea, il_req_location_id, count_only, in_time_ind, no_ind, ldt_status_time, no_ind, refer_no, booked_ind, divison, department, taken_hrs, over_hrs, under_hrs, no_ind, ls_notify, no_ind, notify_cust_ind }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Insert(PBSession.CurrentSession.rtthis, insertStatement, new IPBValue[] { req_id, ldt_req_sta_dt, ldt_prov_sta_dt, istr_service, istr_request, provider_no, ldt_book_date, s_book_dt, status_code, ldt_status_dt, il_req_address_id, il_req_name_id, ldt_req_sta_dt, ls_null, istr_resp_officer, priority, istr_received_via, ls_null, istr_inp_officer, ls_null, ls_null, no_ind, ls_finalised_ind, ls_null, no_ind, ldt_notified, istr_function, istr_centre, s_area, s_subarea, il_req_location_id, count_only, in_time_ind, no_ind, ldt_status_time, no_ind, refer_no, booked_ind, divison, department, taken_hrs, over_hrs, under_hrs, no_ind, ls_notify, no_ind, notify_cust_ind }, c__traveller.GetCurrentApplication().sqlca);
         // A failed main insert returns at once, before the Commit/Rollback block. The caller only
         // sees ib_db_save false and errormessage. The text holds the database error plus a comma
         // list of the values that were being inserted, broken over several lines.
@@ -474,7 +474,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             of_set_inst_text(req_id, instructions);
         }
         DBStatement ufieldsStatement = new DBStatement(new string[] { "insert INTO sr_req_ufields (request_id,language_code)   VALUES (", ",", ")" }, new IPBValue[] { req_id, request_event });
-        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, ufieldsStatement, new IPBValue[] { req_id, request_event }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Insert(PBSession.CurrentSession.rtthis, ufieldsStatement, new IPBValue[] { req_id, request_event }, c__traveller.GetCurrentApplication().sqlca);
         // A failure here only clears ib_db_save, so the rollback below also drops the sr_requests
         // row inserted above.
         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)))
@@ -487,12 +487,12 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
         // no mail and starts no actions.
         if ((bool)(ib_db_save == new PBBoolean(true)))
         {
-            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             error_status = new PBInt(0);
         }
         else
         {
-            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             error_status = new PBInt(-1);
             return;
         }
@@ -507,7 +507,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
             DBStatement titleStatement = new DBStatement(
                 new DBStatement(new string[] { "select t_entity     from sr_site_setup    where system_code = 'S' " }, (IPBValue[])null),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, titleStatement, (IPBValue[])null, titleOutputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, titleStatement, (IPBValue[])null, titleOutputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_title = (PBString)titleOutputs[0];
             // When no entity title is set up, the word "Request" is used, giving "You are
             // responsible for this Request".

@@ -79,7 +79,7 @@ using Sybase.PowerBuilder.DB;
             ((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(lvot_ini_encryption);
             // The connection result is reported only through sqlca.SQLCode, which is returned
             // as-is; a caller should treat 0 as connected. ib_db_connection is left false here.
-            PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
             sqlcode_success = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             return (PBInt)sqlcode_success;
         }

@@ -88,7 +88,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 	
 		lv_in = new IPBValue[] { officer_code } ;
 		lv_out = new IPBValue[] { ls_user_id } ;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] { "select user_id     from sr_responsible    where responsible_code = ", " " }, lv_in),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 			lv_in, lv_out, new PBDataType[] { PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca) ;
@@ -100,7 +100,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 		lv_in = new IPBValue[] { a_request_id } ;
 		lv_out = new IPBValue[] { ldt_status_date, ldt_status_time, ls_old_div, ls_old_dep, ls_area, ls_subarea, ls_old_officer, ls_old_provider,
 			ls_old_status, ls_old_priority, ls_received_by, ldt_old_booked_time, ls_service_code, ls_request_code, ls_function_code, ls_in_time_old } ;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] { "select status_date,status_time,div_code,dep_code,area_code,subarea_code,responsible_code,provider_no,status_code,priority_code,received_by,booked_time,   service_code,request_code,function_code,in_time_ind     from sr_requests    where request_id = ", " " }, lv_in),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -147,7 +147,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 
 		lv_in = new IPBValue[] { ls_responsible_code } ;
 		lv_out = new IPBValue[] { ls_div_code, ls_dep_code } ;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] { "select div_code,dep_code     from sr_responsible    Where responsible_code = ", " " }, lv_in),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 			lv_in, lv_out, new PBDataType[] { PBDataType.PBString, PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca) ;
@@ -158,7 +158,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 		// the default from sr_parameters, not the request's old provider.
 		if ((bool) (PBSystemFunctions.IsNull((PBAny)ls_provider) | ls_provider == new PBString(""))) {
 			lv_out = new IPBValue[] { ls_default_prov } ;
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[] { "select default_prov     from sr_parameters " }, (IPBValue[]) null),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 				(IPBValue[]) null, lv_out, new PBDataType[] { PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca) ;
@@ -206,7 +206,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 		lv_in = new IPBValue[] { new_service_code, new_request_code, new_function_code, ls_responsible_code, ls_div_code, ls_dep_code,
 			ls_provider, ls_status, istr_count_only, istr_finalised, ld_due_date, ldt_booked_time, ls_in_time_flag,
 			ldt_popup_date, ldt_popup_time, ls_priority, a_request_id } ;
-		PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Update(PBSession.CurrentSession.rtthis,
 			new DBStatement(new string[] {
 				"update sr_requests    SET service_code = ",
 				",   request_code = ",
@@ -233,7 +233,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 		// comments, UDF deletion and events that follow run after it and do not undo it if they
 		// fail.
 		if ((bool) (ll_rc == new PBLong(0))) {
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			
 			// Set up service, request & function descriptions for Audit trail
 			code_rec.s_code_no = new PBInt(3) ;
@@ -310,7 +310,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_old_officer, ls_powder_user, ls_event_type, ls_audit_field, ls_action_code, ls_str, ls_old_value, ls_new_value);
 			}
 		} else {
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true) ;
 			// On failure the method returns -1 before the statistics, comments, UDFs, events or
 			// notification are touched, so those steps run only after a committed update.
@@ -337,13 +337,13 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 		c1 = new DBCursor("__DBVARPrefix_c1",
 			new string[] { "   select order_no,udf_level,udf_no,data_value    from sr_req_udf    where request_id = ", " " },
 			new IPBValue[] { a_request_id }, c__traveller.GetCurrentApplication().sqlca) ;
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1) ;
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c1) ;
 		
 		// Reads every UDF row into parallel arrays first, because each row needs a further select,
 		// and that select would change SQLCode while the cursor is still open.
 		while (true) {
 			lv_out = new IPBValue[] { ll_order_no, ls_udf_type, ll_udf_no, ls_remark_text } ;
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1,
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1,
 				new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 				new PBDataType[] { PBDataType.PBLong, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBString }, lv_out) ;
 			ll_order_no = (PBLong) lv_out[0] ;
@@ -361,7 +361,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 			// data does, and the rows read so far are kept.
 			if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0))) break;
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1) ;
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c1) ;
 		ll_count = new PBLong(0) ;
 	
 	
@@ -379,7 +379,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 			if ((bool) (ls_udf_type == new PBString("S"))) {
 				lv_in = new IPBValue[] { ls_service_code, ll_order_no, ll_udf_no } ;
 				lv_out = new IPBValue[] { ls_value } ;
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+				PBSQL.Select(PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[] {
 						"select udf_name     from sr_serv_udf    where service_code = ",
 						"    and request_code = '*ALL*'    and function_code = '*ALL*'    and order_no = ",
@@ -391,7 +391,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 			} else if ((bool) (ls_udf_type == new PBString("R"))) {
 				lv_in = new IPBValue[] { ls_service_code, ls_request_code, ll_order_no, ll_udf_no } ;
 				lv_out = new IPBValue[] { ls_value } ;
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+				PBSQL.Select(PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[] {
 						"select udf_name     from sr_serv_udf    where service_code = ",
 						"    and request_code = ",
@@ -404,7 +404,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 			} else if ((bool) (ls_udf_type == new PBString("F"))) {
 				lv_in = new IPBValue[] { ls_service_code, ls_request_code, ls_function_code, ll_order_no, ll_udf_no } ;
 				lv_out = new IPBValue[] { ls_value } ;
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+				PBSQL.Select(PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[] {
 						"select udf_name     from sr_serv_udf    where service_code = ",
 						"    and request_code = ",
@@ -434,12 +434,12 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 		lv_in = new IPBValue[] { a_request_id } ;
 		// Deletes all UDF rows for the request once their values are kept as comments; the new
 		// category's fields are not carried over.
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Delete(PBSession.CurrentSession.rtthis,
 			new DBStatement(new string[] { "delete from sr_req_udf WHERE request_id = ", " " }, lv_in),
 			lv_in, c__traveller.GetCurrentApplication().sqlca) ;
 		ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
-		PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 	
 		// Auto-commit is turned back on before the method returns, so later work on the shared
@@ -450,7 +450,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 	// Write event history
 		lv_in = new IPBValue[] { officer_code } ;
 		lv_out = new IPBValue[] { ls_surname, ls_given_names } ;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " }, lv_in),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 			lv_in, lv_out, new PBDataType[] { PBDataType.PBString, PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca) ;

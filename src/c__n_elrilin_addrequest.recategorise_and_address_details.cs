@@ -30,7 +30,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		{
 			IPBValue[] __temp1 = { vo_serv_old, vo_req_old, vo_func_old };
 
-		nint __temp2 = (nint) ((PBSessionBase)(PBSession.CurrentSession)).rtthis;
+		nint __temp2 = (nint) PBSession.CurrentSession.rtthis;
 		// The old service, request and function codes are read before archiving because
 		// of_delete_actions needs them; updating the request first would lose them.
 		string[] __temp3 = {@"select service_code,request_code,function_code
@@ -179,7 +179,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			{
 				IPBValue[] __temp12 = { ls_ho_old, ls_so_old, ll_sqlcode, ls_st_old, ls_gt_old, ls_lo_old, ls_pc_old, ls_prop_no_old, ls_road_type_old};
 
-			nint __temp13 = (nint) ((PBSessionBase)(PBSession.CurrentSession)).rtthis;
+			nint __temp13 = (nint) PBSession.CurrentSession.rtthis;
 			string[] __temp14 = {@"select house_number,house_no_suffix,street_id,street_name,type_name,
    locality_name,postcode,property_no,road_type_code
    from sr_new_address  where address_id = "," "};IPBValue[] __temp15 = { ll_addr_id};DBStatement __temp16 =	new DBStatement(__temp14, __temp15); DBOutputVarInfo[] __temp17 = {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}; DBStatement __temp18 = new DBStatement(__temp16, __temp17);IPBValue[] __temp19 =	{ ll_addr_id}; IPBValue[] __temp20 = __temp12; PBDataType[] __temp21 = {PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}; IDBTransaction __temp22 = c__traveller.GetCurrentApplication().sqlca;
@@ -254,7 +254,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					{
 						IPBValue[] __temp23 = 					{ ls_pc_new, ls_prop_no_new, ls_road_type_new, ll_addr_id}; IPBValue[] __temp24 = { ls_pc_new, ls_prop_no_new, ls_road_type_new, ll_addr_id};
 
-						nint __temp25 = (nint) ((PBSessionBase)(PBSession.CurrentSession)).rtthis;
+						nint __temp25 = (nint) PBSession.CurrentSession.rtthis;
 						string[] __temp26 = {@"update sr_new_address
     SET postcode = ",@" ,
    property_no = ",@" ,

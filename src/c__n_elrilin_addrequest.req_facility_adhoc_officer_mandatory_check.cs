@@ -27,7 +27,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		if(li_addr_id == 0)
 		{
 			IPBValue[] lv_addr = { li_addr_id };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new[] { "select address_id     from sr_new_facility    where facility_id = ", " " }, new IPBValue[] { li_fac_id }), new[] { new DBOutputVarInfo(false) }),
 				new IPBValue[] { li_fac_id }, lv_addr, new[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			li_addr_id = (PBLong)lv_addr[0];
@@ -43,7 +43,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			ls_rs = "FACILITY";
 			ls_ride_services = "36";
 			IPBValue[] lv_rsd = { ls_rsd };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new[] { "select code_desc     from sr_common_codes    where code_code = ", "    and code_type = ", " " }, new IPBValue[] { ls_rs, ls_ride_services }), new[] { new DBOutputVarInfo(false) }),
 				new IPBValue[] { ls_rs, ls_ride_services }, lv_rsd, new[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_rsd = (PBString)lv_rsd[0];
@@ -55,7 +55,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			{
 				ls_fac_descr = "Facility";
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-				PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
+				PBSQL.Insert(PBSession.CurrentSession.rtthis,
 					new DBStatement(new[] { "insert INTO sr_common_codes    (code_code,   code_type,   code_desc)   VALUES (", ",   ", ",   ", ")" }, new IPBValue[] { ls_rs, ls_ride_services, ls_fac_descr }),
 					new IPBValue[] { ls_rs, ls_ride_services, ls_fac_descr }, c__traveller.GetCurrentApplication().sqlca);
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
@@ -64,16 +64,16 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			// Autocommit is turned off around each insert so the commit or rollback below applies
 			// to that single statement, then restored to true afterwards.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Insert(PBSession.CurrentSession.rtthis,
 				new DBStatement(new[] { "insert INTO sr_req_addrs    (request_id,   address_id,   address_type,   address_class,   addr_description)   VALUES (", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { li_req_id, li_addr_id, ls_rs, ls_oride, ls_oride_reason }),
 				new IPBValue[] { li_req_id, li_addr_id, ls_rs, ls_oride, ls_oride_reason }, c__traveller.GetCurrentApplication().sqlca);
 			if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 			{
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 	
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
@@ -83,7 +83,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		// buffer.
 		li_max_rel_no = 0;
 		IPBValue[] lv_max = { li_max_rel_no };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new[] { "select Max (rel_no)    from sr_req_facilities    where request_id = ", "    and facility_id = ", " " }, new IPBValue[] { li_req_id, li_fac_id }), new[] { new DBOutputVarInfo(false) }),
 			new IPBValue[] { li_req_id, li_fac_id }, lv_max, new[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 		li_max_rel_no = (PBLong)lv_max[0];
@@ -101,16 +101,16 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		// The facility link carries the resolved address id, which is still zero when no address
 		// was found.
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-		PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Insert(PBSession.CurrentSession.rtthis,
 			new DBStatement(new[] { "insert INTO sr_req_facilities    (request_id,   facility_id,   rel_no,   address_id)   VALUES (", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { li_req_id, li_fac_id, li_next_rel_no, li_addr_id }),
 			new IPBValue[] { li_req_id, li_fac_id, li_next_rel_no, li_addr_id }, c__traveller.GetCurrentApplication().sqlca);
 		if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 	
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
@@ -170,7 +170,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		else
 		{
 			IPBValue[] lv_fnct = { ls_need_provider, ls_oride_ind };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new[] { "select need_provider,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { istr_service, istr_request, istr_function }), new[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 				new IPBValue[] { istr_service, istr_request, istr_function }, lv_fnct, new[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_need_provider = (PBString)lv_fnct[0];
@@ -204,7 +204,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		if(ls_mandatory == "N")
 		{
 			IPBValue[] lv_type = { ls_need_provider };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new[] { "select need_provider     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[] { istr_service, istr_request }), new[] { new DBOutputVarInfo(false) }),
 				new IPBValue[] { istr_service, istr_request }, lv_type, new[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_need_provider = (PBString)lv_type[0];

@@ -43,14 +43,14 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			")"
 		};
 		DBStatement insertStmt = new DBStatement(insertParts, new IPBValue[] { req_id, xcoord, ycoord, near_addr, pt_desc });
-		PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, insertStmt, new IPBValue[] { req_id, xcoord, ycoord, near_addr, pt_desc }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, insertStmt, new IPBValue[] { req_id, xcoord, ycoord, near_addr, pt_desc }, c__traveller.GetCurrentApplication().sqlca);
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = (new PBBoolean(false));
 		// SQLCode here still reflects the insert, because no SQL statement runs between the insert
 		// and this check.
 		if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (0)) {
-			PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		} else {
-			PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 	}
@@ -84,7 +84,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		DBStatement selectStmt = new DBStatement(new DBStatement(selectParts, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 		// The single sys_property value from sr_parameters decides which section of the settings
 		// file supplies the connection details.
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, selectStmt, (IPBValue[])null, selectOutputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, selectStmt, (IPBValue[])null, selectOutputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_sql = (PBString)selectOutputs[0];
 		// The untrimmed code is kept on the instance. Only the trimmed copy is used to pick the
 		// section.
@@ -148,7 +148,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		// without showing a login prompt.
 		proptransobj.DBParm = ("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT'," + proptransobj.DBParm);
 		((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(ls_encrypt);
-		PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 		// The result keeps its initial status unless the code lookup failed or this connect sets a
 		// non-zero SQLCode.
 		ll_ret = proptransobj.SQLCode;

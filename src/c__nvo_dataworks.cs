@@ -11,7 +11,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
 	public PBOleObject gobj_trim;
 
 	private IntPtr rt {
-		get { return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis; }
+		get { return Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis; }
 	}
 
 	[PBFunction("of_get_linked_docs", PBModifier.None, PBFunctionType.Public)]

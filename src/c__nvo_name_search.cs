@@ -34,7 +34,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		DBStatement lstmt_select = new DBStatement(new string[] { "select sys_property " + "    from sr_parameters " }, null);
 		DBOutputVarInfo[] lvi_output = new DBOutputVarInfo[1];
 		lvi_output[0] = new DBOutputVarInfo(false);
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(lstmt_select, lvi_output), null, lv_into, 
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(lstmt_select, lvi_output), null, lv_into, 
 			new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_value = (PBString)(object)lv_into[0];
 		

@@ -41,7 +41,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
             // Parameters are bound by position, so the order of the text fragments and the value
             // array must stay paired, and the same array is passed twice.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,  new DBStatement(new DBStatement(new string[] {"select top 1 address_id     from sr_new_address    where address_ctr = ","    and house_number = ","    and upper (house_no_suffix)= upper (",")   and upper (street_name)= upper (",")   and upper (type_name)= upper (",")   and upper (locality_name)= upper (",")"}, new IPBValue[] {ll_address_ctr,ls_house_no,ls_suffix,ls_street,ls_type,ls_locality}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_address_ctr,ls_house_no,ls_suffix,ls_street,ls_type,ls_locality}, lv_result1, new PBDataType[] {(PBDataType.PBLong)}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis,  new DBStatement(new DBStatement(new string[] {"select top 1 address_id     from sr_new_address    where address_ctr = ","    and house_number = ","    and upper (house_no_suffix)= upper (",")   and upper (street_name)= upper (",")   and upper (type_name)= upper (",")   and upper (locality_name)= upper (",")"}, new IPBValue[] {ll_address_ctr,ls_house_no,ls_suffix,ls_street,ls_type,ls_locality}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_address_ctr,ls_house_no,ls_suffix,ls_street,ls_type,ls_locality}, lv_result1, new PBDataType[] {(PBDataType.PBLong)}, c__traveller.GetCurrentApplication().sqlca);
             // The select writes into the output array rather than into ll_exists, so the value
             // must be copied back before returning.
             ll_exists = (PBLong)lv_result1[0];
@@ -52,7 +52,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
             // Same query as the counter path but keyed on property number; keep both filters in
             // step when a column is added.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,  new DBStatement(new DBStatement(new string[] {"select top 1 address_id     from sr_new_address    where property_no = ","    and house_number = ","    and upper (house_no_suffix)= upper (",")   and upper (street_name)= upper (",")   and upper (type_name)= upper (",")   and upper (locality_name)= upper (",")"}, new IPBValue[] {ls_propno,ls_house_no,ls_suffix,ls_street,ls_type,ls_locality}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_propno,ls_house_no,ls_suffix,ls_street,ls_type,ls_locality}, lv_result2, new PBDataType[] {(PBDataType.PBLong)}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis,  new DBStatement(new DBStatement(new string[] {"select top 1 address_id     from sr_new_address    where property_no = ","    and house_number = ","    and upper (house_no_suffix)= upper (",")   and upper (street_name)= upper (",")   and upper (type_name)= upper (",")   and upper (locality_name)= upper (",")"}, new IPBValue[] {ls_propno,ls_house_no,ls_suffix,ls_street,ls_type,ls_locality}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_propno,ls_house_no,ls_suffix,ls_street,ls_type,ls_locality}, lv_result2, new PBDataType[] {(PBDataType.PBLong)}, c__traveller.GetCurrentApplication().sqlca);
             ll_exists = (PBLong)lv_result2[0];
         }
         return ll_exists;

@@ -40,7 +40,7 @@ public partial class c__nvo_name_search: PBNonVisualObject
 		if  ( c1 == null ) {
 			c1 = new  Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { "   select distinct (assessment),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " "}, new IPBValue[] { this.il_name_ctr }, proptransobj);
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 		ll_ret = new Sybase.PowerBuilder.PBInt(0);
 		// ll_ret is set to 0 before the loop so the first fetch runs. After that it carries the
 		// SQLCode of each fetch.
@@ -48,7 +48,7 @@ public partial class c__nvo_name_search: PBNonVisualObject
 			// The order of these variables must match the column order in the cursor's select
 			// list. Each is bound by position.
 			lv_fetch = new IPBValue[] { 	ll_assess_no, ll_house_num, ls_house_num_suffix, ll_addr_num, ls_house_end_num_suffix, ll_unit_num, ls_street, ls_type, ls_locality, ls_postcode};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) } , Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.LongType, Sybase.PowerBuilder.PBDataType.LongType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.LongType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.LongType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType } , lv_fetch);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) } , Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.LongType, Sybase.PowerBuilder.PBDataType.LongType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.LongType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.LongType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType } , lv_fetch);
 			ll_assess_no = (PBLong) 	lv_fetch[0];
 			ll_house_num = (PBLong) 	lv_fetch[1];
 			ls_house_num_suffix = (PBString) 	lv_fetch[2];
@@ -148,6 +148,6 @@ public partial class c__nvo_name_search: PBNonVisualObject
 			}
 		}
 		// The cursor is closed on every exit path from the loop, including after a fetch error.
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 	}
 }

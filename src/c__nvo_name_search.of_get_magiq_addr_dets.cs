@@ -42,7 +42,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
         DBStatement lo_cust_select_out = new DBStatement(lo_cust_select, new DBOutputVarInfo[10]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
         IPBValue[] lv_cust_inputs = new IPBValue[1]{il_name_ctr};
         PBDataType[] le_cust_types = new PBDataType[10]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING};
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lo_cust_select_out, lv_cust_inputs, lv_cust_outputs, le_cust_types, proptransobj);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lo_cust_select_out, lv_cust_inputs, lv_cust_outputs, le_cust_types, proptransobj);
         ls_postal_address_1 = (PBString)lv_cust_outputs[0];
         ls_postal_address_2 = (PBString)lv_cust_outputs[1];
         ls_postal_address_3 = (PBString)lv_cust_outputs[2];
@@ -165,7 +165,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                     // property_id is read as a double into the long ll_address_ctr, and
                     // assessment_id as a string.
                     PBDataType[] le_types = new PBDataType[2]{PBDataType.DOUBLE, PBDataType.STRING};
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lo_select_out, lv_inputs, lv_outputs, le_types, proptransobj);
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lo_select_out, lv_inputs, lv_outputs, le_types, proptransobj);
                     ll_address_ctr = (PBLong)lv_outputs[0];
                     ls_assessment_id = (PBString)lv_outputs[1];
                 }
@@ -186,7 +186,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                       ls_ha_locality_name
                     };
                     PBDataType[] le_types = new PBDataType[2]{PBDataType.DOUBLE, PBDataType.STRING};
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lo_select_out, lv_inputs, lv_outputs, le_types, proptransobj);
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lo_select_out, lv_inputs, lv_outputs, le_types, proptransobj);
                     ll_address_ctr = (PBLong)lv_outputs[0];
                     ls_assessment_id = (PBString)lv_outputs[1];
                 }
@@ -350,7 +350,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                     DBStatement lo_select_out = new DBStatement(lo_select, new DBOutputVarInfo[2]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
                     IPBValue[] lv_inputs = new IPBValue[2]{ls_temp_string, ls_ha_locality_name};
                     PBDataType[] le_types = new PBDataType[2]{PBDataType.DOUBLE, PBDataType.STRING};
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lo_select_out, lv_inputs, lv_outputs, le_types, proptransobj);
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lo_select_out, lv_inputs, lv_outputs, le_types, proptransobj);
                     ll_address_ctr = (PBLong)lv_outputs[0];
                     ls_assessment_id = (PBString)lv_outputs[1];
                 }
@@ -371,7 +371,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                       ls_ha_locality_name
                     };
                     PBDataType[] le_types = new PBDataType[2]{PBDataType.DOUBLE, PBDataType.STRING};
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lo_select_out, lv_inputs, lv_outputs, le_types, proptransobj);
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lo_select_out, lv_inputs, lv_outputs, le_types, proptransobj);
                     ll_address_ctr = (PBLong)lv_outputs[0];
                     ls_assessment_id = (PBString)lv_outputs[1];
                 }

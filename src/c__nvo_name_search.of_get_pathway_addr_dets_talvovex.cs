@@ -51,7 +51,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			dbc_name_addr_search1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   SELECT DISTINCT N.TPKCNAIDTY \"NameKey\",   'Property Location' AddressType,   xt.tfklpaprop \"PropertyId\",   CAST (a.strhousnum AS VARCHAR2 (10))   || CAST (a.STRHOUSSFX AS VARCHAR2 (10))\"HouseNumber\",   null \"PODetail\",   INITCAP (ST.STREETNAME)\"Street\",   INITCAP (paq.descr)\"StreetType\",   INITCAP (sb.suburbname)\"Suburb\",   pc.descr \"PCode\",   NULL EffectiveDate    FROM CNAROLE X    LEFT OUTER JOIN lpaprti xt ON XT.TFKLPATITL = X.TFKAPPL    INNER JOIN CNAIDTY N ON N.TPKCNAIDTY = X.TFKCNAIDTY    INNER JOIN cnaidta xa ON n.tpkcnaidty = xa.tfkcnaidty    LEFT OUTER JOIN cnapers p ON p.tfkcnaidty = n.tpkcnaidty AND IsPrivate <> 'T'    LEFT OUTER JOIN CNATITL T ON T.TPKCNATITL = P.TFKCNATITL    LEFT OUTER JOIN lpaprop pr ON xt.tfklpaprop = pr.tpklpaprop AND pr.STATUS = 'C'    LEFT OUTER JOIN lpaadpr xad ON pr.tpklpaprop = xad.tfklpaprop AND xad.issystem = 'T'    LEFT OUTER JOIN lpaaddr a ON xad.tfklpaaddr = a.tpklpaaddr AND a.addrtype = 'P'    LEFT OUTER JOIN LPASTRT ST ON a.TFKLPASTRT = ST.TPKLPASTRT    LEFT OUTER JOIN CNACOMP SC ON ST.TFKCNACOMP = SC.TPKCNACOMP    INNER JOIN CNAQUAL paq ON sc.TFKCNAQUAL = paq.TPKCNAQUAL    LEFT OUTER JOIN lpasubr sb ON a.tfklpasubr = sb.tpklpasubr    LEFT OUTER JOIN lpasbpc sbp ON sb.tpklpasubr = sbp.tfklpasubr    LEFT OUTER JOIN CNACOMP PC ON SBP.TFKCNACOMP = PC.TPKCNACOMP    LEFT OUTER JOIN lpaward w ON pr.tfklpaward = w.tpklpaward    WHERE N.TPKCNAIDTY = ", "    AND X.STATUS = 'C'    AND x.fkcnarolta = 'LPA'    AND x.fkcnaroltn = 0    UNION ALL    SELECT DISTINCT N.tpkcnaidty \"NameKey\",   'Mailing Address' AddressTYpe,   NULL \"PropertyId\",   ad.houseid \"HouseNumber\",   AD.PREFIX2ADR \"PODetail\",   INITCAP (AD.COMPONENT1 || ' ' || AQ.DESCR)\"Street\",   INITCAP (AQ.DESCR)\"StreetType\",   INITCAP (AD.COMPONENT2)\"Suburb\",   ad.component5 \"PCode\",   TO_CHAR (XA.DATEEFFECT,'YYYY')   || TO_CHAR (XA.DATEEFFECT,'MM')   || TO_CHAR (XA.DATEEFFECT,'DD')AS EFFECTIVEDATE    FROM CNAROLE X    INNER JOIN CNAIDTY N ON N.TPKCNAIDTY = X.TFKCNAIDTY    INNER JOIN cnaidta xa ON n.tpkcnaidty = xa.tfkcnaidty    LEFT OUTER JOIN cnapers p ON p.tfkcnaidty = n.tpkcnaidty AND IsPrivate <> 'T'    LEFT OUTER JOIN CNATITL T ON T.TPKCNATITL = P.TFKCNATITL    INNER JOIN cnaaddr ad ON xa.tfkcnaaddr = ad.tpkcnaaddr    INNER JOIN CNAADRL AL ON AD.TPKCNAADDR = AL.TFKCNAADDR    LEFT OUTER JOIN CNACOMP AC ON AL.TFKCNACOMP = AC.TPKCNACOMP AND AC.TFKCNACMPT = 7    LEFT OUTER JOIN CNAQUAL AQ ON AC.TFKCNAQUAL = AQ.TPKCNAQUAL    WHERE N.tpkcnaidty = ", "    AND X.STATUS = 'C'    AND    (   AD.PREFIX2ADR    || AQ.DESCR   )   IS NOT NULL    ORDER BY EFFECTIVEDATE DESC NULLS FIRST    " }, new IPBValue[] { il_name_ctr, il_name_ctr } ,proptransobj);
 		}
 		
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_name_addr_search1);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_name_addr_search1);
 		
 		// The loop ends at the first fetch whose SQLCode is not zero. That covers both the end of
 		// the rows and a database error, and in both cases the rows added so far are kept.
@@ -61,7 +61,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			// The order of the fetch variables must match the ten select columns of both parts of
 			// the union.
 			IPBValue[] lv_fetch_vars = new IPBValue[] { ll_namekey, lstr_address_type, ll_prop_id, lstr_house_number_prop, lstr_po_detail, lstr_prop_street, lstr_prop_street_type, lstr_prop_locality, lstr_prop_postcode, lstr_effective_date };
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_name_addr_search1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.kPBLong, PBDataType.kPBString, PBDataType.kPBLong, PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString }, lv_fetch_vars);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_name_addr_search1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.kPBLong, PBDataType.kPBString, PBDataType.kPBLong, PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString }, lv_fetch_vars);
 			ll_namekey = (PBLong)lv_fetch_vars[0];
 			lstr_address_type = (PBString)lv_fetch_vars[1];
 			ll_prop_id = (PBLong)lv_fetch_vars[2];
@@ -252,7 +252,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_name_addr_search1);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_name_addr_search1);
 		
 		// For deeds records only - get property address details, which
 		// are more complete for names with leases, encumberance records
@@ -271,7 +271,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					// The property reference is passed as the key value for tpklpaprop. The join
 					// here has no address-type or system filter, so more than one address row
 					// makes this select fail and leave the row unchanged.
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select a.STRHOUSNUM,a.STRHOUSSFX,a.TPKLPAADDR     from LPAPROP p    inner join LPAADPR pa ON p.tpklpaprop = pa.tfklpaprop    inner join LPAADDR a ON pa.tfklpaaddr = a.TPKLPAADDR    WHERE tpklpaprop = ", " " }, new IPBValue[] { ls_prop_ref_no }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { ls_prop_ref_no }, lv_select_vars, new PBDataType[] { PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString } ,proptransobj);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select a.STRHOUSNUM,a.STRHOUSSFX,a.TPKLPAADDR     from LPAPROP p    inner join LPAADPR pa ON p.tpklpaprop = pa.tfklpaprop    inner join LPAADDR a ON pa.tfklpaaddr = a.TPKLPAADDR    WHERE tpklpaprop = ", " " }, new IPBValue[] { ls_prop_ref_no }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { ls_prop_ref_no }, lv_select_vars, new PBDataType[] { PBDataType.kPBString, PBDataType.kPBString, PBDataType.kPBString } ,proptransobj);
 					
 					lstr_house_number_prop = (PBString)lv_select_vars[0];
 					ls_suffix = (PBString)lv_select_vars[1];

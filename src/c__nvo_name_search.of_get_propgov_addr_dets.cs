@@ -59,7 +59,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				this.il_name_ctr
 			}, this.proptransobj);
 		}
-		DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_elrilin_prop_ctr);
+		DB.PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_elrilin_prop_ctr);
 		ll_status = (PBLong)new PBInt(0);
 		// The loop runs until SQLCode is nonzero, which means no more rows (100) or an error (-1).
 		// Only rows fetched with code 0 are added.
@@ -77,7 +77,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				ll_postcode
 			};
 			
-			DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_elrilin_prop_ctr, new DB.DBStatement(new DB.DBOutputVarInfo[] {
+			DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_elrilin_prop_ctr, new DB.DBStatement(new DB.DBOutputVarInfo[] {
 			new DB.DBOutputVarInfo(false),
 			new DB.DBOutputVarInfo(false),
 			new DB.DBOutputVarInfo(false),
@@ -201,7 +201,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			}
 		}
 		// The first cursor is closed before the second opens on the same transaction.
-		DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_elrilin_prop_ctr);
+		DB.PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_elrilin_prop_ctr);
 		
 		// The person's own postal address is read second, so the property addresses are already in
 		// the list for the duplicate check.
@@ -220,7 +220,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				this.il_name_ctr
 			}, this.proptransobj);
 		}
-		DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_elrilin_name_addr);
+		DB.PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_elrilin_name_addr);
 		ll_status = (PBLong)new PBInt(0);
 		while((bool)(ll_status == (PBLong)new PBInt(0))) 
 		{
@@ -232,7 +232,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				cstr_postcode
 			};
 			
-			DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_elrilin_name_addr, new DB.DBStatement(new DB.DBOutputVarInfo[] {
+			DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_elrilin_name_addr, new DB.DBStatement(new DB.DBOutputVarInfo[] {
 			new DB.DBOutputVarInfo(false),
 			new DB.DBOutputVarInfo(false),
 			new DB.DBOutputVarInfo(false),
@@ -276,7 +276,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				
 				// Converts the name address's street type abbreviation to its full name by way of
 				// the street_type table; an empty or null result leaves the abbreviation as it is.
-				DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {
+				DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {
 			"select street_type_name     from street_type    where street_type_abbreviation = ",
 			" "
 		}, new IPBValue[] {
@@ -333,7 +333,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			}
 			}
 		}
-		DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_elrilin_name_addr);
+		DB.PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_elrilin_name_addr);
 	}
 
 	#endregion

@@ -107,7 +107,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 
 	// We need to determine what database we are looking at!!
 	IPBValue[] l_scheme_values = new IPBValue[] { l_db_scheme };
-	PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+	PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 		new DBStatement(new DBStatement(new string[] {
 			"select sys_property     from sr_parameters "}, (IPBValue[])null),
 			new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
@@ -170,8 +170,8 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 				l_string = l_string + new PBString("Upper(suburb) like '") + ls_locality + new PBString("%' AND ") + new PBString("Upper(street) like '") + ls_street_like + new PBString("'");
 
 				dB_stat_1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
-				PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_1);
+				PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_1);
 
 				do
 				{
@@ -179,7 +179,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 
 					IPBValue[] l_values = new IPBValue[] { l_record, l_legal_string, ls_property_no, ls_assess_no, l_house,
 						ls_house_sfx, l_house_end, l_unit, ls_db_street, ls_db_locality, l_property_key };
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_1,
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_1,
 						new DBStatement(new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 							new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -219,7 +219,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 						{
 							// Part the Lot No from the file.
 							IPBValue[] l_lot_values = new IPBValue[] { ls_work };
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 								new DBStatement(new DBStatement(new string[] {
 									"select lot     from Property    where TPKLPAPROP = ",
 									"    "}, new IPBValue[] { ls_property_no }),
@@ -239,7 +239,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 						((c__property_details)l_prop_list.property_dets[l_prop_list.property_dets.Extend((int)l_counter)]).address_id  = l_long_return;
 					}
 				} while (!(proptransobj.SQLCode != (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_1);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_1);
 
 			}
 			else
@@ -252,14 +252,14 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 				l_string = l_string + new PBString("Upper(l.SUBURBNAME) like '") + ls_locality + new PBString("' AND ") + new PBString("Upper(s.streetname) like '") + ls_street_like + new PBString("'");
 
 				dB_stat_2 = new DBCursor("__DBVARPrefix_c2", c__traveller.GetCurrentApplication().sqlsa);
-				PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_2);
+				PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_2);
 
 				do
 				{
 					IPBValue[] l_values = new IPBValue[] { l_record, l_legal_string, ls_property_no, l_house, l_unit,
 						ls_house_sfx, l_house_end, ls_db_street, ls_db_locality };
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_2,
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_2,
 						new DBStatement(new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 							new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -297,7 +297,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 						((c__property_details)l_prop_list.property_dets[l_prop_list.property_dets.Extend((int)l_counter)]).address_id  = l_long_return;
 					}
 				} while (!(proptransobj.SQLCode != (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_2);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_2);
 
 			}
 
@@ -348,14 +348,14 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 
 
 			dB_stat_3 = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj2);
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_3);
+			PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj2);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_3);
 
 			do
 			{
 				IPBValue[] l_values = new IPBValue[] { l_house, ls_db_street, ls_db_locality, ls_post_code, l_property,
 					ls_prop_type, ls_rate_analysis, l_status, ls_assess_no, l_legal_string, l_address_ctr };
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_3,
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_3,
 					new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -419,7 +419,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 				}
 
 			} while (!(proptransobj2.SQLCode != (PBLong)new PBInt(0)));
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_3);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_3);
 
 		}
 		else if( (l_addr_count == new PBString("A")) )
@@ -431,14 +431,14 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 
 
 			dB_stat_4 = new DBCursor("__DBVARPrefix_c4", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_4);
+			PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_4);
 
 			do
 			{
 				IPBValue[] l_values = new IPBValue[] { ls_prefix, ls_unit, ls_house, ls_suffix, ls_db_street,
 					ls_db_street_type, ls_db_locality, ls_post_code, ls_property_no, l_legal_string, ls_assess_no };
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_4,
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_4,
 					new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -481,7 +481,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 				}
 
 			} while (!(proptransobj.SQLCode != (PBLong)new PBInt(0)));
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_4);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_4);
 
 		}
 		else if( (l_addr_count == new PBString("V")) || (l_addr_count == new PBString("W")) )
@@ -491,15 +491,15 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 
 
 			dB_stat_5 = new DBCursor("__DBVARPrefix_c5", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_5);
+			PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_5);
 
 			do
 			{
 				IPBValue[] l_values = new IPBValue[] { l_property, l_unit, ls_unit_alpha, l_house, ls_house_alpha,
 					l_house_end_no, ls_end_alpha, ls_db_street, ls_db_street_type, ls_db_locality,
 					ls_post_code, l_assess_num, l_legal_string };
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_5,
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_5,
 					new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -564,7 +564,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 					((c__property_details)l_prop_list.property_dets[l_prop_list.property_dets.Extend((int)l_counter)]).address_id  = l_long_return;
 				}
 			} while (!(proptransobj.SQLCode != (PBLong)new PBInt(0)));
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_5);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_5);
 			//" ------------------------------------------- Assume ECM Miscellaneous   -------------------------------------------------- "
 		}
 		else if( (l_addr_count == new PBString("G")) )
@@ -603,13 +603,13 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 
 
 			dB_stat_6 = new DBCursor("__DBVARPrefix_c6", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_6);
+			PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_6);
 
 			do
 			{
 				IPBValue[] l_values = new IPBValue[] { l_num_property_no, l_record, ls_db_locality, ls_post_code, l_legal_string, ls_prop_status };
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_6,
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_6,
 					new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
@@ -662,7 +662,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 					// " ------------------------------------------- Assume Masterview   -------------------------------------------------- "
 				}
 			} while (!(proptransobj.SQLCode != (PBLong)new PBInt(0)));
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_6);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_6);
 		}
 		else if( (l_addr_count == new PBString("M")) )
 		{
@@ -690,13 +690,13 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 
 
 			dB_stat_7 = new DBCursor("__DBVARPrefix_c7", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_7);
+			PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_7);
 
 			do
 			{
 				IPBValue[] l_values = new IPBValue[] { l_unit, l_house, ls_db_street, ls_db_locality, l_legal_string, ls_prop_type, l_property };
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_7,
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_7,
 					new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -737,7 +737,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 
 				}
 			} while (!(proptransobj.SQLCode != (PBLong)new PBInt(0)));
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_7);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_7);
 
 		}
 		else if( (l_addr_count == new PBString("L")) )
@@ -771,14 +771,14 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 
 
 			dB_stat_8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_8);
+			PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, l_string.Value, proptransobj);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_8);
 
 			do
 			{
 				IPBValue[] l_values = new IPBValue[] { l_unit, ls_house_from, ls_house_to, ls_db_street, ls_db_street_type,
 					ls_db_locality, ls_post_code, l_legal_string, l_property };
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_8,
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_8,
 					new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -839,7 +839,7 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 
 				}
 			} while (!(proptransobj.SQLCode != (PBLong)new PBInt(0)));
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dB_stat_8);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dB_stat_8);
 		}
 	}
 	else
@@ -852,9 +852,9 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 	}
 
 	if (PBSystemFunctions.IsValid(proptransobj))
-		PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj);
+		PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj);
 	if (PBSystemFunctions.IsValid(proptransobj2))
-		PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj2);
+		PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj2);
 	return l_prop_list;
 }
 

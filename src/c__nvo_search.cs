@@ -34,7 +34,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.DB.DBStatement selectStatement = new Sybase.PowerBuilder.DB.DBStatement(
 			new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select sys_property     from sr_parameters "}, null),
 			new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, selectStatement, null, selectInto0, new PBDataType[]
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, selectStatement, null, selectInto0, new PBDataType[]
 		{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		istr_property_sys = (PBString)selectInto0[0];
 		// Each code maps to the ini section name to read. F and Z share a section, and so do V and
@@ -167,7 +167,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 		proptransobj.DBParm = @"ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT'," + proptransobj.DBParm;
 		((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(luo_encrypt);
 
-		Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 		// A non-zero SQLCode after connecting overwrites any earlier message with the database
 		// error text.
 		error_number = proptransobj.SQLCode;

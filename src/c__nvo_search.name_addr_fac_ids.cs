@@ -29,7 +29,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		c__search_details details = (c__search_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
 		resultType = "Name";
 		nameId = PBSystemFunctions.Long(istr_search_string);
-		nint rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		nint rtthis = PBSession.CurrentSession.rtthis;
 		IPBValue[] args = new IPBValue[7] { surname, givenNames, prefTitle, telephone, workPhone, mobileNo,
 			companyName };
 		// The record number is bound as the single input value, and PBSQL.Select writes the seven
@@ -153,7 +153,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		c__search_details details = (c__search_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
 		resultType = "Address";
 		addressId = PBSystemFunctions.Long(istr_search_string);
-		nint rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		nint rtthis = PBSession.CurrentSession.rtthis;
 		IPBValue[] args = new IPBValue[7] { houseNumber, houseNoSuffix, streetName, typeName, localityName, postcode,
 			confInd };
 		DBStatement statement = new DBStatement(new DBStatement(new string[2] { "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,conf_ind     from sr_new_address    where address_id = ", " " }, new IPBValue[1] { addressId }), new DBOutputVarInfo[7]
@@ -277,7 +277,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		c__st_rs_code_ret codeRet = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
 		resultType = "Facility";
 		facilityId = PBSystemFunctions.Long(istr_search_string);
-		nint rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		nint rtthis = PBSession.CurrentSession.rtthis;
 		IPBValue[] args = new IPBValue[4] { facilityType, facilityName, facilityDesc, activeInd };
 		DBStatement statement = new DBStatement(new DBStatement(new string[2] { "select facility_type,facility_name,facility_desc,active_ind     from sr_new_facility    where facility_id = ", " " }, new IPBValue[1] { facilityId }), new DBOutputVarInfo[4]
 		{

@@ -48,7 +48,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		// index afterwards.
 		IPBValue[] @params_B4A = new IPBValue[] { li_property_no, li_house_no, ls_h_no_suffix, li_house_no_no, ls_h_no_to_suffix, ls_unit, li_unit_no, ls_unit_no_suffix, li_unit_no_no, ls_unit_no_to_suffix, ls_floor_desc, li_floor_no, ls_floor_suffix, ls_floor_to_desc, li_floor_no_to, ls_floor_suffix_to, li_street_no };
 		string[] @return_B4A;
-		IntPtr @context_B4A = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		IntPtr @context_B4A = PBSession.CurrentSession.rtthis;
 		// The address counter is bound between these two SQL fragments, so the query fetches at
 		// most the one address record for that counter.
 		@return_B4A = new string[] { "select property_no,house_no,house_no_suffix,house_no_to,house_no_to_suffix,unit_desc,unit_no,unit_no_suffix,   unit_no_to,unit_no_to_suffix,floor_desc,floor_no,floor_suffix,floor_to_desc,floor_no_to,floor_suffix_to,street_no     from nucaddress    where address_ctr = ", "    " };

@@ -51,7 +51,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 				// All four queries return the same five columns into the same slots, so a column
 				// added to one must be added to all and to the type list.
 				IPBValue[] la_assigned = {ls_data_group, ls_provider_no, ls_work_provider, li_cnt, ldt_date_time};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[] {"select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.responsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time     from sr_assigned_to,sr_requests,sr_data_service    where ((sr_assigned_to.request_id = sr_requests.request_id and sr_requests.service_code = sr_data_service.service_code and sr_requests.request_code = sr_data_service.request_code)   and sr_data_service.data_group = ", "    and sr_requests.provider_no = ", "    and sr_assigned_to.action_id = ", ")"}, new IPBValue[] {istr_data_group, istr_provider, ll_curr_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
 					new IPBValue[] {istr_data_group, istr_provider, ll_curr_action_id},
 					la_assigned,
@@ -72,7 +72,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			else
 			{
 				IPBValue[] la_assigned = {ls_data_group, ls_provider_no, ls_work_provider, li_cnt, ldt_date_time};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[] {"select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.responsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time     from sr_assigned_to,sr_requests,sr_data_service    where ((sr_assigned_to.request_id = sr_requests.request_id and sr_requests.service_code = sr_data_service.service_code and sr_requests.request_code = sr_data_service.request_code)   and sr_data_service.data_group = ", "    and sr_assigned_to.action_id = ", ")"}, new IPBValue[] {istr_data_group, ll_curr_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
 					new IPBValue[] {istr_data_group, ll_curr_action_id},
 					la_assigned,
@@ -89,7 +89,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 		else if ((ib_provider_ind == new PBBoolean(true)))
 		{
 			IPBValue[] la_assigned = {ls_data_group, ls_provider_no, ls_work_provider, li_cnt, ldt_date_time};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[] {"select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.responsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time     from sr_assigned_to,sr_requests    where (sr_assigned_to.request_id = sr_requests.request_id    and sr_requests.provider_no = ", "    and sr_assigned_to.action_id = ", ")"}, new IPBValue[] {istr_provider, ll_curr_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
 				new IPBValue[] {istr_provider, ll_curr_action_id},
 				la_assigned,
@@ -105,7 +105,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 		else
 		{
 			IPBValue[] la_assigned = {ls_data_group, ls_provider_no, ls_work_provider, li_cnt, ldt_date_time};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[] {"select finalised_ind,reason_assigned,responsible_code,request_id,assign_time     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {ll_curr_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
 				new IPBValue[] {ll_curr_action_id},
 				la_assigned,
@@ -128,7 +128,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 		//--Get the other details about the action.
 
 		IPBValue[] la_request = {ls_service_code, ls_request_code, ls_function_code};
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {li_cnt}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
 			new IPBValue[] {li_cnt},
 			la_request,
@@ -170,7 +170,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			ls_oride_ind = new PBString("N");
 
 			IPBValue[] la_oride = {ls_oride_ind};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),
 				new IPBValue[] {ls_service_code, ls_request_code, ls_function_code},
 				la_oride,

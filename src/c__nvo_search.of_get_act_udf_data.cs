@@ -357,7 +357,7 @@ public partial class c__nvo_search : PBNonVisualObject
     /// </summary>
     private static IntPtr of_rtthis()
     {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     }
 
     /// <summary>

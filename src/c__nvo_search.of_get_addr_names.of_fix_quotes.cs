@@ -92,19 +92,19 @@ public partial class c__nvo_search : PBNonVisualObject
 		}
 		sql_string = sql_string + ")";
 		DynamicDescriptionArea2 = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-		PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sql_string.Value, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, sql_string.Value, c__traveller.GetCurrentApplication().sqlca);
 		if (DynamicDescriptionArea2 == null) 
 		{
 			DynamicDescriptionArea2 = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 		}
-		PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, DynamicDescriptionArea2, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
+		PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, DynamicDescriptionArea2, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
 		l_addr_count = 0;
 		SQLCode2 = 0;
 		while (SQLCode2 == 0) 
 		{
 			IPBValue[] fetchValues = new IPBValue[] {
 				ctr};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, DynamicDescriptionArea2, new DBStatement(
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, DynamicDescriptionArea2, new DBStatement(
 				new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false)}
 				, DBFetchDirection.Next), new PBDataType[] {
@@ -122,7 +122,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				l_addr_ids[l_addr_ids.Extend((int)l_addr_count)] = ctr;
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, DynamicDescriptionArea2);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, DynamicDescriptionArea2);
 		SQLNRows2 = PBSystemFunctions.UpperBound((PBArray)l_addr_ids);
 		l_addr_count = 0;
 		while (l_addr_count < SQLNRows2) 
@@ -131,7 +131,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			ctr = l_addr_ids[l_addr_count];
 			IPBValue[] selectValues = new IPBValue[] {
 				hno, ns_hno, ns_sname, ns_stype, ns_lname, pcode, rtn};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,address_ctr     from sr_new_address    where address_id = ", " "}
 			, new IPBValue[] {
 				ctr}

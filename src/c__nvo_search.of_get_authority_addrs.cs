@@ -62,8 +62,8 @@ public partial class c__nvo_search : PBNonVisualObject
         // Closes the parenthesis opened after "where" in the base clause.
         ls_prop_clause += new PBString(")");
         lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-        Sybase.PowerBuilder.DB.PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_prop_clause.Value, proptransobj);
-        Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), (IPBValue[])null);
+        Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_prop_clause.Value, proptransobj);
+        Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), (IPBValue[])null);
         ll_limit = (PBLong)(new PBInt(0));
         ll_loops = (PBLong)(new PBInt(0));
         // The fetch loop stops on a non-zero SQLCode, which covers both end of rows and error, or
@@ -71,7 +71,7 @@ public partial class c__nvo_search : PBNonVisualObject
         while ((bool)(ll_loops == (PBLong)(new PBInt(0))))
         {
             lv_fetch_vars = new IPBValue[] { (IPBValue)(object)ll_number };
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_mycursor,
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)lc_mycursor,
                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                 new PBDataType[] { PBDataType.Long }, lv_fetch_vars);
             ll_number = (PBLong)(object)lv_fetch_vars[0];
@@ -90,7 +90,7 @@ public partial class c__nvo_search : PBNonVisualObject
             }
         }
         // The cursor is closed before any per-parcel selects run on the same transaction.
-        Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_mycursor);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)lc_mycursor);
         ll_last = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((PBAny)(PBArray)la_parcels);
         ll_limit = (PBLong)(new PBInt(0));
         // Row numbers start at 1, so the loop raises ll_limit before indexing. An empty result
@@ -112,7 +112,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 (IPBValue)(object)ls_suburb,
                 (IPBValue)(object)ls_postcode
             };
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] { "select house_number,formatted_house_number,parcel_number,street_name,street_type_desc,suburb,postcode     from av_prop_address    where parcel_number = ", " " }, new IPBValue[] { (IPBValue)(object)ll_parcel }),
                     new DBOutputVarInfo[]
@@ -153,7 +153,7 @@ public partial class c__nvo_search : PBNonVisualObject
             lv_newaddr_vars = new IPBValue[] { (IPBValue)(object)ls_new_propno };
             // This lookup runs on sqlca, not proptransobj, because the new-address table is held
             // on the application's main connection.
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] { "select property_no     from sr_new_address    where property_no = ", "    " }, new IPBValue[] { (IPBValue)(object)ls_chk_propno }),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),

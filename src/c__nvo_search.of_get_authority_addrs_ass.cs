@@ -81,9 +81,9 @@ public partial class c__nvo_search : PBNonVisualObject {
 		ls_sql += ")";
 
 		cur_address_auth = new DBCursor ("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication ().sqlsa);
-		PBSQL.Prepare (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication ().sqlsa, ls_sql.Value, this.proptransobj);
+		PBSQL.Prepare (PBWeb.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication ().sqlsa, ls_sql.Value, this.proptransobj);
 
-		PBSQL.OpenDynamically3 (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, cur_address_auth, new DBStatement ("__DBVARPrefix_lc_mycursor"), lpa_params);
+		PBSQL.OpenDynamically3 (PBWeb.PBSession.CurrentSession.rtthis, cur_address_auth, new DBStatement ("__DBVARPrefix_lc_mycursor"), lpa_params);
 
 		ll_rows = (PBLong) new PBInt (0);
 
@@ -93,7 +93,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			lpa_values = new IPBValue [] {
 				ll_prop
 			};
-			PBSQL.Fetch (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, cur_address_auth, new DBStatement (new DBOutputVarInfo [] {
+			PBSQL.Fetch (PBWeb.PBSession.CurrentSession.rtthis, cur_address_auth, new DBStatement (new DBOutputVarInfo [] {
 							new DBOutputVarInfo (false)
 						}, DBFetchDirection.Next), new PBDataType [] {
 							 PBDataType.Long
@@ -111,7 +111,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			}
 		}
 
-		PBSQL.Close (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, cur_address_auth);
+		PBSQL.Close (PBWeb.PBSession.CurrentSession.rtthis, cur_address_auth);
 
 		ll_maxrows = (PBLong) PBSystemFunctions.UpperBound (ll_proparray);
 
@@ -132,7 +132,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 				ls_suburb,
 				ls_postcode
 			};
-			PBSQL.Select (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, new DBStatement (new DBStatement (
+			PBSQL.Select (PBWeb.PBSession.CurrentSession.rtthis, new DBStatement (new DBStatement (
 							new string [] {
 								"select house_number," + 
 								"formatted_house_number," + 
@@ -181,12 +181,12 @@ public partial class c__nvo_search : PBNonVisualObject {
 					ll_prop_ucount
 				}, this.proptransobj);
 
-			PBSQL.Open (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, cur_val_get);
+			PBSQL.Open (PBWeb.PBSession.CurrentSession.rtthis, cur_val_get);
 
 			lpa_values = new IPBValue [] {
 				ll_valuation
 			};
-			PBSQL.Fetch (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, cur_val_get, new DBStatement (new DBOutputVarInfo [] {
+			PBSQL.Fetch (PBWeb.PBSession.CurrentSession.rtthis, cur_val_get, new DBStatement (new DBOutputVarInfo [] {
 							new DBOutputVarInfo (false)
 						}, DBFetchDirection.Next), new PBDataType [] {
 							 PBDataType.Long
@@ -194,11 +194,11 @@ public partial class c__nvo_search : PBNonVisualObject {
 			ll_valuation = (PBLong) lpa_values [0];
 
 			if ((bool) (this.proptransobj.SQLCode != (PBLong) new PBInt (0))) {
-				PBSQL.Close (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, cur_val_get);
+				PBSQL.Close (PBWeb.PBSession.CurrentSession.rtthis, cur_val_get);
 				continue;
 			}
 
-			PBSQL.Close (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, cur_val_get);
+			PBSQL.Close (PBWeb.PBSession.CurrentSession.rtthis, cur_val_get);
 
 			ls_prop = (PBString) PBSystemFunctions.String (ll_valuation);
 
@@ -211,7 +211,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			lpa_values = new IPBValue [] {
 				ls_resid
 			};
-			PBSQL.Select (((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, new DBStatement (new DBStatement (
+			PBSQL.Select (PBWeb.PBSession.CurrentSession.rtthis, new DBStatement (new DBStatement (
 							new string [] {
 								"select property_no " + 
 								"    from sr_new_address " + 

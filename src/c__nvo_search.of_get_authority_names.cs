@@ -67,7 +67,7 @@ public partial class c__nvo_search : PBNonVisualObject
       // Both name orders are compared, so "Smith John" and "John Smith" each match the same
       // person.
       nsqla_c8_names_all_cursor = new DBCursor("__DBVARPrefix_c8", new string[] {"   select name_num    from ev_name    where (Upper (surname + \" \" + given_name)= upper (", "))Or    (Upper (given_name + \" \" + surname)= upper (", "))   "}, new IPBValue[] {ls_search, ls_search}, proptransobj);
-      PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nsqla_c8_names_all_cursor);
+      PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nsqla_c8_names_all_cursor);
       dl_cnt = new PBLong(0);
       dl_sqlcode = new PBLong(0);
       // The loop stops on end of data (sqlcode 100), on an error, or once the count passes
@@ -75,7 +75,7 @@ public partial class c__nvo_search : PBNonVisualObject
       while (((PBBoolean) (dl_sqlcode == new PBLong(0))) == 1)
       {
         la_values = new IPBValue[]{dl_key_num};
-        PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nsqla_c8_names_all_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Int4DT}, la_values);
+        PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nsqla_c8_names_all_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Int4DT}, la_values);
         dl_key_num = (PBLong) la_values[0];
         dl_sqlcode = proptransobj.SQLCode;
         if (((PBBoolean) (dl_sqlcode == new PBLong(0))) == 1)
@@ -91,7 +91,7 @@ public partial class c__nvo_search : PBNonVisualObject
           dla_key_nums[dla_key_nums.Extend((int) (dl_cnt))] = dl_key_num;
         }
       }
-      PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nsqla_c8_names_all_cursor);
+      PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nsqla_c8_names_all_cursor);
     }
     else
     {
@@ -101,13 +101,13 @@ public partial class c__nvo_search : PBNonVisualObject
       // Partial matches are ordered by surname and then given name, so the limit keeps the
       // alphabetically first rows.
       nsqla_c9_company_cursor = new DBCursor("__DBVARPrefix_c9", new string[] {"   select name_num    from ev_name    where (Upper (surname + ' ' + given_name)like upper (", "))Or    (Upper (given_name + ' ' + surname)like upper (", "))   order by surname,given_name    "}, new IPBValue[] {ls_temp, ls_temp}, proptransobj);
-      PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nsqla_c9_company_cursor);
+      PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nsqla_c9_company_cursor);
       dl_cnt = new PBLong(0);
       dl_sqlcode = new PBLong(0);
       while (((PBBoolean) (dl_sqlcode == new PBLong(0))) == 1)
       {
         la_values = new IPBValue[]{dl_key_num};
-        PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nsqla_c9_company_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Int4DT}, la_values);
+        PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nsqla_c9_company_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Int4DT}, la_values);
         dl_key_num = (PBLong) la_values[0];
         dl_sqlcode = proptransobj.SQLCode;
         if (((PBBoolean) (dl_sqlcode == new PBLong(0))) == 1)
@@ -120,7 +120,7 @@ public partial class c__nvo_search : PBNonVisualObject
           dla_key_nums[dla_key_nums.Extend((int) (dl_cnt))] = dl_key_num;
         }
       }
-      PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nsqla_c9_company_cursor);
+      PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nsqla_c9_company_cursor);
     }
     // The key array is local and starts empty, so with no matches the loop below does nothing.
     dl_max_num = PBSystemFunctions.UpperBound(dla_key_nums);
@@ -132,7 +132,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
       // This runs on the application's sqlca, not proptransobj, so it checks the new-name table
       // through a separate connection.
-      PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+      PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                    new DBStatement(new DBStatement(new string[] {"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[]{dl_key_num}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),
                  new IPBValue[]{dl_key_num},
                  new IPBValue[]{dl_sqlcode},
@@ -143,7 +143,7 @@ public partial class c__nvo_search : PBNonVisualObject
       if (((PBBoolean) (dl_sqlcode != new PBLong(0))) == 1)
       {
         la_values = new IPBValue[]{ls_lname, ls_rname, ls_name_1, ls_title, ls_telh, ls_telb, ls_telm, ls_faxb, ls_email};
-        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                      new DBStatement(new DBStatement(new string[] {"select surname,given_name,middle_name,title,home_1_phn,bus_phn,mobile_phn,bus_fax,email_adr     from ev_name    where name_num = ", "    "}, new IPBValue[]{dl_key_num}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
                    new IPBValue[]{dl_key_num},
                    la_values,

@@ -68,7 +68,7 @@ using Sybase.PowerBuilder.Web;
 ,")"
 },new IPBValue[]{ls_like},c__traveller.GetCurrentApplication().sqlca);
 
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_cursor);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, lc_cursor);
 
 			ll_count=(PBLong)(new PBInt(0));
 
@@ -84,7 +84,7 @@ using Sybase.PowerBuilder.Web;
 				,new DBOutputVarInfo(false)
 				};
 
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)lc_cursor,new DBStatement(lva_fetch_spec,DBFetchDirection.Next),new PBDataType[]{
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis,(DBDeclaration)lc_cursor,new DBStatement(lva_fetch_spec,DBFetchDirection.Next),new PBDataType[]{
 PBDataType.Long,PBDataType.String}
 ,lva_fetch);
 
@@ -109,7 +109,7 @@ PBDataType.Long,PBDataType.String}
 				}
 			}
 
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_cursor);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)lc_cursor);
 
 			
 			// The row count comes from the arrays, and it is never more than il_limit when
@@ -143,7 +143,7 @@ PBDataType.Long,PBDataType.String}
 				,new DBOutputVarInfo(false)
 				});
 
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,lst_select_into,new IPBValue[]{ll_address_id},lva_address,new PBDataType[]{
+				PBSQL.Select(PBSession.CurrentSession.rtthis,lst_select_into,new IPBValue[]{ll_address_id},lva_address,new PBDataType[]{
 PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}
 ,c__traveller.GetCurrentApplication().sqlca);
 
@@ -293,7 +293,7 @@ PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataTy
 ," "
 },new IPBValue[]{ll_wko_id},c__traveller.GetCurrentApplication().sqlca);
 
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_cursor);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, lc_cursor);
 
 			ll_count=(PBLong)(new PBInt(0));
 
@@ -307,7 +307,7 @@ PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataTy
 				new DBOutputVarInfo(false)
 				};
 
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)lc_cursor,new DBStatement(lva_fetch_spec,DBFetchDirection.Next),new PBDataType[]{
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis,(DBDeclaration)lc_cursor,new DBStatement(lva_fetch_spec,DBFetchDirection.Next),new PBDataType[]{
 PBDataType.Long}
 ,lva_fetch);
 
@@ -324,7 +324,7 @@ PBDataType.Long}
 				}
 			}
 
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_cursor);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)lc_cursor);
 
 			
 			ll_rowcount=PBSystemFunctions.UpperBound((PBAny)(PBArray)lla_wko_ids);
@@ -352,7 +352,7 @@ PBDataType.Long}
 				,new DBOutputVarInfo(false)
 				});
 
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,lst_select_into,new IPBValue[]{ll_rel_no},lva_batch,new PBDataType[]{
+				PBSQL.Select(PBSession.CurrentSession.rtthis,lst_select_into,new IPBValue[]{ll_rel_no},lva_batch,new PBDataType[]{
 PBDataType.Long,PBDataType.Long,PBDataType.DateTime,PBDataType.String}
 ,c__traveller.GetCurrentApplication().sqlca);
 

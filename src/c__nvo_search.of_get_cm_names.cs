@@ -90,7 +90,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 			// open l_cn
 
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cn);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, l_cn);
 
 			#endregion
 
@@ -103,7 +103,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 				// fetch l_cn into :ll_row
 				IPBValue[] lv_fetch_into = new IPBValue[] { ll_row };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cn,
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_cn,
 					new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.NEXT),
 					new PBDataType[] { PBDataType.LONG }, lv_fetch_into);
 				ll_row = (PBLong)lv_fetch_into[0];
@@ -129,7 +129,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 			// close l_cn
 
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cn);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, l_cn);
 
 			#endregion
 
@@ -159,7 +159,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 			// open l_cn_name
 
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cn_name);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, l_cn_name);
 
 			#endregion
 
@@ -172,7 +172,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 				// fetch l_cn_name into :ll_row
 				IPBValue[] lv_fetch_into = new IPBValue[] { ll_row };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cn_name,
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_cn_name,
 					new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.NEXT),
 					new PBDataType[] { PBDataType.LONG }, lv_fetch_into);
 				ll_row = (PBLong)lv_fetch_into[0];
@@ -198,7 +198,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 			// close l_cn_name
 
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cn_name);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, l_cn_name);
 
 			#endregion
 
@@ -220,7 +220,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			// select name_id into :ll_sqlcode
 			IPBValue[] lv_name_into = new IPBValue[] { ll_sqlcode };
 			PBSQL.Select(
-				((PBSessionBase)PBSession.CurrentSession).rtthis,
+				PBSession.CurrentSession.rtthis,
 				new DBStatement(
 					new DBStatement(new string[] {
 						"select name_id " + 
@@ -246,7 +246,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				// select LastName, FirstName, Title
 				IPBValue[] lv_associate_into = new IPBValue[] { lstr_lastname, lstr_first_name, lstr_title };
 				PBSQL.Select(
-					((PBSessionBase)PBSession.CurrentSession).rtthis,
+					PBSession.CurrentSession.rtthis,
 					new DBStatement(
 						new DBStatement(new string[] {
 							"select LastName,FirstName,Title " + 

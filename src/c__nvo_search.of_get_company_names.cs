@@ -71,14 +71,14 @@ public partial class c__nvo_search : PBNonVisualObject
             sql_text = sql_text + new PBString(" where (upper(company_name))  = ? ");
         }
         c1 = new DBCursor("__DBVARPrefix_my_cursor", traveller.GetCurrentApplication().sqlsa);
-        PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, traveller.GetCurrentApplication().sqlsa, sql_text.Value, traveller.GetCurrentApplication().sqlca);
+        PBSQL.Prepare(PBSession.CurrentSession.rtthis, traveller.GetCurrentApplication().sqlsa, sql_text.Value, traveller.GetCurrentApplication().sqlca);
         if(c1 == null)
         {
             c1 = new DBCursor("__DBVARPrefix_my_cursor", traveller.GetCurrentApplication().sqlsa);
         }
         // The single placeholder is bound to the upper-cased istr_part1. Null or empty input
         // simply yields no matches.
-        PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement("__DBVARPrefix_my_cursor"), new IPBValue[]{PBSystemFunctions.Upper(istr_part1)});
+        PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, c1, new DBStatement("__DBVARPrefix_my_cursor"), new IPBValue[]{PBSystemFunctions.Upper(istr_part1)});
         i = new PBInt(0);
         k = new PBInt(0);
         // Fetches until SQLCode is non-zero. That covers both end of rows and a fetch error, so an
@@ -86,7 +86,7 @@ public partial class c__nvo_search : PBNonVisualObject
         while((bool)(i == new PBInt(0)))
         {
             fetch_values = new IPBValue[]{candidate_no};
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LONG}, fetch_values);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LONG}, fetch_values);
             candidate_no = (PBLong)fetch_values[0];
             i = traveller.GetCurrentApplication().sqlca.SQLCode;
             if((bool)(i == new PBInt(0)))
@@ -97,7 +97,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 candidate_nos[candidate_nos.Extend((int)(k))] = candidate_no;
             }
         }
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
         cnt = PBSystemFunctions.UpperBound(candidate_nos);
         k = new PBInt(0);
         while((bool)(k < cnt))
@@ -120,7 +120,7 @@ public partial class c__nvo_search : PBNonVisualObject
             new DBOutputVarInfo(false), 
             new DBOutputVarInfo(false), 
             new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, select_statement, new IPBValue[]{candidate_no}, select_values, new PBDataType[]{PBDataType.CHAR, 
+            PBSQL.Select(PBSession.CurrentSession.rtthis, select_statement, new IPBValue[]{candidate_no}, select_values, new PBDataType[]{PBDataType.CHAR, 
             PBDataType.CHAR, 
             PBDataType.CHAR, 
             PBDataType.CHAR, 

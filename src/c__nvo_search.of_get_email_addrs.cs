@@ -61,7 +61,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             "   select rel_no    from sr_email_addrs    where email_address = ",
             " "}, new IPBValue[] {vt}, c__traveller.GetCurrentApplication().sqlca);
         /* BEGIN: Select Cursor ORIG: Select rel_no from sr_email_addrs where email_address = :vt using sqlca; */
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_search);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_search);
         /* END: Select Cursor ORIG: Select rel_no from sr_email_addrs where email_address = :vt using sqlca; */
         row_count = (PBLong)new PBInt(0);
         // il_email_sys serves three purposes in this method: loop flag for the fetch, SQLCode
@@ -77,7 +77,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             // Each fetch reads only rel_no; the full row is read again by rel_no in the second
             // loop, after this cursor is closed, so two statements are never open on sqlca at the
             // same time.
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_search, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.LONG}, fetch_values);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_search, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.LONG}, fetch_values);
             vcurr_row = (PBLong)fetch_values[0];
             /* END: Cursor Fetch for Cursor cursor_search ORIG: fetch cursor_search into :vcurr_row; */
             il_email_sys = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -100,7 +100,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             }
         }
         /* BEGIN: Close Cursor ORIG: close cursor_search; */
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_search);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_search);
         /* END: Close Cursor ORIG: close cursor_search; */
         il_row_count = (PBLong)PBSystemFunctions.UpperBound((PBAny)(PBArray)iRow_list);
         // row_count is reused as the 1-based index into iRow_list; it is incremented before use,
@@ -115,7 +115,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             // This select reads one row by rel_no and expects exactly one. A missing row (SQLCode
             // 100) or a database error abandons the whole method with return, so entries already
             // appended stay and later matches are not processed.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select system_no,key_id,key_code     from sr_email_addrs    where rel_no = ",
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select system_no,key_id,key_code     from sr_email_addrs    where rel_no = ",
             " "}, new IPBValue[] {il_current}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
             false)}), new IPBValue[] {il_current}, system_values, new PBDataType[] {PBDataType.STRING, PBDataType.LONG, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             vname_type = (PBString)system_values[0];
@@ -139,7 +139,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                 vecompany_name};
                 // The name is looked up by the numeric key_id, whereas the provider and officer
                 // branches look up by the text key_code.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = ",
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = ",
                 " "}, new IPBValue[] {il_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
                 false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {il_key_id},
                 name_values, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,
@@ -231,7 +231,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                 vprovider_name, vaddress_line_1, vaddress_line_2, vpostcode, vbh_telephone,
                 vah_telephone, vcontact_name, vcontact_phone, vcontact_mobile};
                 // Providers are keyed by provider_no, which is matched against the text key_code.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = ",
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = ",
                 " "}, new IPBValue[] {vkey_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
                 false), new DBOutputVarInfo(false)}), new IPBValue[] {vkey_code}, provider_values, new PBDataType[] {PBDataType.STRING, PBDataType.STRING,
@@ -342,7 +342,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                 IPBValue[] officer_values = new IPBValue[] {vesurname,
                 vegiven_names, vtelephone, vemobile_no, vewho_leo, vewho_user};
                 // If no row is found, this match is skipped and no entry is added.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ",
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ",
                 " "}, new IPBValue[] {vkey_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {vkey_code}, officer_values, new PBDataType[] {PBDataType.STRING,
                 PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
@@ -407,7 +407,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                         vemobile_no, vecompany_name};
                         // This query runs on proptransobj, not sqlca, so its SQLCode is read from
                         // proptransobj. As in the officer branch, a failed status skips this match.
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ",
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ",
                         "    "}, new IPBValue[] {il_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
                         false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {il_key_id},
                         property_values, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,

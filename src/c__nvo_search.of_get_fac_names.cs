@@ -40,7 +40,7 @@ public partial class c__nvo_search : PBNonVisualObject
         if ((il_part_cnt == 1))
         {
             lv_out = new IPBValue[] { ls_code_ind };
-            DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] { "select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")" }, new IPBValue[] { istr_search_string }), new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false) }), new IPBValue[] { istr_search_string }, lv_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] { "select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")" }, new IPBValue[] { istr_search_string }), new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false) }), new IPBValue[] { istr_search_string }, lv_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_code_ind = (PBString)(object)lv_out[0];
         }
         ld_ret = PBSystemFunctions.Pos(PBSystemFunctions.Trim(istr_search_string), "%");
@@ -71,12 +71,12 @@ public partial class c__nvo_search : PBNonVisualObject
             ls_sql = ls_sql + " where Upper(facility_name) = '" + of_sql_literal(PBSystemFunctions.Upper(PBSystemFunctions.Trim(istr_search_string))) + "' ";
         }
         cr = new DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
-        DB.PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+        DB.PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
         if (object.ReferenceEquals(cr, null))
         {
             cr = new DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
         }
-        DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cr);
+        DB.PBSQL.Open(PBSession.CurrentSession.rtthis, cr);
         ld_count = 0;
         ld_rows = 0;
         // SQLCode stays 0 while rows are returned. Any other code, or reaching the limit, ends the
@@ -84,7 +84,7 @@ public partial class c__nvo_search : PBNonVisualObject
         while ((ld_rows == 0))
         {
             lv_out = new IPBValue[] { ld_c };
-            DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cr, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_out);
+            DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, cr, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_out);
             ld_c = (PBLong)(object)lv_out[0];
             ld_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             if ((ld_rows == 0))
@@ -102,7 +102,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 ld_ary[(int)ld_ary.Extend((int)ld_count)] = ld_c;
             }
         }
-        DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cr);
+        DB.PBSQL.Close(PBSession.CurrentSession.rtthis, cr);
         ll_count = PBSystemFunctions.UpperBound(ld_ary);
         ld_count = 0;
         while ((ld_count < ll_count))
@@ -110,7 +110,7 @@ public partial class c__nvo_search : PBNonVisualObject
             ld_count += 1;
             ld_facility_code = ld_ary[ld_count ];
             lv_out = new IPBValue[] { ls_fac_type, ls_name, ls_fac_desc, ls_active_ind, ls_facility_no };
-            DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] { "select facility_type,facility_name,facility_desc,active_ind,facility_no     from sr_new_facility    where facility_id = ", " " }, new IPBValue[] { ld_facility_code }), new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }), new IPBValue[] { ld_facility_code }, lv_out, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] { "select facility_type,facility_name,facility_desc,active_ind,facility_no     from sr_new_facility    where facility_id = ", " " }, new IPBValue[] { ld_facility_code }), new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }), new IPBValue[] { ld_facility_code }, lv_out, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_fac_type = (PBString)(object)lv_out[0];
             ls_name = (PBString)(object)lv_out[1];
             ls_fac_desc = (PBString)(object)lv_out[2];

@@ -97,12 +97,12 @@ public partial class c__nvo_search : PBNonVisualObject
         // Both the prepare and the open use the shared dynamic staging area sqlsa, so nothing else
         // may prepare a statement on it while this cursor is in use.
         lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-        PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
+        PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
         if (lc_mycursor == null)
         {
             lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
         }
-        PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), la_params);
+        PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), la_params);
         i = 0;
         ll_rtn = 0;
         // SQLCode 0 means a row was fetched, and any other value ends the loop. Setting it to 1 by
@@ -110,7 +110,7 @@ public partial class c__nvo_search : PBNonVisualObject
         while (ll_rtn == 0)
         {
             la_values = new IPBValue[] { ll_id };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, la_values);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, la_values);
             ll_id = (PBLong)la_values[0];
             ll_rtn = this.proptransobj.SQLCode;
             if (ll_rtn == 0)
@@ -125,7 +125,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 lla_id[lla_id.Extend((int)i)] = ll_id;
             }
         }
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, lc_mycursor);
         // With no matching rows the upper bound is 0 and the loop below does nothing.
         ll_aas_id = PBSystemFunctions.UpperBound(lla_id);
         i = 0;
@@ -136,7 +136,7 @@ public partial class c__nvo_search : PBNonVisualObject
             // ls_house_no_suffix and the other outputs are overwritten by each row, so the fourth
             // search part stops mattering after this.
             la_values = new IPBValue[] { ll_house_number, ls_house_no_suffix, ll_street_id, ls_property_no };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[] { "select house_number,house_no_suffix,street_id,property_no"
                     + "     from pr_assessment,pr_property"
                     + "    where pr_assessment.address_id = ",
@@ -159,7 +159,7 @@ public partial class c__nvo_search : PBNonVisualObject
             la_values = new IPBValue[] { ls_address_id };
             // This lookup runs on sqlca, while the other queries use proptransobj. A nonzero
             // SQLCode, which includes "not found", is what lets the property through.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[] { "select property_no     from sr_new_address    where property_no = ",
                     "    "}, new IPBValue[] { ls_property_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
                 new IPBValue[] { ls_property_no }, la_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -183,7 +183,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     ls_house_no_suffix = "";
                 }
                 la_values = new IPBValue[] { ls_street, ll_locality_id };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[] { "select description,locality_id     from pr_street    where pr_street.street_id = ",
                         "    "}, new IPBValue[] { ll_street_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                     new IPBValue[] { ll_street_id }, la_values, new PBDataType[] { PBDataType.String, PBDataType.Long }, this.proptransobj);
@@ -203,7 +203,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     ls_unit_desc = "";
                 }
                 la_values = new IPBValue[] { ls_locality, ls_postcode };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[] { "select locality_desc,postcode     from pr_locality    where locality_id = ",
                         "    "}, new IPBValue[] { ll_locality_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                     new IPBValue[] { ll_locality_id }, la_values, new PBDataType[] { PBDataType.String, PBDataType.String }, this.proptransobj);

@@ -47,7 +47,7 @@ public partial class c__nvo_search : PBNonVisualObject {
        // to match both fragments, each against either the surname or the given names.
        if(ls_part1 == ls_part2) {
           load_fuj_names__DBCursor3_1__ = new DBCursor("__DBVARPrefix_c8", new string[]{"   select name_id    from ut_name    where (upper (surname)like upper (", ")or upper (cnames)like upper (", "))"}, new IPBValue[]{((IPBValue)(ls_part1)), ((IPBValue)(ls_part1))}, c__traveller.GetCurrentApplication().sqlca);
-          PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, load_fuj_names__DBCursor3_1__);
+          PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, load_fuj_names__DBCursor3_1__);
           li_counter = (PBLong)(new PBInt(0));
           li_return = (PBLong)(new PBInt(0));
           // The loop runs while fetches return SQLCode 0. The value 100 (no more rows) or a
@@ -55,7 +55,7 @@ public partial class c__nvo_search : PBNonVisualObject {
           while(li_return == (PBLong)(new PBInt(0))) {
              IPBValue[] load_fuj_names__IPBValue_5_1__ = new IPBValue[1];
              load_fuj_names__IPBValue_5_1__[0] = (IPBValue)(li_ctr);
-             PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, load_fuj_names__DBCursor3_1__, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, load_fuj_names__IPBValue_5_1__);
+             PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, load_fuj_names__DBCursor3_1__, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, load_fuj_names__IPBValue_5_1__);
              li_ctr = (PBLong)(load_fuj_names__IPBValue_5_1__[0]);
              li_return = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
              if(li_return == (PBLong)(new PBInt(0))) {
@@ -68,16 +68,16 @@ public partial class c__nvo_search : PBNonVisualObject {
                 ((PBArray)lla_ctr)[((PBUnboundedArray)lla_ctr).Extend((int)(li_counter))] = (object)(li_ctr);
              }
           }
-          PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, load_fuj_names__DBCursor3_1__);
+          PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, load_fuj_names__DBCursor3_1__);
        } else {
           load_fuj_names__DBCursor4_1__ = new DBCursor("__DBVARPrefix_c9", new string[]{"   select name_id    from ut_name    where ((upper (surname)like upper (", ")or upper (cnames)like upper (", "))and (upper (surname)like upper (", ")or upper (cnames)like upper (", ")))"}, new IPBValue[]{((IPBValue)(ls_part1)), ((IPBValue)(ls_part1)), ((IPBValue)(ls_part2)), ((IPBValue)(ls_part2))}, c__traveller.GetCurrentApplication().sqlca);
-          PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, load_fuj_names__DBCursor4_1__);
+          PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, load_fuj_names__DBCursor4_1__);
           li_counter = (PBLong)(new PBInt(0));
           li_return = (PBLong)(new PBInt(0));
           while(li_return == (PBLong)(new PBInt(0))) {
              IPBValue[] load_fuj_names__IPBValue_21_1__ = new IPBValue[1];
              load_fuj_names__IPBValue_21_1__[0] = (IPBValue)(li_ctr);
-             PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, load_fuj_names__DBCursor4_1__, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, load_fuj_names__IPBValue_21_1__);
+             PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, load_fuj_names__DBCursor4_1__, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, load_fuj_names__IPBValue_21_1__);
              li_ctr = (PBLong)(load_fuj_names__IPBValue_21_1__[0]);
              li_return = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
              if(li_return == (PBLong)(new PBInt(0))) {
@@ -88,7 +88,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                 ((PBArray)lla_ctr)[((PBUnboundedArray)lla_ctr).Extend((int)(li_counter))] = (object)(li_ctr);
              }
           }
-          PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, load_fuj_names__DBCursor4_1__);
+          PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, load_fuj_names__DBCursor4_1__);
        }
        // li_end is 0 when no rows matched, and then the loop below adds nothing.
        li_end = PBSystemFunctions.UpperBound((PBAny)((PBArray)lla_ctr));
@@ -100,7 +100,7 @@ public partial class c__nvo_search : PBNonVisualObject {
           load_fuj_names__IPBValue_69_1__[0] = (IPBValue)(li_return);
           // This lookup only tests whether the ID already appears as name_ctr in sr_new_name. The
           // fetched value is overwritten straight away by SQLCode.
-          PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[]{((IPBValue)(li_id))}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)(li_id))}, load_fuj_names__IPBValue_69_1__, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+          PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[]{((IPBValue)(li_id))}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)(li_id))}, load_fuj_names__IPBValue_69_1__, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
           li_return = (PBLong)(load_fuj_names__IPBValue_69_1__[0]);
           li_return = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
           // Any nonzero code, meaning not found or an error, treats the name as new and adds it.
@@ -111,7 +111,7 @@ public partial class c__nvo_search : PBNonVisualObject {
              load_fuj_names__IPBValue_333_1__[2] = (IPBValue)(ls_phone_ah);
              load_fuj_names__IPBValue_333_1__[3] = (IPBValue)(ls_phone_work);
              load_fuj_names__IPBValue_333_1__[4] = (IPBValue)(ls_mobile);
-             PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,cnames,phone_ah,fone_work,phone_mob2     from ut_name    where name_id = ", " "}, new IPBValue[]{((IPBValue)(li_id))}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)(li_id))}, load_fuj_names__IPBValue_333_1__, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+             PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,cnames,phone_ah,fone_work,phone_mob2     from ut_name    where name_id = ", " "}, new IPBValue[]{((IPBValue)(li_id))}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)(li_id))}, load_fuj_names__IPBValue_333_1__, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
              ls_surname = (PBString)(load_fuj_names__IPBValue_333_1__[0]);
              ls_cnames = (PBString)(load_fuj_names__IPBValue_333_1__[1]);
              ls_phone_ah = (PBString)(load_fuj_names__IPBValue_333_1__[2]);

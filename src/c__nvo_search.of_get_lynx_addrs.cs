@@ -87,12 +87,12 @@ public partial class c__nvo_search : PBNonVisualObject
 		// Closes the "(" opened in the base SELECT so each branch's conditions stay grouped.
 		ls_sql = ls_sql + new PBString(")");
 		Curs1 = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-		PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
+		PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
 		// Curs1 was assigned just above, so this fallback recreates the same cursor declaration
 		// only if that assignment left it null.
 		if (Curs1 == null)
 			Curs1 = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-		PBSQL.OpenDynamically3(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) Curs1, new DBStatement("__DBVARPrefix_lc_mycursor"), sqlParams);
+		PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, (DBDeclaration) Curs1, new DBStatement("__DBVARPrefix_lc_mycursor"), sqlParams);
 		ll_count = (PBLong) new PBInt(0);
 		ll_rc = (PBLong) new PBInt(0);
 		// Loops until a fetch returns a non-zero SQLCode (for example 100 at end of data), or
@@ -103,7 +103,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			{
 				ll_fetched
 			};
-			IntPtr rtThis1 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+			IntPtr rtThis1 = PBSession.CurrentSession.rtthis;
 			DBCursor Curs2 = Curs1;
 			DBOutputVarInfo[] OutputVarInfos = new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)};
 			DBStatement Statement = new DBStatement(OutputVarInfos, DBFetchDirection.Next);
@@ -125,7 +125,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				ll_properties[ll_properties.Extend((int) ll_count)] = ll_fetched;
 			}
 		}
-		PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) Curs1);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration) Curs1);
 		ll_upper = PBSystemFunctions.UpperBound((PBAny) (PBArray) ll_properties);
 		ll_count = (PBLong) new PBInt(0);
 		while ((bool) (ll_count < ll_upper))
@@ -140,7 +140,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				ll_street_id,
 				ls_unit_no
 			};
-			IntPtr rtThis2 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+			IntPtr rtThis2 = PBSession.CurrentSession.rtthis;
 			string[] Strings1 = new string[2]
 			{
 				"select StreetNoFrom,StreetNoTo,Property,StreetID,UnitNo     from Propertys    where Property = ",
@@ -176,7 +176,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			{
 				ls_new_property_no
 			};
-			IntPtr rtThis3 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+			IntPtr rtThis3 = PBSession.CurrentSession.rtthis;
 			string[] Strings2 = new string[2]
 			{
 				"select property_no     from sr_new_address    where property_no = ",
@@ -243,7 +243,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					ll_street_type_id,
 					ll_locality_id
 				};
-				IntPtr rtThis4 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+				IntPtr rtThis4 = PBSession.CurrentSession.rtthis;
 				string[] Strings3 = new string[2]
 				{
 					"select Name,Type,Locality     from Streets    where ID = ",
@@ -276,7 +276,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				{
 					ls_street_type
 				};
-				IntPtr rtThis5 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+				IntPtr rtThis5 = PBSession.CurrentSession.rtthis;
 				string[] Strings4 = new string[2]
 				{
 					"select Type     from StreetType    Where ID = ",
@@ -302,7 +302,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					ls_locality,
 					ls_postcode
 				};
-				IntPtr rtThis6 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+				IntPtr rtThis6 = PBSession.CurrentSession.rtthis;
 				// Only localities belonging to Council 1 are returned. For any other council the
 				// locality comes out empty.
 				string[] Strings5 = new string[2]

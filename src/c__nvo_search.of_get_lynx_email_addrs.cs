@@ -118,7 +118,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             outputInfo[column] = new DBOutputVarInfo(false);
         }
         DBStatement statement = new DBStatement(new DBStatement(sqlParts, keyValues), outputInfo);
-        Sybase.PowerBuilder.PBSessionBase session = (Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+        Sybase.PowerBuilder.PBSessionBase session = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
         PBSQL.Select(session.rtthis, statement, keyValues, rowValues, rowTypes, proptransobj);
         return rowValues;
     }

@@ -71,7 +71,7 @@ public partial class c__nvo_search:PBNonVisualObject
 			}
 			//Find possible match of surname/given name
 			lc_match = new DBCursor ("__DBVARPrefix_c8", new string[]{"   select Client    from Clients    where (Upper (Surname + ' ' + Name1)= upper (", "))or (Upper (Name1 + ' ' + Surname)= upper (", "))   "}, new IPBValue[]{ls_search_string, ls_search_string}, proptransobj);
-			PBSQL.Open (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_match);
+			PBSQL.Open (PBSession.CurrentSession.rtthis, lc_match);
 			ll_num_rec = (PBLong)new PBInt (0);
 			ll_sqlcode = (PBLong)new PBInt (0);
 			// Fetches until the cursor stops returning rows (a non-zero SQLCode) or the limit is
@@ -79,7 +79,7 @@ public partial class c__nvo_search:PBNonVisualObject
 			while ((bool)(ll_sqlcode == (PBLong)new PBInt (0)))
 			{
 				lpv_fetch_match = new IPBValue[]{ll_property_ctr};
-				PBSQL.Fetch (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_match, new DBStatement (new DBOutputVarInfo[]{new DBOutputVarInfo (false)}, (DBFetchDirection)1), new PBDataType[]{PBDataType.Long}, lpv_fetch_match);
+				PBSQL.Fetch (PBSession.CurrentSession.rtthis, lc_match, new DBStatement (new DBOutputVarInfo[]{new DBOutputVarInfo (false)}, (DBFetchDirection)1), new PBDataType[]{PBDataType.Long}, lpv_fetch_match);
 				ll_property_ctr = (PBLong)lpv_fetch_match[0];
 				ll_sqlcode = proptransobj.SQLCode;
 				if ((bool)(ll_sqlcode == (PBLong)new PBInt (0)))
@@ -94,7 +94,7 @@ public partial class c__nvo_search:PBNonVisualObject
 					((PBArray)ll_found) [ll_found.Extend ((int)ll_num_rec)] = ll_property_ctr;
 				}
 			}
-			PBSQL.Close (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_match);
+			PBSQL.Close (PBSession.CurrentSession.rtthis, lc_match);
 		}
 		else
 		{
@@ -104,13 +104,13 @@ public partial class c__nvo_search:PBNonVisualObject
 			ls_new_search_string = new PBString ("%") + ls_new_search_string + new PBString ("%");
 			// Partial match, ignoring case, against both name orderings.
 			lc_like = new DBCursor ("__DBVARPrefix_c9", new string[]{"   select Client    from Clients    where (Upper (Surname + \" \" + Name1)like upper (", "))Or    (Upper (Name1 + \" \" + Surname)like upper (", "))   "}, new IPBValue[]{ls_new_search_string, ls_new_search_string}, proptransobj);
-			PBSQL.Open (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_like);
+			PBSQL.Open (PBSession.CurrentSession.rtthis, lc_like);
 			ll_num_rec = (PBLong)new PBInt (0);
 			ll_sqlcode = (PBLong)new PBInt (0);
 			while ((bool)(ll_sqlcode == (PBLong)new PBInt (0)))
 			{
 				lpv_fetch_like = new IPBValue[]{ll_property_ctr};
-				PBSQL.Fetch (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_like, new DBStatement (new DBOutputVarInfo[]{new DBOutputVarInfo (false)}, (DBFetchDirection)1), new PBDataType[]{PBDataType.Long}, lpv_fetch_like);
+				PBSQL.Fetch (PBSession.CurrentSession.rtthis, lc_like, new DBStatement (new DBOutputVarInfo[]{new DBOutputVarInfo (false)}, (DBFetchDirection)1), new PBDataType[]{PBDataType.Long}, lpv_fetch_like);
 				ll_property_ctr = (PBLong)lpv_fetch_like[0];
 				ll_sqlcode = proptransobj.SQLCode;
 				if ((bool)(ll_sqlcode == (PBLong)new PBInt (0)))
@@ -124,7 +124,7 @@ public partial class c__nvo_search:PBNonVisualObject
 					((PBArray)ll_found) [ll_found.Extend ((int)ll_num_rec)] = ll_property_ctr;
 				}
 			}
-			PBSQL.Close (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_like);
+			PBSQL.Close (PBSession.CurrentSession.rtthis, lc_like);
 		}
 		// Zero when nothing matched, which skips the detail loop entirely.
 		ll_search_max = PBSystemFunctions.UpperBound ((PBAny)((PBArray)ll_found));
@@ -135,7 +135,7 @@ public partial class c__nvo_search:PBNonVisualObject
 			ll_ctr = (PBLong)((PBArray)ll_found)[ll_num_rec];
 			lpv_name_id = new IPBValue[]{ll_sqlcode};
 			// This lookup runs on the application's own transaction, not proptransobj.
-			PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement (new DBStatement (new string[]{"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[]{ll_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo (false)}), new IPBValue[]{ll_ctr}, lpv_name_id, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication ().sqlca);
+			PBSQL.Select (PBSession.CurrentSession.rtthis, new DBStatement (new DBStatement (new string[]{"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[]{ll_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo (false)}), new IPBValue[]{ll_ctr}, lpv_name_id, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication ().sqlca);
 			ll_sqlcode = (PBLong)lpv_name_id[0];
 			// The fetched name_id is discarded; only the SQLCode of the lookup is kept.
 			ll_sqlcode = c__traveller.GetCurrentApplication ().sqlca.SQLCode;
@@ -146,7 +146,7 @@ public partial class c__nvo_search:PBNonVisualObject
 				lpv_client = new IPBValue[]{ls_surname, ls_given, ll_type, ls_phone_ah, ls_phone_bh, ls_phone_m, ls_fax, ls_email};
 				// The Title column is read as a number into ll_type and is used below to look up a
 				// type name.
-				PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement (new DBStatement (new string[]{"select Surname,Name1,Title,PhoneAH,PhoneBH,PhoneMobile,Fax,Email     from Clients    where Client = ", "    "}, new IPBValue[]{ll_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false)}), new IPBValue[]{ll_ctr}, lpv_client, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
+				PBSQL.Select (PBSession.CurrentSession.rtthis, new DBStatement (new DBStatement (new string[]{"select Surname,Name1,Title,PhoneAH,PhoneBH,PhoneMobile,Fax,Email     from Clients    where Client = ", "    "}, new IPBValue[]{ll_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false), new DBOutputVarInfo (false)}), new IPBValue[]{ll_ctr}, lpv_client, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 				ls_surname = (PBString)lpv_client[0];
 				ls_given = (PBString)lpv_client[1];
 				ll_type = (PBLong)lpv_client[2];
@@ -202,7 +202,7 @@ public partial class c__nvo_search:PBNonVisualObject
 				if ((bool)(!(PBSystemFunctions.IsNull (((PBAny)ll_type)) | ll_type == (PBLong)new PBInt (0))))
 				{
 					lpv_type = new IPBValue[]{ls_typename};
-					PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement (new DBStatement (new string[]{"select TName     from Types    where Type = ", " "}, new IPBValue[]{ll_type}), new DBOutputVarInfo[]{new DBOutputVarInfo (false)}), new IPBValue[]{ll_type}, lpv_type, new PBDataType[]{PBDataType.String}, proptransobj);
+					PBSQL.Select (PBSession.CurrentSession.rtthis, new DBStatement (new DBStatement (new string[]{"select TName     from Types    where Type = ", " "}, new IPBValue[]{ll_type}), new DBOutputVarInfo[]{new DBOutputVarInfo (false)}), new IPBValue[]{ll_type}, lpv_type, new PBDataType[]{PBDataType.String}, proptransobj);
 					ls_typename = (PBString)lpv_type[0];
 					if ((bool)PBSystemFunctions.IsNull (((PBAny)ls_typename)))
 					{

@@ -84,14 +84,14 @@ public partial class c__nvo_search : PBNonVisualObject
         // declare lc_mycursor procedure for sqlsa using proptransobj :ls_sql ;
 
         ldbca_cursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-        PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
+        PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
         if (ldbca_cursor == null)
         {
             ldbca_cursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
         }
 
         // open dynamic lc_mycursor ;
-        PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbca_cursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
+        PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbca_cursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
         li_songle = 0;
         li_sqlcode = 0;
         // Stops on the first non-zero SQLCode: 100 when rows run out, negative on a database
@@ -101,7 +101,7 @@ public partial class c__nvo_search : PBNonVisualObject
             // fetch lc_mycursor
             //    into :li_house_numeric, :ls_house_no, :ls_address, :ls_locality, :li_postcode, :ls_location, :li_property_id, :ls_assessment_id ;
             IPBValue[] lval_row = new IPBValue[] {li_house_numeric, ls_house_no, ls_address, ls_locality, li_postcode, ls_location, li_property_id, ls_assessment_id};
-            PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbca_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String}, lval_row);
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbca_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String}, lval_row);
             li_house_numeric = (PBLong)lval_row[0];
             ls_house_no = (PBString)lval_row[1];
             ls_address = (PBString)lval_row[2];
@@ -136,7 +136,7 @@ public partial class c__nvo_search : PBNonVisualObject
             }
         }
 
-        PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbca_cursor);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbca_cursor);
         // The count comes from the property id array, which relies on all the parallel arrays
         // having the same length.
         li_songle = Sybase.PowerBuilder.PBSystemFunctions.UpperBound(li_property_id_arr_l);
@@ -253,7 +253,7 @@ public partial class c__nvo_search : PBNonVisualObject
         //   WHERE customer_id = :li_key_id ;
 
         IPBValue[] lval_into = new IPBValue[] {ls_surname, ls_firstname, ls_title, ls_phone, ls_work_phone, ls_mob_phone, lsa_addrs};
-        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select surname,first_name,title,phone,work_phone,mobile_phone,email     from vn_view_elrilin_customers    where customer_id = ", "    "}, new IPBValue[] {li_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {li_key_id}, lval_into, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select surname,first_name,title,phone,work_phone,mobile_phone,email     from vn_view_elrilin_customers    where customer_id = ", "    "}, new IPBValue[] {li_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {li_key_id}, lval_into, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
         ls_surname = (PBString)lval_into[0];
         ls_firstname = (PBString)lval_into[1];
         ls_title = (PBString)lval_into[2];

@@ -78,12 +78,12 @@ public partial class c__nvo_search : PBNonVisualObject {
 				"))   order by surname,first_name    "}
 				, new IPBValue[] {ls_search_string, ls_search_string}, proptransobj);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, c_elrilin_search);
+			Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, c_elrilin_search);
 			il_count = new PBInt(0);
 			sqlcode = new PBInt(0);
 			while((PBBoolean) (sqlcode == new PBInt(0))) {
 				lva_fetch_values = new IPBValue[] {il_customer_id};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, c_elrilin_search, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.NextRow), new PBDataType[] {PBDataType.Long}, lva_fetch_values);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_elrilin_search, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.NextRow), new PBDataType[] {PBDataType.Long}, lva_fetch_values);
 				il_customer_id = (PBLong) lva_fetch_values[0];
 				sqlcode = proptransobj.SQLCode;
 				if((PBBoolean) (sqlcode == new PBInt(0))) {
@@ -97,7 +97,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 					((PBArray) ila_customer_id)[ila_customer_id.Extend((int) il_count)] = (object) il_customer_id;
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, c_elrilin_search);
+			Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, c_elrilin_search);
 		}
 		else {
 			// Partial match turns every space into a wildcard and wraps the term in %, so "jo smi"
@@ -116,12 +116,12 @@ public partial class c__nvo_search : PBNonVisualObject {
 				"))   order by surname,first_name    "}
 				, new IPBValue[] {ls_search_string, ls_search_string}, proptransobj);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, c_elrilin_search_conds);
+			Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, c_elrilin_search_conds);
 			il_count = new PBInt(0);
 			sqlcode = new PBInt(0);
 			while((PBBoolean) (sqlcode == new PBInt(0))) {
 				lva_fetch_values = new IPBValue[] {il_customer_id};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, c_elrilin_search_conds, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.NextRow), new PBDataType[] {PBDataType.Long}, lva_fetch_values);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_elrilin_search_conds, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.NextRow), new PBDataType[] {PBDataType.Long}, lva_fetch_values);
 				il_customer_id = (PBLong) lva_fetch_values[0];
 				sqlcode = proptransobj.SQLCode;
 				if((PBBoolean) (sqlcode == new PBInt(0))) {
@@ -134,7 +134,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 					((PBArray) ila_customer_id)[ila_customer_id.Extend((int) il_count)] = (object) il_customer_id;
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, c_elrilin_search_conds);
+			Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, c_elrilin_search_conds);
 		}
 		// The loop bound comes from the array's upper bound, so an empty result skips the loop and
 		// adds nothing.
@@ -147,7 +147,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			il_count = il_count + new PBInt(1);
 			row_count = (PBLong) ((PBArray) ila_customer_id)[il_count];
 			lva_name_values = new IPBValue[] {sqlcode};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select name_id     from sr_new_name    where name_ctr = ", "    "}
+			Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select name_id     from sr_new_name    where name_ctr = ", "    "}
 			, new IPBValue[] {row_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {row_count}, lva_name_values, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			sqlcode = (PBLong) lva_name_values[0];
 			// The fetched name_id lands in sqlcode only to be overwritten at once; the decision
@@ -159,7 +159,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 				// work_phone, phone, work_phone1 in that order. Only title, first name and surname
 				// reach the description.
 				lva_customer_values = new IPBValue[] {ls_surname, ls_first_name, ls_title, ls_work_phone, ls_phone, ls_work_phone1, ls_email};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,first_name,title,phone,work_phone,mobile_phone,email     from vn_view_elrilin_customers    where customer_id = ", " "}
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,first_name,title,phone,work_phone,mobile_phone,email     from vn_view_elrilin_customers    where customer_id = ", " "}
 				, new IPBValue[] {row_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {row_count}, lva_customer_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, this.proptransobj);
 				ls_surname = (PBString) lva_customer_values[0];
 				ls_first_name = (PBString) lva_customer_values[1];

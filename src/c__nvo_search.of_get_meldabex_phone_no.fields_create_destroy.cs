@@ -29,7 +29,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		// The select fills these seven slots by position, so their order has to match the column
 		// list in the statement and the seven entries in obj.
 		IPBValue[] array = new IPBValue[7] { surname, firstName, title, phone, workPhone, mobilePhone, email };
-		IntPtr rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		IntPtr rtthis = PBSession.CurrentSession.rtthis;
 		// The customer id is bound as the single parameter after "customer_id = " rather than
 		// pasted into the text.
 		DBStatement dBStatement = new DBStatement(new string[2]

@@ -63,12 +63,12 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 				}
 				ls_sql = ls_sql + new Sybase.PowerBuilder.PBString(@")");
 				lc_mycursor_t100 = new Sybase.PowerBuilder.DB.DBCursor(@"__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-				Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
+				Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 				if (lc_mycursor_t100 == null)
 				{
 					lc_mycursor_t100 = new Sybase.PowerBuilder.DB.DBCursor(@"__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 				}
-				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor_t100, new Sybase.PowerBuilder.DB.DBStatement(@"__DBVARPrefix_lc_mycursor"), null);
+				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor_t100, new Sybase.PowerBuilder.DB.DBStatement(@"__DBVARPrefix_lc_mycursor"), null);
 
 				ll_row_cnt = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				ll_row = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -77,7 +77,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.IPBValue[] lv_fetch = new Sybase.PowerBuilder.IPBValue[1];
 					lv_fetch[0] = (Sybase.PowerBuilder.IPBValue)ll_prop_no;
 
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor_t100, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, lv_fetch);
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor_t100, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, lv_fetch);
 					ll_prop_no = (Sybase.PowerBuilder.PBLong)lv_fetch[0];
 					ll_row = proptransobj.SQLCode;
 					if (ll_row == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))
@@ -90,7 +90,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 						((Sybase.PowerBuilder.PBArray)ell_prop_no)[((Sybase.PowerBuilder.PBUnboundedArray)ell_prop_no).Extend((int)ll_row_cnt)] = (object)ll_prop_no;
 					}
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor_t100);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor_t100);
 				ll_prop_no_cnt = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)ell_prop_no);
 				ll_row_cnt = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				while (ll_row_cnt < ll_prop_no_cnt)
@@ -106,7 +106,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					lv_address[3] = (Sybase.PowerBuilder.IPBValue)ls_unit;
 					lv_address[4] = (Sybase.PowerBuilder.IPBValue)ls_suburb;
 
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select a.strhousnum as house,a.strunitnum as unit,p.TPKLPAPROP,s.streetname as street,l.suburbname as suburb     from lpaaddr a    inner join lpastrt s on s.TPKLPASTRT = a.TFKLPASTRT    inner join lpasubr l on l.TPKLPASUBR = a.TFKLPASUBR    inner join lpaadpr pa on pa.TFKLPAADDR = a.TPKLPAADDR    inner join lpaprop p on p.TPKLPAPROP = pa.TFKLPAPROP and p.STATUS in ('C','P')   WHERE a.TPKLPAADDR = ", @" " }, new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }, lv_address, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, proptransobj);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select a.strhousnum as house,a.strunitnum as unit,p.TPKLPAPROP,s.streetname as street,l.suburbname as suburb     from lpaaddr a    inner join lpastrt s on s.TPKLPASTRT = a.TFKLPASTRT    inner join lpasubr l on l.TPKLPASUBR = a.TFKLPASUBR    inner join lpaadpr pa on pa.TFKLPAADDR = a.TPKLPAADDR    inner join lpaprop p on p.TPKLPAPROP = pa.TFKLPAPROP and p.STATUS in ('C','P')   WHERE a.TPKLPAADDR = ", @" " }, new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }, lv_address, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, proptransobj);
 					ll_house = (Sybase.PowerBuilder.PBLong)lv_address[0];
 					li_street_no = (Sybase.PowerBuilder.PBLong)lv_address[1];
 					ls_street_name = (Sybase.PowerBuilder.PBString)lv_address[2];
@@ -126,7 +126,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.IPBValue[] lv_new_addr = new Sybase.PowerBuilder.IPBValue[1];
 					lv_new_addr[0] = (Sybase.PowerBuilder.IPBValue)ls_state;
 
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select property_no     from sr_new_address    where property_no = ", @"    " }, new Sybase.PowerBuilder.IPBValue[] { ls_street_name }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ls_street_name }, lv_new_addr, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select property_no     from sr_new_address    where property_no = ", @"    " }, new Sybase.PowerBuilder.IPBValue[] { ls_street_name }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ls_street_name }, lv_new_addr, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ls_state = (Sybase.PowerBuilder.PBString)lv_new_addr[0];
 
 					ll_prop_no = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -213,12 +213,12 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 				ls_sql = ls_sql + new Sybase.PowerBuilder.PBString(@")");
 
 				lc_mycursor_t300 = new Sybase.PowerBuilder.DB.DBCursor(@"__DBVARPrefix_lc_mycursor_1", c__traveller.GetCurrentApplication().sqlsa);
-				Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
+				Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 				if (lc_mycursor_t300 == null)
 				{
 					lc_mycursor_t300 = new Sybase.PowerBuilder.DB.DBCursor(@"__DBVARPrefix_lc_mycursor_1", c__traveller.GetCurrentApplication().sqlsa);
 				}
-				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor_t300, new Sybase.PowerBuilder.DB.DBStatement(@"__DBVARPrefix_lc_mycursor_1"), null);
+				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor_t300, new Sybase.PowerBuilder.DB.DBStatement(@"__DBVARPrefix_lc_mycursor_1"), null);
 
 				ll_row_cnt = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				ll_row = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -227,7 +227,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.IPBValue[] lv_fetch = new Sybase.PowerBuilder.IPBValue[1];
 					lv_fetch[0] = (Sybase.PowerBuilder.IPBValue)ll_prop_no;
 
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor_t300, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, lv_fetch);
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor_t300, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, lv_fetch);
 					ll_prop_no = (Sybase.PowerBuilder.PBLong)lv_fetch[0];
 					ll_row = proptransobj.SQLCode;
 					if (ll_row == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))
@@ -240,7 +240,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 						((Sybase.PowerBuilder.PBArray)ell_prop_no)[((Sybase.PowerBuilder.PBUnboundedArray)ell_prop_no).Extend((int)ll_row_cnt)] = (object)ll_prop_no;
 					}
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor_t300);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor_t300);
 				ll_prop_no_cnt = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)ell_prop_no);
 				ll_row_cnt = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				while (ll_row_cnt < ll_prop_no_cnt)
@@ -257,7 +257,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					lv_address[4] = (Sybase.PowerBuilder.IPBValue)ls_suburb;
 					lv_address[5] = (Sybase.PowerBuilder.IPBValue)ls_postcode;
 
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select House,Unit,TPKLPAPROP,Street,Suburb,Postcode     from Infodbo.Property    where Property_key = ", @" " }, new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }, lv_address, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, proptransobj);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select House,Unit,TPKLPAPROP,Street,Suburb,Postcode     from Infodbo.Property    where Property_key = ", @" " }, new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }, lv_address, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, proptransobj);
 					ll_house = (Sybase.PowerBuilder.PBLong)lv_address[0];
 					li_street_no = (Sybase.PowerBuilder.PBLong)lv_address[1];
 					ls_street_name = (Sybase.PowerBuilder.PBString)lv_address[2];
@@ -278,7 +278,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.IPBValue[] lv_new_addr = new Sybase.PowerBuilder.IPBValue[1];
 					lv_new_addr[0] = (Sybase.PowerBuilder.IPBValue)ls_state;
 
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select property_no     from sr_new_address    where property_no = ", @"    " }, new Sybase.PowerBuilder.IPBValue[] { ls_street_name }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ls_street_name }, lv_new_addr, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select property_no     from sr_new_address    where property_no = ", @"    " }, new Sybase.PowerBuilder.IPBValue[] { ls_street_name }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ls_street_name }, lv_new_addr, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ls_state = (Sybase.PowerBuilder.PBString)lv_new_addr[0];
 
 					ll_prop_no = c__traveller.GetCurrentApplication().sqlca.SQLCode;

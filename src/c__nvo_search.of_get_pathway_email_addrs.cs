@@ -44,7 +44,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				IPBValue[] l_name_values = new IPBValue[]{l_surname, l_given_name, l_title, l_phone_h, l_phone_w, l_phone_m, l_phone_fax, l_email};
 				// This is a single-row select into l_name_values. The runtime writes its results
 				// into the array slots, so they are copied back into the locals below.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select Surname,Given_Name,Title,Phone_H,Phone_W,Phone_M,Fax,Email     from Infodbo.Names    where Name_key = ", "    "}, new IPBValue[]{l_key_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{l_key_id}, l_name_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, (PBTransaction)proptransobj);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select Surname,Given_Name,Title,Phone_H,Phone_W,Phone_M,Fax,Email     from Infodbo.Names    where Name_key = ", "    "}, new IPBValue[]{l_key_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{l_key_id}, l_name_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, (PBTransaction)proptransobj);
 				l_surname = (PBString)l_name_values[0];
 				l_given_name = (PBString)l_name_values[1];
 				l_title = (PBString)l_name_values[2];
@@ -62,7 +62,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				if (((DBDeclaration)ldb_crsr) == null) {
 					ldb_crsr = new DBCursor("__DBVARPrefix_c10", new string[]{"   SELECT p.SURNAME,p.GIVENNAME,t.TITLE,   a.CommType,b.DESCR,c.COMPNAME,p.INITIALS    FROM CNAIDTY q left outer join cnapcom b on q.tpkcnaidty = b.tfkcnaidty    left outer join CNACPNY c on Q.TPKCNAIDTY = C.TFKCNAIDTY    left outer join CNACOMT a on a.TPKCNACOMT = b.TFKCNACOMT    left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty    left outer join CNATITL t on t.TPKCNATITL = p.TFKCNATITL    WHERE q.tpkcnaidty = ", "    ORDER BY b.TPKCNAPCOM desc    "}, new IPBValue[]{l_key_id}, (PBTransaction)proptransobj);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ldb_crsr);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, ldb_crsr);
 				l_success = (PBLong)new PBInt(0);
 				l_sqlcode = (PBLong)new PBInt(0);
 				// The loop ends on the first nonzero SQLCode, whether that is end of data or an
@@ -70,7 +70,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				// because of the SQLCode test below.
 				while ((bool)(l_sqlcode == (PBLong)new PBInt(0))) {
 					IPBValue[] l_fetch_values = new IPBValue[]{l_surname, l_given_name, l_title, l_comm_type, l_descr, l_company, l_initials};
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ldb_crsr, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_fetch_values);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, ldb_crsr, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_fetch_values);
 					l_surname = (PBString)l_fetch_values[0];
 					l_given_name = (PBString)l_fetch_values[1];
 					l_title = (PBString)l_fetch_values[2];
@@ -107,7 +107,7 @@ public partial class c__nvo_search : PBNonVisualObject
 						}
 					}
 				}
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ldb_crsr);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, ldb_crsr);
 				// The company pass reads cnaccom instead of cnapcom. It runs only when the last
 				// person fetch left a company name. Slots already filled from the person pass keep
 				// their values, because each slot is still written only while empty.
@@ -116,12 +116,12 @@ public partial class c__nvo_search : PBNonVisualObject
 					if (((DBDeclaration)ldb_crsr_com) == null) {
 						ldb_crsr_com = new DBCursor("__DBVARPrefix_c11", new string[]{"   SELECT p.SURNAME,p.GIVENNAME,t.TITLE,   a.CommType,b.DESCR,c.COMPNAME,p.INITIALS    FROM CNAIDTY q left outer join cnaccom b on q.tpkcnaidty = b.tfkcnaidty    left outer join CNACPNY c on Q.TPKCNAIDTY = C.TFKCNAIDTY    left outer join CNACOMT a on a.TPKCNACOMT = b.TFKCNACOMT    left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty    left outer join CNATITL t on t.TPKCNATITL = p.TFKCNATITL    WHERE q.tpkcnaidty = ", "    ORDER BY b.TPKCNACCOM desc    "}, new IPBValue[]{l_key_id}, (PBTransaction)proptransobj);
 					}
-					PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ldb_crsr_com);
+					PBSQL.Open(PBSession.CurrentSession.rtthis, ldb_crsr_com);
 					l_success = (PBLong)new PBInt(0);
 					l_sqlcode = (PBLong)new PBInt(0);
 					while ((bool)(l_sqlcode == (PBLong)new PBInt(0))) {
 						IPBValue[] l_fetch_values_com = new IPBValue[]{l_surname, l_given_name, l_title, l_comm_type, l_descr, l_company, l_initials};
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ldb_crsr_com, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_fetch_values_com);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, ldb_crsr_com, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_fetch_values_com);
 						l_surname = (PBString)l_fetch_values_com[0];
 						l_given_name = (PBString)l_fetch_values_com[1];
 						l_title = (PBString)l_fetch_values_com[2];
@@ -154,7 +154,7 @@ public partial class c__nvo_search : PBNonVisualObject
 							}
 						}
 					}
-					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ldb_crsr_com);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, ldb_crsr_com);
 				}
 				break;
 		}

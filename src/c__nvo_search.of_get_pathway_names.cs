@@ -68,7 +68,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				// given-name-first, ignoring case, so "SMITH JOHN" and "john smith" both find the
 				// same row.
 				ldbc_pathway_query = new DBCursor("__DBVARPrefix_c8", new [] {"   select Name_key    from Infodbo.Names    where (upper (Surname + ' ' + Given_name)= upper (", "))or (Upper (Given_name + ' ' + Surname)= upper (", "))   order by Surname,Given_Name    "}, new IPBValue[] {ls_search_string, ls_search_string}, proptransobj);
-				PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_pathway_query);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_pathway_query);
 				ll_count = (PBLong) 0;
 				ll_rc = (PBLong) 0;
 				// The loop ends on the first non-zero SQLCode, which is 100 at end of data or
@@ -76,7 +76,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				while(Convert.ToBoolean( ll_rc == (PBLong) 0))
 				{
 					IPBValue[] la_fetch = new IPBValue[] {ll_name_ctr};
-					PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_pathway_query, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo( false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LongType}, la_fetch);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_pathway_query, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo( false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LongType}, la_fetch);
 					ll_name_ctr = (PBLong) la_fetch[0];
 					ll_rc = proptransobj.SQLCode;
 					if (Convert.ToBoolean( ll_rc == (PBLong) 0))
@@ -94,7 +94,7 @@ public partial class c__nvo_search : PBNonVisualObject
 						lal_list[lal_list.Extend( (int) ll_count)] = ll_name_ctr;
 					}
 				}
-				PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_pathway_query);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_pathway_query);
 			}
 			else
 			{
@@ -103,13 +103,13 @@ public partial class c__nvo_search : PBNonVisualObject
 				ls_description = c__f_global_replace.f_global_replace(ls_search_string, (PBString) " ", new PBString("%"));
 				ls_description = new PBString("%") + ls_description + new PBString("%");
 				ldbc_pathway_alt_query = new DBCursor("__DBVARPrefix_c9", new [] {"   select Name_key    from Infodbo.Names    where (Upper (Surname + \" \" + Given_Name)like upper (", "))or (Upper (Given_Name + \" \" + Surname)like upper (", "))   order by Surname,Given_Name    "}, new IPBValue[] {ls_description, ls_description}, proptransobj);
-				PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_pathway_alt_query);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_pathway_alt_query);
 				ll_count = (PBLong) 0;
 				ll_rc = (PBLong) 0;
 				while(Convert.ToBoolean( ll_rc == (PBLong) 0))
 				{
 					IPBValue[] la_fetch = new IPBValue[] {ll_name_ctr};
-					PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_pathway_alt_query, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo( false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LongType}, la_fetch);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_pathway_alt_query, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo( false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LongType}, la_fetch);
 					ll_name_ctr = (PBLong) la_fetch[0];
 					ll_rc = proptransobj.SQLCode;
 					if (Convert.ToBoolean( ll_rc == (PBLong) 0))
@@ -122,7 +122,7 @@ public partial class c__nvo_search : PBNonVisualObject
 						lal_list[lal_list.Extend( (int) ll_count)] = ll_name_ctr;
 					}
 				}
-				PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_pathway_alt_query);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_pathway_alt_query);
 			}
 			// The fetched keys are resolved only after the cursor is closed, so the per-name
 			// selects run with no open cursor on proptransobj.
@@ -136,7 +136,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				// The lookup in sr_new_name runs on the application's sqlca, not on proptransobj;
 				// a non-zero SQLCode, including "not found", means the person is not yet recorded
 				// there and is reported.
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new [] {"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[] {ll_name_ctr}), new DBOutputVarInfo[]{ new DBOutputVarInfo( false)}), new IPBValue[] {ll_name_ctr}, la_name_id, new PBDataType[]{PBDataType.LongType}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new [] {"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[] {ll_name_ctr}), new DBOutputVarInfo[]{ new DBOutputVarInfo( false)}), new IPBValue[] {ll_name_ctr}, la_name_id, new PBDataType[]{PBDataType.LongType}, c__traveller.GetCurrentApplication().sqlca);
 				// The fetched name_id is overwritten at once; only the SQLCode of this lookup
 				// decides whether the name is kept.
 				ll_rc = (PBLong) la_name_id[0];
@@ -144,7 +144,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				if (Convert.ToBoolean( ll_rc != (PBLong) 0))
 				{
 					IPBValue[] la_names = new IPBValue[] {ls_surname, ls_givenname, ls_title, ls_ph, ls_pw, ls_pm, ls_fax, ls_email};
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new [] {"select Surname,Given_Name,Title,Phone_H,Phone_W,Phone_M,Fax,Email     from Infodbo.Names    where Name_key = ", "    "}, new IPBValue[] {ll_name_ctr}), new DBOutputVarInfo[]{ new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false)}), new IPBValue[] {ll_name_ctr}, la_names, new PBDataType[]{PBDataType.StringType,PBDataType.StringType,PBDataType.StringType,PBDataType.StringType,PBDataType.StringType,PBDataType.StringType,PBDataType.StringType,PBDataType.StringType}, proptransobj);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new [] {"select Surname,Given_Name,Title,Phone_H,Phone_W,Phone_M,Fax,Email     from Infodbo.Names    where Name_key = ", "    "}, new IPBValue[] {ll_name_ctr}), new DBOutputVarInfo[]{ new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false), new DBOutputVarInfo( false)}), new IPBValue[] {ll_name_ctr}, la_names, new PBDataType[]{PBDataType.StringType,PBDataType.StringType,PBDataType.StringType,PBDataType.StringType,PBDataType.StringType,PBDataType.StringType,PBDataType.StringType,PBDataType.StringType}, proptransobj);
 					ls_surname = (PBString) la_names[0];
 					ls_givenname = (PBString) la_names[1];
 					ls_title = (PBString) la_names[2];

@@ -66,7 +66,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			string[] __dbvartmp9 = new string[] {"   select rel_no    from sr_telephone_nos    where telephone_no = "," "};
 			dbcur = new DBCursor("__DBVARPrefix_c9", __dbvartmp9, new IPBValue[] {lstr_search_string}, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, dbcur);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, dbcur);
 		li_i = new PBInt(0);
 		li_rowcount = new PBInt(0);
 		// SQLCode is 0 for each row fetched and non-zero at end of data or on error. Either case
@@ -74,7 +74,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		while( li_rowcount == new PBInt(0))
 		{
 			lva_outvals = new IPBValue[] {ll_rel_no};
-			PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, dbcur, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lva_outvals);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbcur, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lva_outvals);
 			ll_rel_no = (PBLong) lva_outvals[0];
 			// The fetch status is copied into li_rowcount, which doubles as the loop flag. Any
 			// non-zero code stops collecting without reporting it.
@@ -93,7 +93,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				((PBArray)lla_rel_nos)[lla_rel_nos.Extend((int)li_i)] = ll_rel_no;
 			}
 		}
-		PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, dbcur);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, dbcur);
 		li_upperbound = Sybase.PowerBuilder.PBSystemFunctions.UpperBound(lla_rel_nos);
 		li_i = new PBInt(0);
 		// li_endloop starts at the current upper bound of the result list, so each branch
@@ -107,7 +107,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			// The select puts system_no into lstr_keycode and key_code into lstr_dettype. The
 			// branches below key off these variables, not the column names.
 			lva_outvals = new IPBValue[] {lstr_keycode,ll_key_id,lstr_dettype};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select system_no,key_id,key_code     from sr_telephone_nos    where rel_no = "," "}, new IPBValue[] {li_rel_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {li_rel_no}, lva_outvals, new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select system_no,key_id,key_code     from sr_telephone_nos    where rel_no = "," "}, new IPBValue[] {li_rel_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {li_rel_no}, lva_outvals, new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			lstr_keycode = (PBString) lva_outvals[0];
 			ll_key_id = (PBLong) lva_outvals[1];
 			lstr_dettype = (PBString) lva_outvals[2];
@@ -123,7 +123,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			{
 				lstr_prefix = new PBString("Name");
 				lva_outvals = new IPBValue[] {lstr_surname,lstr_given_names,lstr_pref_title,lstr_phone1,lstr_phone2,lstr_phone3,lstr_genname};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = "," "}, new IPBValue[] {ll_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {ll_key_id}, lva_outvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = "," "}, new IPBValue[] {ll_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {ll_key_id}, lva_outvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				lstr_surname = (PBString) lva_outvals[0];
 				lstr_given_names = (PBString) lva_outvals[1];
 				lstr_pref_title = (PBString) lva_outvals[2];
@@ -203,7 +203,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			{
 				lstr_prefix = new PBString("Provider");
 				lva_outvals = new IPBValue[] {lstr_provno,lstr_provname,lstr_addressline1,lstr_addressline2,lstr_postcode,lstr_bhphone,lstr_ahphone,lstr_contactname,lstr_contactphone,lstr_contactmobile};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = "," "}, new IPBValue[] {lstr_dettype}), new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {lstr_dettype}, lva_outvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = "," "}, new IPBValue[] {lstr_dettype}), new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {lstr_dettype}, lva_outvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				lstr_provno = (PBString) lva_outvals[0];
 				lstr_provname = (PBString) lva_outvals[1];
 				lstr_addressline1 = (PBString) lva_outvals[2];
@@ -305,7 +305,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				// terminate_ind and user_id are fetched into lstr_respname and lstr_respuserid,
 				// but neither is used when building the description.
 				lva_outvals = new IPBValue[] {lstr_surname,lstr_given_names,lstr_phone1,lstr_phone3,lstr_respname,lstr_respuserid};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = "," "}, new IPBValue[] {lstr_dettype}), new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {lstr_dettype}, lva_outvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = "," "}, new IPBValue[] {lstr_dettype}), new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {lstr_dettype}, lva_outvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				lstr_surname = (PBString) lva_outvals[0];
 				lstr_given_names = (PBString) lva_outvals[1];
 				lstr_phone1 = (PBString) lva_outvals[2];
@@ -360,7 +360,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					// This select runs on proptransobj rather than sqlca, and its status is read
 					// from proptransobj.SQLCode. The name column fills both the surname and
 					// company name outputs, but lstr_genname is not used in this branch.
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ","    "}, new IPBValue[] {ll_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {ll_key_id}, lva_outvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ","    "}, new IPBValue[] {ll_key_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {ll_key_id}, lva_outvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 					lstr_surname = (PBString) lva_outvals[0];
 					lstr_given_names = (PBString) lva_outvals[1];
 					lstr_pref_title = (PBString) lva_outvals[2];

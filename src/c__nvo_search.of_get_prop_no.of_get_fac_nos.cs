@@ -70,7 +70,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		}
 		// All matching ids are read and the cursor is closed before any detail select runs, so the
 		// detail selects never run while this cursor is open on sqlca.
-		PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, my_cursor);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, my_cursor);
 		pb_local_rc = new PBLong(0);
 		ll_cnt = new PBLong(0);
 		// The loop ends on any non-zero SQLCode: 100 when rows run out, -1 on error, or 1 when it
@@ -83,7 +83,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			{
 				ll_key
 			};
-			PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, my_cursor, 
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor, 
 			new DBStatement(
 			new DBOutputVarInfo[] 
 			{
@@ -111,7 +111,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				lla_ids[lla_ids.Extend((int) ll_cnt)] = ll_key;
 			}
 		}
-		PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, my_cursor);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, my_cursor);
 		ll_ud = PBSystemFunctions.UpperBound(lla_ids);
 		ll_cnt = new PBLong(0);
 		while ((PBBoolean)(ll_cnt < ll_ud))
@@ -132,7 +132,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			// This is a singleton select by address_id. Any non-zero SQLCode, including "not
 			// found", makes the method return at once. Entries already appended stay in the list,
 			// and the remaining ids are skipped.
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, 
+			PBSQL.Select(PBSession.CurrentSession.rtthis, 
 			new DBStatement(new DBStatement(new 
 			string[] 
 			{
@@ -324,7 +324,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			}
 			, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, my_cursor);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, my_cursor);
 		ll_cnt = new PBLong(0);
 		pb_local_rc = new PBLong(0);
 		while ((PBBoolean)(pb_local_rc == new PBInt(0)))
@@ -333,7 +333,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			{
 				ll_key
 			};
-			PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, my_cursor, 
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor, 
 			new DBStatement(
 			new DBOutputVarInfo[] 
 			{
@@ -360,7 +360,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				lla_ids[lla_ids.Extend((int) ll_cnt)] = ll_key;
 			}
 		}
-		PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, my_cursor);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, my_cursor);
 		ll_ud = PBSystemFunctions.UpperBound(lla_ids);
 		ll_cnt = new PBLong(0);
 		while ((PBBoolean)(ll_cnt < ll_ud))
@@ -377,7 +377,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			};
 			// As with addresses, a failed or empty select returns immediately, and only the
 			// entries appended before it stay in the list.
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, 
+			PBSQL.Select(PBSession.CurrentSession.rtthis, 
 			new DBStatement(new DBStatement(new 
 			string[] 
 			{

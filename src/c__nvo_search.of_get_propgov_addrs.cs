@@ -72,12 +72,12 @@ public partial class c__nvo_search : PBNonVisualObject
         }
         ls_sql = ls_sql + new PBString(")");
         lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-        PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
+        PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
         if (lc_mycursor == null)
         {
             lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
         }
-        PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
+        PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
         l_n = (PBLong)(int)0;
         l_rtn = (PBLong)(int)0;
         for (; l_rtn == (PBLong)(int)0; )
@@ -94,7 +94,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 l_postcode,
                 ls_street_abbr
             };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration) lc_mycursor, new DBStatement(new DBOutputVarInfo[]
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) lc_mycursor, new DBStatement(new DBOutputVarInfo[]
             {
                 new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false),
@@ -152,7 +152,7 @@ public partial class c__nvo_search : PBNonVisualObject
         }
         // All rows are buffered before any result is built, so the cursor is closed before the
         // search list changes.
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_mycursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)lc_mycursor);
         // The count comes from the stored ids, so an empty result set gives 0 and the second loop
         // never runs.
         l_count = PBSystemFunctions.UpperBound((PBAny)(PBArray)l_assess_ids);

@@ -31,7 +31,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
 		// The order of this array must match the column order in the select below, since each
 		// output is copied back by its position.
 		IPBValue[] l_select_into = new IPBValue[] {l_surname, l_given_names, l_title, l_phone_private, l_phone_business, l_mobile, l_fax, l_emailaddr};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new
+		PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new
 DBStatement(new string[] {"select ENA_Surname,ENA_Given_Names,ENA_Title,Entity_Phone_Number_Private,Entity_Phone_Number_Business,   Entity_Phone_Number_Mobile,Entity_Fax_Number,Entity_Email_Address     from Elrilin_Names    where Entity_Name_Address_Id = ", "    "}, new IPBValue[]{l_key_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_key_id}, l_select_into, new PBDataType[]{PBDataType.PBSTRING_TYPE,
 PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE}, proptransobj);
 		l_surname = (PBString)l_select_into[0];
@@ -123,7 +123,7 @@ PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PB
 		IPBValue[] l_select_into = new IPBValue[]
 {l_surname, l_given_name, l_middle_name,
 l_category, l_phone_private, l_phone_business, l_mobile, l_fax, l_emailaddr};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_name,middle_name,title,home_1_phn,bus_phn,mobile_phn,bus_fax,email_adr     from ev_name    where name_num = ", "    "}, new IPBValue[]{l_key_id}), new DBOutputVarInfo
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_name,middle_name,title,home_1_phn,bus_phn,mobile_phn,bus_fax,email_adr     from ev_name    where name_num = ", "    "}, new IPBValue[]{l_key_id}), new DBOutputVarInfo
 []{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
 }), new IPBValue[]
 {l_key_id}, 

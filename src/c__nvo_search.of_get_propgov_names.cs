@@ -33,7 +33,7 @@ PBString ls_name_type = PBString.DefaultValue,ls_search_surname = PBString.Defau
 c__search_details lst_search = (c__search_details)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
 Sybase.PowerBuilder.DB.DBCursor names_cur = null;
 Sybase.PowerBuilder.DB.DBCursor names_cur_anyway = null;
-IntPtr rtthis = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 // Any other system code leaves the shared result list untouched.
 if(istr_property_sys != "G") {

@@ -50,7 +50,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         argList0[6] = (Sybase.PowerBuilder.IPBValue) (object) ls_fax;
         argList0[7] = (Sybase.PowerBuilder.IPBValue) (object) ls_email;
         nint hTrans0;
-        hTrans0 = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        hTrans0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         string[] statement0;
         // The statement is split at the key: the single input value in inputValues0 is bound
         // between the two fragments, so the key is never concatenated into the SQL text.
@@ -225,7 +225,7 @@ Sybase.PowerBuilder.PBDataType.STRING};
         argList0[7] = (Sybase.PowerBuilder.IPBValue) (object) ls_fax;
         argList0[8] = (Sybase.PowerBuilder.IPBValue) (object) ls_email;
         nint hTrans0;
-        hTrans0 = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        hTrans0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         string[] statement0;
         statement0 = new string[] {
 "select surname,given_name,middle_name,title,home_1_phn,bus_phn,mobile_phn" +

@@ -41,7 +41,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		{
 			dbc_get_provs = new DBCursor("__DBVARPrefix_c8", new string[] { "   select distinct provider_no    from sr_providers    where provider_no = ", "    and Upper (provider_name)like ", " " }, new IPBValue[] { istr_provider, srv_wh }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
 
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_get_provs);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_get_provs);
 			pblv_p_cnt = new PBLong(0);
 			pblv_p_start = new PBLong(0);
 			// Any nonzero SQLCode ends the fetch loop, whether it means no more rows or an error.
@@ -49,7 +49,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			while (pblv_p_start == new PBLong(0))
 			{
 				IPBValue[] fetch_out = new IPBValue[] { provider_no };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_get_provs, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING }, fetch_out);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_get_provs, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING }, fetch_out);
 				provider_no = (PBString)fetch_out[0];
 				pblv_p_start = ((c__traveller)PBApplication.GetCurrentApplication()).sqlca.SQLCode;
 				if (pblv_p_start == new PBLong(0))
@@ -67,7 +67,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				}
 			}
 
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_get_provs);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_get_provs);
 		}
 		else
 		{
@@ -75,13 +75,13 @@ public partial class c__nvo_search : PBNonVisualObject
 			// pattern is matched against it.
 			dbc_get_provs1 = new DBCursor("__DBVARPrefix_c9", new string[] { "   select distinct provider_no    from sr_providers    where Upper (provider_name)like ", " " }, new IPBValue[] { srv_wh }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
 
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_get_provs1);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_get_provs1);
 			pblv_p_cnt = new PBLong(0);
 			pblv_p_start = new PBLong(0);
 			while (pblv_p_start == new PBLong(0))
 			{
 				IPBValue[] fetch_out = new IPBValue[] { provider_no };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_get_provs1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING }, fetch_out);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_get_provs1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING }, fetch_out);
 				provider_no = (PBString)fetch_out[0];
 				pblv_p_start = ((c__traveller)PBApplication.GetCurrentApplication()).sqlca.SQLCode;
 				if (pblv_p_start == new PBLong(0))
@@ -96,7 +96,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				}
 			}
 
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_get_provs1);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_get_provs1);
 		}
 
 		pblv_p_maxrows = PBSystemFunctions.UpperBound((PBAny)provider_list);
@@ -108,7 +108,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			pblv_p_cnt += new PBLong(1);
 			provider_no = (PBString)provider_list[pblv_p_cnt];
 			IPBValue[] select_out = new IPBValue[] { db_provider_no, prov_name, addr_line_1, addr_line_2, postcode, bh_telephone, ah_telephone, contact_name, contact_phone, contact_mobile };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = ", " " }, new IPBValue[] { provider_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { provider_no }, select_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = ", " " }, new IPBValue[] { provider_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { provider_no }, select_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
 			db_provider_no = (PBString)select_out[0];
 			prov_name = (PBString)select_out[1];
 			addr_line_1 = (PBString)select_out[2];

@@ -85,19 +85,19 @@ public partial class c__nvo_search : PBNonVisualObject
         cur_sts_rap = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
         // The statement must be prepared in sqlsa before the cursor is opened dynamically against
         // it.
-        PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
+        PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
         if (cur_sts_rap == null)
         {
             cur_sts_rap = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
         }
-        PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_sts_rap, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
+        PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_sts_rap, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
         ll_tempno = (PBLong)new PBInt(0);
         ll_sqlcode = (PBLong)new PBInt(0);
         while ((bool)(ll_sqlcode == (PBLong)new PBInt(0)))
         {
             IPBValue[] pvals = new IPBValue[] { ll_fetch_ctr };
             DBStatement dBStatement = new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next);
-            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_sts_rap, dBStatement, new PBDataType[] { DBContext.LookupDataTypeByCSharpType(typeof(PBLong)) }, pvals); ll_fetch_ctr = (PBLong)pvals[0];
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_sts_rap, dBStatement, new PBDataType[] { DBContext.LookupDataTypeByCSharpType(typeof(PBLong)) }, pvals); ll_fetch_ctr = (PBLong)pvals[0];
             // Fetch status is read from proptransobj, the transaction the statement was prepared
             // on. 100 ends the loop when the rows run out.
             ll_sqlcode = proptransobj.SQLCode;
@@ -115,7 +115,7 @@ public partial class c__nvo_search : PBNonVisualObject
             }
         }
         // The cursor is closed before the per-address selects run on the same transaction.
-        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_sts_rap);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_sts_rap);
         ll_count = PBSystemFunctions.UpperBound((PBAny)(PBArray)lla_st_list);
         ll_tempno = (PBLong)new PBInt(0);
         while ((bool)(ll_tempno < ll_count))
@@ -123,7 +123,7 @@ public partial class c__nvo_search : PBNonVisualObject
             ll_tempno = ll_tempno + (PBLong)new PBInt(1);
             ll_address_ctr = (PBLong)((PBArray)lla_st_list)[ll_tempno];
             IPBValue[] pvals = new IPBValue[] { ll_house_no, ls_pro_suffix, ll_property_no, ll_street_no, ll_house_no_to, ll_unit_no };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select house_no,house_no_suffix,property_no,street_no,house_no_to,unit_no     from nucaddress    where address_ctr = ", "    " }, new IPBValue[] { ll_address_ctr }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_address_ctr }, pvals, new PBDataType[] { DBContext.LookupDataTypeByCSharpType(typeof(PBLong)), DBContext.LookupDataTypeByCSharpType(typeof(PBString)), DBContext.LookupDataTypeByCSharpType(typeof(PBLong)), DBContext.LookupDataTypeByCSharpType(typeof(PBLong)), DBContext.LookupDataTypeByCSharpType(typeof(PBLong)), DBContext.LookupDataTypeByCSharpType(typeof(PBLong)) }, proptransobj);ll_house_no = (PBLong)pvals[0];
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select house_no,house_no_suffix,property_no,street_no,house_no_to,unit_no     from nucaddress    where address_ctr = ", "    " }, new IPBValue[] { ll_address_ctr }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_address_ctr }, pvals, new PBDataType[] { DBContext.LookupDataTypeByCSharpType(typeof(PBLong)), DBContext.LookupDataTypeByCSharpType(typeof(PBString)), DBContext.LookupDataTypeByCSharpType(typeof(PBLong)), DBContext.LookupDataTypeByCSharpType(typeof(PBLong)), DBContext.LookupDataTypeByCSharpType(typeof(PBLong)), DBContext.LookupDataTypeByCSharpType(typeof(PBLong)) }, proptransobj);ll_house_no = (PBLong)pvals[0];
 ls_pro_suffix = (PBString)pvals[1];
 ll_property_no = (PBLong)pvals[2];
 ll_street_no = (PBLong)pvals[3];
@@ -138,7 +138,7 @@ ll_unit_no = (PBLong)pvals[5];
             }
             ls_property_no = PBSystemFunctions.String((PBAny)ll_property_no);
             pvals = new IPBValue[] { ls_temp };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select property_no     from sr_new_address    where property_no = ", "    " }, new IPBValue[] { ls_property_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_property_no }, pvals, new PBDataType[] { DBContext.LookupDataTypeByCSharpType(typeof(PBString)) }, c__traveller.GetCurrentApplication().sqlca);ls_temp = (PBString)pvals[0];
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select property_no     from sr_new_address    where property_no = ", "    " }, new IPBValue[] { ls_property_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_property_no }, pvals, new PBDataType[] { DBContext.LookupDataTypeByCSharpType(typeof(PBString)) }, c__traveller.GetCurrentApplication().sqlca);ls_temp = (PBString)pvals[0];
             ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             // A zero SQLCode means this property is already in sr_new_address, so it is left out
             // of the results. This lookup runs on sqlca, while the other lookups here use
@@ -163,7 +163,7 @@ ll_unit_no = (PBLong)pvals[5];
                 ls_pro_suffix = new PBString("");
             }
             pvals = new IPBValue[] { ls_stname, ll_locality_ctr };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select street_name,locality_ctr     from nucstreet    where street_no = ", "    " }, new IPBValue[] { ll_street_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_street_no }, pvals, new PBDataType[] { DBContext.LookupDataTypeByCSharpType(typeof(PBString)), DBContext.LookupDataTypeByCSharpType(typeof(PBLong)) }, proptransobj);ls_stname = (PBString)pvals[0];
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select street_name,locality_ctr     from nucstreet    where street_no = ", "    " }, new IPBValue[] { ll_street_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_street_no }, pvals, new PBDataType[] { DBContext.LookupDataTypeByCSharpType(typeof(PBString)), DBContext.LookupDataTypeByCSharpType(typeof(PBLong)) }, proptransobj);ls_stname = (PBString)pvals[0];
 ll_locality_ctr = (PBLong)pvals[1];
             ll_sqlcode = proptransobj.SQLCode;
             // SQLCode from this lookup is not checked. A street that is not found leaves the
@@ -179,7 +179,7 @@ ll_locality_ctr = (PBLong)pvals[1];
             }
             ls_locality = new PBString("");
             pvals = new IPBValue[] { ls_locality, ls_postcode };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select locality_name,postcode     from nuclocality    where locality_ctr = ", "    " }, new IPBValue[] { ll_locality_ctr }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_locality_ctr }, pvals, new PBDataType[] { DBContext.LookupDataTypeByCSharpType(typeof(PBString)), DBContext.LookupDataTypeByCSharpType(typeof(PBString)) }, proptransobj);ls_locality = (PBString)pvals[0];
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select locality_name,postcode     from nuclocality    where locality_ctr = ", "    " }, new IPBValue[] { ll_locality_ctr }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_locality_ctr }, pvals, new PBDataType[] { DBContext.LookupDataTypeByCSharpType(typeof(PBString)), DBContext.LookupDataTypeByCSharpType(typeof(PBString)) }, proptransobj);ls_locality = (PBString)pvals[0];
 ls_postcode = (PBString)pvals[1];
             ll_sqlcode = proptransobj.SQLCode;
             if ((bool)PBSystemFunctions.IsNull((PBAny)ls_locality))

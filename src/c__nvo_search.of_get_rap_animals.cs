@@ -52,7 +52,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		{
 			animal_ctr = PBSystemFunctions.Long((PBAny)key_id);
 			IPBValue[] nativeBindValArray = new IPBValue[] { animal_type, breed, colour, description, animal_name, chip_no };
-			nint rtThis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			nint rtThis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] nativeStatement = new string[] { "select animal_type,breed_desc,colour_desc,description,animal_name,chip_no" + "     from animaster" + "    where animal_ctr = ", " " };
 			IPBValue[] nativeBindVarArray = new IPBValue[] { animal_ctr };
 			DBStatement nativeDynamicStatement = new DBStatement(new DBStatement(nativeStatement, nativeBindVarArray), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
@@ -117,7 +117,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				if ((bool)(breed != new PBString("")))
 				{
 					IPBValue[] nativeBindValArray2 = new IPBValue[] { breed_desc };
-					nint rtThis2 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					nint rtThis2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					string[] nativeStatement2 = new string[] { "select description" + "     from nucDescriptor" + "    where descriptor_type = '#ANIBRD'" + "    and descriptor_value = ", " " };
 					IPBValue[] nativeBindVarArray2 = new IPBValue[] { breed };
 					DBStatement nativeDynamicStatement2 = new DBStatement(new DBStatement(nativeStatement2, nativeBindVarArray2), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) });
@@ -140,7 +140,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				if ((bool)(colour != new PBString("")))
 				{
 					IPBValue[] nativeBindValArray3 = new IPBValue[] { colour_desc };
-					nint rtThis3 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					nint rtThis3 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					string[] nativeStatement3 = new string[] { "select description" + "     from nucDescriptor" + "    where descriptor_type = '#ANICLR'" + "    and descriptor_value = ", " " };
 					IPBValue[] nativeBindVarArray3 = new IPBValue[] { colour };
 					DBStatement nativeDynamicStatement3 = new DBStatement(new DBStatement(nativeStatement3, nativeBindVarArray3), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) });
@@ -185,14 +185,14 @@ public partial class c__nvo_search : PBNonVisualObject
 		// This matches the raw key string by exact equality on chip_no, so partial chip numbers
 		// find nothing.
 		chip_cursor = new DBCursor(name_2, new string[] { "select chip_no from animaster where chip_no = ", " " }, nativeBindVarArray_Cursor, proptransobj);
-		PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, chip_cursor);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, chip_cursor);
 		// This fetches until SQLCode is no longer 0, which happens at end of rows or on an error.
 		// Only rows fetched with SQLCode 0 are stored, so a cursor with no rows leaves the array
 		// empty.
 		do
 		{
 			IPBValue[] chip_fetch_array = new IPBValue[] { chip_no };
-			nint rtThis4 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			nint rtThis4 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			DBOutputVarInfo[] nativeOutVarArray_Fetch = new DBOutputVarInfo[1] { new DBOutputVarInfo(false) };
 			PBSQL.Fetch(rtThis4, chip_cursor, new DBStatement(nativeOutVarArray_Fetch, DBFetchDirection.PBNext), new PBDataType[1] { PBDataType.PBSTRING }, chip_fetch_array);
 			chip_no = (PBString)chip_fetch_array[0];
@@ -203,7 +203,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			}
 		}
 		while ((bool)!(proptransobj.SQLCode != 0));
-		PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, chip_cursor);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, chip_cursor);
 		// With no matching chip numbers, the per-chip lookups are skipped.
 		if ((bool)(PBSystemFunctions.UpperBound((PBAny)chip_no_array) > new PBInt(0)))
 		{
@@ -214,7 +214,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				// rand receives animal_ctr as a long, matching the PBLONG in the last slot of the
 				// default type array.
 				IPBValue[] nativeBindValArray4 = new IPBValue[] { animal_type, breed, colour, description, animal_name, rand };
-				nint rtThis5 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				nint rtThis5 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The row is selected by chip number, so an entry is added only when this select
 				// returns SQLCode 0. Any other code skips that chip number without stopping the
 				// loop.
@@ -270,7 +270,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					if ((bool)(breed != new PBString("")))
 					{
 						IPBValue[] nativeBindValArray5 = new IPBValue[] { breed_desc };
-						nint rtThis6 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+						nint rtThis6 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						string[] nativeStatement5 = new string[] { "select description" + "     from nucDescriptor" + "    where descriptor_type = '#ANIBRD'" + "    and descriptor_value = ", " " };
 						IPBValue[] nativeBindVarArray5 = new IPBValue[] { breed };
 						DBStatement nativeDynamicStatement5 = new DBStatement(new DBStatement(nativeStatement5, nativeBindVarArray5), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) });
@@ -291,7 +291,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					if ((bool)(colour != new PBString("")))
 					{
 						IPBValue[] nativeBindValArray6 = new IPBValue[] { colour_desc };
-						nint rtThis7 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+						nint rtThis7 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						string[] nativeStatement6 = new string[] { "select description" + "     from nucDescriptor" + "    where descriptor_type = '#ANICLR'" + "    and descriptor_value = ", " " };
 						IPBValue[] nativeBindVarArray6 = new IPBValue[] { colour };
 						DBStatement nativeDynamicStatement6 = new DBStatement(new DBStatement(nativeStatement6, nativeBindVarArray6), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) });
@@ -331,13 +331,13 @@ public partial class c__nvo_search : PBNonVisualObject
 		IPBValue[] nativeBindVarArray_Cursor2 = new IPBValue[] { key_id };
 		// The raw key string is matched exactly against licence_no.
 		licence_cursor = new DBCursor(name_3, new string[] { "select licence_no from animaster where licence_no = ", " " }, nativeBindVarArray_Cursor2, proptransobj);
-		PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, licence_cursor);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, licence_cursor);
 		// This uses the same fetch rule as the chip cursor: loop while SQLCode is 0 and store only
 		// rows fetched successfully.
 		do
 		{
 			IPBValue[] licence_fetch_array = new IPBValue[] { licence_no };
-			nint rtThis8 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			nint rtThis8 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			DBOutputVarInfo[] nativeOutVarArray_Fetch2 = new DBOutputVarInfo[1] { new DBOutputVarInfo(false) };
 			PBSQL.Fetch(rtThis8, licence_cursor, new DBStatement(nativeOutVarArray_Fetch2, DBFetchDirection.PBNext), new PBDataType[1] { PBDataType.PBSTRING }, licence_fetch_array);
 			licence_no = (PBString)licence_fetch_array[0];
@@ -348,7 +348,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			}
 		}
 		while ((bool)!(proptransobj.SQLCode != 0));
-		PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, licence_cursor);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, licence_cursor);
 		// With no matching licence numbers, the per-licence lookups are skipped.
 		if ((bool)(PBSystemFunctions.UpperBound((PBAny)licence_no_array) > new PBInt(0)))
 		{
@@ -357,7 +357,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			{
 				licence_no = licence_no_array[count];
 				IPBValue[] nativeBindValArray7 = new IPBValue[] { animal_type, breed, colour, description, animal_name, rand };
-				nint rtThis9 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				nint rtThis9 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The row is selected by licence number, and an entry is added only when SQLCode
 				// is 0.
 				string[] nativeStatement7 = new string[] { "select animal_type,breed_desc,colour_desc,description,animal_name,animal_ctr" + "     from animaster" + "    where licence_no = ", " " };
@@ -409,7 +409,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					if ((bool)(breed != new PBString("")))
 					{
 						IPBValue[] nativeBindValArray8 = new IPBValue[] { breed_desc };
-						nint rtThis10 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+						nint rtThis10 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						string[] nativeStatement8 = new string[] { "select description" + "     from nucDescriptor" + "    where descriptor_type = '#ANIBRD'" + "    and descriptor_value = ", " " };
 						IPBValue[] nativeBindVarArray8 = new IPBValue[] { breed };
 						DBStatement nativeDynamicStatement8 = new DBStatement(new DBStatement(nativeStatement8, nativeBindVarArray8), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) });
@@ -430,7 +430,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					if ((bool)(colour != new PBString("")))
 					{
 						IPBValue[] nativeBindValArray9 = new IPBValue[] { colour_desc };
-						nint rtThis11 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+						nint rtThis11 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						string[] nativeStatement9 = new string[] { "select description" + "     from nucDescriptor" + "    where descriptor_type = '#ANICLR'" + "    and descriptor_value = ", " " };
 						IPBValue[] nativeBindVarArray9 = new IPBValue[] { colour };
 						DBStatement nativeDynamicStatement9 = new DBStatement(new DBStatement(nativeStatement9, nativeBindVarArray9), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) });

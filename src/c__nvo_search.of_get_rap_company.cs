@@ -62,7 +62,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     __DBVAR__NAME
                 }, proptransobj);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, my_cursor);
             ll_row = (PBLong)new PBInt(0);
             ll_SQLCode = (PBLong)new PBInt(0);
             // The loop runs while each fetch succeeds and ends on the first nonzero code, whether
@@ -71,7 +71,7 @@ public partial class c__nvo_search : PBNonVisualObject
             {
                 IPBValue [] la_match_fetch = new IPBValue[1];
                 la_match_fetch[0] = ll_value;
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[] {
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[] {
                     new DBOutputVarInfo(false)
                 }, DBFetchDirection.Next), new PBDataType[] {
                     PBDataType.Long
@@ -94,7 +94,7 @@ public partial class c__nvo_search : PBNonVisualObject
             }
             // The cursor is closed once fetching stops, whether it stopped on the limit, end of
             // rows or an error.
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, my_cursor);
         }
         else
         {
@@ -121,7 +121,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     __DBVAR__NAME2
                 }, proptransobj);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cursor);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, l_cursor);
             ll_row = (PBLong)new PBInt(0);
             ll_SQLCode = (PBLong)new PBInt(0);
             // The loop runs while each fetch succeeds and ends on the first nonzero code, whether
@@ -130,7 +130,7 @@ public partial class c__nvo_search : PBNonVisualObject
             {
                 IPBValue [] la_like_fetch = new IPBValue[1];
                 la_like_fetch[0] = ll_value;
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cursor, new DBStatement(new DBOutputVarInfo[] {
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_cursor, new DBStatement(new DBOutputVarInfo[] {
                     new DBOutputVarInfo(false)
                 }, DBFetchDirection.Next), new PBDataType[] {
                     PBDataType.Long
@@ -153,7 +153,7 @@ public partial class c__nvo_search : PBNonVisualObject
             }
             // The cursor is closed once fetching stops, whether it stopped on the limit, end of
             // rows or an error.
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, l_cursor);
         }
         // With no matches the upper bound is 0 and the detail loop does not run.
         ll_upper = PBSystemFunctions.UpperBound(lla_name_id);
@@ -165,7 +165,7 @@ public partial class c__nvo_search : PBNonVisualObject
             ll_key_id = (PBLong)lla_name_id[ll_row];
             IPBValue [] la_name_id = new IPBValue[1];
             la_name_id[0] = ll_SQLCode;
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                 "select name_id " + 
                 "    from sr_new_name " + 
                 "   where name_ctr = ", "    "
@@ -188,7 +188,7 @@ public partial class c__nvo_search : PBNonVisualObject
             la_name_details[4] = lstr_work_phone;
             la_name_details[5] = lstr_mobile_phone;
             la_name_details[6] = lstr_name2;
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                 "select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name " + 
                 "    from nucname " + 
                 "   where name_ctr = ", "    "

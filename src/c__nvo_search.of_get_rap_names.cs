@@ -97,7 +97,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                     (Sybase.PowerBuilder.IPBValue)(object)ls_search_string
                 },
                 proptransobj);
-            Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _c6_cur_string_match);
+            Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _c6_cur_string_match);
             li_output_cnt = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
             li_rtn = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
             // The loop ends on any non-zero SQLCode: 100 for no more rows, -1 for an error, or the
@@ -106,7 +106,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             {
                 lv_fetched = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)li_ctr };
                 Sybase.PowerBuilder.DB.PBSQL.Fetch(
-                    ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                     (Sybase.PowerBuilder.DB.DBDeclaration)_c6_cur_string_match,
                     new Sybase.PowerBuilder.DB.DBStatement(
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) },
@@ -129,7 +129,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                     ((Sybase.PowerBuilder.PBArray)lla_ctr_results)[((Sybase.PowerBuilder.PBUnboundedArray)lla_ctr_results).Extend((int)li_output_cnt)] = li_ctr;
                 }
             }
-            Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)_c6_cur_string_match);
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)_c6_cur_string_match);
         }
         else
         {
@@ -155,14 +155,14 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                     (Sybase.PowerBuilder.IPBValue)(object)ls_like_string
                 },
                 proptransobj);
-            Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _c7_cur);
+            Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _c7_cur);
             li_output_cnt = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
             li_rtn = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
             while ((bool)(li_rtn == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
             {
                 lv_fetched = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)li_ctr };
                 Sybase.PowerBuilder.DB.PBSQL.Fetch(
-                    ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                     (Sybase.PowerBuilder.DB.DBDeclaration)_c7_cur,
                     new Sybase.PowerBuilder.DB.DBStatement(
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) },
@@ -184,7 +184,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                     ((Sybase.PowerBuilder.PBArray)lla_ctr_results)[((Sybase.PowerBuilder.PBUnboundedArray)lla_ctr_results).Extend((int)li_output_cnt)] = li_ctr;
                 }
             }
-            Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)_c7_cur);
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)_c7_cur);
         }
 
         // Every counter collected above is checked here, up to il_limit + 1 of them.
@@ -199,7 +199,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             // SQLCode that follows matters.
             lv_select_out = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)li_rtn };
             Sybase.PowerBuilder.DB.PBSQL.Select(
-                ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new Sybase.PowerBuilder.DB.DBStatement(
                     new Sybase.PowerBuilder.DB.DBStatement(
                         new string[] { "select name_id     from sr_new_name    where name_ctr = ", "    " },
@@ -227,7 +227,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                     (Sybase.PowerBuilder.IPBValue)(object)ls_name_copy
                 };
                 Sybase.PowerBuilder.DB.PBSQL.Select(
-                    ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                     new Sybase.PowerBuilder.DB.DBStatement(
                         new Sybase.PowerBuilder.DB.DBStatement(
                             new string[] { "select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ", "    " },

@@ -35,7 +35,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		c__search_details lnv_search = (c__search_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
 		c__st_rs_code_ret lst_rs_code_ret = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
 		DBCursor lc_cursor = null;
-		nint rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		nint rt = PBSession.CurrentSession.rtthis;
 
 		ls_ref_no = PBSystemFunctions.Trim(istr_search_string);
 		if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_ref_no) | ls_ref_no == new PBString(""))) {

@@ -87,11 +87,11 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         // The cursor is bound to the dynamic staging area sqlsa. Prepare must run before the
         // cursor is opened, because opening uses the statement prepared in sqlsa.
         lc_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
-        Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
         if ((object)lc_cursor == null) {
             lc_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
         }
-        Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), (Sybase.PowerBuilder.IPBValue[])null);
+        Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), (Sybase.PowerBuilder.IPBValue[])null);
         ll_sqlcode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
         ll_count = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
         // Fetching continues while SQLCode is 0. The first non-zero code stops the loop, whether
@@ -118,7 +118,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
             lt_fetch_types[2] = Sybase.PowerBuilder.PBDataType.Long;
             lt_fetch_types[3] = Sybase.PowerBuilder.PBDataType.String;
             lt_fetch_types[4] = Sybase.PowerBuilder.PBDataType.String;
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lc_cursor, lo_fetch_stmt, lt_fetch_types, lv_fetch_values);
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lc_cursor, lo_fetch_stmt, lt_fetch_types, lv_fetch_values);
             ll_fetch_request_id = (Sybase.PowerBuilder.PBLong)(object)lv_fetch_values[0];
             ll_order_no = (Sybase.PowerBuilder.PBLong)(object)lv_fetch_values[1];
             ll_udf_no = (Sybase.PowerBuilder.PBLong)(object)lv_fetch_values[2];
@@ -146,7 +146,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         }
         // The cursor is closed before the per-row lookups, so only one statement is active on
         // sqlca at a time.
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lc_cursor);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lc_cursor);
         // If no row matched, the upper bound is 0 and the loop below does not run, so nothing is
         // added.
         ll_upper = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)ll_request_ids);
@@ -193,7 +193,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
             // order.
             lt_select_types[4] = Sybase.PowerBuilder.PBDataType.DateTime;
             lt_select_types[5] = Sybase.PowerBuilder.PBDataType.String;
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lo_select_full, lv_input_values, lv_output_values, lt_select_types, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lo_select_full, lv_input_values, lv_output_values, lt_select_types, c__traveller.GetCurrentApplication().sqlca);
             ls_finalised_ind = (Sybase.PowerBuilder.PBString)(object)lv_select_values[0];
             ls_service_code = (Sybase.PowerBuilder.PBString)(object)lv_select_values[1];
             ls_request_code = (Sybase.PowerBuilder.PBString)(object)lv_select_values[2];

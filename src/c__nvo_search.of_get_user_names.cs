@@ -66,13 +66,13 @@ public partial class c__nvo_search : PBNonVisualObject
 			// Both name orders are compared, so "given surname" and "surname given" each find the
 			// officer.
 			ldc_search = new DBCursor(@"__DBVARPrefix_c10", new string[] {@"   select responsible_code    from sr_responsible    where (upper (given_names + ' ' + surname)= upper (", @"))   OR (upper (surname + ' ' + given_names)= upper (", @"))" }, new IPBValue[] {ls_search, ls_search }, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ldc_search);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, ldc_search);
 			li_idx = (PBLong)new PBInt(0);
 			li_ret = (PBLong)new PBInt(0);
 			while ((li_ret) == ((PBLong)new PBInt(0)))
 			{
 				lv_fetch = new IPBValue[] {ls_name };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ldc_search, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false) }, DBFetchDirection.FETCH_NEXT), new PBDataType[] {PBDataType.CHAR }, lv_fetch);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)ldc_search, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false) }, DBFetchDirection.FETCH_NEXT), new PBDataType[] {PBDataType.CHAR }, lv_fetch);
 				ls_name = (PBString)lv_fetch[0];
 				// SQLCode 0 means a row was fetched. Any other value, whether end of data or an
 				// error, ends the loop.
@@ -92,7 +92,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					lstr_final[lstr_final.Extend((int)li_idx)] = ls_name;
 				}
 			}
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ldc_search);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)ldc_search);
 		}
 		else
 		{
@@ -102,13 +102,13 @@ public partial class c__nvo_search : PBNonVisualObject
 			ls_search = new PBString(@"%") + ls_search + new PBString(@"%");
 			// Both name orders are matched with LIKE, so partial words can match either form.
 			name_cursor = new DBCursor(@"__DBVARPrefix_c9", new string[] {@"select responsible_code    from sr_responsible    where upper (sr_responsible.given_names + ' ' + sr_responsible.surname)like upper (", @")   or upper (sr_responsible.surname + ' ' + sr_responsible.given_names)like upper (", @")" }, new IPBValue[] {ls_search, ls_search }, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, name_cursor);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, name_cursor);
 			li_idx = (PBLong)new PBInt(0);
 			li_ret = (PBLong)new PBInt(0);
 			while ((li_ret) == ((PBLong)new PBInt(0)))
 			{
 				lv_fetch = new IPBValue[] {ls_name };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)name_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false) }, DBFetchDirection.FETCH_NEXT), new PBDataType[] {PBDataType.CHAR }, lv_fetch);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)name_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false) }, DBFetchDirection.FETCH_NEXT), new PBDataType[] {PBDataType.CHAR }, lv_fetch);
 				ls_name = (PBString)lv_fetch[0];
 				li_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if ((li_ret) == ((PBLong)new PBInt(0)))
@@ -123,7 +123,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					lstr_final[lstr_final.Extend((int)li_idx)] = ls_name;
 				}
 			}
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)name_cursor);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)name_cursor);
 		}
 		// UpperBound is 0 when nothing matched, so the detail loop is skipped and nothing is
 		// added.
@@ -136,7 +136,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			// The output array is rebuilt on every pass so that the select writes into this row's
 			// variables.
 			lv_select = new IPBValue[] {ls_upper_surname, ls_given_name, ls_phone, ls_mobile, ls_term, ls_userid };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ", @" " }, new IPBValue[] {ls_name }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] {ls_name }, lv_select, new PBDataType[] {PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ", @" " }, new IPBValue[] {ls_name }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] {ls_name }, lv_select, new PBDataType[] {PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR, PBDataType.CHAR }, c__traveller.GetCurrentApplication().sqlca);
 			ls_upper_surname = (PBString)lv_select[0];
 			ls_given_name = (PBString)lv_select[1];
 			ls_phone = (PBString)lv_select[2];

@@ -43,7 +43,7 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		Sybase.PowerBuilder.IPBValue[] lv_resp_into = new Sybase.PowerBuilder.IPBValue[2];
 		lv_resp_into[0] = (Sybase.PowerBuilder.IPBValue) ls_security_group;
 		lv_resp_into[1] = (Sybase.PowerBuilder.IPBValue) ls_computer;
-		nint lp_resp_ctx = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		nint lp_resp_ctx = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		string[] ls_resp_sql = new string[2];
 		// The user id is matched case-insensitively, so "jsmith" and "JSMITH" find the same row.
 		// The responsible_code read here becomes ls_computer and keys the computer_point lookup
@@ -69,7 +69,7 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		ls_computer = (Sybase.PowerBuilder.PBString) lv_resp_into[1];
 		Sybase.PowerBuilder.IPBValue[] lv_grp_into = new Sybase.PowerBuilder.IPBValue[1];
 		lv_grp_into[0] = (Sybase.PowerBuilder.IPBValue) istr_data_group;
-		nint lp_grp_ctx = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		nint lp_grp_ctx = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		string[] ls_grp_sql = new string[2];
 		// The data group is the gen_code held for the user's security group under
 		// SECURITY/DATAGRP. When no row exists or the value is null, it is turned into an empty
@@ -154,7 +154,7 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		ib_provider_ind = new Sybase.PowerBuilder.PBBoolean(false);
 		Sybase.PowerBuilder.IPBValue[] lv_point_into = new Sybase.PowerBuilder.IPBValue[1];
 		lv_point_into[0] = (Sybase.PowerBuilder.IPBValue) istr_provider;
-		nint lp_point_ctx = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		nint lp_point_ctx = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		string[] ls_point_sql = new string[2];
 		// The provider lookup uses ls_computer, which is the responsible_code read for this user,
 		// not the user id. If the user is not found, ls_computer is empty and no provider is found
@@ -185,7 +185,7 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		else {
 			Sybase.PowerBuilder.IPBValue[] lv_prov_into = new Sybase.PowerBuilder.IPBValue[1];
 			lv_prov_into[0] = (Sybase.PowerBuilder.IPBValue) ls_provname;
-			nint lp_prov_ctx = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			nint lp_prov_ctx = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] ls_prov_sql = new string[2];
 			ls_prov_sql[0] = "select provider_no" + 
 			"     from sr_providers" + 
@@ -390,7 +390,7 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		if ((bool)(istr_property_sys == new Sybase.PowerBuilder.PBString("P")) && (bool)(ll_dataset == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1))) {
 			of_get_rap_animals(istr_search_string);
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj);
+		Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj);
 		return ist_search_list;
 	}
 }

@@ -46,7 +46,7 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject {
             {
                     system_type
             };
-            nint rtcur = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            nint rtcur = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             Sybase.PowerBuilder.DB.PBSQL.Select(rtcur, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1]
             {
                     "select ini_data     from sr_elrilin_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "
@@ -66,7 +66,7 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject {
                 {
                         entity_name
                 };
-                nint rtcur0 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                nint rtcur0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 Sybase.PowerBuilder.DB.PBSQL.Select(rtcur0, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
                 {
                         "select t_entity     from sr_site_setup    where system_code = ",

@@ -432,7 +432,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 		{
 			IPBValue[] lv_outputs = new IPBValue[] { as_current };
 			DBStatement lds_statement = new DBStatement(new DBStatement(as_sqlparts, av_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_statement, av_inputs, lv_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds_statement, av_inputs, lv_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			return (PBString)lv_outputs[0];
 		}
 	#endregion

@@ -56,7 +56,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			ll_cycle = ((Sybase.PowerBuilder.PBLong)(0));
 			__lparms__ = new Sybase.PowerBuilder.IPBValue[1];
 			__lparms__[0] = ll_cycle;
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 				"select Count (*)    from sr_cal_dates    where cal_code = ",
 				"    and cal_date >= ",
 				"    and cal_date <= ",
@@ -98,13 +98,13 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 					ldt_cal_end
 				}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_cal);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_cal);
 			ll_cnt = ((Sybase.PowerBuilder.PBLong)(0));
 			while (ll_cnt < ll_cycle)
 			{
 				__lparms__9 = new Sybase.PowerBuilder.IPBValue[1];
 				__lparms__9[0] = ldt_cal_start;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_cal, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_cal, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.AutoDetect), new Sybase.PowerBuilder.PBDataType[] {
 					Sybase.PowerBuilder.PBDataType.DateTime
@@ -131,7 +131,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 					ll_cnt += 1;
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_cal);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_cal);
 		}
 		if (istr_cal_code == new Sybase.PowerBuilder.PBString(""))
 		{
@@ -156,7 +156,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 					ldt_cal_end
 				}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_special);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_special);
 			ll_row_count = ((Sybase.PowerBuilder.PBLong)(0));
 			while (ll_row_count == ((Sybase.PowerBuilder.PBLong)(0)))
 			{
@@ -165,7 +165,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				__lparms__[1] = ls_special_type;
 				__lparms__[2] = ldt_special_from;
 				__lparms__[3] = ldt_special_to;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_special, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_special, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -191,7 +191,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 					}
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_special);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_special);
 		}
 	}
 	[Sybase.PowerBuilder.PBFunctionAttribute("uf_calc_final_time", Sybase.PowerBuilder.PBModifier.DefaultAccess, Sybase.PowerBuilder.PBFunctionType.Function)]

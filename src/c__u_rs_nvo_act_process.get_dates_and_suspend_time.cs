@@ -72,7 +72,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		};
 		// Only the first matching row's request_id is read; the suspension rows below are filtered
 		// by both this request and this action.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 		{
 			"select request_id     from sr_assigned_to    where action_id = ",
 			" "
@@ -119,7 +119,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				this.il_act_id
 			}, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_suspend);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, lc_suspend);
 		ll_sqlcode = new PBInt(0);
 		ll_index = new PBInt(0);
 		while (ll_sqlcode == new PBInt(0))
@@ -127,7 +127,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			IPBValue[] array = new IPBValue[2];
 			array[0] = ldt_suspend;
 			array[1] = ldt_activate;
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_suspend, new DBStatement(new DBOutputVarInfo[]
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_suspend, new DBStatement(new DBOutputVarInfo[]
 			{
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false)
@@ -169,7 +169,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				}
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_suspend);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, lc_suspend);
 		ll_upper = PBSystemFunctions.UpperBound(ldta_suspend);
 		ll_index = new PBInt(0);
 		while (ll_index < ll_upper)

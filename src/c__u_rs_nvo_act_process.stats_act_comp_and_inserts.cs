@@ -51,7 +51,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         };
         // The assignment row supplies the responsible officer, assign date and reason code. These
         // become the keys for both summary rows that follow.
-        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(new string[] {
                     "select request_id,responsible_code,assign_date,reason_assigned,   outcome_code,finalised_ind,in_time_ind,escalated_ind     from sr_assigned_to    where action_id = ",
                     " "
@@ -94,7 +94,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         };
         // Only OPEN_NO and CLOSED_NO change. The other counts are read so they can be written back
         // as they were.
-        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(new string[] {
                     "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from SR_SUM_ACTION    WHERE (ACTION_CODE = ",
                     ")AND    (SUM_DATE = ",
@@ -168,7 +168,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         Sybase.PowerBuilder.IPBValue[] lv_officer_sum = new IPBValue[] {
             ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no
         };
-        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(new string[] {
                     "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ",
                     ")AND    (officer_type = ",
@@ -241,7 +241,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         Sybase.PowerBuilder.PBLong ll_rc = Sybase.PowerBuilder.PBLong.DefaultValue;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = (Sybase.PowerBuilder.PBBoolean)
             new PBBoolean(false);
-        PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Insert(PBSession.CurrentSession.rtthis,
             new DBStatement(new string[] {
                     "insert INTO sr_timer_tasks    (timer_date,   timer_time,   request_id,   action_id,   process_type)   VALUES (",
                     ",   ",
@@ -263,7 +263,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             c__traveller.GetCurrentApplication().sqlca);
         ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // The commit runs even if the insert failed.
-        PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         // When the insert succeeded, the value returned is the commit's result; otherwise the
         // insert's SQLCode is kept.
         if ((bool)(ll_rc == (PBLong)new PBInt(0))) {
@@ -295,7 +295,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             // the connection setting is never touched.
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = (Sybase.PowerBuilder.PBBoolean)
                 new PBBoolean(false);
-            PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Insert(PBSession.CurrentSession.rtthis,
                 new DBStatement(new string[] {
                         "insert INTO sr_sum_officer    (officer_code,   officer_type,   sum_date,   service_code,   request_code,   function_code,   action_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",
                         ",   ",
@@ -322,7 +322,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             // A failed insert (such as a duplicate key) keeps its SQLCode; otherwise the value
             // returned is the commit's result.
             ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-            PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             if ((bool)(ll_rc == (PBLong)new PBInt(0))) {
                 ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             }

@@ -98,7 +98,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 					}), new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false)
 					});
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, stmt1, new IPBValue[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, stmt1, new IPBValue[] {
 					ls_service,
 					ls_request,
 					ls_function
@@ -186,7 +186,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false)
 				});
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, stmt2, new IPBValue[] {
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, stmt2, new IPBValue[] {
 				ls_service,
 				ls_request,
 				ls_function,
@@ -288,7 +288,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false)
 					});
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, stmt3, new IPBValue[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, stmt3, new IPBValue[] {
 					ls_service,
 					ls_request,
 					ls_date_format,
@@ -355,7 +355,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)
 				});
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, stmt4, new IPBValue[] {
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, stmt4, new IPBValue[] {
 				ll_act_id
 				}, lv_format, new PBDataType[] {
 				PBDataType.PBSTRING

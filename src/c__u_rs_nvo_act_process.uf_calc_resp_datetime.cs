@@ -83,7 +83,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         {
             wday = (PBString)((PBArray)wday_name)[(PBLong)wday_no];
             IPBValue[] l_special_out = new IPBValue[] { (IPBValue)(object)l_special_from_dtm, (IPBValue)(object)l_special_to_dtm };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] { "select from_time,to_time     from sr_special_dates    where special_name = ", " " },
                         new IPBValue[] { (IPBValue)(object)wday }),
@@ -129,7 +129,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         // The service, request and function codes read here are used only as keys for the profile
         // lookups below.
         IPBValue[] l_request_out = new IPBValue[] { (IPBValue)(object)l_service_code, (IPBValue)(object)l_request_code, (IPBValue)(object)l_function_code };
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(
                 new DBStatement(new string[] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " },
                     new IPBValue[] { (IPBValue)(object)l_req_id }),
@@ -155,7 +155,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
             (IPBValue)(object)l_include_shols };
         // A manual override for this request and position replaces the profile values. This
         // applies even when only its period fields are filled in.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(
                 new DBStatement(new string[] { "select cal_code,response_days,response_hrs,response_mins,response_date,   response_time,include_sat,include_sun,include_hols,include_shols     from sr_req_manual_act    where request_id = ", "    and position_no = ", " " },
                     new IPBValue[] { (IPBValue)(object)l_req_id, (IPBValue)(object)wn }),
@@ -198,7 +198,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                 (IPBValue)(object)l_include_sun,
                 (IPBValue)(object)l_include_hols,
                 (IPBValue)(object)l_include_shols };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] { "select cal_code,response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " },
                         new IPBValue[] { (IPBValue)(object)l_service_code, (IPBValue)(object)l_request_code, (IPBValue)(object)l_function_code, (IPBValue)(object)wn }),
@@ -234,7 +234,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                     (IPBValue)(object)l_include_sun,
                     (IPBValue)(object)l_include_hols,
                     (IPBValue)(object)l_include_shols };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(
                         new DBStatement(new string[] { "select cal_code,response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " },
                             new IPBValue[] { (IPBValue)(object)l_service_code, (IPBValue)(object)l_request_code, (IPBValue)(object)wday, (IPBValue)(object)wn }),
@@ -343,7 +343,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                 // not, the start moves to the next listed date, at that weekday's opening time.
                 l_ws_work_dtm = PBSystemFunctions.DateTime((PBAny)ws_avail_cal_date);
                 IPBValue[] l_cal_out = new IPBValue[] { (IPBValue)(object)wday };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(
                         new DBStatement(new string[] { "select cal_code     from sr_cal_dates    where cal_code = ", "    and cal_date = ", " " },
                             new IPBValue[] { (IPBValue)(object)l_cal_code_s, (IPBValue)(object)l_ws_work_dtm }),

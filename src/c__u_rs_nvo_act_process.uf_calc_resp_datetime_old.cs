@@ -78,7 +78,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			l_i1 = (PBInt) (l_i1 + 1);
 			ls_str = (PBString) lsa_days[(PBLong) l_i1];
 			la_day_data = new IPBValue[] { ld_from_time, ld_to_time };
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[] { "select from_time,to_time     from sr_special_dates    where special_name = ", " " },
 					new IPBValue[] { ls_str }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 				new IPBValue[] { ls_str }, la_day_data, new PBDataType[] { PBDataType.DateTime, PBDataType.DateTime },
@@ -116,7 +116,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			}
 		}
 		la_req_data = new IPBValue[] { ls_service_code, ls_request_code, ls_function_code };
-		PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " },
 				new IPBValue[] { l_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 			new IPBValue[] { l_req_id }, la_req_data, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String },
@@ -127,7 +127,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		l_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		la_act_data = new IPBValue[] { ls_cal_code, l_days, l_resp_hrs, l_resp_mins, ld_req_resp_date, ld_req_resp_datetime,
 			ls_include_sat, ls_include_sun, ls_incl_hols, ls_incl_shols };
-		PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] { "select cal_code,response_days,response_hrs,response_mins,response_date,   response_time,include_sat,include_sun,include_hols,include_shols     from sr_req_manual_act    where request_id = ", "    and position_no = ", " " },
 				new IPBValue[] { l_req_id, li_pos_no }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -158,7 +158,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		if ((l_cnt != 0))
 		{
 			la_prof_data = new IPBValue[] { ls_cal_code, l_days, l_resp_hrs, l_resp_mins, ls_include_sat, ls_include_sun, ls_incl_hols, ls_incl_shols };
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[] { "select cal_code,response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " },
 					new IPBValue[] { ls_service_code, ls_request_code, ls_function_code, li_pos_no }),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -180,7 +180,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			{
 				ls_str = "";
 				la_prof_data = new IPBValue[] { ls_cal_code, l_days, l_resp_hrs, l_resp_mins, ls_include_sat, ls_include_sun, ls_incl_hols, ls_incl_shols };
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[] { "select cal_code,response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " },
 						new IPBValue[] { ls_service_code, ls_request_code, ls_str, li_pos_no }),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -273,7 +273,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				// sr_cal_dates for that code.
 				ld_cal_datetime = PBSystemFunctions.DateTime(ld_cal_date);
 				la_cal_data = new IPBValue[] { ls_str };
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[] { "select cal_code     from sr_cal_dates    where cal_code = ", "    and cal_date = ", " " },
 						new IPBValue[] { ls_cal_code, ld_cal_datetime }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 					new IPBValue[] { ls_cal_code, ld_cal_datetime }, la_cal_data, new PBDataType[] { PBDataType.String },

@@ -24,7 +24,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
     {
       pbLong3
     };
-    IntPtr rtthis_1 = (Sybase.PowerBuilder.Web.PBSession.CurrentSession as Sybase.PowerBuilder.PBSessionBase).rtthis;
+    IntPtr rtthis_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     string[] SQLtext_1 = new string[3]
     {
       "select count (*)    from sr_assigned_to    where request_id = ",
@@ -73,7 +73,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
     {
       pbLong1
     };
-    IntPtr rtthis_1 = (Sybase.PowerBuilder.Web.PBSession.CurrentSession as Sybase.PowerBuilder.PBSessionBase).rtthis;
+    IntPtr rtthis_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     string[] SQLtext_1 = new string[2]
     {
       "select request_id     from sr_assigned_to    where action_id = ",
@@ -104,7 +104,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
       pbString3,
       pbString4
     };
-    IntPtr rtthis_2 = (Sybase.PowerBuilder.Web.PBSession.CurrentSession as Sybase.PowerBuilder.PBSessionBase).rtthis;
+    IntPtr rtthis_2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     string[] SQLtext_2 = new string[2]
     {
       "select service_code,request_code,function_code,count_only     from sr_requests    where request_id = ",

@@ -56,7 +56,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 										new IPBValue[] { ldt_x,
 												ls_date_type }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 				_stmt1,
 				new IPBValue[] { ldt_x,
 						ls_date_type }
@@ -84,7 +84,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 										new IPBValue[] { ldt_x,
 												ls_date_type }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 				_stmt2,
 				new IPBValue[] { ldt_x,
 						ls_date_type }

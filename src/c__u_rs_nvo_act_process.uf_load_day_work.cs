@@ -45,7 +45,7 @@ using Sybase.PowerBuilder.Web;
 				ls_dd = (PBString)((PBArray)istr_day_desc)[ll_i];
 				#region SQLSelect SQLSelect;
 				IPBValue[] lv_out = new IPBValue[] {ldt_s,ldt_e};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new [] {"select from_time,to_time     from sr_special_dates    where special_name = "," "},new IPBValue[] {ls_dd}),new [] {new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[] {ls_dd},lv_out,new PBDataType[] {PBDataType.DateTime,PBDataType.DateTime},c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new [] {"select from_time,to_time     from sr_special_dates    where special_name = "," "},new IPBValue[] {ls_dd}),new [] {new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[] {ls_dd},lv_out,new PBDataType[] {PBDataType.DateTime,PBDataType.DateTime},c__traveller.GetCurrentApplication().sqlca);
 				ldt_s = (PBDateTime)lv_out[0];
 				ldt_e = (PBDateTime)lv_out[1];
 				#endregion

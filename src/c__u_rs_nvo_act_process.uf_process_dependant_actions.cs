@@ -151,7 +151,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 		}
 		// The select is expected to find a single parameters row. Its responsible and priority
 		// codes are the defaults used when a step leaves them empty.
-		PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] {
 				"select responsible_code,priority_code,dbms_type     from sr_parameters "
 			}, (IPBValue[]) null), lo_output),
@@ -194,7 +194,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 		{
 			lo_output[li_index] = new DBOutputVarInfo(false);
 		}
-		PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] {
 				"select action_officer,norm_days,norm_hrs,inc_sat,inc_sun,inc_hols,inc_shols,cal_code,weekend_Ind     from sr_service_area    where service_code = ",
 				"    and request_code = ",
@@ -278,7 +278,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					{
 						lo_output[li_index] = new DBOutputVarInfo(false);
 					}
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] {
 							"select position_no,assign_code,responsible_code,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no     from sr_req_manual_act    where request_id = ",
 							"    and position_no = ",
@@ -363,7 +363,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					{
 						lo_output[li_index] = new DBOutputVarInfo(false);
 					}
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] {
 							"select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken     from sr_req_profile    where service_code = ",
 							"    and request_code = ",
@@ -459,7 +459,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					{
 						lo_output[li_index] = new DBOutputVarInfo(false);
 					}
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] {
 							"select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken     from sr_req_profile    where service_code = ",
 							"    and request_code = ",
@@ -605,7 +605,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					lv_in = new IPBValue[] { (IPBValue) (object) ls_assign_code };
 					lv_out = new IPBValue[] { (IPBValue) (object) ls_task };
 					lo_output = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] {
 							"select assign_name     from view_sr_actn_reqd    where assign_code = ",
 							" "
@@ -618,7 +618,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					lv_in = new IPBValue[] { (IPBValue) (object) ls_priority_code };
 					lv_out = new IPBValue[] { (IPBValue) (object) ls_priority_name };
 					lo_output = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] {
 							"select priority_name     from sr_priority_codes    where priority_code = ",
 							" "

@@ -119,7 +119,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         IPBValue[] lva_db_type = new IPBValue[1] {
             ls_db_type
         };
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[1] { "select dbms_type     from sr_parameters " }, null), new DBOutputVarInfo[1] {
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[1] { "select dbms_type     from sr_parameters " }, null), new DBOutputVarInfo[1] {
             new DBOutputVarInfo(false)
         }), null, lva_db_type, new PBDataType[1] {
             PBDataType.Char_
@@ -130,7 +130,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
             ls_res_code,
             ls_def_priority
         };
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[1] { "select responsible_code,priority_code     from sr_parameters " }, null), new DBOutputVarInfo[2] {
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[1] { "select responsible_code,priority_code     from sr_parameters " }, null), new DBOutputVarInfo[2] {
             new DBOutputVarInfo(false),
             new DBOutputVarInfo(false)
         }), null, lva_params, new PBDataType[2] {
@@ -159,7 +159,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
             ls_sa_cal_code,
             ls_sa_weekend_ind
         };
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[6] { "select action_officer,norm_days,norm_hrs,inc_sat,inc_sun,inc_hols,inc_shols,cal_code,weekend_Ind     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", "    and provider_no = ", " " }, new IPBValue[5] {
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[6] { "select action_officer,norm_days,norm_hrs,inc_sat,inc_sun,inc_hols,inc_shols,cal_code,weekend_Ind     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", "    and provider_no = ", " " }, new IPBValue[5] {
             ls_service_code,
             ls_request_code,
             ls_status,
@@ -250,7 +250,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         ls_change_priority,
                         i_num2
                     };
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[3] { "select position_no,assign_code,responsible_code,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no     from sr_req_manual_act    where request_id = ", "    and position_no = ", " " }, new IPBValue[2] {
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3] { "select position_no,assign_code,responsible_code,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no     from sr_req_manual_act    where request_id = ", "    and position_no = ", " " }, new IPBValue[2] {
                         al_request_id,
                         ll_position_no
                     }), new DBOutputVarInfo[22] {
@@ -343,7 +343,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         ls_prompt_time,
                         ls_skip_time_taken
                     };
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[5] { "select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " }, new IPBValue[4] {
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[5] { "select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " }, new IPBValue[4] {
                         ls_service_code,
                         ls_request_code,
                         ls_status,
@@ -452,7 +452,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         ls_prompt_time,
                         ls_skip_time_taken
                     };
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[6] { "select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken     from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code = ", " or function_code = ", ")   and position_no = ", " " }, new IPBValue[5] {
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[6] { "select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken     from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code = ", " or function_code = ", ")   and position_no = ", " " }, new IPBValue[5] {
                         ls_service_code,
                         ls_request_code,
                         ls_blank_function,
@@ -558,11 +558,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         i_num2
                     }, c__traveller.GetCurrentApplication().sqlca);
 
-                    PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_resp1);
+                    PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_resp1);
                     IPBValue[] lva_fetch = new IPBValue[1] {
                         ls_officer_type
                     };
-                    PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)cur_resp1, new DBStatement(new DBOutputVarInfo[1] {
+                    PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)cur_resp1, new DBStatement(new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
                     }, DBFetchDirection.Next), new PBDataType[1] {
                         PBDataType.Char_
@@ -577,7 +577,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         IPBValue[] lva_req_resp = new IPBValue[1] {
                             ls_recv_resp
                         };
-                        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select responsible_code     from sr_requests    where request_id = ", " " }, new IPBValue[1] {
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select responsible_code     from sr_requests    where request_id = ", " " }, new IPBValue[1] {
                             al_request_id
                         }), new DBOutputVarInfo[1] {
                             new DBOutputVarInfo(false)
@@ -589,12 +589,12 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         ls_recv_resp = (PBString)lva_req_resp[0];
                     }
 
-                    PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)cur_resp1);
+                    PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)cur_resp1);
                 } else if (ls_return == new PBString("A")) {
                     IPBValue[] lva_action_resp = new IPBValue[1] {
                         ls_recv_resp
                     };
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select responsible_code     from sr_assigned_to    where action_id = ", " " }, new IPBValue[1] {
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select responsible_code     from sr_assigned_to    where action_id = ", " " }, new IPBValue[1] {
                         al_action_id
                     }), new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
@@ -608,7 +608,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     IPBValue[] lva_request_resp = new IPBValue[1] {
                         ls_recv_resp
                     };
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select responsible_code     from sr_requests    where request_id = ", " " }, new IPBValue[1] {
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select responsible_code     from sr_requests    where request_id = ", " " }, new IPBValue[1] {
                         al_request_id
                     }), new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
@@ -622,7 +622,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     IPBValue[] lva_received = new IPBValue[1] {
                         ls_recv_resp
                     };
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select received_by     from sr_requests    where request_id = ", " " }, new IPBValue[1] {
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select received_by     from sr_requests    where request_id = ", " " }, new IPBValue[1] {
                         al_request_id
                     }), new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
@@ -730,7 +730,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                 };
                 // The officer's division and department are copied into the assignment row. Their
                 // surname and given names feed the summary name.
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select terminate_ind,other_officer,status_ind,div_code,dep_code,   surname,given_names     from sr_responsible    where responsible_code = ", " " }, new IPBValue[1] {
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select terminate_ind,other_officer,status_ind,div_code,dep_code,   surname,given_names     from sr_responsible    where responsible_code = ", " " }, new IPBValue[1] {
                     ls_assigned_resp
                 }), new DBOutputVarInfo[7] {
                     new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -764,7 +764,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     // AutoCommit is switched off so the insert can be committed or rolled back on
                     // its own.
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                    PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[41] { "insert INTO sr_assigned_to    (request_id,   responsible_code,   assign_date,   assign_time,   reason_assigned,   outcome_code,   outcome_date,   outcome_time,   status_code,   comments,   client_notified,   notified_via,   date_notified,   finalised_ind,   booked_date,   booked_time,   officer_notified,   priority_code,   action_format,   collect_extras,   serial_no,   position_no,   after_pos_no,   amount_held,   in_time_ind,   escalated_ind,   length_no,   width_no,   action_id,   div_code,   dep_code,   taken_hrs,   over_hrs,   under_hrs,   posted_ind,   change_booked_date,   change_action_reqd,   change_action_officer,   change_priority,   skip_time_taken)   VALUES (",
+                    PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[41] { "insert INTO sr_assigned_to    (request_id,   responsible_code,   assign_date,   assign_time,   reason_assigned,   outcome_code,   outcome_date,   outcome_time,   status_code,   comments,   client_notified,   notified_via,   date_notified,   finalised_ind,   booked_date,   booked_time,   officer_notified,   priority_code,   action_format,   collect_extras,   serial_no,   position_no,   after_pos_no,   amount_held,   in_time_ind,   escalated_ind,   length_no,   width_no,   action_id,   div_code,   dep_code,   taken_hrs,   over_hrs,   under_hrs,   posted_ind,   change_booked_date,   change_action_reqd,   change_action_officer,   change_priority,   skip_time_taken)   VALUES (",
                         ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
                         ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
                         ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
@@ -853,10 +853,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         ls_skip_time_taken
                     }, c__traveller.GetCurrentApplication().sqlca);
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
-                        PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     } else {
                         ls_err_text = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                        PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         // A failed insert rolls back and records the error. The loop still goes
                         // on, and the timer below is still created for the id.
                         lstr_return.s_return = new PBString("Failed - ") + ls_err_text;
@@ -879,7 +879,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     IPBValue[] lva_comp = new IPBValue[1] {
                         ls_comp_service
                     };
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[6] { "select service_code     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " " }, new IPBValue[5] {
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[6] { "select service_code     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " " }, new IPBValue[5] {
                         ls_service_code,
                         ls_request_code,
                         ls_comp_function,
@@ -902,7 +902,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     // 'Not started yet' is then added with status OPEN and marked active.
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(100)) {
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                        PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[7] { "insert into sr_actn_comp_code (service_code,   request_code,   function_code,   assign_code,   action_code,   action_name,   status_code,   active_ind)   values (", ",   ", ",   ", ",   ", ",   ", ",   'Not started yet',   ", ",   'Y')" }, new IPBValue[6] {
+                        PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[7] { "insert into sr_actn_comp_code (service_code,   request_code,   function_code,   assign_code,   action_code,   action_name,   status_code,   active_ind)   values (", ",   ", ",   ", ",   ", ",   ", ",   'Not started yet',   ", ",   'Y')" }, new IPBValue[6] {
                             ls_service_code,
                             ls_request_code,
                             ls_comp_function,
@@ -918,9 +918,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                             ls_status_code
                         }, c__traveller.GetCurrentApplication().sqlca);
                         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
-                            PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         } else {
-                            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                 } else {
@@ -951,7 +951,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                         ls_dup_action
                     };
                     // Looks up the display name of the assign code for the summary task text.
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select assign_name     from view_sr_actn_reqd    where assign_code = ", " " }, new IPBValue[1] {
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select assign_name     from view_sr_actn_reqd    where assign_code = ", " " }, new IPBValue[1] {
                         ls_assign_code
                     }), new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)
@@ -965,7 +965,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                     IPBValue[] lva_priority = new IPBValue[1] {
                         ls_priority_name
                     };
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select priority_name     from sr_priority_codes    where priority_code = ", " " }, new IPBValue[1] {
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select priority_name     from sr_priority_codes    where priority_code = ", " " }, new IPBValue[1] {
                         ls_priority_code
                     }), new DBOutputVarInfo[1] {
                         new DBOutputVarInfo(false)

@@ -74,7 +74,7 @@ fin= new PBString("Y");
 
 //select request
 IPBValue[] assigned = new IPBValue[] { request_id, officer, action_date, action, outcome, finalised, in_time, escalated };
-IntPtr session = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+IntPtr session = PBSession.CurrentSession.rtthis;
 DBStatement assignedSql = new DBStatement(
 	new DBStatement(
 		new string[] {
@@ -104,7 +104,7 @@ if((bool)(PBSystemFunctions.IsNull(outcome) | outcome==new PBString("")))
 } else 
 {
 	IPBValue[] outcomeSums = new IPBValue[] { call, refer, count, open, close, outtime, escalate };
-	IntPtr outcomeSession = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+	IntPtr outcomeSession = PBSession.CurrentSession.rtthis;
 	DBStatement outcomeSql = new DBStatement(
 		new DBStatement(
 			new string[] {
@@ -140,7 +140,7 @@ if((bool)(PBSystemFunctions.IsNull(outcome) | outcome==new PBString("")))
 
 // act_summary
 IPBValue[] actionSums = new IPBValue[] { call, refer, count, open, close, outtime, escalate };
-IntPtr actionSession = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+IntPtr actionSession = PBSession.CurrentSession.rtthis;
 DBStatement actionSql = new DBStatement(
 	new DBStatement(
 		new string[] {
@@ -173,7 +173,7 @@ if((bool)(v_return == (PBLong)new PBInt(0)))
 responsible_type= new PBString("A");
 
 IPBValue[] officerSums = new IPBValue[] { call, refer, count, open, close, outtime, escalate };
-IntPtr officerSession = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+IntPtr officerSession = PBSession.CurrentSession.rtthis;
 DBStatement officerSql = new DBStatement(
 	new DBStatement(
 		new string[] {

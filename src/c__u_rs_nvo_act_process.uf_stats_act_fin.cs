@@ -254,7 +254,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
     /// afterwards.
     /// </summary>
     private void uf_sql_select(string[] a_sql, IPBValue[] a_args, IPBValue[] a_into, PBDataType[] a_types) {
-        var lp_session = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        var lp_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         DBOutputVarInfo[] lv_outinfo = new DBOutputVarInfo[a_into.Length];
         for(int li_index = 0; li_index < a_into.Length; li_index++) {
             lv_outinfo[li_index] = new DBOutputVarInfo(false);

@@ -64,7 +64,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		// The first select reads the assignment for this action id; its outputs are bound by
 		// position, so this array's order must match the column order in the statement below.
 		Sybase.PowerBuilder.IPBValue[] __dt__selblob1 = {(Sybase.PowerBuilder.IPBValue)(object)ll_request_id,(Sybase.PowerBuilder.IPBValue)(object)ls_office,(Sybase.PowerBuilder.IPBValue)(object)ldt_date,(Sybase.PowerBuilder.IPBValue)(object)ls_assigned_date,(Sybase.PowerBuilder.IPBValue)(object)ls_finalised,(Sybase.PowerBuilder.IPBValue)(object)ls_in_time,(Sybase.PowerBuilder.IPBValue)(object)ls_escalated,(Sybase.PowerBuilder.IPBValue)(object)ls_outcome};
-		IntPtr __dt__appid1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		IntPtr __dt__appid1 = PBSession.CurrentSession.rtthis;
 		Sybase.PowerBuilder.DB.DBStatement __dt__ssa1 = new Sybase.PowerBuilder.DB.DBStatement(new String[] {"select request_id,responsible_code,assign_date,reason_assigned, " +
 		"  finalised_ind,in_time_ind,escalated_ind,outcome_code " +
 		"    from sr_assigned_to " +
@@ -134,7 +134,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		// The officer type in the summary key is always "A" here.
 		ls_priority = new PBString("A");
 		Sybase.PowerBuilder.IPBValue[] __dt__seldlob2 = {(Sybase.PowerBuilder.IPBValue)(object)ll_call,(Sybase.PowerBuilder.IPBValue)(object)ll_refer,(Sybase.PowerBuilder.IPBValue)(object)ll_count_act,(Sybase.PowerBuilder.IPBValue)(object)ll_open_act,(Sybase.PowerBuilder.IPBValue)(object)ll_closed_act,(Sybase.PowerBuilder.IPBValue)(object)ll_late_act,(Sybase.PowerBuilder.IPBValue)(object)ll_escalated_act};
-		IntPtr __dt__appid2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		IntPtr __dt__appid2 = PBSession.CurrentSession.rtthis;
 		// The summary row is keyed by office, priority "A", the assignment date, service, request,
 		// function and reason_assigned; reason_assigned goes into action_code and the assign_date
 		// value into sum_date, so each distinct combination gets its own daily row.

@@ -68,7 +68,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
             ls_escalated_ind,
             ls_outcome_code
         };
-        IntPtr assign_rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        IntPtr assign_rt = PBSession.CurrentSession.rtthis;
         DBStatement assign_stmt = new DBStatement(new string[] { "select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code     from sr_assigned_to    where action_id = ", " " }, new IPBValue[] { ll_act_id });
         DBStatement assign_select = new DBStatement(assign_stmt, new DBOutputVarInfo[8] {
             new DBOutputVarInfo(false),
@@ -157,7 +157,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
             ll_out_time_no,
             ll_escalated_no
         };
-        IntPtr sum_rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        IntPtr sum_rt = PBSession.CurrentSession.rtthis;
         // The summary row is keyed on outcome, the raw assign date, service, request and function;
         // the assign date is compared as is, with no truncation to the day, so the row granularity
         // depends on what is stored in assign_date.

@@ -108,7 +108,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         // The assignment date becomes the summary date, so the counts are taken out of the day the
         // action was assigned, not the day it is removed. The action's code (reason_assigned) keys
         // the action and officer summaries below.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
     "select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code     from sr_assigned_to    where action_id = ",
     " " }, new IPBValue[] {
     act_id}), new DBOutputVarInfo[] {
@@ -205,7 +205,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     escalated_no};
         // This is the per-action summary for the action's day, service, request and function. The
         // five values are bound in the same order as the WHERE fragments.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
     "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from SR_SUM_ACTION    WHERE (ACTION_CODE = ",
     ")AND    (SUM_DATE = ",
     ")AND    (SERVICE_CODE = ",
@@ -316,7 +316,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     escalated_no};
         // The per-outcome summary uses the same deltas as the action summary, keyed by outcome
         // code instead of action code.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
     "select CALL_NO,   REFER_NO,   COUNT_NO,   OPEN_NO,   CLOSED_NO,   OUT_TIME_NO,   ESCALATED_NO     from SR_SUM_OUTCOME    WHERE (OUTCOME_CODE = ",
     ")AND    (SUM_DATE = ",
     ")AND    (SERVICE_CODE = ",
@@ -423,7 +423,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     escalated_no};
         // The per-officer summary is keyed by officer, officer type, day, service, request,
         // function and action code. The seven bound values must follow the fragment order.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
     "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ",
     ")AND    (officer_type = ",
     ")AND    (sum_date = ",

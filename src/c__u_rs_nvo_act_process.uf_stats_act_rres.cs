@@ -68,7 +68,7 @@ public partial class c__u_rs_nvo_act_process:PBNonVisualObject
 		// The host variables receive the columns in select order, and the reads below must keep
 		// that order.
 		IPBValue[] lv_assigned = new IPBValue[]{ll_request, ls_respons_code, ld_assigndt, ls_assign, ls_finalised, ls_intime, ls_esc, ls_outcode};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[]{"select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code     from sr_assigned_to    where action_id = ",
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[]{"select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code     from sr_assigned_to    where action_id = ",
 		 " "}, new IPBValue[]{ll_act }), new[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ll_act }, lv_assigned, new[]{PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ll_request = (PBLong)lv_assigned[0];
 		ls_respons_code = (PBString)lv_assigned[1];
@@ -136,7 +136,7 @@ public partial class c__u_rs_nvo_act_process:PBNonVisualObject
 		// The seven totals come back in column order: call, refer, count, open, closed,
 		// out-of-time, escalated.
 		IPBValue[] lv_sums = new IPBValue[]{ll_no_request, ll_no_function, ll_no_count, ll_no_count1, ll_no_count2, ll_no_count3, ll_no_count4};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[]{"select CALL_NO,   REFER_NO,   COUNT_NO,   OPEN_NO,   CLOSED_NO,   OUT_TIME_NO,   ESCALATED_NO     from SR_SUM_OUTCOME    WHERE (OUTCOME_CODE = ",
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[]{"select CALL_NO,   REFER_NO,   COUNT_NO,   OPEN_NO,   CLOSED_NO,   OUT_TIME_NO,   ESCALATED_NO     from SR_SUM_OUTCOME    WHERE (OUTCOME_CODE = ",
 		 ")AND    (SUM_DATE = ",
 		 ")AND    (SERVICE_CODE = ",
 		 ")AND    (REQUEST_CODE = ",

@@ -56,7 +56,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         lb_main_outcome=a_reject;
         la_into=new Sybase.PowerBuilder.IPBValue[] {
         ls_true_false};
-        Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
         "select true_false_ind     from sr_actn_comp_code    where service_code = ",
         "    and request_code = ",
         "    and function_code = ",
@@ -94,7 +94,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         if ((bool)(ls_true_false == new Sybase.PowerBuilder.PBString("F"))) {
             lb_outcome=new Sybase.PowerBuilder.PBBoolean(false);
         }
-        Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,cur_manact=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",new string[] {
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,cur_manact=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",new string[] {
         "   select position_no,after_pos_no,assign_code,after_pos_no_outcome,on_reject_ind,after_action_id,trigger_date,trigger_time,create_now    from sr_req_manual_act    where request_id = ",
         " "},new Sybase.PowerBuilder.IPBValue[] {
         l_req_id},c__traveller.GetCurrentApplication().sqlca));
@@ -114,7 +114,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             ldt_trigger_date,
             ldt_trigger_time,
             ls_post_to_vprofile_ind};
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,cur_manact,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,cur_manact,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -202,7 +202,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         }
         // The manual cursor is closed before the profile queries run. The shared la_into and
         // l_sql_code are reused from here on.
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,cur_manact);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,cur_manact);
         ls_oride_ind=new Sybase.PowerBuilder.PBString("N");
         // A null, empty or single-blank function all count as no function, so the generic request
         // profile in the else branch is used instead.
@@ -210,7 +210,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             ls_flag=new Sybase.PowerBuilder.PBString("N");
             la_into=new Sybase.PowerBuilder.IPBValue[] {
             ls_flag};
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
             "select oride_ind     from sr_request_fncts    where service_code = ",
             "    and request_code = ",
             "    and function_code = ",
@@ -238,7 +238,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
                 la_into=new Sybase.PowerBuilder.IPBValue[] {
                 l_true_pos_no,
                 l_false_pos_no};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
                 "select true_pos_no,false_pos_no     from sr_req_profile    where service_code = ",
                 "    and request_code = ",
                 "    and function_code = ",
@@ -285,7 +285,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             // This step runs when no branch target was added. That happens when the action has no
             // true/false outcome or when the matching branch position is zero.
             if ((bool)(lb_flag == new Sybase.PowerBuilder.PBBoolean(true))) {
-                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,cur_act_depend=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2",new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,cur_act_depend=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2",new string[] {
                 "   select position_no,after_pos_no_outcome    from sr_req_profile    where service_code = ",
                 "    and request_code = ",
                 "    and function_code = ",
@@ -302,7 +302,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
                     la_into=new Sybase.PowerBuilder.IPBValue[] {
                     l_dep_pos_no,
                     ls_journey_type};
-                    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,cur_act_depend,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+                    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,cur_act_depend,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)},Sybase.PowerBuilder.DB.DBFetchDirection.Next),new Sybase.PowerBuilder.PBDataType[] {
                     Sybase.PowerBuilder.PBDataType.Integer,
@@ -326,7 +326,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
                         }
                     }
                 }
-                Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,cur_act_depend);
+                Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,cur_act_depend);
             }
         }
         else {
@@ -341,7 +341,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
                 la_into=new Sybase.PowerBuilder.IPBValue[] {
                 l_true_pos_no,
                 l_false_pos_no};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
                 "select true_pos_no,false_pos_no     from sr_req_profile    where service_code = ",
                 "    and request_code = ",
                 "    and (function_code = ",
@@ -391,7 +391,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             // This is the fallback to the generic profile's follow-on positions, used when no
             // branch target was found.
             if ((bool)(lb_flag == new Sybase.PowerBuilder.PBBoolean(true))) {
-                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,cur_act_depend_vprofile=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3",new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,cur_act_depend_vprofile=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3",new string[] {
                 "   select position_no,after_pos_no_outcome    from sr_req_profile    where service_code = ",
                 "    and request_code = ",
                 "    and (function_code = ",
@@ -410,7 +410,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
                     la_into=new Sybase.PowerBuilder.IPBValue[] {
                     l_dep_pos_no,
                     ls_journey_type};
-                    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,cur_act_depend_vprofile,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+                    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,cur_act_depend_vprofile,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)},Sybase.PowerBuilder.DB.DBFetchDirection.Next),new Sybase.PowerBuilder.PBDataType[] {
                     Sybase.PowerBuilder.PBDataType.Integer,
@@ -433,7 +433,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
                         }
                     }
                 }
-                Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,cur_act_depend_vprofile);
+                Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,cur_act_depend_vprofile);
             }
         }
         // The returned structure is built fresh on each call, and the caller reads the number of

@@ -319,7 +319,7 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 			l_nm_id = a_name_id;
 			lv_out = new IPBValue[] { ls_surname, ls_givnames, ls_title, ls_inits, ls_phone, ls_workphone, ls_mobile, ls_fax, ls_email, ls_company };
 			lv_in = new IPBValue[] { a_name_id };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[] { "select surname,given_names,pref_title,initials,telephone,work_phone,mobile_no,   fax_no,email_address,company_name     from sr_new_name    where name_id = ", " " }, lv_in),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 				lv_in, lv_out,
@@ -412,7 +412,7 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		// row.
 		lv_out = new IPBValue[] { ls_rcvname };
 		lv_in = new IPBValue[] { ls_rcvby };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] { "select received_name     from sr_how_received    where received_code = ", " " }, lv_in),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 			lv_in, lv_out,
@@ -429,7 +429,7 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		}
 		lv_out = new IPBValue[] { ls_prov_dbname, ls_prov_addr1, ls_prov_addr2, ls_provpcode, ls_prov_conname, ls_prov_phone };
 		lv_in = new IPBValue[] { ls_provider };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] { "select provider_name,address_line_1,address_line_2,postcode,contact_name,bh_telephone     from sr_providers    where provider_no = ", " " }, lv_in),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 			lv_in, lv_out,
@@ -588,7 +588,7 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		// The address description is per request. The same address on another request can have a
 		// different description.
 		lv_in = new IPBValue[] { l_addr, a_req_id };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] { "select addr_description     from sr_req_addrs    Where address_id = ", " and request_id = ", " " }, lv_in),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 			lv_in, lv_out,
@@ -648,7 +648,7 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		}
 		lv_out = new IPBValue[] { istr_loc_addr_desc };
 		lv_in = new IPBValue[] { l_loc, a_req_id };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] { "select addr_description     from sr_req_addrs    Where address_id = ", " and request_id = ", " " }, lv_in),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 			lv_in, lv_out,
@@ -681,7 +681,7 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		// User text fields come from at most one row per request.
 		lv_out = new IPBValue[] { ls_utext1, ls_utext2, ls_utext3, ls_utext4, ls_utext5 };
 		lv_in = new IPBValue[] { a_req_id };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[] { "select utext1,utext2,utext3,utext4,utext5     from sr_req_ufields    where request_id = ", " " }, lv_in),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 			lv_in, lv_out,
@@ -1105,12 +1105,12 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		l_cnm = new DBCursor("__DBVARPrefix_c1", new string[]{
 			"select sr_new_name.surname,sr_new_name.given_names,sr_new_name.pref_title    from sr_req_names,sr_new_name    where sr_req_names.name_id = sr_new_name.name_id    and sr_req_names.request_id = ", "    and sr_req_names.name_id <> ", " "},
 			new IPBValue[] { l_reqid, l_nameid }, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cnm);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, l_cnm);
 		// The loop fetches until SQLCode is non-zero. This covers both the end of rows and an
 		// error, and only rows fetched with SQLCode 0 are added.
 		do {
 			lv_out = new IPBValue[] { l_surname, l_givnames, l_title };
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cnm,
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_cnm,
 				new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 				new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, lv_out);
 			l_surname = (PBString)lv_out[0];
@@ -1138,7 +1138,7 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 			}
 		} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0));
 		// The cursor is closed on every path, because the loop only exits after a fetch.
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cnm);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, l_cnm);
 		return ls_return;
 	}
 
@@ -1415,12 +1415,12 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		l_cnact = new DBCursor("__DBVARPrefix_c1", new string[]{
 			"select action_id from sr_assigned_to where request_id = ", " order by assign_time desc "},
 			new IPBValue[] { l_reqid }, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cnact);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, l_cnact);
 		// All action ids are collected first, and the cursor ends at the first non-zero SQLCode.
 		// Only after that are comments queried, so the two cursors are never open at once.
 		do {
 			lv_out = new IPBValue[] { l_actioncode };
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cnact,
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_cnact,
 				new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 				new PBDataType[] { PBDataType.Long }, lv_out);
 			l_actioncode = (PBLong)lv_out[0];
@@ -1429,7 +1429,7 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 				((PBArray)l_actionlist)[((PBUnboundedArray)l_actionlist).Extend((int)l_actr)] = l_actioncode;
 			}
 		} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0));
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cnact);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, l_cnact);
 		if ((bool)(PBSystemFunctions.UpperBound(l_actionlist) > (PBLong)0)) {
 			l_actr = 1;
 			// Each action opens, reads one row from and closes its own comment cursor. The first
@@ -1440,13 +1440,13 @@ public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 				l_cncomment = new DBCursor("__DBVARPrefix_c2", new string[]{
 					"select comment_txt from sr_comments where key_code = ", " and key_class in ('A','Y')order by key_time desc "},
 					new IPBValue[] { ls_actkey }, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cncomment);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, l_cncomment);
 				lv_out = new IPBValue[] { ls_return };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cncomment,
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_cncomment,
 					new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 					new PBDataType[] { PBDataType.String }, lv_out);
 				ls_return = (PBString)lv_out[0];
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_cncomment);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, l_cncomment);
 				if ((bool)!(PBSystemFunctions.IsNull(ls_return) | ls_return == "" | ls_return == " ")) {
 					break;
 				}

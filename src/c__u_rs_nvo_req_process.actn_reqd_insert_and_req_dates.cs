@@ -54,11 +54,11 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             ls_blank, ls_blank, ls_blank, ls_blank
         };
         DBStatement lstmt_insert=new DBStatement(ls_sql_parts, lv_values);
-        PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, lstmt_insert, (IPBValue[]) lv_values.Clone(), c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Insert(PBSession.CurrentSession.rtthis, lstmt_insert, (IPBValue[]) lv_values.Clone(), c__traveller.GetCurrentApplication().sqlca);
         // This code from the insert is replaced by the commit's code only when the insert
         // succeeded, so an insert failure is returned to the caller.
         li_sqlcode=c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         if( (bool) ( li_sqlcode == 0 ) ) {
             li_sqlcode=c__traveller.GetCurrentApplication().sqlca.SQLCode;
         }
@@ -92,12 +92,12 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             iu_act_process=(c__u_rs_nvo_act_process) CreateInstance(typeof(c__u_rs_nvo_act_process));
         }
         luo_act_cursor=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c9", new System.String[] {"   select outcome_time,action_id    from sr_assigned_to    where request_id = ", "    order by outcome_time desc "}, new Sybase.PowerBuilder.IPBValue[] {il_req_id}, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, luo_act_cursor);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, luo_act_cursor);
         IPBValue[] lv_fetched=new IPBValue[] {ldt_outcome_time, li_action_id};
         DBStatement lstmt_fetch=new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
         // Only the first row is fetched. Because the rows are sorted newest first, that row is the
         // latest outcome time.
-        PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, luo_act_cursor, lstmt_fetch, new PBDataType[] {PBDataType.DateTime, PBDataType.Long}, lv_fetched);
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, luo_act_cursor, lstmt_fetch, new PBDataType[] {PBDataType.DateTime, PBDataType.Long}, lv_fetched);
         ldt_outcome_time=(PBDateTime) lv_fetched[0];
         li_action_id=(PBLong) lv_fetched[1];
         li_sqlcode=c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -105,7 +105,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         if( (bool) ( li_sqlcode == 0 ) ) {
             ldt_null=ldt_outcome_time;
         }
-        PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, luo_act_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, luo_act_cursor);
         // The adjustment is skipped when no row was found, so null is returned unchanged.
         if( ! (bool) PBSystemFunctions.IsNull(ldt_null) ) {
             ldt_null=iu_act_process.uf_get_end_date(li_action_id, ldt_null);
@@ -134,12 +134,12 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             iu_act_process=(c__u_rs_nvo_act_process) CreateInstance(typeof(c__u_rs_nvo_act_process));
         }
         luo_act_cursor=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c9", new System.String[] {"   select assign_time,action_id    from sr_assigned_to    where request_id = ", "    order by assign_time "}, new Sybase.PowerBuilder.IPBValue[] {il_req_id}, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, luo_act_cursor);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, luo_act_cursor);
         IPBValue[] lv_fetched=new IPBValue[] {ldt_assign_time, li_action_id};
         DBStatement lstmt_fetch=new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
         // The ascending sort makes the first fetched row the earliest assign time. Only that row
         // is read.
-        PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, luo_act_cursor, lstmt_fetch, new PBDataType[] {PBDataType.DateTime, PBDataType.Long}, lv_fetched);
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, luo_act_cursor, lstmt_fetch, new PBDataType[] {PBDataType.DateTime, PBDataType.Long}, lv_fetched);
         ldt_assign_time=(PBDateTime) lv_fetched[0];
         li_action_id=(PBLong) lv_fetched[1];
         li_sqlcode=c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -147,7 +147,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         if( (bool) ( li_sqlcode == 0 ) ) {
             ldt_null=ldt_assign_time;
         }
-        PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, luo_act_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, luo_act_cursor);
         // The adjustment only runs when a row was found.
         if( ! (bool) PBSystemFunctions.IsNull(ldt_null) ) {
             ldt_null=iu_act_process.uf_get_start_date(li_action_id, ldt_null);

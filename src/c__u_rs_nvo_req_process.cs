@@ -67,7 +67,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 					new string[] { "select finalised_ind,status_code,status_date,status_time     from sr_requests    where request_id = ", " " },
 					new IPBValue[] { (IPBValue)(object)l_req_id }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase)PB_Session.CurrentSession).rtthis, l_stmt, new IPBValue[] { (IPBValue)(object)l_req_id }, l_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PB_Session.CurrentSession.rtthis, l_stmt, new IPBValue[] { (IPBValue)(object)l_req_id }, l_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
 			l_fin_ind = (PBString)(object)l_into[0];
 			l_status_date = (PBDateTime)(object)l_into[1];
 			l_status_time = (PBDateTime)(object)l_into[2];

@@ -76,7 +76,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                 ldt_cur_date = Sybase.PowerBuilder.PBSystemFunctions.DateTime((Sybase.PowerBuilder.PBAny)ld_end_date2);
                 Sybase.PowerBuilder.IPBValue[] pP_outargs = new Sybase.PowerBuilder.IPBValue[1];
                 pP_outargs[0] = (Sybase.PowerBuilder.IPBValue)(object)lstr_cal;
-                System.IntPtr rtid_another = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                System.IntPtr rtid_another = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 Sybase.PowerBuilder.DB.DBStatement sQLStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select cal_code     from sr_cal_dates    where cal_code = ", "    and cal_date = ", " " }, new Sybase.PowerBuilder.IPBValue[] {
             (Sybase.PowerBuilder.IPBValue)(object)istr_cal_code,
             (Sybase.PowerBuilder.IPBValue)(object)ldt_cur_date
@@ -162,7 +162,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         lstr_special = new Sybase.PowerBuilder.PBString("H");
         Sybase.PowerBuilder.IPBValue[] pP_outargs = new Sybase.PowerBuilder.IPBValue[1];
         pP_outargs[0] = (Sybase.PowerBuilder.IPBValue)(object)lstr_cal;
-        System.IntPtr rtid_another = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        System.IntPtr rtid_another = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement sQLStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select date_type     from sr_special_dates    where special_date = ", "    and date_type = ", " " }, new Sybase.PowerBuilder.IPBValue[] {
             (Sybase.PowerBuilder.IPBValue)(object)ldt_date,
             (Sybase.PowerBuilder.IPBValue)(object)lstr_special
@@ -184,7 +184,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         lstr_special = new Sybase.PowerBuilder.PBString("S");
         Sybase.PowerBuilder.IPBValue[] pP_outargs1 = new Sybase.PowerBuilder.IPBValue[1];
         pP_outargs1[0] = (Sybase.PowerBuilder.IPBValue)(object)lstr_cal;
-        System.IntPtr rtid_another1 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        System.IntPtr rtid_another1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement sQLStatement1 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select date_type     from sr_special_dates    where special_date = ", "    and date_type = ", " " }, new Sybase.PowerBuilder.IPBValue[] {
             (Sybase.PowerBuilder.IPBValue)(object)ldt_date,
             (Sybase.PowerBuilder.IPBValue)(object)lstr_special
@@ -237,16 +237,16 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             pP_inargs1[1] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_date;
             cur_name_SR101 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", sqlStr1, pP_inargs1, c__traveller.GetCurrentApplication().sqlca);
         }
-        Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_name_SR101);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_name_SR101);
         pP_outargs = new Sybase.PowerBuilder.IPBValue[1];
         pP_outargs[0] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_datetime;
         // A single fetch takes the earliest row because the cursor is ordered ascending. The
         // column is read as a datetime and cut to a date below.
-        Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime}, pP_outargs);
+        Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime}, pP_outargs);
         ld_cal_datetime = (Sybase.PowerBuilder.PBDateTime)(object)pP_outargs[0];
         ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // The SQLCode is read before Close, because Close replaces it with its own result.
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101);
         if ((bool)(ll_sql_code == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
             ld_cal_date = Sybase.PowerBuilder.PBSystemFunctions.Date((Sybase.PowerBuilder.PBAny)ld_cal_datetime);
         } else {
@@ -287,15 +287,15 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             pP_inargs1[1] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_date;
             cur_name_SR101 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", sqlStr1, pP_inargs1, c__traveller.GetCurrentApplication().sqlca);
         }
-        Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_name_SR101);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_name_SR101);
         pP_outargs = new Sybase.PowerBuilder.IPBValue[1];
         pP_outargs[0] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_datetime;
         // The cursor is ordered descending, so the single fetch takes the nearest earlier date.
-        Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime}, pP_outargs);
+        Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime}, pP_outargs);
         ld_cal_datetime = (Sybase.PowerBuilder.PBDateTime)(object)pP_outargs[0];
         ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // The SQLCode was saved before Close because Close overwrites it.
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101);
         if ((bool)(ll_sql_code == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
             ld_cal_date = Sybase.PowerBuilder.PBSystemFunctions.Date((Sybase.PowerBuilder.PBAny)ld_cal_datetime);
         } else {

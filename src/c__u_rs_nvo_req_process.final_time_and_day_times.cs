@@ -53,7 +53,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
                 c_taken = (DBCursor)tmp0;
             }
         }
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_taken);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c_taken);
 
         sqlrows = 0;
         worked_hrs = 0;
@@ -63,7 +63,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         {
             {
                 IPBValue[] tmp1 = new IPBValue[]{in_time_ind, escalated_ind, worked_hrs, work_hrs, work_under_hrs, skip_time_taken};
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_taken, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_taken, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
                     }, DBFetchDirection.Next), new [] {PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING}, tmp1);
                 in_time_ind = (PBString)tmp1[0];
                 escalated_ind = (PBString)tmp1[1];
@@ -106,7 +106,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             }
         }
 
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_taken);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c_taken);
 
         // total_work_hrs is summed but not returned; only taken and under hours go back to the
         // caller.
@@ -161,7 +161,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             spl_date = istr_day_desc[i];
             {
                 IPBValue[] tmp0 = new IPBValue[]{chk_from_dt, chk_to_dt};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new [] 
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new [] 
                         {
                             "select from_time,to_time     from sr_special_dates    where special_name = ", " "
                         }, new IPBValue[]{spl_date}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}

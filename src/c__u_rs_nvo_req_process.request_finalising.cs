@@ -65,7 +65,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         }
 
         // Converted ON: Statement -- OPEN cur_assigned
-        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_assigned);
+        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_assigned);
         // The accumulators are set just before the loop. With zero rows the result is all
         // finalised "Y", all in time "Y", escalated "N" and 0 hours, because the flags start
         // optimistic and are only ever lowered or raised by a row.
@@ -81,7 +81,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         {
             // Converted ON: Statement -- FETCH cur_assigned
             IPBValue[] l_fetched = new IPBValue[] { l_out_dt, l_out_dt_f, l_finalised, l_in_time, l_row_escalate, l_taken, l_over, l_under };
-            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_assigned, new DBStatement(new DBOutputVarInfo[] {
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_assigned, new DBStatement(new DBOutputVarInfo[] {
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
@@ -210,7 +210,7 @@ PBDataType.Int
         }
 
         // Converted ON: Statement -- CLOSE cur_assigned
-        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_assigned);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_assigned);
         // l_today = Today()
         l_today = PBSystemFunctions.Today();
         // Converted ON: Statement -- IF IsNull(l_found_dt) THEN l_found_dt = DateTime(l_today)
@@ -360,7 +360,7 @@ PBDataType.Int
         }
 
         // Converted ON: Statement -- OPEN cur_assigned
-        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_assigned);
+        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_assigned);
         l_error = (PBLong)new PBInt(0);
         l_all_taken = new PBInt(0);
         l_all_over = new PBInt(0);
@@ -373,7 +373,7 @@ PBDataType.Int
         {
             // Converted ON: Statement -- FETCH cur_assigned
             IPBValue[] l_fetched = new IPBValue[] { l_out_dt, l_out_dt_f, l_finalised, l_in_time, l_row_escalate, l_taken, l_over, l_under };
-            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_assigned, new DBStatement(new DBOutputVarInfo[] {
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_assigned, new DBStatement(new DBOutputVarInfo[] {
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
@@ -489,7 +489,7 @@ PBDataType.Int
         }
 
         // Converted ON: Statement -- CLOSE cur_assigned
-        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_assigned);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_assigned);
         // l_today = Today()
         l_today = PBSystemFunctions.Today();
         // Converted ON: Statement -- IF IsNull(l_found_dt) THEN l_found_dt = DateTime(l_today)

@@ -22,7 +22,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			// AutoCommit is turned off so the update runs inside a transaction that the explicit
 			// commit below closes.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( false);
-			nint SQLCA = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint SQLCA = PBSession.CurrentSession.rtthis;
 			// The figures are written over, not added to, so the caller must pass the full totals
 			// for the day. Only an existing row matching every key column is changed, and no row
 			// is inserted. If none matches, nothing is written.
@@ -34,7 +34,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			// This result is kept when it is not zero, so the caller sees the update's code
 			// rather than the commit's.
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			// When the update succeeded, the value returned is the SQLCode from the commit.
 			if((bool)(r == new PBLong(0))) {
 				r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -56,12 +56,12 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 		ls_store = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("CalculateStats"), new PBString("Y"));
 		  if((bool)(PBSystemFunctions.Upper(ls_store) != new PBString("N")) ) {
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( false);
-			nint SQLCA = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint SQLCA = PBSession.CurrentSession.rtthis;
 			DBStatement _lsNewSQLUpdate = new DBStatement(new string[]{"update sr_sum_service    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")"},
 				new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function, (IPBValue)(object) a_datetime});
 			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function, (IPBValue)(object) a_datetime}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			if((bool)(r == new PBLong(0))) {
 				r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			}
@@ -82,14 +82,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 		ls_store = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("CalculateStats"), new PBString("Y"));
 		  if((bool)(PBSystemFunctions.Upper(ls_store) != new PBString("N")) ) {
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( false);
-			nint SQLCA = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint SQLCA = PBSession.CurrentSession.rtthis;
 			// The key values are bound in the order the WHERE clause lists them: centre, date,
 			// service, request, function.
 			DBStatement _lsNewSQLUpdate = new DBStatement(new string[]{"update sr_sum_centre    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (centre_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"},
 				new IPBValue[]{(IPBValue)(object) a_vol, (IPBValue)(object) a_ref, (IPBValue)(object) a_enq, (IPBValue)(object) a_ost, (IPBValue)(object) a_com, (IPBValue)(object) a_out, (IPBValue)(object) a_esc, (IPBValue)(object) a_centre, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function});
 			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_vol, (IPBValue)(object) a_ref, (IPBValue)(object) a_enq, (IPBValue)(object) a_ost, (IPBValue)(object) a_com, (IPBValue)(object) a_out, (IPBValue)(object) a_esc, (IPBValue)(object) a_centre, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			if((bool)(r == new PBLong(0))) {
 				r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			}
@@ -109,14 +109,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 		ls_store = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("CalculateStats"), new PBString("Y"));
 		  if((bool)(PBSystemFunctions.Upper(ls_store) != new PBString("N")) ) {
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( false);
-			nint SQLCA = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint SQLCA = PBSession.CurrentSession.rtthis;
 			// The bind order must follow the WHERE clause: div, dept, date, then the service,
 			// request and function codes.
 			DBStatement _lsNewSQLUpdate = new DBStatement(new string[]{"update sr_sum_structure    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (div_code = ", ")AND    (dep_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"},
 				new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_div, (IPBValue)(object) a_dept, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function});
 			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_div, (IPBValue)(object) a_dept, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			if((bool)(r == new PBLong(0))) {
 				r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			}
@@ -136,14 +136,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 		ls_store = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("CalculateStats"), new PBString("Y"));
 		  if((bool)(PBSystemFunctions.Upper(ls_store) != new PBString("N")) ) {
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( false);
-			nint SQLCA = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint SQLCA = PBSession.CurrentSession.rtthis;
 			// As in the centre update, a_vol is call_no and a_esc is escalated_no, and the key
 			// values follow the WHERE clause order.
 			DBStatement _lsNewSQLUpdate = new DBStatement(new string[]{"update sr_sum_client    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (name_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"},
 				new IPBValue[]{(IPBValue)(object) a_vol, (IPBValue)(object) a_ref, (IPBValue)(object) a_enq, (IPBValue)(object) a_ost, (IPBValue)(object) a_com, (IPBValue)(object) a_out, (IPBValue)(object) a_esc, (IPBValue)(object) a_type, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function});
 			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_vol, (IPBValue)(object) a_ref, (IPBValue)(object) a_enq, (IPBValue)(object) a_ost, (IPBValue)(object) a_com, (IPBValue)(object) a_out, (IPBValue)(object) a_esc, (IPBValue)(object) a_type, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			if((bool)(r == new PBLong(0))) {
 				r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			}

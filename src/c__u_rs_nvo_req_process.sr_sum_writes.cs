@@ -27,7 +27,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //SQLCA.AutoCommit = False
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
             //update sr_sum_locality    SET call_no = :a_call,   refer_no = :a_refer,   count_no = :a_count,   open_no = :a_open,   closed_no = :a_closed,   out_time_no = :a_outtime,   escalated_no = :a_escalate    WHERE (locality_code = :a_type)AND    (sum_date = :a_datetime)AND    (service_code = :a_service)AND    (request_code = :a_request)AND    (function_code = :a_function)AND    (postcode = :a_pcode);
-			nint rt_1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint rt_1 = PBSession.CurrentSession.rtthis;
 			// The fragments and the value array must stay in the same order: the seven counts fill
 			// the SET slots first, then the six key values fill the WHERE slots. Adding a column
 			// means inserting both a fragment and a value at the same position.
@@ -38,7 +38,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //li_rtn = SQLCA.SQLCode;
             li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //Commit  Using SQLCA;
-            nint rt_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            nint rt_2 = PBSession.CurrentSession.rtthis;
 			// AutoCommit was turned off above, so the update only becomes permanent here. The code
 			// read after this commit replaces the code read after the update only when the update
 			// succeeded.
@@ -71,7 +71,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //SQLCA.AutoCommit = False
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
             //update sr_sum_officer    SET call_no = :a_call,   refer_no = :a_refer,   count_no = :a_count,   open_no = :a_open,   closed_no = :a_closed,   out_time_no = :a_outtime,   escalated_no = :a_escalate    WHERE (officer_code = :a_resp)AND    (officer_type = :a_type)AND    (sum_date = :a_datetime)AND    (service_code = :a_service)AND    (request_code = :a_request)AND    (function_code = :a_function)AND    (action_code = :a_action);
-			nint rt_1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint rt_1 = PBSession.CurrentSession.rtthis;
 			// The seven counts come first, then the seven keys, a_resp before a_type, matching the
 			// order of the WHERE fragments.
 			DBStatement _comp_1 = new DBStatement(new string[] { "update sr_sum_officer    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")" }, new IPBValue[] { a_call, a_refer, a_count, a_open, a_closed, a_outtime, a_escalate, a_resp, a_type, a_datetime, a_service, a_request, a_function, a_action, }	);
@@ -80,7 +80,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //li_rtn = SQLCA.SQLCode;
             li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //Commit  Using SQLCA;
-            nint rt_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            nint rt_2 = PBSession.CurrentSession.rtthis;
 			// Commits only this update. The status returned is the commit's when the update
 			// succeeded, else the update's.
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
@@ -112,7 +112,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //SQLCA.AutoCommit = False
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
             //insert INTO sr_sum_officer    (officer_code,   officer_type,   sum_date,   service_code,   request_code,   function_code,   action_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (:a_resp,   :a_type,   :a_datetime,   :a_service,   :a_request,   :a_function,   :a_action,   0,   0,   0,   0,   0,   0,   0);
-			nint rt_1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint rt_1 = PBSession.CurrentSession.rtthis;
 			// The seven values fill the seven key columns in the order listed. The counts are
 			// literal zeros and take no parameters.
 			DBStatement _comp_1 = new DBStatement(new string[] { "insert INTO sr_sum_officer    (officer_code,   officer_type,   sum_date,   service_code,   request_code,   function_code,   action_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   0,   0,   0,   0,   0,   0,   0)"}, new IPBValue[] { a_resp, a_type, a_datetime, a_service, a_request, a_function, a_action, }	);
@@ -120,7 +120,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //li_rtn = SQLCA.SQLCode;
             li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //Commit  Using SQLCA;
-            nint rt_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            nint rt_2 = PBSession.CurrentSession.rtthis;
 			// AutoCommit is set back to true after this, whatever it was on entry.
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
             //li_rtn = SQLCA.SQLCode;
@@ -148,7 +148,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //SQLCA.AutoCommit = False
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
             //insert INTO sr_sum_provider    (provider_no,   service_code,   request_code,   function_code,   sum_date,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (:a_prov,   :a_service,   :a_request,   :a_function,   :a_datetime,   0,   0,   0,   0,   0,   0,   0);
-			nint rt_1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint rt_1 = PBSession.CurrentSession.rtthis;
 			// The five values line up with the first five columns listed. The date is the last of
 			// them.
 			DBStatement _comp_1 = new DBStatement(new string[] { "insert INTO sr_sum_provider    (provider_no,   service_code,   request_code,   function_code,   sum_date,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   0,   0,   0,   0,   0,   0,   0)"}, new IPBValue[] { a_prov, a_service, a_request, a_function, a_datetime, }	);
@@ -156,7 +156,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //li_rtn = SQLCA.SQLCode;
             li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //Commit  Using SQLCA;
-            nint rt_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            nint rt_2 = PBSession.CurrentSession.rtthis;
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
             //li_rtn = SQLCA.SQLCode;
             if (li_rtn == new PBLong(0))
@@ -183,14 +183,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //SQLCA.AutoCommit = False
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
             //insert INTO sr_sum_service    (service_code,   request_code,   function_code,   sum_date,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (:a_service,   :a_request,   :a_function,   :a_datetime,   0,   0,   0,   0,   0,   0,   0);
-			nint rt_1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint rt_1 = PBSession.CurrentSession.rtthis;
 			// The four values line up with service_code, request_code, function_code and sum_date.
 			DBStatement _comp_1 = new DBStatement(new string[] { "insert INTO sr_sum_service    (service_code,   request_code,   function_code,   sum_date,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (", ",   ", ",   ", ",   ", ",   0,   0,   0,   0,   0,   0,   0)"}, new IPBValue[] { a_service, a_request, a_function, a_datetime, }	);
 			PBSQL.Insert(rt_1, _comp_1, new IPBValue[] { a_service, a_request, a_function, a_datetime, }	, c__traveller.GetCurrentApplication().sqlca);
             //li_rtn = SQLCA.SQLCode;
             li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //Commit  Using SQLCA;
-            nint rt_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            nint rt_2 = PBSession.CurrentSession.rtthis;
 			// Commits the single insert. Each method works in its own transaction, so rows already
 			// committed for other tables stay when a later call fails.
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
@@ -218,7 +218,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //SQLCA.AutoCommit = False
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
             //insert INTO sr_sum_centre    (centre_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   count_no,   refer_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (:a_centre,   :a_datetime,   :a_service,   :a_request,   :a_function,   0,   0,   0,   0,   0,   0,   0);
-			nint rt_1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint rt_1 = PBSession.CurrentSession.rtthis;
 			// This column list puts count_no before refer_no, unlike the other tables. Every count
 			// is 0, so the order has no effect now. It would matter if nonzero starting values
 			// were ever bound here.
@@ -227,7 +227,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //li_rtn = SQLCA.SQLCode;
             li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //Commit  Using SQLCA;
-            nint rt_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            nint rt_2 = PBSession.CurrentSession.rtthis;
 			// Commits the centre row on its own. A failure here does not undo rows inserted by
 			// other calls.
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);
@@ -256,7 +256,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //SQLCA.AutoCommit = False
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
             //insert INTO sr_sum_structure    (div_code,   dep_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (:a_div,   :a_dept,   :a_datetime,   :a_service,   :a_request,   :a_function,   0,   0,   0,   0,   0,   0,   0);
-			nint rt_1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint rt_1 = PBSession.CurrentSession.rtthis;
 			// a_div fills div_code and a_dept fills dep_code. Swapping the two arguments would
 			// store the row under the wrong unit without any error.
 			DBStatement _comp_1 = new DBStatement(new string[] { "insert INTO sr_sum_structure    (div_code,   dep_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   0,   0,   0,   0,   0,   0,   0)"}, new IPBValue[] { a_div, a_dept, a_datetime, a_service, a_request, a_function, }	);
@@ -264,7 +264,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             //li_rtn = SQLCA.SQLCode;
             li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             //Commit  Using SQLCA;
-            nint rt_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            nint rt_2 = PBSession.CurrentSession.rtthis;
 			// As in the other methods, the status of the commit is what the caller receives when
 			// the insert succeeded; a failed insert's status is kept.
 			PBSQL.Commit(rt_2, c__traveller.GetCurrentApplication().sqlca);

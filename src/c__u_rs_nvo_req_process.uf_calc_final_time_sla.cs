@@ -85,7 +85,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
       outinfo[idx] = new DBOutputVarInfo ( false );
     }
     IPBValue[] values = new IPBValue[] { wk_service, wk_request, wk_function, start_date, finish_date };
-    PBSQL.Select ( ( (PBSessionBase) PBSession.CurrentSession ).rtthis,
+    PBSQL.Select ( PBSession.CurrentSession.rtthis,
         new DBStatement ( new DBStatement ( new string[] {
           "select service_code,request_code,function_code,booked_time,request_time     from sr_requests    where request_id = ",
           " " }, binds ), outinfo ),
@@ -113,7 +113,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         outinfo[idx] = new DBOutputVarInfo ( false );
       }
       values = new IPBValue[] { wk_oride_ind, wk_incsat, wk_incsun, wk_inchols, wk_incshols, wk_calcode, wk_wdind, normresp, normhours, normmins };
-      PBSQL.Select ( ( (PBSessionBase) PBSession.CurrentSession ).rtthis,
+      PBSQL.Select ( PBSession.CurrentSession.rtthis,
           new DBStatement ( new DBStatement ( new string[] {
             "select oride_ind,include_sat,include_sun,include_hols,include_shols,cal_code,weekend_ind,   normal_response,normal_hours,normal_mins     from sr_request_fncts    where service_code = ",
             "    and request_code = ",
@@ -143,7 +143,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         outinfo[idx] = new DBOutputVarInfo ( false );
       }
       values = new IPBValue[] { wk_incsat, wk_incsun, wk_inchols, wk_incshols, wk_calcode, wk_wdind, normresp, normhours, normmins };
-      PBSQL.Select ( ( (PBSessionBase) PBSession.CurrentSession ).rtthis,
+      PBSQL.Select ( PBSession.CurrentSession.rtthis,
           new DBStatement ( new DBStatement ( new string[] {
             "select include_sat,include_sun,include_hols,include_shols,cal_code,weekend_ind,   normal_response,normal_hours,normal_mins     from sr_request_types    where service_code = ",
             "    and request_code = ",
@@ -172,7 +172,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         new IPBValue[] { wk_service, wk_request, wk_function, req_id },
         c__traveller.GetCurrentApplication ().sqlca );
 
-    PBSQL.Open ( ( (PBSessionBase) PBSession.CurrentSession ).rtthis, ds_resp_days );
+    PBSQL.Open ( PBSession.CurrentSession.rtthis, ds_resp_days );
     // The cursor loop depends on these starting values: totals at zero, all_final and in_time at
     // "Y", and the escalation flag at "N"; a single qualifying row can only move each flag the
     // other way.
@@ -189,7 +189,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
       for ( int idx = 0; idx < outinfo.Length; idx++ ) {
         outinfo[idx] = new DBOutputVarInfo ( false );
       }
-      PBSQL.Fetch ( ( (PBSessionBase) PBSession.CurrentSession ).rtthis, ds_resp_days,
+      PBSQL.Fetch ( PBSession.CurrentSession.rtthis, ds_resp_days,
           new DBStatement ( outinfo, DBFetchDirection.Next ),
           new PBDataType[] { PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.Int },
           row );
@@ -292,7 +292,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
       }
     }
 
-    PBSQL.Close ( ( (PBSessionBase) PBSession.CurrentSession ).rtthis, ds_resp_days );
+    PBSQL.Close ( PBSession.CurrentSession.rtthis, ds_resp_days );
     // Splits the total into whole working weeks plus leftover hours. For example, 2700 minutes is
     // 45 hours; with il_wk_hrs at 40 that gives 1 week, 5 hours left, and il_days_per_week working
     // days. Integer conversion rounds, so a week count that rounds up is taken back by one.

@@ -73,7 +73,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
       IPBValue[] l_cnt_ref = new IPBValue[] {l_cnt};
       
       // The row count is taken first so that the fetch loop below has a fixed number of passes.
-      PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, 
+      PBSQL.Select(PBSession.CurrentSession.rtthis, 
         new DBStatement(
           new DBStatement(
             new string[] {"select Count (*)    from sr_cal_dates    where cal_code = ", "    and cal_date >= ", "    and cal_date <= ", " "}, 
@@ -97,7 +97,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
           new IPBValue[] {istr_cal_code, l_dt1, l_dt2}, 
           c__traveller.GetCurrentApplication().sqlca);
       }
-      PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, d_c_der_detail);
+      PBSQL.Open(PBSession.CurrentSession.rtthis, d_c_der_detail);
       
       l_day_cnt = new PBLong(0);
       // The loop ends after l_cnt fetches, or sooner when a fetch fails. Rows added between the
@@ -105,7 +105,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
       while ((PBExpression.Comparison(l_day_cnt, l_cnt, PBRelationalOperator.LessThan)))
       {
         IPBValue[] l_dt_ref = new IPBValue[] {l_dt};
-        PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) d_c_der_detail, new DBStatement(
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) d_c_der_detail, new DBStatement(
           new DBOutputVarInfo[] {new DBOutputVarInfo(false)}
           ,
           DBFetchDirection.Next
@@ -137,7 +137,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
           l_day_cnt = (PBLong) ((PBLong) l_day_cnt + (PBLong) new PBInt(1));
         } // End if 
       } // End while 
-      PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) d_c_der_detail);
+      PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration) d_c_der_detail);
     } // End if 
     
     // Holiday deduction runs only on the computed path and over the same shortened range as that
@@ -159,14 +159,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
           new IPBValue[] {l_dtm, l_dtr}, 
           c__traveller.GetCurrentApplication().sqlca);
       }
-      PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, d_c_hol_detail);
+      PBSQL.Open(PBSession.CurrentSession.rtthis, d_c_hol_detail);
       
       l_ret = new PBLong(0);
       // The loop stops on the first nonzero SQLCode, either when no rows are left or on an error.
       while ((PBExpression.Comparison(l_ret, new PBInt(0), PBRelationalOperator.EqualTo)))
       {
         IPBValue[] l_hol_ref = new IPBValue[] {l_dt, l_day_type, l_dtm, l_dtr};
-        PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) d_c_hol_detail, new DBStatement(
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) d_c_hol_detail, new DBStatement(
           new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}
           ,
           DBFetchDirection.Next
@@ -192,7 +192,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
           }
         } // End if 
       } // End while 
-      PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) d_c_hol_detail);
+      PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration) d_c_hol_detail);
     } // End if 
   }
   

@@ -137,7 +137,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         ls_oride_ind = "N";
 
         IPBValue[] lv_request = new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ldt_booked_time, ldt_request_dt};
-        Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select service_code,request_code,function_code,booked_time,request_time 
+        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select service_code,request_code,function_code,booked_time,request_time 
     from sr_requests
    where request_id = ", @" "}, new IPBValue[] {ll_req_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_req_id}, lv_request, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBDateTime, PBDataType.PBDateTime}, c__traveller.GetCurrentApplication().sqlca);
         ls_service_code = (PBString)lv_request[0];
@@ -152,7 +152,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         if ((bool)(ls_function_code != ""))
         {
             IPBValue[] lv_function = new IPBValue[] {ls_oride_ind, ls_include_sat, ls_include_sun, ls_include_hols, ls_include_shols, ls_cal_code, ls_weekend_ind, li_resp_days, li_resp_hrs, li_resp_mins};
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select oride_ind,include_sat,include_sun,include_hols,include_shols,cal_code,weekend_ind,
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select oride_ind,include_sat,include_sun,include_hols,include_shols,cal_code,weekend_ind,
    normal_response,normal_hours,normal_mins 
     from sr_request_fncts 
    where service_code = ", @"
@@ -172,7 +172,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         if ((bool)(ls_oride_ind == "N"))
         {
             IPBValue[] lv_type = new IPBValue[] {ls_include_sat, ls_include_sun, ls_include_hols, ls_include_shols, ls_cal_code, ls_weekend_ind, li_resp_days, li_resp_hrs, li_resp_mins};
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select include_sat,include_sun,include_hols,include_shols,cal_code,weekend_ind,
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select include_sat,include_sun,include_hols,include_shols,cal_code,weekend_ind,
    normal_response,normal_hours,normal_mins 
     from sr_request_types 
    where service_code = ", @"
@@ -197,7 +197,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
    and rp.position_no = a.position_no
    and a.request_id = r.request_id
    and r.request_id = ", @" "},new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ll_req_id}, c__traveller.GetCurrentApplication().sqlca);
-        Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, function_reqs);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, function_reqs);
         ll_row = new PBLong(0);
         li_taken_hrs = new PBInt(0);
         li_over_hrs = new PBInt(0);
@@ -212,7 +212,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         while ((bool)(ll_row == new PBLong(0)))
         {
             IPBValue[] lv_fetch = new IPBValue[] {ldt_nvl_date, ldt_outcome_dt, ls_row_final_ind, ls_row_in_time_ind, ls_row_escalate_ind, li_row_taken_hrs, li_row_over_hrs, li_row_under_hrs, li_row_resp_days, li_row_resp_hrs, li_row_resp_mins, ls_outcome};
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, function_reqs, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.PBDateTime, PBDataType.PBDateTime, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBString}, lv_fetch);
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, function_reqs, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.PBDateTime, PBDataType.PBDateTime, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBString}, lv_fetch);
             ldt_nvl_date = (PBDateTime)lv_fetch[0];
             ldt_outcome_dt = (PBDateTime)lv_fetch[1];
             ls_row_final_ind = (PBString)lv_fetch[2];
@@ -327,7 +327,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                 ls_final_ind = ls_in_time_ind_org;
             }
         }
-        Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, function_reqs);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, function_reqs);
         if ((bool)((PBLong)li_total_mins > new PBLong(0)))
         {
             // PowerBuilder rounds when it converts a double to an integer, so 90 minutes becomes 2
@@ -383,17 +383,17 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                 // Turns off autocommit so the update is committed or rolled back explicitly. The
                 // setting is not restored afterwards.
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                Sybase.PowerBuilder.DB.PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[] {@"update sr_requests 
+                Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[] {@"update sr_requests 
    set booked_date = ", @",
    booked_time = ", @"
    where request_id = ", @" "}, new IPBValue[] {ldt_booked_date, ldt_new_due_date, ll_req_id}), new IPBValue[] {ldt_booked_date, ldt_new_due_date, ll_req_id}, c__traveller.GetCurrentApplication().sqlca);
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 else
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     // On failure, the in-memory booked time has already been moved forward, so the
                     // in-time check below uses the new value even though the row was rolled back.
                     Sybase.PowerBuilder.PBSystemFunctions.MessageBox("Error", "Error updating request due date", new PBIconValue(PBIcon.Exclamation));

@@ -22,7 +22,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// </summary>
     private static IntPtr SqlRuntime()
     {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     }
 
     /// <summary>

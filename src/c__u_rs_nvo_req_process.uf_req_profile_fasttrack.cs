@@ -159,14 +159,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		// and "I" below.
 		lv_args = new IPBValue[] { ll_req_id };
 		lv_into = new IPBValue[] { ls_req_resp, ls_received_by };
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,received_by     from sr_requests    where request_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,received_by     from sr_requests    where request_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_req_resp = (PBString)lv_into[0];
 		ls_received_by = (PBString)lv_into[1];
 		#endregion
 		#region SELECT
 		lv_args = new IPBValue[] { ls_plno };
 		lv_into = new IPBValue[] { ls_ret };
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_ret = (PBString)lv_into[0];
 		#endregion
 		// A non-zero SQLCode means the "OPEN" status row is missing, so it is created before any
@@ -178,7 +178,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		#region SELECT
 		lv_args = new IPBValue[] { ls_accept };
 		lv_into = new IPBValue[] { ls_ret };
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_ret = (PBString)lv_into[0];
 		#endregion
 		// Same guarantee for the "COMPLETED" status, flagged "Y" unlike "Open".
@@ -194,7 +194,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			#region SELECT
 			lv_args = new IPBValue[] { ls_actions, ls_wrkord };
 			lv_into = new IPBValue[] { ls_mail_notify };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select mail_notify     from sr_request_types    where service_code = ", "    and request_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select mail_notify     from sr_request_types    where service_code = ", "    and request_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_mail_notify = (PBString)lv_into[0];
 			#endregion
 		}
@@ -206,7 +206,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			#region SELECT
 			lv_args = new IPBValue[] { ls_actions, ls_wrkord, ls_function };
 			lv_into = new IPBValue[] { ls_oride, ls_fn_mail };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select oride_ind,mail_notify     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select oride_ind,mail_notify     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_oride = (PBString)lv_into[0];
 			ls_fn_mail = (PBString)lv_into[1];
 			#endregion
@@ -230,32 +230,32 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		DBVARPrefix_c1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   Select finalised_ind    from sr_actn_comp_code a,sr_status_types b    where a.service_code = ", "    and a.request_code = ", "    and a.status_code = b.status_code " }, new IPBValue[] { ls_actions, ls_wrkord }, c__traveller.GetCurrentApplication().sqlca);
 		#endregion
 		#region OPEN
-		PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DBVARPrefix_c1);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DBVARPrefix_c1);
 		#endregion
 		do
 		{
 			#region FETCH
 			lv_into = new IPBValue[] { ls_fin };
-			PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DBVARPrefix_c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_into);
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DBVARPrefix_c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_into);
 			ls_fin = (PBString)lv_into[0];
 			#endregion
 			ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((bool)(ll_sql_code == (PBLong)new PBInt(0) & ls_fin == new PBString("Y")))
 			{
 				#region CLOSE
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DBVARPrefix_c1);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DBVARPrefix_c1);
 				#endregion
 				break;
 			}
 		}
 		while ((bool)(ll_sql_code == (PBLong)new PBInt(0)));
 		#region CLOSE
-		PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DBVARPrefix_c1);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DBVARPrefix_c1);
 		#endregion
 		#region SELECT
 		// System-wide defaults: the priority fills steps that carry none.
 		lv_into = new IPBValue[] { ls_def_resp, ls_def_priority };
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,priority_code     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), (IPBValue[])null, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,priority_code     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), (IPBValue[])null, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_def_resp = (PBString)lv_into[0];
 		ls_def_priority = (PBString)lv_into[1];
 		#endregion
@@ -282,7 +282,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		#region SELECT
 		lv_args = new IPBValue[] { ls_actions, ls_sa_request, ls_sa_function, ls_pal, ls_pln_prov };
 		lv_into = new IPBValue[] { ls_sa_officer };
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select action_officer     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", "    and provider_no = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select action_officer     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", "    and provider_no = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_sa_officer = (PBString)lv_into[0];
 		#endregion
 		// No match or a null officer leaves an empty string, so weekend_ind "C" below keeps the
@@ -303,7 +303,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			#region SELECT
 			lv_args = new IPBValue[] { ls_actions, ls_wrkord, ls_function };
 			lv_into = new IPBValue[] { ls_count_only, ls_prof, ls_resp, ls_mail, ls_priority, li_rd, li_rh, ls_inc_sat, ls_inc_sun, ls_inc_hols, ls_format, ls_nclient, ls_ack, ls_wkend, ls_inc_shols, ls_service_ind, ls_cal_code, ls_fn_oride };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select count_only,profile_ind,responsible_code,mail_notify,priority_code,   normal_response,normal_hours,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,weekend_ind,include_shols,   service_ind,cal_code,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select count_only,profile_ind,responsible_code,mail_notify,priority_code,   normal_response,normal_hours,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,weekend_ind,include_shols,   service_ind,cal_code,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_count_only = (PBString)lv_into[0];
 			ls_prof = (PBString)lv_into[1];
 			ls_resp = (PBString)lv_into[2];
@@ -344,7 +344,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			#region SELECT
 			lv_args = new IPBValue[] { ls_actions, ls_wrkord };
 			lv_into = new IPBValue[] { ls_count_only, ls_prof, ls_resp, ls_mail, ls_priority, li_rd, li_rh, ls_inc_sat, ls_inc_sun, ls_inc_hols, ls_format, ls_nclient, ls_ack, ls_wkend, ls_inc_shols, ls_service_ind, ls_cal_code };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select count_only,profile_ind,responsible_code,mail_notify,priority_code,   normal_response,normal_hours,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,weekend_ind,include_shols,   service_ind,cal_code     from sr_request_types    where service_code = ", "    and request_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select count_only,profile_ind,responsible_code,mail_notify,priority_code,   normal_response,normal_hours,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,weekend_ind,include_shols,   service_ind,cal_code     from sr_request_types    where service_code = ", "    and request_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_count_only = (PBString)lv_into[0];
 			ls_prof = (PBString)lv_into[1];
 			ls_resp = (PBString)lv_into[2];
@@ -396,7 +396,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			#region SELECT
 			lv_args = new IPBValue[] { ls_actions, ls_wrkord, ls_function };
 			lv_into = new IPBValue[] { ll_prf_count };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select count (*)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and fasttrack = 'Y' " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select count (*)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and fasttrack = 'Y' " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_prf_count = (PBLong)lv_into[0];
 			#endregion
 			ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -425,7 +425,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			#region SELECT
 			lv_args = new IPBValue[] { ls_actions, ls_wrkord, ls_pltd, ls_pltv, ls_plp };
 			lv_into = new IPBValue[] { ll_count };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select Count (*)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code = ", " or function_code = ", " or function_code is null)   and after_pos_no = 0    and trigger_priority = ", "    and fasttrack = 'Y' " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select Count (*)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code = ", " or function_code = ", " or function_code is null)   and after_pos_no = 0    and trigger_priority = ", "    and fasttrack = 'Y' " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_count = (PBLong)lv_into[0];
 			#endregion
 		}
@@ -434,7 +434,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			#region SELECT
 			lv_args = new IPBValue[] { ls_actions, ls_wrkord, ls_prof_fn, ls_plp };
 			lv_into = new IPBValue[] { ll_count };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select Count (*)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and after_pos_no = 0    and trigger_priority = ", "    and fasttrack = 'Y' " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select Count (*)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and after_pos_no = 0    and trigger_priority = ", "    and fasttrack = 'Y' " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_count = (PBLong)lv_into[0];
 			#endregion
 		}
@@ -454,7 +454,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			DBVARPrefix_cv = new DBCursor("__DBVARPrefix_cv", new string[] { "   select position_no    from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code = ", " or function_code = ", " or function_code is null)   and fasttrack = 'Y'    order by service_code,request_code,function_code,position_no asc " }, new IPBValue[] { ls_actions, ls_wrkord, ls_pltd, ls_pltv }, c__traveller.GetCurrentApplication().sqlca);
 			#endregion
 			#region OPEN
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DBVARPrefix_cv);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DBVARPrefix_cv);
 			#endregion
 			// ls_prof cannot be "N" here after the early return, so the fetch loop always starts.
 			if ((bool)(ls_prof == new PBString("N")))
@@ -470,7 +470,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			{
 				#region FETCH
 				lv_into = new IPBValue[] { li_pos_no };
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DBVARPrefix_cv, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int }, lv_into);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DBVARPrefix_cv, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int }, lv_into);
 				li_pos_no = (PBInt)lv_into[0];
 				#endregion
 				ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -489,7 +489,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				lia_array[lia_array.Extend((int)(PBLong)li_pos_ctr)] = li_pos_no;
 			}
 			#region CLOSE
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DBVARPrefix_cv);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DBVARPrefix_cv);
 			#endregion
 		}
 		else
@@ -498,7 +498,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			DBVARPrefix_cx = new DBCursor("__DBVARPrefix_cx", new string[] { "   select position_no    from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and fasttrack = 'Y'    order by service_code,request_code,function_code,position_no asc " }, new IPBValue[] { ls_actions, ls_wrkord, ls_prof_fn }, c__traveller.GetCurrentApplication().sqlca);
 			#endregion
 			#region OPEN
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DBVARPrefix_cx);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DBVARPrefix_cx);
 			#endregion
 			if ((bool)(ls_prof == new PBString("N")))
 			{
@@ -513,7 +513,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			{
 				#region FETCH
 				lv_into = new IPBValue[] { li_pos_no };
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DBVARPrefix_cx, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int }, lv_into);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DBVARPrefix_cx, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int }, lv_into);
 				li_pos_no = (PBInt)lv_into[0];
 				#endregion
 				ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -529,7 +529,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				lia_array[lia_array.Extend((int)(PBLong)li_pos_ctr)] = li_pos_no;
 			}
 			#region CLOSE
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DBVARPrefix_cx);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DBVARPrefix_cx);
 			#endregion
 		}
 		// Each collected position is re-read in full and turned into an action if it qualifies.
@@ -562,7 +562,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			#region SELECT
 			// comments is selected twice and both land in ls_comments, so the second column wins.
 			lv_into = new IPBValue[] { li_pos_no, ls_assign, ls_resp, ls_comments, ls_mail, ls_priority, li_rd, li_rh, ls_inc_sat, ls_inc_sun, ls_inc_hols, ls_format, ls_nclient, ls_ack, ls_comments, ls_wkend, li_after_pos, ls_inc_shols, ls_cal_code, ls_chg_book, ls_chg_reqd, ls_chg_officer, ls_chg_priority, ls_skip_time, ls_trig_priority, istr_prompt_for_time };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(lsa_sql, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(lsa_sql, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			li_pos_no = (PBInt)lv_into[0];
 			ls_assign = (PBString)lv_into[1];
 			ls_resp = (PBString)lv_into[2];
@@ -662,7 +662,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				// sr_responsible row, not from the chosen responsible code.
 				lv_args = new IPBValue[] { ls_sro };
 				lv_into = new IPBValue[] { ls_terminate, ls_other_officer, ls_status_ind, ls_div, ls_dep };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select terminate_ind,other_officer,status_ind,div_code,dep_code     from sr_responsible    where responsible_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select terminate_ind,other_officer,status_ind,div_code,dep_code     from sr_responsible    where responsible_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_terminate = (PBString)lv_into[0];
 				ls_other_officer = (PBString)lv_into[1];
 				ls_status_ind = (PBString)lv_into[2];
@@ -677,7 +677,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 					#region SELECT
 					lv_args = new IPBValue[] { ls_actions, ls_sa_request, ls_sa_function, ls_pal, ls_pln_prov };
 					lv_into = new IPBValue[] { li_norm_days, li_norm_hrs, ls_sa_sat, ls_sa_sun, ls_sa_hols, ls_sa_shols, ls_sa_cal, ls_sa_wkend };
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select norm_days,norm_hrs,inc_sat,inc_sun,inc_hols,inc_shols,cal_code,weekend_ind     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", "    and provider_no = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select norm_days,norm_hrs,inc_sat,inc_sun,inc_hols,inc_shols,cal_code,weekend_ind     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", "    and provider_no = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					li_norm_days = (PBInt)lv_into[0];
 					li_norm_hrs = (PBInt)lv_into[1];
 					ls_sa_sat = (PBString)lv_into[2];
@@ -754,7 +754,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				}
 				#region SELECT
 				lv_into = new IPBValue[] { ll_next_id };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select next_action_id     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, lv_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select next_action_id     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, lv_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 				ll_next_id = (PBLong)lv_into[0];
 				#endregion
 				ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -789,7 +789,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				#region SELECT
 				lv_args = new IPBValue[] { ls_actions, ls_wrkord, ls_comp_fn, ls_assign, ls_plsi };
 				lv_into = new IPBValue[] { ls_comp };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select service_code     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select service_code     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_comp = (PBString)lv_into[0];
 				#endregion
 				ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -858,7 +858,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				// Booking values are re-read from sr_assigned_to so the timer sees what was
 				// stored.
 				lv_into = new IPBValue[] { ls_assign, ldt_book_date, ldt_book_time };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select reason_assigned,booked_date,booked_time     from sr_assigned_to    where action_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select reason_assigned,booked_date,booked_time     from sr_assigned_to    where action_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
 				ls_assign = (PBString)lv_into[0];
 				ldt_book_date = (PBDateTime)lv_into[1];
 				ldt_book_time = (PBDateTime)lv_into[2];

@@ -273,7 +273,7 @@ uf_upd_sr_requests_6(ll_request_id, ls_request_flag);
 		{
 // The runtime handle of the current web session is needed by PBSQL.Select; this assumes a session
 // is active on the calling thread.
-IntPtr ll_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+IntPtr ll_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 DBOutputVarInfo[] lo_info = new DBOutputVarInfo[aa_into.Length];
 for (int li_i = 0; li_i < lo_info.Length; li_i++)
 	{

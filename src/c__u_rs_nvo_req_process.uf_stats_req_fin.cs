@@ -72,7 +72,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         // A single-row select into the output variables. If no request matches, the outputs stay
         // at their defaults: the finalised indicator is then not "Y" and the method returns at the
         // check below.
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, new PBDataType[] {PBDataType.DATETIME,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.LONG,PBDataType.LONG,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.LONG,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, new PBDataType[] {PBDataType.DATETIME,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.LONG,PBDataType.LONG,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.LONG,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
         ld_req_date = (PBDateTime)la_outputs[0];
         ls_service_code = (PBString)la_outputs[1];
         ls_request_code = (PBString)la_outputs[2];
@@ -119,7 +119,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         la_inputs = new IPBValue[] {ls_provider_no, ls_service_code, ls_request_code, ls_function_code, ld_req_date};
         lstmt_sql = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_provider    WHERE (provider_no = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")"}, la_inputs),
             new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
         ll_call_no = (PBLong)la_outputs[0];
         ll_refer_no = (PBLong)la_outputs[1];
         ll_count_no = (PBLong)la_outputs[2];
@@ -146,7 +146,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         la_inputs = new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ld_req_date};
         lstmt_sql = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_service    WHERE (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")"}, la_inputs),
             new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
         ll_call_no = (PBLong)la_outputs[0];
         ll_refer_no = (PBLong)la_outputs[1];
         ll_count_no = (PBLong)la_outputs[2];
@@ -167,7 +167,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         la_inputs = new IPBValue[] {ls_centre_code, ld_req_date, ls_service_code, ls_request_code, ls_function_code};
         lstmt_sql = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_centre    WHERE (centre_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"}, la_inputs),
             new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
         ll_call_no = (PBLong)la_outputs[0];
         ll_refer_no = (PBLong)la_outputs[1];
         ll_count_no = (PBLong)la_outputs[2];
@@ -188,7 +188,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         la_inputs = new IPBValue[] {ls_div_code, ls_dep_code, ld_req_date, ls_service_code, ls_request_code, ls_function_code};
         lstmt_sql = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_structure    WHERE (div_code = ", ")AND    (dep_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"}, la_inputs),
             new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
         ll_call_no = (PBLong)la_outputs[0];
         ll_refer_no = (PBLong)la_outputs[1];
         ll_count_no = (PBLong)la_outputs[2];
@@ -209,7 +209,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             la_inputs = new IPBValue[] {ll_name_id};
             lstmt_sql = new DBStatement(new DBStatement(new string[] {"select name_type     from sr_name    where name_id = ", " "}, la_inputs),
                 new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             ls_name_type = (PBString)la_outputs[0];
             // A missing name type is turned into an empty string so the name_type comparison can
             // still match a summary row held under an empty type.
@@ -220,7 +220,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             la_inputs = new IPBValue[] {ls_name_type, ld_req_date, ls_service_code, ls_request_code, ls_function_code};
             lstmt_sql = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_client    WHERE (name_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"}, la_inputs),
                 new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
             ll_call_no = (PBLong)la_outputs[0];
             ll_refer_no = (PBLong)la_outputs[1];
             ll_count_no = (PBLong)la_outputs[2];
@@ -262,7 +262,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             la_inputs = new IPBValue[] {ll_act_adr_id};
             lstmt_sql = new DBStatement(new DBStatement(new string[] {"select street_id     from sr_address    where address_id = ", " "}, la_inputs),
                 new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, new PBDataType[] {PBDataType.LONG}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, new PBDataType[] {PBDataType.LONG}, c__traveller.GetCurrentApplication().sqlca);
             ll_re_adr_id = (PBLong)la_outputs[0];
             // A null or zero street_id stops the chain, leaving the locality null.
             if (!(bool)(PBSystemFunctions.IsNull((PBAny)ll_re_adr_id) | ll_re_adr_id == (PBLong)new PBInt(0))) {
@@ -270,7 +270,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
                 la_inputs = new IPBValue[] {ll_re_adr_id};
                 lstmt_sql = new DBStatement(new DBStatement(new string[] {"select locality_code     from sr_street_detail    where street_id = ", " "}, la_inputs),
                     new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                 ls_locality_code = (PBString)la_outputs[0];
                 // An empty locality code is treated the same as a missing one, so no postcode
                 // lookup is made.
@@ -279,7 +279,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
                     la_inputs = new IPBValue[] {ls_locality_code};
                     lstmt_sql = new DBStatement(new DBStatement(new string[] {"select postcode     from sr_locality    where locality_code = ", " "}, la_inputs),
                         new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
                     ls_postcode = (PBString)la_outputs[0];
                 }
             }
@@ -296,7 +296,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             la_inputs = new IPBValue[] {ls_locality_code, ld_req_date, ls_service_code, ls_request_code, ls_function_code, ls_postcode};
             lstmt_sql = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_locality    WHERE (locality_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (postcode = ", ")"}, la_inputs),
                 new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
             ll_call_no = (PBLong)la_outputs[0];
             ll_refer_no = (PBLong)la_outputs[1];
             ll_count_no = (PBLong)la_outputs[2];
@@ -321,7 +321,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         la_inputs = new IPBValue[] {ls_received_by, ls_par_actual, ld_req_date, ls_service_code, ls_request_code, ls_function_code, ls_par_responsible};
         lstmt_sql = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")"}, la_inputs),
             new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
         ll_call_no = (PBLong)la_outputs[0];
         ll_refer_no = (PBLong)la_outputs[1];
         ll_count_no = (PBLong)la_outputs[2];
@@ -346,7 +346,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         la_inputs = new IPBValue[] {ls_responsible_code, ls_par_actual, ld_req_date, ls_service_code, ls_request_code, ls_function_code, ls_par_responsible};
         lstmt_sql = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")"}, la_inputs),
             new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_sql, la_inputs, la_outputs, lt_sum_types, c__traveller.GetCurrentApplication().sqlca);
         ll_call_no = (PBLong)la_outputs[0];
         ll_refer_no = (PBLong)la_outputs[1];
         ll_count_no = (PBLong)la_outputs[2];

@@ -74,7 +74,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             ls_escalated_ind,ls_divcode,ls_depcode };
         // The eighteen output columns fill l_values by position. The type array must list them in
         // the same order, or values land in the wrong variables.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(
                 new string[] { "select request_date,service_code,request_code,provider_no,address_id," +
                 "   name_id,responsible_code,received_code,received_by,finalised_ind," +
@@ -165,7 +165,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_values = new IPBValue[] { l_call_no,l_refer_no,l_count_no,l_open_no,l_closed_no,l_out_time_no,l_escalated_no };
         // The summary select binds its five values to the placeholders in the order listed. The
         // key list and the where clause must stay in the same order.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(
                 new string[] { "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no  " +
                 "   from sr_sum_provider    WHERE (provider_no = " , ")" +
@@ -233,7 +233,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_values = new IPBValue[] { l_call_no,l_refer_no,l_count_no,l_open_no,l_closed_no,l_out_time_no,l_escalated_no };
         // The service view uses the provider key without provider_no, so all providers for a
         // service share one row per day.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(
                 new string[] { "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no  " +
                 "   from sr_sum_service    WHERE (service_code = " , ")" +
@@ -295,7 +295,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_values = new IPBValue[] { l_call_no,l_refer_no,l_count_no,l_open_no,l_closed_no,l_out_time_no,l_escalated_no };
         // The centre key lists centre_code and sum_date first. The bound values follow that order,
         // and the insert and update calls below use the same order.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(
                 new string[] { "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no  " +
                 "   from sr_sum_centre    WHERE (centre_code = " , ")" +
@@ -358,7 +358,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         // The structure view is keyed by division and department codes taken from the request.
         // Null codes never match in the where clause, so the view is skipped for them.
         if (!(PBSystemFunctions.IsNull(ls_divcode) | PBSystemFunctions.IsNull(ls_depcode))) {
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(
                 new string[] { "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no  " +
                 "   from sr_sum_structure    WHERE (div_code = " , ")" +
@@ -423,7 +423,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             l_values = new IPBValue[] { ls_name_type };
             // This runs only for a request with a real name id. A null or zero name id skips the
             // client-type view entirely, so that request is missing from sr_sum_client.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(
                     new string[] { "select name_type  " +
                     "   from sr_name    where name_id = " , " " },
@@ -444,7 +444,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             // Select exiting rows from summary table 
             l_values = new IPBValue[] { l_call_no,l_refer_no,l_count_no,l_open_no,l_closed_no,l_out_time_no,l_escalated_no };
             // Same pattern as above, keyed by client type.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(
                     new string[] { "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no  " +
                     "   from sr_sum_client    WHERE (name_type = " , ")" +
@@ -531,7 +531,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             l_values = new IPBValue[] { ll_i };
             // The street is found from the chosen address. A missing address leaves the street id
             // null or zero.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(
                     new string[] { "select street_id  " +
                     "   from sr_address    where address_id = " , " " },
@@ -546,7 +546,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             if (!(PBSystemFunctions.IsNull(ll_i) | ll_i == (PBLong)0)) {
                 // Select locality code 
                 l_values = new IPBValue[] { ls_locality_code };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(
                         new string[] { "select locality_code  " +
                         "   from sr_street_detail    where street_id = " , " " },
@@ -562,7 +562,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
                 if (!(PBSystemFunctions.IsNull(ls_locality_code) | ls_locality_code == "")) {
                     // Select postcode 
                     l_values = new IPBValue[] { ls_postcode };
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSQL.Select(PBSession.CurrentSession.rtthis,
                         new DBStatement(new DBStatement(
                             new string[] { "select postcode  " +
                             "   from sr_locality    where locality_code = " , " " },
@@ -587,7 +587,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             l_values = new IPBValue[] { l_call_no,l_refer_no,l_count_no,l_open_no,l_closed_no,l_out_time_no,l_escalated_no };
             // The locality key also includes postcode, so the same locality under different
             // postcodes gets separate rows.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(
                     new string[] { "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no  " +
                     "   from sr_sum_locality    WHERE (locality_code = " , ")" +
@@ -656,7 +656,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         // The seven values bind to the seven placeholders strictly by position. The insert and
         // update calls pass the same values in the same order, so all three calls find the same
         // row.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(
                 new string[] { "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no  " +
                 "   from sr_sum_officer    WHERE (officer_code = " , ")" +
@@ -723,7 +723,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         // Select exiting rows from summary table 
         l_values = new IPBValue[] { l_call_no,l_refer_no,l_count_no,l_open_no,l_closed_no,l_out_time_no,l_escalated_no };
         // Same binding order as the input pass, with responsible_code in place of received_by.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(
                 new string[] { "select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no  " +
                 "   from sr_sum_officer    WHERE (officer_code = " , ")" +

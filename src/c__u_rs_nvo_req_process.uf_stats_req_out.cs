@@ -72,7 +72,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             // found, the variables keep their earlier (default) values and the rest of the routine
             // runs with them.
             var sqlResult = new IPBValue[]{ldt_request_date,ls_service_code,ls_request_code,ls_supplier,ll_address_id,ll_name_id,ls_responsible_code,ls_received_code,ls_received_by,ls_finalised_ind,ls_function_code,ls_centre_code,ll_location_id,ls_count_only,ls_in_time,ls_escalated_ind,ls_div_code,ls_dep_code};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                 @"select request_date,service_code,request_code,provider_no,address_id,   name_id,responsible_code,received_code,received_by,finalised_ind,   function_code,centre_code,location_id,count_only,in_time_ind,   escalated_ind,div_code,dep_code     from sr_requests    where request_id = ",
                 @" "},
                 new IPBValue[]{ll_req_id}),
@@ -135,7 +135,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             // The array is seeded with the previous values only because of how the call is built.
             // The results are trusted only when SQLCode is 0.
             var sqlResult = new IPBValue[]{ll_call_no,ll_refer_no,ll_count_no,ll_open_no,ll_closed_no,ll_out_time_no,ll_escalated_no};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                 @"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_provider    WHERE (provider_no = ",
                 @")AND    (service_code = ",
                 @")AND    (request_code = ",
@@ -183,7 +183,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             // sr_sum_service uses the provider key without provider_no, so it gets the same
             // one-step increment at a coarser level.
             var sqlResult = new IPBValue[]{ll_call_no,ll_refer_no,ll_count_no,ll_open_no,ll_closed_no,ll_out_time_no,ll_escalated_no};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                 @"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_service    WHERE (service_code = ",
                 @")AND    (request_code = ",
                 @")AND    (function_code = ",
@@ -223,7 +223,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             var sqlResult = new IPBValue[]{ll_call_no,ll_refer_no,ll_count_no,ll_open_no,ll_closed_no,ll_out_time_no,ll_escalated_no};
             // The centre summary is keyed by centre_code. A null centre_code matches no row, and
             // the update is skipped.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                 @"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_centre    WHERE (centre_code = ",
                 @")AND    (sum_date = ",
                 @")AND    (service_code = ",
@@ -264,7 +264,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             var sqlResult = new IPBValue[]{ll_call_no,ll_refer_no,ll_count_no,ll_open_no,ll_closed_no,ll_out_time_no,ll_escalated_no};
             // The structure summary needs both div_code and dep_code. A null in either one means
             // no row matches.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                 @"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_structure    WHERE (div_code = ",
                 @")AND    (dep_code = ",
                 @")AND    (sum_date = ",
@@ -305,7 +305,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
 
             {   // begin dbca
                 var sqlResult = new IPBValue[]{ls_name_type};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                     @"select name_type     from sr_name    where name_id = ",
                     @" "},
                     new IPBValue[]{ll_name_id}),
@@ -330,7 +330,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                 var sqlResult = new IPBValue[]{ll_call_no,ll_refer_no,ll_count_no,ll_open_no,ll_closed_no,ll_out_time_no,ll_escalated_no};
                 // The client summary is keyed by name_type, which comes from sr_name rather than
                 // from the request itself.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                     @"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_client    WHERE (name_type = ",
                     @")AND    (sum_date = ",
                     @")AND    (service_code = ",
@@ -387,7 +387,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
 
             {   // begin dbca
                 var sqlResult = new IPBValue[]{ll_location_street_id};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                     @"select street_id     from sr_address    where address_id = ",
                     @" "},
                     new IPBValue[]{ll_latest_location_id}),
@@ -407,7 +407,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
 
                 {   // begin dbca
                     var sqlResult = new IPBValue[]{ls_locality};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                         @"select locality_code     from sr_street_detail    where street_id = ",
                         @" "},
                         new IPBValue[]{ll_location_street_id}),
@@ -427,7 +427,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
 
                     {   // begin dbca
                         var sqlResult = new IPBValue[]{ls_calc_postcode};
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                             @"select postcode     from sr_locality    where locality_code = ",
                             @" "},
                             new IPBValue[]{ls_locality}),
@@ -459,7 +459,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                 var sqlResult = new IPBValue[]{ll_call_no,ll_refer_no,ll_count_no,ll_open_no,ll_closed_no,ll_out_time_no,ll_escalated_no};
                 // Matches on locality and postcode together. A locality whose postcode changed
                 // after the summary row was written will not find that row.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                     @"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_locality    WHERE (locality_code = ",
                     @")AND    (sum_date = ",
                     @")AND    (service_code = ",
@@ -509,7 +509,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             // action_code against the word, in the order the values are bound. Keep that pairing
             // if the values or the column list are changed, or the select will look up a different
             // row.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                 @"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ",
                 @")AND    (officer_type = ",
                 @")AND    (sum_date = ",
@@ -555,7 +555,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
 
         {   // begin dbca
             var sqlResult = new IPBValue[]{ll_call_no,ll_refer_no,ll_count_no,ll_open_no,ll_closed_no,ll_out_time_no,ll_escalated_no};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
                 @"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ",
                 @")AND    (officer_type = ",
                 @")AND    (sum_date = ",

@@ -117,7 +117,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     // The types line up with the selected columns. request_date is a DATE, the three id columns
     // are LONG, and the rest are STRING.
     PBDataType[] outDataTypes0 = new PBDataType[18] { PBDataType.DATE, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING };
-    localSession1 = (PBSessionBase)PBSession.CurrentSession;
+    localSession1 = PBSession.CurrentSession;
     // The select reads the one sr_requests row for the given request id. Results come back into
     // the array and are copied out by index below.
     PBSQL.Select(localSession1.rtthis, dbstatement01, lpbva_using0, lpbva_into0, outDataTypes0, c__traveller.GetCurrentApplication().sqlca);
@@ -235,7 +235,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     IPBValue[] lpbva_using3 = ls_using_params2;
     IPBValue[] lpbva_into2 = lpbva_into1;
     PBDataType[] outDataTypes1 = new PBDataType[7] { PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG };
-    localSession2 = (PBSessionBase)PBSession.CurrentSession;
+    localSession2 = PBSession.CurrentSession;
     PBSQL.Select(localSession2.rtthis, dbstatement10, lpbva_using3, lpbva_into2, outDataTypes1, c__traveller.GetCurrentApplication().sqlca);
     li_call_no = (PBLong)lpbva_into1[0];
     li_refer_no = (PBLong)lpbva_into1[1];

@@ -228,7 +228,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 
 	private static IntPtr of_session_handle()
 	{
-		return ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		return PBSession.CurrentSession.rtthis;
 	}
 
 	/// <summary>

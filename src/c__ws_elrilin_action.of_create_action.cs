@@ -59,7 +59,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		// The select writes into the output array rather than the variables, so the values must be
 		// read back from the array afterwards.
 		IPBValue[] responsibleOutputs = new IPBValue[2] { divCode, depCode };
-		DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[2]
+		DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[2]
 		{
 			"select div_code,dep_code     from sr_responsible    where responsible_code = ",
 			" "
@@ -87,7 +87,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			functionCode = new PBString("");
 		}
 		IPBValue[] actionReqdOutputs = new IPBValue[2] { priorityCode, assignName };
-		DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[5]
+		DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[5]
 		{
 			"select priority_code,assign_name     from sr_actn_reqd_code    where service_code = ",
 			"    and request_code = ",
@@ -111,7 +111,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		if ((bool)(PBSystemFunctions.IsNull(priorityCode) | (priorityCode == new PBString(""))))
 		{
 			IPBValue[] parameterOutputs = new IPBValue[1] { priorityCode };
-			DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[1] { "select priority_code     from sr_parameters " }, null), new DB.DBOutputVarInfo[1] { new DB.DBOutputVarInfo(false) }), null, parameterOutputs, new PBDataType[1] { PBDataType.pbSTRING }, c__traveller.GetCurrentApplication().sqlca);
+			DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[1] { "select priority_code     from sr_parameters " }, null), new DB.DBOutputVarInfo[1] { new DB.DBOutputVarInfo(false) }), null, parameterOutputs, new PBDataType[1] { PBDataType.pbSTRING }, c__traveller.GetCurrentApplication().sqlca);
 			priorityCode = (PBString)parameterOutputs[0];
 		}
 		// A null name would make the mail text and subject null once concatenated, so it becomes
@@ -124,7 +124,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		// to exist before the assignment row refers to them.
 		outcomeCode = new PBString("NORESPONSE");
 		IPBValue[] actionCompOutputs = new IPBValue[1] { lookupName };
-		DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[6]
+		DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[6]
 		{
 			"select action_code     from sr_actn_comp_code    where service_code = ",
 			"    and request_code = ",
@@ -142,7 +142,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		{
 			lookupName = new PBString("Not Started Yet");
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			DB.PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[9]
+			DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[9]
 			{
 				"insert INTO sr_actn_comp_code    (service_code,   request_code,   function_code,   assign_code,   action_code,   action_name,   status_code,   active_ind)   Values (",
 				",   ",
@@ -155,12 +155,12 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				")"
 			}, new IPBValue[8] { service_code, request_code, functionCode, reason_assigned, outcomeCode, lookupName, statusCode, yesFlag }), new IPBValue[8] { service_code, request_code, functionCode, reason_assigned, outcomeCode, lookupName, statusCode, yesFlag }, c__traveller.GetCurrentApplication().sqlca);
 			sqlCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			sqlCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		IPBValue[] statusOutputs = new IPBValue[1] { lookupName };
-		DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[2]
+		DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[2]
 		{
 			"select status_name     from sr_status_types    where status_code = ",
 			" "
@@ -173,7 +173,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		{
 			lookupName = new PBString("Open");
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			DB.PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[6]
+			DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[6]
 			{
 				"insert INTO sr_status_types    (status_code,   status_name,   finalised_ind,   letter_code,   log_letter)   Values (",
 				",   ",
@@ -197,7 +197,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				noFlag
 			}, c__traveller.GetCurrentApplication().sqlca);
 			sqlCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			sqlCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
@@ -216,7 +216,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		// columns (the change_* flags and skip_time_taken) are written as literal 'N'.
 		// outcome_date repeats assign_date, outcome_time repeats assign_time, and email_officer
 		// fills both officer_notified and action_format.
-		DB.PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[36]
+		DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[36]
 		{
 			"insert INTO sr_assigned_to    (request_id,   responsible_code,   assign_date,   reason_assigned,   outcome_code,   outcome_date,   status_code,   comments,   client_notified,   notified_via,   date_notified,   finalised_ind,   assign_time,   booked_date,   booked_time,   officer_notified,   outcome_time,   priority_code,   action_format,   collect_extras,   serial_no,   position_no,   after_pos_no,   amount_held,   in_time_ind,   escalated_ind,   length_no,   width_no,   action_id,   div_code,   dep_code,   taken_hrs,   over_hrs,   under_hrs,   posted_ind,   change_booked_date,   change_action_reqd,   change_action_officer,   change_priority,   skip_time_taken)   Values (",
 			",   ",
@@ -334,12 +334,12 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		// statistics, event or mail is produced for the action.
 		if ((bool)(sqlCode == (PBLong)new PBInt(0)))
 		{
-			DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		else
 		{
 			result = new PBString("Error - ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-			DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return result;
 		}
 		// The timer and statistics use the same function code as the inserted row, which is empty

@@ -55,7 +55,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
             // The login user id is matched to an officer code case-insensitively. That code
             // becomes the note author, the event officer and the sender on every mail and log
             // entry below.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
       new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),
       new IPBValue[] {user_id}, l_officer_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_officer = (PBString)l_officer_out[0];
@@ -78,7 +78,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
         if ((bool)(email_act_officer == new PBString("Y")))
         {
           IPBValue[] l_act_out = new IPBValue[] { ls_act_officer };
-          PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+          PBSQL.Select(PBSession.CurrentSession.rtthis,
       new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),
       new IPBValue[] {action_id}, l_act_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
           ls_act_officer = (PBString)l_act_out[0];
@@ -121,7 +121,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
         if ((bool)(email_resp_officer == new PBString("Y")))
         {
           IPBValue[] l_resp_out = new IPBValue[] { ls_resp_officer };
-          PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+          PBSQL.Select(PBSession.CurrentSession.rtthis,
       new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),
       new IPBValue[] {request_id}, l_resp_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
           ls_resp_officer = (PBString)l_resp_out[0];
@@ -162,14 +162,14 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
                                                 ld_cur_assens = new DBCursor("__DBVARPrefix_c1", new string[] {"select responsible_code,action_id    from sr_assigned_to    where request_id = ", "    and action_id <> ", "    and finalised_ind = 'N' "},
       new IPBValue[] {request_id, action_id}, c__traveller.GetCurrentApplication().sqlca);
 
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_cur_assens);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, ld_cur_assens);
             // The fetch count is reset so the arrays fill from index 1. Each fetched row extends
             // both arrays together, so index n in one always matches index n in the other.
             ll_count = new PBLong(0);
             do
             {
               IPBValue[] l_fetch_out = new IPBValue[] { ls_key1, i };
-              PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_cur_assens,
+              PBSQL.Fetch(PBSession.CurrentSession.rtthis, ld_cur_assens,
       new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
       new PBDataType[] {PBDataType.String, PBDataType.Long}, l_fetch_out);
               ls_key1 = (PBString)l_fetch_out[0];
@@ -183,19 +183,19 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
                 la_returnresp_officers[la_returnresp_officers.Extend((int)ll_count)] = ls_key1;
               }
             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_cur_assens);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, ld_cur_assens);
           }
           else
           {
                                                 ld_cur_assens2 = new DBCursor("__DBVARPrefix_c2", new string[] {"select responsible_code,action_id    from sr_assigned_to    where request_id = ", "    and finalised_ind = 'N' "},
       new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
 
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_cur_assens2);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, ld_cur_assens2);
             ll_count = new PBLong(0);
             do
             {
               IPBValue[] l_fetch_out = new IPBValue[] { ls_key1, i };
-              PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_cur_assens2,
+              PBSQL.Fetch(PBSession.CurrentSession.rtthis, ld_cur_assens2,
       new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
       new PBDataType[] {PBDataType.String, PBDataType.Long}, l_fetch_out);
               ls_key1 = (PBString)l_fetch_out[0];
@@ -207,7 +207,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
                 la_returnresp_officers[la_returnresp_officers.Extend((int)ll_count)] = ls_key1;
               }
             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_cur_assens2);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, ld_cur_assens2);
               
           }
           
@@ -219,7 +219,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
                            i =(PBLong)la_returnaction_ids[ll_count];
                            ls_key1 =(PBString)la_returnresp_officers[ll_count];
               IPBValue[] l_req_out = new IPBValue[] { ls_resp_officer };
-              PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+              PBSQL.Select(PBSession.CurrentSession.rtthis,
       new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),
       new IPBValue[] {request_id}, l_req_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
               ls_resp_officer = (PBString)l_req_out[0];
@@ -260,7 +260,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
     ll_pos = PBSystemFunctions.Pos(ls_ret, new PBString("database"));
     if ((bool)(ll_pos == new PBLong(0)))
     {
-      PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
     }
     return ls_message;
   }

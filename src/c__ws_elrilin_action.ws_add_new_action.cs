@@ -62,7 +62,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			return wsMessage;
 		}
 		IPBValue[] responsibleOutputs = new IPBValue[1] { responsibleCode };
-		IntPtr rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		// The responsible code is matched on user id without regard to case. If no row matches,
 		// responsibleCode keeps its default value, which is also used as createdBy.
 		string[] responsibleSql = new string[2] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" };
@@ -90,7 +90,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		// Service, request and function codes identify which settings tables apply to this
 		// request.
 		IPBValue[] requestOutputs = new IPBValue[3] { serviceCode, requestCode, functionCode };
-		rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		string[] requestSql = new string[2] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " };
 		DBStatement requestStatement = new DBStatement(requestSql, new IPBValue[1] { request_id });
 		DBOutputVarInfo[] requestOutputInfo = new DBOutputVarInfo[3]
@@ -136,7 +136,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				priorityCode,
 				notifyClient
 			};
-			rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] functionSql = new string[4] { "select oride_ind,normal_response,normal_hours,normal_mins,include_sat,   include_sun,include_hols,include_shols,weekend_ind,cal_code,   priority_code,notify_client     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " };
 			DBStatement functionStatement = new DBStatement(functionSql, new IPBValue[3] { serviceCode, requestCode, functionCode });
 			DBOutputVarInfo[] functionOutputInfo = new DBOutputVarInfo[12]
@@ -197,7 +197,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		if ((bool)(orideInd == new PBString("N")))
 		{
 			IPBValue[] countOutputs = new IPBValue[1] { count };
-			rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] countSql = new string[4] { "select count (*)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code is null or function_code = '' or function_code = ' ')   and assign_code = ", " " };
 			DBStatement countStatement = new DBStatement(countSql, new IPBValue[3] { serviceCode, requestCode, action_reqd_code });
 			DBOutputVarInfo[] countOutputInfo = new DBOutputVarInfo[1]
@@ -213,7 +213,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		else
 		{
 			IPBValue[] countOutputs = new IPBValue[1] { count };
-			rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] countSql = new string[5] { "select count (*)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " " };
 			DBStatement countStatement = new DBStatement(countSql, new IPBValue[4] { serviceCode, requestCode, functionCode, action_reqd_code });
 			DBOutputVarInfo[] countOutputInfo = new DBOutputVarInfo[1]
@@ -246,7 +246,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				priorityCode,
 				notifyClient
 			};
-			rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] profileSql = new string[4] { "select response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols,weekend_ind,cal_code,action_format,   priority_code,notify_client     from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code is null or function_code = '' or function_code = ' ')   and assign_code = ", " " };
 			DBStatement profileStatement = new DBStatement(profileSql, new IPBValue[3] { serviceCode, requestCode, action_reqd_code });
 			DBOutputVarInfo[] profileOutputInfo = new DBOutputVarInfo[12]
@@ -312,7 +312,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				priorityCode,
 				notifyClient
 			};
-			rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] profileSql = new string[5] { "select response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols,weekend_ind,cal_code,action_format,   priority_code,notify_client     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " " };
 			DBStatement profileStatement = new DBStatement(profileSql, new IPBValue[4] { serviceCode, requestCode, functionCode, action_reqd_code });
 			DBOutputVarInfo[] profileOutputInfo = new DBOutputVarInfo[12]
@@ -364,7 +364,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		else if ((bool)(orideInd == new PBString("N")))
 		{
 			IPBValue[] typeOutputs = new IPBValue[10] { responseDays, responseHours, responseMins, includeSat, includeSun, includeHols, includeShols, weekendInd, calCode, priorityCode };
-			rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] typeSql = new string[3] { "select normal_response,normal_hours,normal_mins,include_sat,   include_sun,include_hols,include_shols,weekend_ind,cal_code,   priority_code     from sr_request_types    where service_code = ", "    and request_code = ", " " };
 			DBStatement typeStatement = new DBStatement(typeSql, new IPBValue[2] { serviceCode, requestCode });
 			DBOutputVarInfo[] typeOutputInfo = new DBOutputVarInfo[10]
@@ -421,7 +421,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		// back if it fails.
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 		IPBValue[] existingOutputs = new IPBValue[1] { count };
-		rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		string[] existingSql = new string[3] { "select count (*)    from sr_req_manual_act    where request_id = ", "    and position_no = ", " " };
 		DBStatement existingStatement = new DBStatement(existingSql, new IPBValue[2] { request_id, positionNo });
 		DBOutputVarInfo[] existingOutputInfo = new DBOutputVarInfo[1]
@@ -437,7 +437,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		// never collides with it.
 		if ((bool)(count > new PBLong(0)))
 		{
-			IntPtr deleteRtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			IntPtr deleteRtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] deleteSql = new string[3] { "delete from sr_req_manual_act where request_id = ", "    and position_no = ", " " };
 			DBStatement deleteStatement = new DBStatement(deleteSql, new IPBValue[2] { request_id, positionNo });
 			PBSQL.Delete(deleteRtthis, deleteStatement, new IPBValue[2] { request_id, positionNo }, c__traveller.GetCurrentApplication().sqlca);
@@ -447,12 +447,12 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			// below.
 			if ((bool)(sqlCode == new PBLong(0)))
 			{
-				PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 			}
 			else
 			{
-				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		// The insert runs when there was nothing to delete (sqlCode is still 0) or when the delete
@@ -460,7 +460,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 		if ((bool)(sqlCode == new PBLong(0)))
 		{
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			IntPtr insertRtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			IntPtr insertRtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			// There are 38 columns but only 26 bound values. after_pos_no, in_id_no and
 			// after_action_id are fixed at 0. The eight flags from change_booked_date through
 			// on_reject_ind are fixed at 'N', and create_now at 'Y'. Each gap in this array must

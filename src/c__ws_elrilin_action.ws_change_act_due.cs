@@ -38,7 +38,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				temp0[0] = ls_reason_assigned;
 				// The user id is compared without regard to case. If no row matches, the officer
 				// recorded on the event and comment stays at its default value.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),
 					new IPBValue[] {user_id},
 					temp0,
@@ -51,7 +51,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				temp1[0] = ldt_booked;
 				temp1[1] = ls_booked_time_ind;
 				temp1[2] = ls_booked_time;
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[] {"select booked_time,in_time_ind,reason_assigned     from sr_assigned_to    where request_id = ", "    and action_id = ", " "}, new IPBValue[] {request_id, action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
 					new IPBValue[] {request_id, action_id},
 					temp1,
@@ -68,7 +68,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				temp2[0] = ls_service_code;
 				temp2[1] = ls_request_code;
 				temp2[2] = ls_function_code;
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[] {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
 					new IPBValue[] {request_id},
 					temp2,
@@ -91,7 +91,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			// Autocommit is switched off so the update takes effect only through the explicit
 			// commit or rollback that follows it.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new string[] {"update sr_assigned_to    set in_time_ind = ", ",   booked_date = ", ",   booked_time = ", "    where request_id = ", "    and action_id = ", " "}, new IPBValue[] {ls_ext_ind, ldt_booked_time, new_duedate, request_id, action_id}),
 			new IPBValue[] {ls_ext_ind, ldt_booked_time, new_duedate, request_id, action_id},
 			c__traveller.GetCurrentApplication().sqlca);
@@ -99,7 +99,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			// returns status -1 with the database error text, so no event, comment, timer or audit
 			// entry is written.
 			if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
-			PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			c__traveller.GetCurrentApplication().sqlca);
 				lu_event = (c__u_rs_nvo_act_process)this.CreateInstance(typeof(c__u_rs_nvo_act_process));
 				rs_event_ret.s_key_id.AssignFrom((PBDecimal)action_id);
@@ -114,13 +114,13 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 					c__f_rs_set_comment.f_rs_set_comment(ls_action, new PBString("A"), new PBString("Change"), comments, ls_reason_assigned);
 				}
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-				PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new string[] {"delete from sr_timer_tasks WHERE action_id = ", " "}, new IPBValue[] {action_id}),
 				new IPBValue[] {action_id},
 				c__traveller.GetCurrentApplication().sqlca);
 			// This commit makes the timer-task delete permanent before autocommit is switched back
 			// on, so the new timers are built from an empty task set for this action.
-			PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			c__traveller.GetCurrentApplication().sqlca);
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 				// This takes the values read before the update. ls_booked_time holds the
@@ -138,7 +138,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 					// The error text is read before the rollback runs, because the rollback
 					// overwrites the error fields on sqlca.
 					temp3 = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					c__traveller.GetCurrentApplication().sqlca);
 					ls_message = temp3;
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);

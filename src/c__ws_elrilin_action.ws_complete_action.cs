@@ -134,7 +134,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 		la_out = new Sybase.PowerBuilder.IPBValue[] {
 		ls_res_code};
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-		((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {
+		Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
 		"select responsible_code " +
 		"    from sr_responsible" +
 		"    where upper (user_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[] {
@@ -151,7 +151,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 		la_out = new Sybase.PowerBuilder.IPBValue[] {
 		ls_dependtype};
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-		((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {
+		Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
 		"select dbms_type " +
 		"    from sr_parameters " }, (Sybase.PowerBuilder.IPBValue[])null
 		), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}
@@ -165,7 +165,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 		la_out = new Sybase.PowerBuilder.IPBValue[] {
 		ls_service, ls_request, li_act_prov, ldt_assigndate, ldt_duedate, ldt_startdate, ldt_dbdate, ls_assignby, ls_outcome};
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-		((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {
+		Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
 		"select action_format,responsible_code,position_no,booked_date,booked_time," +
 		"   assign_date,assign_time,reason_assigned,outcome_code " +
 		"    from sr_assigned_to" +
@@ -234,7 +234,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				la_out = new Sybase.PowerBuilder.IPBValue[] {
 				ls_service, ls_request, ls_function, ls_prov, ls_area, ls_subarea, ls_act_remind, ll_new_reqid, ldt_reqdate, ll_new_actid};
 				Sybase.PowerBuilder.DB.PBSQL.Select(
-				((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {
+				Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
 				"select service_code,request_code,function_code,provider_no,area_code,subarea_code,notify_cust_ind,address_id,request_date,location_id " +
 				"    from sr_requests" +
 				"    where request_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] {
@@ -278,7 +278,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 					la_out = new Sybase.PowerBuilder.IPBValue[] {
 					ls_optional};
 					Sybase.PowerBuilder.DB.PBSQL.Select(
-					((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {
+					Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
 					"select oride_ind " +
 					"    from sr_request_fncts" +
 					"    where service_code = ", 
@@ -297,7 +297,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 					la_out = new Sybase.PowerBuilder.IPBValue[] {
 					ls_status};
 					Sybase.PowerBuilder.DB.PBSQL.Select(
-					((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {
+					Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
 					"select status_code " +
 					"    from sr_actn_comp_code" +
 					"    where service_code = ", 
@@ -317,7 +317,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 					la_out = new Sybase.PowerBuilder.IPBValue[] {
 					ls_status};
 					Sybase.PowerBuilder.DB.PBSQL.Select(
-					((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {
+					Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
 					"select status_code " +
 					"    from sr_actn_comp_code" +
 					"    where service_code = ", 
@@ -337,7 +337,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				la_out = new Sybase.PowerBuilder.IPBValue[] {
 				ls_finalised};
 				Sybase.PowerBuilder.DB.PBSQL.Select(
-				((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {
+				Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
 				"select finalised_ind " +
 				"    from sr_status_types" +
 				"    where status_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] {
@@ -389,7 +389,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 
 				// Update
 				Sybase.PowerBuilder.DB.PBSQL.Update(
-				((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new String[] {
+				Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new String[] {
 				"update sr_assigned_to" +
 				"    set outcome_code = ", 
 				",   outcome_date = ", 
@@ -406,7 +406,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				completed_code, ldt_completed, ldt_comptime, ls_finalised, ls_status, ls_in_time, ll_time_taken, ll_time_over, ll_time_under, action_id}
 				, c__traveller.GetCurrentApplication().sqlca);
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))) {
-					Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					lst_event.s_key_id.AssignFrom((PBDecimal)action_id);
 					lst_event.s_class = new PBString("A");
 					lst_event.s_type = new PBString("Detail");
@@ -426,7 +426,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 					la_out = new Sybase.PowerBuilder.IPBValue[] {
 					ls_emaily, ls_emailf};
 					Sybase.PowerBuilder.DB.PBSQL.Select(
-					((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {
+					Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
 					"select cust_email_ind,cust_sms_ind " +
 					"    from sr_req_profile" +
 					"    where service_code = ", 
@@ -527,7 +527,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				}
 				else {
 					ls_name = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					ll_ret = new PBLong(-1);
 					ls_return = ls_name;
 				}
@@ -544,7 +544,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 		lst_action.ws_message = ls_return;
 		ll_time_under = PBSystemFunctions.Pos(ls_res_name, new PBString("database"));
 		if ((bool)(ll_time_under == new PBLong(0))) {
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		return lst_action;

@@ -49,7 +49,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
         }
         lsMessage = (PBString)("SUCCESS");
         IPBValue[] laUserValues = new IPBValue[]{lsResponsibleCode};
-        DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select responsible_code     from sr_responsible    where upper (user_id)= upper (",")" }, new IPBValue[]{(PBString)user_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBString)user_id}, laUserValues, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select responsible_code     from sr_responsible    where upper (user_id)= upper (",")" }, new IPBValue[]{(PBString)user_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBString)user_id}, laUserValues, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca); 
         lsResponsibleCode = (PBString)laUserValues[0];
         lnvoActionProc = (c__u_rs_nvo_act_process)base.CreateInstance(typeof(c__u_rs_nvo_act_process));
         if ((PBSystemFunctions.IsNull((PBAny)comment_text)) | comment_text == (PBString)(""))	{
@@ -57,7 +57,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
             return lsMessage;
         }
         IPBValue[] laRequestValues = new IPBValue[]{lsServiceCode,lsRequestCode,lsFunctionCode};
-        DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select service_code,request_code,function_code     from sr_requests    where request_id = "," " }, new IPBValue[]{(PBLong)request_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBLong)request_id}, laRequestValues, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select service_code,request_code,function_code     from sr_requests    where request_id = "," " }, new IPBValue[]{(PBLong)request_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBLong)request_id}, laRequestValues, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca); 
         lsServiceCode = (PBString)laRequestValues[0];
         lsRequestCode = (PBString)laRequestValues[1];
         lsFunctionCode = (PBString)laRequestValues[2];
@@ -65,7 +65,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
             lsFunctionCode = (PBString)("");
         }
         IPBValue[] laAssignValues = new IPBValue[]{lsResponsible,lsReasonAssigned,lsOutcomeCode,ldAssignTime,ldBookedTime};
-        DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select responsible_code,reason_assigned,outcome_code,assign_time,booked_time     from sr_assigned_to    where action_id = "," " }, new IPBValue[]{(PBLong)action_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBLong)action_id}, laAssignValues, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.DateTime,PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{ "select responsible_code,reason_assigned,outcome_code,assign_time,booked_time     from sr_assigned_to    where action_id = "," " }, new IPBValue[]{(PBLong)action_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}),  new IPBValue[]{(PBLong)action_id}, laAssignValues, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.DateTime,PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca); 
         lsResponsible = (PBString)laAssignValues[0];
         lsReasonAssigned = (PBString)laAssignValues[1];
         lsOutcomeCode = (PBString)laAssignValues[2];
@@ -79,97 +79,97 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
         lsActionDesc = (PBString)(c__f_rs_get_code_desc.f_rs_get_code_desc(lstCodeRet));
         lnvoActionProc.uf_stats_act_rem((PBLong)(action_id),((PBString)(lsServiceCode)),((PBString)(lsRequestCode)),((PBString)(lsFunctionCode)),(PBString)("N"));
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_assigned_to WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_assigned_to WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
             return (PBString)("Error deleting action");
         }
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_act_udf WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_act_udf WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_new_attach WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_new_attach WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         lsText = (PBString)(PBSystemFunctions.String((PBAny)action_id));
         lsEntity = (PBString)("ACTION");
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from pb_audit WHERE record_key = ","    and entity = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from pb_audit WHERE record_key = ","    and entity = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         lsText = (PBString)(PBSystemFunctions.String((PBAny)action_id));
         lsEntity = (PBString)("A");
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_comments WHERE key_code = ","    and key_class = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_comments WHERE key_code = ","    and key_class = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         lsEntity = (PBString)("A");
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_event_det WHERE key_id = ","    and key_class = "," " }, new IPBValue[]{(PBLong)action_id,lsEntity}), new IPBValue[]{(PBLong)action_id,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_event_det WHERE key_id = ","    and key_class = "," " }, new IPBValue[]{(PBLong)action_id,lsEntity}), new IPBValue[]{(PBLong)action_id,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_action_text WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_action_text WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_escalate_log WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_escalate_log WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_new_reassign WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_new_reassign WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_suspend_det WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_suspend_det WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         lsText = (PBString)(PBSystemFunctions.String((PBAny)action_id));
         lsEntity = (PBString)("ACTION");
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_request_look WHERE record_key = ","    and entity = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_request_look WHERE record_key = ","    and entity = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
-        DB.PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new string[]{ "delete from sr_req_manual_act WHERE request_id = ","    and (after_action_id = "," or action_id = ",")" }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_req_manual_act WHERE request_id = ","    and (after_action_id = "," or action_id = ",")" }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
-            DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         lsRecordKey = (PBString)(PBSystemFunctions.String((PBAny)request_id));
         lsAuditType = (PBString)("D");

@@ -68,7 +68,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
             // The main row is read by action_id only; the bind array and the type array must stay
             // in the same order as the select list, because each slot is copied back by position
             // below.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select request_id,responsible_code,assign_time,outcome_time,booked_time,position_no,after_pos_no,   outcome_code,reason_assigned,status_code,finalised_ind,in_time_ind,priority_code,   skip_time_taken,change_booked_date,change_action_reqd,change_action_officer,change_priority,   div_code,dep_code,escalated_ind,action_format     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {action_id}, action_row, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select request_id,responsible_code,assign_time,outcome_time,booked_time,position_no,after_pos_no,   outcome_code,reason_assigned,status_code,finalised_ind,in_time_ind,priority_code,   skip_time_taken,change_booked_date,change_action_reqd,change_action_officer,change_priority,   div_code,dep_code,escalated_ind,action_format     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {action_id}, action_row, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             i_request_id = (PBLong)action_row[0];
             s_officer_code = (PBString)action_row[1];
             dt_assign_time = (PBDateTime)action_row[2];
@@ -125,7 +125,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
                 // The officer lookup runs even when the officer code is empty; if no row is found,
                 // action_officer_name is left unset.
                 IPBValue[] officer_row = new IPBValue[] {s_surname, s_given_names};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {s_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {s_officer_code}, officer_row, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {s_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {s_officer_code}, officer_row, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 s_surname = (PBString)officer_row[0];
                 s_given_names = (PBString)officer_row[1];
                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
@@ -145,7 +145,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
                 // default.
                 if (!(PBSystemFunctions.IsNull(s_priority_code) | s_priority_code == new PBString(""))) {
                     IPBValue[] priority_row = new IPBValue[] {s_priority};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select priority_name     from sr_priority_codes    where priority_code = ", " "}, new IPBValue[] {s_priority_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_priority_code}, priority_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select priority_name     from sr_priority_codes    where priority_code = ", " "}, new IPBValue[] {s_priority_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_priority_code}, priority_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     s_priority = (PBString)priority_row[0];
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
                         lstr_action_details.priority = s_priority;
@@ -153,7 +153,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
                 }
                 if (!(PBSystemFunctions.IsNull(s_div_code) | s_div_code == new PBString(""))) {
                     IPBValue[] division_row = new IPBValue[] {s_div_name};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select div_name     from sr_div_codes    where div_code = ", " "}, new IPBValue[] {s_div_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_div_code}, division_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select div_name     from sr_div_codes    where div_code = ", " "}, new IPBValue[] {s_div_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_div_code}, division_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     s_div_name = (PBString)division_row[0];
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
                         lstr_action_details.division_name = s_div_name;
@@ -163,7 +163,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
                 // codes and is skipped when either one is missing.
                 if (!(PBSystemFunctions.IsNull(s_dep_code) | s_dep_code == new PBString("")) & !(PBSystemFunctions.IsNull(s_div_code) | s_div_code == new PBString(""))) {
                     IPBValue[] department_row = new IPBValue[] {s_dep_name};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select dep_name     from sr_dep_codes    where div_code = ", "    and dep_code = ", " "}, new IPBValue[] {s_div_code, s_dep_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_div_code, s_dep_code}, department_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select dep_name     from sr_dep_codes    where div_code = ", "    and dep_code = ", " "}, new IPBValue[] {s_div_code, s_dep_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_div_code, s_dep_code}, department_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     s_dep_name = (PBString)department_row[0];
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
                         lstr_action_details.department_name = s_dep_name;
@@ -171,7 +171,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
                 }
                 if (!(PBSystemFunctions.IsNull(s_outcome_code) | s_outcome_code == new PBString(""))) {
                     IPBValue[] outcome_row = new IPBValue[] {s_outcome_name};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select action_name     from view_sr_actn_comp    where action_code = ", " "}, new IPBValue[] {s_outcome_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_outcome_code}, outcome_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select action_name     from view_sr_actn_comp    where action_code = ", " "}, new IPBValue[] {s_outcome_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_outcome_code}, outcome_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     s_outcome_name = (PBString)outcome_row[0];
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
                         // For a finalised action the closer's name is appended to the outcome
@@ -194,7 +194,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
                 }
                 if (!(PBSystemFunctions.IsNull(s_assign_code) | s_assign_code == new PBString(""))) {
                     IPBValue[] assign_row = new IPBValue[] {s_assign_name};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, new IPBValue[] {s_assign_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_assign_code}, assign_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, new IPBValue[] {s_assign_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_assign_code}, assign_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     s_assign_name = (PBString)assign_row[0];
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
                         lstr_action_details.reason_assigned_name = s_assign_name;
@@ -202,7 +202,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
                 }
                 if (!(PBSystemFunctions.IsNull(s_status_code) | s_status_code == new PBString(""))) {
                     IPBValue[] status_row = new IPBValue[] {s_status_text};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select status_name     from sr_status_types    where status_code = ", " "}, new IPBValue[] {s_status_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_status_code}, status_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select status_name     from sr_status_types    where status_code = ", " "}, new IPBValue[] {s_status_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_status_code}, status_row, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     s_status_text = (PBString)status_row[0];
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
                         lstr_action_details.status = s_status_text;
@@ -218,12 +218,12 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
                 IPBValue[] event_count_row = new IPBValue[] {i_audit_cnt01};
                 // Event rows for actions have key_class 'A'; this count and the pb_audit count are
                 // added to give audit_count.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_event_det    where key_id = ", "    and key_class = 'A' "}, new IPBValue[] {action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {action_id}, event_count_row, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_event_det    where key_id = ", "    and key_class = 'A' "}, new IPBValue[] {action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {action_id}, event_count_row, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 i_audit_cnt01 = (PBLong)event_count_row[0];
                 IPBValue[] audit_count_row = new IPBValue[] {i_audit_cnt02};
                 // The entity is compared in upper case, so "Action" and "action" rows are counted
                 // too.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from pb_audit    where record_key = ", "    and upper (entity)= 'ACTION' "}, new IPBValue[] {s_this_emp_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_this_emp_code}, audit_count_row, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from pb_audit    where record_key = ", "    and upper (entity)= 'ACTION' "}, new IPBValue[] {s_this_emp_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {s_this_emp_code}, audit_count_row, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 i_audit_cnt02 = (PBLong)audit_count_row[0];
                 // A failed count leaves its slot at its starting value before the two counts are
                 // added.
@@ -235,7 +235,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
         // the login itself reported a database problem, there is no disconnect.
         i_temp01 = PBSystemFunctions.Pos(s_invalidvalue, new PBString("database"));
         if (i_temp01 == new PBInt(0)) {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return lstr_action_details;
     }

@@ -146,7 +146,7 @@ public partial class c__ws_elrilin_action: PBNonVisualObject {
 			l_DBTrans_def_DBtrans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			l_DBTrans_def_DBtrans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			l_DBTrans_def_DBtrans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			l_session = (Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+			l_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
 			Sybase.PowerBuilder.DB.PBSQL.Start(l_session.rtthis, l_DBTrans_def_DBtrans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 			l_outputs = new Sybase.PowerBuilder.IPBValue[] { l_dbms_type };
 			Sybase.PowerBuilder.DB.PBSQL.Select(l_session.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select dbms_type     from sr_parameters " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, l_outputs, new PBDataType[] { PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);

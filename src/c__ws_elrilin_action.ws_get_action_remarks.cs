@@ -61,7 +61,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
             // t_entity, t_actn, then t_officer.
             IPBValue[] l_select_values = new IPBValue[] { l_entity_notify_email, l_entity_actn_email, l_entity_staff_email };
             DBStatement l_select_statement = new DBStatement(new DBStatement(new string[] { "select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { l_system_type }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_select_statement, new IPBValue[] { l_system_type }, l_select_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_select_statement, new IPBValue[] { l_system_type }, l_select_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             l_entity_notify_email = (PBString)l_select_values[0];
             l_entity_actn_email = (PBString)l_select_values[1];
             l_entity_staff_email = (PBString)l_select_values[2];
@@ -80,7 +80,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
         
             // Collect Remarks for transaction
             cin_action_remarks = new DBCursor("__DBVARPrefix_c1", new string[] { "   SELECT key_time,key_type,responsible_code,comment_txt    FROM sr_comments    where key_code = ", " and key_class in ('A','Y')" }, new IPBValue[] { l_key_type }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cin_action_remarks);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cin_action_remarks);
         
             // The loop runs until SQLCode is non-zero, so an empty result set or a failed open
             // still does one fetch and simply appends nothing.
@@ -88,7 +88,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
                 // The fetch buffer is rebuilt on each pass from the current locals, so a row with
                 // a null column can leave that value null, and it is stored as is.
                 IPBValue[] l_fetch_values = new IPBValue[] { l_remark_datetime, l_remark_type, l_remark_responsible_code, l_remark_comments };
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cin_action_remarks, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime , PBDataType.String , PBDataType.String , PBDataType.String }, l_fetch_values);
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cin_action_remarks, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime , PBDataType.String , PBDataType.String , PBDataType.String }, l_fetch_values);
                 l_remark_datetime = (PBDateTime)l_fetch_values[0];
                 l_remark_type = (PBString)l_fetch_values[1];
                 l_remark_responsible_code = (PBString)l_fetch_values[2];
@@ -112,17 +112,17 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
             while((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
             // Each cursor is closed before the next one is opened, and all three run on the
             // application's single sqlca transaction.
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cin_action_remarks);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cin_action_remarks);
         
             // Get the action notifications
             cin_notify_log = new DBCursor("__DBVARPrefix_c2", new string[] { "   SELECT escalate_time,log_type,responsible_code,comments,sender_code    FROM sr_escalate_log    where action_id = ", " " }, new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
             // Notifications are matched on action_id in sr_escalate_log and are the only entries
             // that also record who sent them.
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cin_notify_log);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cin_notify_log);
         
             do {
                 IPBValue[] l_fetch_values = new IPBValue[] { l_remark_datetime, l_remark_type, l_remark_responsible_code, l_remark_comments, l_sender_code };
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cin_notify_log, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime , PBDataType.String , PBDataType.String , PBDataType.String , PBDataType.String }, l_fetch_values);
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cin_notify_log, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime , PBDataType.String , PBDataType.String , PBDataType.String , PBDataType.String }, l_fetch_values);
                 l_remark_datetime = (PBDateTime)l_fetch_values[0];
                 l_remark_type = (PBString)l_fetch_values[1];
                 l_remark_responsible_code = (PBString)l_fetch_values[2];
@@ -142,15 +142,15 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
                 }
             }
             while((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cin_notify_log);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cin_notify_log);
         
             // Get the related events
             cin_event = new DBCursor("__DBVARPrefix_c3", new string[] { "   SELECT event_datetime,event_type,responsible_code,event_desc    FROM sr_event_det    where key_id = ", " and key_class = 'A' " }, new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cin_event);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cin_event);
         
             do {
                 IPBValue[] l_fetch_values = new IPBValue[] { l_remark_datetime, l_remark_type, l_remark_responsible_code, l_remark_comments };
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cin_event, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime , PBDataType.String , PBDataType.String , PBDataType.String }, l_fetch_values);
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cin_event, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime , PBDataType.String , PBDataType.String , PBDataType.String }, l_fetch_values);
                 l_remark_datetime = (PBDateTime)l_fetch_values[0];
                 l_remark_type = (PBString)l_fetch_values[1];
                 l_remark_responsible_code = (PBString)l_fetch_values[2];
@@ -168,7 +168,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
                 }
             }
             while((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cin_event);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cin_event);
         }
         
         // The same object is returned on both paths; callers should check ws_status and ws_message

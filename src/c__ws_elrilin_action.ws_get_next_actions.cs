@@ -92,7 +92,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			((PBTransaction)useTransaction).ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			((PBTransaction)useTransaction).DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, useTransaction, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, useTransaction, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 			// Only an empty string is defaulted to N; a null resubmit_ind stays null and so never
 			// counts as Y at the end.
@@ -108,7 +108,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 					};
 			// The request's service, request and function codes key every profile and code-table
 			// lookup that follows.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+			PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 					new DBStatement( new DBStatement( new string[] {
 					@"select service_code,request_code,function_code     from sr_requests    where request_id = "
 					, " "
@@ -133,7 +133,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			outputvalues = new IPBValue[] {pos_no
 					, assign_code
 					};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+			PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 					new DBStatement( new DBStatement( new string[] {
 					@"select position_no,reason_assigned     from sr_assigned_to    where request_id = "
 					, @"    and action_id = "
@@ -162,7 +162,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 
 				outputvalues = new IPBValue[] {truefalseind
 						};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+				PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 						new DBStatement( new DBStatement( new string[] {
 						@"select oride_ind     from sr_request_fncts    where service_code = "
 						, @"    and request_code = "
@@ -226,7 +226,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			#pragma warning disable 612,618
 			// The statement is prepared on sqlsa and then opened with sqlparams as the values for
 			// the ? placeholders.
-			PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sqlstatement.Value //PBSQL prepare
+			PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, sqlstatement.Value //PBSQL prepare
 					, c__traveller.GetCurrentApplication().sqlca);
 			#pragma warning restore 612,618
 			if(mycursor == null){
@@ -235,7 +235,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			// End Of If 
 
 
-			PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis //PBSQL open
+			PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis //PBSQL open
 					, mycursor, new DBStatement("__DBVARPrefix_mycursor"), sqlparams);
 			// Each fetch reads one profile row. Column order follows the SELECT: position_no,
 			// after_pos_no_outcome, assign_code, responsible_code, weekend_ind, in_id_no.
@@ -247,7 +247,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 						, areaofficer
 						, idnr
 						};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis 
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis 
 						, (DBDeclaration)(DBCursor)mycursor, 
 						new DBStatement( new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false),
@@ -298,7 +298,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 						// and goes into next_action_name at the same index.
 						outputvalues = new IPBValue[] {assignname
 								};
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+						PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 								new DBStatement( new DBStatement( new string[] {
 								@"select assign_name     from sr_actn_reqd_code    where service_code = "
 								, @"    and request_code = "
@@ -334,7 +334,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 							outputvalues = new IPBValue[] {surname
 									, givennames
 									};
-							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+							PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 									new DBStatement( new DBStatement( new string[] {
 									@"select surname,given_names     from sr_responsible    where responsible_code = "
 									, " "
@@ -408,7 +408,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 								outputvalues = new IPBValue[] {assigncodein
 										, responsible_code
 										};
-								PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+								PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 										new DBStatement( new DBStatement( new string[] {
 										@"select assign_code,responsible_code     from sr_req_profile    where service_code = "
 										, @"    and request_code = "
@@ -440,7 +440,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 
 									outputvalues = new IPBValue[] {cap_act_name
 											};
-									PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+									PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 											new DBStatement( new DBStatement( new string[] {
 											@"select assign_name     from sr_actn_reqd_code    where service_code = "
 											, @"    and request_code = "
@@ -481,7 +481,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 									outputvalues = new IPBValue[] {surname
 											, givennames
 											};
-									PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+									PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 											new DBStatement( new DBStatement( new string[] {
 											@"select surname,given_names     from sr_responsible    where responsible_code = "
 											, " "
@@ -543,8 +543,8 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 			}while(!( c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt( 0 ) ));
 			// The cursor is closed before the lists are copied into the result, so the result
 			// holds only the rows kept above.
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)(DBCursor)mycursor);
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, useTransaction);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)(DBCursor)mycursor);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, useTransaction);
 			((PBArray)next_action.next_action_code).AssignFrom((PBArray)actioncodearray);
 			((PBArray)next_action.next_action_name).AssignFrom((PBArray)actionnamearray);
 			((PBArray)next_action.next_action_officer).AssignFrom((PBArray)nextactionofficerarray);
@@ -557,7 +557,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				outputvalues = new IPBValue[] {comp_status_code
 						, comp_truefalseind
 						};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+				PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 						new DBStatement( new DBStatement( new string[] {
 						@"select status_code,true_false_ind     from sr_actn_comp_code    where service_code = "
 						, @"    and request_code = "
@@ -592,7 +592,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 				outputvalues = new IPBValue[] {comp_status_code
 						, comp_truefalseind
 						};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+				PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 						new DBStatement( new DBStatement( new string[] {
 						@"select status_code,true_false_ind     from sr_actn_comp_code    where service_code = "
 						, @"    and request_code = "
@@ -626,7 +626,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 					};
 			// The status reached by this outcome decides whether the action finalises and whether
 			// it is resubmitted.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+			PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 					new DBStatement( new DBStatement( new string[] {
 					@"select finalised_ind,resubmit_ind     from sr_status_types    where status_code = "
 					, " "
@@ -664,7 +664,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject
 					};
 			// Open actions are counted on this request excluding the current one. Any other open
 			// action keeps the request open whatever follow-ups exist.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, //PBSQL select
+			PBSQL.Select(PBSession.CurrentSession.rtthis, //PBSQL select
 					new DBStatement( new DBStatement( new string[] {
 					@"select Count (*)    from sr_assigned_to    where request_id = "
 					, @" and    action_id <> "

@@ -114,7 +114,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
 				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_user_code));
-				System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The caller's own responsible code is looked up by exact user_id match. It is
 				// used only as the sender code on notify entries, and a null result becomes an
 				// empty string.
@@ -138,7 +138,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[2];
 				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_old_officer));
 				into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ls_assign_code));
-				System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The old officer and the assign code come from the single action_id. In the "P"
 				// reassign type the cursor below is keyed on this old officer. In the "A" type
 				// each fetched row overwrites it with that row's own officer.
@@ -158,7 +158,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
 				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_assign_name));
-				System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The assign name appears only in mail text. A missing row or a null name becomes
 				// an empty string, so the text reads "Action ()".
 				Sybase.PowerBuilder.DB.DBStatement sql_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"select assign_name " + 
@@ -183,7 +183,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ls_request_code));
 				into_values[2] = ((Sybase.PowerBuilder.IPBValue) (ls_function_code));
 				into_values[3] = ((Sybase.PowerBuilder.IPBValue) (ls_request_responsible));
-				System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The request's codes feed the statistics calls, and its responsible code is the
 				// recipient of the "R" mail. These are read once and shared by every action
 				// handled below.
@@ -213,7 +213,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
 				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_new_officer));
-				System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sql_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"select received_by " + 
 					"    from sr_requests " + 
 					"   where request_id = ", 
@@ -235,7 +235,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
 				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ll_action_count));
-				System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sql_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"select count (*) " + 
 					"   from sr_assigned_to " + 
 					"   where request_id = ", 
@@ -259,7 +259,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				{
 					Sybase.PowerBuilder.IPBValue[] last_values = new Sybase.PowerBuilder.IPBValue[1];
 					last_values[0] = ((Sybase.PowerBuilder.IPBValue) (ll_last_action));
-					System.IntPtr last_session = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+					System.IntPtr last_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					// The "previous" officer is the one on the highest action_id of the request.
 					// For example, with actions 10, 11 and 12, the officer on 12 is used. When
 					// action_id is itself the highest, this can be the current officer, and the
@@ -278,7 +278,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				{
 					Sybase.PowerBuilder.IPBValue[] prev_values = new Sybase.PowerBuilder.IPBValue[1];
 					prev_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_new_officer));
-					System.IntPtr prev_session = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+					System.IntPtr prev_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBStatement prev_sql = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"select responsible_code " + 
 						"    from sr_assigned_to " + 
 						"   where action_id = ", 
@@ -295,7 +295,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[2];
 				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_status_ind));
 				into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ls_other_officer));
-				System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sql_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"select status_ind,other_officer " + 
 					"    from sr_responsible " + 
 					"   where responsible_code = ", 
@@ -323,7 +323,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_terminate_ind));
 				into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ls_div_code));
 				into_values[2] = ((Sybase.PowerBuilder.IPBValue) (ls_dep_code));
-				System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The division and department are those of the final new officer. They are written
 				// onto every updated sr_assigned_to row.
 				Sybase.PowerBuilder.DB.DBStatement sql_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"select terminate_ind,div_code,de" + 
@@ -375,7 +375,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				lc_officer_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", new string[]{"select action_id from sr_assigned_to w" + 
 					"here responsible_code = ", 
 					" and finalised_ind = 'N' "}, new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (ls_old_officer))}, c__traveller.GetCurrentApplication().sqlca);
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, lc_officer_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_officer_cursor);
 				// Rows are fetched until SQLCode is not 0, which is 100 at the end of the rows or
 				// negative on an error. Only successful fetches are stored. With no open actions
 				// both arrays stay empty and the history loop does nothing.
@@ -384,7 +384,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					{
 						Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
 						into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ll_action));
-						System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+						System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						Sybase.PowerBuilder.DB.DBCursor fetch_cursor = lc_officer_cursor;
 						Sybase.PowerBuilder.DB.DBStatement fetch_statement = new Sybase.PowerBuilder.DB.DBStatement((new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), Sybase.PowerBuilder.DB.DBFetchDirection.DBFETCH_NEXT);
 						Sybase.PowerBuilder.PBDataType[] data_types = new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long};
@@ -404,9 +404,9 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				while ((bool) (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong) (new Sybase.PowerBuilder.PBInt(0)))));
 				// The cursor is closed before the update runs. The update then changes the same
 				// open rows in one statement, and posted_ind 'N' marks them for posting again.
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, lc_officer_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_officer_cursor);
 				{
-					System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+					System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBStatement update_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"update sr_assigned_to " + 
 						"   SET responsible_code = ", 
 						",   div_code = ", 
@@ -430,14 +430,14 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				lc_request_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[]{"select action_id,responsible_code from sr_a" + 
 					"ssigned_to where request_id = ", 
 					" and finalised_ind = 'N' "}, new Sybase.PowerBuilder.IPBValue[]{((Sybase.PowerBuilder.IPBValue) (request_id))}, c__traveller.GetCurrentApplication().sqlca);
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, lc_request_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_request_cursor);
 				do
 				{
 					{
 						Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[2];
 						into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ll_action));
 						into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ls_old_officer));
-						System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+						System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						Sybase.PowerBuilder.DB.DBCursor fetch_cursor = lc_request_cursor;
 						Sybase.PowerBuilder.DB.DBStatement fetch_statement = new Sybase.PowerBuilder.DB.DBStatement((new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), Sybase.PowerBuilder.DB.DBFetchDirection.DBFETCH_NEXT);
@@ -455,9 +455,9 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					}
 				}
 				while ((bool) (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong) (new Sybase.PowerBuilder.PBInt(0)))));
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, lc_request_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_request_cursor);
 				{
-					System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+					System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					// The WHERE clause matches the cursor's request_id and finalised_ind 'N'
 					// filter, so the same rows are changed as were recorded.
 					Sybase.PowerBuilder.DB.DBStatement update_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"update sr_assigned_to " + 
@@ -479,7 +479,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				((Sybase.PowerBuilder.PBArray) ll_action_ids)[((Sybase.PowerBuilder.PBUnboundedArray) ll_action_ids).Extend((int) ll_row_count)] = action_id;
 				((Sybase.PowerBuilder.PBArray) ls_old_officers)[((Sybase.PowerBuilder.PBUnboundedArray) ls_old_officers).Extend((int) ll_row_count)] = ls_old_officer;
 				{
-					System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+					System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBStatement update_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"update sr_assigned_to " + 
 						"   SET responsible_code = ", 
 						",   div_code = ", 
@@ -496,12 +496,12 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			// rollback. On failure nothing from the history, event or mail steps below is run.
 			if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong) (new Sybase.PowerBuilder.PBInt(0))))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
 				ls_sql_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				// The error names the passed action_id even in the "P" and "A" types, and it adds
 				// the database error text on a new line.
 				result = new Sybase.PowerBuilder.PBString("Error - Failed to reassign " + 
@@ -517,7 +517,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
 				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_change_officer));
-				System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The changing officer is matched without regard to case, unlike the sender lookup
 				// above. A user_id that differs only in case can resolve here but be empty as the
 				// sender.
@@ -546,7 +546,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				// committed or rolled back explicitly.
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
 				{
-					System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+					System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBStatement insert_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"insert INTO sr_new_reassign " + 
 						"   (request_id," + 
 						"   action_id," + 
@@ -578,12 +578,12 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				// "SUCCESS".
 				if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong) (new Sybase.PowerBuilder.PBInt(0))))
 				{
-					Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					{
 						Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[2];
 						into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ldt_active_date));
 						into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ldt_active_time));
-						System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+						System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						// This is a singleton select of the earlier active history row. If no row matches,
 						// or more than one does, SQLCode is not 0 and the deactivation below is
 						// skipped, while the events and mail still run.
@@ -608,7 +608,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					{
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
 						{
-							System.IntPtr session_handle = ((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis;
+							System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 							// The found row is switched to active_ind 'N' by its full key of
 							// request, action, date and time. A failure rolls back only this
 							// update; the insert before it is already committed.
@@ -626,11 +626,11 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 						}
 						if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong) (new Sybase.PowerBuilder.PBInt(0))))
 						{
-							Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						else
 						{
-							Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 					}
 
@@ -755,7 +755,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				}
 				else
 				{
-					Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 		}

@@ -44,7 +44,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 			IPBValue[] officer_values = new IPBValue[] {
 				current_action_officer
 			};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
 				")"
 			}, new IPBValue[] {
@@ -62,7 +62,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				div_code,
 				dep_code
 			};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select responsible_code,div_code,dep_code     from sr_assigned_to    where action_id = ",
 				" "
 			}, new IPBValue[] {
@@ -92,7 +92,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				surname,
 				given_names
 			};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select terminate_ind,status_ind,div_code,dep_code,surname,given_names     from sr_responsible    where responsible_code = ",
 				" "
 			}, new IPBValue[] {
@@ -138,7 +138,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 			IPBValue[] request_values = new IPBValue[] {
 				request_finalised_ind
 			};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select finalised_ind     from sr_requests    where request_id = ",
 				" "
 			}, new IPBValue[] {
@@ -155,7 +155,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 			IPBValue[] status_values = new IPBValue[] {
 				letter_code
 			};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select status_name     from sr_status_types    where status_code = ",
 				" "
 			}, new IPBValue[] {
@@ -172,7 +172,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 			if (l_status != (PBLong)new PBInt(0)) {
 				letter_code = new PBString("");
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-				PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+				PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
 					"insert INTO sr_status_types    (status_code,   status_name,   finalised_ind,   letter_code,   log_letter)   VALUES (",
 					",   'Re-open',   'N',   ",
 					",   ",
@@ -188,10 +188,10 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				}, c__traveller.GetCurrentApplication().sqlca);
 				l_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (l_status == (PBLong)new PBInt(0)) {
-					PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				} else {
 					ws_message = new PBString("Error - inserting REOPEN status ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					return ws_message;
 				}
 			}
@@ -201,7 +201,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 			from_date_time = PBSystemFunctions.DateTime(current_date);
 			to_date_time = PBSystemFunctions.DateTime(current_date, current_time);
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+			PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
 				"update sr_assigned_to    SET responsible_code = ",
 				",   finalised_ind = ",
 				",   status_code = ",
@@ -232,7 +232,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 			}, c__traveller.GetCurrentApplication().sqlca);
 			l_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if (l_status == (PBLong)new PBInt(0)) {
-				PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				if (assigned_officer != action_officer) {
 					from_officer_name = c__f_rs_get_officer_name.f_rs_get_officer_name(assigned_officer);
 					to_officer_name = c__f_rs_get_officer_name.f_rs_get_officer_name(action_officer);
@@ -241,7 +241,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("ACTION"), new PBString("DETAIL"), new PBString("FINALISED"), new PBString("M"), PBSystemFunctions.String(action_id), new PBString("Y"), new PBString("N"));
 			} else {
 				ws_message = new PBString("Error - Reopen Action ") + PBSystemFunctions.String(action_id) + new PBString(" - ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				return ws_message;
 			}
 			if (request_finalised_ind == new PBString("Y")) {
@@ -252,7 +252,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				from_date_time = PBSystemFunctions.DateTime(current_date);
 				to_date_time = PBSystemFunctions.DateTime(current_date, current_time);
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-				PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+				PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
 					"update sr_requests    SET finalised_ind = ",
 					",   status_code = ",
 					",   status_date = ",
@@ -274,10 +274,10 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
 				}, c__traveller.GetCurrentApplication().sqlca);
 				l_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (l_status == (PBLong)new PBInt(0)) {
-					PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				} else {
 					ws_message = new PBString("Error - Reopen Request ") + PBSystemFunctions.String(request_id) + new PBString(" - ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					return ws_message;
 				}
 			}

@@ -48,8 +48,8 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
         select1_args0[0] = actual_activity_no;
         select1_args0[1] = assigned_task_code;
         select1_args0[2] = required;
-        Sybase.PowerBuilder.Web.PBSession select1_cur_session3 = (Sybase.PowerBuilder.Web.PBSession)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
-        System.IntPtr select1_this = ((Sybase.PowerBuilder.PBSessionBase)select1_cur_session3).rtthis;
+        Sybase.PowerBuilder.Web.PBSession select1_cur_session3 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+        System.IntPtr select1_this = select1_cur_session3.rtthis;
         Sybase.PowerBuilder.IPBValue[] select1_args1 = new Sybase.PowerBuilder.IPBValue[1];
         select1_args1[0] = action_id;
         // The action_id is passed as a bound argument between the two text pieces, not
@@ -73,8 +73,8 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
         select2_args0[0] = assigned_service_code;
         select2_args0[1] = assigned_request_code;
         select2_args0[2] = assigned_function_code;
-        Sybase.PowerBuilder.Web.PBSession select2_cur_session7 = (Sybase.PowerBuilder.Web.PBSession)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
-        System.IntPtr select2_this = ((Sybase.PowerBuilder.PBSessionBase)select2_cur_session7).rtthis;
+        Sybase.PowerBuilder.Web.PBSession select2_cur_session7 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+        System.IntPtr select2_this = select2_cur_session7.rtthis;
         Sybase.PowerBuilder.IPBValue[] select2_args1 = new Sybase.PowerBuilder.IPBValue[1];
         select2_args1[0] = request_id;
         Sybase.PowerBuilder.DB.DBStatement select2_stmt = new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select service_code,request_code,function_code " +
@@ -111,8 +111,8 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
         {
             Sybase.PowerBuilder.IPBValue[] select3_args0 = new Sybase.PowerBuilder.IPBValue[1];
             select3_args0[0] = override_ind;
-            Sybase.PowerBuilder.Web.PBSession select3_cur_session11 = (Sybase.PowerBuilder.Web.PBSession)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
-            System.IntPtr select3_this = ((Sybase.PowerBuilder.PBSessionBase)select3_cur_session11).rtthis;
+            Sybase.PowerBuilder.Web.PBSession select3_cur_session11 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+            System.IntPtr select3_this = select3_cur_session11.rtthis;
             Sybase.PowerBuilder.IPBValue[] select3_args1 = new Sybase.PowerBuilder.IPBValue[3];
             select3_args1[0] = assigned_service_code;
             select3_args1[1] = assigned_request_code;
@@ -170,8 +170,8 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
         {
             Sybase.PowerBuilder.IPBValue[] select4_args0 = new Sybase.PowerBuilder.IPBValue[1];
             select4_args0[0] = responsible_code;
-            Sybase.PowerBuilder.Web.PBSession select4_cur_session16 = (Sybase.PowerBuilder.Web.PBSession)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
-            System.IntPtr select4_this = ((Sybase.PowerBuilder.PBSessionBase)select4_cur_session16).rtthis;
+            Sybase.PowerBuilder.Web.PBSession select4_cur_session16 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+            System.IntPtr select4_this = select4_cur_session16.rtthis;
             // sr_parameters is read without a WHERE clause, so the responsible_code is taken from
             // whatever single row the select returns.
             Sybase.PowerBuilder.DB.DBStatement select4_stmt = new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select responsible_code " +

@@ -46,7 +46,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             }
             // Open and Close go through the shared SQLCA transaction. The Stop below acts on that
             // same connection.
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor);
             // Fetch runs at least once. The loop stops on the first non-zero SQLCode, whether that
             // is the end-of-rows code or an error, so an error part way through returns the rows
             // read so far with no status set.
@@ -57,7 +57,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 // read back from the array afterwards.
                 array[0] = code;
                 array[1] = description;
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[2]
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[2]
                 {
                     new DBOutputVarInfo(isBlob: false),
                     new DBOutputVarInfo(isBlob: false)
@@ -83,7 +83,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
             // Close always follows the loop, so the cursor is released even when the loop ends on
             // an error code.
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor);
         }
         // Disconnect only when the login message does not contain "database". Pos returns 0 when
         // the text is absent, so a message reporting a database problem leaves the connection
@@ -91,7 +91,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         db_pos = PBSystemFunctions.Pos(iv_db_msg, new PBString("database"));
         if (db_pos == new PBInt(0))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return list;
     }
@@ -134,13 +134,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             {
                 cursor = new DBCursor("__DBVARPrefix_c1", new string[1] { "select centre_code,centre_name from sr_centre_type order by centre_name " }, null, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor);
             do
             {
                 IPBValue[] array = new IPBValue[2];
                 array[0] = code;
                 array[1] = name;
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[2]
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[2]
                 {
                     new DBOutputVarInfo(isBlob: false),
                     new DBOutputVarInfo(isBlob: false)
@@ -162,14 +162,14 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 }
             }
             while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor);
         }
         // Disconnect unless the login message mentions "database". The same rule applies in every
         // method here.
         db_pos = PBSystemFunctions.Pos(iv_db_msg, new PBString("database"));
         if (db_pos == new PBInt(0))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return list;
     }
@@ -211,7 +211,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             {
                 cursor = new DBCursor("__DBVARPrefix_c1", new string[1] { "select div_code,dep_code,dep_name from sr_dep_codes order by div_code,dep_name " }, null, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor);
             do
             {
                 // The three fetch targets must match the three selected columns in order:
@@ -220,7 +220,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 array[0] = div_code;
                 array[1] = dep_code;
                 array[2] = dep_name;
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[3]
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[3]
                 {
                     new DBOutputVarInfo(isBlob: false),
                     new DBOutputVarInfo(isBlob: false),
@@ -246,13 +246,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 }
             }
             while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor);
         }
         // The connection stays open only when the login message contains "database".
         db_pos = PBSystemFunctions.Pos(iv_db_msg, new PBString("database"));
         if (db_pos == new PBInt(0))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return list;
     }
@@ -293,13 +293,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             {
                 cursor = new DBCursor("__DBVARPrefix_c1", new string[1] { "select div_code,div_name from sr_div_codes order by div_name " }, null, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor);
             do
             {
                 IPBValue[] array = new IPBValue[2];
                 array[0] = code;
                 array[1] = name;
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[2]
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[2]
                 {
                     new DBOutputVarInfo(isBlob: false),
                     new DBOutputVarInfo(isBlob: false)
@@ -321,13 +321,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 }
             }
             while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor);
         }
         // Disconnect unless the login message contains "database".
         db_pos = PBSystemFunctions.Pos(iv_db_msg, new PBString("database"));
         if (db_pos == new PBInt(0))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return list;
     }

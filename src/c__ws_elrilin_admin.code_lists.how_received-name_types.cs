@@ -57,7 +57,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 "Y" +
 "' order by received_name "}, (IPBValue[])(null), c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1);
+			Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, cur_my_sqlca1);
 			// Fetch runs before the SQLCode test, so the body always executes at least once. A row
 			// is added only when SQLCode is 0. Any other code, at end of data or on an error, ends
 			// the loop, and with no rows the list is left empty.
@@ -66,7 +66,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 				IPBValue[] res = new IPBValue[2];
 				res[0] = (ls_received_code);
 				res[1] = (ls_received_name);
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1, new DBStatement(new DBOutputVarInfo[] {
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_my_sqlca1, new DBStatement(new DBOutputVarInfo[] {
 new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Forward), new PBDataType[] {
 PBDataType.PBStringType, PBDataType.PBStringType}, res);
 				ls_received_code= (PBString)res[0];
@@ -85,7 +85,7 @@ PBDataType.PBStringType, PBDataType.PBStringType}, res);
 					
 				}
 			} while ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBLong((int)0))));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1);
+			Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, cur_my_sqlca1);
 		}
 	
 		// Pos returns 0 when "database" does not appear in the login message. In that case the
@@ -97,7 +97,7 @@ PBDataType.PBStringType, PBDataType.PBStringType}, res);
 		// depends only on the login message, not on the query result.
 		if ((ll_pos_start == (new PBLong((int)0))))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return how_received_list_obj;
 	}
@@ -144,7 +144,7 @@ PBDataType.PBStringType, PBDataType.PBStringType}, res);
 			{
 				cur_my_sqlca1 = new DBCursor("__DBVARPrefix_c1", new string[] {"select locality_code,locality_name,postcode from sr_locality order by locality_name "}, (IPBValue[])(null), c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1);
+			Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, cur_my_sqlca1);
 			// Each fetch writes code, name and postcode back through res. Only a fetch with
 			// SQLCode 0 adds a row.
 			do
@@ -153,7 +153,7 @@ PBDataType.PBStringType, PBDataType.PBStringType}, res);
 				res[0] = (ls_locality_code);
 				res[1] = (ls_locality_name);
 				res[2] = (ls_postcode);
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1, new DBStatement(new DBOutputVarInfo[] {
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_my_sqlca1, new DBStatement(new DBOutputVarInfo[] {
 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Forward), new PBDataType[] {
 PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType}, res);
 				ls_locality_code= (PBString)res[0];
@@ -170,7 +170,7 @@ PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType}, res)
 					locality_list_obj.locality_det[locality_list_obj.locality_det.Extend((int)ll_rec_ctr)] = ((c__locality_details)PBSystemFunctions.PBClone(locality_details_obj));
 				}
 			} while ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBLong((int)0))));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1);
+			Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, cur_my_sqlca1);
 		}
 	
 		// The connection is stopped unless the login message contains "database". This is the same
@@ -178,7 +178,7 @@ PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType}, res)
 		ll_pos_start = (PBSystemFunctions.Pos( ls_check_database, new PBString("database")) );
 		if ((ll_pos_start == (new PBLong((int)0))))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return locality_list_obj;
 	}
@@ -225,7 +225,7 @@ PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType}, res)
 			{
 				cur_my_sqlca1 = new DBCursor("__DBVARPrefix_c1", new string[] {"select name_type,type_desc,input_add from sr_name_type order by type_desc "}, (IPBValue[])(null), c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1);
+			Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, cur_my_sqlca1);
 			// The loop ends on the first fetch whose SQLCode is not 0. That happens both at the
 			// end of the rows and on a fetch error.
 			do
@@ -234,7 +234,7 @@ PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType}, res)
 				res[0] = (ls_name_type);
 				res[1] = (ls_type_desc);
 				res[2] = (ls_input_add);
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1, new DBStatement(new DBOutputVarInfo[] {
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_my_sqlca1, new DBStatement(new DBOutputVarInfo[] {
 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Forward), new PBDataType[] {
 PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType}, res);
 				ls_name_type= (PBString)res[0];
@@ -251,7 +251,7 @@ PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType}, res)
 					name_types_list_obj.name_types_det[name_types_list_obj.name_types_det.Extend((int)ll_rec_ctr)] = ((c__name_types_details)PBSystemFunctions.PBClone(name_types_details_obj));
 				}
 			} while ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBLong((int)0))));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_my_sqlca1);
+			Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, cur_my_sqlca1);
 		}
 	
 		// When the login message contains "database", the connection is left open. In every other
@@ -260,7 +260,7 @@ PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType}, res)
 	
 		if ((ll_pos_start == (new PBLong((int)0))))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return name_types_list_obj;
 	}

@@ -44,7 +44,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 			{
 				"select status_code,status_name,finalised_ind,letter_code,   log_letter,resubmit_ind from sr_status_types order by status_name "
 			}, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_status_types);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_status_types);
 			do
 			{
 				// The fetch fills these values positionally, so their order must match the
@@ -67,7 +67,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, (Sybase.PowerBuilder.DB.DBFetchDirection)1);
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_status_types, fetch_statement, new Sybase.PowerBuilder.PBDataType[6]
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_status_types, fetch_statement, new Sybase.PowerBuilder.PBDataType[6]
 				{
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.String,
@@ -105,7 +105,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 				}
 			}
 			while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_status_types);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_status_types);
 		}
 		// The database connection is disconnected only when the login message does not contain
 		// "database"; Pos returns 0 when the text is absent. A message mentioning the database is
@@ -113,7 +113,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 		// both the failed-login and the success path.
 		ws_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
 		if ((bool)(ws_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		return ws_status_types_list;
 	}
 
@@ -163,7 +163,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 			{
 				"select street_id,street_code,type_code,locality_code,range_odd_low,range_odd_high,   range_even_low,range_even_high,municip_code,melway_map,melway_ref,   group_code,road_type_code,road_resp_code    from sr_street_detail "
 			}, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_street_segment);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_street_segment);
 			do
 			{
 				// The order must match the fourteen selected columns. The street id and the four
@@ -203,7 +203,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, (Sybase.PowerBuilder.DB.DBFetchDirection)1);
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_street_segment, fetch_statement, new Sybase.PowerBuilder.PBDataType[14]
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_street_segment, fetch_statement, new Sybase.PowerBuilder.PBDataType[14]
 				{
 					Sybase.PowerBuilder.PBDataType.Long,
 					Sybase.PowerBuilder.PBDataType.String,
@@ -263,13 +263,13 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 				}
 			}
 			while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_street_segment);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_street_segment);
 		}
 		// Same rule as the other calls: the connection is left open only when the login message
 		// names the database.
 		ws_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
 		if ((bool)(ws_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		return ws_street_segment_list;
 	}
 
@@ -306,7 +306,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 			{
 				"select type_code,type_name from sr_street_type order by type_name "
 			}, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_street_types);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_street_types);
 			do
 			{
 				// Two values filled positionally: type code, then type name.
@@ -320,7 +320,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, (Sybase.PowerBuilder.DB.DBFetchDirection)1);
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_street_types, fetch_statement, new Sybase.PowerBuilder.PBDataType[2]
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_street_types, fetch_statement, new Sybase.PowerBuilder.PBDataType[2]
 				{
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.String
@@ -338,12 +338,12 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 				}
 			}
 			while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_street_types);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c_street_types);
 		}
 		// Same rule as the other calls for stopping the database connection.
 		ws_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
 		if ((bool)(ws_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		return ws_street_type_list;
 	}
 }

@@ -71,7 +71,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             IPBValue[] select_outputs = new IPBValue[] { user_role, default_role };
             // A missing sr_responsible row or a failed select leaves both outputs at their
             // defaults, which then falls into the no-default-role branch below.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,security_group     from sr_responsible    where user_id = ", " " }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, select_outputs, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,security_group     from sr_responsible    where user_id = ", " " }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, select_outputs, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             // The select writes into the output array, not the local variables, so the values must
             // be copied back before use.
             user_role = (PBString)select_outputs[0];
@@ -86,13 +86,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     dcur_1 = new DBCursor("__DBVARPrefix_c1", new string[] { "select sys_code,function_code,order_no,avail_ind,add_ind,modify_ind,delete_ind,   other1_ind,other2_ind,other3_ind,other4_ind,other5_ind,gen_code,wb_code    from sr_sys_funct_data where security_group = ", " " }, new IPBValue[] { default_role }, c__traveller.GetCurrentApplication().sqlca);
                 }
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dcur_1);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, dcur_1);
                 do
                 {
                     IPBValue[] fetch_values = new IPBValue[] { sys_code, function_code, order_no, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind, other4_ind, other5_ind, gen_code, wb_code };
                     // The fourteen type entries must match the order of the select list; order_no
                     // is the only Long column.
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, dcur_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, fetch_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, dcur_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, fetch_values);
                     // Each value must be copied back from fetch_values after every fetch, since
                     // the next pass rebuilds the array from these locals.
                     sys_code = (PBString)fetch_values[0];
@@ -135,7 +135,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         local_elrilin_roles.security_group = default_role;
                     }
                 } while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dcur_1);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, dcur_1);
             }
             else
             {
@@ -149,7 +149,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         parent_long_id = PBSystemFunctions.Pos(ws_message, new PBString("database"));
         if (parent_long_id == new PBLong(0))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return local_elrilin_roles;
     }

@@ -37,13 +37,13 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 			}, new IPBValue [] {
 				l_pct_partial_street
 			}, c__traveller.GetCurrentApplication ().sqlca);
-			PBSQL.Open (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_street);
+			PBSQL.Open (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursorget_street);
 			do {
 				l_fetch_values = new IPBValue [] {
 					l_street_code,
 					l_street_name
 				};
-				PBSQL.Fetch (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_street, new DBStatement (new DBOutputVarInfo [] {
+				PBSQL.Fetch (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursorget_street, new DBStatement (new DBOutputVarInfo [] {
 					new DBOutputVarInfo (false),
 					new DBOutputVarInfo (false)
 				}, DBFetchDirection.Next), new PBDataType [] {
@@ -59,11 +59,11 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 					((PBArray) l_street_list_instance.street_det) [l_street_list_instance.street_det.Extend ((int) l_rec)] = (c__street_details) PBSystemFunctions.PBClone ((PBPowerObject) l_street_details_instance);
 				}
 			} while ((bool)!(c__traveller.GetCurrentApplication ().sqlca.SQLCode != (PBLong) new PBInt (0)));
-			PBSQL.Close (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_street);
+			PBSQL.Close (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursorget_street);
 		}
 		l_pos = PBSystemFunctions.Pos (l_message, new PBString ("database"));
 		if ((bool)(l_pos == (PBLong) new PBInt (0))) {
-			PBSQL.Stop (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication ().sqlca);
+			PBSQL.Stop (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication ().sqlca);
 		}
 		return l_street_list_instance;
 	}
@@ -116,15 +116,15 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 				l_sql = l_sql + new PBString (" and l.locality_name like '") + partial_locality + new PBString ("%'");
 			}
 			cursorget_cursor = new DBCursor ("__DBVARPrefix_c1", c__traveller.GetCurrentApplication ().sqlsa);
-			PBSQL.Prepare (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication ().sqlsa, l_sql.Value, c__traveller.GetCurrentApplication ().sqlca);
-			PBSQL.OpenDynamically3 (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_cursor, new DBStatement ("__DBVARPrefix_c1"), (IPBValue[]) null);
+			PBSQL.Prepare (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication ().sqlsa, l_sql.Value, c__traveller.GetCurrentApplication ().sqlca);
+			PBSQL.OpenDynamically3 (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursorget_cursor, new DBStatement ("__DBVARPrefix_c1"), (IPBValue[]) null);
 			do {
 				l_fetch_values = new IPBValue [] {
 					l_locality_code,
 					l_locality_name,
 					l_postcode
 				};
-				PBSQL.Fetch (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_cursor, new DBStatement (new DBOutputVarInfo [] {
+				PBSQL.Fetch (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursorget_cursor, new DBStatement (new DBOutputVarInfo [] {
 					new DBOutputVarInfo (false),
 					new DBOutputVarInfo (false),
 					new DBOutputVarInfo (false)
@@ -144,7 +144,7 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 					((PBArray) l_locality_list_instance.locality_det) [l_locality_list_instance.locality_det.Extend ((int) l_rec)] = (c__locality_details) PBSystemFunctions.PBClone ((PBPowerObject) l_locality_details_instance);
 				}
 			} while ((bool)!(c__traveller.GetCurrentApplication ().sqlca.SQLCode != (PBLong) new PBInt (0)));
-			PBSQL.Close (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_cursor);
+			PBSQL.Close (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursorget_cursor);
 			if ((bool)(l_rec == (PBLong) new PBInt (0))) {
 				l_locality_list_instance.ws_status = (PBLong) new PBInt (-1);
 				l_locality_list_instance.ws_message = new PBString ("No localities found for the supplied address");
@@ -152,7 +152,7 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 		}
 		l_pos = PBSystemFunctions.Pos (l_message, new PBString ("database"));
 		if ((bool)(l_pos == (PBLong) new PBInt (0))) {
-			PBSQL.Stop (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication ().sqlca);
+			PBSQL.Stop (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication ().sqlca);
 		}
 		return l_locality_list_instance;
 	}
@@ -190,14 +190,14 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 				l_sql = l_sql + new PBString (" and st.type_name like '") + partial_type + new PBString ("%'");
 			}
 			cursorget_cursor = new DBCursor ("__DBVARPrefix_c1", c__traveller.GetCurrentApplication ().sqlsa);
-			PBSQL.Prepare (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication ().sqlsa, l_sql.Value, c__traveller.GetCurrentApplication ().sqlca);
-			PBSQL.OpenDynamically3 (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_cursor, new DBStatement ("__DBVARPrefix_c1"), (IPBValue[]) null);
+			PBSQL.Prepare (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication ().sqlsa, l_sql.Value, c__traveller.GetCurrentApplication ().sqlca);
+			PBSQL.OpenDynamically3 (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursorget_cursor, new DBStatement ("__DBVARPrefix_c1"), (IPBValue[]) null);
 			do {
 				l_fetch_values = new IPBValue [] {
 					l_street_type_code,
 					l_street_type_name
 				};
-				PBSQL.Fetch (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_cursor, new DBStatement (new DBOutputVarInfo [] {
+				PBSQL.Fetch (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursorget_cursor, new DBStatement (new DBOutputVarInfo [] {
 					new DBOutputVarInfo (false),
 					new DBOutputVarInfo (false)
 				}, DBFetchDirection.Next), new PBDataType [] {
@@ -213,8 +213,8 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 					((PBArray) l_street_types_list_instance.street_type_det) [l_street_types_list_instance.street_type_det.Extend ((int) l_rec)] = (c__street_types_details) PBSystemFunctions.PBClone ((PBPowerObject) l_street_types_details_instance);
 				}
 			} while ((bool)!(c__traveller.GetCurrentApplication ().sqlca.SQLCode != (PBLong) new PBInt (0)));
-			PBSQL.Close (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_cursor);
-			PBSQL.Close (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursorget_cursor);
+			PBSQL.Close (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursorget_cursor);
+			PBSQL.Close (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursorget_cursor);
 			if ((bool)(l_rec == (PBLong) new PBInt (0))) {
 				l_street_types_list_instance.ws_status = (PBLong) new PBInt (-1);
 				l_street_types_list_instance.ws_message = new PBString ("No Street types found for the supplied street");
@@ -222,7 +222,7 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 		}
 		l_pos = PBSystemFunctions.Pos (l_message, new PBString ("database"));
 		if ((bool)(l_pos == (PBLong) new PBInt (0))) {
-			PBSQL.Stop (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication ().sqlca);
+			PBSQL.Stop (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication ().sqlca);
 		}
 		return l_street_types_list_instance;
 	}
@@ -291,7 +291,7 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject {
 		}
 		l_pos = PBSystemFunctions.Pos (l_message, new PBString ("database"));
 		if ((bool)(l_pos == (PBLong) new PBInt (0))) {
-			PBSQL.Stop (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication ().sqlca);
+			PBSQL.Stop (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication ().sqlca);
 		}
 		return l_help_notes_instance;
 	}

@@ -23,7 +23,7 @@ public partial class c__ws_elrilin_admin
         {
             ldt_today = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Now());
             Sybase.PowerBuilder.IPBValue[] count_values = new Sybase.PowerBuilder.IPBValue[]{a};
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new[]{@"select count (*)
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new[]{@"select count (*)
 				from pb_user
 			   where login_id = ",@" "}, new Sybase.PowerBuilder.IPBValue[]{user_id}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{user_id}, count_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBLONG}, c__traveller.GetCurrentApplication().sqlca);
             a = (Sybase.PowerBuilder.PBLong) count_values[0];
@@ -34,15 +34,15 @@ public partial class c__ws_elrilin_admin
             else
             {
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
-                Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new[]{@"update pb_user
+                Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new[]{@"update pb_user
 			 set password = ",@",date_last_changed = ",@"
 		   where login_id = ",@" "}, new Sybase.PowerBuilder.IPBValue[]{new_password,ldt_today,user_id}), new Sybase.PowerBuilder.IPBValue[]{new_password,ldt_today,user_id}, c__traveller.GetCurrentApplication().sqlca);
                 if ((bool)((c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0))))
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     ws_result = "Success";
                     Sybase.PowerBuilder.IPBValue[] code_values = new Sybase.PowerBuilder.IPBValue[]{responsible_code};
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new[]{@"select responsible_code
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new[]{@"select responsible_code
 			   from sr_responsible
 			  where upper (user_id)= upper (",@")"}, new Sybase.PowerBuilder.IPBValue[]{user_id}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{user_id}, code_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBSTRING}, c__traveller.GetCurrentApplication().sqlca);
                     responsible_code = (Sybase.PowerBuilder.PBString) code_values[0];
@@ -51,7 +51,7 @@ public partial class c__ws_elrilin_admin
                 else
                 {
                     ws_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                    Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     ws_result = new Sybase.PowerBuilder.PBString("Failed - ") + ws_error;
                 }
             }
@@ -59,7 +59,7 @@ public partial class c__ws_elrilin_admin
 		message_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
 		if ((bool)((message_pos == new Sybase.PowerBuilder.PBInt(0))))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ws_result;
     }

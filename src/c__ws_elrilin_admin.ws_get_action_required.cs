@@ -149,7 +149,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			}
 			// The cursor is opened once before the loop and closed once after it. Each pass of the
 			// loop fetches a single row.
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_cursor);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, lc_cursor);
 			// The loop body runs at least once. The first fetch therefore happens before any
 			// SQLCode test, and the loop exits on the first fetch that does not return a row.
 			do
@@ -173,7 +173,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 				// data type list and entry n of the buffer all describe select column n. All three
 				// lists must keep exactly 80 entries. No column is a blob, so every entry uses
 				// isBlob false.
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_cursor, new DBStatement(new DBOutputVarInfo[80]
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_cursor, new DBStatement(new DBOutputVarInfo[80]
 				{
 					new DBOutputVarInfo(isBlob: false),
 					new DBOutputVarInfo(isBlob: false),
@@ -462,7 +462,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			}
 			while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 			// The cursor is closed only on the branch that opened it.
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_cursor);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, lc_cursor);
 		}
 		// Pos returns 0 when "database" does not occur in the login message. It searches for an
 		// exact substring.
@@ -473,7 +473,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 		{
 			// The stop is issued on the application's shared transaction object, so it affects
 			// every later call that uses the same connection object.
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return lnv_list;
 	}

@@ -74,23 +74,23 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			sqlsa_trans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			sqlsa_trans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 			sqlsa_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlsa_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, sqlsa_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 			lsAdhoc = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("AllAdhoc"), new PBString("N"));
 			if ((bool)(lsAdhoc == new PBString("N")))
 			{
 				IPBValue[] officer_code_out = new IPBValue[] { ls_officer_code };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code " + "    from sr_responsible " + "   where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, officer_code_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code " + "    from sr_responsible " + "   where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, officer_code_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_officer_code = (PBString)officer_code_out[0];
 				long_gp_cursor = new DBCursor("__DBVARPrefix_c2", new string[] { "select group_code from sr_serv_offs where officer_code = ", " " }, new IPBValue[] { ls_officer_code }, c__traveller.GetCurrentApplication().sqlca);
 				if (long_gp_cursor == null)
 				{
 					long_gp_cursor = new DBCursor("__DBVARPrefix_c2", new string[] { "select group_code from sr_serv_offs where officer_code = ", " " }, new IPBValue[] { ls_officer_code }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, long_gp_cursor);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, long_gp_cursor);
 				do
 				{
 					IPBValue[] group_out = new IPBValue[] { ls_group_code };
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, long_gp_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, group_out);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, long_gp_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, group_out);
 					ls_group_code = (PBString)group_out[0];
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 					{
@@ -98,7 +98,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 						long_gp_codes[long_gp_codes.Extend((int)a_num)] = ls_group_code;
 					}
 				} while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, long_gp_cursor);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, long_gp_cursor);
 				gp_code_list = new PBString("");
 				if ((bool)(PBSystemFunctions.UpperBound((PBAny)long_gp_codes) > (PBLong)new PBInt(0)))
 				{
@@ -127,16 +127,16 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					ls_last_responsible_code = new PBString("");
 					sql_select = new PBString("select responsible_code, surname, given_names, telephone, supervisor_code, user_id, ") + new PBString("mail_id, sr_responsible.group_code, status_ind, other_officer, terminate_ind, fax_no, ") + new PBString("level_no, div_code, dep_code, def_printer, mobile_no, location, officer_type, ") + new PBString(" computer_point, comments, profile_name, profile_password, mail_client_type, ") + new PBString("calendar_code, user_profile, security_group, case_mgr ") + new PBString(" from sr_responsible, sr_serv_offs ") + new PBString(" where sr_responsible.responsible_code = sr_serv_offs.officer_code ") + new PBString(" and sr_responsible.terminate_ind = 'N' ") + new PBString(" and sr_serv_offs.group_code in ") + gp_code_list + new PBString(" order by sr_responsible.surname, sr_responsible.given_names ");
 					cur_resp = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().sqlsa);
-					PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sql_select.Value, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, sql_select.Value, c__traveller.GetCurrentApplication().sqlca);
 					if (cur_resp == null)
 					{
 						cur_resp = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().sqlsa);
 					}
-					PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_resp, new DBStatement("__DBVARPrefix_c3"), (IPBValue[])null);
+					PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, cur_resp, new DBStatement("__DBVARPrefix_c3"), (IPBValue[])null);
 					do
 					{
 						IPBValue[] officer_row = new IPBValue[] { ls_responsible_code, ls_surname, ls_given_names, ls_telephone, ls_supervisor_code, ls_user_id, ls_mail_id, ls_group_code, ls_status_ind, ls_other_officer, ls_terminate_ind, ls_fax_no, ls_level_no, ls_div_code, ls_dep_code, ls_def_printer, ls_mobile_no, ls_location, ls_officer_type, ls_computer_point, ls_comments, ls_profile_name, ls_profile_password, ls_mail_client_type, ls_calendar_code, ls_user_profile, ls_security_group, ls_case_mgr };
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_resp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, officer_row);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_resp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, officer_row);
 						ls_responsible_code = (PBString)officer_row[0];
 						ls_surname = (PBString)officer_row[1];
 						ls_given_names = (PBString)officer_row[2];
@@ -169,7 +169,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 						{
 							ls_validated = new PBString("");
 							IPBValue[] validated_out = new IPBValue[] { ls_validated };
-							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select active_flag " + "    from pb_user " + "   where login_id = ", " " }, new IPBValue[] { ls_user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_user_id }, validated_out, new PBDataType[] { PBDataType.String }, sqlsa_trans);
+							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select active_flag " + "    from pb_user " + "   where login_id = ", " " }, new IPBValue[] { ls_user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_user_id }, validated_out, new PBDataType[] { PBDataType.String }, sqlsa_trans);
 							ls_validated = (PBString)validated_out[0];
 							if ((bool)(ls_validated == new PBString("Y")))
 							{
@@ -207,7 +207,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 							ls_last_responsible_code = ls_responsible_code;
 						}
 					} while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_resp);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, cur_resp);
 				}
 			}
 			else
@@ -217,11 +217,11 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 				{
 					cur_officer = new DBCursor("__DBVARPrefix_c1", new string[] { "select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr    from sr_responsible order by surname,given_names " }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_officer);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, cur_officer);
 				do
 				{
 					IPBValue[] officer_row = new IPBValue[] { ls_responsible_code, ls_surname, ls_given_names, ls_telephone, ls_supervisor_code, ls_user_id, ls_mail_id, ls_group_code, ls_status_ind, ls_other_officer, ls_terminate_ind, ls_fax_no, ls_level_no, ls_div_code, ls_dep_code, ls_def_printer, ls_mobile_no, ls_location, ls_officer_type, ls_computer_point, ls_comments, ls_profile_name, ls_profile_password, ls_mail_client_type, ls_calendar_code, ls_user_profile, ls_security_group, ls_case_mgr };
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_officer, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, officer_row);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_officer, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, officer_row);
 					ls_responsible_code = (PBString)officer_row[0];
 					ls_surname = (PBString)officer_row[1];
 					ls_given_names = (PBString)officer_row[2];
@@ -284,14 +284,14 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 						officers_list.elrilin_officer_details[officers_list.elrilin_officer_details.Extend((int)a_num)] = (c__officer_details)PBSystemFunctions.PBClone((PBPowerObject)officer_details);
 					}
 				} while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_officer);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cur_officer);
 			}
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlsa_trans);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, sqlsa_trans);
 		}
 		pos = PBSystemFunctions.Pos(message, new PBString("database"));
 		if ((bool)(pos == (PBLong)new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return officers_list;
 	}

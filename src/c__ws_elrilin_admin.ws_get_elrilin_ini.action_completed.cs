@@ -65,7 +65,7 @@ public virtual c__elrilin_ini_list ws_get_elrilin_ini (PBString user_id, PBStrin
 			} , null, (c__traveller.GetCurrentApplication().sqlca));
 	}
 
-	PBSQL.Open ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ids_get_elrilin_ini) ;
+	PBSQL.Open ( PBSession.CurrentSession.rtthis, ids_get_elrilin_ini) ;
 	do {
 		 {
 			// The order of these variables must match the column order in the select; Fetch fills
@@ -75,7 +75,7 @@ public virtual c__elrilin_ini_list ws_get_elrilin_ini (PBString user_id, PBStrin
 , (PBString) ls_ini_value
 };
 			    DBStatement statement1 = new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis , ids_get_elrilin_ini, statement1,
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis , ids_get_elrilin_ini, statement1,
 				new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}
 			, args1);
 			ls_ini_group = (PBString)args1[0];
@@ -92,7 +92,7 @@ public virtual c__elrilin_ini_list ws_get_elrilin_ini (PBString user_id, PBStrin
 			((PBArray) elrilin_admin_ini_list.elrilin_ini_det)[elrilin_admin_ini_list.elrilin_ini_det.Extend((int) ll_no_entries)] = (c__elrilin_ini_details) PBSystemFunctions.PBClone((PBPowerObject) (IPBValue) elrilin_admin_ini_details);
 		}
 	}while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0) ));
-	PBSQL.Close ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ids_get_elrilin_ini) ;
+	PBSQL.Close ( PBSession.CurrentSession.rtthis, ids_get_elrilin_ini) ;
 }
 
 	// Pos returns 0 when "database" does not occur in the login message, and the match is
@@ -103,7 +103,7 @@ public virtual c__elrilin_ini_list ws_get_elrilin_ini (PBString user_id, PBStrin
 	if ((bool) ( ll_pos == (PBLong) new PBInt(0 )  )) {
 		// Stop disconnects the application-wide transaction object, so any later call in this
 		// session that uses sqlca must connect again first.
-		PBSQL.Stop ( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca ) ;
+		PBSQL.Stop ( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca ) ;
 	}
 
 	return elrilin_admin_ini_list;
@@ -176,7 +176,7 @@ public virtual c__action_completed_list ws_get_action_completed_all (PBString us
 			} , null, (c__traveller.GetCurrentApplication().sqlca));
 	}
 
-	PBSQL.Open ( ((PBSessionBase)PBSession.CurrentSession).rtthis, elrilin_sr_action_completed_csr) ;
+	PBSQL.Open ( PBSession.CurrentSession.rtthis, elrilin_sr_action_completed_csr) ;
 	// Rows are appended only while SQLCode is 0, and the first nonzero code ends the loop, whether
 	// it means end of data or an error.
 	do {
@@ -195,7 +195,7 @@ public virtual c__action_completed_list ws_get_action_completed_all (PBString us
 , (PBString) lstr_action_comp_all_args_note_ind
 };
 			    DBStatement statement1 = new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis , elrilin_sr_action_completed_csr, statement1,
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis , elrilin_sr_action_completed_csr, statement1,
 				new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}
 			, args1);
 			lstr_action_comp_all_args_service_code = (PBString)args1[0];
@@ -226,12 +226,12 @@ public virtual c__action_completed_list ws_get_action_completed_all (PBString us
 			((PBArray) details_to_send_client.action_completed_det)[details_to_send_client.action_completed_det.Extend((int) ll_no_entries)] = (c__action_completed_details) PBSystemFunctions.PBClone((PBPowerObject) (IPBValue) lstr_action_comp_all_row);
 		}
 	}while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0) ));
-	PBSQL.Close ( ((PBSessionBase)PBSession.CurrentSession).rtthis, elrilin_sr_action_completed_csr) ;
+	PBSQL.Close ( PBSession.CurrentSession.rtthis, elrilin_sr_action_completed_csr) ;
 }
 
 	ll_pos = PBSystemFunctions.Pos ( ws_message , new PBString ( "database" ) ) ;
 	if ((bool) ( ll_pos == (PBLong) new PBInt(0 )  )) {
-		PBSQL.Stop ( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca ) ;
+		PBSQL.Stop ( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca ) ;
 	}
 
 	return details_to_send_client;
@@ -311,7 +311,7 @@ public virtual c__action_completed_list ws_get_action_completed (PBString user_i
 		elrilin_sr_action_completed_csr_filter = new DBCursor("__DBVARPrefix_c1",new string[]{"select service_code,request_code,function_code,assign_code,action_code,action_name,   status_code,active_ind,allow_man_ind,true_false_ind,note_ind from sr_actn_comp_code    where service_code = ", " and    request_code = ", " "},new IPBValue[]{(PBString) lstr_action_comp_all_args_service_code,(PBString) lstr_action_comp_all_args_request_code}, (c__traveller.GetCurrentApplication().sqlca));
 	}
 
-	PBSQL.Open ( ((PBSessionBase)PBSession.CurrentSession).rtthis, elrilin_sr_action_completed_csr_filter) ;
+	PBSQL.Open ( PBSession.CurrentSession.rtthis, elrilin_sr_action_completed_csr_filter) ;
 	do {
 		 {
 			// The fetched service and request codes go into separate row variables, so the bound
@@ -329,7 +329,7 @@ public virtual c__action_completed_list ws_get_action_completed (PBString user_i
 , (PBString) lstr_action_comp_all_args_note_ind
 };
 			    DBStatement statement1 = new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis , elrilin_sr_action_completed_csr_filter, statement1,
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis , elrilin_sr_action_completed_csr_filter, statement1,
 				new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}
 			, args1);
 			ls_row_service_code = (PBString)args1[0];
@@ -362,14 +362,14 @@ public virtual c__action_completed_list ws_get_action_completed (PBString user_i
 			((PBArray) details_to_send_client.action_completed_det)[details_to_send_client.action_completed_det.Extend((int) ll_no_entries)] = (c__action_completed_details) PBSystemFunctions.PBClone((PBPowerObject) (IPBValue) lstr_action_comp_all_row);
 		}
 	}while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0) ));
-	PBSQL.Close ( ((PBSessionBase)PBSession.CurrentSession).rtthis, elrilin_sr_action_completed_csr_filter) ;
+	PBSQL.Close ( PBSession.CurrentSession.rtthis, elrilin_sr_action_completed_csr_filter) ;
 }
 
 	// The disconnect rule is the same as in the other calls: only a login message without
 	// "database" causes Stop.
 	ll_pos = PBSystemFunctions.Pos ( ws_message , new PBString ( "database" ) ) ;
 	if ((bool) ( ll_pos == (PBLong) new PBInt(0 )  )) {
-		PBSQL.Stop ( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca ) ;
+		PBSQL.Stop ( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca ) ;
 	}
 
 	return details_to_send_client;

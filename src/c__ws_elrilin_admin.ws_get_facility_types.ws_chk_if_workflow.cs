@@ -45,7 +45,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 ls_retry_sql[0] = "select code_code,code_desc from sr_common_codes    where code_type = '37' order by code_desc ";
                 lc_type_cursor = new DBCursor(ls_retry_cursor_name, ls_retry_sql, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_type_cursor);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, lc_type_cursor);
             // Rows are added only while SQLCode is 0. The first non-zero code ends the loop,
             // whether it means end of rows or an error, and the rows read so far are kept.
             do
@@ -53,7 +53,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 IPBValue[] lv_fetch_values = new IPBValue[2];
                 lv_fetch_values[0] = ls_type_code;
                 lv_fetch_values[1] = ls_type_name;
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_type_cursor, new DBStatement(new DBOutputVarInfo[2]
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_type_cursor, new DBStatement(new DBOutputVarInfo[2]
                 {
                     new DBOutputVarInfo(false),
                     new DBOutputVarInfo(false)
@@ -77,7 +77,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     ((PBArray)(object)lnvo_type_list.facility_type_det)[lnvo_type_list.facility_type_det.Extend((int)ll_facility_cnt)] = (object)(c__facility_type_details)PBSystemFunctions.PBClone(lnvo_type_det);
                 }
             } while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_type_cursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)lc_type_cursor);
         }
         // Pos returns 0 when "database" is absent, and only then is the connection stopped.
         // ls_message holds only the login result's message, so query errors never affect this
@@ -85,7 +85,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         ll_strpos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
         if (ll_strpos == new PBInt(0))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return lnvo_type_list;
     }
@@ -133,7 +133,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 IPBValue[] lv_oride_values = new IPBValue[1];
                 lv_oride_values[0] = ls_func_oride_ind;
                 PBSQL.Select(
-                    ((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[4]
                     {
                         "select oride_ind     from sr_request_fncts    where service_code = ",
@@ -191,7 +191,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 IPBValue[] lv_count_values = new IPBValue[1];
                 lv_count_values[0] = ll_count;
                 PBSQL.Select(
-                    ((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[6]
                     {
                         "select count (*)    from sr_req_profile    where service_code = ",
@@ -234,7 +234,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 IPBValue[] lv_func_count_values = new IPBValue[1];
                 lv_func_count_values[0] = ll_count;
                 PBSQL.Select(
-                    ((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[5]
                     {
                         "select count (*)    from sr_req_profile    where service_code = ",
@@ -282,7 +282,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         ll_strpos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
         if (ll_strpos == new PBInt(0))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return lnvo_workflow;
     }

@@ -72,7 +72,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             if (((PBSystemFunctions.IsNull(role) | role == new PBString(""))))
             {
                 IPBValue[] role_out = new IPBValue[] { exclude };
-                PBSQL.Select(((PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] { "select security_group " + 
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select security_group " + 
                 "    from sr_responsible " + 
                 "   where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, role_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 exclude = (PBString)role_out[0];
@@ -85,7 +85,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             {
                 PBString own_role = PBString.DefaultValue;
                 IPBValue[] own_out = new IPBValue[] { own_role };
-                PBSQL.Select(((PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] { "select security_group " + 
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select security_group " + 
                 "    from sr_responsible " + 
                 "   where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, own_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 own_role = (PBString)own_out[0];
@@ -103,7 +103,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             if (((!(PBSystemFunctions.IsNull(role) | role == new PBString("")))))
             {
                 IPBValue[] group_out = new IPBValue[] { s_data_group };
-                PBSQL.Select(((PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] { "select gen_code " + 
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select gen_code " + 
                 "    from sr_sys_funct_data " + 
                 "   where security_group = ", 
                 "    and sys_code = 'SECURITY'" + 
@@ -135,11 +135,11 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 "    and a.service_code = b.service_code" + 
                 "    and a.request_code = b.request_code order by a.service_code,a.request_code,a.function_name " }, new IPBValue[] { s_data_group }, c__traveller.GetCurrentApplication().sqlca);
                 
-                PBSQL.Open(((PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c1);
+                PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
                 do
                 {
                     IPBValue[] fetch_values = new IPBValue[] { s_service_code, s_request_code, s_function_code, function_name, count_only, priority, response_days, response_hrs, response_mins, include_sat, include_sun, include_holiday, include_sholiday, notify_client, provider, function_note, responsible_code, mail_notify, assign_to_input_officer, on_date, max_no, name_type, count_ind, need_provider, need_function, esc_notify, esc_officer, active_ind, resp_from_actns, set_in_out_ind, set_esc_ind, oride_ind, cal_code, weekend_ind, allow_no, allow_day, allow_mth };
-                    PBSQL.Fetch(((PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),
+                    PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false),
@@ -300,14 +300,14 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     }
                     
                 } while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
-                PBSQL.Close(((PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c1);
+                PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
             }
         }
         
         database_pos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
         if ((database_pos == new PBInt(0)))
         {
-            PBSQL.Stop(((PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         
         return v__struct_list;

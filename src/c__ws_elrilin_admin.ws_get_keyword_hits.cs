@@ -91,7 +91,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			//
 			lv_out = new IPBValue[] { l_sg };
 			// The user_id match is case-insensitive on both sides.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 								new DBStatement(new DBStatement(new string[] {@"select security_group " +
 																@"    from sr_responsible " +
 																@"   where upper (user_id)= upper (",
@@ -109,7 +109,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			if ((bool)!(PBSystemFunctions.IsNull(l_sg) | l_sg == new PBString("")))
 			{
 				lv_out = new IPBValue[] { l_group };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+				PBSQL.Select(PBSession.CurrentSession.rtthis,
 								new DBStatement(new DBStatement(new string[] {@"select wb_code " +
 																@"    from sr_sys_funct_data " +
 																@"   where security_group = ",
@@ -137,7 +137,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			}
 			lv_out = new IPBValue[] { l_temp };
 			// This is the default name type used for hits that have none of their own.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 								new DBStatement(new DBStatement(new string[] {@"select wb_ntype " +
 																@"    from sr_parameters "},
 																(IPBValue[])null),
@@ -212,7 +212,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 										new IPBValue[] { l_kw, l_group },
 										c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_x);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, curs_x);
 			// The loop fetches at least once after the open and stops on any nonzero SQLCode,
 			// whether end of data or error.
 			do
@@ -242,7 +242,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 											l_fnc_name_type,
 											l_req_cnt,
 											l_fnc_cnt};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_x, new DBStatement(new DBOutputVarInfo[] {(new DBOutputVarInfo(false)), 
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, curs_x, new DBStatement(new DBOutputVarInfo[] {(new DBOutputVarInfo(false)), 
 									(new DBOutputVarInfo(false)), 
 									(new DBOutputVarInfo(false)), 
 									(new DBOutputVarInfo(false)), 
@@ -391,7 +391,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					}
 				}
 			} while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_x);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, curs_x);
 			// The counter is reused to walk the collected hits from 1. With no hits the upper
 			// bound is 0 and the loop body never runs.
 			l_hit_count = new PBLong(1);
@@ -423,7 +423,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					lv_out = new IPBValue[] { l_rt_agent, l_rt_cust };
 					// If no row is found the outputs stay as set above, and the checks that follow
 					// turn them into "N".
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+					PBSQL.Select(PBSession.CurrentSession.rtthis,
 									new DBStatement(new DBStatement(new string[] {@"select oi_email_ind,oi_sms_ind " +
 														@"    from sr_notify_cust " +
 														@"   where service_code = ",
@@ -447,7 +447,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					l_rt_cust = new PBString("");
 					l_notic = new PBString("N");
 					lv_out = new IPBValue[] { l_rt_agent, l_rt_cust };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+					PBSQL.Select(PBSession.CurrentSession.rtthis,
 									new DBStatement(new DBStatement(new string[] {@"select oi_email_ind,oi_sms_ind " +
 														@"    from sr_notify_cust " +
 														@"   where service_code = ",
@@ -504,7 +504,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 		start_pos = PBSystemFunctions.Pos(l_res, new PBString("database"));
 		if ((bool)(start_pos == new PBLong(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		//
 		return st_result_list;

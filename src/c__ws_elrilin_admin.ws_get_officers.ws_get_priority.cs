@@ -68,7 +68,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         "select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr    from sr_responsible order by surname,given_names "};
                 _f_get_officers_list_c1 = new DBCursor(__dbcur__1, __dbvar__1, null, c__traveller.GetCurrentApplication().sqlca);
             }
-            Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)(PBSession.CurrentSession)).rtthis, _f_get_officers_list_c1);
+            Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, _f_get_officers_list_c1);
             do
             {
                 int __dboutindex = 0;
@@ -163,7 +163,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 __tmptypelist[26] = PBDataType.String;
                 __tmptypelist[27] = PBDataType.String;
 
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)(PBSession.CurrentSession)).rtthis, _f_get_officers_list_c1, __stmt, __tmptypelist, __dbio);
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, _f_get_officers_list_c1, __stmt, __tmptypelist, __dbio);
                 responsible_code = ((PBString)(__dbio[0]));
                 surname = ((PBString)(__dbio[1]));
                 given_names = ((PBString)(__dbio[2]));
@@ -227,12 +227,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     elrilin_officer_list.elrilin_officer_details[elrilin_officer_list.elrilin_officer_details.Extend((int)ll_counter)] = ((c__officer_details)(PBSystemFunctions.PBClone(officer_entry)));
                 }
             } while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
-            Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)(PBSession.CurrentSession)).rtthis, _f_get_officers_list_c1);
+            Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, _f_get_officers_list_c1);
         }
         li_pos = PBSystemFunctions.Pos(lc_ws_message, new PBString("database"));
         if ((li_pos == new PBInt(0)))
         {
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return elrilin_officer_list;
     }
@@ -273,7 +273,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         "select priority_code,priority_name from sr_priority_codes order by priority_name "};
                 _f_get_priority_list_c1 = new DBCursor(__dbcur__1, __dbvar__1, null, c__traveller.GetCurrentApplication().sqlca);
             }
-            Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)(PBSession.CurrentSession)).rtthis, _f_get_priority_list_c1);
+            Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, _f_get_priority_list_c1);
             do
             {
                 int __dboutindex = 0;
@@ -290,7 +290,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 __tmptypelist[0] = PBDataType.String;
                 __tmptypelist[1] = PBDataType.String;
 
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)(PBSession.CurrentSession)).rtthis, _f_get_priority_list_c1, __stmt, __tmptypelist, __dbio);
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, _f_get_priority_list_c1, __stmt, __tmptypelist, __dbio);
                 priority_code = ((PBString)(__dbio[0]));
                 priority_name = ((PBString)(__dbio[1]));
                 if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
@@ -301,12 +301,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     elrilin_priority_list.priority_det[elrilin_priority_list.priority_det.Extend((int)ll_counter)] = ((c__priority_details)(PBSystemFunctions.PBClone(priority_entry)));
                 }
             } while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
-            Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)(PBSession.CurrentSession)).rtthis, _f_get_priority_list_c1);
+            Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, _f_get_priority_list_c1);
         }
         li_pos = PBSystemFunctions.Pos(lc_ws_message, new PBString("database"));
         if ((li_pos == new PBInt(0)))
         {
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return elrilin_priority_list;
     }

@@ -62,7 +62,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             // Open a second connection with the same credentials as sqlca. The officer lookups
             // below run on it, so they leave the open cursor and sqlca.SQLCode alone while the
             // fetch loop still depends on that SQLCode.
-            PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, tDOTNET, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(PBSession.CurrentSession.rtthis, tDOTNET, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 
             // now override parms with real values
             facility = new PBString("%") + facility + new PBString("%");
@@ -83,7 +83,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
                 IPBValue[] type_values = new IPBValue[] { ls_type1 };
 
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[]
                     {
                         "select code_code " +
@@ -113,7 +113,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 "    from sr_new_facility f,sr_common_codes c" +
                 "    where f.facility_type = c.code_code and c.code_type = '37' and f.active_ind = 'Y'" +
                 "    and upper (f.facility_name)like upper (", ")   and f.facility_type = ", "    order by facility_name " }, new IPBValue[] { facility, facility_type }, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_ds_search);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, l_ds_search);
 
                 do
                 {
@@ -121,7 +121,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     // row's values in place.
                     IPBValue[] fetch_values = new IPBValue[] { ll_facility_id, ll_address_id, lc_facility_name, lc_facility_description, lc_officer_code, lc_facility_type_desc };
 
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_ds_search, new DBStatement(new DBOutputVarInfo[]
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_ds_search, new DBStatement(new DBOutputVarInfo[]
                     {
                         new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false),
@@ -175,7 +175,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                             // This lookup runs on tDOTNET, not sqlca. Running it on sqlca would
                             // overwrite SQLCode after each fetch, and the loop test would then
                             // follow this select instead of the cursor.
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select surname,given_names " +
                             "    from sr_responsible " +
                             "   where responsible_code = ", " " }, new IPBValue[] { lc_officer_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
@@ -211,7 +211,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                  // *** next row ***
                 while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_ds_search);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, l_ds_search);
             }
             else
             {
@@ -221,13 +221,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 "    from sr_new_facility f,sr_common_codes c" +
                 "    where f.facility_type = c.code_code and c.code_type = '37' and f.active_ind = 'Y'" +
                 "    and upper (f.facility_name)like upper (", ")   order by facility_name " }, new IPBValue[] { facility }, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_ds_search_all);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, l_ds_search_all);
 
                 do
                 {
                     IPBValue[] fetch_values = new IPBValue[] { ll_facility_id, ll_address_id, lc_facility_name, lc_facility_type, lc_officer_code, lc_facility_description };
 
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_ds_search_all, new DBStatement(new DBOutputVarInfo[]
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_ds_search_all, new DBStatement(new DBOutputVarInfo[]
                     {
                         new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false),
@@ -272,7 +272,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                             // This runs on tDOTNET for the same reason as the typed branch: the
                             // fetch loop reads sqlca.SQLCode and must only see the cursor's
                             // result.
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select surname,given_names " +
                             "    from sr_responsible " +
                             "   where responsible_code = ", " " }, new IPBValue[] { lc_officer_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
@@ -304,10 +304,10 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                  // *** next row ***
                 while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_ds_search_all);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, l_ds_search_all);
             }
 
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, tDOTNET);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, tDOTNET);
         }
 
         // *** test the pos ***
@@ -315,7 +315,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
         if ((bool)(ll_pos == (PBLong)new PBInt(0)))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
         return detach_list;

@@ -66,7 +66,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
             // Open runs on the application's shared sqlca. The SQLCode it leaves behind is what
             // the loop below reads after each fetch.
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ds_providers);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, ds_providers);
 
             // A do-while loop runs Fetch at least once. With no rows, the first fetch sets a
             // non-zero SQLCode, nothing is appended, and an empty list is returned.
@@ -89,7 +89,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 db_values[10] = (IPBValue)ls_contact_mobile;
                 db_values[11] = (IPBValue)ls_notify_ind;
                 db_values[12] = (IPBValue)ls_email_address;
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ds_providers, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, db_values);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)ds_providers, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, db_values);
                 ls_provider_no = (PBString)db_values[0];
                 ls_provider_name = (PBString)db_values[1];
                 ls_address_line_1 = (PBString)db_values[2];
@@ -131,7 +131,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 }
             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
             // The cursor is closed only on the validated path, because it is opened only there.
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ds_providers);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)ds_providers);
         }
 
 
@@ -143,7 +143,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         // on sqlca.
         if ((bool)(i == (PBLong)new PBInt(0)))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
         return l_provider_list;
@@ -224,7 +224,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             }
 
             // Open sets SQLCode on the shared sqlca, and the loop relies on that value.
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ds_request_profile);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, ds_request_profile);
 
             // As in ws_get_providers, the loop body runs once even when the table is empty. An
             // empty table yields an empty list with the login's status and message.
@@ -261,7 +261,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 db_values[24] = (IPBValue)li_true_position_no;
                 db_values[25] = (IPBValue)li_false_position_no;
                 db_values[26] = (IPBValue)ls_cal_code;
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ds_request_profile, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.DOUBLE, PBDataType.DOUBLE, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.DOUBLE, PBDataType.STRING }, db_values);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)ds_request_profile, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.DOUBLE, PBDataType.DOUBLE, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.DOUBLE, PBDataType.STRING }, db_values);
                 ls_service_code = (PBString)db_values[0];
                 ls_request_code = (PBString)db_values[1];
                 ls_function_code = (PBString)db_values[2];
@@ -333,7 +333,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 }
             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
             // Close is reached only when the cursor was opened on the validated path.
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ds_request_profile);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)ds_request_profile);
         }
 
 
@@ -344,7 +344,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         {
             // Stop disconnects the shared sqlca after either outcome of the login check, unless
             // the message contains "database".
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
         return l_request_profile_list;

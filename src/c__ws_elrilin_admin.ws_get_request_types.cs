@@ -74,7 +74,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             {
                 IPBValue[] login_values = new IPBValue[1];
                 login_values[0] = login_id;
-                IntPtr rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                IntPtr rt_this = PBSession.CurrentSession.rtthis;
                 string[] _sql_data__ = new string[] {
                     "select security_group     from sr_responsible    where upper (user_id)= upper (",
                     ")"
@@ -104,7 +104,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             {
                 IPBValue[] role_values = new IPBValue[1];
                 role_values[0] = sg_role;
-                IntPtr rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                IntPtr rt_this = PBSession.CurrentSession.rtthis;
                 string[] _sql_data__ = new string[] {
                     "select gen_code     from sr_sys_funct_data    where security_group = ",
                     "    and upper (sys_code)= 'SECURITY'    and upper (function_code)= 'DATAGRP' "
@@ -157,7 +157,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     _ls_saveValues___2nd[1] = ls_trips_only;
                     cu_gettransporttypes = new DBCursor(cu_gettransporttypes__2nd, _SQLStatement___2nd, _ls_saveValues___2nd, c__traveller.GetCurrentApplication().sqlca);
                 }
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cu_gettransporttypes);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, cu_gettransporttypes);
                 do
                 {
                     IPBValue[] fetch_values = new IPBValue[35];
@@ -196,7 +196,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     fetch_values[32] = allowance_no;
                     fetch_values[33] = allowance_day;
                     fetch_values[34] = allowance_month;
-                    IntPtr rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                    IntPtr rt_this = PBSession.CurrentSession.rtthis;
                     DBCursor fetch_cursor = cu_gettransporttypes;
                     DBOutputVarInfo[] _output_var___ = new DBOutputVarInfo[35];
                     _output_var___[0] = new DBOutputVarInfo(false);
@@ -348,13 +348,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         ((PBArray)li_request_types.request_types_det)[li_request_types.request_types_det.Extend((int)ll_row)] = (c__request_types_details)PBSystemFunctions.PBClone((PBPowerObject)lwic_details);
                     }
                 } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cu_gettransporttypes);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, cu_gettransporttypes);
             }
         }
         ll_pos = PBSystemFunctions.Pos(ls_errortext, new PBString("database"));
         if ((bool)(ll_pos == (PBLong)new PBInt(0)))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return li_request_types;
     }

@@ -42,7 +42,7 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject
 			{
 				l_1 = new IPBValue[1];
 				l_1[0] = l_login_role;
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select security_group     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, l_1, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select security_group     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, l_1, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				l_login_role = (PBString)(l_1[0]);
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) 
 				{
@@ -53,7 +53,7 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject
 			{
 				l_2 = new IPBValue[1];
 				l_2[0] = l_data_group;
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select gen_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}, new IPBValue[]{role}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{role}, l_2, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select gen_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}, new IPBValue[]{role}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{role}, l_2, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				l_data_group = (PBString)(l_2[0]);
 			}
 			if ((bool)!(PBSystemFunctions.IsNull(l_data_group) | l_data_group == new PBString("")))
@@ -63,7 +63,7 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject
 				{
 					c1 = new DBCursor("__DBVARPrefix_c1", new string[]{"select distinct (a.service_code),a.service_name,a.service_note,a.active_ind    from sr_service_types a,sr_data_service b    where a.service_code = b.service_code    and b.data_group = ", " order by a.service_name "}, new IPBValue[]{l_data_group}, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 				do 
 				{
 					l_3 = new IPBValue[4];
@@ -71,7 +71,7 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject
 					l_3[1] = l_service_name;
 					l_3[2] = l_service_note;
 					l_3[3] = l_active_ind;
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_3);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_3);
 					l_service_code = (PBString)(l_3[0]);
 					l_service_name = (PBString)(l_3[1]);
 					l_service_note = (PBString)(l_3[2]);
@@ -87,13 +87,13 @@ public partial class c__ws_elrilin_admin: PBNonVisualObject
 					}
 				}
 				while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 			}
 		}
 		l_pos = PBSystemFunctions.Pos(l_ws_message, new PBString("database"));
 		if ((bool)(l_pos == new PBInt(0))) 
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return l_service_types;
 	}

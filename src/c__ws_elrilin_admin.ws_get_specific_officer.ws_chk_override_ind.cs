@@ -102,13 +102,13 @@ using Sybase.PowerBuilder.DB;
 			{
 				v_local_cursor_0 = new DBCursor("__DBVARPrefix_c1",	new string[]{ "select responsible_code,surname,given_names,telephone,supervisor_code,user_id, " + "  mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no, " + "  level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type, " + "  computer_point,comments,profile_name,profile_password,mail_client_type, " + "  calendar_code,user_profile,security_group,case_mgr    from sr_responsible where responsible_code = " , " " },	new IPBValue[]{ responsible_code	}, c__traveller.GetCurrentApplication().sqlca);
 
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, v_local_cursor_0);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, v_local_cursor_0);
 
 				do
 				{
 					// Fetch all columns into local variables.
 					IPBValue[] __inputOutputs1 = new IPBValue[]{ responsible_code_t, surname, given_names, telephone, supervisor_code, user_id_t, mail_id, group_code, status_ind, other_officer, terminate_ind, fax_no, level_no, div_code, dep_code, def_printer, mobile_no, location, officer_type, computer_point, comments, profile_name, profile_password, mail_client_type, calendar_code, user_profile, security_group, case_mgr	};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, v_local_cursor_0, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String	}, __inputOutputs1);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, v_local_cursor_0, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String	}, __inputOutputs1);
 					responsible_code_t = (PBString)__inputOutputs1[0];
 					surname = (PBString)__inputOutputs1[1];
 					given_names = (PBString)__inputOutputs1[2];
@@ -173,13 +173,13 @@ using Sybase.PowerBuilder.DB;
 				}
 				while(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBInt)0);
 
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, v_local_cursor_0);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, v_local_cursor_0);
 			}
 			l_pos = PBSystemFunctions.Pos(message, "database");
 
 			if (l_pos == 0)
 			{
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return officers_list_obj;
 		}
@@ -216,7 +216,7 @@ using Sybase.PowerBuilder.DB;
 			{
 				// Select into statements
 				IPBValue[] __inputOutputs0 = new IPBValue[]{ override_ind	};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{ "select oride_ind " + "    from sr_request_fncts " + "   where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[]{ service, request, func }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false) }), new IPBValue[]{ service, request, func }, __inputOutputs0, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{ "select oride_ind " + "    from sr_request_fncts " + "   where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[]{ service, request, func }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false) }), new IPBValue[]{ service, request, func }, __inputOutputs0, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				override_ind = (PBString)__inputOutputs0[0];
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBInt)0)
 				{
@@ -237,7 +237,7 @@ using Sybase.PowerBuilder.DB;
 
 			if (l_pos == 0)
 			{
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return srf_override_obj;
 		}

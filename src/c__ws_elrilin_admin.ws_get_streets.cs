@@ -45,7 +45,7 @@ public virtual c__street_list ws_get_streets (Sybase.PowerBuilder.PBString user_
 				c__traveller.GetCurrentApplication().sqlca
 			);
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, @c1
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, @c1
 		);
 		// The loop keeps fetching while SQLCode is 0, and the fetch that sets a nonzero code ends
 		// it. An empty table makes the first fetch fail, so street_det stays empty and ws_status
@@ -55,7 +55,7 @@ public virtual c__street_list ws_get_streets (Sybase.PowerBuilder.PBString user_
 				(Sybase.PowerBuilder.IPBValue) @ls_street_code,
 				(Sybase.PowerBuilder.IPBValue) @ls_street_name
 			};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 				(Sybase.PowerBuilder.DB.DBDeclaration) @c1, 
 				new Sybase.PowerBuilder.DB.DBStatement(
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -83,7 +83,7 @@ public virtual c__street_list ws_get_streets (Sybase.PowerBuilder.PBString user_
 				((Sybase.PowerBuilder.PBArray) @list.street_det)[@list.street_det.Extend((int) @ll_count)] = (object)((c__street_details) Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject) @det));
 			}
 		} while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(0)));
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 			(Sybase.PowerBuilder.DB.DBDeclaration)@c1
 		);
 	}
@@ -93,7 +93,7 @@ public virtual c__street_list ws_get_streets (Sybase.PowerBuilder.PBString user_
 	@li_count = Sybase.PowerBuilder.PBSystemFunctions.Pos(@ls_message, new Sybase.PowerBuilder.PBString("database"));
 	if ((bool)(((Sybase.PowerBuilder.PBLong) (@li_count)) == (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(0)))
 	{
-		Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+		Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 			c__traveller.GetCurrentApplication().sqlca
 		);
 	}

@@ -150,7 +150,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 			Sybase.PowerBuilder.IPBValue[] l_select_values = new Sybase.PowerBuilder.IPBValue[]{ surname, given_names, telephone, supervisor_code, user_id2, mail_id, status_ind, terminate_ind, fax_no, div_code, dep_code, class_code, other_officer, mobile_no, computer_point, mail_client_type, security_group};
 			Sybase.PowerBuilder.DB.DBStatement l_select = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{ "select surname,given_names,telephone,supervisor_code,user_id,   mail_id,status_ind,terminate_ind,fax_no,div_code,dep_code,   class_code,other_officer,mobile_no,computer_point,mail_client_type,security_group     from sr_responsible    where responsible_code = ",
 				" " }, new Sybase.PowerBuilder.IPBValue[]{ l_responsible_code }), new_output_vars(17));
-			PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_select, new Sybase.PowerBuilder.IPBValue[]{ l_responsible_code }, l_select_values, new_types(17, l_string_type), c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_select, new Sybase.PowerBuilder.IPBValue[]{ l_responsible_code }, l_select_values, new_types(17, l_string_type), c__traveller.GetCurrentApplication().sqlca);
 			surname = ((Sybase.PowerBuilder.PBString) l_select_values[0]);
 			given_names = ((Sybase.PowerBuilder.PBString) l_select_values[1]);
 			telephone = ((Sybase.PowerBuilder.PBString) l_select_values[2]);
@@ -190,13 +190,13 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 			if ((bool) (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny) user_id2) | user_id2 == new Sybase.PowerBuilder.PBString("")))) {
 				c1 = new DBCursor("__DBVARPrefix_c1", new string[]{ "   select double_click_open,name_format,status_format,new_mail_ind,   new_if_i_add,new_if_assigned,new_filter_no,ass_mail_id,   ass_if_i_ass,ass_filter_no,esc_mail_ind,esc_if_i_ass,esc_filter_no,   grey_closed,start_window,centre_code,show_tooltips,received_code    from sr_user_options    where user_id = ",
 					" " }, new Sybase.PowerBuilder.IPBValue[]{ user_id2 }, c__traveller.GetCurrentApplication().sqlca); 
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 				Sybase.PowerBuilder.IPBValue[] l_fetch_c1 = new Sybase.PowerBuilder.IPBValue[]{ double_click_open, name_format, status_format, new_mail_ind, new_if_i_add, new_if_assigned, new_filter_no, ass_mail_id, ass_if_i_ass, ass_filter_no, esc_mail_ind, esc_if_i_ass, esc_filter_no, grey_closed, start_window, centre_code, show_tooltips, received_code};
 				Sybase.PowerBuilder.PBDataType[] l_fetch_c1_types = new_types(18, l_string_type);
 				l_fetch_c1_types[6] = l_long_type;
 				l_fetch_c1_types[9] = l_long_type;
 				l_fetch_c1_types[12] = l_long_type;
-				PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1, new Sybase.PowerBuilder.DB.DBStatement(new_output_vars(18), l_fetch_direction), l_fetch_c1_types, l_fetch_c1);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1, new Sybase.PowerBuilder.DB.DBStatement(new_output_vars(18), l_fetch_direction), l_fetch_c1_types, l_fetch_c1);
 				double_click_open = ((Sybase.PowerBuilder.PBString) l_fetch_c1[0]);
 				name_format = ((Sybase.PowerBuilder.PBString) l_fetch_c1[1]);
 				status_format = ((Sybase.PowerBuilder.PBString) l_fetch_c1[2]);
@@ -215,7 +215,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 				centre_code = ((Sybase.PowerBuilder.PBString) l_fetch_c1[15]);
 				show_tooltips = ((Sybase.PowerBuilder.PBString) l_fetch_c1[16]);
 				received_code = ((Sybase.PowerBuilder.PBString) l_fetch_c1[17]);
-				PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 				if ((bool) ((c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))) {
 					l_user_options.double_click_open = ((Sybase.PowerBuilder.PBString) double_click_open);
 					l_user_options.name_format = ((Sybase.PowerBuilder.PBString) name_format);
@@ -237,25 +237,25 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 					l_user_options.received_code = ((Sybase.PowerBuilder.PBString) received_code);
 				}
 				c3 = new DBCursor("__DBVARPrefix_c3", new string[]{ "select filter_no from sr_filters where filter_share = 'G' and filter_type = 'ACTION' " }, (Sybase.PowerBuilder.IPBValue[]) null, c__traveller.GetCurrentApplication().sqlca); 
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c3);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c3);
 				Sybase.PowerBuilder.IPBValue[] l_fetch_c3 = new Sybase.PowerBuilder.IPBValue[]{ l_action_filter_no};
-				PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c3, new Sybase.PowerBuilder.DB.DBStatement(new_output_vars(1), l_fetch_direction), new_types(1, l_long_type), l_fetch_c3);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c3, new Sybase.PowerBuilder.DB.DBStatement(new_output_vars(1), l_fetch_direction), new_types(1, l_long_type), l_fetch_c3);
 				l_action_filter_no = ((Sybase.PowerBuilder.PBLong) l_fetch_c3[0]);
-				PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c3);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c3);
 				c4 = new DBCursor("__DBVARPrefix_c4", new string[]{ "select filter_no from sr_filters where filter_share = 'G' and filter_type = 'COMPLAINT' " }, (Sybase.PowerBuilder.IPBValue[]) null, c__traveller.GetCurrentApplication().sqlca); 
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c4);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c4);
 				Sybase.PowerBuilder.IPBValue[] l_fetch_c4 = new Sybase.PowerBuilder.IPBValue[]{ l_complaint_filter_no};
-				PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c4, new Sybase.PowerBuilder.DB.DBStatement(new_output_vars(1), l_fetch_direction), new_types(1, l_long_type), l_fetch_c4);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c4, new Sybase.PowerBuilder.DB.DBStatement(new_output_vars(1), l_fetch_direction), new_types(1, l_long_type), l_fetch_c4);
 				l_complaint_filter_no = ((Sybase.PowerBuilder.PBLong) l_fetch_c4[0]);
-				PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c4);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c4);
 				c2 = new DBCursor("__DBVARPrefix_c2", new string[]{ "   select window_type,init_filter_no,fld_no_01,fld_no_02,fld_no_03,fld_no_04,fld_no_05,   fld_no_06,fld_no_07,fld_no_08,fld_no_09,fld_no_10,   fld_no_11,fld_no_12,fld_no_13,fld_no_14,fld_no_15,   fld_no_16,fld_no_17,fld_no_18,fld_no_19,fld_no_20,   fld_no_21,fld_no_22,fld_no_23,fld_no_24,fld_no_25,   fld_no_26,fld_no_27,fld_no_28,fld_no_29,fld_no_30,   fld_no_31,fld_no_32,fld_no_33,fld_no_34,fld_no_35,   fld_no_36,fld_no_37,fld_no_38,fld_no_39,fld_no_40,   fld_no_41,fld_no_42,fld_no_43,fld_no_44,fld_no_45,   fld_no_46,fld_no_47,fld_no_48,fld_no_49,fld_no_50    from sr_user_display    where user_id = ",
 					" " }, new Sybase.PowerBuilder.IPBValue[]{ user_id2 }, c__traveller.GetCurrentApplication().sqlca); 
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c2);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c2);
 				while (true) {
 					Sybase.PowerBuilder.IPBValue[] l_fetch_c2 = new Sybase.PowerBuilder.IPBValue[]{ window_type, l_filter_no, fld_no_01, fld_no_02, fld_no_03, fld_no_04, fld_no_05, fld_no_06, fld_no_07, fld_no_08, fld_no_09, fld_no_10, fld_no_11, fld_no_12, fld_no_13, fld_no_14, fld_no_15, fld_no_16, fld_no_17, fld_no_18, fld_no_19, fld_no_20, fld_no_21, fld_no_22, fld_no_23, fld_no_24, fld_no_25, fld_no_26, fld_no_27, fld_no_28, fld_no_29, fld_no_30, fld_no_31, fld_no_32, fld_no_33, fld_no_34, fld_no_35, fld_no_36, fld_no_37, fld_no_38, fld_no_39, fld_no_40, fld_no_41, fld_no_42, fld_no_43, fld_no_44, fld_no_45, fld_no_46, fld_no_47, fld_no_48, fld_no_49, fld_no_50};
 					Sybase.PowerBuilder.PBDataType[] l_fetch_c2_types = new_types(52, l_string_type);
 					l_fetch_c2_types[1] = l_long_type;
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c2, new Sybase.PowerBuilder.DB.DBStatement(new_output_vars(52), l_fetch_direction), l_fetch_c2_types, l_fetch_c2);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c2, new Sybase.PowerBuilder.DB.DBStatement(new_output_vars(52), l_fetch_direction), l_fetch_c2_types, l_fetch_c2);
 					window_type = ((Sybase.PowerBuilder.PBString) l_fetch_c2[0]);
 					l_filter_no = ((Sybase.PowerBuilder.PBLong) l_fetch_c2[1]);
 					fld_no_01 = ((Sybase.PowerBuilder.PBString) l_fetch_c2[2]);
@@ -384,7 +384,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 					}
 					if ((bool) ((c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)))) break;
 				}
-				PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c2);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c2);
 				if ((bool) ((l_updatepasswd == new Sybase.PowerBuilder.PBBoolean(false)))) {
 					l_cnt++;
 					((c__user_display) ((Sybase.PowerBuilder.PBArray) l_user_options.user_disp)[l_user_options.user_disp.Extend((int) l_cnt)]).window_type = new Sybase.PowerBuilder.PBString("A");
@@ -399,7 +399,7 @@ public partial class c__ws_elrilin_admin : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		l_boolean = ((Sybase.PowerBuilder.PBLong) Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database")));
 		if ((bool) ((l_boolean == new Sybase.PowerBuilder.PBInt(0)))) {
-			PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return l_user_options;
 	}

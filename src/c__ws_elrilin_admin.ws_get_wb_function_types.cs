@@ -79,13 +79,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             tsbUserSecurity.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             tsbUserSecurity.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             tsbUserSecurity.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tsbUserSecurity, 
+            DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tsbUserSecurity, 
                 (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
             role = new PBString("");
             if ((bool)(PBSystemFunctions.IsNull((PBAny)role) | role == new PBString("")))
             {
                 IPBValue[] securityGroupValues = new IPBValue[] {chrSrResponsible};
-                DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(
+                DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(
                     new DB.DBStatement(new string[] {"select security_group "+
                     "    from sr_responsible "+
                     "   where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), 
@@ -105,7 +105,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             if ((bool)!(PBSystemFunctions.IsNull((PBAny)role) | role == new PBString("")))
             {
                 IPBValue[] dataGroupValues = new IPBValue[] {chrSrDataGroup};
-                DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(
+                DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(
                     new DB.DBStatement(new string[] {"select wb_code "+
                     "    from sr_sys_funct_data "+
                     "   where security_group = ", 
@@ -127,7 +127,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 chrSrIncludeTours = new PBString("N");
             }
             IPBValue[] nameTypeValues = new IPBValue[] {chrPrmDefaultNameType};
-            DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(
+            DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(
                 new DB.DBStatement(new string[] {"select wb_ntype "+
                 "    from sr_parameters "}, (IPBValue[])null), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), 
                 (IPBValue[])null, nameTypeValues, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -158,7 +158,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     "    and a.request_code = b.request_code"+
                     " order by a.service_code,a.request_code,a.function_name "}, 
                     new IPBValue[] {chrSrDataGroup}, c__traveller.GetCurrentApplication().sqlca);
-                DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curWbFunctions);
+                DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curWbFunctions);
                 do
                 {
                     IPBValue[] fetchValues = new IPBValue[] {chrServiceCode, chrRequestCode, chrFunctionCode, chrFunctionName, chrCountOnly, chrPriorityCode, intResponseDays, 
@@ -168,7 +168,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         chrOnDate, intMaxNo, chrNameTypeCount, chrRsCountInd, chrRsNeedProvider, chrRsNeedFunction, chrRsEscNotify, chrRsEscOfficer, 
                         chrRsActiveInd, chrRsRespFrmActions, chrRsSetInOut, chrRsSetEsc, 
                         chrRsOverride, chrRsCal, chrRsWeekendInd, chrRsAutoHelpNotes};
-                    DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)curWbFunctions, 
+                    DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)curWbFunctions, 
                         new DB.DBStatement(new DB.DBOutputVarInfo[] {
                         new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), 
                             new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), 
@@ -278,7 +278,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                             chrSrNotifySms = new PBString("");
                             chrBCustomerNotify = new PBString("N");
                             IPBValue[] notifyValues = new IPBValue[] {chrSrNotifyEmail, chrSrNotifySms};
-                            DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(
+                            DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(
                                 new DB.DBStatement(new string[] {"select oi_email_ind,oi_sms_ind "+
                                 "    from sr_notify_cust"+
                                 "    where service_code = ", 
@@ -312,14 +312,14 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         }
                     }
                 } while (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-                DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)curWbFunctions);
+                DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)curWbFunctions);
             }
-            DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tsbUserSecurity);
+            DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tsbUserSecurity);
         }
         intCheckPos = PBSystemFunctions.Pos(chrSErrText, new PBString("database"));
         if ((bool)(intCheckPos == (PBLong)new PBInt(0)))
         {
-            DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return objFunctionTypesList;
     }

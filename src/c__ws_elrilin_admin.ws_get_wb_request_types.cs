@@ -76,7 +76,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			notify_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			notify_trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			notify_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, notify_trans, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, notify_trans, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
 			IPBValue[] group_vars,data_group_vars,ntype_vars,fetch_vars,notify_vars ;
 			string[] sql_parts ;
 			IPBValue[] sql_args ;
@@ -88,7 +88,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			{
 				group_vars = new IPBValue[1];
 				group_vars[0] = security_group;
-				nint group_rt = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+				nint group_rt = PBSession.CurrentSession.rtthis;
 				sql_parts = new string[2];
 				sql_parts[0] = "select security_group     from sr_responsible    where upper (user_id)= upper (";
 				sql_parts[1] = ")";
@@ -120,7 +120,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			{
 				data_group_vars = new IPBValue[1];
 				data_group_vars[0] = data_group;
-				nint data_group_rt = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+				nint data_group_rt = PBSession.CurrentSession.rtthis;
 				sql_parts = new string[2];
 				sql_parts[0] = "select wb_code     from sr_sys_funct_data    where security_group = ";
 				sql_parts[1] = "    and upper (sys_code)= 'SECURITY'    and upper (function_code)= 'DATAGRP' ";
@@ -151,7 +151,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			}
 			ntype_vars = new IPBValue[1];
 			ntype_vars[0] = default_name_type;
-			nint ntype_rt = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+			nint ntype_rt = PBSession.CurrentSession.rtthis;
 			sql_parts = new string[1];
 			sql_parts[0] = "select wb_ntype     from sr_parameters ";
 			DBStatement ntype_stmt = new DBStatement(sql_parts, (IPBValue[]) null);
@@ -188,7 +188,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					sql_args[1] = exclude_count_only;
 					request_cursor = new DBCursor(retry_name,retry_sql, sql_args,c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, request_cursor);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, request_cursor);
 				do
 				{
 					fetch_vars = new IPBValue[33];
@@ -225,7 +225,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					fetch_vars[30] = cal_code;
 					fetch_vars[31] = weekend_ind;
 					fetch_vars[32] = auto_help_ind;
-					nint fetch_rt = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+					nint fetch_rt = PBSession.CurrentSession.rtthis;
 					DBCursor fetch_cursor = request_cursor;
 					out_info = new DBOutputVarInfo[33];
 					out_info[0] = new DBOutputVarInfo(false);
@@ -380,7 +380,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 						notify_vars = new IPBValue[2];
 						notify_vars[0] = email_ind;
 						notify_vars[1] = sms_ind;
-						nint notify_rt = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+						nint notify_rt = PBSession.CurrentSession.rtthis;
 						sql_parts = new string[3];
 						sql_parts[0] = "select oi_email_ind,oi_sms_ind     from sr_notify_cust    where service_code = ";
 						sql_parts[1] = "    and request_code = ";
@@ -426,14 +426,14 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					}
 				}
 				while((((PBBoolean) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt (0)))) != PBBoolean.FALSE);
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, request_cursor);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, request_cursor);
 			}
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, notify_trans);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, notify_trans);
 		}
 		db_msg_pos = PBSystemFunctions.Pos(login_message, new PBString ("database"));
 		if((((PBBoolean) (db_msg_pos == (PBLong) new PBInt (0)))) != PBBoolean.FALSE)
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return result;
 	}

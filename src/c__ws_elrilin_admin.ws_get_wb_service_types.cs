@@ -41,7 +41,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         c__login_result login_result;
         login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         DBCursor db__shwhr = null;
-        IntPtr rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        IntPtr rt_this = PBSession.CurrentSession.rtthis;
 
         // Code for function: ws_get_wb_service_types of c__ws_elrilin_admin.
 

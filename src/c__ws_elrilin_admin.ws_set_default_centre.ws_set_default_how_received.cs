@@ -45,7 +45,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			else
 			{
 				IPBValue[] lv_old_centre_code = new IPBValue[] { ls_old_centre_code };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[]{"select centre_code "
 								+ "    from sr_user_options"
 								+ "    where user_id = ", " "}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
@@ -61,7 +61,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
 				// A user with no sr_user_options row updates nothing. SQLCode is still 0 in that
 				// case, so success is reported.
-				PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new string[]{"update sr_user_options "
 								+ "set centre_code = ", "    where user_id = ", " "}, new IPBValue[] { centre_code, user_id }),
 					new IPBValue[] { centre_code, user_id }, c__traveller.GetCurrentApplication().sqlca);
@@ -70,7 +70,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 				{
 					slr_set_result.ws_status = new PBInt(0);
 					slr_set_result.ws_message = new PBString("");
-					PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 					// The audit entry is written only when the stored value actually differs. It
 					// runs after Commit, so an audit failure cannot undo the option change.
@@ -79,7 +79,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 						IPBValue[] lv_responsible_code = new IPBValue[] { ls_responsible_code };
 						// The responsible code is matched case-insensitively on user_id, unlike
 						// the sr_user_options queries, which compare user_id exactly.
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 							new DBStatement(new DBStatement(new string[]{"select responsible_code "
 									+ "    from sr_responsible"
 									+ "    where upper (user_id)= upper (", ")"}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
@@ -107,7 +107,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					// message captures SQLErrText.
 					slr_set_result.ws_status = new PBInt(-1);
 					slr_set_result.ws_message = new PBString("Update failed, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 		}                   // Valid logon
@@ -119,7 +119,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
 		if (ll_pos == new PBInt(0))
 		{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 
@@ -167,7 +167,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			else
 			{
 				IPBValue[] lv_old_received_code = new IPBValue[] { ls_old_received_code };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[]{"select received_code "
 								+ "    from sr_user_options"
 								+ "    where user_id = ", " "}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
@@ -183,7 +183,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
 				// A user with no sr_user_options row updates nothing. SQLCode is still 0 in that
 				// case, so success is reported.
-				PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new string[]{"update sr_user_options "
 								+ "set received_code = ", "    where user_id = ", " "}, new IPBValue[] { how_received_code, user_id }),
 					new IPBValue[] { how_received_code, user_id }, c__traveller.GetCurrentApplication().sqlca);
@@ -192,7 +192,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 				{
 					slr_set_result.ws_status = new PBInt(0);
 					slr_set_result.ws_message = new PBString("");
-					PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 					// The audit entry is written only when the stored value actually differs. It
 					// runs after Commit, so an audit failure cannot undo the option change.
@@ -201,7 +201,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 						IPBValue[] lv_responsible_code = new IPBValue[] { ls_responsible_code };
 						// The responsible code is matched case-insensitively on user_id, unlike
 						// the sr_user_options queries, which compare user_id exactly.
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 							new DBStatement(new DBStatement(new string[]{"select responsible_code "
 									+ "    from sr_responsible"
 									+ "    where upper (user_id)= upper (", ")"}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
@@ -229,7 +229,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					// message captures SQLErrText.
 					slr_set_result.ws_status = new PBInt(-1);
 					slr_set_result.ws_message = new PBString("Update failed, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 		}                   // Valid logon
@@ -241,7 +241,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 
 		if (ll_pos == new PBInt(0))
 		{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 

@@ -46,7 +46,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 		// The stored flag comes back through __PBCallObjects1 on the application's sqlca, the same
 		// transaction that the later commit and rollback act on.
 		PBSQL.Select(
-			((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(
 			new DBStatement(
 			new [] { @"select active_flag
@@ -70,7 +70,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 		// The update runs only when the stored flag differs from active_flag, and it writes
 		// active_flag.
 		if (ls_active_flag != active_flag) {
-			PBSQL.Update(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				(new DBStatement(
 				new [] { @"update pb_user
 	set active_flag = "
@@ -85,11 +85,11 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			// SQLCode 0 means the update succeeded. The commit comes before the audit, so the
 			// status change stays even if the lookup or the audit write fails.
 			if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt ( 0)) {
-				PBSQL.Commit(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				IPBValue[] __PBCallObjects2 = new IPBValue[1];
 				__PBCallObjects2[0] = (IPBValue) ls_message;
 				PBSQL.Select(
-					((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(
 					new DBStatement(
 					new [] { @"select responsible_code
@@ -114,7 +114,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 				ls_message = (PBString) __PBCallObjects2[0];
 				c__f_rs_write_audit_entry.f_rs_write_audit_entry (ref user_id, new PBString ( "OFFICER"), new PBString ( "AVAILABILITY"), new PBString ( "STATUS_IND"), new PBString ( "M"), ls_message, ls_active_flag, active_flag);
 			} else {
-				PBSQL.Rollback(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		
 		} 

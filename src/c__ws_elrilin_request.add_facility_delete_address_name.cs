@@ -47,7 +47,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			ll_maxrel_no = 0;
 			IPBValue[] lv_maxrel = new IPBValue[] { ll_maxrel_no };
 			DBStatement lst_select = new DBStatement(new DBStatement(new string[] { "select max (rel_no)    from sr_req_facilities    where facility_id = ", "    and request_id = ", " " }, new IPBValue[] { facility_id, request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { facility_id, request_id }, lv_maxrel, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { facility_id, request_id }, lv_maxrel, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_maxrel_no = (PBLong)lv_maxrel[0];
 			// MAX over no matching rows returns NULL, so the first link for a pair starts at 1. If
 			// rows with rel_no 1 and 2 already exist, the new row gets 3.
@@ -61,10 +61,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 			// With AutoCommit off, the insert is committed explicitly, and only when SQLCode is 0.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
-			PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert into sr_req_facilities (request_id,facility_id,rel_no)   values (", ",", ",", ")" }, new IPBValue[] { request_id, facility_id, ll_rel_no }), new IPBValue[] { request_id, facility_id, ll_rel_no }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert into sr_req_facilities (request_id,facility_id,rel_no)   values (", ",", ",", ")" }, new IPBValue[] { request_id, facility_id, ll_rel_no }), new IPBValue[] { request_id, facility_id, ll_rel_no }, c__traveller.GetCurrentApplication().sqlca);
 			if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
 			{
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				ws_result_obj.ws_status = 0;
 				ws_result_obj.ws_message = "Success - Facility linked to request " + PBSystemFunctions.String(request_id);
 			}
@@ -116,17 +116,17 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			// With AutoCommit off, the delete stays pending until the commit or rollback below.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
-			PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_req_addrs where request_id = ", "    and address_id = ", " " }, new IPBValue[] { request_id, address_id }), new IPBValue[] { request_id, address_id }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_req_addrs where request_id = ", "    and address_id = ", " " }, new IPBValue[] { request_id, address_id }), new IPBValue[] { request_id, address_id }, c__traveller.GetCurrentApplication().sqlca);
 			if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
 			{
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				ws_result_obj.ws_status = 0;
 				ws_result_obj.ws_message = "Success - address deleted from request " + PBSystemFunctions.String(request_id);
 				// The description is read from sr_new_address, which the delete above does not
 				// touch, so the address details are still available after the link is removed.
 				IPBValue[] lv_address = new IPBValue[] { ls_house_number, ls_house_no_sfx, ls_street_name, ls_type_name, ls_locality_name };
 				DBStatement lst_select = new DBStatement(new DBStatement(new string[] { "select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ", " " }, new IPBValue[] { address_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { address_id }, lv_address, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { address_id }, lv_address, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_house_number = (PBString)lv_address[0];
 				ls_house_no_sfx = (PBString)lv_address[1];
 				ls_street_name = (PBString)lv_address[2];
@@ -178,7 +178,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				ws_result_obj.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				// The rollback discards the pending delete so the connection holds no open work
 				// after a failure.
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return ws_result_obj;
@@ -220,16 +220,16 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			// With AutoCommit off, the delete stays pending until the commit or rollback below.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
-			PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_req_names where request_id = ", "    and name_id = ", " " }, new IPBValue[] { request_id, name_id }), new IPBValue[] { request_id, name_id }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_req_names where request_id = ", "    and name_id = ", " " }, new IPBValue[] { request_id, name_id }), new IPBValue[] { request_id, name_id }, c__traveller.GetCurrentApplication().sqlca);
 			if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
 			{
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				ws_result_obj.ws_status = 0;
 				ws_result_obj.ws_message = "Success - Name deleted from request " + PBSystemFunctions.String(request_id);
 				IPBValue[] lv_name = new IPBValue[] { ls_surname, ls_given_names };
 				// The name is read from sr_new_name, which the delete above does not touch.
 				DBStatement lst_select = new DBStatement(new DBStatement(new string[] { "select surname,given_names     from sr_new_name    where name_id = ", " " }, new IPBValue[] { name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { name_id }, lv_name, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { name_id }, lv_name, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_surname = (PBString)lv_name[0];
 				ls_given_names = (PBString)lv_name[1];
 				// Null parts become empty strings so the concatenation below does not turn null.
@@ -255,7 +255,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			{
 				ws_result_obj.ws_status = -1;
 				ws_result_obj.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return ws_result_obj;

@@ -79,7 +79,7 @@ using Sybase.PowerBuilder.Web.Services;
 				IPBValue[] _what_1_0_=	_sqltype_1_0_;
 				PBDataType[] _sqldatatype_1_0_=new PBDataType[1];
 				_sqldatatype_1_0_[0] = PBDataType.PBString;
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _selectsql_1_0_, _sqlparams_1_0_, _what_1_0_, _sqldatatype_1_0_, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _selectsql_1_0_, _sqlparams_1_0_, _what_1_0_, _sqldatatype_1_0_, c__traveller.GetCurrentApplication().sqlca);
 				ls_responsible_code = (PBString)_sqltype_1_0_[0];
 				// Read the current instruction text before overwriting it, so the audit entry can
 				// hold the before and after values.
@@ -216,7 +216,7 @@ using Sybase.PowerBuilder.Web.Services;
 				IPBValue[] _what_1_0_=	_sqltype_1_0_;
 				PBDataType[] _sqldatatype_1_0_=new PBDataType[1];
 				_sqldatatype_1_0_[0] = PBDataType.PBLong;
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _selectsql_1_0_, _sqlparams_1_0_, _what_1_0_, _sqldatatype_1_0_, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _selectsql_1_0_, _sqlparams_1_0_, _what_1_0_, _sqldatatype_1_0_, c__traveller.GetCurrentApplication().sqlca);
 				ll_open = (PBLong)_sqltype_1_0_[0];
 				
 				// No unfinalised action on the request means there is nothing to reopen, so return
@@ -246,7 +246,7 @@ using Sybase.PowerBuilder.Web.Services;
 				IPBValue[] _what_2_0_=	_sqltype_2_0_;
 				PBDataType[] _sqldatatype_2_0_=new PBDataType[1];
 				_sqldatatype_2_0_[0] = PBDataType.PBString;
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _selectsql_2_0_, _sqlparams_2_0_, _what_2_0_, _sqldatatype_2_0_, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _selectsql_2_0_, _sqlparams_2_0_, _what_2_0_, _sqldatatype_2_0_, c__traveller.GetCurrentApplication().sqlca);
 				ls_responsible_code = (PBString)_sqltype_2_0_[0];
 				
 				// Pre change count , statii for history statistics
@@ -274,7 +274,7 @@ using Sybase.PowerBuilder.Web.Services;
 				PBDataType[] _sqldatatype_3_0_=new PBDataType[2];
 				_sqldatatype_3_0_[0] = PBDataType.PBString;
 				_sqldatatype_3_0_[1] = PBDataType.PBString;
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _selectsql_3_0_, _sqlparams_3_0_, _what_3_0_, _sqldatatype_3_0_, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _selectsql_3_0_, _sqlparams_3_0_, _what_3_0_, _sqldatatype_3_0_, c__traveller.GetCurrentApplication().sqlca);
 				ls_old_count_only = (PBString)_sqltype_3_0_[0];
 				ls_resp_code = (PBString)_sqltype_3_0_[1];
 				
@@ -314,16 +314,16 @@ using Sybase.PowerBuilder.Web.Services;
 				_sqlparams_4_2_[1] = (IPBValue)ls_count_only;
 				_sqlparams_4_2_[2] = (IPBValue)ls_status;
 				_sqlparams_4_2_[3] = (IPBValue)request_id;
-				PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _updatesql_4_0_, _sqlparams_4_2_, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _updatesql_4_0_, _sqlparams_4_2_, c__traveller.GetCurrentApplication().sqlca);
 				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1))
 				{
 					ls_errortext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 					uo_req.uf_stats_req_new(request_id);
 					return ls_errortext;
 				}
-				PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				// Restore AutoCommit so that later statements on the shared sqlca, including those
 				// inside the audit and event helpers, commit as before.
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
@@ -486,7 +486,7 @@ using Sybase.PowerBuilder.Web.Services;
 				IPBValue[] _what_1_0_=	_sqltype_1_0_;
 				PBDataType[] _sqldatatype_1_0_=new PBDataType[1];
 				_sqldatatype_1_0_[0] = PBDataType.PBString;
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _selectsql_1_0_, _sqlparams_1_0_, _what_1_0_, _sqldatatype_1_0_, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _selectsql_1_0_, _sqlparams_1_0_, _what_1_0_, _sqldatatype_1_0_, c__traveller.GetCurrentApplication().sqlca);
 				ls_responsible_code = (PBString)_sqltype_1_0_[0];
 				// The helper's result replaces the default structure completely. Status and
 				// message then come from the helper alone, and ll_logged is not copied in.

@@ -126,7 +126,7 @@ using Sybase.PowerBuilder.Web;
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 				// The caller's responsible code is the profile written into any audit entry below.
 				// If no row matches, it keeps its default value.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_profile, new IPBValue[] { user_id }, lv_profile_out, new PBDataType[] { SqlStringType }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds_profile, new IPBValue[] { user_id }, lv_profile_out, new PBDataType[] { SqlStringType }, c__traveller.GetCurrentApplication().sqlca);
 				ls_user_profile = (PBString)lv_profile_out[0];
 				
 				// if we have a zero address, create the new address
@@ -162,7 +162,7 @@ using Sybase.PowerBuilder.Web;
 					DBStatement lds_count = new DBStatement(
 						new DBStatement(new string[] { "select count (address_id)    from sr_req_addrs    where address_id = ", "    and request_id = ", " " }, new IPBValue[] { address_id_ll, request_id }),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_count, new IPBValue[] { address_id_ll, request_id }, lv_count_out, new PBDataType[] { SqlLongType }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds_count, new IPBValue[] { address_id_ll, request_id }, lv_count_out, new PBDataType[] { SqlLongType }, c__traveller.GetCurrentApplication().sqlca);
 					ll_x_int = (PBLong)lv_count_out[0];
 					
 					// A second link of the same address to the same request is refused before
@@ -191,7 +191,7 @@ using Sybase.PowerBuilder.Web;
 							new DBOutputVarInfo(false)});
 					// The nine output types follow the column order of the select exactly. Only
 					// street_id is read as a long.
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_address, new IPBValue[] { address_id_ll }, lv_address_out,
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds_address, new IPBValue[] { address_id_ll }, lv_address_out,
 						new PBDataType[] { SqlStringType, SqlStringType, SqlLongType, SqlStringType, SqlStringType, SqlStringType, SqlStringType, SqlStringType, SqlStringType },
 						c__traveller.GetCurrentApplication().sqlca);
 					ls_house_no = (PBString)lv_address_out[0];
@@ -297,16 +297,16 @@ using Sybase.PowerBuilder.Web;
 							DBStatement lds_update = new DBStatement(
 								new string[] { "update sr_new_address    SET postcode = ", ",   property_no = ", ",   road_type_code = ", "    WHERE (address_id = ", ")" },
 								new IPBValue[] { ls_postcode_s, ls_property_no_s, ls_road_type_code_s, address_id_ll });
-							PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_update, new IPBValue[] { ls_postcode_s, ls_property_no_s, ls_road_type_code_s, address_id_ll }, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds_update, new IPBValue[] { ls_postcode_s, ls_property_no_s, ls_road_type_code_s, address_id_ll }, c__traveller.GetCurrentApplication().sqlca);
 							
 							//Error Trapping
 							if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 							{
-								PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							
 						}
@@ -328,7 +328,7 @@ using Sybase.PowerBuilder.Web;
 							new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 						// This select has no where clause and takes the first value returned from
 						// the parameters table.
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_type, null, lv_type_out, new PBDataType[] { SqlStringType }, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds_type, null, lv_type_out, new PBDataType[] { SqlStringType }, c__traveller.GetCurrentApplication().sqlca);
 						ls_code_desc = (PBString)lv_type_out[0];
 						if ((PBSystemFunctions.IsNull(ls_code_desc)))
 						{
@@ -342,13 +342,13 @@ using Sybase.PowerBuilder.Web;
 					DBStatement lds_insert = new DBStatement(
 						new string[] { "insert into sr_req_addrs (request_id,address_id,address_type)   values (", ",", ",", ")" },
 						new IPBValue[] { request_id, address_id_ll, ls_address_type });
-					PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_insert, new IPBValue[] { request_id, address_id_ll, ls_address_type }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds_insert, new IPBValue[] { request_id, address_id_ll, ls_address_type }, c__traveller.GetCurrentApplication().sqlca);
 					
 					// Status 0 is set only on this path. Every error path returns -1 or the status
 					// from the login or create call.
 					if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 					{
-						PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						PBTRY_RETVAL.ws_status = new PBInt(0);
 						PBTRY_RETVAL.ws_message = new PBString("Success -  Address is linked to the request ") + PBSystemFunctions.String(request_id);
 					}

@@ -54,7 +54,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
 		{
 			IPBValue[] _params1CS = new IPBValue[1];
 			_params1CS[0] = az_id;
-			nint _dbhClientCS = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint _dbhClientCS = PBSession.CurrentSession.rtthis;
 			IPBValue[] _paramReader2CS;
 			IPBValue[] _paramDescriber2CS;
 			string[] _stmtTxt2CS = new string[] {
@@ -99,7 +99,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
 			{
 				IPBValue[] _params5CS = new IPBValue[1];
 				_params5CS[0] = exist_ind;
-				nint _dbhClientCS = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+				nint _dbhClientCS = PBSession.CurrentSession.rtthis;
 				IPBValue[] _paramReader6CS;
 				IPBValue[] _paramDescriber6CS;
 				string[] _stmtTxt6CS = new string[] {
@@ -150,7 +150,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
 				PBString _tmp1CS;
 				IPBValue[] _params8CS = new IPBValue[1];
 				_params8CS[0] = w_ntype;
-				nint _dbhClientCS = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+				nint _dbhClientCS = PBSession.CurrentSession.rtthis;
 				IPBValue[] _paramReader9CS;
 				IPBValue[] _paramDescriber9CS;
 				string[] _stmtTxt9CS = new string[] {
@@ -181,7 +181,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
 			// rollback below.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			{
-				nint _dbhClientCS = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+				nint _dbhClientCS = PBSession.CurrentSession.rtthis;
 				string[] _stmtTxt11CS = new string[] {
 					"insert sr_req_names (request_id,name_id,name_type) " +
 					"  values (",
@@ -204,7 +204,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
 			// Only SQLCode 0 commits; any other code, including 100, falls through to the rollback
 			// with the database error text as the message.
 			if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				ws_result.ws_status = new PBInt(0);
 				ws_result.ws_message = new PBString("Success -  Name is linked to request ") + PBSystemFunctions.String(request_id);
 				return ws_result;
@@ -213,7 +213,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
 			// SQLErrText is read before the rollback, because the rollback writes its own result
 			// into the same sqlca.
 			sqlerrtext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			ws_result.ws_status = new PBInt(-1);
 			ws_result.ws_message = sqlerrtext;
 		}

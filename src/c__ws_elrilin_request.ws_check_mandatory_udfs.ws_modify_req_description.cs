@@ -99,7 +99,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
         f_args = new IPBValue[] { (PBLong) f_action_ids[f_counter], (PBLong) f_udf_orders[f_counter], (PBLong) f_udf_numbers[f_counter], (PBString) f_au_udf_levels[f_counter], (PBString) f_au_udf_type[f_counter] };
       }
       f_into = new IPBValue[] { f_data_value };
-      PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(f_sql, f_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), f_args, f_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(f_sql, f_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), f_args, f_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
       f_data_value = (PBString) f_into[0];
       if ((bool) ((a_save_type == new PBString("Input") & ls_mandatory_ind == new PBString("I") & (PBSystemFunctions.IsNull((PBAny) f_data_value) | f_data_value == new PBString(""))))) {
         f_error = new PBString("Failed Error - Mandatory Fields needs to be entered");
@@ -153,7 +153,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
     } else {
       ls_args = new IPBValue[] { user_id };
       ls_into = new IPBValue[] { officer };
-      PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
           @"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
           @")" }, ls_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), ls_args, ls_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
       officer = (PBString) ls_into[0];

@@ -62,7 +62,7 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		lstr_request_mandatory_fields.ws_message = ls_description;
 		return lstr_request_mandatory_fields;
 	}
-	lp_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+	lp_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 	lv_parameters = new IPBValue[] { ls_highligt_01, ls_highligt_02, ls_highligt_03 };
 	// These parameter values are read and two are defaulted to "" but are not used further in this
 	// method.

@@ -71,7 +71,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			// Reads the address type codes for location and customer from sr_parameters. The name
 			// type is read but not used later in this method.
 			variable_array = new IPBValue[]{ls_name_type, ls_customer_type, ls_location_type};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+			PBSQL.Select(PBSession.CurrentSession.rtthis, 
 				new DBStatement(new DBStatement(new string[]{"select wb_ntype,wb_atype,wb_ltype     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), (IPBValue[])null, variable_array, new PBDataType[]{(PBDataType.String), (PBDataType.String), (PBDataType.String)}, 
 				c__traveller.GetCurrentApplication().sqlca);
 			ls_name_type = (PBString)(variable_array[0]);
@@ -105,7 +105,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			variable_array = new IPBValue[]{ll_count};
 			// Counts matching service types. A count of 0 means the code does not exist in
 			// sr_service_types.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+			PBSQL.Select(PBSession.CurrentSession.rtthis, 
 				new DBStatement(new DBStatement(new string[]{"select count (service_code)    from sr_service_types    where service_code = ", " "}, new IPBValue[]{ls_service}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service}, variable_array, new PBDataType[]{(PBDataType.Long)}, 
 				c__traveller.GetCurrentApplication().sqlca);
 			ll_count = (PBLong)(variable_array[0]);
@@ -118,7 +118,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			variable_array = new IPBValue[]{ls_work, ls_need_function};
 			// Any non-zero SQLCode, whether no row or a database error, is reported as a missing
 			// Request. need_function decides below whether a function is required.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+			PBSQL.Select(PBSession.CurrentSession.rtthis, 
 				new DBStatement(new DBStatement(new string[]{"select request_code,need_function     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{ls_service, ls_request}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request}, variable_array, new PBDataType[]{(PBDataType.String), (PBDataType.String)}, 
 				c__traveller.GetCurrentApplication().sqlca);
 			ls_work = (PBString)(variable_array[0]);
@@ -133,7 +133,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			// Checks that the supplied function exists for this service and request pair.
 			if ( (bool)(ls_function != new PBString("")) ) {
 				variable_array = new IPBValue[]{ll_count};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(new string[]{"select count (function_code)    from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service, ls_request, ls_function}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request, ls_function}, variable_array, new PBDataType[]{(PBDataType.Long)}, 
 					c__traveller.GetCurrentApplication().sqlca);
 				ll_count = (PBLong)(variable_array[0]);
@@ -145,7 +145,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			// Without one, override is forced to "N" and the values come from the request type.
 			if ( (bool)(ls_function != new PBString("")) ) {
 				variable_array = new IPBValue[]{ls_override, ls_work, ls_mail_notify};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(new string[]{"select oride_ind,count_only,mail_notify     from sr_request_fncts    Where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service, ls_request, ls_function}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request, ls_function}, variable_array, new PBDataType[]{(PBDataType.String), (PBDataType.String), (PBDataType.String)}, 
 					c__traveller.GetCurrentApplication().sqlca);
 				ls_override = (PBString)(variable_array[0]);
@@ -155,7 +155,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			else {
 				ls_override = new PBString("N");
 				variable_array = new IPBValue[]{ls_work, ls_mail_notify};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(new string[]{"select count_only,mail_notify     from sr_request_types    Where service_code = ", "    and request_code = ", " "}, new IPBValue[]{ls_service, ls_request}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request}, variable_array, new PBDataType[]{(PBDataType.String), (PBDataType.String)}, 
 					c__traveller.GetCurrentApplication().sqlca);
 				ls_work = (PBString)(variable_array[0]);
@@ -166,7 +166,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			// for the function.
 			if ( (bool)(ls_override == new PBString("N")) ) {
 				variable_array = new IPBValue[]{ls_count_only, ls_mail_notify};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(new string[]{"select count_only,mail_notify     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{ls_service, ls_request}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request}, variable_array, new PBDataType[]{(PBDataType.String), (PBDataType.String)}, 
 					c__traveller.GetCurrentApplication().sqlca);
 				ls_count_only = (PBString)(variable_array[0]);
@@ -188,7 +188,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				// need_provider is read into ls_work, which is reused as the provider code tested
 				// below.
 				variable_array = new IPBValue[]{ls_work, ls_provider_override};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(new string[]{"select need_provider,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service, ls_request, ls_function}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request, ls_function}, variable_array, new PBDataType[]{(PBDataType.String), (PBDataType.String)}, 
 					c__traveller.GetCurrentApplication().sqlca);
 				ls_work = (PBString)(variable_array[0]);
@@ -213,7 +213,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			// the request-level one.
 			if ( (bool)(ls_function_provider == new PBString("N")) ) {
 				variable_array = new IPBValue[]{ls_work};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(new string[]{"select need_provider     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{ls_service, ls_request}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request}, variable_array, new PBDataType[]{(PBDataType.String)}, 
 					c__traveller.GetCurrentApplication().sqlca);
 				ls_work = (PBString)(variable_array[0]);
@@ -263,7 +263,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 						if ( (bool)(PBSystemFunctions.IsNull((PBAny)ls_address_type_code) | ls_address_type_code == new PBString("")) ) {
 							ls_work = ((c__address_details)((PBArray)web.address_det)[ll_index]).address_type;
 							variable_array = new IPBValue[]{ls_address_type_code};
-							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+							PBSQL.Select(PBSession.CurrentSession.rtthis, 
 								new DBStatement(new DBStatement(new string[]{"select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")"}, new IPBValue[]{ls_work}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_work}, variable_array, new PBDataType[]{(PBDataType.String)}, 
 								c__traveller.GetCurrentApplication().sqlca);
 							ls_address_type_code = (PBString)(variable_array[0]);
@@ -293,7 +293,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 						if ( (bool)(PBSystemFunctions.IsNull((PBAny)ls_address_type_code) | ls_address_type_code == new PBString("")) ) {
 							ls_work = ((c__address_details)((PBArray)web.address_det)[ll_index]).address_type;
 							variable_array = new IPBValue[]{ls_address_type_code};
-							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+							PBSQL.Select(PBSession.CurrentSession.rtthis, 
 								new DBStatement(new DBStatement(new string[]{"select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")"}, new IPBValue[]{ls_work}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_work}, variable_array, new PBDataType[]{(PBDataType.String)}, 
 								c__traveller.GetCurrentApplication().sqlca);
 							ls_address_type_code = (PBString)(variable_array[0]);
@@ -358,7 +358,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			(IPBValue)(((PBArray)ls_fields)[ls_fields.Extend(28)]), (IPBValue)(((PBArray)ls_fields)[ls_fields.Extend(29)])};
 		// The key is service, request and ls_function_code. If no row matches, the slots keep the
 		// values they had before the select, and no rule reads as "M".
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+		PBSQL.Select(PBSession.CurrentSession.rtthis, 
 			new DBStatement(new DBStatement(new string[]{"select field_01,field_02,field_03,field_04,field_05,field_06,field_07,   field_08,field_09,field_10,field_11,field_12,field_13,field_14,   field_15,field_16,field_17,field_18,field_19,field_20,field_21,   field_22,field_23,field_24,field_25,field_26,field_27,   field_28,field_29     from sr_req_fields    WHERE service_code = ", "    AND request_code = ", "    AND function_code = ", " "}, new IPBValue[]{ls_service, ls_request, ls_function_code}), new DBOutputVarInfo[]{
 				new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),

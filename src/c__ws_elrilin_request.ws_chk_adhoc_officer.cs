@@ -89,7 +89,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
           "    and function_code = ",
           " "
         }, new IPBValue[3]{ the_service_code, the_request_code, the_function_code });
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(the_statement_1, new DBOutputVarInfo[2]
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(the_statement_1, new DBOutputVarInfo[2]
         {
           new DBOutputVarInfo(false),
           new DBOutputVarInfo(false)
@@ -135,7 +135,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
           "    and request_code = ",
           " "
         }, new IPBValue[2]{ the_service_code, the_request_code });
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(the_statement_2, new DBOutputVarInfo[1]
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(the_statement_2, new DBOutputVarInfo[1]
         {
           new DBOutputVarInfo(false)
         }), new IPBValue[2]{ the_service_code, the_request_code }, argv_2, new PBDataType[1]{ PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
@@ -174,7 +174,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
           }, new IPBValue[2]{ the_service_code, the_request_code }, c__traveller.GetCurrentApplication().sqlca);
         }
         
-        PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, the_cursor_1);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, the_cursor_1);
         bool stopLoop = false;
         while (!stopLoop)
         {
@@ -185,7 +185,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             position_number,
             the_assign_name
           };
-          PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) the_cursor_1, new DBStatement(new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[2] { PBDataType.LONG, PBDataType.STRING }, argv_3);
+          PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) the_cursor_1, new DBStatement(new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[2] { PBDataType.LONG, PBDataType.STRING }, argv_3);
           position_number = (PBLong) argv_3[0];
           the_assign_name = (PBString) argv_3[1];
           // Any nonzero SQLCode ends the loop, whether it means the end of the rows or an error.
@@ -205,7 +205,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
           }
         }
         
-        PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) the_cursor_1);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration) the_cursor_1);
         // Only the count is carried to the result. For example, three fetched rows give
         // adhoc_count 3.
         the_array_index_0 = the_array_index_1;
@@ -231,7 +231,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
           }, new IPBValue[3] { the_service_code, the_request_code, the_function_code }, c__traveller.GetCurrentApplication().sqlca);
         }
         
-        PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, the_cursor_2);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, the_cursor_2);
         bool stopLoop = false;
         while (!stopLoop)
         {
@@ -240,7 +240,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             position_number,
             the_assign_name
           };
-          PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) the_cursor_2, new DBStatement(new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[2]
+          PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) the_cursor_2, new DBStatement(new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[2]
           {
             PBDataType.LONG,
             PBDataType.STRING
@@ -264,7 +264,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
           }
         }
         
-        PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) the_cursor_2);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration) the_cursor_2);
         the_array_index_0 = the_array_index_1;
       }
       // An empty list is reported as an error only when the function lookup set sqlcode. The

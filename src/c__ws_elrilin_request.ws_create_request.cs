@@ -45,22 +45,22 @@ using Sybase.PowerBuilder.Web;
 					// cursor below compares it as given.
 					DBStatement responsible_select = new DBStatement(new string[] {"select responsible_code     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new IPBValue[] {user_id});
 					responsible_select = new DBStatement(responsible_select, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, responsible_select, new IPBValue[] {user_id}, responsible_output, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, responsible_select, new IPBValue[] {user_id}, responsible_output, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					// The selected value is read back from the output array, since Select writes
 					// there rather than into responsible_code.
 					responsible_code = (PBString)responsible_output[0];
 					req_input.input_by = responsible_code;
 				}
 				options_cursor = new DBCursor("__DBVARPrefix_c1", new string[] {"select centre_code,received_code from sr_user_options where user_id = ", " "}, new IPBValue[] {user_id}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, options_cursor);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, options_cursor);
 				IPBValue[] options_output = new IPBValue[] {centre, how_received};
 				DBStatement options_fetch = new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
 				// Only the first sr_user_options row is fetched; if there is none, centre and
 				// how_received keep their default values.
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, options_cursor, options_fetch, new PBDataType[] {PBDataType.String, PBDataType.String}, options_output);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, options_cursor, options_fetch, new PBDataType[] {PBDataType.String, PBDataType.String}, options_output);
 				centre = (PBString)options_output[0];
 				how_received = (PBString)options_output[1];
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, options_cursor);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, options_cursor);
 				// if
 				if ((bool)(!(PBSystemFunctions.IsNull(centre) | centre == new PBString("")))) {
 					req_input.centre = centre;

@@ -56,7 +56,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			return ls_return;
 		}
-		IntPtr rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		var SQLCA = c__traveller.GetCurrentApplication().sqlca;
 		// get user Id
 		// 

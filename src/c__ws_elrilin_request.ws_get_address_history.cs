@@ -85,7 +85,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         sqlca2.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
         sqlca2.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 
-        DB.PBSQL.Start(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, sqlca2, c__traveller.GetCurrentApplication().FreeDBLibraries);
+        DB.PBSQL.Start(Web.PBSession.CurrentSession.rtthis, sqlca2, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
         // SYSTEMTYPE defaults to "S" when the setting is absent and chooses which sr_site_setup
         // row is read.
@@ -100,7 +100,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         __DBVAR_2[0] = (IPBValue)ls_entity;
         __DBVAR_2[1] = (IPBValue)ls_action;
         // These two values are read but not used later in this method.
-        DB.PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select t_entity,t_actn     from sr_site_setup    where system_code = ", @" "}, new IPBValue[] {ls_system_type}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_system_type}, __DBVAR_2, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select t_entity,t_actn     from sr_site_setup    where system_code = ", @" "}, new IPBValue[] {ls_system_type}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_system_type}, __DBVAR_2, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_entity = (PBString)__DBVAR_2[0];
         ls_action = (PBString)__DBVAR_2[1];
 
@@ -108,7 +108,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         __DBVAR_1[0] = (IPBValue)ls_ntype;
         __DBVAR_1[1] = (IPBValue)ls_ltype;
         __DBVAR_1[2] = (IPBValue)ls_atype;
-        DB.PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select wb_ntype,wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), (IPBValue[])null, __DBVAR_1, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select wb_ntype,wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), (IPBValue[])null, __DBVAR_1, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_ntype = (PBString)__DBVAR_1[0];
         ls_ltype = (PBString)__DBVAR_1[1];
         ls_atype = (PBString)__DBVAR_1[2];
@@ -205,14 +205,14 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         // The cursor is declared on the application's dynamic staging area and then prepared from
         // the assembled SQL text.
         c1 = new DB.DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
-        DB.PBSQL.Prepare(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+        DB.PBSQL.Prepare(Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
 
         if (c1 == null)
         {
             c1 = new DB.DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
         }
 
-        DB.PBSQL.OpenDynamically3(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, c1, new DB.DBStatement(@"__DBVARPrefix_c1"), (IPBValue[])null);
+        DB.PBSQL.OpenDynamically3(Web.PBSession.CurrentSession.rtthis, c1, new DB.DBStatement(@"__DBVARPrefix_c1"), (IPBValue[])null);
 
         // The loop runs at least once, and a row is handled only when the fetch succeeded. The
         // loop ends on the first non-zero SQLCode, so the end of the rows and a fetch error both
@@ -237,7 +237,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             __DBVAR_0[14] = (IPBValue)ls_request_name;
             __DBVAR_0[15] = (IPBValue)ls_function_name;
             __DBVAR_0[16] = (IPBValue)ll_address_id;
-            DB.PBSQL.Fetch(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, c1, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.NEXT), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, __DBVAR_0);
+            DB.PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, c1, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.NEXT), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, __DBVAR_0);
             ls_service_code_10 = (PBString)__DBVAR_0[0];
             ls_request_code = (PBString)__DBVAR_0[1];
             ls_function_code = (PBString)__DBVAR_0[2];
@@ -290,7 +290,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 __DBVAR_3[0] = (IPBValue)ls_rows;
                 // The service name is looked up once per row through sqlca2, so the open cursor on
                 // the application transaction is not disturbed.
-                DB.PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select service_name     from sr_service_types    where service_code = ", @" "}, new IPBValue[] {ls_service_code_10}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code_10}, __DBVAR_3, new PBDataType[] {PBDataType.String}, sqlca2);
+                DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select service_name     from sr_service_types    where service_code = ", @" "}, new IPBValue[] {ls_service_code_10}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code_10}, __DBVAR_3, new PBDataType[] {PBDataType.String}, sqlca2);
                 ls_rows = (PBString)__DBVAR_3[0];
 
                 // When no service type matches, the service name is returned as an empty string
@@ -306,9 +306,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         } while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0));
 
         /* don't forget to close cursor when we are done                       */
-        DB.PBSQL.Close(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, c1);
+        DB.PBSQL.Close(Web.PBSession.CurrentSession.rtthis, c1);
 
-        DB.PBSQL.Stop(((PBSessionBase)Web.PBSession.CurrentSession).rtthis, sqlca2);
+        DB.PBSQL.Stop(Web.PBSession.CurrentSession.rtthis, sqlca2);
 
         return _1__11__local_ws_get_address_history;
     }

@@ -60,7 +60,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 			lt_tran.LogID=c__traveller.GetCurrentApplication().sqlca.LogID;
 			lt_tran.LogPass=c__traveller.GetCurrentApplication().sqlca.LogPass;
 			lt_tran.DBParm=c__traveller.GetCurrentApplication().sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_tran, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_tran, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// The system type read from the ini file, with "S" as its default, selects the row of
 			// sr_site_setup that the next query reads.
 			ls_service_code=c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("APPLICATION"), new Sybase.PowerBuilder.PBString("SYSTEMTYPE"), new Sybase.PowerBuilder.PBString("S"));
@@ -74,7 +74,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 					ls_request_code,
 					ls_function_code
 				};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(
 											new string[]
 												{
 													"select t_entity,t_actn     from sr_site_setup    where system_code = ", 
@@ -111,7 +111,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 					ls_ltype,
 					ls_atype
 				};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(
 							new string[]
 												{
 													"select wb_ntype,wb_ltype,wb_atype     from sr_parameters "
@@ -179,7 +179,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 					locality
 				}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 			// Each fetch that returns a row (SQLCode 0) is appended; the first fetch that does
 			// not, whether at the end of the rows or on an error, ends the loop. When there are no
 			// rows, that happens on the first fetch.
@@ -190,7 +190,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 					{
 						ll_address_id
 					};
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
 					{
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]
@@ -208,7 +208,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 				}
 			}
 			while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 			// Both the list and the counts are built only when at least one address matched. With
 			// no match, the total and the auto show count are both returned as 0.
 			if((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ll_addr) > new Sybase.PowerBuilder.PBInt(0)))
@@ -285,12 +285,12 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 				my_cursor=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
 				// The statement is prepared into the shared sqlsa, and the dynamic cursor then
 				// opens whatever was last prepared there.
-				Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
 				if(my_cursor == null)
 				{
 					my_cursor=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
 				}
-				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), (Sybase.PowerBuilder.IPBValue[])null);
+				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), (Sybase.PowerBuilder.IPBValue[])null);
 				{
 					IPBValue[] ipbvalueModifiedArg3 = new IPBValue[]
 					{
@@ -298,7 +298,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 					};
 					// A count query returns a single row, so one fetch is enough to read the
 					// total.
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
 					{
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]
@@ -307,7 +307,7 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 					}, ipbvalueModifiedArg3);
 					ll_total=(PBLong)(ipbvalueModifiedArg3[0]);
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor);
 				// The per-service count below runs only when this value is above zero. It is then
 				// reset so that a failed fetch does not leave the earlier value behind.
 				if((bool)(ll_limit > new Sybase.PowerBuilder.PBInt(0)))
@@ -357,18 +357,18 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 						}
 					}
 					my_cursor2=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor2", c__traveller.GetCurrentApplication().sqlsa);
-					Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
 					if(my_cursor2 == null)
 					{
 						my_cursor2=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor2", c__traveller.GetCurrentApplication().sqlsa);
 					}
-					Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor2, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor2"), (Sybase.PowerBuilder.IPBValue[])null);
+					Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor2, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor2"), (Sybase.PowerBuilder.IPBValue[])null);
 					{
 						IPBValue[] ipbvalueModifiedArg4 = new IPBValue[]
 						{
 							ll_limit
 						};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
+						Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
 						{
 							new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 						}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]
@@ -377,14 +377,14 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 						}, ipbvalueModifiedArg4);
 						ll_limit=(PBLong)(ipbvalueModifiedArg4[0]);
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor2);
+					Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor2);
 				}
 			}
 			// The auto show count and the total are returned together on the same result object as
 			// the login status.
 			lc_address_history_list.auto_show_count=ll_limit;
 			lc_address_history_list.total_count=ll_total;
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_tran);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_tran);
 		}
 		return lc_address_history_list;
 	}

@@ -83,7 +83,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		tc.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		tc.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 		tc.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, tc, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, tc, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 		#endregion
 
@@ -120,12 +120,12 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					request_code, 
 					function_code}, c__traveller.GetCurrentApplication().sqlca);
 			}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, curx);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, curx);
 
 			IPBValue[] lv_address_id = new IPBValue[]{address_id};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, curx, new DBStatement(new []{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new []{PBDataType.Long}, lv_address_id);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, curx, new DBStatement(new []{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new []{PBDataType.Long}, lv_address_id);
 			address_id = (PBLong)lv_address_id[0];
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, curx);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, curx);
 		}
 
 		IPBValue[] lv_address = new IPBValue[]{ls_house_nbr, 
@@ -133,7 +133,7 @@ ls_valid,
 ls_street_name, 
 ls_street_type, 
 ls_locality};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+		PBSQL.Select(PBSession.CurrentSession.rtthis, 
 			new DBStatement(new DBStatement(
 				 new []
 				 {
@@ -222,7 +222,7 @@ PBDataType.Char}, c__traveller.GetCurrentApplication().sqlca);
 						")"
 					 }, new IPBValue[]{address_id}, tc);
 			}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, cur);
 			// The last fetch sets a non-zero SQLCode and ends the loop, and that failed row is
 			// never added to the history.
 			do
@@ -232,7 +232,7 @@ ll_no_used,
 ls_service_code, 
 ls_request_code, 
 ls_function_code};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur, new DBStatement(new []{new DBOutputVarInfo(false), 
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur, new DBStatement(new []{new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
@@ -261,7 +261,7 @@ PBDataType.Char}, lv_history);
 				}
 			}
 			while (!(tc.SQLCode != (PBLong)(PBInt)0));
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, cur);
 		}
 		else
 		{
@@ -272,7 +272,7 @@ PBDataType.Char}, lv_history);
 				IPBValue[] lv_allowance = new IPBValue[]{li_period_allowance, 
 li_period_allow_day, 
 li_period_allow_mth};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(
 						 new []
 						 {
@@ -306,7 +306,7 @@ li_period_allow_day,
 li_period_allow_mth};
 				// A function-level allowance applies only when the row is active, marked as an
 				// override, and allows more than zero.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(
 						 new []
 						 {
@@ -336,7 +336,7 @@ PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 					lv_allowance = new IPBValue[]{li_period_allowance, 
 li_period_allow_day, 
 li_period_allow_mth};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+					PBSQL.Select(PBSession.CurrentSession.rtthis, 
 						new DBStatement(new DBStatement(
 							 new []
 							 {
@@ -407,7 +407,7 @@ PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 				IPBValue[] lv_period_used = new IPBValue[]{ll_peroid_no_used};
 				// The sum matches rows by address_id or by property_no and has only a lower date
 				// bound, so any use recorded after the period start counts against this period.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(
 						 new []
 						 {
@@ -457,13 +457,13 @@ new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				ls_sql = "Select date_used, no_used from sr_addr_allow " + "where (address_id = " + PBSystemFunctions.String(address_id) + ") " + "and service_code = ? " + "and request_code = ? " + "and function_code = ? " + "and date_used >= '" + PBSystemFunctions.String(ldtm_start, new PBString("yyyy-mm-dd")) + "' " + "and date_used <= '" + PBSystemFunctions.String(ldtm_end, new PBString("yyyy-mm-dd")) + "' ";
 			}
 			curm = new DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
 			if (curm == null)
 			{
 				curm = new DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 			}
 		// The bind values must stay in the same order as the ? placeholders in ls_sql.
-		PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, curm, new DBStatement("__DBVARPrefix_mycursor"), new IPBValue[]{service_code, 
+		PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, curm, new DBStatement("__DBVARPrefix_mycursor"), new IPBValue[]{service_code, 
 request_code, 
 function_code});
 			// The last fetch fails and ends the loop, and rows are only kept while SQLCode is 0.
@@ -472,7 +472,7 @@ function_code});
 			{
 				IPBValue[] lv_row = new IPBValue[]{ldtm_start, 
 ll_used};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, curm, new DBStatement(new []{new DBOutputVarInfo(false), 
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, curm, new DBStatement(new []{new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false)}, DBFetchDirection.Next), new []{PBDataType.DateTime, 
 PBDataType.Long}, lv_row);
 				ldtm_start = (PBDateTime)lv_row[0];
@@ -485,7 +485,7 @@ PBDataType.Long}, lv_row);
 				}
 			}
 			while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)(PBInt)0));
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, curm);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, curm);
 			// The description is looked up once for the requested codes and shared by every
 			// history row.
 			ls_desc = c__f_rs_get_srf_desc.f_rs_get_srf_desc(service_code, request_code, function_code);
@@ -512,7 +512,7 @@ PBDataType.Long}, lv_row);
 		annual_allowance_details.address_details = ls_address;
 		annual_allowance_details.annual_allowance_count = (PBLong)li_period_allowance;
 		annual_allowance_details.available_count = (PBLong)li_available;
-		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, tc);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, tc);
 
 		return annual_allowance_details;
 

@@ -64,7 +64,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			{
 				cnull = new DBCursor("__DBVARPrefix_c8", new String[]{"   Select service_code,request_code,allow_no,allow_day,allow_mth " + "   from sr_request_types " + "   where allow_no > 0 " + "   and active_ind = 'Y' "}, null, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cnull);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, cnull);
 			ret_cnt = new PBInt(0);
 			max_cnt = new PBInt(0);
 			// Reads rows until SQLCode is not zero, which covers both end of rows (100) and an
@@ -72,7 +72,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			while(ret_cnt == new PBInt(0))
 			{
 				fetch_values = new IPBValue[]{service_code, request_code, allow_no, allow_day, allow_mth};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cnull, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBLong, PBDataType.PBLong}, fetch_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cnull, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBLong, PBDataType.PBLong}, fetch_values);
 				service_code = (PBString) fetch_values[0];
 				request_code = (PBString) fetch_values[1];
 				allow_no = (PBLong) fetch_values[2];
@@ -92,20 +92,20 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					allow_mth_array[allow_mth_array.Extend((int)max_cnt)] = allow_mth;
 				}
 			}
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cnull);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, cnull);
 			request_fncts = new DBCursor("__DBVARPrefix_c9", new String[]{"   Select service_code,request_code,function_code,allow_no,allow_day,allow_mth " + "   from sr_request_fncts " + "   where allow_no > 0 " + "   and active_ind = 'Y' " + "   and oride_ind = 'Y' "}, null, c__traveller.GetCurrentApplication().sqlca);
 			if (request_fncts == null)
 			{
 				request_fncts = new DBCursor("__DBVARPrefix_c9", new String[]{"   Select service_code,request_code,function_code,allow_no,allow_day,allow_mth " + "   from sr_request_fncts " + "   where allow_no > 0 " + "   and active_ind = 'Y' " + "   and oride_ind = 'Y' "}, null, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, request_fncts);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, request_fncts);
 			// max_cnt is not reset here, so function rows are added after the request-type rows
 			// and the arrays stay one set of aligned 1-based slots.
 			ret_cnt = new PBInt(0);
 			while(ret_cnt == new PBInt(0))
 			{
 				fetch_values = new IPBValue[]{service_code, request_code, function_code, allow_no, allow_day, allow_mth};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, request_fncts, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBLong, PBDataType.PBLong}, fetch_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, request_fncts, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBLong, PBDataType.PBLong}, fetch_values);
 				service_code = (PBString) fetch_values[0];
 				request_code = (PBString) fetch_values[1];
 				function_code = (PBString) fetch_values[2];
@@ -124,7 +124,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					allow_mth_array[allow_mth_array.Extend((int)max_cnt)] = allow_mth;
 				}
 			}
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, request_fncts);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, request_fncts);
 			// All six arrays grow together, so the upper bound of one array gives the total row
 			// count. When both queries return nothing, this is 0, the loop below is skipped, and
 			// allowance_history stays empty.
@@ -175,7 +175,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				// Adds up uses since the period start with date_used >=. Type-level rows were
 				// stored with an empty function_code, so they only match usage rows whose
 				// function_code is empty too.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select Sum (no_used) " + "   from sr_addr_allow " + "   where address_id = ", " " + "   and service_code = ", " " + "   and request_code = ", " " + "   and function_code = ", " " + "   and date_used >= ", " "}, new IPBValue[]{address_id, service_code, request_code, function_code, date_used}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{address_id, service_code, request_code, function_code, date_used}, select_values, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select Sum (no_used) " + "   from sr_addr_allow " + "   where address_id = ", " " + "   and service_code = ", " " + "   and request_code = ", " " + "   and function_code = ", " " + "   and date_used >= ", " "}, new IPBValue[]{address_id, service_code, request_code, function_code, date_used}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{address_id, service_code, request_code, function_code, date_used}, select_values, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
 				ret_cnt = (PBLong) select_values[0];
 				used_cnt = ret_cnt;
 				// Sum returns null when no usage rows match, so no use this period counts as zero.

@@ -73,7 +73,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				statement4 = new DBStatement(statement4, new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false)
 				});
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement4, new IPBValue[] {
+				PBSQL.Select(PBSession.CurrentSession.rtthis, statement4, new IPBValue[] {
 					a_id, 
 					a_type
 				}, local4, new PBDataType[] {
@@ -98,7 +98,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			statement5 = new DBStatement(statement5, new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)
 			});
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement5, new IPBValue[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, statement5, new IPBValue[] {
 				ls_id, 
 				table_name
 			}, local5, new PBDataType[] {

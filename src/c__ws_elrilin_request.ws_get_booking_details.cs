@@ -28,7 +28,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 	/// </summary>
 	private static IntPtr of_runtime_handle()
 	{
-		return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		return Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 	}
 
 	/// <summary>

@@ -46,7 +46,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			// The user id match ignores case on both sides, so ids differing only in case share
 			// one row.
 			IPBValue[] local_select_values = new IPBValue[]{local_centre, local_how_received};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select centre_code,received_code " +
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select centre_code,received_code " +
     																			   "    from sr_user_options " +
     																			   "   where upper (user_id)= upper (",")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, local_select_values, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			local_centre = (PBString)local_select_values[0];
@@ -63,7 +63,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				// nothing here sets it back afterwards.
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
-				PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"update sr_user_options " +
+				PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_user_options " +
     																   "   set centre_code = ",",   received_code = ", 
 																	   "    where upper (user_id)= upper (",")"}, new IPBValue[]{local_centre_desc, local_received_desc, user_id}), new IPBValue[]{local_centre_desc, local_received_desc, user_id}, c__traveller.GetCurrentApplication().sqlca);
 
@@ -71,7 +71,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				// success here, so the returned settings can differ from what is stored.
 				if( (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)) )
 				{
-					PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					local_centre = local_centre_desc;
 					local_how_received = local_received_desc;
 					local_required_time = PBSystemFunctions.Time(local_required_datetime);
@@ -91,13 +91,13 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					// The error text is read before the rollback, which would overwrite the SQLCA
 					// error fields.
 					local_sqlerr = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 					// After the rollback the stored values are read again so the reply shows what
 					// the database holds, not the rejected input. ws_status stays -1 with the
 					// saved error text.
 					IPBValue[] local_reselect_values = new IPBValue[]{local_centre, local_how_received};
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select centre_code,received_code " +
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select centre_code,received_code " +
     																					   "    from sr_user_options " +
     																					   "   where upper (user_id)= upper (",")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, local_reselect_values, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					local_centre = (PBString)local_reselect_values[0];

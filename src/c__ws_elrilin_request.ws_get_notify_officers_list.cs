@@ -73,20 +73,20 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		   ld_tran.LogPass	=	c__traveller.GetCurrentApplication().sqlca.LogPass;
 		   ld_tran.DBParm	=	c__traveller.GetCurrentApplication().sqlca.DBParm;
 			// #DBConnect
-				PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_tran, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+				PBSQL.Start(PBSession.CurrentSession.rtthis, ld_tran, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 		
 		// #DBDeclares
 		
 			dbc_get_act_ccds1 = new DBCursor("__DBVARPrefix_c1", new string[]{"select distinct (responsible_code)from sr_assigned_to where request_id = ", " "}, new IPBValue[]{request_id}, c__traveller.GetCurrentApplication().sqlca);
 		
 		// #DBOpen
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_get_act_ccds1);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_get_act_ccds1);
 		
 		// #DBFETCH
 			do
 			{	
 				fetch_values = new IPBValue[]{out_code};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_get_act_ccds1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, fetch_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_get_act_ccds1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, fetch_values);
 				out_code = (PBString)fetch_values[0];
 			
 				// Only a successful fetch adds an entry. Any other code, whether end of rows or an
@@ -101,7 +101,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type		=	new PBString("A");
 					((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type_name	=	new PBString("Action");
 					select_values = new IPBValue[]{PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,mail_id,mobile_no     from sr_responsible    where responsible_code = "," "},new IPBValue[]{out_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_code},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},ld_tran);
+					PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,mail_id,mobile_no     from sr_responsible    where responsible_code = "," "},new IPBValue[]{out_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_code},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},ld_tran);
 					surname = (PBString)select_values[0];
 					given_names = (PBString)select_values[1];
 					mail_id = (PBString)select_values[2];
@@ -122,21 +122,21 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 		
 		// #DBClose
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_get_act_ccds1);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_get_act_ccds1);
 		
 		// #DBDeclares
 		
 			dbc_get_act_ccds2 = new DBCursor("__DBVARPrefix_c2", new string[]{"select name_id from sr_req_names where request_id = ", " "}, new IPBValue[]{request_id}, c__traveller.GetCurrentApplication().sqlca);
 		
 		// #DBOpen
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_get_act_ccds2);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_get_act_ccds2);
 		
 		// #DBFETCH
 			do
 			{	
 				fetch_values = new IPBValue[]{out_name_code};
 				// name_id is fetched as a long, unlike responsible_code in the first cursor.
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_get_act_ccds2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, fetch_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_get_act_ccds2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, fetch_values);
 				out_name_code = (PBLong)fetch_values[0];
 			
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
@@ -150,7 +150,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 						select_values = new IPBValue[]{surname,given_names,mail_id,mobile_no};
 						// Customer details come from sr_new_name, and the mail column there is
 						// email_address rather than mail_id.
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = "," "},new IPBValue[]{out_name_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_name_code},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},ld_tran);
+						PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = "," "},new IPBValue[]{out_name_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_name_code},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},ld_tran);
 						surname = (PBString)select_values[0];
 						given_names = (PBString)select_values[1];
 						mail_id = (PBString)select_values[2];
@@ -167,14 +167,14 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 		
 		// #DBClose
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_get_act_ccds2);
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_tran);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_get_act_ccds2);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, ld_tran);
 		
 		// Both cursors are closed by now, so this lookup and the ones after it run on sqlca.
 		select_values = new IPBValue[]{out_code,out_id_ccd};
 		// responsible_code is the request officer, used for the "R" entry. received_by is the
 		// input officer, used for the "I" entry.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select responsible_code,received_by     from sr_requests    where request_id = "," "},new IPBValue[]{request_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{request_id},select_values,new PBDataType[]{PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select responsible_code,received_by     from sr_requests    where request_id = "," "},new IPBValue[]{request_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{request_id},select_values,new PBDataType[]{PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 		out_code = (PBString)select_values[0];
 		out_id_ccd = (PBString)select_values[1];
 		
@@ -184,7 +184,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type		=	new PBString("I");
 		((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type_name	=	new PBString("Input");
 		select_values = new IPBValue[]{PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,mail_id,mobile_no     from sr_responsible    where responsible_code = "," "},new IPBValue[]{out_id_ccd}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_id_ccd},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,mail_id,mobile_no     from sr_responsible    where responsible_code = "," "},new IPBValue[]{out_id_ccd}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_id_ccd},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 		surname = (PBString)select_values[0];
 		given_names = (PBString)select_values[1];
 		mail_id = (PBString)select_values[2];
@@ -204,7 +204,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type		=	new PBString("R");
 		((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type_name	=	new PBString("Request");
 		select_values = new IPBValue[]{surname,given_names,mail_id,mobile_no};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,mail_id,mobile_no     from sr_responsible    where responsible_code = "," "},new IPBValue[]{out_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_code},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,mail_id,mobile_no     from sr_responsible    where responsible_code = "," "},new IPBValue[]{out_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_code},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 		surname = (PBString)select_values[0];
 		given_names = (PBString)select_values[1];
 		mail_id = (PBString)select_values[2];
@@ -231,7 +231,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		   select_values = new IPBValue[]{from_email};
 		   // user_id is matched without regard to case on both sides, so the login name's
 		   // capitalisation does not matter.
-		   PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select mail_id     from sr_responsible    where upper (user_id)= upper (", ")"},new IPBValue[]{user_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{user_id},select_values,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+		   PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select mail_id     from sr_responsible    where upper (user_id)= upper (", ")"},new IPBValue[]{user_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{user_id},select_values,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 		   from_email = (PBString)select_values[0];
 		   pi_from_email_type	=	new PBString("PERSONAL");
 		}

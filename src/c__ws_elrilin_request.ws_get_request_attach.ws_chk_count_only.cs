@@ -60,7 +60,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             // The site setup row is looked up by the SYSTEMTYPE setting, and "S" is used when that
             // setting is not given. Null entity and action are set to empty afterwards. The site
             // officer is left as fetched.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { ls_system_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_system_id }, pByVals1, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { ls_system_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_system_id }, pByVals1, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_entity = (PBString)pByVals1[0];
             ls_action = (PBString)pByVals1[1];
             ls_site_officer = (PBString)pByVals1[2];
@@ -77,12 +77,12 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             
             DBCursor c4;
             c4=new DBCursor("__DBVARPrefix_c4", new string[] { @"   SELECT action_id,note_code,note_time,note_desc,doc_name,officer_code    FROM sr_new_attach    WHERE (sr_new_attach.request_id = ", @")   ORDER BY note_time DESC,note_date DESC " }, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c4);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c4);
             do
             {
             
             IPBValue[] pByVals2 = new IPBValue[] { li_act_id, ls_note, ldt_created, ls_description, ls_atachment, ls_officer };
-            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, pByVals2);
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, pByVals2);
             li_act_id = (PBLong)pByVals2[0];
             ls_note = (PBString)pByVals2[1];
             ldt_created = (PBDateTime)pByVals2[2];
@@ -111,7 +111,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             
             // After the loop, req_remark_dets holds one entry per fetched row, ordered newest
             // first by note_time then note_date, and li_rows equals that count.
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c4);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c4);
             
             
             // Officer codes are swapped for names in a second pass, after the cursor is closed, so
@@ -202,7 +202,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             else
             {
             IPBValue[] pByVals1 = new IPBValue[] { ls_countonly, ls_oride };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select count_only,oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", " " }, new IPBValue[] { ls_local_servicecode, ls_local_requestcode, ls_local_functioncode }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_local_servicecode, ls_local_requestcode, ls_local_functioncode }, pByVals1, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select count_only,oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", " " }, new IPBValue[] { ls_local_servicecode, ls_local_requestcode, ls_local_functioncode }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_local_servicecode, ls_local_requestcode, ls_local_functioncode }, pByVals1, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_countonly = (PBString)pByVals1[0];
             ls_oride = (PBString)pByVals1[1];
             
@@ -235,7 +235,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             
             
             IPBValue[] pByVals2 = new IPBValue[] { ls_countonly };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select count_only     from sr_request_types    where service_code = ", @"    and request_code = ", " " }, new IPBValue[] { ls_local_servicecode, ls_local_requestcode }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_local_servicecode, ls_local_requestcode }, pByVals2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select count_only     from sr_request_types    where service_code = ", @"    and request_code = ", " " }, new IPBValue[] { ls_local_servicecode, ls_local_requestcode }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_local_servicecode, ls_local_requestcode }, pByVals2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_countonly = (PBString)pByVals2[0];
             
             }
@@ -269,7 +269,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             
             
             IPBValue[] pByVals3 = new IPBValue[] { li_count };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select Count (*)    from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and (function_code = '' or function_code = ' ' or function_code is null)   and after_pos_no = 0    and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ')" }, new IPBValue[] { ls_local_servicecode, ls_local_requestcode }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_local_servicecode, ls_local_requestcode }, pByVals3, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select Count (*)    from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and (function_code = '' or function_code = ' ' or function_code is null)   and after_pos_no = 0    and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ')" }, new IPBValue[] { ls_local_servicecode, ls_local_requestcode }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_local_servicecode, ls_local_requestcode }, pByVals3, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
             li_count = (PBLong)pByVals3[0];
             
             }
@@ -278,7 +278,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             
             
             IPBValue[] pByVals4 = new IPBValue[] { li_count };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select Count (*)    from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and after_pos_no = 0    and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ')" }, new IPBValue[] { ls_local_servicecode, ls_local_requestcode, ls_local_functioncode }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_local_servicecode, ls_local_requestcode, ls_local_functioncode }, pByVals4, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select Count (*)    from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and after_pos_no = 0    and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ')" }, new IPBValue[] { ls_local_servicecode, ls_local_requestcode, ls_local_functioncode }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_local_servicecode, ls_local_requestcode, ls_local_functioncode }, pByVals4, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
             li_count = (PBLong)pByVals4[0];
             
         }

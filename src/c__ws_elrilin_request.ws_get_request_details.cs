@@ -1189,7 +1189,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
     private static IntPtr CurrentHandle()
     {
         // The runtime handle of the current web session, which every PBSQL call needs.
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     }
 
     /// <summary>The application's default transaction.</summary>

@@ -1084,7 +1084,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
     /// </summary>
     private static IntPtr session_handle()
     {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     }
 
     /// <summary>

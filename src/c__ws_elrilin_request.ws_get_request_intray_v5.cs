@@ -127,7 +127,7 @@ public virtual c__action_intray_list ws_get_request_intray_v5(PBString user_id, 
         mytrans.Database=c__traveller.GetCurrentApplication().sqlca.Database;
         mytrans.ServerName=c__traveller.GetCurrentApplication().sqlca.ServerName;
         mytrans.DBParm=c__traveller.GetCurrentApplication().sqlca.DBParm;
-        var rtthis=((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        var rtthis=Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Start(rtthis, mytrans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
         select_values=new IPBValue[]{ls_system_type};
         PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[]{"select dbms_type     from sr_parameters "}, (IPBValue[])null), of_output_info(1)), (IPBValue[])null, select_values, new PBDataType[]{PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);

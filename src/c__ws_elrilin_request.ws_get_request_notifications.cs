@@ -68,14 +68,14 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
             l_t_trans_object.LogID = ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).sqlca.LogID;
             l_t_trans_object.LogPass = ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).sqlca.LogPass;
             l_t_trans_object.DBParm = ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).sqlca.DBParm;
-            Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_t_trans_object, ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).FreeDBLibraries);
+            Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_t_trans_object, ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).FreeDBLibraries);
             // Reads SYSTEMTYPE from the APPLICATION section, with "S" passed as the third
             // argument. The result picks the site setup row below.
             ls_system_type = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("APPLICATION"), new Sybase.PowerBuilder.PBString("SYSTEMTYPE"), new Sybase.PowerBuilder.PBString("S"));
             // t_entity and t_actn from the site setup row are read once here. They are passed to
             // every notify type lookup in the loops.
             Sybase.PowerBuilder.IPBValue[] __dbexec_sr_site_setup1_values = { ls_attribute1, ls_attribute2 };
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select t_entity,t_actn"
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select t_entity,t_actn"
                         + @"     from sr_site_setup"
                         + @"    where system_code = ", @" "}, new Sybase.PowerBuilder.IPBValue[] { ls_system_type }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] { ls_system_type }, __dbexec_sr_site_setup1_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType}, ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).sqlca);
             ls_attribute1 = (Sybase.PowerBuilder.PBString)__dbexec_sr_site_setup1_values[0];
@@ -92,13 +92,13 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
                     __dbcursor_get_sr_escalate_log1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", new string[] { "select escalate_date,escalate_time,responsible_code,officer_type,log_type,comments,auto_ind,sender_code,sent_from"
                             + @"    from sr_escalate_log where request_id = ", @" and action_id = ", @" order by escalate_time desc " }, new Sybase.PowerBuilder.IPBValue[] { request_id, action_id }, l_t_trans_object);
                 }
-                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbcursor_get_sr_escalate_log1);
+                Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbcursor_get_sr_escalate_log1);
                 // Each pass fetches one row and adds it only when SQLCode is 0. Code 100 at the
                 // end of the rows, or a negative code on an error, stops the loop. Rows added
                 // before an error stay in the result, and no error status or message is set on the
                 // list.
                 while (__doloopend_3) {
-                    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbcursor_get_sr_escalate_log1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.DateTimeType, Sybase.PowerBuilder.PBDataType.DateTimeType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType}, __dbexec_get_sr_escalate_log1_values);
+                    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbcursor_get_sr_escalate_log1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.DateTimeType, Sybase.PowerBuilder.PBDataType.DateTimeType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType}, __dbexec_get_sr_escalate_log1_values);
                     ld_escalate_date = (Sybase.PowerBuilder.PBDateTime)__dbexec_get_sr_escalate_log1_values[0];
                     ld_escalate_time = (Sybase.PowerBuilder.PBDateTime)__dbexec_get_sr_escalate_log1_values[1];
                     ls_responsible_code = (Sybase.PowerBuilder.PBString)__dbexec_get_sr_escalate_log1_values[2];
@@ -180,7 +180,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
                             }
                         } else {
                             Sybase.PowerBuilder.IPBValue[] __dbexec_get_sr_responsible_values = { ls_surname, ls_attribute3, ls_mail_id };
-                            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names,mail_id"
+                            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names,mail_id"
                                         + @"     from sr_responsible"
                                         + @"    where responsible_code = ", @" "}, new Sybase.PowerBuilder.IPBValue[] { ls_sender_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] { ls_sender_code }, __dbexec_get_sr_responsible_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType}, ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).sqlca);
                             ls_surname = (Sybase.PowerBuilder.PBString)__dbexec_get_sr_responsible_values[0];
@@ -216,7 +216,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
                 }
                 // Closes the cursor once the loop ends, whether it ended at the last row or on an
                 // error.
-                Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbcursor_get_sr_escalate_log1);
+                Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbcursor_get_sr_escalate_log1);
             } else {
                 // The first output slot is action_id. The order of this array must match the
                 // select columns and the type list in the fetch, one for one.
@@ -227,9 +227,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
                     __dbcursor_get_sr_escalate_log2 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { "select action_id,escalate_date,escalate_time,responsible_code,officer_type,log_type,comments,auto_ind,sender_code,sent_from"
                             + @"    from sr_escalate_log where request_id = ", @" order by escalate_time desc " }, new Sybase.PowerBuilder.IPBValue[] { request_id }, l_t_trans_object);
                 }
-                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbcursor_get_sr_escalate_log2);
+                Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbcursor_get_sr_escalate_log2);
                 while (__doloopend_3) {
-                    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbcursor_get_sr_escalate_log2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.LongType, Sybase.PowerBuilder.PBDataType.DateTimeType, Sybase.PowerBuilder.PBDataType.DateTimeType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType}, __dbexec_get_sr_escalate_log2_values);
+                    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbcursor_get_sr_escalate_log2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.LongType, Sybase.PowerBuilder.PBDataType.DateTimeType, Sybase.PowerBuilder.PBDataType.DateTimeType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType}, __dbexec_get_sr_escalate_log2_values);
                     li_action_id = (Sybase.PowerBuilder.PBLong)__dbexec_get_sr_escalate_log2_values[0];
                     ld_escalate_date = (Sybase.PowerBuilder.PBDateTime)__dbexec_get_sr_escalate_log2_values[1];
                     ld_escalate_time = (Sybase.PowerBuilder.PBDateTime)__dbexec_get_sr_escalate_log2_values[2];
@@ -303,7 +303,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
                             }
                         } else {
                             Sybase.PowerBuilder.IPBValue[] __dbexec_get_sr_responsible_values = { ls_surname, ls_attribute3, ls_mail_id };
-                            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names,mail_id"
+                            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names,mail_id"
                                         + @"     from sr_responsible"
                                         + @"    where responsible_code = ", @" "}, new Sybase.PowerBuilder.IPBValue[] { ls_sender_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] { ls_sender_code }, __dbexec_get_sr_responsible_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType, Sybase.PowerBuilder.PBDataType.StringType}, ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).sqlca);
                             ls_surname = (Sybase.PowerBuilder.PBString)__dbexec_get_sr_responsible_values[0];
@@ -336,9 +336,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
                     }
                 }
                 // Closes the all-actions cursor after the loop, on either exit path.
-                Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbcursor_get_sr_escalate_log2);
+                Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbcursor_get_sr_escalate_log2);
             }
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_t_trans_object);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_t_trans_object);
         }
         // Returns the list on every path. It is empty when the login fails or when no log rows
         // match.

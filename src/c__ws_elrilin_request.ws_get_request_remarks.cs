@@ -293,7 +293,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 
     private static IntPtr remarks_runtime_handle()
     {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     }
 
     private static DBOutputVarInfo[] remarks_output_vars(int count)

@@ -89,7 +89,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			usingArray_0[0] = (Sybase.PowerBuilder.IPBValue)service_code;
 			usingArray_0[1] = (Sybase.PowerBuilder.IPBValue)request_code;
 			usingArray_0[2] = (Sybase.PowerBuilder.IPBValue)function_code;
-			nint __nativethis_0 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			nint __nativethis_0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			Sybase.PowerBuilder.DB.DBStatement sqlca_getCodesStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] {
 				"select service_code,request_code,function_code     from sr_requests    where request_id = ",
 				" "
@@ -132,7 +132,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				useRequestUDFs = new Sybase.PowerBuilder.PBBoolean(false);
 				Sybase.PowerBuilder.IPBValue[] usingArray_1 = new Sybase.PowerBuilder.IPBValue[1];
 				usingArray_1[0] = (Sybase.PowerBuilder.IPBValue)count_ind;
-				nint __nativethis_1 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				nint __nativethis_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_loadTypeStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[3] {
 					"select count_ind     from sr_request_types    Where service_code = ",
 					"    and request_code = ",
@@ -158,7 +158,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				Sybase.PowerBuilder.IPBValue[] usingArray_2 = new Sybase.PowerBuilder.IPBValue[2];
 				usingArray_2[0] = (Sybase.PowerBuilder.IPBValue)oride_ind;
 				usingArray_2[1] = (Sybase.PowerBuilder.IPBValue)count_ind;
-				nint __nativethis_2 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				nint __nativethis_2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_loadOverridesStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[4] {
 					"select oride_ind,count_ind     from sr_request_fncts    where service_code = ",
 					"    and request_code = ",
@@ -211,7 +211,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			}, new Sybase.PowerBuilder.IPBValue[1] {
 				service_code
 			}, c__traveller.GetCurrentApplication().sqlca);
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_counts);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_counts);
 			// sqlresult is set to 0 before every fetch loop because the loop runs while it is 0.
 			// The first fetch that returns anything else, whether end of rows or an error, ends
 			// the loop, and that row is not stored.
@@ -228,7 +228,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				usingArray_3[7] = (Sybase.PowerBuilder.IPBValue)udf_value;
 				usingArray_3[8] = (Sybase.PowerBuilder.IPBValue)look_type;
 				usingArray_3[9] = (Sybase.PowerBuilder.IPBValue)field_size;
-				nint __nativethis_3 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				nint __nativethis_3 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getUDFDetsCursor = cur_counts;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[10] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -326,7 +326,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					udf_action_required[udf_action_required.Extend((int)maxCount)] = new Sybase.PowerBuilder.PBString("");
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_counts);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_counts);
 			// Pass 2 reads fields for this service and request type across all functions. These
 			// rows are tagged "R".
 			Sybase.PowerBuilder.DB.DBCursor cur_udfs = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", new string[3] {
@@ -337,7 +337,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				service_code,
 				request_code
 			}, c__traveller.GetCurrentApplication().sqlca);
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_udfs);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_udfs);
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 				Sybase.PowerBuilder.IPBValue[] usingArray_4 = new Sybase.PowerBuilder.IPBValue[10];
@@ -351,7 +351,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				usingArray_4[7] = (Sybase.PowerBuilder.IPBValue)udf_value;
 				usingArray_4[8] = (Sybase.PowerBuilder.IPBValue)look_type;
 				usingArray_4[9] = (Sybase.PowerBuilder.IPBValue)field_size;
-				nint __nativethis_4 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				nint __nativethis_4 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getUDFDetsCursor = cur_udfs;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[10] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -439,7 +439,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					udf_action_required[udf_action_required.Extend((int)maxCount)] = new Sybase.PowerBuilder.PBString("");
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_udfs);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_udfs);
 			// Pass 3 reads fields for the exact service, request and function. These rows are
 			// tagged "F". If function_code is empty, this cursor matches only rows whose
 			// function_code is empty.
@@ -453,7 +453,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				request_code,
 				function_code
 			}, c__traveller.GetCurrentApplication().sqlca);
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_fnct_udfs);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_fnct_udfs);
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 				Sybase.PowerBuilder.IPBValue[] usingArray_5 = new Sybase.PowerBuilder.IPBValue[10];
@@ -467,7 +467,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				usingArray_5[7] = (Sybase.PowerBuilder.IPBValue)udf_value;
 				usingArray_5[8] = (Sybase.PowerBuilder.IPBValue)look_type;
 				usingArray_5[9] = (Sybase.PowerBuilder.IPBValue)field_size;
-				nint __nativethis_5 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				nint __nativethis_5 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getUDFDetsCursor = cur_fnct_udfs;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[10] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -553,7 +553,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					udf_action_required[udf_action_required.Extend((int)maxCount)] = new Sybase.PowerBuilder.PBString("");
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_fnct_udfs);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_fnct_udfs);
 			// This fills in saved values for request-level fields only. It skips rows whose data
 			// is already set (types "C" and "E") and skips action-level rows. At this point every
 			// row is still request-level, since actions have not been added yet.
@@ -562,7 +562,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				if ((Sybase.PowerBuilder.PBString)udf_data[row] == new Sybase.PowerBuilder.PBString("") & (Sybase.PowerBuilder.PBString)udf_act_level[row] == new Sybase.PowerBuilder.PBString("N")) {
 					Sybase.PowerBuilder.IPBValue[] usingArray_6 = new Sybase.PowerBuilder.IPBValue[1];
 					usingArray_6[0] = (Sybase.PowerBuilder.IPBValue)data_value;
-					nint __nativethis_6 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					nint __nativethis_6 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					// The saved value is matched on request, order number, field number, level
 					// letter and type. Changing order_no or udf_no in the setup after values are
 					// saved means those values are no longer found.
@@ -615,14 +615,14 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			}, new Sybase.PowerBuilder.IPBValue[1] {
 				request_id
 			}, c__traveller.GetCurrentApplication().sqlca);
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_actions);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_actions);
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 				Sybase.PowerBuilder.IPBValue[] usingArray_7 = new Sybase.PowerBuilder.IPBValue[3];
 				usingArray_7[0] = (Sybase.PowerBuilder.IPBValue)action_id;
 				usingArray_7[1] = (Sybase.PowerBuilder.IPBValue)reason_assigned;
 				usingArray_7[2] = (Sybase.PowerBuilder.IPBValue)outcome_code;
-				nint __nativethis_7 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				nint __nativethis_7 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getActionsCursor = cur_actions;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getActionsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[3] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -646,7 +646,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					action_outcomes[action_outcomes.Extend((int)row)] = outcome_code;
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_actions);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_actions);
 			// Each action's reason code is turned into a description using code table 32, keyed by
 			// service, request, function (or empty) and reason. action_descs[k] lines up with
 			// action_ids[k].
@@ -679,7 +679,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				}, new Sybase.PowerBuilder.IPBValue[1] {
 					service_code
 				}, c__traveller.GetCurrentApplication().sqlca);
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_action_udfs);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_action_udfs);
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 					Sybase.PowerBuilder.IPBValue[] usingArray_8 = new Sybase.PowerBuilder.IPBValue[12];
@@ -695,7 +695,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					usingArray_8[9] = (Sybase.PowerBuilder.IPBValue)field_size;
 					usingArray_8[10] = (Sybase.PowerBuilder.IPBValue)act_reqd_code;
 					usingArray_8[11] = (Sybase.PowerBuilder.IPBValue)act_comp_code;
-					nint __nativethis_8 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					nint __nativethis_8 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBCursor sqlca_getActUDFDetsCursor = cur_action_udfs;
 					Sybase.PowerBuilder.DB.DBStatement sqlca_getActUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[12] {
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -798,7 +798,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						udf_action_req_code[udf_action_req_code.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBString)action_reasons[k];
 					}
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_action_udfs);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_action_udfs);
 				Sybase.PowerBuilder.DB.DBCursor cur_req_action_udfs = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c8", new string[3] {
 					"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size,act_reqd_code,act_comp_code    from sr_serv_udf    where service_code = ",
 					"    and request_code = ",
@@ -807,7 +807,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					service_code,
 					request_code
 				}, c__traveller.GetCurrentApplication().sqlca);
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_req_action_udfs);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_req_action_udfs);
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 					Sybase.PowerBuilder.IPBValue[] usingArray_9 = new Sybase.PowerBuilder.IPBValue[12];
@@ -823,7 +823,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					usingArray_9[9] = (Sybase.PowerBuilder.IPBValue)field_size;
 					usingArray_9[10] = (Sybase.PowerBuilder.IPBValue)act_reqd_code;
 					usingArray_9[11] = (Sybase.PowerBuilder.IPBValue)act_comp_code;
-					nint __nativethis_9 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					nint __nativethis_9 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBCursor sqlca_getActUDFDetsCursor = cur_req_action_udfs;
 					Sybase.PowerBuilder.DB.DBStatement sqlca_getActUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[12] {
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -919,7 +919,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						udf_action_req_code[udf_action_req_code.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBString)action_reasons[k];
 					}
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_req_action_udfs);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_req_action_udfs);
 				Sybase.PowerBuilder.DB.DBCursor cur_fnct_action_udfs = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c9", new string[4] {
 					"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size,act_reqd_code,act_comp_code    from sr_serv_udf    where service_code = ",
 					"    and request_code = ",
@@ -930,7 +930,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					request_code,
 					function_code
 				}, c__traveller.GetCurrentApplication().sqlca);
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_fnct_action_udfs);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_fnct_action_udfs);
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 					Sybase.PowerBuilder.IPBValue[] usingArray_10 = new Sybase.PowerBuilder.IPBValue[12];
@@ -946,7 +946,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					usingArray_10[9] = (Sybase.PowerBuilder.IPBValue)field_size;
 					usingArray_10[10] = (Sybase.PowerBuilder.IPBValue)act_reqd_code;
 					usingArray_10[11] = (Sybase.PowerBuilder.IPBValue)act_comp_code;
-					nint __nativethis_10 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					nint __nativethis_10 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBCursor sqlca_getActUDFDetsCursor = cur_fnct_action_udfs;
 					Sybase.PowerBuilder.DB.DBStatement sqlca_getActUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[12] {
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -1042,7 +1042,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						udf_action_req_code[udf_action_req_code.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBString)action_reasons[k];
 					}
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_fnct_action_udfs);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_fnct_action_udfs);
 			}
 			// noUDFs is never set to true in this method, so this block always runs.
 			if (noUDFs == new Sybase.PowerBuilder.PBBoolean(false)) {
@@ -1053,7 +1053,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					if ((Sybase.PowerBuilder.PBString)udf_data[k] == new Sybase.PowerBuilder.PBString("") & (Sybase.PowerBuilder.PBString)udf_act_level[k] == new Sybase.PowerBuilder.PBString("Y")) {
 						Sybase.PowerBuilder.IPBValue[] usingArray_11 = new Sybase.PowerBuilder.IPBValue[1];
 						usingArray_11[0] = (Sybase.PowerBuilder.IPBValue)data_value;
-						nint __nativethis_11 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+						nint __nativethis_11 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						// Action values are keyed by action_id rather than request_id. The level
 						// letter is matched against the act_level_ind column.
 						Sybase.PowerBuilder.DB.DBStatement sqlca_loadActUDFDataStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6] {

@@ -126,11 +126,11 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
     if ((bool)(PBSystemFunctions.IsNull(ls_s_key3) | ls_s_key3 == new PBString(""))) {
       lb_req_active = new PBBoolean(false);
       lv_select = new IPBValue[] { ls_count_ind };
-      PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select count_ind     from sr_request_types    Where service_code = ", "    and request_code = ", " "}, new IPBValue[] {ls_s_key1, ls_s_key2}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_s_key1, ls_s_key2}, lv_select, new PBDataType[] {PBDataType.@String}, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select count_ind     from sr_request_types    Where service_code = ", "    and request_code = ", " "}, new IPBValue[] {ls_s_key1, ls_s_key2}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_s_key1, ls_s_key2}, lv_select, new PBDataType[] {PBDataType.@String}, c__traveller.GetCurrentApplication().sqlca);
       ls_count_ind = (PBString)lv_select[0];
     } else {
       lv_select = new IPBValue[] { ls_act_reqd, ls_count_ind };
-      PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind,count_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_s_key1, ls_s_key2, ls_s_key3}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] {ls_s_key1, ls_s_key2, ls_s_key3}, lv_select, new PBDataType[] {PBDataType.@String, PBDataType.@String}, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind,count_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_s_key1, ls_s_key2, ls_s_key3}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] {ls_s_key1, ls_s_key2, ls_s_key3}, lv_select, new PBDataType[] {PBDataType.@String, PBDataType.@String}, c__traveller.GetCurrentApplication().sqlca);
       ls_act_reqd = (PBString)lv_select[0];
       ls_count_ind = (PBString)lv_select[1];
       ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -168,7 +168,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
         cursor1 = new DBCursor("__DBVARPrefix_c1", new string[] {"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size    from sr_serv_udf    where service_code = ", "    and request_code = '*ALL*'    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    order by order_no asc "}, new IPBValue[] { ls_s_key1 }, c__traveller.GetCurrentApplication().sqlca);
       }
       
-      PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor1);
+      PBSQL.Open(PBSession.CurrentSession.rtthis, cursor1);
       // ll_rc is reset before each fetch loop because the previous loop ended on a non-zero
       // SQLCode. Without the reset, the loop would not run at all.
       ll_rc = new PBLong(0);
@@ -178,7 +178,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
         // The fetch array is rebuilt each pass so it carries the current variables. udf_value is
         // read into ls_oper, which is returned as the dependency value.
         lv_fetch = new IPBValue[] { li_udf_no, li_udf_ord, ls_udf_name, ls_udf_type, ls_mandatory, li_dependson, ls_opcd, ls_oper, ls_looktype, ll_fld_len };
-        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long}, lv_fetch);
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long}, lv_fetch);
         li_udf_no = (PBInt)lv_fetch[0];
         li_udf_ord = (PBInt)lv_fetch[1];
         ls_udf_name = (PBString)lv_fetch[2];
@@ -259,7 +259,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
         
       }
       
-      PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor1);
+      PBSQL.Close(PBSession.CurrentSession.rtthis, cursor1);
     } 
     
     if ((bool)(ls_access == new PBString("A") | ls_access == new PBString("R") | ls_access == new PBString("B") | ls_access == new PBString("C"))) {
@@ -270,11 +270,11 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
         cursor2 = new DBCursor("__DBVARPrefix_c2", new string[] {"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size    from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    order by order_no asc "}, new IPBValue[] { ls_s_key1, ls_s_key2 }, c__traveller.GetCurrentApplication().sqlca);
       }
       
-      PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor2);
+      PBSQL.Open(PBSession.CurrentSession.rtthis, cursor2);
       ll_rc = new PBLong(0);
       while ((bool)(ll_rc == new PBLong(0))) {
         lv_fetch = new IPBValue[] { li_udf_no, li_udf_ord, ls_udf_name, ls_udf_type, ls_mandatory, li_dependson, ls_opcd, ls_oper, ls_looktype, ll_fld_len };
-        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long}, lv_fetch);
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long}, lv_fetch);
         li_udf_no = (PBInt)lv_fetch[0];
         li_udf_ord = (PBInt)lv_fetch[1];
         ls_udf_name = (PBString)lv_fetch[2];
@@ -347,7 +347,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
         
       }
       
-      PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor2);
+      PBSQL.Close(PBSession.CurrentSession.rtthis, cursor2);
     } 
     
     if ((bool)(ls_access == new PBString("A") | ls_access == new PBString("F") | ls_access == new PBString("C"))) {
@@ -357,11 +357,11 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
         cursor3 = new DBCursor("__DBVARPrefix_c3", new string[] {"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size    from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and active_ind = 'Y'    and act_level_ind = 'N'    order by order_no asc "}, new IPBValue[] { ls_s_key1, ls_s_key2, ls_s_key3 }, c__traveller.GetCurrentApplication().sqlca);
       }
       
-      PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor3);
+      PBSQL.Open(PBSession.CurrentSession.rtthis, cursor3);
       ll_rc = new PBLong(0);
       while ((bool)(ll_rc == new PBLong(0))) {
         lv_fetch = new IPBValue[] { li_udf_no, li_udf_ord, ls_udf_name, ls_udf_type, ls_mandatory, li_dependson, ls_opcd, ls_oper, ls_looktype, ll_fld_len };
-        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long}, lv_fetch);
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long}, lv_fetch);
         li_udf_no = (PBInt)lv_fetch[0];
         li_udf_ord = (PBInt)lv_fetch[1];
         ls_udf_name = (PBString)lv_fetch[2];
@@ -432,7 +432,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
         
       }
       
-      PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor3);
+      PBSQL.Close(PBSession.CurrentSession.rtthis, cursor3);
     } 
     
     // Each entry in ls_req_nos gets a description looked up with code number 32. The function code
@@ -469,11 +469,11 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
           cursor4 = new DBCursor("__DBVARPrefix_c7", new string[] {"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size,act_reqd_code,act_comp_code    from sr_serv_udf    where service_code = ", "    and request_code = '*ALL*'    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'Y'    order by order_no asc "}, new IPBValue[] { ls_s_key1 }, c__traveller.GetCurrentApplication().sqlca);
         }
         
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor4);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, cursor4);
         ll_rc = new PBLong(0);
         while ((bool)(ll_rc == new PBLong(0))) {
           lv_fetch = new IPBValue[] { li_udf_no, li_udf_ord, ls_udf_name, ls_udf_type, ls_mandatory, li_dependson, ls_opcd, ls_oper, ls_looktype, ll_fld_len, ls_udf_reqd, ls_udf_comp };
-          PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long, PBDataType.@String, PBDataType.@String}, lv_fetch);
+          PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long, PBDataType.@String, PBDataType.@String}, lv_fetch);
           li_udf_no = (PBInt)lv_fetch[0];
           li_udf_ord = (PBInt)lv_fetch[1];
           ls_udf_name = (PBString)lv_fetch[2];
@@ -551,7 +551,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
           
         }
         
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor4);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, cursor4);
       } 
       
       if ((bool)(ls_access == new PBString("A") | ls_access == new PBString("R") | ls_access == new PBString("B") | ls_access == new PBString("C"))) {
@@ -560,11 +560,11 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
           cursor5 = new DBCursor("__DBVARPrefix_c8", new string[] {"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size,act_reqd_code,act_comp_code    from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'Y'    order by order_no asc "}, new IPBValue[] { ls_s_key1, ls_s_key2 }, c__traveller.GetCurrentApplication().sqlca);
         }
         
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor5);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, cursor5);
         ll_rc = new PBLong(0);
         while ((bool)(ll_rc == new PBLong(0))) {
           lv_fetch = new IPBValue[] { li_udf_no, li_udf_ord, ls_udf_name, ls_udf_type, ls_mandatory, li_dependson, ls_opcd, ls_oper, ls_looktype, ll_fld_len, ls_udf_reqd, ls_udf_comp };
-          PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor5, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long, PBDataType.@String, PBDataType.@String}, lv_fetch);
+          PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor5, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long, PBDataType.@String, PBDataType.@String}, lv_fetch);
           li_udf_no = (PBInt)lv_fetch[0];
           li_udf_ord = (PBInt)lv_fetch[1];
           ls_udf_name = (PBString)lv_fetch[2];
@@ -638,7 +638,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
           
         }
         
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor5);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, cursor5);
       } 
       
       if ((bool)(ls_access == new PBString("A") | ls_access == new PBString("F") | ls_access == new PBString("C"))) {
@@ -647,11 +647,11 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
           cursor6 = new DBCursor("__DBVARPrefix_c9", new string[] {"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size,act_reqd_code,act_comp_code    from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and active_ind = 'Y'    and act_level_ind = 'Y'    order by order_no asc "}, new IPBValue[] { ls_s_key1, ls_s_key2, ls_s_key3 }, c__traveller.GetCurrentApplication().sqlca);
         }
         
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor6);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, cursor6);
         ll_rc = new PBLong(0);
         while ((bool)(ll_rc == new PBLong(0))) {
           lv_fetch = new IPBValue[] { li_udf_no, li_udf_ord, ls_udf_name, ls_udf_type, ls_mandatory, li_dependson, ls_opcd, ls_oper, ls_looktype, ll_fld_len, ls_udf_reqd, ls_udf_comp };
-          PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor6, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long, PBDataType.@String, PBDataType.@String}, lv_fetch);
+          PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor6, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.@Int, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Int, PBDataType.@String, PBDataType.@String, PBDataType.@String, PBDataType.@Long, PBDataType.@String, PBDataType.@String}, lv_fetch);
           li_udf_no = (PBInt)lv_fetch[0];
           li_udf_ord = (PBInt)lv_fetch[1];
           ls_udf_name = (PBString)lv_fetch[2];
@@ -725,7 +725,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
           
         }
         
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor6);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, cursor6);
       } 
       
     }
@@ -739,7 +739,7 @@ public partial class c__ws_elrilin_request: PBNonVisualObject {
           lv_select = new IPBValue[] { ls_data_value };
           // The stored value is keyed by action id, order, field number, level letter and field
           // type. Changing the level letters above would stop these rows from matching.
-          PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select data_value     from sr_act_udf    where action_id = ", " and    order_no = ", " and    udf_no = ", " and    act_level_ind = ", " and    udf_type = ", " "}, new IPBValue[] {(PBLong)ll_act_id[ll_count2], (PBLong)ll_order[ll_count2], (PBLong)ll_udf[ll_count2], (PBString)ls_level[ll_count2], (PBString)ls_type_list[ll_count2]}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {(PBLong)ll_act_id[ll_count2], (PBLong)ll_order[ll_count2], (PBLong)ll_udf[ll_count2], (PBString)ls_level[ll_count2], (PBString)ls_type_list[ll_count2]}, lv_select, new PBDataType[] {PBDataType.@String}, c__traveller.GetCurrentApplication().sqlca);
+          PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select data_value     from sr_act_udf    where action_id = ", " and    order_no = ", " and    udf_no = ", " and    act_level_ind = ", " and    udf_type = ", " "}, new IPBValue[] {(PBLong)ll_act_id[ll_count2], (PBLong)ll_order[ll_count2], (PBLong)ll_udf[ll_count2], (PBString)ls_level[ll_count2], (PBString)ls_type_list[ll_count2]}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {(PBLong)ll_act_id[ll_count2], (PBLong)ll_order[ll_count2], (PBLong)ll_udf[ll_count2], (PBString)ls_level[ll_count2], (PBString)ls_type_list[ll_count2]}, lv_select, new PBDataType[] {PBDataType.@String}, c__traveller.GetCurrentApplication().sqlca);
           ls_data_value = (PBString)lv_select[0];
           // The value is kept only when the select succeeds. A null becomes an empty string. On
           // failure or no row, the data stays empty.

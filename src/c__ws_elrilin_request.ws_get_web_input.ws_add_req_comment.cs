@@ -68,7 +68,7 @@ using System;
 							"__DBVARPrefix_c1",
 							new string[] { "   SELECT request_id,ref_no,inp_date,desc_issue,priority_code    FROM sr_web_input " },
 							null, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, declare_cursor);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, declare_cursor);
 				
 				count = new PBLong(0);
 				// The fetch runs once more after the last row; SQLCode is then non-zero, so that
@@ -78,7 +78,7 @@ using System;
 					// The output array is rebuilt before each fetch so that each row's values are
 					// read back into the locals.
 					fetch_values = new IPBValue[] { ld_request_id, ls_ref_no, ld_inp_date, ls_desc_issue, ls_priority_code };
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, declare_cursor,
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, declare_cursor,
 						new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 						new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String },
 						fetch_values);
@@ -103,7 +103,7 @@ using System;
 						la_priority_code[la_priority_code.Extend((int)(count))] = ls_priority_code;
 					}
 				} while (Sybase.PowerBuilder.Values.Eq(c__traveller.GetCurrentApplication().sqlca.SQLCode, new PBLong(0)));
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, declare_cursor);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, declare_cursor);
 				
 				// With no rows fetched the upper bound is 0, this block is skipped, and the list
 				// comes back with no priority names.
@@ -125,7 +125,7 @@ using System;
 						if (Sybase.PowerBuilder.Values.Ne(ls_priority_code, new PBString("")))
 						{
 							select_values = new IPBValue[] { ls_priority_name };
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 								new DBStatement(new DBStatement(new string[] { "select priority_name     from sr_priority_codes    where priority_code = ", " " }, new IPBValue[] { ls_priority_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 								new IPBValue[] { ls_priority_code }, select_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 							// If no priority row matches, the value stays as it was before the
@@ -196,7 +196,7 @@ using System;
 				select_values = new IPBValue[] { ls_sender };
 				// The user id is matched case-insensitively. If no row matches, ls_sender keeps
 				// its default value, and the comment is still written with it.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 					new IPBValue[] { user_id }, select_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_sender = (PBString)select_values[0];
@@ -208,7 +208,7 @@ using System;
 				select_values = new IPBValue[] { ls_sender_rc };
 				// The request's responsible officer is read before the result is checked but is
 				// used only when e-mail to that officer is asked for.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_requests    where request_id = ", " " }, new IPBValue[] { request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 					new IPBValue[] { request_id }, select_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_sender_rc = (PBString)select_values[0];
@@ -265,14 +265,14 @@ using System;
 									"__DBVARPrefix_c1",
 									new string[] { "select responsible_code,action_id    from sr_assigned_to    where request_id = ", "    and finalised_ind = 'N' " },
 									new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
-						PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, declare_cursor);
+						PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, declare_cursor);
 						
 						// As with the fetch above, the loop ends on the first fetch whose SQLCode
 						// is not 0.
 						do
 						{
 							fetch_values = new IPBValue[] { ls_responsible_code, ll_act_id };
-							PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, declare_cursor,
+							PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, declare_cursor,
 								new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 								new PBDataType[] { PBDataType.String, PBDataType.Long },
 								fetch_values);
@@ -288,7 +288,7 @@ using System;
 								la_resp_code[la_resp_code.Extend((int)count)] = ls_responsible_code;
 							}
 						} while (Sybase.PowerBuilder.Values.Eq(c__traveller.GetCurrentApplication().sqlca.SQLCode, new PBLong(0)));
-						PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, declare_cursor);
+						PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, declare_cursor);
 						
 						if (Sybase.PowerBuilder.Values.Gt(PBSystemFunctions.UpperBound(la_act_id), new PBLong(0)))
 						{

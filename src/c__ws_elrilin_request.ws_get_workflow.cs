@@ -541,7 +541,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
     /// </summary>
     private static IntPtr CurrentRuntimeHandle()
     {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     }
 
     /// <summary>

@@ -111,7 +111,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
             lpdbs_1[8] = new DBOutputVarInfo(false);
             IPBValue[] lpdb_1 = new IPBValue[1];
             lpdb_1[0] = address_id;
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(lpdbs_0, lpdbs_1), lpdb_1, lpx_0, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(lpdbs_0, lpdbs_1), lpdb_1, lpx_0, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             upd_house_number = (PBString)lpx_0[0];
             upd_house_suffix = (PBString)lpx_0[1];
             upd_street_name = (PBString)lpx_0[2];
@@ -187,11 +187,11 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
                 lpdb_3[7] = gis_x_coord;
                 lpdb_3[8] = gis_y_coord;
                 lpdb_3[9] = address_id;
-                Sybase.PowerBuilder.DB.PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_new_address    set house_number = ", ",   house_no_suffix = ", ",   street_name = ", ",   type_name = ", ",   locality_name = ", ",   postcode = ", ",   property_no = ", ",   gis_x_coord = ", ",   gis_y_coord = ", "    where address_id = ", " " }, lpdb_2), lpdb_3, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_new_address    set house_number = ", ",   house_no_suffix = ", ",   street_name = ", ",   type_name = ", ",   locality_name = ", ",   postcode = ", ",   property_no = ", ",   gis_x_coord = ", ",   gis_y_coord = ", "    where address_id = ", " " }, lpdb_2), lpdb_3, c__traveller.GetCurrentApplication().sqlca);
                 // Only SQLCode 0 counts as success. On any other code the database error text is
                 // returned to the caller with status -1.
                 if ((long)c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) {
-                    Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     w_ne_ws_elrilin_login_ws_result.ws_status = new PBInt(0);
                     w_ne_ws_elrilin_login_ws_result.ws_message = new PBString("Success");
                     if (house_number != upd_house_number) {
@@ -247,7 +247,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
             IPBValue[] lpdb_5 = new IPBValue[2];
             lpdb_5[0] = address_id;
             lpdb_5[1] = request_id;
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(lpdbs_2, lpdbs_3), lpdb_5, lpx_1, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(lpdbs_2, lpdbs_3), lpdb_5, lpx_1, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             upd_addr_desc = (PBString)lpx_1[0];
             upd_addr_type = (PBString)lpx_1[1];
             if ((bool)PBSystemFunctions.IsNull(upd_addr_desc)) {
@@ -273,9 +273,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
                 lpdb_7[1] = addr_desc;
                 lpdb_7[2] = address_id;
                 lpdb_7[3] = request_id;
-                Sybase.PowerBuilder.DB.PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_req_addrs    set address_type = ", ",   addr_description = ", "    where address_id = ", "    and request_id = ", " " }, lpdb_6), lpdb_7, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_req_addrs    set address_type = ", ",   addr_description = ", "    where address_id = ", "    and request_id = ", " " }, lpdb_6), lpdb_7, c__traveller.GetCurrentApplication().sqlca);
                 if ((long)c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) {
-                    Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     if (!address_update_failed) {
                         w_ne_ws_elrilin_login_ws_result.ws_status = new PBInt(0);
                         w_ne_ws_elrilin_login_ws_result.ws_message = new PBString("Success");
@@ -302,7 +302,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
                     // SQLErrText still holds the text from the failed update.
                     w_ne_ws_elrilin_login_ws_result.ws_status = new PBInt(-1);
                     w_ne_ws_elrilin_login_ws_result.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                    Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
             }
         }
@@ -346,11 +346,11 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
             lpdb_1[1] = facility_id;
             // The delete is keyed on both request_id and facility_id, so only that one pairing is
             // removed.
-            Sybase.PowerBuilder.DB.PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_req_facilities where request_id = ", "    and facility_id = ", " " }, lpdb_0), lpdb_1, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_req_facilities where request_id = ", "    and facility_id = ", " " }, lpdb_0), lpdb_1, c__traveller.GetCurrentApplication().sqlca);
 
             if ((long)c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) {
 
-                Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 w_ne_ws_elrilin_login_ws_result.ws_status = new PBInt(0);
                 // The request id is appended as text. A delete on request 42 reports "Success -
                 // Facility delete from request 42".

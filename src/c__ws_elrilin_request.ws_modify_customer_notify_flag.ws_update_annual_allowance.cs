@@ -51,7 +51,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			IPBValue[] select_into = new IPBValue[] { notify_cust_ind };
 			DBStatement select_statement = new DBStatement(new string[] { "select notify_cust_ind     from sr_requests    where request_id = ", " " }, new IPBValue[] { request_id });
 			select_statement = new DBStatement(select_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, select_statement, new IPBValue[] { request_id }, select_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBWebSession.CurrentSession.rtthis, select_statement, new IPBValue[] { request_id }, select_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			notify_cust_ind = (PBString) select_into[0];
 		
 			if((bool) PBSystemFunctions.IsNull((PBAny) notify_cust_ind)) 
@@ -73,13 +73,13 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				// upper() in the SQL means the stored flag is always upper case, even when the
 				// caller sent lower case.
 				DBStatement update_statement = new DBStatement(new string[] { "update sr_requests    set notify_cust_ind = upper (", ")   where request_id = ", " " }, new IPBValue[] { customer_notify_ind, request_id });
-				PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, update_statement, new IPBValue[] { customer_notify_ind, request_id }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Update(PBWebSession.CurrentSession.rtthis, update_statement, new IPBValue[] { customer_notify_ind, request_id }, c__traveller.GetCurrentApplication().sqlca);
 
 
 
 				if((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
 				{
-					PBSQL.Commit(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					// The audit entry is written only after a successful commit. It records the
 					// old value read from the table and the new value as supplied, which may
 					// differ in case from what upper() stored.
@@ -87,7 +87,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 		}
@@ -133,11 +133,11 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				// For example, a date_used of 2 March at 14:05:00 only matches the text "...-03-02
 				// 14:05:00", so the caller's string must have exactly that form.
 				DBStatement update_statement = new DBStatement(new string[] { "update sr_addr_allow    set no_used = ", "    where address_id = ", "    and service_code = ", "    and request_code = ", "    and function_code = ", "    and convert (char,date_used,120)= ", " " }, new IPBValue[] { number_used, address_id, service_code, request_code, function_code, ls_allowance_date });
-				PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, update_statement, new IPBValue[] { number_used, address_id, service_code, request_code, function_code, ls_allowance_date }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Update(PBWebSession.CurrentSession.rtthis, update_statement, new IPBValue[] { number_used, address_id, service_code, request_code, function_code, ls_allowance_date }, c__traveller.GetCurrentApplication().sqlca);
 
 				if((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
 				{
-					PBSQL.Commit(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				else
 				{
@@ -146,7 +146,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					// then rolled back.
 					ws_result.ws_message = new PBString("Error - Updating annual allowance: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 	
-					PBSQL.Rollback(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	
 					return ws_result;
 				}
@@ -181,18 +181,18 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 
 			DBStatement insert_statement = new DBStatement(new string[] { "insert into sr_addr_allow (address_id,   service_code,   request_code,   function_code,   date_used,   property_no,   no_used)   values (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { address_id, service_code, request_code, function_code, ld_allowance_date, property_no, number_used });
-			PBSQL.Insert(((PBSessionBase) PBWebSession.CurrentSession).rtthis, insert_statement, new IPBValue[] { address_id, service_code, request_code, function_code, ld_allowance_date, property_no, number_used }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Insert(PBWebSession.CurrentSession.rtthis, insert_statement, new IPBValue[] { address_id, service_code, request_code, function_code, ld_allowance_date, property_no, number_used }, c__traveller.GetCurrentApplication().sqlca);
 
 			if((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
 			{
-				PBSQL.Commit(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
 				ws_result.ws_status = (PBLong) new PBInt(-1);
 				ws_result.ws_message = new PBString("Error - inserting annual allowance : ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 	
-				PBSQL.Rollback(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	
 				return ws_result;
 			}

@@ -46,7 +46,7 @@ if ((bool)(validated == new PBBoolean(false))) {
 } else {
 	//validate the user, to get the officer name
 	IPBValue[] officer_out = new IPBValue[] { officer };
-	PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+	PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 		new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }),
 			new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 		new IPBValue[] { user_id }, officer_out, new PBDataType[] { pb_string }, c__traveller.GetCurrentApplication().sqlca);
@@ -81,7 +81,7 @@ if ((bool)(validated == new PBBoolean(false))) {
 	//get the old value
 	IPBValue[] attach_out = new IPBValue[] { note_code_old, comment_txt_old, doc_name_old, note_datetime_old, responsible_code };
 	IPBValue[] attach_keys = new IPBValue[] { request_id, action_id, note_datetime_old_char };
-	PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+	PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 		new DBStatement(new DBStatement(new string[] { "select note_code,note_desc,doc_name,note_time,officer_code     from sr_new_attach    where request_id = ", "    and action_id = ", "    and convert (varchar (19),note_time,120)= ", " " }, attach_keys),
 			new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 		new IPBValue[] { request_id, action_id, note_datetime_old_char }, attach_out, new PBDataType[] { pb_string, pb_string, pb_string, pb_datetime, pb_string }, c__traveller.GetCurrentApplication().sqlca);
@@ -112,7 +112,7 @@ responsible_code = (PBString)attach_out[4];
 			 old_value += new PBString("/Attach Date: ") + note_datetime_old_char; }
 		//delete the attachment request from database
 		  IPBValue[] delete_keys = new IPBValue[] { request_id, action_id, note_code, note_datetime_old_char };
-		  PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		  PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			  new DBStatement(new string[] { "delete from sr_new_attach where request_id = ", "    and action_id = ", "    and note_code = ", "    and convert (varchar (19),note_time,120)= ", " " }, delete_keys),
 			  new IPBValue[] { request_id, action_id, note_code, note_datetime_old_char }, c__traveller.GetCurrentApplication().sqlca);
 		  
@@ -120,11 +120,11 @@ responsible_code = (PBString)attach_out[4];
 		  // delete is final. If they fail, the delete is not undone. A delete that matches no rows
 		  // gives SQLCode 100 and takes the error path below.
 		  if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
-		     PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca); 
+		     PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca); 
 		
 		    //get the attachment officer name
 		    IPBValue[] name_out = new IPBValue[] { surname, given_names };
-		    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			    new DBStatement(new DBStatement(new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " }, new IPBValue[] { responsible_code }),
 				    new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 			    new IPBValue[] { responsible_code }, name_out, new PBDataType[] { pb_string, pb_string }, c__traveller.GetCurrentApplication().sqlca);
@@ -158,7 +158,7 @@ given_names = (PBString)name_out[1];
 				}else {
 		    // The database error text is read before Rollback, because the rollback resets sqlca.
 		    ws_message = new PBString("Error - Attachment Delete ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-		    PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		    PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		  }//end if delete attachment
 	} else  {
 		  // Auto-commit is set again here. It is already false from the step above.
@@ -166,7 +166,7 @@ given_names = (PBString)name_out[1];
 		
 		//modify the attachment into database
 		  IPBValue[] update_values = new IPBValue[] { note_code, comment_txt, doc_name, request_id, action_id, note_datetime_old_char };
-		  PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		  PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			  new DBStatement(new string[] { "update sr_new_attach    set note_code = ", ",   note_desc = ", ",   doc_name = ", "    where request_id = ", "    and action_id = ", "    and convert (varchar (19),note_time,120)= ", " " }, update_values),
 			  new IPBValue[] { note_code, comment_txt, doc_name, request_id, action_id, note_datetime_old_char }, c__traveller.GetCurrentApplication().sqlca);
 		  
@@ -174,7 +174,7 @@ given_names = (PBString)name_out[1];
 		  // that matches no rows still counts as success here.
 		  if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
 		//commit
-	      PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca); 
+	      PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca); 
 	//audit the changes
 		    if ((bool)(PBSystemFunctions.Upper(note_code) != PBSystemFunctions.Upper(note_code_old))) { 
 			      c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id,owner_name,new PBString("ATTACHMENT"),new PBString("ATTACH TYPE"),new PBString("M"),ls_desc,note_code_old,note_code); }
@@ -198,7 +198,7 @@ c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id,owner_name,new PBSt
 	} else {
 		    // The database error text is read before Rollback, because the rollback resets sqlca.
 		    ws_message = new PBString("Error - Attachment Modify ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-		    PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		    PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		  }//end if modify attachment
 	}
 }

@@ -43,13 +43,13 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             ldt_comment_date = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
 
             IPBValue[] lv_officer = new IPBValue[] { ls_officer_code };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
                 new IPBValue[] { user_id }, lv_officer, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_officer_code = (PBString)lv_officer[0];
 
             IPBValue[] lv_comment = new IPBValue[] { ls_text, ldt_comment_time, ls_responsible_code };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[] { "select comment_txt,key_time,responsible_code     from sr_comments    where key_id = ", "    and key_class = ", "    and key_code = ", " " }, new IPBValue[] { note_id, note_class, ls_message_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                 new IPBValue[] { note_id, note_class, ls_message_code }, lv_comment, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_text = (PBString)lv_comment[0];
@@ -69,17 +69,17 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                 if (PBSystemFunctions.Upper(mode) == new PBString("DELETE"))
                 {
-                    PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                         new DBStatement(new string[] { "delete from sr_comments where key_id = ", "    and key_class = ", "    and key_code = ", " " }, new IPBValue[] { note_id, note_class, ls_message_code }),
                         new IPBValue[] { note_id, note_class, ls_message_code }, c__traveller.GetCurrentApplication().sqlca);
                     comment_txt = ls_text;
                     ldt_comment_date = ldt_comment_time;
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt((int)0))
                     {
-                        PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
                         IPBValue[] lv_names = new IPBValue[] { ls_surname, ls_given_names };
-                        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " }, new IPBValue[] { ls_responsible_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                             new IPBValue[] { ls_responsible_code }, lv_names, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                         ls_surname = (PBString)lv_names[0];
@@ -108,17 +108,17 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                     else
                     {
                         ls_status = new PBString("Error - comment delete failed.  ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                        PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 else
                 {
-                    PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                         new DBStatement(new string[] { "update sr_comments    set comment_txt = ", ",   key_date = ", ",   key_time = ", "    where key_id = ", "    and key_class = ", "    and key_code = ", " " }, new IPBValue[] { comment_txt, ldt_CommentDate, ldt_comment_date, note_id, note_class, ls_message_code }),
                         new IPBValue[] { comment_txt, ldt_CommentDate, ldt_comment_date, note_id, note_class, ls_message_code }, c__traveller.GetCurrentApplication().sqlca);
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt((int)0))
                     {
-                        PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_officer_action, new PBString("COMMENTS"), new PBString("COMMENT DETAILS"), new PBString("M"), ls_message_code, ls_text, comment_txt);
                         c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_officer_action, new PBString("COMMENTS"), new PBString("COMMENT DATE"), new PBString("M"), ls_message_code, PBSystemFunctions.String(ldt_comment_time, new PBString("dd-mmm-yyyy hh:mm AM/PM")), PBSystemFunctions.String(ldt_comment_date, new PBString("dd-mmm-yyyy hh:mm AM/PM")));
                         lstr_event_data.s_key_id.AssignFrom(PBSystemFunctions.Long( note_code));
@@ -132,7 +132,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                     else
                     {
                         ls_status = new PBString("Error - comment modify failed.  ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                        PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
             }

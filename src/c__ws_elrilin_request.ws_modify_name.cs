@@ -71,17 +71,17 @@ name_id = c__f_rs_set_name_no.f_rs_set_name_no();
 if (name_id > new PBInt(0))
 {
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone, " +
+PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone, " +
 "  work_phone,mobile_no,fax_no,email_address,company_name,name_ctr) " +
 "  VALUES (", ",", ",", ",", ",", ",", ",", ",   ",",",",",",",",",")" }, new IPBValue[] { name_id, surname, given_names, initials, pref_title, telephone, work_phone, mobile_no, fax_no, email_address, company_name, name_ctr }), new IPBValue[] { name_id, surname, given_names, initials, pref_title, telephone, work_phone, mobile_no, fax_no, email_address, company_name, name_ctr }, c__traveller.GetCurrentApplication().sqlca);
 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 {
-PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 }
 else
 {
 errmsg = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 ws_result.ws_status = new PBInt(-1);
 ws_result.ws_message = new PBString("Error - ") + errmsg;
 return ws_result;
@@ -92,7 +92,7 @@ else
 {
 name_id = name_dets.name_id;
 IPBValue[] old_values = new IPBValue[] { surname_old, given_names_old, initials_old, pref_title_old, telephone_old, work_phone_old, mobile_no_old, fax_no_old, email_address_old, company_name_old, name_ctr_old };
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,email_address,company_name,name_ctr " +
+PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,email_address,company_name,name_ctr " +
 "    from sr_new_name    where name_id = ", " " }, new IPBValue[] { name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { name_id }, old_values, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
 surname_old = (PBString)old_values[0];
 given_names_old = (PBString)old_values[1];
@@ -157,7 +157,7 @@ async_update = new PBBoolean(true);
 if (async_update == new PBBoolean(true))
 {
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_new_name " +
+PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_new_name " +
 "   set surname = ", ",   " +
 "given_names = ", ",   " +
 "initials = ", ",   " +
@@ -172,7 +172,7 @@ PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(n
 "where name_id = ", " " }, new IPBValue[] { surname, given_names, initials, pref_title, telephone, work_phone, mobile_no, fax_no, email_address, company_name, name_ctr, name_id }), new IPBValue[] { surname, given_names, initials, pref_title, telephone, work_phone, mobile_no, fax_no, email_address, company_name, name_ctr, name_id }, c__traveller.GetCurrentApplication().sqlca);
 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 {
-PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 ws_result.ws_status = new PBInt(0);
 ws_result.ws_message = new PBString("Success - Name updated");
 }
@@ -180,7 +180,7 @@ else
 {
 ws_result.ws_status = new PBInt(-1);
 ws_result.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 ws_result.name_id = name_id;
 return ws_result;
 }

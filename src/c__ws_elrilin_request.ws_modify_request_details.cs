@@ -42,7 +42,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         }
         IPBValue[] la_officer_out = new IPBValue[] { ls_req_officer };
         PBSQL.Select(
-            ((PBSessionBase) PBSession.CurrentSession).rtthis,
+            PBSession.CurrentSession.rtthis,
             new DBStatement(
                 new DBStatement(
                     new[] 
@@ -62,7 +62,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         ls_request_id_asstring = PBSystemFunctions.String(request_id);
         IPBValue[] la_request_out = new IPBValue[] { ldt_req_bookdate,ldt_req_booktime,ls_req_pro_cur,ls_req_pri_cur,ls_req_cen_cur,ls_req_div_cur,ls_req_dep_cur,ls_req_rec_cur,ls_req_ref_cur };
         PBSQL.Select(
-            ((PBSessionBase) PBSession.CurrentSession).rtthis,
+            PBSession.CurrentSession.rtthis,
             new DBStatement(
                 new DBStatement(
                     new string[] { "select booked_date,booked_time,provider_no,priority_code,centre_code,div_code,dep_code,received_code,refer_no     from sr_requests    where request_id = ", " " }, new IPBValue[] { request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { request_id }, la_request_out, new PBDataType[] { PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -77,7 +77,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         ls_req_ref_cur = (PBString) la_request_out[8];
 
         IPBValue[] la_type_out = new IPBValue[] { ls_req_type_cur };
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select language_code     from sr_req_ufields    where request_id = ", " " }, new IPBValue[] { request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { request_id }, la_type_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select language_code     from sr_req_ufields    where request_id = ", " " }, new IPBValue[] { request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { request_id }, la_type_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         ls_req_type_cur = (PBString) la_type_out[0];
 
         if (PBSystemFunctions.IsNull(ls_req_pro_cur))
@@ -123,25 +123,25 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             ldt_dt_datetime_cur = ldt_req_bookdate;
         }
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_requests    set booked_date = ", ",   booked_time = ", ",   provider_no = ", ",   centre_code = ", ",   div_code = ", ",   dep_code = ", ",   received_code = ", ",   refer_no = ", ",   priority_code = ", "    where request_id = ", " " }, new IPBValue[] { ldt_dt_datetime_cur,ldt_dt_datetime,provider,centre,division,department,how_received,reference_no,priority,request_id }), new IPBValue[] { ldt_dt_datetime_cur,ldt_dt_datetime,provider,centre,division,department,how_received,reference_no,priority,request_id }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_requests    set booked_date = ", ",   booked_time = ", ",   provider_no = ", ",   centre_code = ", ",   div_code = ", ",   dep_code = ", ",   received_code = ", ",   refer_no = ", ",   priority_code = ", "    where request_id = ", " " }, new IPBValue[] { ldt_dt_datetime_cur,ldt_dt_datetime,provider,centre,division,department,how_received,reference_no,priority,request_id }), new IPBValue[] { ldt_dt_datetime_cur,ldt_dt_datetime,provider,centre,division,department,how_received,reference_no,priority,request_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
         {
-            PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
             if (ls_req_type_cur != request_type)
             {
-                PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_req_ufields    set language_code = ", "    where request_id = ", " " }, new IPBValue[] { request_type,request_id }), new IPBValue[] { request_type,request_id }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_req_ufields    set language_code = ", "    where request_id = ", " " }, new IPBValue[] { request_type,request_id }), new IPBValue[] { request_type,request_id }, c__traveller.GetCurrentApplication().sqlca);
 
             }
             if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
             {
-                PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             else
             {
                 ls_ws_status = new PBString("ERROR updating request ") + PBSystemFunctions.String(request_id) + new PBString(" ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
             }
             if (PBSystemFunctions.String(ldt_req_booktime, new PBString("dd-mmm-yyyy hh:mmAM/PM")) != PBSystemFunctions.String(ldt_dt_datetime, new PBString("dd-mmm-yyyy hh:mmAM/PM")))
@@ -270,7 +270,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         else
         {
             ls_ws_status = new PBString("ERROR updating request ") + PBSystemFunctions.String(request_id) + new PBString(" ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-            PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
         }
         return ls_ws_status;

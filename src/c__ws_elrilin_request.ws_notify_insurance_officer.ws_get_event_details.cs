@@ -38,7 +38,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         }
         else 
         {
-            IntPtr sender_handle = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IntPtr sender_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             IPBValue[] sender_output = new IPBValue[]{sender_code};
             DBStatement sender_statement = new DBStatement(
                 new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), 
@@ -52,7 +52,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 new PBDataType[]{PBDataType.String}, 
                 c__traveller.GetCurrentApplication().sqlca);
             sender_code = (PBString)sender_output[0];
-            IntPtr officer_handle = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IntPtr officer_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             IPBValue[] officer_output = new IPBValue[]{officer_code};
             DBStatement officer_statement = new DBStatement(
                 new DBStatement(new string[]{"select insurance_officer     from sr_parameters "}, (IPBValue[])null), 
@@ -96,7 +96,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 // Autocommit is turned off so the attachment note insert can be committed or
                 // rolled back on its own SQLCode.
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                IntPtr insert_handle = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                IntPtr insert_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 DBStatement insert_statement = new DBStatement(
                     new string[]{"insert into sr_new_attach (request_id,action_id,note_code,note_date,note_time,note_desc,doc_name,officer_code)   values (", 
                         ",0,'INSNOTE',", ",", ",'Insurance officer notified','',", ")"}, 
@@ -108,11 +108,11 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 // written above are not undone by a rollback here.
                 if( c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) 
                 {
-                    PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 else 
                 {
-                    PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 // Success is reported whether the insert was committed or rolled back.
                 st_ws_result.ws_status = new PBInt(0);
@@ -163,7 +163,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             IPBValue[] request_output = new IPBValue[]{request_maximum, request_name, request_date};
             // If the service and request codes match no row, the maximum, name and date keep their
             // defaults and are still used when no override applies.
-            IntPtr request_handle = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IntPtr request_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             DBStatement request_statement = new DBStatement(
                 new DBStatement(new string[]{"select max_no,request_name,on_date     from sr_request_types    where service_code = ", "    and request_code = ", " "}, 
                     new IPBValue[]{service_code, request_code}), 
@@ -184,7 +184,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 
                 // we are examining a request function, so get maximum and  on_date
                 IPBValue[] function_output = new IPBValue[]{function_maximum, new_is_max, function_name, function_date};
-                IntPtr function_handle = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                IntPtr function_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 DBStatement function_statement = new DBStatement(
                     new DBStatement(new string[]{"select max_no,oride_ind,function_name,on_date     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, 
                         new IPBValue[]{service_code, request_code, function_code}), 

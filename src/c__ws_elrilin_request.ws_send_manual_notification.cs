@@ -66,7 +66,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 
 			// look up the mail id and responsible code of the calling user
 			lo_user_values = new IPBValue[] {mail_id, event_officer };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select mail_id,responsible_code     from sr_responsible    where upper (user_id)= upper (",")"},new IPBValue[] {user_id }),new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {user_id }, lo_user_values,new PBDataType[] {PBDataType.String,PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement (new string[]{"select mail_id,responsible_code     from sr_responsible    where upper (user_id)= upper (",")"},new IPBValue[] {user_id }),new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {user_id }, lo_user_values,new PBDataType[] {PBDataType.String,PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			mail_id = (PBString)lo_user_values[0];
 			event_officer = (PBString)lo_user_values[1];
 			email_from_type = notify_input.email_from_type;
@@ -107,7 +107,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			}
 			// look up the service, request and function codes of the request
 			lo_request_values = new IPBValue[] {req_service, req_request, req_function };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = "," "},new IPBValue[] {request_id }),new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {request_id }, lo_request_values,new PBDataType[] {PBDataType.String,PBDataType.String,PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement (new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = "," "},new IPBValue[] {request_id }),new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[] {request_id }, lo_request_values,new PBDataType[] {PBDataType.String,PBDataType.String,PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			req_service = (PBString)lo_request_values[0];
 			req_request = (PBString)lo_request_values[1];
 			req_function = (PBString)lo_request_values[2];

@@ -38,11 +38,11 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
     
     IntPtr transactionHandle0;
-    transactionHandle0 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+    transactionHandle0 = PBSession.CurrentSession.rtthis;
     DBStatement stmt0 = new DBStatement(new string[] {"insert INTO sr_stop_booking    (service_code,   request_code,   book_date)   VALUES (", @",   ", @",   ", @")"}, new IPBValue[] {service_code, request_code, ldt_booking_date});
     PBSQL.Insert(transactionHandle0, stmt0, new IPBValue[] {service_code, request_code, ldt_booking_date}, c__traveller.GetCurrentApplication().sqlca);
 	if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0)))) {
-      PBSQL.Commit(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
       lstr_return.ws_status = (PBLong)(new PBInt(((int)((new PBInt(0)).NetValue))));
       lstr_return.ws_message = new PBString("Success - booking has stopped");
@@ -54,7 +54,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
       // On failure the caller receives the database's own SQLCode as status, so only 0 means
       // success.
       lstr_return.ws_status = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
-      PBSQL.Rollback(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
       
       lstr_return.ws_message = ls_error;
     }
@@ -63,13 +63,13 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
     
     IntPtr transactionHandle1;
-    transactionHandle1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+    transactionHandle1 = PBSession.CurrentSession.rtthis;
     // Deleting a row that does not exist usually gives SQLCode 100, not 0, so resuming a date with
     // no stop entry is reported through the failure branch.
     DBStatement stmt1 = new DBStatement(new string[] {"delete from sr_stop_booking where service_code = ", "    and request_code = ", "    and book_date = ", " "}, new IPBValue[] {service_code, request_code, ldt_booking_date});
     PBSQL.Delete(transactionHandle1, stmt1, new IPBValue[] {service_code, request_code, ldt_booking_date}, c__traveller.GetCurrentApplication().sqlca);
 	if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0)))) {
-      PBSQL.Commit(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
       lstr_return.ws_status = (PBLong)(new PBInt(((int)((new PBInt(0)).NetValue))));
       lstr_return.ws_message = new PBString("Success - booking has commenced");
@@ -77,7 +77,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject {
     else {
       ls_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
       lstr_return.ws_status = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
-      PBSQL.Rollback(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
       
       lstr_return.ws_message = ls_error;
     }

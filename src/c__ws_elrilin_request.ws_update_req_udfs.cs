@@ -59,7 +59,7 @@ using Sybase.PowerBuilder.DB;
 			{
 				ls_officer
 			};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
 			{
 				"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
 				")"
@@ -113,7 +113,7 @@ using Sybase.PowerBuilder.DB;
 					{
 						ls_desc
 					};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
 					{
 						"select data_value     from sr_req_udf    where request_id = ",
 						" and    order_no = ",
@@ -152,7 +152,7 @@ using Sybase.PowerBuilder.DB;
 						if (ls_desc != (PBString)usa_data[rr_int_ctr])
 						{
 							ls_message = ls_message + new PBString("Updating ") + (PBString)usa_name[rr_int_ctr] + new PBString("|");
-							PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[7]
+							PBSQL.Update(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[7]
 							{
 								"update sr_req_udf    SET data_value = ",
 								"    where request_id = ",
@@ -180,7 +180,7 @@ using Sybase.PowerBuilder.DB;
 							}, c__traveller.GetCurrentApplication().sqlca);
 							if ((PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 							{
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("REQUEST"), new PBString("UDF DATA"), (PBString)usa_name[rr_int_ctr], new PBString("M"), PBSystemFunctions.String((PBAny)request_id), ls_desc, (PBString)usa_data[rr_int_ctr]);
 								if ((PBBoolean)(lb_event_logged == (PBBoolean)false))
 								{
@@ -196,7 +196,7 @@ using Sybase.PowerBuilder.DB;
 							else
 							{
 								ls_message = ls_message + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 						else
@@ -208,7 +208,7 @@ using Sybase.PowerBuilder.DB;
 					{
 						ls_message += new PBString("Inserting ") + (PBString)usa_name[rr_int_ctr] + new PBString("|");
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-						PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[7]
+						PBSQL.Insert(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[7]
 						{
 							"insert INTO sr_req_udf    (request_id,   order_no,   udf_no,   udf_level,   udf_type,   data_value)   VALUES (",
 							",   ",
@@ -236,12 +236,12 @@ using Sybase.PowerBuilder.DB;
 						}, c__traveller.GetCurrentApplication().sqlca);
 						if ((PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 						{
-							PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						else
 						{
 							ls_message = ls_message + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 					}
@@ -252,7 +252,7 @@ using Sybase.PowerBuilder.DB;
 					{
 						ls_desc
 					};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6]
 					{
 						"select data_value     from sr_act_udf    where action_id = ",
 						" and    order_no = ",
@@ -291,7 +291,7 @@ using Sybase.PowerBuilder.DB;
 						if (ls_desc != (PBString)usa_data[rr_int_ctr])
 						{
 							ls_message = ls_message + new PBString("Updating ") + (PBString)usa_name[rr_int_ctr] + new PBString("|");
-							PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[7]
+							PBSQL.Update(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[7]
 							{
 								"update sr_act_udf    SET data_value = ",
 								"    where action_id = ",
@@ -319,7 +319,7 @@ using Sybase.PowerBuilder.DB;
 							}, c__traveller.GetCurrentApplication().sqlca);
 							if ((PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 							{
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("ACTION"), new PBString("UDF DATA"), (PBString)usa_name[rr_int_ctr], new PBString("M"), PBSystemFunctions.String((PBAny)(PBLong)ula_action_id[rr_int_ctr]), ls_desc, (PBString)usa_data[rr_int_ctr]);
 								st_rs_event.s_key_id.AssignFrom((PBDecimal)(PBLong)ula_action_id[rr_int_ctr]);
 								st_rs_event.s_class = new PBString("A");
@@ -331,7 +331,7 @@ using Sybase.PowerBuilder.DB;
 							else
 							{
 								ls_message = ls_message + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 						else
@@ -343,7 +343,7 @@ using Sybase.PowerBuilder.DB;
 					{
 						ls_message += new PBString("Inserting ") + (PBString)usa_name[rr_int_ctr] + new PBString("|");
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-						PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[7]
+						PBSQL.Insert(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[7]
 						{
 							"insert INTO sr_act_udf    (action_id,   order_no,   udf_no,   act_level_ind,   udf_type,   data_value)   VALUES (",
 							",   ",
@@ -371,12 +371,12 @@ using Sybase.PowerBuilder.DB;
 						}, c__traveller.GetCurrentApplication().sqlca);
 						if ((PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 						{
-							PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						else
 						{
 							ls_message = ls_message + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 					}

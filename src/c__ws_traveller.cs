@@ -124,7 +124,7 @@ public partial class c__ws_traveller : PBNonVisualObject
     vl__selectValues[0] = (IPBValue)vl__propertySys;
     DBStatement vl__selectStatement = new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null);
     DBOutputVarInfo[] vl__outputInfo = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
-    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(vl__selectStatement, vl__outputInfo), (IPBValue[])null, vl__selectValues, new PBDataType[] { PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(vl__selectStatement, vl__outputInfo), (IPBValue[])null, vl__selectValues, new PBDataType[] { PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
     vl__propertySys = (PBString)vl__selectValues[0];
     istr_property_sys = vl__propertySys;
 
@@ -238,7 +238,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         proptransobj.DBParm = new PBString("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT',") + proptransobj.DBParm;
         ((IPBSession)PBSession.CurrentSession).DestroyObject(vl__cst_encryptor);
         // connect using local trans
-        PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(PBSession.CurrentSession.rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
         il_SQLCode = proptransobj.SQLCode;
         if (((PBBoolean)(il_SQLCode != (PBLong)(new PBInt(0)))))
         {

@@ -82,7 +82,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 		len = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool)(len == (PBLong)new PBInt(0))) 
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		
 		
@@ -152,7 +152,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 		len = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool)(len == (PBLong)new PBInt(0))) 
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		
 		return ws_result;
@@ -233,7 +233,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 		len = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool)(len == (PBLong)new PBInt(0))) 
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		
 		return ws_result;

@@ -78,7 +78,7 @@ public virtual Sybase.PowerBuilder.PBString
 		addr_values[4] = (Sybase.PowerBuilder.IPBValue) (var_li_unit_no);
 		addr_values[5] = (Sybase.PowerBuilder.IPBValue) (var_ls_unit_no_suffix);
 		
-		nint addr_rt = ((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis;
+		nint addr_rt = PBSession.CurrentSession.rtthis;
 
 		// The trailing piece closes the statement after the bound address_ctr. Keep the same
 		// number of pieces as bound values plus one.
@@ -155,7 +155,7 @@ Sybase.PowerBuilder.PBDataType.String}, proptransobj);
 		street_values[0] = (Sybase.PowerBuilder.IPBValue) (var_ls_street_name);
 		street_values[1] = (Sybase.PowerBuilder.IPBValue) (var_li_locality_ctr);
 		
-		nint street_rt = ((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis;
+		nint street_rt = PBSession.CurrentSession.rtthis;
 
 		string[] street_sql = new string[] {
 																"select street_name,locality_ctr"+
@@ -206,7 +206,7 @@ Sybase.PowerBuilder.PBDataType.Long}, proptransobj);
 		locality_values[0] = (Sybase.PowerBuilder.IPBValue) (var_ls_locality_name);
 		locality_values[1] = (Sybase.PowerBuilder.IPBValue) (var_ls_postcode);
 		
-		nint locality_rt = ((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis;
+		nint locality_rt = PBSession.CurrentSession.rtthis;
 
 		string[] locality_sql = new string[] {
 																"select locality_name,postcode"+
@@ -424,14 +424,14 @@ public virtual c__alias_sum_list
 		    var_lt_local_trans.Database = (Sybase.PowerBuilder.PBString) (c__traveller.GetCurrentApplication().sqlca.Database);
 		    var_lt_local_trans.ServerName = (Sybase.PowerBuilder.PBString) (c__traveller.GetCurrentApplication().sqlca.ServerName);
 		    var_lt_local_trans.DBParm = (Sybase.PowerBuilder.PBString) (c__traveller.GetCurrentApplication().sqlca.DBParm);
-		    Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis, 
+		    Sybase.PowerBuilder.DB.PBSQL.Start(PBSession.CurrentSession.rtthis, 
 		    var_lt_local_trans, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 		    Sybase.PowerBuilder.IPBValue[] resp_values = new Sybase.PowerBuilder.IPBValue[2];
 		    resp_values[0] = (Sybase.PowerBuilder.IPBValue) (var_ls_security_group);
 		    resp_values[1] = (Sybase.PowerBuilder.IPBValue) (var_ls_responsible_code);
 		    
-		    nint resp_rt = ((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis;
+		    nint resp_rt = PBSession.CurrentSession.rtthis;
 
 		    string[] resp_sql = new string[] {
 																	"select security_group,responsible_code"+
@@ -482,7 +482,7 @@ Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sql
 		        prop_values[0] = (Sybase.PowerBuilder.IPBValue) (var_ls_property_no);
 		        prop_values[1] = (Sybase.PowerBuilder.IPBValue) (var_li_address_id);
 		        
-		        nint prop_rt = ((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis;
+		        nint prop_rt = PBSession.CurrentSession.rtthis;
 
 		        string[] prop_sql = new string[] {
 																		"select property_no,address_ctr"+
@@ -555,7 +555,7 @@ Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca
 																				var_ls_property_no
 																				}, proptransobj);
 
-		                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis, 
+		                Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, 
 						        ids_1);
 
 		                // The loop stops at the first fetch that does not return SQLCode 0, either
@@ -569,7 +569,7 @@ Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca
 		                    fetch_values[1] = (Sybase.PowerBuilder.IPBValue) (var_ls_type_desc);
 		                    fetch_values[2] = (Sybase.PowerBuilder.IPBValue) (var_li_type_cnt);
 		                    
-		                    nint fetch_rt = ((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis;
+		                    nint fetch_rt = PBSession.CurrentSession.rtthis;
 		                    
 		                    Sybase.PowerBuilder.DB.DBCursor fetch_cursor = ids_1;
 
@@ -617,7 +617,7 @@ Sybase.PowerBuilder.PBDataType.Long},
 		                }
 		                // The cursor is closed once the loop has ended, whether it stopped at the
 		                // end of the rows or on an error.
-		                Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis, 
+		                Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, 
 		                    ids_1);
 		            }
 
@@ -632,7 +632,7 @@ Sybase.PowerBuilder.PBDataType.Long},
 		        }
 
 		    } // lb_able_to access property system addressum5
-		    Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase) PBSession.CurrentSession).rtthis, var_lt_local_trans);
+		    Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, var_lt_local_trans);
 
 		} // lb_validated == true
 

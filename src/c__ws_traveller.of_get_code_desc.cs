@@ -16,7 +16,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		__temp_string_0 = a_type;
 		__temp_string_1 = a_code;
 		IPBValue[] lva_output = new IPBValue[] {lvs_description};
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string []{"select description     from nucdescriptor    where descriptor_type = ","    and descriptor_value = ","    "},new IPBValue []{__temp_string_0,__temp_string_1}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue []{__temp_string_0,__temp_string_1}, lva_output, new PBDataType[] {PBDataType.String}, this.proptransobj);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string []{"select description     from nucdescriptor    where descriptor_type = ","    and descriptor_value = ","    "},new IPBValue []{__temp_string_0,__temp_string_1}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue []{__temp_string_0,__temp_string_1}, lva_output, new PBDataType[] {PBDataType.String}, this.proptransobj);
 		// The single output slot receives the selected description.
 		lvs_description = (PBString) lva_output[0];
 		// When nothing matches or the column is null, the result becomes empty text rather than

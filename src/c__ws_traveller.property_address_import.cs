@@ -99,7 +99,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		// entry must be matched by the type at the same position.
 		PBDataType v_type_long = PBDataType.Long;
 		PBDataType v_type_string = PBDataType.String;
-		IntPtr v_rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		IntPtr v_rt = PBSession.CurrentSession.rtthis;
 
 		IPBValue[] v_sql_in = new IPBValue[] { address_ctr };
 		IPBValue[] v_sql_out = new IPBValue[] { v_prop_num, v_str_no, v_num, v_house_num_sfx, v_horizon, v_str_ctr };
@@ -123,7 +123,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			return v_address_details;
 		}
 
-		v_rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		v_rt = PBSession.CurrentSession.rtthis;
 		v_sql_in = new IPBValue[] { v_str_no };
 		v_sql_out = new IPBValue[] { v_str_name, v_local_ctr };
 		v_stmt = new DBStatement(
@@ -141,7 +141,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			return v_address_details;
 		}
 
-		v_rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		v_rt = PBSession.CurrentSession.rtthis;
 		v_sql_in = new IPBValue[] { v_local_ctr };
 		v_sql_out = new IPBValue[] { v_local_name, v_postcode };
 		v_stmt = new DBStatement(
@@ -276,7 +276,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 		// Autocommit is turned off so the insert can be explicitly committed or rolled back below.
 		v_sqlca.AutoCommit = new PBBoolean(false);
-		IntPtr v_rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		IntPtr v_rt = PBSession.CurrentSession.rtthis;
 		string[] v_sql_parts = new string[] {
 			"insert INTO sr_new_address (address_id,house_number,house_no_suffix,street_id,street_name,   type_name,locality_name,postcode,property_no,conf_ind,municip_code,melway_map,   melway_ref,road_type_code,road_resp_code,group_code,address_ctr)   VALUES (",
 			",", ",", ",", ",", ",", ",   ", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ")" };
@@ -288,7 +288,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		PBSQL.Insert(v_rt, new DBStatement(v_sql_parts, v_sql_in), v_sql_in, v_sqlca);
 		if (v_sqlca.SQLCode == (new PBInt(0)))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, v_sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, v_sqlca);
 			v_ws_status = new PBInt(0);
 			v_ws_message = new PBString("Success");
 		}
@@ -299,7 +299,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			v_add_id = new PBInt(0);
 			v_ws_status = new PBInt(-1);
 			v_ws_message = new PBString("Error creating new address ") + v_sqlca.SQLErrText;
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, v_sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, v_sqlca);
 		}
 
 		v_address_details.address_id = v_add_id;

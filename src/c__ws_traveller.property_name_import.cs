@@ -78,7 +78,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		// below.
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
-		Sybase.PowerBuilder.DB.PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+		Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 		new Sybase.PowerBuilder.DB.DBStatement(
 		new string[] {
 		"insert Into sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,   fax_no,email_address,company_name,name_ctr)   values (", 
@@ -124,7 +124,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		// returned.
 		if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			l_ws_status = (PBLong)0;
 			l_ws_message = new PBString("Sucess");
 		}
@@ -132,7 +132,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			// The error text is read before the rollback, which would overwrite SQLErrText.
 			l_ws_message = new PBString("Error creating new name ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-			Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			// On failure name_id is reset to 0 so callers cannot use an id that has no stored row.
 			l_name_id = (PBLong)0;
 			l_ws_status = (PBLong)(-1);
@@ -178,7 +178,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 		// Reads one nucname row through this object's own transaction, while the insert in
 		// ws_new_name uses the application's sqlca.
-		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 		new Sybase.PowerBuilder.DB.DBStatement(
 		new Sybase.PowerBuilder.DB.DBStatement(
 		new string[] {

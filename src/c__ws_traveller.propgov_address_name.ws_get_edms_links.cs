@@ -40,7 +40,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 		DBStatement query = new DBStatement(
 			new DBStatement(new string[] { "select Assessment_id,Assess_Number,Addr_House_Number_1,Addr_House_Number,Street_NameX,Street_Type_Name,Locality_name, locality_postcode,street_type_abbreviation     from Elrilin_Property_Addresses    where assessment_id = ", " " }, new IPBValue[] { address_ctr }),
 			new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, query, new IPBValue[] { address_ctr }, results, new PBDataType[] { PBDataType.LongType, PBDataType.DecimalType, PBDataType.LongType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType }, proptransobj);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, query, new IPBValue[] { address_ctr }, results, new PBDataType[] { PBDataType.LongType, PBDataType.DecimalType, PBDataType.LongType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType }, proptransobj);
 
         assess_nbr = (PBLong)results[0];
         assess_nbr_dec = (PBDecimal)results[1];
@@ -207,7 +207,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 		DBStatement query = new DBStatement(
 			new DBStatement(new string[] { "select ENA_Surname,ENA_Given_Names,ENA_Title,Entity_Phone_number_Private,Entity_Phone_Number_Business,   Entity_Phone_Number_Mobile,Entity_Fax_Number,Entity_Email_Address     from Elrilin_Names    where Entity_Name_Address_Id = ", "    " }, new IPBValue[] { name_ctr }),
 			new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, query, new IPBValue[] { name_ctr }, results, new PBDataType[] { PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType }, proptransobj);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, query, new IPBValue[] { name_ctr }, results, new PBDataType[] { PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType }, proptransobj);
 
         surname = (PBString)results[0];
         given_names = (PBString)results[1];
@@ -428,7 +428,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         sql_code_len = PBSystemFunctions.Pos(sql_code, new PBString("database"));
         if (sql_code_len == new PBLong(0))
         {
-            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return docs;
 	}

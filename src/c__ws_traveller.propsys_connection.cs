@@ -32,7 +32,7 @@ public virtual c__db_connection_result ws_set_traveller_propsys_db_connection(PB
     {
         IPBValue[] outValues = new IPBValue[1];
         outValues[0] = sysProperty;
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property "+
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property "+
         "    from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), (IPBValue[])null, outValues, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         sysProperty = (PBString)outValues[0];
     }
@@ -198,7 +198,7 @@ public virtual PBInt of_setup_propsys_connection()
     {
         IPBValue[] outValues = new IPBValue[1];
         outValues[0] = sysProperty;
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property "+
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property "+
         "    from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), (IPBValue[])null, outValues, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         sysProperty = (PBString)outValues[0];
     }
@@ -322,7 +322,7 @@ public virtual PBInt of_setup_propsys_connection()
     proptransobj.DBParm = new PBString("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT',") + proptransobj.DBParm;
     ((IPBSession)(PBSession.CurrentSession)).DestroyObject(encryptor);
     //*******Connect************************
-    PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+    PBSQL.Start(PBSession.CurrentSession.rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
     rc = proptransobj.SQLCode;
     return (PBInt)rc;
 }

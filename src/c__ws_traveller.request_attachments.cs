@@ -49,7 +49,7 @@ else
 IPBValue[] ipbv__0 = new IPBValue[] {ls_responsible_code};
 // Matches the user with case ignored. If no row matches, ls_responsible_code keeps its default,
 // and the insert still runs with that value.
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, ipbv__0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, ipbv__0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 ls_responsible_code.AssignFrom((PBString)ipbv__0[0]);
 // Manual transaction mode, so the explicit Commit or Rollback below decides each row's fate.
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
@@ -77,7 +77,7 @@ if ((PBSystemFunctions.UpperBound(filename) > new PBInt(0)))
  // insert does not advance lt_null.
  lt_now.AssignFrom(PBSystemFunctions.RelativeTime(lt_null, new PBInt(5)));
  ldt_datetime.AssignFrom(PBSystemFunctions.DateTime(ld_today, lt_now));
-PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert INTO sr_new_attach    (request_id,   action_id,   note_code,   note_date,   note_time,   note_desc,   doc_name,   officer_code)   VALUES (", ",   ", ",   'TRAVELLER',   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {request_id,
+PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"insert INTO sr_new_attach    (request_id,   action_id,   note_code,   note_date,   note_time,   note_desc,   doc_name,   officer_code)   VALUES (", ",   ", ",   'TRAVELLER',   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {request_id,
 ll_note_no,
 ldt_date,
 ldt_datetime,
@@ -93,14 +93,14 @@ ls_responsible_code}, c__traveller.GetCurrentApplication().sqlca);
 ll_sqlcode.AssignFrom(c__traveller.GetCurrentApplication().sqlca.SQLCode);
  if ((ll_sqlcode == new PBInt(0)))
 	{
-PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 // Advance the base time only after a commit, so a rolled-back row does not use up a time slot.
 lt_null.AssignFrom(lt_now);
 	}
 else {
 ls_sqlerrtext.AssignFrom(c__traveller.GetCurrentApplication().sqlca.SQLErrText);
 as_message.AssignFrom(new PBString("Failed - Attach file to request ") + ls_sqlerrtext);
-PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 }
 }
@@ -144,7 +144,7 @@ if (lb_validated == false)
 else
 	{
 IPBValue[] ipbv__0 = new IPBValue[] {ls_responsible_code};
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, ipbv__0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, ipbv__0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 ls_responsible_code.AssignFrom((PBString)ipbv__0[0]);
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 
@@ -154,7 +154,7 @@ ldt_date.AssignFrom(PBSystemFunctions.DateTime(ld_today));
 ldt_datetime.AssignFrom(PBSystemFunctions.DateTime(ld_today, lt_now));
 ll_note_no.AssignFrom(new PBInt(0));
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
-PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert INTO sr_new_attach    (request_id,   action_id,   note_code,   note_date,   note_time,   note_desc,   doc_name,   officer_code)   VALUES (", ",   ", ",   'TRAVELLER',   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {request_id,
+PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"insert INTO sr_new_attach    (request_id,   action_id,   note_code,   note_date,   note_time,   note_desc,   doc_name,   officer_code)   VALUES (", ",   ", ",   'TRAVELLER',   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {request_id,
 ll_note_no,
 ldt_date,
 ldt_datetime,
@@ -170,12 +170,12 @@ ls_responsible_code}, c__traveller.GetCurrentApplication().sqlca);
 ll_sqlcode.AssignFrom(c__traveller.GetCurrentApplication().sqlca.SQLCode);
  if ((ll_sqlcode == new PBInt(0)))
 	{
-PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 else {
 ls_sqlerrtext.AssignFrom(c__traveller.GetCurrentApplication().sqlca.SQLErrText);
 as_message.AssignFrom(new PBString("Failed - Attach file to request ") + ls_sqlerrtext);
-PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 }
 
@@ -255,7 +255,7 @@ c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("REQU
 // when the text is absent.
 pos.AssignFrom(PBSystemFunctions.Pos(ls_msg, new PBString("database")));
 if ((pos == new PBInt(0))) {
-PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);}
+PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);}
 
 return pstr_result;
 }

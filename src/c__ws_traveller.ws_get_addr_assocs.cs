@@ -71,12 +71,12 @@ public partial class c__ws_traveller : PBNonVisualObject
             tr_sys.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             tr_sys.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             tr_sys.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tr_sys, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tr_sys, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 
             IPBValue[] mytemp_out_1 = new IPBValue[] { v_security_group, v_responsible };
             // The user lookup compares both sides in upper case, so letter case in the user id
             // does not matter.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] {
                         "select security_group,responsible_code " +
@@ -103,7 +103,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 IPBValue[] mytemp_out_2 = new IPBValue[] { v_match_properties, v_match_code };
                 // An address can be linked either through its property or directly. Property_no
                 // feeds the 'Pr' match in the cursors, and address_ctr feeds the 'Addr' match.
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                     new DBStatement(
                         new DBStatement(new string[] {
                             "select property_no,address_ctr " +
@@ -169,7 +169,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             "    ORDER BY nucAssociationControl.identity1_description" +
                             "    " }, new IPBValue[] { v_match_properties, v_match_code, v_today, v_today }, proptransobj);
 
-                        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_1);
+                        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_1);
                         // Setting the status to 0 before the loop makes the first fetch run. After
                         // that, the loop ends on any nonzero SQLCode: 100 when rows run out, and
                         // negative on an error.
@@ -184,7 +184,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 v_form_name,
                                 v_key_name };
 
-                            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_1,
+                            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_1,
                                 new DBStatement(new DBOutputVarInfo[] {
                                     new DBOutputVarInfo(false),
                                     new DBOutputVarInfo(false),
@@ -229,7 +229,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 ((PBArray)my_ret.assoc_sum_det)[my_ret.assoc_sum_det.Extend((int)v_sum_cnt)] = (c__assoc_sum_details)PBSystemFunctions.PBClone(v_assoc_sum_item);
                             }
                         }
-                        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_1);
+                        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_1);
                         DBCursor mytemp_cur_2;
                         // Cursor 2 matches the same key1 side, but only links whose start date is
                         // later than the database server's clock. It ignores history_ind and the
@@ -248,7 +248,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             "    ORDER BY nucAssociationControl.identity1_description" +
                             "    " }, new IPBValue[] { v_match_properties, v_match_code }, proptransobj);
 
-                        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_2);
+                        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_2);
                         // The status is reset because the previous loop left it nonzero. Without
                         // this reset, this cursor would never be fetched.
                         v_assoc_cnt = (PBLong)new PBInt(0);
@@ -263,7 +263,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 v_form_name,
                                 v_key_name };
 
-                            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_2,
+                            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_2,
                                 new DBStatement(new DBOutputVarInfo[] {
                                     new DBOutputVarInfo(false),
                                     new DBOutputVarInfo(false),
@@ -301,7 +301,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 ((PBArray)my_ret.assoc_sum_det)[my_ret.assoc_sum_det.Extend((int)v_sum_cnt)] = (c__assoc_sum_details)PBSystemFunctions.PBClone(v_assoc_sum_item);
                             }
                         }
-                        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_2);
+                        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_2);
                         DBCursor mytemp_cur_3;
                         // Cursor 3 mirrors cursor 1 for the other side of the link. It matches on
                         // key2 and related_table2, and returns identity2_description with
@@ -322,7 +322,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             "    ORDER BY nucAssociationControl.identity2_description" +
                             "    " }, new IPBValue[] { v_match_properties, v_match_code, v_today, v_today }, proptransobj);
 
-                        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_3);
+                        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_3);
                         // The status is reset again so this loop starts fetching.
                         v_assoc_cnt = (PBLong)new PBInt(0);
                         while ((bool)(v_assoc_cnt == (PBLong)new PBInt(0)))
@@ -335,7 +335,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 v_form_name,
                                 v_key_name };
 
-                            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_3,
+                            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_3,
                                 new DBStatement(new DBOutputVarInfo[] {
                                     new DBOutputVarInfo(false),
                                     new DBOutputVarInfo(false),
@@ -373,7 +373,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 ((PBArray)my_ret.assoc_sum_det)[my_ret.assoc_sum_det.Extend((int)v_sum_cnt)] = (c__assoc_sum_details)PBSystemFunctions.PBClone(v_assoc_sum_item);
                             }
                         }
-                        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_3);
+                        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_3);
                         DBCursor mytemp_cur_4;
                         // Cursor 4 mirrors cursor 2 for the key2 side: only future links, judged
                         // by the server's getdate().
@@ -391,7 +391,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             "    ORDER BY nucAssociationControl.identity2_description" +
                             "    " }, new IPBValue[] { v_match_properties, v_match_code }, proptransobj);
 
-                        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_4);
+                        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_4);
                         // The status is reset again so this last loop starts fetching.
                         v_assoc_cnt = (PBLong)new PBInt(0);
                         while ((bool)(v_assoc_cnt == (PBLong)new PBInt(0)))
@@ -404,7 +404,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 v_form_name,
                                 v_key_name };
 
-                            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_4,
+                            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_4,
                                 new DBStatement(new DBOutputVarInfo[] {
                                     new DBOutputVarInfo(false),
                                     new DBOutputVarInfo(false),
@@ -444,7 +444,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 ((PBArray)my_ret.assoc_sum_det)[my_ret.assoc_sum_det.Extend((int)v_sum_cnt)] = (c__assoc_sum_details)PBSystemFunctions.PBClone(v_assoc_sum_item);
                             }
                         }
-                        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, mytemp_cur_4);
+                        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, mytemp_cur_4);
                     } /* property ? */
                 } // database is connected
                 else
@@ -455,7 +455,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     my_ret.ws_message = connect_result.ws_message;
                 }
             } // able
-            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tr_sys);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tr_sys);
         } // validated
         return my_ret;
     }

@@ -74,7 +74,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             (trans.Database = c__traveller.GetCurrentApplication().sqlca.Database).GetHashCode();
             (trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName).GetHashCode();
             (trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm).GetHashCode();
-            PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(PBSession.CurrentSession.rtthis, trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 
             IPBValue[] __SecurityValues__ = new IPBValue[] { ls_security, ls_resp_code };
             DBStatement statement__ = new DBStatement(new DBStatement(new string[] { "select security_group,responsible_code " +
@@ -82,7 +82,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     "   where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
             // Looks up the user case-insensitively, matching upper(user_id) on both sides.
             // ls_security then drives the permission check below.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement__, new IPBValue[] { user_id }, __SecurityValues__, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, statement__, new IPBValue[] { user_id }, __SecurityValues__, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_security = (PBString)(__SecurityValues__[0]);
             ls_resp_code = (PBString)(__SecurityValues__[1]);
             (PBSystemFunctions.String((PBAny)(address_id))).GetHashCode();
@@ -96,7 +96,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         "   where address_id = ", " " }, new IPBValue[] { address_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
                 // property_no lands in ls_user_id, and that value is bound as
                 // nucAttribute.table_no in the cursor.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement___, new IPBValue[] { address_id }, __AddressValues__, new PBDataType[] { PBDataType.String, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, statement___, new IPBValue[] { address_id }, __AddressValues__, new PBDataType[] { PBDataType.String, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
                 ls_user_id = (PBString)(__AddressValues__[0]);
                 li_prop_ctr = (PBLong)(__AddressValues__[1]);
                 db_connction_result = (c__db_connection_result)(PBSystemFunctions.PBClone(ws_connect_prop_sys()));
@@ -139,7 +139,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 ")" +
                                 "   GROUP BY nucAttributeControl.related_table,nucAttribute.attribute_type,nucAttributeControl.description,nucAttribute.status" +
                                 "    ORDER BY nucAttributeControl.description    " }, new IPBValue[] { ls_user_id, ls_exp_date, ls_apply_ind, ls_hist_ind }, proptransobj);
-                        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dcurAddGroupAttribs);
+                        PBSQL.Open(PBSession.CurrentSession.rtthis, dcurAddGroupAttribs);
                         // Starts at zero so the loop runs at least one fetch.
                         li_dl = (PBLong)(new PBInt(0));
                         //adding attributes
@@ -148,7 +148,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             IPBValue[] __PBCCArgument_Attribute__ = new IPBValue[] { ls_attrib_type, ls_attrib_desc, li_attrib_ctr, ls_related_table, ls_taken_ind };
                             // Column order must match the select list: type, description, count,
                             // related_table, status.
-                            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dcurAddGroupAttribs, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, __PBCCArgument_Attribute__);
+                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)dcurAddGroupAttribs, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, __PBCCArgument_Attribute__);
                             ls_attrib_type = (PBString)(__PBCCArgument_Attribute__[0]);
                             ls_attrib_desc = (PBString)(__PBCCArgument_Attribute__[1]);
                             li_attrib_ctr = (PBLong)(__PBCCArgument_Attribute__[2]);
@@ -173,7 +173,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             }
                         }
                         // The cursor is closed only on this path, after the loop ends.
-                        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dcurAddGroupAttribs);
+                        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)dcurAddGroupAttribs);
 
                     }
                 
@@ -184,7 +184,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     (attrib_sum_list.ws_message = db_connction_result.ws_message).GetHashCode();
                 }
             }
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, trans);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, trans);
         }
         
         

@@ -67,7 +67,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             {
                 IPBValue[] addressValues = new IPBValue[] { ret_house_no, house_suffix, ret_street_name, ret_street_type, ret_locality, property_no, postcode, road_resp_code, road_type_code };
                 DBStatement addressStatement = new DBStatement(new DBStatement(new string[] { "select house_number,house_no_suffix,street_name,type_name,locality_name,property_no,postcode,road_resp_code,road_type_code     from sr_new_address    where address_id = ", " " }, new IPBValue[] { address_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, addressStatement, new IPBValue[] { address_id }, addressValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, addressStatement, new IPBValue[] { address_id }, addressValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 ret_house_no = (PBString) addressValues[0];
                 house_suffix = (PBString) addressValues[1];
                 ret_street_name = (PBString) addressValues[2];
@@ -93,14 +93,14 @@ public partial class c__ws_traveller : PBNonVisualObject
                 // Rows are ordered by address_id descending, so the highest id with a property
                 // number wins. Street, type and locality are compared without regard to case.
                 cursor = new DBCursor("__DBVARPrefix_c1", new string[] { "select address_id,property_no,house_no_suffix,postcode,road_resp_code,road_type_code from sr_new_address    where house_number = ", "    and upper (street_name)= upper (", ")   and upper (type_name)= upper (", ")   and upper (locality_name)= upper (", ")   order by address_id desc " }, new IPBValue[] { ret_house_no, street_name, street_type, locality_name }, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, cursor);
                 // Fetching stops at the first successful row whose property_no is neither null nor
                 // empty. Otherwise it continues until a fetch no longer returns SQLCode 0, for
                 // example when the rows run out.
                 do
                 {
                     IPBValue[] rowValues = new IPBValue[] { ret_address_id, property_no, house_suffix, postcode, road_resp_code, road_type_code };
-                    PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, rowValues);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, rowValues);
                     ret_address_id = (PBLong) rowValues[0];
                     property_no = (PBString) rowValues[1];
                     house_suffix = (PBString) rowValues[2];
@@ -114,7 +114,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 }
                 while ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)));
                 // The cursor is closed on both exits from the loop.
-                PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration) cursor);
             }
             // An empty or null house number maps to 0. A value of 0 selects the street-wide detail
             // row further down. Otherwise the text is converted, so "12" becomes 12.
@@ -132,7 +132,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             {
                 search = (c__nvo_name_search) this.CreateInstance(typeof(c__nvo_name_search));
                 IPBValue[] parameterValues = new IPBValue[] { sys_property };
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[]) null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[]) null, parameterValues, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[]) null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[]) null, parameterValues, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 sys_property = (PBString) parameterValues[0];
                 // The house number is converted to a long and then cast to PBInt for the helper
                 // structure.
@@ -154,13 +154,13 @@ public partial class c__ws_traveller : PBNonVisualObject
             // The street, type and locality codes come from the address's street name, type and
             // locality (the caller's arguments when searching by name), and the text is matched without regard to case.
             IPBValue[] streetValues = new IPBValue[] { street_code };
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select street_code     from sr_unique_street    where upper (street_name)= upper (", ")" }, new IPBValue[] { ret_street_name }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ret_street_name }, streetValues, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select street_code     from sr_unique_street    where upper (street_name)= upper (", ")" }, new IPBValue[] { ret_street_name }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ret_street_name }, streetValues, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             street_code = (PBString) streetValues[0];
             IPBValue[] typeValues = new IPBValue[] { type_code };
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select type_code     from sr_street_type    where upper (type_name)= upper (", ")" }, new IPBValue[] { ret_street_type }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ret_street_type }, typeValues, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select type_code     from sr_street_type    where upper (type_name)= upper (", ")" }, new IPBValue[] { ret_street_type }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ret_street_type }, typeValues, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             type_code = (PBString) typeValues[0];
             IPBValue[] localityValues = new IPBValue[] { locality_code, locality_postcode };
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select locality_code,postcode     from sr_locality    where upper (locality_name)= upper (", ")" }, new IPBValue[] { ret_locality }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ret_locality }, localityValues, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select locality_code,postcode     from sr_locality    where upper (locality_name)= upper (", ")" }, new IPBValue[] { ret_locality }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ret_locality }, localityValues, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             locality_code = (PBString) localityValues[0];
             locality_postcode = (PBString) localityValues[1];
             // The postcode stored with the address takes priority. The locality's postcode is used
@@ -178,7 +178,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 if ((bool) (house_num == (PBLong) new PBInt(0)))
                 {
                     IPBValue[] detailValues = new IPBValue[] { detail_road_type_code, detail_road_resp_code, group_code };
-                    PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and range_odd_low = 0    and range_odd_high = 0    and range_even_low = 0    and range_even_high = 0 " }, new IPBValue[] { street_code, type_code, locality_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { street_code, type_code, locality_code }, detailValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and range_odd_low = 0    and range_odd_high = 0    and range_even_low = 0    and range_even_high = 0 " }, new IPBValue[] { street_code, type_code, locality_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { street_code, type_code, locality_code }, detailValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     detail_road_type_code = (PBString) detailValues[0];
                     detail_road_resp_code = (PBString) detailValues[1];
                     group_code = (PBString) detailValues[2];
@@ -189,7 +189,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     // An odd house number must fall inside the odd range and an even one inside
                     // the even range.
                     PBLong parity = (PBLong) PBSystemFunctions.Mod(house_num, (PBLong) new PBInt(2));
-                    PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and ((", " = 1 and ", " >= range_odd_low and ", " <= range_odd_high)   or (", " = 0 and ", " >= range_even_low and ", " <= range_even_high))" }, new IPBValue[] { street_code, type_code, locality_code, parity, house_num, house_num, parity, house_num, house_num }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { street_code, type_code, locality_code, parity, house_num, house_num, parity, house_num, house_num }, detailValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and ((", " = 1 and ", " >= range_odd_low and ", " <= range_odd_high)   or (", " = 0 and ", " >= range_even_low and ", " <= range_even_high))" }, new IPBValue[] { street_code, type_code, locality_code, parity, house_num, house_num, parity, house_num, house_num }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { street_code, type_code, locality_code, parity, house_num, house_num, parity, house_num, house_num }, detailValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     detail_road_type_code = (PBString) detailValues[0];
                     detail_road_resp_code = (PBString) detailValues[1];
                     group_code = (PBString) detailValues[2];

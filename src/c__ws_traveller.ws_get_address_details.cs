@@ -196,10 +196,10 @@ using DB = Sybase.PowerBuilder.DB;
 				transaction_1.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 				transaction_1.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 				transaction_1.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-				PB.DB.PBSQL.Start(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, transaction_1, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+				PB.DB.PBSQL.Start(PB.Web.PBSession.CurrentSession.rtthis, transaction_1, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 				/* determine group  */
 				sql_out = new IPBValue[]{es_privileges, es_responsible};
-				PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select security_group,responsible_code " +
+				PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select security_group,responsible_code " +
 							"    from sr_responsible " +
 							"    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{user_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				es_privileges = (PBString)sql_out[0];
@@ -208,7 +208,7 @@ using DB = Sybase.PowerBuilder.DB;
 				if ((bool)!(PBSystemFunctions.IsNull(es_privileges) | es_privileges == new PBString("")))
 				{
 					sql_out = new IPBValue[]{es_gen_code};
-					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select gen_code " +
+					PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select gen_code " +
 								"    from sr_sys_funct_data " +
 								"    where security_group = ", "    and sys_code = 'SECURITY' " +
 								"    and function_code = 'DATAGRP' "}, new IPBValue[]{es_privileges}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_privileges}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -221,7 +221,7 @@ using DB = Sybase.PowerBuilder.DB;
 				if ((bool)(ok_access == new PBBoolean(true)))
 				{
 					sql_out = new IPBValue[]{es_house_number, es_house_suffix, es_street_name, es_street_type, es_locality, es_postcode, es_melway_ref, es_melway_map, es_gis_x_coord, es_gis_y_coord, es_property_no, el_name_ctr, es_conf_ind, es_group_code, es_municip_code, es_road_type_code, es_road_resp_code};
-					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode, " +
+					PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode, " +
 								"  melway_ref,melway_map,gis_x_coord,gis_y_coord,property_no,address_ctr, " +
 								"  conf_ind,group_code,municip_code,road_type_code,road_resp_code " +
 								"    from sr_new_address " +
@@ -274,17 +274,17 @@ using DB = Sybase.PowerBuilder.DB;
 					}
 					address_rec.municipality = es_desc;
 					sql_out = new IPBValue[]{es_street_code};
-					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select street_code " +
+					PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select street_code " +
 								"    from sr_unique_street " +
 								"    where upper (street_name)= upper (", ")"}, new IPBValue[]{es_street_name}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_street_name}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_street_code = (PBString)sql_out[0];
 					sql_out = new IPBValue[]{es_type_code};
-					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select type_code " +
+					PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select type_code " +
 								"    from sr_street_type " +
 								"    where upper (type_name)= upper (", ")"}, new IPBValue[]{es_street_type}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_street_type}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_type_code = (PBString)sql_out[0];
 					sql_out = new IPBValue[]{es_locality_code, es_locality_postcode};
-					PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select locality_code,postcode " +
+					PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select locality_code,postcode " +
 								"    from sr_locality " +
 								"    where upper (locality_name)= upper (", ")"}, new IPBValue[]{es_locality}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_locality}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					es_locality_code = (PBString)sql_out[0];
@@ -307,7 +307,7 @@ using DB = Sybase.PowerBuilder.DB;
 						if ((bool)(el_counter == new PBInt(0)))
 						{
 							sql_out = new IPBValue[]{es_detail_road_type_code, es_detail_road_resp_code, es_detail_group_code};
-							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select road_type_code,road_resp_code,group_code " +
+							PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select road_type_code,road_resp_code,group_code " +
 										"    from sr_street_detail " +
 										"    where street_code = ", 
 										"    and type_code = ", 
@@ -325,7 +325,7 @@ using DB = Sybase.PowerBuilder.DB;
 							sql_out = new IPBValue[]{es_detail_road_type_code, es_detail_road_resp_code, es_detail_group_code};
 							// An odd house number matches only the odd range and an even one only the even range.
 							PBLong el_parity = (PBLong)PBSystemFunctions.Mod(el_counter, (PBLong)new PBInt(2));
-							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select road_type_code,road_resp_code,group_code " +
+							PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select road_type_code,road_resp_code,group_code " +
 										"    from sr_street_detail " +
 										"    where street_code = ", 
 										"    and type_code = ", 
@@ -376,12 +376,12 @@ using DB = Sybase.PowerBuilder.DB;
 								"    and record_key = ", 
 								"    order by date_time_stamp "}, new IPBValue[]{es_address_id}, c__traveller.GetCurrentApplication().sqlca);
 					#endregion
-					PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, org_cursor);
+					PB.DB.PBSQL.Open(PB.Web.PBSession.CurrentSession.rtthis, org_cursor);
 					#region FETCH FOR dbcursor_1
 					do
 					{
 						sql_out = new IPBValue[]{es_audit_date, es_audit_field, es_audit_operation, es_before_data, es_after_data};
-						PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)org_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
+						PB.DB.PBSQL.Fetch(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)org_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
 						es_audit_date = (PBDateTime)sql_out[0];
 						es_audit_field = (PBString)sql_out[1];
 						es_audit_operation = (PBString)sql_out[2];
@@ -399,7 +399,7 @@ using DB = Sybase.PowerBuilder.DB;
 						}
 					} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
 					#endregion
-					PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)org_cursor);
+					PB.DB.PBSQL.Close(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)org_cursor);
 					/* fetch names for address */
 					el_audit_ctr = new PBInt(0);
 					#region DBCursor dbcursor_2
@@ -410,12 +410,12 @@ using DB = Sybase.PowerBuilder.DB;
 								"    and sr_name_addrs.address_id = ", 
 								" "}, new IPBValue[]{address_id}, c__traveller.GetCurrentApplication().sqlca);
 					#endregion
-					PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, comm_cursor);
+					PB.DB.PBSQL.Open(PB.Web.PBSession.CurrentSession.rtthis, comm_cursor);
 					#region FETCH FOR dbcursor_2
 					do
 					{
 						sql_out = new IPBValue[]{el_name_id, es_name_surname, es_name_given_names, es_name_initials, es_name_pref_title, es_name_company, es_name_mobile_no, es_name_telephone, es_name_work_phone, ll_animal_ctr};
-						PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)comm_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, sql_out);
+						PB.DB.PBSQL.Fetch(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)comm_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, sql_out);
 						el_name_id = (PBLong)sql_out[0];
 						es_name_surname = (PBString)sql_out[1];
 						es_name_given_names = (PBString)sql_out[2];
@@ -442,7 +442,7 @@ using DB = Sybase.PowerBuilder.DB;
 						}
 					} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
 					#endregion
-					PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)comm_cursor);
+					PB.DB.PBSQL.Close(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)comm_cursor);
 					/* fetch requests for address */
 					el_audit_ctr = new PBInt(0);
 					#region DBCursor dbcursor_3
@@ -457,12 +457,12 @@ using DB = Sybase.PowerBuilder.DB;
 								"    sr_req_addrs.address_id = ", 
 								" "}, new IPBValue[]{es_gen_code, address_id}, c__traveller.GetCurrentApplication().sqlca);
 					#endregion
-					PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, req_cursor);
+					PB.DB.PBSQL.Open(PB.Web.PBSession.CurrentSession.rtthis, req_cursor);
 					#region FETCH FOR dbcursor_3
 					do
 					{
 						sql_out = new IPBValue[]{el_request_id, es_request_addr_type, es_add_desc, es_service_code, es_request_code, es_func_code, es_request_date, es_due_date, es_status_date, es_finalised, es_responsible, es_provider, es_status_code};
-						PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)req_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
+						PB.DB.PBSQL.Fetch(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)req_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
 						el_request_id = (PBLong)sql_out[0];
 						es_request_addr_type = (PBString)sql_out[1];
 						es_add_desc = (PBString)sql_out[2];
@@ -489,7 +489,7 @@ using DB = Sybase.PowerBuilder.DB;
 							{
 								req_rec.status_code = es_status_code;
 								sql_out = new IPBValue[]{es_request_desc};
-								PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select status_name " +
+								PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select status_name " +
 											"    from sr_status_types " +
 											"    where status_code = ", " "}, new IPBValue[]{es_status_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_status_code}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
 								es_request_desc = (PBString)sql_out[0];
@@ -500,7 +500,7 @@ using DB = Sybase.PowerBuilder.DB;
 							}
 							es_desc = new PBString("");
 							sql_out = new IPBValue[]{es_desc};
-							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select code_desc " +
+							PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select code_desc " +
 										"    from sr_common_codes " +
 										"    where code_type = '36' " +
 										"    and code_code = ", " "}, new IPBValue[]{es_request_addr_type}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_request_addr_type}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
@@ -512,14 +512,14 @@ using DB = Sybase.PowerBuilder.DB;
 							req_rec.address_type = es_desc;
 							es_desc = new PBString("");
 							sql_out = new IPBValue[]{es_desc};
-							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select service_name " +
+							PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select service_name " +
 										"    from sr_service_types " +
 										"    where service_code = ", " "}, new IPBValue[]{es_service_code}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_service_code}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
 							es_desc = (PBString)sql_out[0];
 							req_rec.service_name = es_desc;
 							es_desc = new PBString("");
 							sql_out = new IPBValue[]{es_desc};
-							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select request_name " +
+							PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select request_name " +
 										"    from sr_request_types " +
 										"    where service_code = ", 
 										"    and request_code = ", 
@@ -534,7 +534,7 @@ using DB = Sybase.PowerBuilder.DB;
 							if ((bool)!(PBSystemFunctions.IsNull(es_func_code) & es_func_code == new PBString("")))
 							{
 								sql_out = new IPBValue[]{es_desc};
-								PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select function_name " +
+								PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select function_name " +
 											"    from sr_request_fncts " +
 											"    where service_code = ", 
 											"    and request_code = ", 
@@ -553,7 +553,7 @@ using DB = Sybase.PowerBuilder.DB;
 							req_rec.function_name = es_desc;
 							es_desc = new PBString("");
 							sql_out = new IPBValue[]{es_name_surname, es_name_given_names};
-							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select surname,given_names " +
+							PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select surname,given_names " +
 										"    from sr_responsible " +
 										"    where responsible_code = ", " "}, new IPBValue[]{es_responsible}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_responsible}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String}, transaction_1);
 							es_name_surname = (PBString)sql_out[0];
@@ -570,7 +570,7 @@ using DB = Sybase.PowerBuilder.DB;
 							req_rec.officer_responsible_name = es_desc;
 							es_desc = new PBString("");
 							sql_out = new IPBValue[]{es_desc};
-							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select provider_name " +
+							PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select provider_name " +
 										"    from sr_providers " +
 										"    where provider_no = ", " "}, new IPBValue[]{es_provider}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{es_provider}, sql_out, new PBDataType[]{PBDataType.String}, transaction_1);
 							es_desc = (PBString)sql_out[0];
@@ -585,12 +585,12 @@ using DB = Sybase.PowerBuilder.DB;
 										"    where request_id = ", 
 										" order by request_id,part_no asc "}, new IPBValue[]{el_request_id}, transaction_1);
 							#endregion
-							PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, name_cursor);
+							PB.DB.PBSQL.Open(PB.Web.PBSession.CurrentSession.rtthis, name_cursor);
 							#region FETCH FOR dbcursor_4
 							do
 							{
 								sql_out = new IPBValue[]{es_desc};
-								PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)name_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, sql_out);
+								PB.DB.PBSQL.Fetch(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)name_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, sql_out);
 								es_desc = (PBString)sql_out[0];
 								if ((bool)(transaction_1.SQLCode != new PBInt(0))) break;
 								if ((bool)PBSystemFunctions.IsNull(es_desc))
@@ -600,7 +600,7 @@ using DB = Sybase.PowerBuilder.DB;
 								ls_request_description += es_desc;
 							} while ((bool)(transaction_1.SQLCode == new PBInt(0)));
 							#endregion
-							PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)name_cursor);
+							PB.DB.PBSQL.Close(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)name_cursor);
 							req_rec.request_description = c__f_encode_base64_string.f_encode_base64_string(ls_request_description);
 							ls_request_description = new PBString("");
 							es_desc = new PBString("");
@@ -613,12 +613,12 @@ using DB = Sybase.PowerBuilder.DB;
 										"    and sr_comments.key_class = 'R' " +
 										"    order by sr_comments.key_time desc "}, new IPBValue[]{es_assoc_key}, transaction_1);
 							#endregion
-							PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, assoc_cursor);
+							PB.DB.PBSQL.Open(PB.Web.PBSession.CurrentSession.rtthis, assoc_cursor);
 							#region FETCH FOR dbcursor_5
 							do
 							{
 								sql_out = new IPBValue[]{es_comment_date_ts, es_comment_time_ts, es_comment_responsible, es_comment_txt, es_comment_surname, es_comment_given_names};
-								PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)assoc_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
+								PB.DB.PBSQL.Fetch(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)assoc_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
 								es_comment_date_ts = (PBDateTime)sql_out[0];
 								es_comment_time_ts = (PBDateTime)sql_out[1];
 								es_comment_responsible = (PBString)sql_out[2];
@@ -647,14 +647,14 @@ using DB = Sybase.PowerBuilder.DB;
 								ls_comment_text = ls_comment_text + es_comment_given_names + new PBString(" ") + es_comment_surname + new PBString("\r\n") + es_comment_txt + new PBString("\r\n");
 							} while ((bool)(transaction_1.SQLCode == new PBInt(0)));
 							#endregion
-							PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)assoc_cursor);
+							PB.DB.PBSQL.Close(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)assoc_cursor);
 							req_rec.request_comments = c__f_encode_base64_string.f_encode_base64_string(ls_comment_text);
 							ls_comment_text = new PBString("");
 							address_rec.req_dets[address_rec.req_dets.Extend((int)el_audit_ctr)] = (c__request_details)PBSystemFunctions.PBClone(req_rec);
 						}
 					} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
 					#endregion
-					PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)req_cursor);
+					PB.DB.PBSQL.Close(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)req_cursor);
 				}
 				/* fetch facilities at address */
 				el_audit_ctr = new PBInt(0);
@@ -663,12 +663,12 @@ using DB = Sybase.PowerBuilder.DB;
 							"    from sr_new_facility f left outer join sr_common_codes c on f.facility_type = c.code_code and c.code_type = '37' " +
 							"    where address_id = ", " "}, new IPBValue[]{address_id}, c__traveller.GetCurrentApplication().sqlca);
 				#endregion
-				PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, fac_cursor);
+				PB.DB.PBSQL.Open(PB.Web.PBSession.CurrentSession.rtthis, fac_cursor);
 				#region FETCH FOR dbcursor_6
 				do
 				{
 					sql_out = new IPBValue[]{es_facility_no, el_facility_id, es_facility_name, es_facility_type, es_facility_desc};
-					PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)fac_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
+					PB.DB.PBSQL.Fetch(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)fac_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
 					es_facility_no = (PBString)sql_out[0];
 					el_facility_id = (PBLong)sql_out[1];
 					es_facility_name = (PBString)sql_out[2];
@@ -686,7 +686,7 @@ using DB = Sybase.PowerBuilder.DB;
 					}
 				} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
 				#endregion
-				PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)fac_cursor);
+				PB.DB.PBSQL.Close(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)fac_cursor);
 				conn_rec = (c__db_connection_result)PBSystemFunctions.PBClone(ws_connect_prop_sys());
 				el_ret_code = conn_rec.ws_status;
 				if ((bool)(istr_property_sys == new PBString("P")))
@@ -722,12 +722,12 @@ using DB = Sybase.PowerBuilder.DB;
 					anim_cursor = new DB.DBCursor("__DBVARPrefix_c5", new string[]{"select key1 from nucassociation where association_type = 'AniProp' and key2 = ", 
 							" "}, new IPBValue[]{el_name_ctr}, proptransobj);
 					#endregion
-					PB.DB.PBSQL.Open(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, anim_cursor);
+					PB.DB.PBSQL.Open(PB.Web.PBSession.CurrentSession.rtthis, anim_cursor);
 					#region FETCH FOR dbcursor_7
 					do
 					{
 						sql_out = new IPBValue[]{ll_request_id};
-						PB.DB.PBSQL.Fetch(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)anim_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, sql_out);
+						PB.DB.PBSQL.Fetch(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)anim_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, sql_out);
 						ll_request_id = (PBLong)sql_out[0];
 						if ((bool)(proptransobj.SQLCode == new PBInt(0)))
 						{
@@ -736,7 +736,7 @@ using DB = Sybase.PowerBuilder.DB;
 						}
 					} while ((bool)(proptransobj.SQLCode == new PBInt(0)));
 					#endregion
-					PB.DB.PBSQL.Close(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, (DB.DBDeclaration)anim_cursor);
+					PB.DB.PBSQL.Close(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)anim_cursor);
 					if ((bool)(PBSystemFunctions.UpperBound(lla_animal_ctr) > new PBInt(0)))
 					{
 						el_audit_ctr = new PBInt(1);
@@ -744,7 +744,7 @@ using DB = Sybase.PowerBuilder.DB;
 						{
 							ll_request_id = lla_animal_ctr[el_audit_ctr];
 							sql_out = new IPBValue[]{es_animal_type, es_licence_no, es_dob, el_age, es_status, es_animal_name, es_desexed, es_breed, es_colour, es_class, es_gender, es_chip_no};
-							PB.DB.PBSQL.Select(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select 'Animal Type' = animal_type,'Licence No' = ISNULL (licence_no,''),'DOB' = ISNULL (ani.date_of_birth,0) " +
+							PB.DB.PBSQL.Select(PB.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select 'Animal Type' = animal_type,'Licence No' = ISNULL (licence_no,''),'DOB' = ISNULL (ani.date_of_birth,0) " +
 										"  ,'Age' = ISNULL (datediff (Year,ani.date_of_birth,getdate ()),0) " +
 										"  ,'Status' = disposal_desc,'Animal Name' = animal_name,'DeSexed' = desexed,'Breed' = brd.description,'Colour' = clr.description,'Class' = cla.description " +
 										"   ,'Gender' = (case ani.gender when 'M' then 'Male' when 'F' then 'Female' else Null end) " +
@@ -800,7 +800,7 @@ using DB = Sybase.PowerBuilder.DB;
 					}
 				}
 				address_rec.mapkey = ls_mapkey;
-				PB.DB.PBSQL.Stop(((PBSessionBase)PB.Web.PBSession.CurrentSession).rtthis, transaction_1);
+				PB.DB.PBSQL.Stop(PB.Web.PBSession.CurrentSession.rtthis, transaction_1);
 			}
 			return address_rec;
 		}

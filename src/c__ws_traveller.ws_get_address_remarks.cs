@@ -71,13 +71,13 @@ public partial class c__ws_traveller : PBNonVisualObject
             // PBSQL.Select writes the selected columns into this array, so they are copied back
             // into the locals right after the call.
             lv_select_values = new IPBValue[] { ls_officer, ls_method, ls_responsible_code };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { ls_app }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_app }, lv_select_values, new PBDataType[] { PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { ls_app }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_app }, lv_select_values, new PBDataType[] { PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
             ls_officer = (PBString)lv_select_values[0];
             ls_method = (PBString)lv_select_values[1];
             ls_responsible_code = (PBString)lv_select_values[2];
             // Only events recorded against a property (key_class 'P') for this address are read.
             dbCur1 = new DBCursor("__DBVARPrefix_c1", new string[] { "select key_id,key_class,event_datetime,event_type,responsible_code,event_desc    from sr_event_det    where (key_id = ", " and key_class = 'P')" }, new IPBValue[] { address_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbCur1);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, dbCur1);
             // This is a fetch-then-test loop. SQLCode 0 means a row arrived. Any other code,
             // including end of data, ends the loop without adding an entry, so an address with no
             // events adds nothing.
@@ -86,7 +86,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 // The array is rebuilt before every fetch because the fetch writes the row's
                 // values into it and the locals are copied back from it.
                 lv_fetch_values = new IPBValue[] { ll_key_id, ls_note_type, ldt_note_time, ls_note_event_type, ls_responsible_code, ls_note_desc };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbCur1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.PBLong, PBDataType.PBString, PBDataType.PBDateTime, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, lv_fetch_values);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)dbCur1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.PBLong, PBDataType.PBString, PBDataType.PBDateTime, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, lv_fetch_values);
                 ll_key_id = (PBLong)lv_fetch_values[0];
                 ls_note_type = (PBString)lv_fetch_values[1];
                 ldt_note_time = (PBDateTime)lv_fetch_values[2];
@@ -115,15 +115,15 @@ public partial class c__ws_traveller : PBNonVisualObject
             while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
             // The event cursor is closed before the attachment cursor is opened. The shared
             // counter then carries on from the last event.
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbCur1);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)dbCur1);
             // Attachments are fetched newest first, by note_time and then note_date. address_id is
             // bound for both request_id and action_id.
             dbCur2 = new DBCursor("__DBVARPrefix_c2", new string[] { "select action_id,note_code,note_time,note_desc,doc_name,officer_code    from sr_new_attach    where (sr_new_attach.request_id = ", " and sr_new_attach.action_id = ", ")   order by note_time desc,note_date desc " }, new IPBValue[] { address_id, address_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbCur2);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, dbCur2);
             do
             {
                 lv_fetch_values = new IPBValue[] { ll_key_id, ls_note_type, ldt_note_time, ls_note_desc, ls_doc_name, ls_responsible_code };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbCur2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.PBLong, PBDataType.PBString, PBDataType.PBDateTime, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, lv_fetch_values);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)dbCur2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.PBLong, PBDataType.PBString, PBDataType.PBDateTime, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, lv_fetch_values);
                 ll_key_id = (PBLong)lv_fetch_values[0];
                 ls_note_type = (PBString)lv_fetch_values[1];
                 ldt_note_time = (PBDateTime)lv_fetch_values[2];
@@ -147,7 +147,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 }
             }
             while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbCur2);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)dbCur2);
         }
         // The remark list holds events first and then attachments, numbered 1 to ll_note_code. On
         // a failed login it is empty.

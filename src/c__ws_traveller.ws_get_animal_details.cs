@@ -115,7 +115,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				// DECLARE c1 DYNAMIC CURSOR FOR SQLSA;
 				__DBVARPrefix_c1 = new DBCursor(@"__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
 				// PREPARE SQLSA FROM :ls_sqlstr; 
-				PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sqlstr.Value, proptransobj);
+				PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sqlstr.Value, proptransobj);
 				// OPEN c1;
 				if (__DBVARPrefix_c1 == null) {
 					// The cursor was created just above, so this branch only runs if that
@@ -124,7 +124,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				}
 				// Open runs the statement prepared into sqlsa on proptransobj, so PREPARE has to
 				// come first.
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c1);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, __DBVARPrefix_c1);
 
 				// FETCH c1 INTO :animal_no, :animal_type, :licence_no, :dob, :age, :status, :animal_name, :desexed, :breed, :colour, 
 				// 	             :class, :gender, :chip_no, :owner_surname, :owner_given, :title, :owner_home_phone, :owner_mobile, :owner_work_phone, :property_no, :address;
@@ -145,7 +145,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				// Only the first row is fetched, so when an animal has more than one open owner or
 				// property association the other rows are dropped and which one arrives first is
 				// up to the database.
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c1, new DBStatement(fetch_info, DBFetchDirection.Next), fetch_types, fetch_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, __DBVARPrefix_c1, new DBStatement(fetch_info, DBFetchDirection.Next), fetch_types, fetch_values);
 				// The fetched values are read back from the array by position, so these indexes
 				// must follow the same order as fetch_values and the select list.
 				animal_no = (PBString)fetch_values[0];
@@ -175,7 +175,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				// The fetch's SQLCode is kept before CLOSE, which would reset it to 0.
 				PBLong ll_sqlcode = proptransobj.SQLCode;
 				// CLOSE c1;
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c1);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, __DBVARPrefix_c1);
 
 				// IF ll_sqlcode = 0 THEN
 				if ((bool)(ll_sqlcode == new PBLong(0)))

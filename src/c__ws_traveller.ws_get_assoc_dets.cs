@@ -158,12 +158,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 			ltr_traveller.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			ltr_traveller.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			ltr_traveller.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, ltr_traveller, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, ltr_traveller, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 			lva_values = new IPBValue[]{ls_security_group, ls_responsible_code};
 			// user_id is matched with upper() on both sides, so the login name is compared without
 			// regard to case. If no row matches, security group and responsible code keep their
 			// default values and go into the rights check as they are.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (",
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (",
 								")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, lva_values, new PBDataType[]{PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
 			ls_security_group = (PBString)lva_values[0];
 			ls_responsible_code = (PBString)lva_values[1];
@@ -176,7 +176,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				// property_no is read into a string, ls_key_value. That string is the key the
 				// association cursors match against key1 or key2. address_ctr is kept separately
 				// for the name lookups and the address rows.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select property_no,address_ctr     from sr_new_address    where address_id = ",
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select property_no,address_ctr     from sr_new_address    where address_id = ",
 									" "}, new IPBValue[]{address_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{address_id}, lva_values, new PBDataType[]{PBDataType.PBString, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				ls_key_value = (PBString)lva_values[0];
 				ll_address_ctr = (PBLong)lva_values[1];
@@ -241,7 +241,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 												" or ",
 												" is null)   and nucAssociation.association_type = ",
 												"    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ls_key_value, ld_form_date, ld_form_date, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_animal_1);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_animal_1);
 								ll_sqlcode = new PBInt(0);
 								// The loop runs while the last fetch returned SQLCode 0. End of
 								// data (100) or an error (-1) stops it, and a row from a failed
@@ -252,7 +252,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 									// writes into the array, not into the variables. The casts
 									// that follow copy the values back into the variables.
 									lva_values = new IPBValue[]{ll_animal_ctr, ls_animal_class, ls_animal_type, ls_breed_desc, ls_colour_desc, ls_animal_name, ls_gender, ls_licence_no, ls_disposal_desc};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_animal_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_animal_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_animal_ctr = (PBLong)lva_values[0];
 									ls_animal_class = (PBString)lva_values[1];
 									ls_animal_type = (PBString)lva_values[2];
@@ -325,7 +325,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_animal_1);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_animal_1);
 							}
 							else
 							{
@@ -335,12 +335,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 								lcur_animal_2 = new DBCursor("__DBVARPrefix_c2", new string[]{"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,aniMaster.disposal_desc    From aniMaster,nucAssociation    Where aniMaster.animal_ctr = nucAssociation.key1    and nucAssociation.key2 = ",
 												"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.association_type = ",
 												"    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ls_key_value, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_animal_2);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_animal_2);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_animal_ctr, ls_animal_class, ls_animal_type, ls_breed_desc, ls_colour_desc, ls_animal_name, ls_gender, ls_licence_no, ls_disposal_desc};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_animal_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_animal_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_animal_ctr = (PBLong)lva_values[0];
 									ls_animal_class = (PBString)lva_values[1];
 									ls_animal_type = (PBString)lva_values[2];
@@ -401,7 +401,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_animal_2);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_animal_2);
 							}
 						}
 						if (ls_type_key == new PBString("n") | ls_type_key == new PBString("N"))
@@ -425,14 +425,14 @@ public partial class c__ws_traveller : PBNonVisualObject
 							if (ll_type_code == new PBInt(1))
 							{
 								lva_values = new IPBValue[]{ls_key_name};
-								PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select identity1_keyname     from nucassociationcontrol    where association_type = ",
+								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select identity1_keyname     from nucassociationcontrol    where association_type = ",
 													" "}, new IPBValue[]{ls_type_txt}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_type_txt}, lva_values, new PBDataType[]{PBDataType.PBString}, proptransobj);
 								ls_key_name = (PBString)lva_values[0];
 							}
 							else if (ll_type_code == new PBInt(2))
 							{
 								lva_values = new IPBValue[]{ls_key_name};
-								PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select identity2_keyname     from nucassociationcontrol    where association_type = ",
+								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select identity2_keyname     from nucassociationcontrol    where association_type = ",
 													" "}, new IPBValue[]{ls_type_txt}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_type_txt}, lva_values, new PBDataType[]{PBDataType.PBString}, proptransobj);
 								ls_key_name = (PBString)lva_values[0];
 							}
@@ -462,12 +462,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 												" or ",
 												" is null)   and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ll_name_key, ld_form_date, ld_form_date, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_name_1);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_name_1);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ls_name_type_desc, ls_name, ls_given_names, ls_name_gender, ls_title_desc, ls_home_phone, ls_work_phone, ls_mobile_phone, ls_fax_phone};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_name_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_name_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ls_name_type_desc = (PBString)lva_values[1];
 									ls_name = (PBString)lva_values[2];
@@ -537,7 +537,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										lsa_fax_phone[lsa_fax_phone.Extend((int)ll_row)] = ls_fax_phone;
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_name_1);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_name_1);
 							}
 							else
 							{
@@ -546,12 +546,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 								lcur_name_2 = new DBCursor("__DBVARPrefix_c12", new string[]{"   Select nucName.name_ctr,nucName.name_type_desc,nucName.name,nucName.given_names,nucName.gender,   nucName.title_desc,nucName.home_phone,nucName.work_phone,nucName.mobile_phone,nucName.fax_phone    From nucName,nucAssociation    Where nucName.name_ctr = nucAssociation.key1    and nucAssociation.key2 = ",
 												"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ll_name_key, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_name_2);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_name_2);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ls_name_type_desc, ls_name, ls_given_names, ls_name_gender, ls_title_desc, ls_home_phone, ls_work_phone, ls_mobile_phone, ls_fax_phone};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_name_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_name_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ls_name_type_desc = (PBString)lva_values[1];
 									ls_name = (PBString)lva_values[2];
@@ -614,7 +614,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										lsa_fax_phone[lsa_fax_phone.Extend((int)ll_row)] = ls_fax_phone;
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_name_2);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_name_2);
 							}
 							// Second pass over the stored names. UpperBound of the key array is
 							// the number of rows kept, for example 3 after three good fetches. The
@@ -673,12 +673,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 												" or ",
 												" is null)   and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ls_key_value, ld_form_date, ld_form_date, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_land_1);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_land_1);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ll_vol, ls_folio, ls_lot, ls_part_lot, ls_section_for_lot, ls_plan_no, ls_status};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_land_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_land_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ll_vol = (PBLong)lva_values[1];
 									ls_folio = (PBString)lva_values[2];
@@ -728,7 +728,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_land_1);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_land_1);
 							}
 							else
 							{
@@ -736,12 +736,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 								lcur_land_2 = new DBCursor("__DBVARPrefix_c10", new string[]{"   Select nucLand.land_no,nucLand.vol,nucLand.folio,nucLand.lot,nucLand.part_lot,nucLand.section_for_lot,nucLand.plan_no,nucLand.status    From nucLand,nucAssociation    Where nucLand.land_no = nucAssociation.key1    and nucAssociation.key2 = ",
 												"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ls_key_value, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_land_2);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_land_2);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ll_vol, ls_folio, ls_lot, ls_part_lot, ls_section_for_lot, ls_plan_no, ls_status};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_land_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_land_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ll_vol = (PBLong)lva_values[1];
 									ls_folio = (PBString)lva_values[2];
@@ -789,7 +789,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_land_2);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_land_2);
 							}
 						}
 						// The RAMAP key is compared after Upper(), so any case matches.
@@ -814,12 +814,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 												" is null)   and nucAssociation.key1 = ",
 												"    and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ld_form_date, ld_form_date, ls_key_value, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_ram_1);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_ram_1);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ll_parent_ctr, ls_ram_primary_group, ls_ram_primary_category, ls_ram_id, ll_ram_year, ll_ram_number, ls_decision, ls_status};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_ram_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_ram_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ll_parent_ctr = (PBLong)lva_values[1];
 									ls_ram_primary_group = (PBString)lva_values[2];
@@ -867,7 +867,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_ram_1);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_ram_1);
 							}
 							else
 							{
@@ -875,12 +875,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 								lcur_ram_2 = new DBCursor("__DBVARPrefix_c6", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess,nucAssociation    Where ramApplicationProcess.ram_process_ctr = nucAssociation.key1    and nucAssociation.key2 = ",
 												"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ls_key_value, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_ram_2);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_ram_2);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ll_parent_ctr, ls_ram_primary_group, ls_ram_primary_category, ls_ram_id, ll_ram_year, ll_ram_number, ls_decision, ls_status};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_ram_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_ram_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ll_parent_ctr = (PBLong)lva_values[1];
 									ls_ram_primary_group = (PBString)lva_values[2];
@@ -926,7 +926,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_ram_2);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_ram_2);
 							}
 						}
 						if (PBSystemFunctions.Upper(ls_type_key) == new PBString("ADDR"))
@@ -946,12 +946,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 												" is null)   and nucAssociation.key1 = ",
 												"    and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ld_form_date, ld_form_date, ls_key_value, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_address_1);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_address_1);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ll_property_no, ls_address_detail, ls_locality_name, ls_postcode};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_address_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_address_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ll_property_no = (PBLong)lva_values[1];
 									ls_address_detail = (PBString)lva_values[2];
@@ -983,7 +983,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										lsa_postcode[lsa_postcode.Extend((int)ll_row)] = ls_postcode;
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_address_1);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_address_1);
 							}
 							else
 							{
@@ -991,12 +991,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 								lcur_address_2 = new DBCursor("__DBVARPrefix_c4", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress,nucAssociation    Where nucAddress.address_ctr = nucAssociation.key1    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ",
 												"    and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ls_key_value, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_address_2);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_address_2);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ll_property_no, ls_address_detail, ls_locality_name, ls_postcode};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_address_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_address_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ll_property_no = (PBLong)lva_values[1];
 									ls_address_detail = (PBString)lva_values[2];
@@ -1025,7 +1025,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										lsa_postcode[lsa_postcode.Extend((int)ll_row)] = ls_postcode;
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_address_2);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_address_2);
 							}
 							// Second pass over the addresses: rows 1 to UpperBound of the key
 							// array, the same count the fetch loop kept.
@@ -1088,12 +1088,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 												" or ",
 												" is null)   and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ls_key_value, ld_form_date, ld_form_date, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_debtor_1);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_debtor_1);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ls_debtor_no, ls_debtor_type, ls_status, ll_terms_in_days, ldc_credit_limit, ldc_current_balance};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_debtor_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.Decimal, PBDataType.Decimal}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_debtor_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.Decimal, PBDataType.Decimal}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ls_debtor_no = (PBString)lva_values[1];
 									ls_debtor_type = (PBString)lva_values[2];
@@ -1141,7 +1141,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_debtor_1);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_debtor_1);
 							}
 							else
 							{
@@ -1149,12 +1149,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 								lcur_debtor_2 = new DBCursor("__DBVARPrefix_c8", new string[]{"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount,nucAssociation    Where debAccount.debtor_ctr = nucAssociation.key1    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ",
 												"    and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ls_key_value, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_debtor_2);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_debtor_2);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ls_debtor_no, ls_debtor_type, ls_status, ll_terms_in_days, ldc_credit_limit, ldc_current_balance};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_debtor_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.Decimal, PBDataType.Decimal}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_debtor_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.Decimal, PBDataType.Decimal}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ls_debtor_no = (PBString)lva_values[1];
 									ls_debtor_type = (PBString)lva_values[2];
@@ -1198,7 +1198,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_debtor_2);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_debtor_2);
 							}
 						}
 						if (PBSystemFunctions.Upper(ls_type_key) == new PBString("PR"))
@@ -1217,14 +1217,14 @@ public partial class c__ws_traveller : PBNonVisualObject
 												" is null)   and nucAssociation.key1 = ",
 												"    and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ld_form_date, ld_form_date, ls_key_value, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_property_1);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_property_1);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									// charge_balance is fetched as a string and passed through
 									// unformatted, unlike the debtor balances.
 									lva_values = new IPBValue[]{ll_key_ctr, ls_assessment_no, ll_bank_reference_no, ls_status, ls_charge_balance};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_property_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_property_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ls_assessment_no = (PBString)lva_values[1];
 									ll_bank_reference_no = (PBLong)lva_values[2];
@@ -1257,7 +1257,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_property_1);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_property_1);
 							}
 							else
 							{
@@ -1265,12 +1265,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 								lcur_property_2 = new DBCursor("__DBVARPrefix_c14", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty,nucAssociation    Where nucProperty.property_no = nucAssociation.key1    and nucAssociation.key2 = ",
 												"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ls_key_value, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_property_2);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_property_2);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ls_assessment_no, ll_bank_reference_no, ls_status, ls_charge_balance};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_property_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_property_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ls_assessment_no = (PBString)lva_values[1];
 									ll_bank_reference_no = (PBLong)lva_values[2];
@@ -1300,7 +1300,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_property_2);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_property_2);
 							}
 						}
 						if (PBSystemFunctions.Upper(ls_type_key) == new PBString("NUCTHEME"))
@@ -1319,12 +1319,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 												" is null)   and nucAssociation.key1 = ",
 												"    and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ld_form_date, ld_form_date, ls_key_value, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_theme_1);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_theme_1);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ls_theme_type, ls_theme_desc, ll_theme_no, ls_status, ls_synopsis};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_theme_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_theme_1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ls_theme_type = (PBString)lva_values[1];
 									ls_theme_desc = (PBString)lva_values[2];
@@ -1361,7 +1361,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_theme_1);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_theme_1);
 							}
 							else
 							{
@@ -1369,12 +1369,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 								lcur_theme_2 = new DBCursor("__DBVARPrefix_c16", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme,nucAssociation    Where nucTheme.theme_ctr = nucAssociation.key1    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ",
 												"    and nucAssociation.association_type = ",
 												"    "}, new IPBValue[]{ls_key_value, ls_type_txt}, proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_theme_2);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_theme_2);
 								ll_sqlcode = new PBInt(0);
 								while (ll_sqlcode == new PBInt(0))
 								{
 									lva_values = new IPBValue[]{ll_key_ctr, ls_theme_type, ls_theme_desc, ll_theme_no, ls_status, ls_synopsis};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_theme_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_theme_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.PBString, PBDataType.PBString, PBDataType.Long, PBDataType.PBString, PBDataType.PBString}, lva_values);
 									ll_key_ctr = (PBLong)lva_values[0];
 									ls_theme_type = (PBString)lva_values[1];
 									ls_theme_desc = (PBString)lva_values[2];
@@ -1409,7 +1409,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 										ls_assoc_det_list.assoc_det_det[ls_assoc_det_list.assoc_det_det.Extend((int)ll_row)] = (c__assoc_det_details)PBSystemFunctions.PBClone(lstr_assoc_det);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_theme_2);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_theme_2);
 							}
 						}
 					}
@@ -1422,7 +1422,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					ls_assoc_det_list.ws_message = lstr_connection_result.ws_message;
 				}
 			}
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, ltr_traveller);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, ltr_traveller);
 		}
 		// The single exit point. Callers should read ws_status and ws_message first, since a reply
 		// with no captions or rows can also mean no listing branch matched.

@@ -38,7 +38,7 @@ public virtual c__address_details ws_get_external_address(PBString user_id, PBSt
     // the select column order.
     DBStatement count_stmt = new DBStatement(new DBStatement(new string[] { "select count (address_ctr),max (address_id)    from sr_new_address    where address_ctr = ", " " }, new IPBValue[] { addr_ctr }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
     IPBValue[] count_out = new IPBValue[] { addr_ctr_check, address_count };
-    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, count_stmt, new IPBValue[] { addr_ctr }, count_out, new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Select(PBSession.CurrentSession.rtthis, count_stmt, new IPBValue[] { addr_ctr }, count_out, new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
     addr_ctr_check = (PBLong)count_out[0];
     address_count = (PBLong)count_out[1];
     // A count of zero means this external id has no stored address yet, so it is fetched from the
@@ -71,7 +71,7 @@ public virtual c__address_details ws_get_external_address(PBString user_id, PBSt
         if ((Boolean)(addr_id > (PBLong)new PBInt(0))) {
             DBStatement address_stmt = new DBStatement(new DBStatement(new string[] { "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,   melway_ref,melway_map,gis_x_coord,gis_y_coord,property_no,address_ctr,   conf_ind,group_code,municip_code,road_type_code,road_resp_code     from sr_new_address    where address_id = ", " " }, new IPBValue[] { addr_id }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
             IPBValue[] address_out = new IPBValue[] { house_no, house_suffix, street_name, street_type, locality, postcode, melway_ref, melway_map, gis_x_coord, gis_y_coord, propert_no, addr_ctr, conf_ind, group_code, municip_code, road_type_code, road_resp_code };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, address_stmt, new IPBValue[] { addr_id }, address_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, address_stmt, new IPBValue[] { addr_id }, address_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
             house_no = (PBString)address_out[0];
             house_suffix = (PBString)address_out[1];
             street_name = (PBString)address_out[2];
@@ -121,17 +121,17 @@ public virtual c__address_details ws_get_external_address(PBString user_id, PBSt
             //  District Code from unique_street code (spatial data)
             DBStatement street_stmt = new DBStatement(new DBStatement(new string[] { "select street_code     from sr_unique_street    where upper (street_name)= upper (", ")" }, new IPBValue[] { street_name }), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
             IPBValue[] street_out = new IPBValue[] {district_code};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, street_stmt, new IPBValue[] { street_name }, street_out, new PBDataType[] { PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, street_stmt, new IPBValue[] { street_name }, street_out, new PBDataType[] { PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
             district_code = (PBString)street_out[0];
             // Get Street Type Code
             DBStatement type_stmt = new DBStatement(new DBStatement(new string[] { "select type_code     from sr_street_type    where upper (type_name)= upper (", ")" }, new IPBValue[] { street_type }), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
             IPBValue[] type_out = new IPBValue[] {ls_type_code};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, type_stmt, new IPBValue[] { street_type }, type_out, new PBDataType[] { PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, type_stmt, new IPBValue[] { street_type }, type_out, new PBDataType[] { PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
             ls_type_code = (PBString)type_out[0];
             // Get Locality Code and Postcode if necessary
             DBStatement locality_stmt = new DBStatement(new DBStatement(new string[] { "select locality_code,postcode     from sr_locality    where upper (locality_name)= upper (", ")" }, new IPBValue[] { locality }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
             IPBValue[] locality_out = new IPBValue[] { ls_street_code, ls_postcode };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, locality_stmt, new IPBValue[] { locality }, locality_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, locality_stmt, new IPBValue[] { locality }, locality_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
             ls_street_code = (PBString)locality_out[0];
             ls_postcode = (PBString)locality_out[1];
             // The locality postcode is used only when the stored address has no postcode, so a
@@ -148,7 +148,7 @@ public virtual c__address_details ws_get_external_address(PBString user_id, PBSt
                 if ((Boolean)(ll_house_no == (PBLong)new PBInt(0))) {
                     DBStatement detail_stmt = new DBStatement(new DBStatement(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and range_odd_low = 0    and range_odd_high = 0    and range_even_low = 0    and range_even_high = 0 " }, new IPBValue[] { district_code, ls_type_code, ls_street_code }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
                     IPBValue[] detail_out = new IPBValue[] { ls_road_type, ls_road_resp, ls_group_code };
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, detail_stmt, new IPBValue[] { district_code, ls_type_code, ls_street_code }, detail_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, detail_stmt, new IPBValue[] { district_code, ls_type_code, ls_street_code }, detail_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
                     ls_road_type = (PBString)detail_out[0];
                     ls_road_resp = (PBString)detail_out[1];
                     ls_group_code = (PBString)detail_out[2];
@@ -158,7 +158,7 @@ public virtual c__address_details ws_get_external_address(PBString user_id, PBSt
                     PBLong ll_parity = (PBLong)PBSystemFunctions.Mod(ll_house_no, (PBLong)new PBInt(2));
                     DBStatement range_stmt = new DBStatement(new DBStatement(new string[] { "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ", "    and type_code = ", "    and locality_code = ", "    and ((", " = 1 and ", " >= range_odd_low and ", " <= range_odd_high)   or (", " = 0 and ", " >= range_even_low and ", " <= range_even_high))" }, new IPBValue[] { district_code, ls_type_code, ls_street_code, ll_parity, ll_house_no, ll_house_no, ll_parity, ll_house_no, ll_house_no }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
                     IPBValue[] range_out = new IPBValue[] { ls_road_type, ls_road_resp, ls_group_code };
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, range_stmt, new IPBValue[] { district_code, ls_type_code, ls_street_code, ll_parity, ll_house_no, ll_house_no, ll_parity, ll_house_no, ll_house_no }, range_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, range_stmt, new IPBValue[] { district_code, ls_type_code, ls_street_code, ll_parity, ll_house_no, ll_house_no, ll_parity, ll_house_no, ll_house_no }, range_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
                     ls_road_type = (PBString)range_out[0];
                     ls_road_resp = (PBString)range_out[1];
                     ls_group_code = (PBString)range_out[2];

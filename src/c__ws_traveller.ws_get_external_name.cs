@@ -65,7 +65,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         // the existing record.
         DBStatement v_stmt = new DBStatement(new string[] { "select count (name_ctr),max (name_id)    from sr_new_name    where name_ctr = ", " " }, new IPBValue[] { ll_external_id });
         v_stmt = new DBStatement(v_stmt, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, v_stmt, new IPBValue[] { ll_external_id }, lv_count_values, new PBDataType[] { PBDataType.LongType, PBDataType.LongType }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, v_stmt, new IPBValue[] { ll_external_id }, lv_count_values, new PBDataType[] { PBDataType.LongType, PBDataType.LongType }, c__traveller.GetCurrentApplication().sqlca);
         v_count = (PBLong)lv_count_values[0];
         ll_max_name_id = (PBLong)lv_count_values[1];
 
@@ -118,7 +118,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 // count.
                 DBStatement v_stmt1 = new DBStatement(new string[] { "select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,email_address,   company_name,name_ctr     from sr_new_name    where name_id = ", " " }, new IPBValue[] { ll_name_id });
                 v_stmt1 = new DBStatement(v_stmt1, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, v_stmt1, new IPBValue[] { ll_name_id }, lv_name_values, new PBDataType[] { PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.LongType }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, v_stmt1, new IPBValue[] { ll_name_id }, lv_name_values, new PBDataType[] { PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.LongType }, c__traveller.GetCurrentApplication().sqlca);
                 ls_surname = (PBString)lv_name_values[0];
                 ls_given_names = (PBString)lv_name_values[1];
                 ls_initials = (PBString)lv_name_values[2];

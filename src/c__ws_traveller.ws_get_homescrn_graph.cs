@@ -122,7 +122,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			// Looks up the responsible code, comparing user_id case-insensitively through Upper on
 			// both sides. If no row matches, sresponsecode keeps its default value, and every
 			// count query then runs against that value.
-			Sybase.PowerBuilder.DB.PBSQL.Select((((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis), new DBStatement(new DBStatement(new String[] { "select responsible_code     from sr_responsible    WHERE Upper (user_id)= Upper ("
+			Sybase.PowerBuilder.DB.PBSQL.Select((Web.PBSession.CurrentSession.rtthis), new DBStatement(new DBStatement(new String[] { "select responsible_code     from sr_responsible    WHERE Upper (user_id)= Upper ("
 , ")" }, new Sybase.PowerBuilder.IPBValue[] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { user_id }, __PStmtParms0, new Sybase.PowerBuilder.PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			// The selected value is returned through the parameter array, so it has to be copied
 			// back into sresponsecode here.
@@ -197,7 +197,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor0 = new DBCursor("__DBVARPrefix_c1", new String[] { "   select Day (assign_date),count (*)   from sr_assigned_to    where responsible_code = "
 , " and assign_time >= ", " and assign_time <= ", "    group by DAY (assign_date)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, datefrom, dateto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor0);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor0);
 				do
 				{
 					// Every fetch loop has the same shape. It fetches first and tests SQLCode
@@ -205,7 +205,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					// rows) and any error both end the loop, which means an empty result leaves
 					// the zeroed slots untouched.
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms1 = new Sybase.PowerBuilder.IPBValue[] { dd, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor0), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms1);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor0), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms1);
 					// The day number from DAY() is used directly as the slot index in
 					// tot_dayofmonth, so it must fall between 1 and the array's upper bound. dd
 					// and i_ind are reused here as fetch targets, and i_ind no longer holds the
@@ -227,7 +227,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			}
 			// Each cursor is closed before the next one is declared and opened on the same
 			// transaction.
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor0));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor0));
 			{
 				// Counts activities per day on booked_time, which fills act_due_cnt.
 				__cursor2 = new DBCursor("__DBVARPrefix_c2", new String[] { "   select Day (booked_time),count (*)   from sr_assigned_to    where responsible_code = "
@@ -237,11 +237,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor2 = new DBCursor("__DBVARPrefix_c2", new String[] { "   select Day (booked_time),count (*)   from sr_assigned_to    where responsible_code = "
 , " and booked_time >= ", " and booked_time <= ", "    group by DAY (booked_time)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, datefrom, dateto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor2);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor2);
 				do
 				{
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms2 = new Sybase.PowerBuilder.IPBValue[] { dd, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor2), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms2);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor2), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms2);
 					dd = (PBLong)(__PStmtParms2[0]);
 					i_ind = (PBLong)(__PStmtParms2[1]);
 
@@ -257,7 +257,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 				while ( !(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			}
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor2));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor2));
 			{
 				// Counts activities per day on outcome_time, which fills act_comp_cnt.
 				__cursor4 = new DBCursor("__DBVARPrefix_c3", new String[] { "   select Day (outcome_time),count (*)   from sr_assigned_to    where responsible_code = "
@@ -267,11 +267,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor4 = new DBCursor("__DBVARPrefix_c3", new String[] { "   select Day (outcome_time),count (*)   from sr_assigned_to    where responsible_code = "
 , " and outcome_time >= ", " and outcome_time <= ", "    group by DAY (outcome_time)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, datefrom, dateto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor4);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor4);
 				do
 				{
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms3 = new Sybase.PowerBuilder.IPBValue[] { dd, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor4), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms3);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor4), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms3);
 					dd = (PBLong)(__PStmtParms3[0]);
 					i_ind = (PBLong)(__PStmtParms3[1]);
 
@@ -287,7 +287,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 				while ( !(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			}
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor4));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor4));
 			{
 				// Rows are filtered on request_time but grouped by DAY(request_date), in the same
 				// way as the assigned-activity query above.
@@ -298,11 +298,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor6 = new DBCursor("__DBVARPrefix_c4", new String[] { "   select Day (request_date),count (*)   from sr_requests    where responsible_code = "
 , " and request_time >= ", " and request_time <= ", "    group by DAY (request_date)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, datefrom, dateto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor6);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor6);
 				do
 				{
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms4 = new Sybase.PowerBuilder.IPBValue[] { dd, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor6), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms4);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor6), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms4);
 					dd = (PBLong)(__PStmtParms4[0]);
 					i_ind = (PBLong)(__PStmtParms4[1]);
 
@@ -318,7 +318,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 				while ( !(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			}
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor6));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor6));
 			{
 				// Counts requests per day on booked_time, which fills req_due_cnt.
 				__cursor8 = new DBCursor("__DBVARPrefix_c5", new String[] { "   select Day (booked_time),count (*)   from sr_requests    where responsible_code = "
@@ -328,11 +328,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor8 = new DBCursor("__DBVARPrefix_c5", new String[] { "   select Day (booked_time),count (*)   from sr_requests    where responsible_code = "
 , " and booked_time >= ", " and booked_time <= ", "    group by DAY (booked_time)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, datefrom, dateto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor8);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor8);
 				do
 				{
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms5 = new Sybase.PowerBuilder.IPBValue[] { dd, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor8), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms5);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor8), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms5);
 					dd = (PBLong)(__PStmtParms5[0]);
 					i_ind = (PBLong)(__PStmtParms5[1]);
 
@@ -348,7 +348,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 				while ( !(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			}
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor8));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor8));
 			{
 				// Counts requests per day on status_time, which fills req_comp_cnt.
 				__cursor10 = new DBCursor("__DBVARPrefix_c6", new String[] { "   select Day (status_time),count (*)   from sr_requests    where responsible_code = "
@@ -358,11 +358,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor10 = new DBCursor("__DBVARPrefix_c6", new String[] { "   select Day (status_time),count (*)   from sr_requests    where responsible_code = "
 , " and status_time >= ", " and status_time <= ", "    group by DAY (status_time)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, datefrom, dateto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor10);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor10);
 				do
 				{
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms6 = new Sybase.PowerBuilder.IPBValue[] { dd, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor10), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms6);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor10), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms6);
 					dd = (PBLong)(__PStmtParms6[0]);
 					i_ind = (PBLong)(__PStmtParms6[1]);
 
@@ -378,7 +378,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 				while ( !(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			}
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor10));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor10));
 			// The hourly queries use graph_date's own day, from 00:00:00 to 23:59:59 inclusive,
 			// rather than the month range.
 			dfrom = PBSystemFunctions.DateTime(PBSystemFunctions.Date(graph_date), PBSystemFunctions.Time("00:00:00"));
@@ -396,11 +396,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor12 = new DBCursor("__DBVARPrefix_c11", new String[] { "   select DATEPART (hh,assign_time),COUNT (*)   from sr_assigned_to    where responsible_code = "
 , " and assign_time >= ", " and assign_time <= ", "    group by DATEPART (hh,assign_time)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, dfrom, dto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor12);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor12);
 				do
 				{
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms7 = new Sybase.PowerBuilder.IPBValue[] { hh, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor12), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms7);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor12), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms7);
 					// DATEPART(hh, ...) returns hours 0 to 23, but the hour table is 1-based. The
 					// hh++ that follows is what puts hour 0 in slot 1 and hour 23 in slot 24. For
 					// example, rows at 14:xx come back as 14 and are stored in slot 15, whose
@@ -425,7 +425,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 				while ( !(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			}
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor12));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor12));
 			{
 				// Counts activities per hour on booked_time, which fills act_due_cnt in the hour
 				// table.
@@ -436,11 +436,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor14 = new DBCursor("__DBVARPrefix_c12", new String[] { "   select DATEPART (hh,booked_time),COUNT (*)   from sr_assigned_to    where responsible_code = "
 , " and booked_time >= ", " and booked_time <= ", "    group by DATEPART (hh,booked_time)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, dfrom, dto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor14);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor14);
 				do
 				{
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms8 = new Sybase.PowerBuilder.IPBValue[] { hh, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor14), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms8);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor14), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms8);
 					hh = (PBLong)(__PStmtParms8[0]);
 					i_ind = (PBLong)(__PStmtParms8[1]);
 
@@ -460,7 +460,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 				while ( !(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			}
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor14));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor14));
 			{
 				// Unlike the monthly completed count for sr_assigned_to, the hourly completed
 				// count only includes rows with finalised_ind = 'Y'.
@@ -471,11 +471,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor16 = new DBCursor("__DBVARPrefix_c13", new String[] { "   select DATEPART (hh,outcome_time),COUNT (*)   from sr_assigned_to    where responsible_code = "
 , " and outcome_time >= ", " and outcome_time <= ", " and finalised_ind = 'Y'    group by DATEPART (hh,outcome_time)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, dfrom, dto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor16);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor16);
 				do
 				{
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms9 = new Sybase.PowerBuilder.IPBValue[] { hh, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor16), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms9);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor16), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms9);
 					hh = (PBLong)(__PStmtParms9[0]);
 					i_ind = (PBLong)(__PStmtParms9[1]);
 
@@ -495,7 +495,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 				while ( !(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			}
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor16));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor16));
 			{
 				// Counts requests per hour on request_time, which fills req_rcvd_cnt in the hour
 				// table.
@@ -506,11 +506,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor18 = new DBCursor("__DBVARPrefix_c14", new String[] { "   select DATEPART (hh,request_time),COUNT (*)   from sr_requests    where responsible_code = "
 , " and request_time >= ", " and request_time <= ", "    group by DATEPART (hh,request_time)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, dfrom, dto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor18);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor18);
 				do
 				{
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms10 = new Sybase.PowerBuilder.IPBValue[] { hh, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor18), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms10);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor18), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms10);
 					hh = (PBLong)(__PStmtParms10[0]);
 					i_ind = (PBLong)(__PStmtParms10[1]);
 
@@ -530,7 +530,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 				while ( !(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			}
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor18));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor18));
 			{
 				// Counts requests per hour on booked_time, which fills req_due_cnt in the hour
 				// table.
@@ -541,11 +541,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor20 = new DBCursor("__DBVARPrefix_c15", new String[] { "   select DATEPART (hh,booked_time),COUNT (*)   from sr_requests    where responsible_code = "
 , " and booked_time >= ", " and booked_time <= ", "    group by DATEPART (hh,booked_time)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, dfrom, dto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor20);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor20);
 				do
 				{
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms11 = new Sybase.PowerBuilder.IPBValue[] { hh, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor20), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms11);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor20), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms11);
 					hh = (PBLong)(__PStmtParms11[0]);
 					i_ind = (PBLong)(__PStmtParms11[1]);
 
@@ -565,7 +565,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 				while ( !(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			}
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor20));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor20));
 			{
 				// As with activities, the hourly completed count for requests adds finalised_ind =
 				// 'Y', which the monthly status_time count does not.
@@ -576,11 +576,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 						__cursor22 = new DBCursor("__DBVARPrefix_c16", new String[] { "   select DATEPART (hh,status_time),COUNT (*)   from sr_requests    where responsible_code = "
 , " and status_time >= ", " and status_time <= ", " and finalised_ind = 'Y'    group by DATEPART (hh,status_time)" }, new Sybase.PowerBuilder.IPBValue[] { sresponsecode, dfrom, dto }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, __cursor22);
+				PBSQL.Open(Web.PBSession.CurrentSession.rtthis, __cursor22);
 				do
 				{
 					Sybase.PowerBuilder.IPBValue[] __PStmtParms12 = new Sybase.PowerBuilder.IPBValue[] { hh, i_ind };
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor22), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms12);
+					PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor22), new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, __PStmtParms12);
 					hh = (PBLong)(__PStmtParms12[0]);
 					i_ind = (PBLong)(__PStmtParms12[1]);
 
@@ -600,7 +600,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 				while ( !(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			}
-			PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(__cursor22));
+			PBSQL.Close(Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(__cursor22));
 		}
 		// Pos returns 0 when "database" does not occur in the login message. In that case the
 		// shared transaction is disconnected with PBSQL.Stop after the queries. When the message
@@ -610,7 +610,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		totalcnt = PBSystemFunctions.Pos(smessage, "database");
 		if ((bool)(totalcnt == 0))
 		{
-			PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		//****

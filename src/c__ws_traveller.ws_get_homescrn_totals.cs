@@ -39,12 +39,12 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			IPBValue[] v_0 = new IPBValue[] {ls_man_resp_code};
 			// The responsible code is found by comparing user_id case-insensitively on both sides,
 			// so "Abc" and "ABC" match the same row.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    WHERE Upper (user_id)= Upper (",")"},new IPBValue[] {user_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {user_id},v_0,new PBDataType[] { PBDataType.String }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    WHERE Upper (user_id)= Upper (",")"},new IPBValue[] {user_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {user_id},v_0,new PBDataType[] { PBDataType.String }  , c__traveller.GetCurrentApplication().sqlca);
 			// The select writes its result into v_0, so the value has to be read back from the
 			// array; the local ls_man_resp_code does not change until this line.
 			ls_man_resp_code = (PBString)v_0[0];
 			IPBValue[] v_1 = new IPBValue[] {ll_tot};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_1,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_1,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_1[0];
 			lstruc_homescrn_totals.unfin_act_tot = ll_tot;
 			// overall_act_tot is the sum of the category counts, not a distinct count; an open
@@ -54,13 +54,13 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			IPBValue[] v_2 = new IPBValue[] {ll_tot};
 			// Overdue is measured against the database server clock (GetDate), while the
 			// date-based counts below use Today() from the host running this service.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and in_time_ind = 'N' and booked_time <= GetDate ()"},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_2,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and in_time_ind = 'N' and booked_time <= GetDate ()"},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_2,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_2[0];
 			lstruc_homescrn_totals.overdue_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
 
 			IPBValue[] v_3 = new IPBValue[] {ll_tot};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and escalated_ind = 'Y' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_3,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and escalated_ind = 'Y' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_3,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_3[0];
 			lstruc_homescrn_totals.esc_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
@@ -71,7 +71,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			
 			IPBValue[] v_4 = new IPBValue[] {ll_tot};
 			// Counts open activities whose booked_date equals today's midnight value.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and booked_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_4,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and booked_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_4,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_4[0];
 			lstruc_homescrn_totals.due_today_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
@@ -80,7 +80,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			IPBValue[] v_5 = new IPBValue[] {ll_tot};
 			// The window runs from midnight tomorrow to midnight five days ahead, both ends
 			// included. If today is the 10th, that is 11th 00:00:00 to 15th 00:00:00.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,1,",")and    booked_date <= DateAdd (DAY,5,",")"},new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date},v_5,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,1,",")and    booked_date <= DateAdd (DAY,5,",")"},new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date},v_5,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_5[0];
 			lstruc_homescrn_totals.due_1_5_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
@@ -89,7 +89,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			IPBValue[] v_6 = new IPBValue[] {ll_tot};
 			// Counts open activities whose booked_date is at or after midnight six days ahead. If today
 			// is the 10th, that means from 16th 00:00:00 on.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_6,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_6,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_6[0];
 			lstruc_homescrn_totals.due_6_plus_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
@@ -98,7 +98,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			IPBValue[] v_7 = new IPBValue[] {ll_tot};
 			// Finished activities are those with finalised_ind 'Y' whose outcome_date is today's
 			// midnight value.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'Y' and outcome_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_7,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'Y' and outcome_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_7,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_7[0];
 			lstruc_homescrn_totals.fin_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
@@ -107,7 +107,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			IPBValue[] v_8 = new IPBValue[] {ll_tot};
 			// Created activities are limited to open ones assigned today. The request counterpart
 			// below does not filter on finalised_ind.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and assign_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_8,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and assign_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_8,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_8[0];
 			lstruc_homescrn_totals.created_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
@@ -115,34 +115,34 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			IPBValue[] v_9 = new IPBValue[] {ll_tot};
 			// Request counts use sr_requests and add to overall_req_tot, kept separate from the
 			// activity total.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_9,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_9,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_9[0];
 			lstruc_homescrn_totals.unfin_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
 			
 			IPBValue[] v_10 = new IPBValue[] {ll_tot};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and in_time_ind = 'N' and booked_time <= GetDate ()"},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_10,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and in_time_ind = 'N' and booked_time <= GetDate ()"},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_10,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_10[0];
 			lstruc_homescrn_totals.overdue_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
 			IPBValue[] v_11 = new IPBValue[] {ll_tot};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and booked_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_11,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and booked_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_11,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_11[0];
 			lstruc_homescrn_totals.due_today_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
 			IPBValue[] v_12 = new IPBValue[] {ll_tot};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,1,",")and    booked_date <= DateAdd (DAY,5,",")"},new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date},v_12,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,1,",")and    booked_date <= DateAdd (DAY,5,",")"},new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date},v_12,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_12[0];
 			lstruc_homescrn_totals.due_1_5_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
 			IPBValue[] v_13 = new IPBValue[] {ll_tot};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_13,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_13,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_13[0];
 			lstruc_homescrn_totals.due_6_plus_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
@@ -150,7 +150,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			
 			IPBValue[] v_14 = new IPBValue[] {ll_tot};
 			// For requests, finished today is tested on status_date rather than outcome_date.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'Y' and status_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_14,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'Y' and status_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_14,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_14[0];
 			lstruc_homescrn_totals.fin_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
@@ -158,7 +158,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			
 			IPBValue[] v_15 = new IPBValue[] {ll_tot};
 			// Counts every request dated today for this code, whether it is finalised or not.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and request_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_15,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and request_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_15,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_15[0];
 			lstruc_homescrn_totals.created_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
@@ -166,13 +166,13 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			IPBValue[] v_16 = new IPBValue[] {ll_tot};
 			// Counts all rows in sr_web_input, with no filter on responsible code. Neither
 			// unallocated total is added to overall_req_tot.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_web_input "},(IPBValue[])null),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),(IPBValue[])null,v_16,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_web_input "},(IPBValue[])null),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),(IPBValue[])null,v_16,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_16[0];
 			lstruc_homescrn_totals.all_unalloc_req_tot = ll_tot;
 			
 			IPBValue[] v_17 = new IPBValue[] {ll_tot};
 			// This counts only the sr_web_input rows that carry this user's responsible code.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_web_input    where responsible_code = "," "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_17,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_web_input    where responsible_code = "," "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_17,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
 			ll_tot = (PBLong)v_17[0];
 			lstruc_homescrn_totals.my_unalloc_req_tot = ll_tot;
 		}
@@ -182,7 +182,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 		// The transaction is stopped on sqlca only when the message does not mention "database";
 		// when it does, the transaction is left as it is.
 		if ( (bool)(ll_bm_length == new PBLong(0)) ) {
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return lstruc_homescrn_totals;
 	}

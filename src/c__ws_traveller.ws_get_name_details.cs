@@ -103,7 +103,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		DBCursor comment_cursor = null;
 		DBCursor animal_cursor = null;
 		IPBValue[] lva_values = null;
-		IntPtr rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_ret = lstr_login_result.validated;
 		ll_ws_status = lstr_login_result.ws_status;

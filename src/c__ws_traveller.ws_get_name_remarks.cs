@@ -52,7 +52,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 	        system_code = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("SYSTEMTYPE"), new PBString("S"));
 
             IPBValue[] select_values = new IPBValue[3] {entity_type, action_type, officer_type};
-	        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " "}, new IPBValue[1] {
+	        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " "}, new IPBValue[1] {
             system_code}), new DBOutputVarInfo[3] {
             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[1] {
             system_code}, select_values, new PBDataType[] {PBDataType.String
@@ -84,14 +84,14 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
             }
 
-	        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c2);
+	        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c2);
 
             // The fetch runs before the status check, so the pass that hits end of data or an
             // error still fetches once. Only a fetch with SQLCode 0 adds an entry, and the loop
             // stops on the first non-zero code. With 3 rows there are 4 fetches and 3 entries.
             do {
                 IPBValue[] escalate_values = new IPBValue[] {escalate_action_id, note_datetime, notify_code, officer_code, remark_text, sender_code};
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c2, new DBStatement(new DBOutputVarInfo[6] {
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[6] {
                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.NoChange), new PBDataType[] {
                 PBDataType.Long
                 , 
@@ -132,7 +132,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
 	        // Each cursor is closed before the next is opened. All three read through the same
 	        // transaction object, whose SQLCode drives each loop.
-	        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c2);
+	        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c2);
 
             // Events are matched by key_id with key_class 'N' rather than by request_id.
             c3 = new DBCursor("__DBVARPrefix_c3", new string[] {"   SELECT key_id,key_class,event_datetime,event_type,responsible_code,event_desc    FROM sr_event_det    where (key_id = ", " and key_class = 'N')"
@@ -143,14 +143,14 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
             }
 
-	        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c3);
+	        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c3);
 
             do {
                 // The fetch targets are rebuilt from the current locals on every pass, and the
                 // locals are read back out afterwards. A fetch that returns no row leaves them
                 // holding the previous row's values, but that pass adds no entry.
                 IPBValue[] event_values = new IPBValue[] {action_id, item_class, note_datetime, notify_code, officer_code, remark_text};
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c3, new DBStatement(new DBOutputVarInfo[6] {
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c3, new DBStatement(new DBOutputVarInfo[6] {
                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.NoChange), new PBDataType[] {
                 PBDataType.Long
                 , 
@@ -189,7 +189,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 		        }
             } while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 
-	        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c3);
+	        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c3);
 
             // Only this cursor orders its rows, newest note time first, then by note date.
             // Notification and event rows come back in whatever order the database returns them.
@@ -202,13 +202,13 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
             }
 
-	        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c4);
+	        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c4);
 
             do {
                 // item_class and remark_text are reused here to receive note_code and note_desc
                 // for attachments.
                 IPBValue[] attach_values = new IPBValue[] {action_id, item_class, note_datetime, remark_text, doc_name, officer_code};
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c4, new DBStatement(new DBOutputVarInfo[6] {
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c4, new DBStatement(new DBOutputVarInfo[6] {
                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.NoChange), new PBDataType[] {
                 PBDataType.Long
                 , 
@@ -243,7 +243,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 		        }
             } while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 
-	        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c4);
+	        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c4);
         }
 
         return ws_get_name_remarks_out;

@@ -24,11 +24,11 @@ public partial class c__ws_traveller : PBNonVisualObject
             // A second transaction is built from the application's sqlca settings and started. The
             // per-action lookups and the comment cursor run on it, so their SQLCode never
             // overwrites the sqlca.SQLCode that controls the action-fetch loop.
-            l_trans = (PBTransaction)CreateInstance(typeof(PBTransaction)); l_trans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS; l_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database; l_trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName; l_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm; PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, l_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries); IPBValue[] l_officer_values = new IPBValue[1]; l_officer_values[0] = ls_responsible_code;
+            l_trans = (PBTransaction)CreateInstance(typeof(PBTransaction)); l_trans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS; l_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database; l_trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName; l_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm; PBSQL.Start(PBSession.CurrentSession.rtthis, l_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries); IPBValue[] l_officer_values = new IPBValue[1]; l_officer_values[0] = ls_responsible_code;
             // This checks that the officer code exists. The officer code is the only bound value,
             // and the result goes to ls_responsible_code. It runs on sqlca, and only SQLCode is
             // checked afterwards.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
             {
                 @"select responsible_code " +
                 @"    from sr_responsible" +
@@ -53,7 +53,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             {
                 // This exit stops l_trans and repeats the final check that may call PBSQL.Stop
                 // before it returns.
-                l_result.ws_message = new PBString("Invalid Officer Code"); l_result.ws_status = new PBInt(-1); PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, l_trans); ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database")); if((bool)( ll_pos == (PBInt)0 )) { PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); } return l_result;
+                l_result.ws_message = new PBString("Invalid Officer Code"); l_result.ws_status = new PBInt(-1); PBSQL.Stop(PBSession.CurrentSession.rtthis, l_trans); ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database")); if((bool)( ll_pos == (PBInt)0 )) { PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); } return l_result;
             }
             // ll_count counts only rows fetched successfully, and each successful row advances it
             // by one before the action is stored. Three fetched actions leave it at 3.
@@ -90,12 +90,12 @@ public partial class c__ws_traveller : PBNonVisualObject
             // This is a do/while loop, so the body runs at least once. The loop keeps fetching
             // while sqlca.SQLCode is 0, and the first non-zero code ends it, whether that is end
             // of data or an error.
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_action_cursor); do
+            PBSQL.Open(PBSession.CurrentSession.rtthis, l_action_cursor); do
             {
                 // The slots are seeded with the current variables, and the fetch writes its
                 // results back into them. Index n here must match column n of the cursor select.
                 IPBValue[] l_action_values = new IPBValue[23]; l_action_values[0] = ll_action_id; l_action_values[1] = ll_request_id; l_action_values[2] = ls_officer_code; l_action_values[3] = ldt_assign_time; l_action_values[4] = ldt_outcome_time; l_action_values[5] = ldt_booked_time; l_action_values[6] = ll_position_no; l_action_values[7] = ll_after_pos_no; l_action_values[8] = ls_outcome_code; l_action_values[9] = ls_reason_assigned; l_action_values[10] = ls_status_code; l_action_values[11] = ls_finalised_ind; l_action_values[12] = ls_in_time_ind; l_action_values[13] = ls_priority_code; l_action_values[14] = ls_skip_time_taken; l_action_values[15] = ls_change_booked_date; l_action_values[16] = ls_change_action_reqd; l_action_values[17] = ls_change_action_officer; l_action_values[18] = ls_change_priority; l_action_values[19] = ls_div_code; l_action_values[20] = ls_dep_code; l_action_values[21] = ls_escalated_ind; l_action_values[22] = ls_action_format;
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_action_cursor, new DBStatement(new DBOutputVarInfo[]
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_action_cursor, new DBStatement(new DBOutputVarInfo[]
                 {
                     new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
                 }, DBFetchDirection.Next), new PBDataType[]
@@ -110,7 +110,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     l_action.action_officer_name = new PBString(""); l_action.priority = new PBString(""); l_action.division_name = new PBString(""); l_action.department_name = new PBString(""); l_action.outcome_name = new PBString(""); l_action.reason_assigned_name = new PBString(""); l_action.status = new PBString(""); l_action.service_name = new PBString(""); l_action.request_name = new PBString(""); l_action.function_name = new PBString("");
                     // This looks up the action officer's name on l_trans. A row with no match
                     // leaves action_officer_name empty for this pass.
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
                     {
                         @"select surname,given_names " +
                         @"    from sr_responsible" +
@@ -140,7 +140,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     if((bool)( !(PBSystemFunctions.IsNull(ls_priority_code) | ls_priority_code == new PBString("")) ))
                     {
                         IPBValue[] l_priority_values = new IPBValue[1]; l_priority_values[0] = ls_priority_name;
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
                         {
                             @"select priority_name " +
                             @"    from sr_priority_codes" +
@@ -163,7 +163,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     if((bool)( !(PBSystemFunctions.IsNull(ls_div_code) | ls_div_code == new PBString("")) ))
                     {
                         IPBValue[] l_div_values = new IPBValue[1]; l_div_values[0] = ls_div_name;
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
                         {
                             @"select div_name " +
                             @"    from sr_div_codes" +
@@ -187,7 +187,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     if((bool)( ( !(PBSystemFunctions.IsNull(ls_dep_code) | ls_dep_code == new PBString("")) & !(PBSystemFunctions.IsNull(ls_div_code) | ls_div_code == new PBString("")) ) ))
                     {
                         IPBValue[] l_dep_values = new IPBValue[1]; l_dep_values[0] = ls_dep_name;
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
                         {
                             @"select dep_name " +
                             @"    from sr_dep_codes" +
@@ -211,7 +211,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     if((bool)( !(PBSystemFunctions.IsNull(ls_outcome_code) | ls_outcome_code == new PBString("")) ))
                     {
                         IPBValue[] l_outcome_values = new IPBValue[1]; l_outcome_values[0] = ls_outcome_name;
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
                         {
                             @"select action_name " +
                             @"    from view_sr_actn_comp" +
@@ -235,7 +235,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     if((bool)( !(PBSystemFunctions.IsNull(ls_reason_assigned) | ls_reason_assigned == new PBString("")) ))
                     {
                         IPBValue[] l_assign_values = new IPBValue[1]; l_assign_values[0] = ls_assign_name;
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
                         {
                             @"select assign_name " +
                             @"    from view_sr_actn_reqd" +
@@ -259,7 +259,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     if((bool)( !(PBSystemFunctions.IsNull(ls_status_code) | ls_status_code == new PBString("")) ))
                     {
                         IPBValue[] l_status_values = new IPBValue[1]; l_status_values[0] = ls_status_name;
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
                         {
                             @"select status_name " +
                             @"    from sr_status_types" +
@@ -281,7 +281,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     // The three request codes are copied onto the action whatever the query's
                     // SQLCode is. Only the name lookups below depend on the codes being non-empty.
                     ls_service_code = new PBString(""); ls_request_code = new PBString(""); ls_function_code = new PBString(""); ls_service_name = new PBString(""); ls_request_name = new PBString(""); ls_function_name = new PBString(""); IPBValue[] l_request_values = new IPBValue[3]; l_request_values[0] = ls_service_code; l_request_values[1] = ls_request_code; l_request_values[2] = ls_function_code;
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
                     {
                         @"select service_code,request_code,function_code " +
                         @"    from sr_requests" +
@@ -303,7 +303,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // The service name is stored without checking SQLCode. It is assigned
                         // together with the request and function names after this block.
                         IPBValue[] l_service_values = new IPBValue[1]; l_service_values[0] = ls_service_name;
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
                         {
                             @"select service_name " +
                             @"    from sr_service_types" +
@@ -325,7 +325,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             // A request name needs both the service and request codes, because
                             // sr_request_types is keyed on that pair.
                             IPBValue[] l_request_name_values = new IPBValue[1]; l_request_name_values[0] = ls_request_name;
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+                            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
                             {
                                 @"select request_name " +
                                 @"    from sr_request_types" +
@@ -347,7 +347,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 // A function name needs all three codes, so it is looked up only
                                 // when the service and request codes were also present.
                                 IPBValue[] l_function_values = new IPBValue[1]; l_function_values[0] = ls_function_name;
-                                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+                                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
                                 {
                                     @"select function_name " +
                                     @"    from sr_request_fncts" +
@@ -408,12 +408,12 @@ public partial class c__ws_traveller : PBNonVisualObject
                     // The loop starts with the code set to 0 so that the first fetch runs. It
                     // stops on the first non-zero l_trans.SQLCode. An action with no comments
                     // leaves ls_comments empty.
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_comment_cursor); ll_comment_sqlcode = new PBInt(0); while((bool)( ll_comment_sqlcode == (PBInt)0 ))
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, l_comment_cursor); ll_comment_sqlcode = new PBInt(0); while((bool)( ll_comment_sqlcode == (PBInt)0 ))
                     {
                         // Index n matches column n of the comment select: date, time, officer,
                         // text, surname, given names.
                         IPBValue[] l_comment_values = new IPBValue[6]; l_comment_values[0] = ldt_key_date; l_comment_values[1] = ldt_key_time; l_comment_values[2] = ls_comment_officer; l_comment_values[3] = ls_comment_txt; l_comment_values[4] = ls_comment_surname; l_comment_values[5] = ls_comment_given_names;
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_comment_cursor, new DBStatement(new DBOutputVarInfo[]
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_comment_cursor, new DBStatement(new DBOutputVarInfo[]
                         {
                             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
                         }, DBFetchDirection.Next), new PBDataType[]
@@ -434,13 +434,13 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // in action_det at position ll_count. The clone is needed because the same
                         // l_action instance is refilled for every row.
                         ld_key_date = PBSystemFunctions.Date(ldt_key_date); ls_formatted = PBSystemFunctions.String(ld_key_date, new PBString("dd-mmm-yy")); ls_comments = ls_comments + ls_formatted; lt_key_time = PBSystemFunctions.Time(ldt_key_time); ls_formatted = PBSystemFunctions.String(lt_key_time, new PBString("hh:mm AM/PM")); ls_comments = ls_comments + new PBString(" @ ") + ls_formatted; if((bool)( PBSystemFunctions.IsNull(ls_comment_surname) )) { ls_comment_surname = new PBString(""); } if((bool)( PBSystemFunctions.IsNull(ls_comment_given_names) )) { ls_comment_given_names = new PBString(""); } if((bool)( PBSystemFunctions.IsNull(ls_comment_txt) )) { ls_comment_txt = new PBString(""); } ls_comments = ls_comments + new PBString(" by ") + ls_comment_given_names + new PBString(" ") + ls_comment_surname + new PBString("\r\n") + ls_comment_txt + new PBString("\r\n");
-                    } PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_comment_cursor); l_action.action_comments = c__f_encode_base64_string.f_encode_base64_string(ls_comments); ((PBArray)l_result.action_det)[l_result.action_det.Extend((int)ll_count)] = (c__action_details)PBSystemFunctions.PBClone(l_action);
+                    } PBSQL.Close(PBSession.CurrentSession.rtthis, l_comment_cursor); l_action.action_comments = c__f_encode_base64_string.f_encode_base64_string(ls_comments); ((PBArray)l_result.action_det)[l_result.action_det.Extend((int)ll_count)] = (c__action_details)PBSystemFunctions.PBClone(l_action);
                 }
-            } while((bool)!( c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBInt)0 )); PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_action_cursor);
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, l_trans);
+            } while((bool)!( c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBInt)0 )); PBSQL.Close(PBSession.CurrentSession.rtthis, l_action_cursor);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, l_trans);
         }
         // sqlca is stopped only when ls_message does not contain "database". ls_message is still
         // the login message here, because this method never reassigns it.
-        ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database")); if((bool)( ll_pos == (PBInt)0 )) { PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); } return l_result;
+        ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database")); if((bool)( ll_pos == (PBInt)0 )) { PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); } return l_result;
     }
 }

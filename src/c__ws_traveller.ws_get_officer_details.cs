@@ -164,7 +164,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 	private static IntPtr current_runtime()
 	{
-	return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+	return Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 	}
 
 	private static void select_into(string[] sql_parts, IPBValue[] args, IPBValue[] into, PBDataType[] types, PBTransaction trans)

@@ -64,7 +64,7 @@ using System;
                 lv_select_into = new IPBValue[] { ls_responsible_code};
                 // Looks up the officer code case-insensitively by user id. If no row matches, the
                 // code keeps its default and the group cursor below finds nothing.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, (new IPBValue[] { user_id})), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (new IPBValue[] { user_id}), lv_select_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, (new IPBValue[] { user_id})), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (new IPBValue[] { user_id}), lv_select_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 ls_responsible_code = (PBString)lv_select_into[0];
                 // ACTION lists get six fixed entries, every other type five; the count also sets
                 // where database filters start.
@@ -133,11 +133,11 @@ using System;
                 // below depends on whether any groups exist.
                 declare_c1 = new DBCursor(@"__DBVARPrefix_c1", new string[] { "   select group_code from sr_serv_offs where officer_code = ", " " }, (new IPBValue[] { ls_responsible_code}), c__traveller.GetCurrentApplication().sqlca);
                 if (declare_c1 == null) declare_c1 = new DBCursor(@"__DBVARPrefix_c1", new string[] { "   select group_code from sr_serv_offs where officer_code = ", " " }, (new IPBValue[] { ls_responsible_code}), c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_c1);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, declare_c1);
                 do
                 {
                     lv_fetch_group = new IPBValue[] { ls_groupstring};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_fetch_group);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)declare_c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_fetch_group);
                     ls_groupstring = (PBString)lv_fetch_group[0];
                     if (((PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))))
                     {
@@ -147,7 +147,7 @@ using System;
                         ((PBArray)(ls_groups))[((PBUnboundedArray)(ls_groups)).Extend(li_rows)] = ls_groupstring;
                     }
                 } while (((PBBoolean)(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)))));
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_c1);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)declare_c1);
                 // With groups present, the counter is reused to walk the collected codes and join
                 // them into a comma-separated list.
                 if (((PBBoolean)(PBSystemFunctions.UpperBound(ls_groups) > (PBLong)new PBInt(0))))
@@ -183,14 +183,14 @@ using System;
                     // requested type, newest-named first.
                     declare_c2 = new DBCursor(@"__DBVARPrefix_c2", new string[] { "   select filter_no,filter_type,filter_share,filter_name,filter_data    from sr_filters    where ((user_id = ", " and filter_share = 'P')or    (filter_share in ('E','G')))and    filter_type = ", " order by filter_name desc " }, (new IPBValue[] { user_id, filter_type}), c__traveller.GetCurrentApplication().sqlca);
                     if (declare_c2 == null) declare_c2 = new DBCursor(@"__DBVARPrefix_c2", new string[] { "   select filter_no,filter_type,filter_share,filter_name,filter_data    from sr_filters    where ((user_id = ", " and filter_share = 'P')or    (filter_share in ('E','G')))and    filter_type = ", " order by filter_name desc " }, (new IPBValue[] { user_id, filter_type}), c__traveller.GetCurrentApplication().sqlca);
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_c2);
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, declare_c2);
                     do
                     {
                         // The fetch buffer is rebuilt each pass from the current locals, so a
                         // column the database returns as null can leave the previous row's value
                         // in place for that field.
                         lv_fetch_filter = new IPBValue[] { li_filter_no, ls_filter_type, ls_filter_share, ls_filter_name, ls_filter_data};
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_c2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_fetch_filter);
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)declare_c2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_fetch_filter);
                         li_filter_no = (PBLong)lv_fetch_filter[0];
                         ls_filter_type = (PBString)lv_fetch_filter[1];
                         ls_filter_share = (PBString)lv_fetch_filter[2];
@@ -207,7 +207,7 @@ using System;
                             ((PBArray)(st_filter_list.filter_det))[st_filter_list.filter_det.Extend(li_number_filters)] = (c__filter_details)PBSystemFunctions.PBClone(st_filter_details);
                         }
                     } while (((PBBoolean)(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)))));
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_c2);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)declare_c2);
                 }
                 else
                 {
@@ -219,15 +219,15 @@ using System;
                     declare_my_cursor = new DBCursor(@"__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
                     // The statement is prepared into the dynamic staging area before the cursor is
                     // opened on it; opening first would have no statement to run.
-                    PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
                     if (declare_my_cursor == null) declare_my_cursor = new DBCursor(@"__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
                     // Arguments bind by position and must follow the order of the ? markers:
                     // user_id, then filter_type.
-                    PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_my_cursor, new DBStatement(@"__DBVARPrefix_my_cursor"), (new IPBValue[] { user_id, filter_type}));
+                    PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, declare_my_cursor, new DBStatement(@"__DBVARPrefix_my_cursor"), (new IPBValue[] { user_id, filter_type}));
                     do
                     {
                         lv_fetch_dynamic = new IPBValue[] { li_filter_no, ls_filter_type, ls_filter_share, ls_filter_name, ls_filter_group, ls_filter_data};
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_my_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_fetch_dynamic);
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)declare_my_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_fetch_dynamic);
                         li_filter_no = (PBLong)lv_fetch_dynamic[0];
                         ls_filter_type = (PBString)lv_fetch_dynamic[1];
                         ls_filter_share = (PBString)lv_fetch_dynamic[2];
@@ -246,7 +246,7 @@ using System;
                             ((PBArray)(st_filter_list.filter_det))[st_filter_list.filter_det.Extend(li_number_filters)] = (c__filter_details)PBSystemFunctions.PBClone(st_filter_details);
                         }
                     } while (((PBBoolean)(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)))));
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_my_cursor);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)declare_my_cursor);
                 }
             }
             // The same list object is returned on every path, so callers always get a value; check

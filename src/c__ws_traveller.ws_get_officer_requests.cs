@@ -79,9 +79,9 @@ public partial class c__ws_traveller : PBNonVisualObject
 			__PBTX__1.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			__PBTX__1.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			__PBTX__1.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase) PBSession.CurrentSession).rtthis , _is_sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis , _is_sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 			IPBValue[] __PBIN_OUTVAR_ARRAY__2 = new IPBValue[]{officer_found};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, __PBIN_OUTVAR_ARRAY__2, new PBDataType[]{PBDataType.StringValue}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis , new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, __PBIN_OUTVAR_ARRAY__2, new PBDataType[]{PBDataType.StringValue}, c__traveller.GetCurrentApplication().sqlca);
 			officer_found = (PBString)__PBIN_OUTVAR_ARRAY__2[0];
 			// Any non-zero SQLCode ends the call here with status -1. That covers a missing row as
 			// well as a database error.
@@ -89,22 +89,22 @@ public partial class c__ws_traveller : PBNonVisualObject
 			{
 				ws_ws_request_vector.ws_message = new PBString("Invalid Officer Code");
 				ws_ws_request_vector.ws_status = (PBLong)new PBInt(-1);
-				PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis , _is_sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis , _is_sqlca);
 				if ((bool)(PBSystemFunctions.Pos(ws_message, new PBString("database")) == (PBLong)new PBInt(0)))
-					PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis , c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Stop(PBSession.CurrentSession.rtthis , c__traveller.GetCurrentApplication().sqlca);
 				return ws_ws_request_vector;
 			}
 			req_count = (PBLong)new PBInt(0);
 			// Only unfinished requests are returned. A row is skipped when finalised_ind is 'Y',
 			// but not for other values.
 			__DBCUR__1 = new DBCursor("__DBVARPrefix_c2", new string[]{"   select request_id,service_code,request_code,function_code,request_time,booked_time,finalised_ind,responsible_code    from sr_requests    where sr_requests.responsible_code = ", " and sr_requests.finalised_ind <> 'Y' "}, new IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis , __DBCUR__1);
+			PBSQL.Open(PBSession.CurrentSession.rtthis , __DBCUR__1);
 			// The fetch runs before the test, so the last pass reads nothing and stops on the
 			// non-zero SQLCode. An officer with no open requests returns an empty request_det.
 			do
 			{
 				IPBValue[] __PBIN_OUTVAR_ARRAY__7 = new IPBValue[]{request_id, service_code, request_code, function_code, request_datetime, due_datetime, finalised_ind, respons_code};
-				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis , (DBDeclaration)__DBCUR__1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LongValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.DateTimeValue, PBDataType.DateTimeValue, PBDataType.StringValue, PBDataType.StringValue}, __PBIN_OUTVAR_ARRAY__7);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis , (DBDeclaration)__DBCUR__1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LongValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.DateTimeValue, PBDataType.DateTimeValue, PBDataType.StringValue, PBDataType.StringValue}, __PBIN_OUTVAR_ARRAY__7);
 				request_id = (PBLong)__PBIN_OUTVAR_ARRAY__7[0];
 				service_code = (PBString)__PBIN_OUTVAR_ARRAY__7[1];
 				request_code = (PBString)__PBIN_OUTVAR_ARRAY__7[2];
@@ -129,7 +129,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					// "". A missing type name comes back as an empty string, not null.
 					comments_tmp = new PBString("");
 					IPBValue[] __PBIN_OUTVAR_ARRAY__11 = new IPBValue[]{comments_tmp};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[]{service_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{service_code}, __PBIN_OUTVAR_ARRAY__11, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis , new DBStatement(new DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[]{service_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{service_code}, __PBIN_OUTVAR_ARRAY__11, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
 					comments_tmp = (PBString)__PBIN_OUTVAR_ARRAY__11[0];
 					if ((bool)PBSystemFunctions.IsNull((PBAny)comments_tmp))
 					{
@@ -138,7 +138,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					ws_ws_request_fields.service_name = comments_tmp;
 					comments_tmp = new PBString("");
 					IPBValue[] __PBIN_OUTVAR_ARRAY__13 = new IPBValue[]{comments_tmp};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{service_code, request_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{service_code, request_code}, __PBIN_OUTVAR_ARRAY__13, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis , new DBStatement(new DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{service_code, request_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{service_code, request_code}, __PBIN_OUTVAR_ARRAY__13, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
 					comments_tmp = (PBString)__PBIN_OUTVAR_ARRAY__13[0];
 					if ((bool)PBSystemFunctions.IsNull((PBAny)comments_tmp))
 					{
@@ -152,7 +152,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					{
 						comments_tmp = new PBString("");
 						IPBValue[] __PBIN_OUTVAR_ARRAY__15 = new IPBValue[]{comments_tmp};
-						PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{service_code, request_code, function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{service_code, request_code, function_code}, __PBIN_OUTVAR_ARRAY__15, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis , new DBStatement(new DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{service_code, request_code, function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{service_code, request_code, function_code}, __PBIN_OUTVAR_ARRAY__15, new PBDataType[]{PBDataType.StringValue}, _is_sqlca);
 						comments_tmp = (PBString)__PBIN_OUTVAR_ARRAY__15[0];
 						if ((bool)PBSystemFunctions.IsNull((PBAny)comments_tmp))
 						{
@@ -164,7 +164,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					// outer query filters on officer_code.
 					comments_tmp = new PBString("");
 					IPBValue[] __PBIN_OUTVAR_ARRAY__17 = new IPBValue[]{resp_surname, resp_given_names};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[]{respons_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{respons_code}, __PBIN_OUTVAR_ARRAY__17, new PBDataType[]{PBDataType.StringValue, PBDataType.StringValue}, _is_sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis , new DBStatement(new DBStatement(new string[]{"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[]{respons_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{respons_code}, __PBIN_OUTVAR_ARRAY__17, new PBDataType[]{PBDataType.StringValue, PBDataType.StringValue}, _is_sqlca);
 					resp_surname = (PBString)__PBIN_OUTVAR_ARRAY__17[0];
 					resp_given_names = (PBString)__PBIN_OUTVAR_ARRAY__17[1];
 					if ((bool)PBSystemFunctions.IsNull((PBAny)resp_surname))
@@ -180,11 +180,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 					// Description parts are joined in part_no order with no separator, so their
 					// order in the table is their order in the text.
 					__DBCUR__2 = new DBCursor("__DBVARPrefix_c3", new string[]{"select part_text from sr_req_det_texts    where request_id = ", " order by request_id,part_no asc "}, new IPBValue[]{request_id}, _is_sqlca);
-					PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis , __DBCUR__2);
+					PBSQL.Open(PBSession.CurrentSession.rtthis , __DBCUR__2);
 					do
 					{
 						IPBValue[] __PBIN_OUTVAR_ARRAY__24 = new IPBValue[]{comments_tmp};
-						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis , (DBDeclaration)__DBCUR__2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.StringValue}, __PBIN_OUTVAR_ARRAY__24);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis , (DBDeclaration)__DBCUR__2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.StringValue}, __PBIN_OUTVAR_ARRAY__24);
 						comments_tmp = (PBString)__PBIN_OUTVAR_ARRAY__24[0];
 						// A null part adds nothing; it does not end the description.
 						if ((bool)(_is_sqlca.SQLCode == (PBLong)new PBInt(0)))
@@ -195,7 +195,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						}
 					}
 					while ((bool)(_is_sqlca.SQLCode == (PBLong)new PBInt(0)));
-					PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis , (DBDeclaration)__DBCUR__2);
+					PBSQL.Close(PBSession.CurrentSession.rtthis , (DBDeclaration)__DBCUR__2);
 					// The description is Base64-encoded before it goes out. request_description is
 					// then reset and reused to build the comment history.
 					ws_ws_request_fields.request_description = (PBString)c__f_encode_base64_string.f_encode_base64_string(request_description);
@@ -208,11 +208,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 					// returned, because of the inner join. They are sorted newest first by
 					// key_time alone.
 					__DBCUR__3 = new DBCursor("__DBVARPrefix_c4", new string[]{"declare C1 cursor for    select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ", "    and sr_comments.key_class = 'R'    order by sr_comments.key_time desc "}, new IPBValue[]{comment_key}, _is_sqlca);
-					PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis , __DBCUR__3);
+					PBSQL.Open(PBSession.CurrentSession.rtthis , __DBCUR__3);
 					do
 					{
 						IPBValue[] __PBIN_OUTVAR_ARRAY__34 = new IPBValue[]{comment_datetime, comment_time, comment_resp_code, comment_text, comment_surname, comment_given_names};
-						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis , (DBDeclaration)__DBCUR__3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.DateTimeValue, PBDataType.DateTimeValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.StringValue}, __PBIN_OUTVAR_ARRAY__34);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis , (DBDeclaration)__DBCUR__3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.DateTimeValue, PBDataType.DateTimeValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.StringValue, PBDataType.StringValue}, __PBIN_OUTVAR_ARRAY__34);
 						comment_datetime = (PBDateTime)__PBIN_OUTVAR_ARRAY__34[0];
 						comment_time = (PBDateTime)__PBIN_OUTVAR_ARRAY__34[1];
 						comment_resp_code = (PBString)__PBIN_OUTVAR_ARRAY__34[2];
@@ -242,7 +242,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						}
 					}
 					while ((bool)(_is_sqlca.SQLCode == (PBLong)new PBInt(0)));
-					PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis , (DBDeclaration)__DBCUR__3);
+					PBSQL.Close(PBSession.CurrentSession.rtthis , (DBDeclaration)__DBCUR__3);
 					// Like the description, the whole history is Base64-encoded. A request with no
 					// comments gets the encoding of an empty string.
 					ws_ws_request_fields.request_comments = (PBString)c__f_encode_base64_string.f_encode_base64_string(request_description);
@@ -252,15 +252,15 @@ public partial class c__ws_traveller : PBNonVisualObject
 			while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
 			// The outer cursor is closed only on the path that reached the database. The early
 			// return for an invalid officer leaves before this point.
-			PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis , (DBDeclaration)__DBCUR__1);
-			PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis , _is_sqlca);
+			PBSQL.Close(PBSession.CurrentSession.rtthis , (DBDeclaration)__DBCUR__1);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis , _is_sqlca);
 		}
 		// The application's sqlca is stopped only when ws_message does not contain "database". Pos
 		// returns 0 when the text is absent. ws_message comes only from the login check.
 		code_pos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool)(code_pos == (PBLong)new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis , c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ws_ws_request_vector;
 	}

@@ -104,7 +104,7 @@ public partial class c__ws_traveller :Sybase.PowerBuilder.PBNonVisualObject {
 		Sybase.PowerBuilder.DB.DBCursor cur_actions = null;
 		Sybase.PowerBuilder.DB.DBCursor cur_action_cmnt = null;
 		Sybase.PowerBuilder.IPBValue[] lv_values;
-		System.IntPtr lp_session = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		System.IntPtr lp_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		
 		st_check_login = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)c__f_check_login.f_check_login(user_id, password));
 		lb_validated = st_check_login.validated;
@@ -547,7 +547,7 @@ public partial class c__ws_traveller :Sybase.PowerBuilder.PBNonVisualObject {
 		} 
 		w_status = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_out_message, new Sybase.PowerBuilder.PBString("database"));
 		if((bool)(w_status == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		} 
 		return s_officer_summary;
 	}

@@ -76,7 +76,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
                 lst_select,
                 new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
             Sybase.PowerBuilder.DB.PBSQL.Select(
-                ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 lst_output,
                 new Sybase.PowerBuilder.IPBValue[] { user_id },
                 lv_into,
