@@ -5,7 +5,7 @@ public class c__f_get_action_id : Sybase.PowerBuilder.PBFunction_Object {
         Sybase.PowerBuilder.PBLong ll_action_id = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong ll_next_id = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.IPBValue[] select_outputs = new Sybase.PowerBuilder.IPBValue[1];
-        select_outputs[0] = (Sybase.PowerBuilder.IPBValue)(object)ll_next_id;
+        select_outputs[0] = ll_next_id;
         // AutoCommit is turned off so the lock, the read and the update are committed explicitly below. It is
         // then turned back on for other users of the shared transaction object.
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
@@ -45,10 +45,10 @@ public class c__f_get_action_id : Sybase.PowerBuilder.PBFunction_Object {
         update_sql[1] = " ";
         string[] update_parts = update_sql;
         Sybase.PowerBuilder.IPBValue[] update_params = new Sybase.PowerBuilder.IPBValue[1];
-        update_params[0] = (Sybase.PowerBuilder.IPBValue)(object)ll_next_id;
+        update_params[0] = ll_next_id;
         Sybase.PowerBuilder.DB.DBStatement update_statement = new Sybase.PowerBuilder.DB.DBStatement(update_parts, update_params);
         Sybase.PowerBuilder.IPBValue[] update_values = new Sybase.PowerBuilder.IPBValue[1];
-        update_values[0] = (Sybase.PowerBuilder.IPBValue)(object)ll_next_id;
+        update_values[0] = ll_next_id;
         // The read and the update are separate statements; the lock taken before the read keeps two
         // concurrent calls from receiving the same id.
         Sybase.PowerBuilder.DB.PBSQL.Update(update_handle, update_statement, update_values, c__traveller.GetCurrentApplication().sqlca);

@@ -208,18 +208,18 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 		// get request details
 		Sybase.PowerBuilder.IPBValue[] array = new 
 		Sybase.PowerBuilder.IPBValue[12];
-		array[0] = ((Sybase.PowerBuilder.IPBValue)(object)request_code);
-		array[1] = ((Sybase.PowerBuilder.IPBValue)(object)function_code);
-		array[2] = ((Sybase.PowerBuilder.IPBValue)(object)receipt_code);
-		array[3] = ((Sybase.PowerBuilder.IPBValue)(object)loc_id);
-		array[4] = ((Sybase.PowerBuilder.IPBValue)(object)name_id);
-		array[5] = ((Sybase.PowerBuilder.IPBValue)(object)elrilin_officer);
-		array[6] = ((Sybase.PowerBuilder.IPBValue)(object)addr_id);
-		array[7] = ((Sybase.PowerBuilder.IPBValue)(object)request_time);
-		array[8] = ((Sybase.PowerBuilder.IPBValue)(object)date_created);
-		array[9] = ((Sybase.PowerBuilder.IPBValue)(object)priority_code);
-		array[10] = ((Sybase.PowerBuilder.IPBValue)(object)receipt_code);
-		array[11] = ((Sybase.PowerBuilder.IPBValue)(object)cr_status);
+		array[0] = (request_code);
+		array[1] = (function_code);
+		array[2] = (receipt_code);
+		array[3] = (loc_id);
+		array[4] = (name_id);
+		array[5] = (elrilin_officer);
+		array[6] = (addr_id);
+		array[7] = (request_time);
+		array[8] = (date_created);
+		array[9] = (priority_code);
+		array[10] = (receipt_code);
+		array[11] = (cr_status);
 		// This single select fills twelve output slots in column order. The order of the array
 		// entries must match the select list exactly, or values land in the wrong variables. Slot
 		// 0 receives service_code into request_code, and slot 10 overwrites receipt_code, which

@@ -50,16 +50,16 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Provider Name
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// Every query below is built from literal SQL fragments, with the key values bound
 			// between them as parameters. Key text is never concatenated into the SQL, so quotes
 			// in a code cannot change the statement.
-			DBStatement l_statement = new DBStatement(new string[] { "select provider_name " + "    from sr_providers" + "    where provider_no = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
+			DBStatement l_statement = new DBStatement(new string[] { "select provider_name " + "    from sr_providers" + "    where provider_no = ", " " }, new IPBValue[] { ls_code });
 			// The select writes the single column into l_exec_args[0]. That value is copied back
 			// into ls_desc on the next line, because PBSQL.Select fills the array and not the
 			// local variable.
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -68,10 +68,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Area Types
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select area_name " + "    from sr_area_types" + "    where area_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select area_name " + "    from sr_area_types" + "    where area_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -79,10 +79,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Service types
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select service_name " + "    from sr_service_types" + "    where service_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select service_name " + "    from sr_service_types" + "    where service_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -90,14 +90,14 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Request types
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// Request types are keyed by service plus request. Key1 is the service code and key2
 			// is the request code. A request code is matched only within its own service.
 			DBStatement l_statement = new DBStatement(new string[] { "select request_name " + "    from sr_request_types" + "    where service_code = ", "    and request_code = ", " " }, new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
+					ls_code, ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca
+					ls_code, ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca
 			);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -105,14 +105,14 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Function types
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// Function types need three keys, in the order service, request and function, taken
 			// from key1, key2 and key3.
 			DBStatement l_statement = new DBStatement(new string[] { "select function_name " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code, (IPBValue)(object)ls_assign_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code,
-					(IPBValue)(object)ls_assign_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication
+					ls_code, ls_code_code, ls_assign_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code, ls_code_code,
+					ls_assign_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication
 				().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -120,13 +120,13 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Responsible name
 
 			IPBValue[] l_exec_args = new IPBValue[2];
-			l_exec_args[0] = (IPBValue)(object)ls_surname;
-			l_exec_args[1] = (IPBValue)(object)ls_given_names;
+			l_exec_args[0] = ls_surname;
+			l_exec_args[1] = ls_given_names;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// This category returns two columns, so two output slots and two Char types are
 			// passed. The arrays must stay the same length as the select list.
-			DBStatement l_statement = new DBStatement(new string[] { "select surname,given_names " + "    from sr_responsible" + "    where responsible_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args,
+			DBStatement l_statement = new DBStatement(new string[] { "select surname,given_names " + "    from sr_responsible" + "    where responsible_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args,
 					new PBDataType[] { PBDataType.Char, PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_surname = (PBString)(object)l_exec_args[0];
 			ls_given_names = (PBString)(object)l_exec_args[1];
@@ -150,10 +150,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Output format
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select format_name " + "    from sr_out_format" + "    where format_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select format_name " + "    from sr_out_format" + "    where format_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -161,10 +161,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Road Locations
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select street_name " + "    from sr_unique_street" + "    where street_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select street_name " + "    from sr_unique_street" + "    where street_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -172,10 +172,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Street types
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select type_name " + "    from sr_street_type" + "    where type_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select type_name " + "    from sr_street_type" + "    where type_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -183,10 +183,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Locality
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select locality_name " + "    from sr_locality" + "    where locality_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select locality_name " + "    from sr_locality" + "    where locality_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -194,10 +194,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Municipality
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select municip_name " + "    from sr_municipality" + "    where municip_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select municip_name " + "    from sr_municipality" + "    where municip_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -205,10 +205,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Group Name
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select group_name " + "    from sr_area_group" + "    where group_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select group_name " + "    from sr_area_group" + "    where group_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -216,10 +216,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//road types
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select road_type_desc " + "    from sr_road_types" + "    where type_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select road_type_desc " + "    from sr_road_types" + "    where type_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -227,10 +227,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Road responsibility
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select road_resp_desc " + "    from sr_road_resp" + "    where resp_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select road_resp_desc " + "    from sr_road_resp" + "    where resp_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -238,10 +238,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Division
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select div_name " + "    from sr_div_codes" + "    where div_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select div_name " + "    from sr_div_codes" + "    where div_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -249,22 +249,22 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Department
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select dep_name " + "    from sr_dep_codes" + "    where div_code = ", "    and dep_code = ", " " }, new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
+					ls_code, ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+					ls_code, ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
 		if ((bool)(ll_code_no == (PBLong)(new PBInt(18)))) {
 			//Name Type
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select type_desc " + "    from sr_name_type" + "    where name_type = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select type_desc " + "    from sr_name_type" + "    where name_type = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -273,11 +273,11 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			ll_key_no = PBSystemFunctions.Long(ls_code);
 			IPBValue[] l_exec_args = new IPBValue[2];
-			l_exec_args[0] = (IPBValue)(object)ls_surname;
-			l_exec_args[1] = (IPBValue)(object)ls_given_names;
+			l_exec_args[0] = ls_surname;
+			l_exec_args[1] = ls_given_names;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select surname,given_names " + "    from sr_new_name" + "    where name_id = ", " " }, new IPBValue[] { (IPBValue)(object)ll_key_no });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ll_key_no }, l_exec_args,
+			DBStatement l_statement = new DBStatement(new string[] { "select surname,given_names " + "    from sr_new_name" + "    where name_id = ", " " }, new IPBValue[] { ll_key_no });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_key_no }, l_exec_args,
 					new PBDataType[] { PBDataType.Char, PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_surname = (PBString)(object)l_exec_args[0];
 			ls_given_names = (PBString)(object)l_exec_args[1];
@@ -295,10 +295,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Calendar
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select cal_name " + "    from sr_calendars" + "    where cal_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select cal_name " + "    from sr_calendars" + "    where cal_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -306,10 +306,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Description
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select description " + "    from sr_syst_closure" + "    where system_type = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select description " + "    from sr_syst_closure" + "    where system_type = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -317,10 +317,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Note type
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select note_name " + "    from sr_note_types" + "    where note_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select note_name " + "    from sr_note_types" + "    where note_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -328,10 +328,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Priority
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select priority_name " + "    from sr_priority_codes" + "    where priority_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select priority_name " + "    from sr_priority_codes" + "    where priority_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -339,10 +339,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Supplier
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select supp_name " + "    from sr_suppliers" + "    where supplier_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select supp_name " + "    from sr_suppliers" + "    where supplier_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -350,10 +350,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Sw type
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select type_name " + "    from sr_sw_types" + "    where type_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select type_name " + "    from sr_sw_types" + "    where type_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -361,10 +361,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Data group name
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select group_name " + "    from sr_data_group" + "    where data_group = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select group_name " + "    from sr_data_group" + "    where data_group = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -372,12 +372,12 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Output Format
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// This runs the same query as category 7. Both category numbers return the format_name
 			// for a format_code.
-			DBStatement l_statement = new DBStatement(new string[] { "select format_name " + "    from sr_out_format" + "    where format_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select format_name " + "    from sr_out_format" + "    where format_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -385,10 +385,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Letter description
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select letter_name " + "    from sr_std_letters" + "    where letter_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select letter_name " + "    from sr_std_letters" + "    where letter_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -396,10 +396,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Acknowledge Via
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select acknowledge_name " + "    from sr_acknowledge_via" + "    where acknowledge_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select acknowledge_name " + "    from sr_acknowledge_via" + "    where acknowledge_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -407,10 +407,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Request Group
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select group_name " + "    from sr_request_group" + "    where group_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select group_name " + "    from sr_request_group" + "    where group_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -418,10 +418,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Request Status
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select status_name " + "    from sr_status_types" + "    where status_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select status_name " + "    from sr_status_types" + "    where status_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -429,7 +429,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Assignment
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_dbms_type;
+			l_exec_args[0] = ls_dbms_type;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// The dbms_type is read first because the key adjustment below depends on it. When no
 			// row is found, ls_dbms_type keeps its default value and the space substitution does
@@ -447,15 +447,15 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 				ls_assign_code = new PBString(@" ");
 			}
 			l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			l_global_vars = PBSession.CurrentSession.rtthis;
 			// The third key is bound to function_code and the fourth to assign_code, in that
 			// order. Keep the parameter list and the placeholder order identical, because the two
 			// are paired by position.
 			l_statement = new DBStatement(new string[] { "select assign_name " + "    from sr_actn_reqd_code" + "    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " " },
-					new IPBValue[] { (IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code, (IPBValue)(object)ls_assign_code, (IPBValue)(object)ls_func_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code,
-					(IPBValue)(object)ls_assign_code, (IPBValue)(object)ls_func_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+					new IPBValue[] { ls_code, ls_code_code, ls_assign_code, ls_func_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code, ls_code_code,
+					ls_assign_code, ls_func_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 			// Only this category keeps the SQL code of the lookup. It is held in a local and is
 			// not part of the return value.
@@ -465,7 +465,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Action
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_dbms_type;
+			l_exec_args[0] = ls_dbms_type;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// This select has no where clause, so it expects sr_parameters to hold a single row.
 			// It binds no parameters and writes only into ls_dbms_type.
@@ -481,16 +481,16 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 				ls_assign_code = new PBString(@" ");
 			}
 			l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			l_global_vars = PBSession.CurrentSession.rtthis;
 			// Five keys are bound by position: key1 to service_code, key2 to request_code, key3 to
 			// function_code, key4 to assign_code and key5 to action_code. Each literal fragment
 			// must stay paired with its value in the same order.
 			l_statement = new DBStatement(new string[] { "select action_name " + "    from sr_actn_comp_code" + "    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ",
-					"    and action_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code, (IPBValue)(object)ls_assign_code, (IPBValue)(object)ls_func_code,
-					(IPBValue)(object)ls_request_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code,
-					(IPBValue)(object)ls_assign_code, (IPBValue)(object)ls_func_code, (IPBValue)(object)ls_request_code }, l_exec_args, new PBDataType[] { PBDataType.Char },
+					"    and action_code = ", " " }, new IPBValue[] { ls_code, ls_code_code, ls_assign_code, ls_func_code,
+					ls_request_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code, ls_code_code,
+					ls_assign_code, ls_func_code, ls_request_code }, l_exec_args, new PBDataType[] { PBDataType.Char },
 					c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -499,12 +499,12 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			ls_code_code = new PBString(@"07");
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select code_desc " + "    from sr_common_codes" + "    where code_code = ", "    and code_type = ", " " }, new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
+					ls_code, ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+					ls_code, ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
 		if ((bool)(ll_code_no == (PBLong)(new PBInt(35)))) {
@@ -512,12 +512,12 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			ls_code_code = new PBString(@"35");
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select code_desc " + "    from sr_common_codes" + "    where code_code = ", "    and code_type = ", " " }, new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
+					ls_code, ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+					ls_code, ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
 		if ((bool)(ll_code_no == (PBLong)(new PBInt(36)))) {
@@ -525,12 +525,12 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			ls_code_code = new PBString(@"36");
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select code_desc " + "    from sr_common_codes" + "    where code_code = ", "    and code_type = ", " " }, new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
+					ls_code, ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+					ls_code, ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
 		if ((bool)(ll_code_no == (PBLong)(new PBInt(37)))) {
@@ -538,25 +538,25 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			ls_code_code = new PBString(@"37");
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select code_desc " + "    from sr_common_codes" + "    where code_code = ", "    and code_type = ", " " }, new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
+					ls_code, ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+					ls_code, ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
 		if ((bool)(ll_code_no == (PBLong)(new PBInt(38)))) {
 			//Look Up List
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// This select returns the key column itself. It therefore gives back key1 when a
 			// matching look_type exists, and empty text when none does, so it works as an
 			// existence check.
-			DBStatement l_statement = new DBStatement(new string[] { "select look_type " + "    from sr_look_list" + "    where look_type = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select look_type " + "    from sr_look_list" + "    where look_type = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -564,24 +564,24 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Look Up Details
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			// The value returned is look_name, which is also the key2 filter. A match gives back
 			// key2 unchanged, and no match gives empty text.
 			DBStatement l_statement = new DBStatement(new string[] { "select look_name " + "    from sr_look_det" + "    where look_type = ", "    and look_name = ", " " }, new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
+					ls_code, ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+					ls_code, ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
 		if ((bool)(ll_code_no == (PBLong)(new PBInt(40)))) {
 			//How Received
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select received_name " + "    from sr_how_received" + "    where received_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select received_name " + "    from sr_how_received" + "    where received_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -589,10 +589,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Centre Type
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select centre_name " + "    from sr_centre_type" + "    where centre_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select centre_name " + "    from sr_centre_type" + "    where centre_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -600,10 +600,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 			//Language
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select language_name " + "    from sr_language" + "    where language_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select language_name " + "    from sr_language" + "    where language_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -612,10 +612,10 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			ll_key_no = PBSystemFunctions.Long(ls_code);
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select filter_name " + "    from sr_filters" + "    where filter_no = ", " " }, new IPBValue[] { (IPBValue)(object)ll_key_no });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ll_key_no }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select filter_name " + "    from sr_filters" + "    where filter_no = ", " " }, new IPBValue[] { ll_key_no });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ll_key_no }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
@@ -624,22 +624,22 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
 
 			ls_code_code = new PBString(@"44");
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select code_desc " + "    from sr_common_codes" + "    where code_code = ", "    and code_type = ", " " }, new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code });
+					ls_code, ls_code_code });
 			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {
-					(IPBValue)(object)ls_code, (IPBValue)(object)ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+					ls_code, ls_code_code }, l_exec_args, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}
 		if ((bool)(ll_code_no == (PBLong)(new PBInt(46)))) {
 			//Village Comms
 
 			IPBValue[] l_exec_args = new IPBValue[1];
-			l_exec_args[0] = (IPBValue)(object)ls_desc;
+			l_exec_args[0] = ls_desc;
 			nint l_global_vars = PBSession.CurrentSession.rtthis;
-			DBStatement l_statement = new DBStatement(new string[] { "select village_name " + "    from sr_village_com" + "    where village_code = ", " " }, new IPBValue[] { (IPBValue)(object)ls_code });
-			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(object)ls_code }, l_exec_args, new PBDataType[] {
+			DBStatement l_statement = new DBStatement(new string[] { "select village_name " + "    from sr_village_com" + "    where village_code = ", " " }, new IPBValue[] { ls_code });
+			PBSQL.Select(l_global_vars, new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_code }, l_exec_args, new PBDataType[] {
 					PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
 			ls_desc = (PBString)(object)l_exec_args[0];
 		}

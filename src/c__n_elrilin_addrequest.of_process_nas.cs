@@ -128,11 +128,11 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
             }
 
             IPBValue[] sr_values = new IPBValue[5];
-            sr_values[0] = (IPBValue)(object)wk_sr_tel;
-            sr_values[1] = (IPBValue)(object)wk_sr_work;
-            sr_values[2] = (IPBValue)(object)wk_sr_mob;
-            sr_values[3] = (IPBValue)(object)wk_sr_email;
-            sr_values[4] = (IPBValue)(object)wk_sr_comp;
+            sr_values[0] = wk_sr_tel;
+            sr_values[1] = wk_sr_work;
+            sr_values[2] = wk_sr_mob;
+            sr_values[3] = wk_sr_email;
+            sr_values[4] = wk_sr_comp;
             // Reads the stored contact details for this name_id so the submitted values can be
             // compared with them.
             DBStatement name_stmt = new DBStatement(
@@ -141,7 +141,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                     "    from sr_new_name" +
                     "    where name_id = ",
                     " " },
-                new IPBValue[] { (IPBValue)(object)name_id });
+                new IPBValue[] { name_id });
             DBStatement name_query = new DBStatement(name_stmt, new DBOutputVarInfo[] {
                 new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false),
@@ -150,7 +150,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                 new DBOutputVarInfo(false) });
             PBSQL.Select(PBSession.CurrentSession.rtthis,
                          name_query,
-                         new IPBValue[] { (IPBValue)(object)name_id },
+                         new IPBValue[] { name_id },
                          sr_values,
                          new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String },
                          c__traveller.GetCurrentApplication().sqlca);
@@ -206,12 +206,12 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                 // depending on SQLCode.
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                 IPBValue[] update_values = new IPBValue[] {
-                    (IPBValue)(object)sl_phone,
-                    (IPBValue)(object)sl_work,
-                    (IPBValue)(object)sl_mobile,
-                    (IPBValue)(object)sl_email,
-                    (IPBValue)(object)sl_comp,
-                    (IPBValue)(object)name_id };
+                    sl_phone,
+                    sl_work,
+                    sl_mobile,
+                    sl_email,
+                    sl_comp,
+                    name_id };
                 DBStatement update_stmt = new DBStatement(
                     new string[] {
                         "update sr_new_name" +
@@ -226,12 +226,12 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                 PBSQL.Update(PBSession.CurrentSession.rtthis,
                              update_stmt,
                              new IPBValue[] {
-                                 (IPBValue)(object)sl_phone,
-                                 (IPBValue)(object)sl_work,
-                                 (IPBValue)(object)sl_mobile,
-                                 (IPBValue)(object)sl_email,
-                                 (IPBValue)(object)sl_comp,
-                                 (IPBValue)(object)name_id },
+                                 sl_phone,
+                                 sl_work,
+                                 sl_mobile,
+                                 sl_email,
+                                 sl_comp,
+                                 name_id },
                              c__traveller.GetCurrentApplication().sqlca);
 
                 // Audit entries are written only after a successful commit. Each changed phone,
@@ -356,10 +356,10 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                     ",   ",
                     ",   ",
                     ")" },
-                new IPBValue[] { (IPBValue)(object)req_id, (IPBValue)(object)name_id, (IPBValue)(object)sl_nme_typ });
+                new IPBValue[] { req_id, name_id, sl_nme_typ });
             PBSQL.Insert(PBSession.CurrentSession.rtthis,
                          req_name_stmt,
-                         new IPBValue[] { (IPBValue)(object)req_id, (IPBValue)(object)name_id, (IPBValue)(object)sl_nme_typ },
+                         new IPBValue[] { req_id, name_id, sl_nme_typ },
                          c__traveller.GetCurrentApplication().sqlca);
             // SQLCode is read after the insert and again after the commit, but neither value
             // changes the flow. A failed insert does not stop the address links.
@@ -376,7 +376,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                 address_id = (PBLong)(object)((PBArray)insert_array_name_id)[ctr];
                 // found_name_id serves only as the output slot. The decision below uses SQLCode,
                 // not the value returned.
-                IPBValue[] found_values = new IPBValue[] { (IPBValue)(object)found_name_id };
+                IPBValue[] found_values = new IPBValue[] { found_name_id };
                 DBStatement link_stmt = new DBStatement(
                     new string[] {
                         "select name_id " +
@@ -384,11 +384,11 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                         "    where name_id = ",
                         "    and address_id = ",
                         " " },
-                    new IPBValue[] { (IPBValue)(object)name_id, (IPBValue)(object)address_id });
+                    new IPBValue[] { name_id, address_id });
                 DBStatement link_query = new DBStatement(link_stmt, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                 PBSQL.Select(PBSession.CurrentSession.rtthis,
                              link_query,
-                             new IPBValue[] { (IPBValue)(object)name_id, (IPBValue)(object)address_id },
+                             new IPBValue[] { name_id, address_id },
                              found_values,
                              new PBDataType[] { PBDataType.Long },
                              c__traveller.GetCurrentApplication().sqlca);
@@ -405,10 +405,10 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
                             "   VALUES (",
                             ",   ",
                             ")" },
-                        new IPBValue[] { (IPBValue)(object)name_id, (IPBValue)(object)address_id });
+                        new IPBValue[] { name_id, address_id });
                     PBSQL.Insert(PBSession.CurrentSession.rtthis,
                                  name_addr_stmt,
-                                 new IPBValue[] { (IPBValue)(object)name_id, (IPBValue)(object)address_id },
+                                 new IPBValue[] { name_id, address_id },
                                  c__traveller.GetCurrentApplication().sqlca);
                     sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                     PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);

@@ -30,7 +30,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		ls_isverbose = "N";
 		
 		IPBValue[] lv_into = new IPBValue[1];
-		lv_into[0] = (IPBValue)(object)ls_value;
+		lv_into[0] = ls_value;
 		DBStatement lstmt_select = new DBStatement(new string[] { "select sys_property " + "    from sr_parameters " }, null);
 		DBOutputVarInfo[] lvi_output = new DBOutputVarInfo[1];
 		lvi_output[0] = new DBOutputVarInfo(false);

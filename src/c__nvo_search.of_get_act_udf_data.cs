@@ -123,11 +123,11 @@ public partial class c__nvo_search : PBNonVisualObject
         {
             IPBValue[] lv_row = new IPBValue[]
             {
-                (IPBValue)(object)pbl_action_id1,
-                (IPBValue)(object)pbl_udf_no,
-                (IPBValue)(object)pbl_order_no,
-                (IPBValue)(object)pbs_data,
-                (IPBValue)(object)pbs_data_logic
+                pbl_action_id1,
+                pbl_udf_no,
+                pbl_order_no,
+                pbs_data,
+                pbs_data_logic
             };
             PBSQL.Fetch(of_rtthis(), my_cursor, new DBStatement(of_output_vars(5), DBFetchDirection.Next),
                         new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String },
@@ -186,11 +186,11 @@ public partial class c__nvo_search : PBNonVisualObject
 
             IPBValue[] lv_assigned = new IPBValue[]
             {
-                (IPBValue)(object)pbs_monitor,
-                (IPBValue)(object)pbs_reason,
-                (IPBValue)(object)pbs_resp_code,
-                (IPBValue)(object)pbl_request_id,
-                (IPBValue)(object)pbd_actdate
+                pbs_monitor,
+                pbs_reason,
+                pbs_resp_code,
+                pbl_request_id,
+                pbd_actdate
             };
             PBDataType[] le_assigned_types = new PBDataType[]
             {
@@ -211,7 +211,7 @@ public partial class c__nvo_search : PBNonVisualObject
                                        "    and sr_assigned_to.action_id = ",
                                        ")"
                                    },
-                                   new IPBValue[] { (IPBValue)(object)istr_data_group, (IPBValue)(object)istr_provider, (IPBValue)(object)pbl_action_id },
+                                   new IPBValue[] { istr_data_group, istr_provider, pbl_action_id },
                                    lv_assigned, le_assigned_types);
                 }
                 else
@@ -222,7 +222,7 @@ public partial class c__nvo_search : PBNonVisualObject
                                        "    and sr_assigned_to.action_id = ",
                                        ")"
                                    },
-                                   new IPBValue[] { (IPBValue)(object)istr_data_group, (IPBValue)(object)pbl_action_id },
+                                   new IPBValue[] { istr_data_group, pbl_action_id },
                                    lv_assigned, le_assigned_types);
                 }
             }
@@ -234,7 +234,7 @@ public partial class c__nvo_search : PBNonVisualObject
                                    "    and sr_assigned_to.action_id = ",
                                    ")"
                                },
-                               new IPBValue[] { (IPBValue)(object)istr_provider, (IPBValue)(object)pbl_action_id },
+                               new IPBValue[] { istr_provider, pbl_action_id },
                                lv_assigned, le_assigned_types);
             }
             else
@@ -244,7 +244,7 @@ public partial class c__nvo_search : PBNonVisualObject
                                    "select finalised_ind,reason_assigned,responsible_code,request_id,assign_time     from sr_assigned_to    where action_id = ",
                                    " "
                                },
-                               new IPBValue[] { (IPBValue)(object)pbl_action_id },
+                               new IPBValue[] { pbl_action_id },
                                lv_assigned, le_assigned_types);
             }
 
@@ -264,16 +264,16 @@ public partial class c__nvo_search : PBNonVisualObject
 
             IPBValue[] lv_request = new IPBValue[]
             {
-                (IPBValue)(object)pbs_service_code,
-                (IPBValue)(object)pbs_request_code,
-                (IPBValue)(object)pbs_function_code
+                pbs_service_code,
+                pbs_request_code,
+                pbs_function_code
             };
             of_select_into(new string[]
                            {
                                "select service_code,request_code,function_code     from sr_requests    where request_id = ",
                                " "
                            },
-                           new IPBValue[] { (IPBValue)(object)pbl_request_id },
+                           new IPBValue[] { pbl_request_id },
                            lv_request,
                            new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String });
             pbs_service_code = (PBString)(object)lv_request[0];
@@ -316,7 +316,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 // which clears the function code below.
                 ls_polarity = "N";
 
-                IPBValue[] lv_polarity = new IPBValue[] { (IPBValue)(object)ls_polarity };
+                IPBValue[] lv_polarity = new IPBValue[] { ls_polarity };
                 of_select_into(new string[]
                                {
                                    "select oride_ind     from sr_request_fncts    where service_code = ",
@@ -324,7 +324,7 @@ public partial class c__nvo_search : PBNonVisualObject
                                    "    and function_code = ",
                                    " "
                                },
-                               new IPBValue[] { (IPBValue)(object)pbs_service_code, (IPBValue)(object)pbs_request_code, (IPBValue)(object)pbs_function_code },
+                               new IPBValue[] { pbs_service_code, pbs_request_code, pbs_function_code },
                                lv_polarity,
                                new PBDataType[] { PBDataType.String });
                 ls_polarity = (PBString)(object)lv_polarity[0];

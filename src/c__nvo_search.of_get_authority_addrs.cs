@@ -70,7 +70,7 @@ public partial class c__nvo_search : PBNonVisualObject
         // when the limit trips.
         while ((bool)(ll_loops == (PBLong)(new PBInt(0))))
         {
-            lv_fetch_vars = new IPBValue[] { (IPBValue)(object)ll_number };
+            lv_fetch_vars = new IPBValue[] { ll_number };
             Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)lc_mycursor,
                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                 new PBDataType[] { PBDataType.Long }, lv_fetch_vars);
@@ -104,17 +104,17 @@ public partial class c__nvo_search : PBNonVisualObject
             ls_prop_line1 = new PBString("");
             lv_addr_vars = new IPBValue[]
             {
-                (IPBValue)(object)ll_house_number,
-                (IPBValue)(object)ls_upper1,
-                (IPBValue)(object)ll_parcel_number,
-                (IPBValue)(object)ls_street_name,
-                (IPBValue)(object)ls_type,
-                (IPBValue)(object)ls_suburb,
-                (IPBValue)(object)ls_postcode
+                ll_house_number,
+                ls_upper1,
+                ll_parcel_number,
+                ls_street_name,
+                ls_type,
+                ls_suburb,
+                ls_postcode
             };
             Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(
-                    new DBStatement(new string[] { "select house_number,formatted_house_number,parcel_number,street_name,street_type_desc,suburb,postcode     from av_prop_address    where parcel_number = ", " " }, new IPBValue[] { (IPBValue)(object)ll_parcel }),
+                    new DBStatement(new string[] { "select house_number,formatted_house_number,parcel_number,street_name,street_type_desc,suburb,postcode     from av_prop_address    where parcel_number = ", " " }, new IPBValue[] { ll_parcel }),
                     new DBOutputVarInfo[]
                     {
                         new DBOutputVarInfo(false),
@@ -125,7 +125,7 @@ public partial class c__nvo_search : PBNonVisualObject
                         new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false)
                     }),
-                new IPBValue[] { (IPBValue)(object)ll_parcel },
+                new IPBValue[] { ll_parcel },
                 lv_addr_vars,
                 new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String },
                 proptransobj);
@@ -150,14 +150,14 @@ public partial class c__nvo_search : PBNonVisualObject
             {
                 ls_chk_propno = new PBString("");
             }
-            lv_newaddr_vars = new IPBValue[] { (IPBValue)(object)ls_new_propno };
+            lv_newaddr_vars = new IPBValue[] { ls_new_propno };
             // This lookup runs on sqlca, not proptransobj, because the new-address table is held
             // on the application's main connection.
             Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(
-                    new DBStatement(new string[] { "select property_no     from sr_new_address    where property_no = ", "    " }, new IPBValue[] { (IPBValue)(object)ls_chk_propno }),
+                    new DBStatement(new string[] { "select property_no     from sr_new_address    where property_no = ", "    " }, new IPBValue[] { ls_chk_propno }),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-                new IPBValue[] { (IPBValue)(object)ls_chk_propno },
+                new IPBValue[] { ls_chk_propno },
                 lv_newaddr_vars,
                 new PBDataType[] { PBDataType.String },
                 c__traveller.GetCurrentApplication().sqlca);

@@ -41,14 +41,14 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         ll_key_id = a_key_id;
         Sybase.PowerBuilder.IPBValue[] argList0;
         argList0 = new Sybase.PowerBuilder.IPBValue[8];
-        argList0[0] = (Sybase.PowerBuilder.IPBValue) (object) ls_surname;
-        argList0[1] = (Sybase.PowerBuilder.IPBValue) (object) ls_given_names;
-        argList0[2] = (Sybase.PowerBuilder.IPBValue) (object) ls_title;
-        argList0[3] = (Sybase.PowerBuilder.IPBValue) (object) ls_phone_private;
-        argList0[4] = (Sybase.PowerBuilder.IPBValue) (object) ls_phone_business;
-        argList0[5] = (Sybase.PowerBuilder.IPBValue) (object) ls_phone_mobile;
-        argList0[6] = (Sybase.PowerBuilder.IPBValue) (object) ls_fax;
-        argList0[7] = (Sybase.PowerBuilder.IPBValue) (object) ls_email;
+        argList0[0] = ls_surname;
+        argList0[1] = ls_given_names;
+        argList0[2] = ls_title;
+        argList0[3] = ls_phone_private;
+        argList0[4] = ls_phone_business;
+        argList0[5] = ls_phone_mobile;
+        argList0[6] = ls_fax;
+        argList0[7] = ls_email;
         nint hTrans0;
         hTrans0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         string[] statement0;
@@ -62,7 +62,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
 "    "};
         Sybase.PowerBuilder.IPBValue[] inputValues0;
         inputValues0 = new Sybase.PowerBuilder.IPBValue[] {
-(Sybase.PowerBuilder.IPBValue) (object) ll_key_id};
+ll_key_id};
         Sybase.PowerBuilder.DB.DBStatement dbStmt0;
         dbStmt0 = new Sybase.PowerBuilder.DB.DBStatement(statement0,
         inputValues0);
@@ -81,7 +81,7 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)};
         outputVarInfos0);
         Sybase.PowerBuilder.IPBValue[] inputValues1;
         inputValues1 = new Sybase.PowerBuilder.IPBValue[] {
-(Sybase.PowerBuilder.IPBValue) (object) ll_key_id};
+ll_key_id};
         Sybase.PowerBuilder.IPBValue[] outputValues0;
         // The runtime writes the fetched columns back into this array, so argList0 is read again
         // below rather than the original locals; slot order must match the select column order.
@@ -215,15 +215,15 @@ Sybase.PowerBuilder.PBDataType.STRING};
         ll_key_id = a_key_id;
         Sybase.PowerBuilder.IPBValue[] argList0;
         argList0 = new Sybase.PowerBuilder.IPBValue[9];
-        argList0[0] = (Sybase.PowerBuilder.IPBValue) (object) ls_surname;
-        argList0[1] = (Sybase.PowerBuilder.IPBValue) (object) ls_given_name;
-        argList0[2] = (Sybase.PowerBuilder.IPBValue) (object) ls_middle_name;
-        argList0[3] = (Sybase.PowerBuilder.IPBValue) (object) ls_title;
-        argList0[4] = (Sybase.PowerBuilder.IPBValue) (object) ls_phone_home;
-        argList0[5] = (Sybase.PowerBuilder.IPBValue) (object) ls_phone_business;
-        argList0[6] = (Sybase.PowerBuilder.IPBValue) (object) ls_phone_mobile;
-        argList0[7] = (Sybase.PowerBuilder.IPBValue) (object) ls_fax;
-        argList0[8] = (Sybase.PowerBuilder.IPBValue) (object) ls_email;
+        argList0[0] = ls_surname;
+        argList0[1] = ls_given_name;
+        argList0[2] = ls_middle_name;
+        argList0[3] = ls_title;
+        argList0[4] = ls_phone_home;
+        argList0[5] = ls_phone_business;
+        argList0[6] = ls_phone_mobile;
+        argList0[7] = ls_fax;
+        argList0[8] = ls_email;
         nint hTrans0;
         hTrans0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         string[] statement0;
@@ -233,7 +233,7 @@ Sybase.PowerBuilder.PBDataType.STRING};
 "    "};
         Sybase.PowerBuilder.IPBValue[] inputValues0;
         inputValues0 = new Sybase.PowerBuilder.IPBValue[] {
-(Sybase.PowerBuilder.IPBValue) (object) ll_key_id};
+ll_key_id};
         Sybase.PowerBuilder.DB.DBStatement dbStmt0;
         dbStmt0 = new Sybase.PowerBuilder.DB.DBStatement(statement0,
         inputValues0);
@@ -253,7 +253,7 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)};
         outputVarInfos0);
         Sybase.PowerBuilder.IPBValue[] inputValues1;
         inputValues1 = new Sybase.PowerBuilder.IPBValue[] {
-(Sybase.PowerBuilder.IPBValue) (object) ll_key_id};
+ll_key_id};
         Sybase.PowerBuilder.IPBValue[] outputValues0;
         // As above, the runtime fills argList0 in place; its nine slots follow the nine selected
         // columns in order.

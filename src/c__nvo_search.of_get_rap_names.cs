@@ -93,8 +93,8 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                 },
                 new Sybase.PowerBuilder.IPBValue[]
                 {
-                    (Sybase.PowerBuilder.IPBValue)(object)ls_search_string,
-                    (Sybase.PowerBuilder.IPBValue)(object)ls_search_string
+                    ls_search_string,
+                    ls_search_string
                 },
                 proptransobj);
             Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _c6_cur_string_match);
@@ -104,7 +104,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             // forced 1 from the cap. On an error the counters already fetched are still processed.
             while ((bool)(li_rtn == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
             {
-                lv_fetched = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)li_ctr };
+                lv_fetched = new Sybase.PowerBuilder.IPBValue[] { li_ctr };
                 Sybase.PowerBuilder.DB.PBSQL.Fetch(
                     Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                     (Sybase.PowerBuilder.DB.DBDeclaration)_c6_cur_string_match,
@@ -151,8 +151,8 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                 },
                 new Sybase.PowerBuilder.IPBValue[]
                 {
-                    (Sybase.PowerBuilder.IPBValue)(object)ls_like_string,
-                    (Sybase.PowerBuilder.IPBValue)(object)ls_like_string
+                    ls_like_string,
+                    ls_like_string
                 },
                 proptransobj);
             Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _c7_cur);
@@ -160,7 +160,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             li_rtn = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
             while ((bool)(li_rtn == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
             {
-                lv_fetched = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)li_ctr };
+                lv_fetched = new Sybase.PowerBuilder.IPBValue[] { li_ctr };
                 Sybase.PowerBuilder.DB.PBSQL.Fetch(
                     Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                     (Sybase.PowerBuilder.DB.DBDeclaration)_c7_cur,
@@ -197,15 +197,15 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 
             // li_rtn is reused as the output of this lookup. Its value is discarded; only the
             // SQLCode that follows matters.
-            lv_select_out = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)li_rtn };
+            lv_select_out = new Sybase.PowerBuilder.IPBValue[] { li_rtn };
             Sybase.PowerBuilder.DB.PBSQL.Select(
                 Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new Sybase.PowerBuilder.DB.DBStatement(
                     new Sybase.PowerBuilder.DB.DBStatement(
                         new string[] { "select name_id     from sr_new_name    where name_ctr = ", "    " },
-                        new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)ll_ctr }),
+                        new Sybase.PowerBuilder.IPBValue[] { ll_ctr }),
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }),
-                new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)ll_ctr },
+                new Sybase.PowerBuilder.IPBValue[] { ll_ctr },
                 lv_select_out,
                 new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long },
                 c__traveller.GetCurrentApplication().sqlca);
@@ -218,20 +218,20 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                 // values in until the select overwrites them.
                 lv_select_out = new Sybase.PowerBuilder.IPBValue[]
                 {
-                    (Sybase.PowerBuilder.IPBValue)(object)ls_name,
-                    (Sybase.PowerBuilder.IPBValue)(object)ls_given_names,
-                    (Sybase.PowerBuilder.IPBValue)(object)ls_title_desc,
-                    (Sybase.PowerBuilder.IPBValue)(object)ls_home_phone,
-                    (Sybase.PowerBuilder.IPBValue)(object)ls_work_phone,
-                    (Sybase.PowerBuilder.IPBValue)(object)ls_mobile_phone,
-                    (Sybase.PowerBuilder.IPBValue)(object)ls_name_copy
+                    ls_name,
+                    ls_given_names,
+                    ls_title_desc,
+                    ls_home_phone,
+                    ls_work_phone,
+                    ls_mobile_phone,
+                    ls_name_copy
                 };
                 Sybase.PowerBuilder.DB.PBSQL.Select(
                     Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                     new Sybase.PowerBuilder.DB.DBStatement(
                         new Sybase.PowerBuilder.DB.DBStatement(
                             new string[] { "select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ", "    " },
-                            new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)ll_ctr }),
+                            new Sybase.PowerBuilder.IPBValue[] { ll_ctr }),
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
                         {
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -242,7 +242,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                         }),
-                    new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)ll_ctr },
+                    new Sybase.PowerBuilder.IPBValue[] { ll_ctr },
                     lv_select_out,
                     new Sybase.PowerBuilder.PBDataType[]
                     {

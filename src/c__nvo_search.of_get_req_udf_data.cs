@@ -98,11 +98,11 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         // it means the rows ran out or an error occurred, and that row is not stored.
         while ((bool)(ll_sqlcode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
             Sybase.PowerBuilder.IPBValue[] lv_fetch_values = new Sybase.PowerBuilder.IPBValue[5];
-            lv_fetch_values[0] = (Sybase.PowerBuilder.IPBValue)(object)ll_fetch_request_id;
-            lv_fetch_values[1] = (Sybase.PowerBuilder.IPBValue)(object)ll_order_no;
-            lv_fetch_values[2] = (Sybase.PowerBuilder.IPBValue)(object)ll_udf_no;
-            lv_fetch_values[3] = (Sybase.PowerBuilder.IPBValue)(object)ls_udf_type;
-            lv_fetch_values[4] = (Sybase.PowerBuilder.IPBValue)(object)ls_data_value;
+            lv_fetch_values[0] = ll_fetch_request_id;
+            lv_fetch_values[1] = ll_order_no;
+            lv_fetch_values[2] = ll_udf_no;
+            lv_fetch_values[3] = ls_udf_type;
+            lv_fetch_values[4] = ls_data_value;
             Sybase.PowerBuilder.DB.DBOutputVarInfo[] lo_fetch_vars = new Sybase.PowerBuilder.DB.DBOutputVarInfo[5];
             lo_fetch_vars[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
             lo_fetch_vars[1] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
@@ -157,12 +157,12 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
             // each occurrence, and each occurrence produces its own result line.
             ll_request_id = (Sybase.PowerBuilder.PBLong)(object)((Sybase.PowerBuilder.PBArray)ll_request_ids)[ll_count];
             Sybase.PowerBuilder.IPBValue[] lv_select_values = new Sybase.PowerBuilder.IPBValue[6];
-            lv_select_values[0] = (Sybase.PowerBuilder.IPBValue)(object)ls_finalised_ind;
-            lv_select_values[1] = (Sybase.PowerBuilder.IPBValue)(object)ls_service_code;
-            lv_select_values[2] = (Sybase.PowerBuilder.IPBValue)(object)ls_request_code;
-            lv_select_values[3] = (Sybase.PowerBuilder.IPBValue)(object)ls_function_code;
-            lv_select_values[4] = (Sybase.PowerBuilder.IPBValue)(object)ldt_request_time;
-            lv_select_values[5] = (Sybase.PowerBuilder.IPBValue)(object)ls_refer_no;
+            lv_select_values[0] = ls_finalised_ind;
+            lv_select_values[1] = ls_service_code;
+            lv_select_values[2] = ls_request_code;
+            lv_select_values[3] = ls_function_code;
+            lv_select_values[4] = ldt_request_time;
+            lv_select_values[5] = ls_refer_no;
             string[] ls_select_text = new string[2];
             // The request_id is passed as a bound parameter after this text, not concatenated into
             // it.
@@ -170,7 +170,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
             ls_select_text[1] = " ";
             string[] ls_select_parts = ls_select_text;
             Sybase.PowerBuilder.IPBValue[] lv_select_params = new Sybase.PowerBuilder.IPBValue[1];
-            lv_select_params[0] = (Sybase.PowerBuilder.IPBValue)(object)ll_request_id;
+            lv_select_params[0] = ll_request_id;
             Sybase.PowerBuilder.DB.DBStatement lo_select_stmt = new Sybase.PowerBuilder.DB.DBStatement(ls_select_parts, lv_select_params);
             Sybase.PowerBuilder.DB.DBOutputVarInfo[] lo_select_vars = new Sybase.PowerBuilder.DB.DBOutputVarInfo[6];
             lo_select_vars[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
@@ -181,7 +181,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
             lo_select_vars[5] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
             Sybase.PowerBuilder.DB.DBStatement lo_select_full = new Sybase.PowerBuilder.DB.DBStatement(lo_select_stmt, lo_select_vars);
             Sybase.PowerBuilder.IPBValue[] lv_bind_values = new Sybase.PowerBuilder.IPBValue[1];
-            lv_bind_values[0] = (Sybase.PowerBuilder.IPBValue)(object)ll_request_id;
+            lv_bind_values[0] = ll_request_id;
             Sybase.PowerBuilder.IPBValue[] lv_input_values = lv_bind_values;
             Sybase.PowerBuilder.IPBValue[] lv_output_values = lv_select_values;
             Sybase.PowerBuilder.PBDataType[] lt_select_types = new Sybase.PowerBuilder.PBDataType[6];

@@ -135,9 +135,9 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
                 // the request code, the function code and the location id from the
                 // traveller sr-requests table
                 {
-                    Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)ls_srv, (Sybase.PowerBuilder.IPBValue)(object)ls_rqst, (Sybase.PowerBuilder.IPBValue)(object)ls_func, (Sybase.PowerBuilder.IPBValue)(object)li_pos_char };
+                    Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { ls_srv, ls_rqst, ls_func, li_pos_char };
                     nint session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-                    Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)request_id };
+                    Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { request_id };
                     Sybase.PowerBuilder.DB.DBStatement statement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select service_code,request_code,function_code,location_id     from sr_requests    where request_id = ", " " }, input_values);
                     Sybase.PowerBuilder.DB.DBOutputVarInfo[] output_info = new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                         (new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)),
@@ -159,9 +159,9 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
                 }
                 else
                 {
-                    Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)ls_oride_ind };
+                    Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { ls_oride_ind };
                     nint session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-                    Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)ls_srv, (Sybase.PowerBuilder.IPBValue)(object)ls_rqst, (Sybase.PowerBuilder.IPBValue)(object)ls_func };
+                    Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { ls_srv, ls_rqst, ls_func };
                     Sybase.PowerBuilder.DB.DBStatement statement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " },
                         input_values);
                     Sybase.PowerBuilder.DB.DBOutputVarInfo[] output_info = new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -179,12 +179,12 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
                     }
                 }
                 {
-                    Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)ls_rwb_attach_save, (Sybase.PowerBuilder.IPBValue)(object)ls_user_def_dtype, (Sybase.PowerBuilder.IPBValue)(object)ls_edms_srf_link };
+                    Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { ls_rwb_attach_save, ls_user_def_dtype, ls_edms_srf_link };
                     nint session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     // The document-save rule is keyed by the function code only when
                     // sr_request_fncts marks it with oride_ind "Y". Otherwise, including when the
                     // request has no function code, it is looked up with an empty function code.
-                    Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)ls_srv, (Sybase.PowerBuilder.IPBValue)(object)ls_rqst, (Sybase.PowerBuilder.IPBValue)(object)ls_pre1_ind };
+                    Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { ls_srv, ls_rqst, ls_pre1_ind };
                     Sybase.PowerBuilder.DB.DBStatement statement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select rwb_attach_save,user_def_dtype,edms_srf_link     from sr_request_doc_save    where service_code = ", "    and request_code = ", "    and function_code = ", " " },
                         input_values);
                     Sybase.PowerBuilder.DB.DBOutputVarInfo[] output_info = new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -224,9 +224,9 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
                     // Get the addressee loc:
                     ls_ws_addressee = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("DocMgmt"), new Sybase.PowerBuilder.PBString("TrimDefaultAddressee"), new Sybase.PowerBuilder.PBString(""));
                     {
-                        Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)li_num_name };
+                        Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { li_num_name };
                         nint session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-                        Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)request_id };
+                        Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { request_id };
                         Sybase.PowerBuilder.DB.DBStatement statement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select name_id     from sr_requests    where request_id = ", " " },
                             input_values);
                         Sybase.PowerBuilder.DB.DBOutputVarInfo[] output_info = new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -240,9 +240,9 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
                     if ((li_num_name > new Sybase.PowerBuilder.PBLong(0)))
                     {
                         {
-                            Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)ls_ws_surname, (Sybase.PowerBuilder.IPBValue)(object)ls_ws_othernames, (Sybase.PowerBuilder.IPBValue)(object)ls_ws_prefix };
+                            Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { ls_ws_surname, ls_ws_othernames, ls_ws_prefix };
                             nint session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-                            Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)li_num_name };
+                            Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { li_num_name };
                             Sybase.PowerBuilder.DB.DBStatement statement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select surname,given_names,pref_title     from sr_new_name    where name_id = ", " " },
                                 input_values);
                             Sybase.PowerBuilder.DB.DBOutputVarInfo[] output_info = new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -309,9 +309,9 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
                                     ls_ws_surname = new Sybase.PowerBuilder.PBString("");
                                     ls_ws_othernames = new Sybase.PowerBuilder.PBString("");
                                     {
-                                        Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)ls_ws_surname, (Sybase.PowerBuilder.IPBValue)(object)ls_ws_othernames };
+                                        Sybase.PowerBuilder.IPBValue[] output_values = new Sybase.PowerBuilder.IPBValue[] { ls_ws_surname, ls_ws_othernames };
                                         nint session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-                                        Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)user_id };
+                                        Sybase.PowerBuilder.IPBValue[] input_values = new Sybase.PowerBuilder.IPBValue[] { user_id };
                                         Sybase.PowerBuilder.DB.DBStatement statement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select surname,given_names     from sr_responsible    where upper (user_id)= upper (", ")" },
                                             input_values);
                                         Sybase.PowerBuilder.DB.DBOutputVarInfo[] output_info = new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {

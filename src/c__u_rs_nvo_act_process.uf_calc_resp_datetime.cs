@@ -82,13 +82,13 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         while ((bool)(wday_no <= new PBInt(7)))
         {
             wday = (PBString)((PBArray)wday_name)[(PBLong)wday_no];
-            IPBValue[] l_special_out = new IPBValue[] { (IPBValue)(object)l_special_from_dtm, (IPBValue)(object)l_special_to_dtm };
+            IPBValue[] l_special_out = new IPBValue[] { l_special_from_dtm, l_special_to_dtm };
             PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] { "select from_time,to_time     from sr_special_dates    where special_name = ", " " },
-                        new IPBValue[] { (IPBValue)(object)wday }),
+                        new IPBValue[] { wday }),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-                new IPBValue[] { (IPBValue)(object)wday },
+                new IPBValue[] { wday },
                 l_special_out,
                 new PBDataType[] { PBDataType.DateTime, PBDataType.DateTime },
                 c__traveller.GetCurrentApplication().sqlca);
@@ -128,13 +128,13 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         }
         // The service, request and function codes read here are used only as keys for the profile
         // lookups below.
-        IPBValue[] l_request_out = new IPBValue[] { (IPBValue)(object)l_service_code, (IPBValue)(object)l_request_code, (IPBValue)(object)l_function_code };
+        IPBValue[] l_request_out = new IPBValue[] { l_service_code, l_request_code, l_function_code };
         PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(
                 new DBStatement(new string[] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " },
-                    new IPBValue[] { (IPBValue)(object)l_req_id }),
+                    new IPBValue[] { l_req_id }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-            new IPBValue[] { (IPBValue)(object)l_req_id },
+            new IPBValue[] { l_req_id },
             l_request_out,
             new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String },
             c__traveller.GetCurrentApplication().sqlca);
@@ -143,26 +143,26 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         l_function_code = (PBString)(object)l_request_out[2];
         retcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         IPBValue[] l_manual_out = new IPBValue[] {
-            (IPBValue)(object)l_cal_code_s,
-            (IPBValue)(object)l_response_days,
-            (IPBValue)(object)l_response_hrs,
-            (IPBValue)(object)l_response_mins,
-            (IPBValue)(object)l_response_date,
-            (IPBValue)(object)l_response_time,
-            (IPBValue)(object)l_include_sat,
-            (IPBValue)(object)l_include_sun,
-            (IPBValue)(object)l_include_hols,
-            (IPBValue)(object)l_include_shols };
+            l_cal_code_s,
+            l_response_days,
+            l_response_hrs,
+            l_response_mins,
+            l_response_date,
+            l_response_time,
+            l_include_sat,
+            l_include_sun,
+            l_include_hols,
+            l_include_shols };
         // A manual override for this request and position replaces the profile values. This
         // applies even when only its period fields are filled in.
         PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(
                 new DBStatement(new string[] { "select cal_code,response_days,response_hrs,response_mins,response_date,   response_time,include_sat,include_sun,include_hols,include_shols     from sr_req_manual_act    where request_id = ", "    and position_no = ", " " },
-                    new IPBValue[] { (IPBValue)(object)l_req_id, (IPBValue)(object)wn }),
+                    new IPBValue[] { l_req_id, wn }),
                 new DBOutputVarInfo[] {
                     new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                     new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-            new IPBValue[] { (IPBValue)(object)l_req_id, (IPBValue)(object)wn },
+            new IPBValue[] { l_req_id, wn },
             l_manual_out,
             new PBDataType[] {
                 PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.DateTime,
@@ -190,22 +190,22 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         if ((bool)(retcode != (PBLong)new PBInt(0)))
         {
             IPBValue[] l_profile_out = new IPBValue[] {
-                (IPBValue)(object)l_cal_code_s,
-                (IPBValue)(object)l_response_days,
-                (IPBValue)(object)l_response_hrs,
-                (IPBValue)(object)l_response_mins,
-                (IPBValue)(object)l_include_sat,
-                (IPBValue)(object)l_include_sun,
-                (IPBValue)(object)l_include_hols,
-                (IPBValue)(object)l_include_shols };
+                l_cal_code_s,
+                l_response_days,
+                l_response_hrs,
+                l_response_mins,
+                l_include_sat,
+                l_include_sun,
+                l_include_hols,
+                l_include_shols };
             PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] { "select cal_code,response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " },
-                        new IPBValue[] { (IPBValue)(object)l_service_code, (IPBValue)(object)l_request_code, (IPBValue)(object)l_function_code, (IPBValue)(object)wn }),
+                        new IPBValue[] { l_service_code, l_request_code, l_function_code, wn }),
                     new DBOutputVarInfo[] {
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-                new IPBValue[] { (IPBValue)(object)l_service_code, (IPBValue)(object)l_request_code, (IPBValue)(object)l_function_code, (IPBValue)(object)wn },
+                new IPBValue[] { l_service_code, l_request_code, l_function_code, wn },
                 l_profile_out,
                 new PBDataType[] {
                     PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long,
@@ -226,22 +226,22 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                 // by all functions of the same service and request code.
                 wday = new PBString("");
                 IPBValue[] l_generic_out = new IPBValue[] {
-                    (IPBValue)(object)l_cal_code_s,
-                    (IPBValue)(object)l_response_days,
-                    (IPBValue)(object)l_response_hrs,
-                    (IPBValue)(object)l_response_mins,
-                    (IPBValue)(object)l_include_sat,
-                    (IPBValue)(object)l_include_sun,
-                    (IPBValue)(object)l_include_hols,
-                    (IPBValue)(object)l_include_shols };
+                    l_cal_code_s,
+                    l_response_days,
+                    l_response_hrs,
+                    l_response_mins,
+                    l_include_sat,
+                    l_include_sun,
+                    l_include_hols,
+                    l_include_shols };
                 PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(
                         new DBStatement(new string[] { "select cal_code,response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " },
-                            new IPBValue[] { (IPBValue)(object)l_service_code, (IPBValue)(object)l_request_code, (IPBValue)(object)wday, (IPBValue)(object)wn }),
+                            new IPBValue[] { l_service_code, l_request_code, wday, wn }),
                         new DBOutputVarInfo[] {
                             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-                    new IPBValue[] { (IPBValue)(object)l_service_code, (IPBValue)(object)l_request_code, (IPBValue)(object)wday, (IPBValue)(object)wn },
+                    new IPBValue[] { l_service_code, l_request_code, wday, wn },
                     l_generic_out,
                     new PBDataType[] {
                         PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long,
@@ -342,13 +342,13 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                 // Calendar mode checks whether the start date is listed for the calendar. If it is
                 // not, the start moves to the next listed date, at that weekday's opening time.
                 l_ws_work_dtm = PBSystemFunctions.DateTime((PBAny)ws_avail_cal_date);
-                IPBValue[] l_cal_out = new IPBValue[] { (IPBValue)(object)wday };
+                IPBValue[] l_cal_out = new IPBValue[] { wday };
                 PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(
                         new DBStatement(new string[] { "select cal_code     from sr_cal_dates    where cal_code = ", "    and cal_date = ", " " },
-                            new IPBValue[] { (IPBValue)(object)l_cal_code_s, (IPBValue)(object)l_ws_work_dtm }),
+                            new IPBValue[] { l_cal_code_s, l_ws_work_dtm }),
                         new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-                    new IPBValue[] { (IPBValue)(object)l_cal_code_s, (IPBValue)(object)l_ws_work_dtm },
+                    new IPBValue[] { l_cal_code_s, l_ws_work_dtm },
                     l_cal_out,
                     new PBDataType[] { PBDataType.String },
                     c__traveller.GetCurrentApplication().sqlca);

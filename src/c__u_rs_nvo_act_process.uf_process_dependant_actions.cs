@@ -140,9 +140,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 		ll_inc = (PBLong) 0;
 		// get the default responsible and priority codes
 		lv_out = new IPBValue[] {
-			(IPBValue) (object) ls_responsible,
-			(IPBValue) (object) ls_priority,
-			(IPBValue) (object) ls_DBMS_type
+			ls_responsible,
+			ls_priority,
+			ls_DBMS_type
 		};
 		lo_output = new DBOutputVarInfo[lv_out.Length];
 		for (li_index = 0; li_index < lo_output.Length; li_index++)
@@ -172,22 +172,22 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 		}
 		// get the normal timetable
 		lv_in = new IPBValue[] {
-			(IPBValue) (object) ls_service,
-			(IPBValue) (object) ls_request,
-			(IPBValue) (object) ls_function_code,
-			(IPBValue) (object) ls_area,
-			(IPBValue) (object) ls_prov
+			ls_service,
+			ls_request,
+			ls_function_code,
+			ls_area,
+			ls_prov
 		};
 		lv_out = new IPBValue[] {
-			(IPBValue) (object) ls_action_officer,
-			(IPBValue) (object) li_norm_days,
-			(IPBValue) (object) li_norm_hrs,
-			(IPBValue) (object) ls_area_sat,
-			(IPBValue) (object) ls_area_sun,
-			(IPBValue) (object) ls_area_hols,
-			(IPBValue) (object) ls_area_shols,
-			(IPBValue) (object) ls_area_cal_code,
-			(IPBValue) (object) ls_area_weekend
+			ls_action_officer,
+			li_norm_days,
+			li_norm_hrs,
+			ls_area_sat,
+			ls_area_sun,
+			ls_area_hols,
+			ls_area_shols,
+			ls_area_cal_code,
+			ls_area_weekend
 		};
 		lo_output = new DBOutputVarInfo[lv_out.Length];
 		for (li_index = 0; li_index < lo_output.Length; li_index++)
@@ -246,32 +246,32 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 				if ((bool)(ls_flag == new PBString("M")))
 				{
 					lv_in = new IPBValue[] {
-						(IPBValue) (object) ll_request_id,
-						(IPBValue) (object) li_position
+						ll_request_id,
+						li_position
 					};
 					lv_out = new IPBValue[] {
-						(IPBValue) (object) li_new_position,
-						(IPBValue) (object) ls_assign_code,
-						(IPBValue) (object) ls_resp_code,
-						(IPBValue) (object) ls_mail_notify,
-						(IPBValue) (object) ls_priority_code,
-						(IPBValue) (object) li_resp_days,
-						(IPBValue) (object) li_resp_hrs,
-						(IPBValue) (object) ls_inc_sat,
-						(IPBValue) (object) ls_inc_sun,
-						(IPBValue) (object) ls_inc_hols,
-						(IPBValue) (object) ls_format,
-						(IPBValue) (object) ls_notify,
-						(IPBValue) (object) ls_ack,
-						(IPBValue) (object) ls_wk_ind,
-						(IPBValue) (object) li_after,
-						(IPBValue) (object) ls_inc_shols,
-						(IPBValue) (object) ls_cal_code,
-						(IPBValue) (object) ls_allow_cb,
-						(IPBValue) (object) ls_allow_ao,
-						(IPBValue) (object) ls_allow_act,
-						(IPBValue) (object) ls_allow_pri,
-						(IPBValue) (object) li_in_id
+						li_new_position,
+						ls_assign_code,
+						ls_resp_code,
+						ls_mail_notify,
+						ls_priority_code,
+						li_resp_days,
+						li_resp_hrs,
+						ls_inc_sat,
+						ls_inc_sun,
+						ls_inc_hols,
+						ls_format,
+						ls_notify,
+						ls_ack,
+						ls_wk_ind,
+						li_after,
+						ls_inc_shols,
+						ls_cal_code,
+						ls_allow_cb,
+						ls_allow_ao,
+						ls_allow_act,
+						ls_allow_pri,
+						li_in_id
 					};
 					lo_output = new DBOutputVarInfo[lv_out.Length];
 					for (li_index = 0; li_index < lo_output.Length; li_index++)
@@ -325,38 +325,38 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 				if ((bool)(ls_flag == new PBString("F")))
 				{
 					lv_in = new IPBValue[] {
-						(IPBValue) (object) ls_service,
-						(IPBValue) (object) ls_request,
-						(IPBValue) (object) ls_function_code,
-						(IPBValue) (object) li_position
+						ls_service,
+						ls_request,
+						ls_function_code,
+						li_position
 					};
 					lv_out = new IPBValue[] {
-						(IPBValue) (object) li_new_position,
-						(IPBValue) (object) ls_assign_code,
-						(IPBValue) (object) ls_resp_code,
-						(IPBValue) (object) ls_comments,
-						(IPBValue) (object) ls_mail_notify,
-						(IPBValue) (object) ls_priority_code,
-						(IPBValue) (object) li_resp_days,
-						(IPBValue) (object) li_resp_hrs,
-						(IPBValue) (object) ls_inc_sat,
-						(IPBValue) (object) ls_inc_sun,
-						(IPBValue) (object) ls_inc_hols,
-						(IPBValue) (object) ls_format,
-						(IPBValue) (object) ls_notify,
-						(IPBValue) (object) ls_ack,
-						(IPBValue) (object) ls_comments,
-						(IPBValue) (object) ls_wk_ind,
-						(IPBValue) (object) li_after,
-						(IPBValue) (object) ls_inc_shols,
-						(IPBValue) (object) ls_cal_code,
-						(IPBValue) (object) ls_allow_cb,
-						(IPBValue) (object) ls_allow_ao,
-						(IPBValue) (object) ls_allow_act,
-						(IPBValue) (object) ls_allow_pri,
-						(IPBValue) (object) li_in_id,
-						(IPBValue) (object) ls_prompt_time,
-						(IPBValue) (object) ls_skip_time
+						li_new_position,
+						ls_assign_code,
+						ls_resp_code,
+						ls_comments,
+						ls_mail_notify,
+						ls_priority_code,
+						li_resp_days,
+						li_resp_hrs,
+						ls_inc_sat,
+						ls_inc_sun,
+						ls_inc_hols,
+						ls_format,
+						ls_notify,
+						ls_ack,
+						ls_comments,
+						ls_wk_ind,
+						li_after,
+						ls_inc_shols,
+						ls_cal_code,
+						ls_allow_cb,
+						ls_allow_ao,
+						ls_allow_act,
+						ls_allow_pri,
+						li_in_id,
+						ls_prompt_time,
+						ls_skip_time
 					};
 					lo_output = new DBOutputVarInfo[lv_out.Length];
 					for (li_index = 0; li_index < lo_output.Length; li_index++)
@@ -420,39 +420,39 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					ls_blank_function = new PBString("");
 					ls_space_function = new PBString(" ");
 					lv_in = new IPBValue[] {
-						(IPBValue) (object) ls_service,
-						(IPBValue) (object) ls_request,
-						(IPBValue) (object) ls_blank_function,
-						(IPBValue) (object) ls_space_function,
-						(IPBValue) (object) li_position
+						ls_service,
+						ls_request,
+						ls_blank_function,
+						ls_space_function,
+						li_position
 					};
 					lv_out = new IPBValue[] {
-						(IPBValue) (object) li_new_position,
-						(IPBValue) (object) ls_assign_code,
-						(IPBValue) (object) ls_resp_code,
-						(IPBValue) (object) ls_comments,
-						(IPBValue) (object) ls_mail_notify,
-						(IPBValue) (object) ls_priority_code,
-						(IPBValue) (object) li_resp_days,
-						(IPBValue) (object) li_resp_hrs,
-						(IPBValue) (object) ls_inc_sat,
-						(IPBValue) (object) ls_inc_sun,
-						(IPBValue) (object) ls_inc_hols,
-						(IPBValue) (object) ls_format,
-						(IPBValue) (object) ls_notify,
-						(IPBValue) (object) ls_ack,
-						(IPBValue) (object) ls_comments,
-						(IPBValue) (object) ls_wk_ind,
-						(IPBValue) (object) li_after,
-						(IPBValue) (object) ls_inc_shols,
-						(IPBValue) (object) ls_cal_code,
-						(IPBValue) (object) ls_allow_cb,
-						(IPBValue) (object) ls_allow_ao,
-						(IPBValue) (object) ls_allow_act,
-						(IPBValue) (object) ls_allow_pri,
-						(IPBValue) (object) li_in_id,
-						(IPBValue) (object) ls_prompt_time,
-						(IPBValue) (object) ls_skip_time
+						li_new_position,
+						ls_assign_code,
+						ls_resp_code,
+						ls_comments,
+						ls_mail_notify,
+						ls_priority_code,
+						li_resp_days,
+						li_resp_hrs,
+						ls_inc_sat,
+						ls_inc_sun,
+						ls_inc_hols,
+						ls_format,
+						ls_notify,
+						ls_ack,
+						ls_comments,
+						ls_wk_ind,
+						li_after,
+						ls_inc_shols,
+						ls_cal_code,
+						ls_allow_cb,
+						ls_allow_ao,
+						ls_allow_act,
+						ls_allow_pri,
+						li_in_id,
+						ls_prompt_time,
+						ls_skip_time
 					};
 					lo_output = new DBOutputVarInfo[lv_out.Length];
 					for (li_index = 0; li_index < lo_output.Length; li_index++)
@@ -602,8 +602,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					ls_new_assign = new PBString("");
 					ls_new_assign_code = new PBString("");
 					// GET THE NAME OF THE TASK
-					lv_in = new IPBValue[] { (IPBValue) (object) ls_assign_code };
-					lv_out = new IPBValue[] { (IPBValue) (object) ls_task };
+					lv_in = new IPBValue[] { ls_assign_code };
+					lv_out = new IPBValue[] { ls_task };
 					lo_output = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
 					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] {
@@ -615,8 +615,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 						c__traveller.GetCurrentApplication().sqlca);
 					ls_task = (PBString) (object) lv_out[0];
 					// GET THE PRIORITY NAME
-					lv_in = new IPBValue[] { (IPBValue) (object) ls_priority_code };
-					lv_out = new IPBValue[] { (IPBValue) (object) ls_priority_name };
+					lv_in = new IPBValue[] { ls_priority_code };
+					lv_out = new IPBValue[] { ls_priority_name };
 					lo_output = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
 					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] {

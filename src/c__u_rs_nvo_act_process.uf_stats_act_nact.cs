@@ -63,14 +63,14 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		ls_count = a_count;
 		// The first select reads the assignment for this action id; its outputs are bound by
 		// position, so this array's order must match the column order in the statement below.
-		Sybase.PowerBuilder.IPBValue[] __dt__selblob1 = {(Sybase.PowerBuilder.IPBValue)(object)ll_request_id,(Sybase.PowerBuilder.IPBValue)(object)ls_office,(Sybase.PowerBuilder.IPBValue)(object)ldt_date,(Sybase.PowerBuilder.IPBValue)(object)ls_assigned_date,(Sybase.PowerBuilder.IPBValue)(object)ls_finalised,(Sybase.PowerBuilder.IPBValue)(object)ls_in_time,(Sybase.PowerBuilder.IPBValue)(object)ls_escalated,(Sybase.PowerBuilder.IPBValue)(object)ls_outcome};
+		Sybase.PowerBuilder.IPBValue[] __dt__selblob1 = {ll_request_id,ls_office,ldt_date,ls_assigned_date,ls_finalised,ls_in_time,ls_escalated,ls_outcome};
 		IntPtr __dt__appid1 = PBSession.CurrentSession.rtthis;
 		Sybase.PowerBuilder.DB.DBStatement __dt__ssa1 = new Sybase.PowerBuilder.DB.DBStatement(new String[] {"select request_id,responsible_code,assign_date,reason_assigned, " +
 		"  finalised_ind,in_time_ind,escalated_ind,outcome_code " +
 		"    from sr_assigned_to " +
-		"   where action_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {(Sybase.PowerBuilder.IPBValue)(object)ll_act_id});
+		"   where action_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {ll_act_id});
 		Sybase.PowerBuilder.DB.DBStatement __dt__obds1 = new Sybase.PowerBuilder.DB.DBStatement(__dt__ssa1, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-		Sybase.PowerBuilder.IPBValue[] __dt__bla1 = {(Sybase.PowerBuilder.IPBValue)(object)ll_act_id};
+		Sybase.PowerBuilder.IPBValue[] __dt__bla1 = {ll_act_id};
 		Sybase.PowerBuilder.DB.PBSQL.Select(__dt__appid1, __dt__obds1, __dt__bla1, __dt__selblob1, new Sybase.PowerBuilder.PBDataType[] {PBDataType.PBLONG,PBDataType.PBSTRING,PBDataType.PBDATETIME,PBDataType.PBSTRING,PBDataType.PBSTRING,PBDataType.PBSTRING,PBDataType.PBSTRING,PBDataType.PBSTRING}, c__traveller.GetCurrentApplication().sqlca);
 		ll_request_id = (PBLong)__dt__selblob1[0];
 		ls_office = (PBString)__dt__selblob1[1];
@@ -133,7 +133,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		
 		// The officer type in the summary key is always "A" here.
 		ls_priority = new PBString("A");
-		Sybase.PowerBuilder.IPBValue[] __dt__seldlob2 = {(Sybase.PowerBuilder.IPBValue)(object)ll_call,(Sybase.PowerBuilder.IPBValue)(object)ll_refer,(Sybase.PowerBuilder.IPBValue)(object)ll_count_act,(Sybase.PowerBuilder.IPBValue)(object)ll_open_act,(Sybase.PowerBuilder.IPBValue)(object)ll_closed_act,(Sybase.PowerBuilder.IPBValue)(object)ll_late_act,(Sybase.PowerBuilder.IPBValue)(object)ll_escalated_act};
+		Sybase.PowerBuilder.IPBValue[] __dt__seldlob2 = {ll_call,ll_refer,ll_count_act,ll_open_act,ll_closed_act,ll_late_act,ll_escalated_act};
 		IntPtr __dt__appid2 = PBSession.CurrentSession.rtthis;
 		// The summary row is keyed by office, priority "A", the assignment date, service, request,
 		// function and reason_assigned; reason_assigned goes into action_code and the assign_date
@@ -146,9 +146,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		"AND    (service_code = ", ")" +
 		"AND    (request_code = ", ")" +
 		"AND    (function_code = ", ")" +
-		"AND    (action_code = ", ")"}, new Sybase.PowerBuilder.IPBValue[] {(Sybase.PowerBuilder.IPBValue)(object)ls_office,(Sybase.PowerBuilder.IPBValue)(object)ls_priority,(Sybase.PowerBuilder.IPBValue)(object)ldt_date,(Sybase.PowerBuilder.IPBValue)(object)ls_service,(Sybase.PowerBuilder.IPBValue)(object)ls_request,(Sybase.PowerBuilder.IPBValue)(object)ls_function,(Sybase.PowerBuilder.IPBValue)(object)ls_assigned_date});
+		"AND    (action_code = ", ")"}, new Sybase.PowerBuilder.IPBValue[] {ls_office,ls_priority,ldt_date,ls_service,ls_request,ls_function,ls_assigned_date});
 		Sybase.PowerBuilder.DB.DBStatement __dt__obds2 = new Sybase.PowerBuilder.DB.DBStatement(__dt__ssa2, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-		Sybase.PowerBuilder.IPBValue[] __dt__bla2 = {(Sybase.PowerBuilder.IPBValue)(object)ls_office,(Sybase.PowerBuilder.IPBValue)(object)ls_priority,(Sybase.PowerBuilder.IPBValue)(object)ldt_date,(Sybase.PowerBuilder.IPBValue)(object)ls_service,(Sybase.PowerBuilder.IPBValue)(object)ls_request,(Sybase.PowerBuilder.IPBValue)(object)ls_function,(Sybase.PowerBuilder.IPBValue)(object)ls_assigned_date};
+		Sybase.PowerBuilder.IPBValue[] __dt__bla2 = {ls_office,ls_priority,ldt_date,ls_service,ls_request,ls_function,ls_assigned_date};
 		Sybase.PowerBuilder.DB.PBSQL.Select(__dt__appid2, __dt__obds2, __dt__bla2, __dt__seldlob2, new Sybase.PowerBuilder.PBDataType[] {PBDataType.PBLONG,PBDataType.PBLONG,PBDataType.PBLONG,PBDataType.PBLONG,PBDataType.PBLONG,PBDataType.PBLONG,PBDataType.PBLONG}, c__traveller.GetCurrentApplication().sqlca);
 		ll_call = (PBLong)__dt__seldlob2[0];
 		ll_refer = (PBLong)__dt__seldlob2[1];

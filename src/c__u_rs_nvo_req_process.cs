@@ -61,13 +61,13 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		}else{
 			// When not closing, the stored finalised flag, status date and status time are read
 			// back and written again unchanged.
-			IPBValue[] l_into = new IPBValue[] { (IPBValue)(object)l_fin_ind, (IPBValue)(object)l_status_date, (IPBValue)(object)l_status_time };
+			IPBValue[] l_into = new IPBValue[] { l_fin_ind, l_status_date, l_status_time };
 			DBStatement l_stmt = new DBStatement(
 				new DBStatement(
 					new string[] { "select finalised_ind,status_code,status_date,status_time     from sr_requests    where request_id = ", " " },
-					new IPBValue[] { (IPBValue)(object)l_req_id }),
+					new IPBValue[] { l_req_id }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-			PBSQL.Select(PB_Session.CurrentSession.rtthis, l_stmt, new IPBValue[] { (IPBValue)(object)l_req_id }, l_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PB_Session.CurrentSession.rtthis, l_stmt, new IPBValue[] { l_req_id }, l_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
 			l_fin_ind = (PBString)(object)l_into[0];
 			l_status_date = (PBDateTime)(object)l_into[1];
 			l_status_time = (PBDateTime)(object)l_into[2];

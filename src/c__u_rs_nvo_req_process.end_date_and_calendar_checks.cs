@@ -75,18 +75,18 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                 // datetime with a zero time before the lookup.
                 ldt_cur_date = Sybase.PowerBuilder.PBSystemFunctions.DateTime((Sybase.PowerBuilder.PBAny)ld_end_date2);
                 Sybase.PowerBuilder.IPBValue[] pP_outargs = new Sybase.PowerBuilder.IPBValue[1];
-                pP_outargs[0] = (Sybase.PowerBuilder.IPBValue)(object)lstr_cal;
+                pP_outargs[0] = lstr_cal;
                 System.IntPtr rtid_another = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 Sybase.PowerBuilder.DB.DBStatement sQLStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select cal_code     from sr_cal_dates    where cal_code = ", "    and cal_date = ", " " }, new Sybase.PowerBuilder.IPBValue[] {
-            (Sybase.PowerBuilder.IPBValue)(object)istr_cal_code,
-            (Sybase.PowerBuilder.IPBValue)(object)ldt_cur_date
+            istr_cal_code,
+            ldt_cur_date
         });
                 Sybase.PowerBuilder.DB.DBOutputVarInfo[] varInfoAr = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
                 varInfoAr[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
                 Sybase.PowerBuilder.DB.DBStatement sQLStatement2 = new Sybase.PowerBuilder.DB.DBStatement(sQLStatement, varInfoAr);
                 Sybase.PowerBuilder.IPBValue[] paramAr = new Sybase.PowerBuilder.IPBValue[2];
-                paramAr[0] = (Sybase.PowerBuilder.IPBValue)(object)istr_cal_code;
-                paramAr[1] = (Sybase.PowerBuilder.IPBValue)(object)ldt_cur_date;
+                paramAr[0] = istr_cal_code;
+                paramAr[1] = ldt_cur_date;
                 Sybase.PowerBuilder.DB.PBSQL.Select(rtid_another, sQLStatement2, paramAr, pP_outargs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 lstr_cal = (Sybase.PowerBuilder.PBString)(object)pP_outargs[0];
                 // A SQLCode of 0 means a row was found, so the candidate is a listed calendar
@@ -161,18 +161,18 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         // with "S" for the other kind of special date.
         lstr_special = new Sybase.PowerBuilder.PBString("H");
         Sybase.PowerBuilder.IPBValue[] pP_outargs = new Sybase.PowerBuilder.IPBValue[1];
-        pP_outargs[0] = (Sybase.PowerBuilder.IPBValue)(object)lstr_cal;
+        pP_outargs[0] = lstr_cal;
         System.IntPtr rtid_another = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement sQLStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select date_type     from sr_special_dates    where special_date = ", "    and date_type = ", " " }, new Sybase.PowerBuilder.IPBValue[] {
-            (Sybase.PowerBuilder.IPBValue)(object)ldt_date,
-            (Sybase.PowerBuilder.IPBValue)(object)lstr_special
+            ldt_date,
+            lstr_special
         });
         Sybase.PowerBuilder.DB.DBOutputVarInfo[] varInfoAr = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
         varInfoAr[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
         Sybase.PowerBuilder.DB.DBStatement sQLStatement2 = new Sybase.PowerBuilder.DB.DBStatement(sQLStatement, varInfoAr);
         Sybase.PowerBuilder.IPBValue[] paramAr = new Sybase.PowerBuilder.IPBValue[2];
-        paramAr[0] = (Sybase.PowerBuilder.IPBValue)(object)ldt_date;
-        paramAr[1] = (Sybase.PowerBuilder.IPBValue)(object)lstr_special;
+        paramAr[0] = ldt_date;
+        paramAr[1] = lstr_special;
         Sybase.PowerBuilder.DB.PBSQL.Select(rtid_another, sQLStatement2, paramAr, pP_outargs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         lstr_cal = (Sybase.PowerBuilder.PBString)(object)pP_outargs[0];
         ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -183,18 +183,18 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         }
         lstr_special = new Sybase.PowerBuilder.PBString("S");
         Sybase.PowerBuilder.IPBValue[] pP_outargs1 = new Sybase.PowerBuilder.IPBValue[1];
-        pP_outargs1[0] = (Sybase.PowerBuilder.IPBValue)(object)lstr_cal;
+        pP_outargs1[0] = lstr_cal;
         System.IntPtr rtid_another1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement sQLStatement1 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select date_type     from sr_special_dates    where special_date = ", "    and date_type = ", " " }, new Sybase.PowerBuilder.IPBValue[] {
-            (Sybase.PowerBuilder.IPBValue)(object)ldt_date,
-            (Sybase.PowerBuilder.IPBValue)(object)lstr_special
+            ldt_date,
+            lstr_special
         });
         Sybase.PowerBuilder.DB.DBOutputVarInfo[] varInfoAr1 = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
         varInfoAr1[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
         Sybase.PowerBuilder.DB.DBStatement sQLStatement3 = new Sybase.PowerBuilder.DB.DBStatement(sQLStatement1, varInfoAr1);
         Sybase.PowerBuilder.IPBValue[] paramAr1 = new Sybase.PowerBuilder.IPBValue[2];
-        paramAr1[0] = (Sybase.PowerBuilder.IPBValue)(object)ldt_date;
-        paramAr1[1] = (Sybase.PowerBuilder.IPBValue)(object)lstr_special;
+        paramAr1[0] = ldt_date;
+        paramAr1[1] = lstr_special;
         Sybase.PowerBuilder.DB.PBSQL.Select(rtid_another1, sQLStatement3, paramAr1, pP_outargs1, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         lstr_cal = (Sybase.PowerBuilder.PBString)(object)pP_outargs1[0];
         ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -225,21 +225,21 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                                       "    and cal_date > ", 
                                       "    order by cal_date asc " };
         Sybase.PowerBuilder.IPBValue[] pP_inargs = new Sybase.PowerBuilder.IPBValue[2];
-        pP_inargs[0] = (Sybase.PowerBuilder.IPBValue)(object)lstr_code;
-        pP_inargs[1] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_date;
+        pP_inargs[0] = lstr_code;
+        pP_inargs[1] = ld_cal_date;
         cur_name_SR101 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", sqlStr, pP_inargs, c__traveller.GetCurrentApplication().sqlca);
         if ((cur_name_SR101 == null)) {
             string[] sqlStr1 = new string[] { "   select cal_date    from sr_cal_dates    where cal_code = ", 
                                        "    and cal_date > ", 
                                        "    order by cal_date asc " };
             Sybase.PowerBuilder.IPBValue[] pP_inargs1 = new Sybase.PowerBuilder.IPBValue[2];
-            pP_inargs1[0] = (Sybase.PowerBuilder.IPBValue)(object)lstr_code;
-            pP_inargs1[1] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_date;
+            pP_inargs1[0] = lstr_code;
+            pP_inargs1[1] = ld_cal_date;
             cur_name_SR101 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", sqlStr1, pP_inargs1, c__traveller.GetCurrentApplication().sqlca);
         }
         Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_name_SR101);
         pP_outargs = new Sybase.PowerBuilder.IPBValue[1];
-        pP_outargs[0] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_datetime;
+        pP_outargs[0] = ld_cal_datetime;
         // A single fetch takes the earliest row because the cursor is ordered ascending. The
         // column is read as a datetime and cut to a date below.
         Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime}, pP_outargs);
@@ -275,21 +275,21 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                                       "    and cal_date < ", 
                                       "    order by cal_date desc " };
         Sybase.PowerBuilder.IPBValue[] pP_inargs = new Sybase.PowerBuilder.IPBValue[2];
-        pP_inargs[0] = (Sybase.PowerBuilder.IPBValue)(object)lstr_code;
-        pP_inargs[1] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_date;
+        pP_inargs[0] = lstr_code;
+        pP_inargs[1] = ld_cal_date;
         cur_name_SR101 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", sqlStr, pP_inargs, c__traveller.GetCurrentApplication().sqlca);
         if ((cur_name_SR101 == null)) {
             string[] sqlStr1 = new string[] { "   select cal_date    from sr_cal_dates    where cal_code = ", 
                                        "    and cal_date < ", 
                                        "    order by cal_date desc " };
             Sybase.PowerBuilder.IPBValue[] pP_inargs1 = new Sybase.PowerBuilder.IPBValue[2];
-            pP_inargs1[0] = (Sybase.PowerBuilder.IPBValue)(object)lstr_code;
-            pP_inargs1[1] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_date;
+            pP_inargs1[0] = lstr_code;
+            pP_inargs1[1] = ld_cal_date;
             cur_name_SR101 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", sqlStr1, pP_inargs1, c__traveller.GetCurrentApplication().sqlca);
         }
         Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_name_SR101);
         pP_outargs = new Sybase.PowerBuilder.IPBValue[1];
-        pP_outargs[0] = (Sybase.PowerBuilder.IPBValue)(object)ld_cal_datetime;
+        pP_outargs[0] = ld_cal_datetime;
         // The cursor is ordered descending, so the single fetch takes the nearest earlier date.
         Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_name_SR101, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime}, pP_outargs);
         ld_cal_datetime = (Sybase.PowerBuilder.PBDateTime)(object)pP_outargs[0];

@@ -27,10 +27,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			// for the day. Only an existing row matching every key column is changed, and no row
 			// is inserted. If none matches, nothing is written.
 			DBStatement _lsNewSQLUpdate = new DBStatement(new string[]{"update sr_sum_provider    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (provider_no = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")"},
-				new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_prov, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function, (IPBValue)(object) a_datetime});
+				new IPBValue[]{a_call, a_refer, a_count, a_open, a_closed, a_outtime, a_escalate, a_prov, a_service, a_request, a_function, a_datetime});
 			// The same values are passed again here as the bind list for the statement built
 			// above, so both arrays must stay the same length and order.
-			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_prov, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function, (IPBValue)(object) a_datetime}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{a_call, a_refer, a_count, a_open, a_closed, a_outtime, a_escalate, a_prov, a_service, a_request, a_function, a_datetime}, c__traveller.GetCurrentApplication().sqlca);
 			// This result is kept when it is not zero, so the caller sees the update's code
 			// rather than the commit's.
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -58,8 +58,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( false);
 			nint SQLCA = PBSession.CurrentSession.rtthis;
 			DBStatement _lsNewSQLUpdate = new DBStatement(new string[]{"update sr_sum_service    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")"},
-				new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function, (IPBValue)(object) a_datetime});
-			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function, (IPBValue)(object) a_datetime}, c__traveller.GetCurrentApplication().sqlca);
+				new IPBValue[]{a_call, a_refer, a_count, a_open, a_closed, a_outtime, a_escalate, a_service, a_request, a_function, a_datetime});
+			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{a_call, a_refer, a_count, a_open, a_closed, a_outtime, a_escalate, a_service, a_request, a_function, a_datetime}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			if((bool)(r == new PBLong(0))) {
@@ -86,8 +86,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			// The key values are bound in the order the WHERE clause lists them: centre, date,
 			// service, request, function.
 			DBStatement _lsNewSQLUpdate = new DBStatement(new string[]{"update sr_sum_centre    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (centre_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"},
-				new IPBValue[]{(IPBValue)(object) a_vol, (IPBValue)(object) a_ref, (IPBValue)(object) a_enq, (IPBValue)(object) a_ost, (IPBValue)(object) a_com, (IPBValue)(object) a_out, (IPBValue)(object) a_esc, (IPBValue)(object) a_centre, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function});
-			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_vol, (IPBValue)(object) a_ref, (IPBValue)(object) a_enq, (IPBValue)(object) a_ost, (IPBValue)(object) a_com, (IPBValue)(object) a_out, (IPBValue)(object) a_esc, (IPBValue)(object) a_centre, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function}, c__traveller.GetCurrentApplication().sqlca);
+				new IPBValue[]{a_vol, a_ref, a_enq, a_ost, a_com, a_out, a_esc, a_centre, a_datetime, a_service, a_request, a_function});
+			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{a_vol, a_ref, a_enq, a_ost, a_com, a_out, a_esc, a_centre, a_datetime, a_service, a_request, a_function}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			if((bool)(r == new PBLong(0))) {
@@ -113,8 +113,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			// The bind order must follow the WHERE clause: div, dept, date, then the service,
 			// request and function codes.
 			DBStatement _lsNewSQLUpdate = new DBStatement(new string[]{"update sr_sum_structure    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (div_code = ", ")AND    (dep_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"},
-				new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_div, (IPBValue)(object) a_dept, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function});
-			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_call, (IPBValue)(object) a_refer, (IPBValue)(object) a_count, (IPBValue)(object) a_open, (IPBValue)(object) a_closed, (IPBValue)(object) a_outtime, (IPBValue)(object) a_escalate, (IPBValue)(object) a_div, (IPBValue)(object) a_dept, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function}, c__traveller.GetCurrentApplication().sqlca);
+				new IPBValue[]{a_call, a_refer, a_count, a_open, a_closed, a_outtime, a_escalate, a_div, a_dept, a_datetime, a_service, a_request, a_function});
+			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{a_call, a_refer, a_count, a_open, a_closed, a_outtime, a_escalate, a_div, a_dept, a_datetime, a_service, a_request, a_function}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			if((bool)(r == new PBLong(0))) {
@@ -140,8 +140,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			// As in the centre update, a_vol is call_no and a_esc is escalated_no, and the key
 			// values follow the WHERE clause order.
 			DBStatement _lsNewSQLUpdate = new DBStatement(new string[]{"update sr_sum_client    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (name_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"},
-				new IPBValue[]{(IPBValue)(object) a_vol, (IPBValue)(object) a_ref, (IPBValue)(object) a_enq, (IPBValue)(object) a_ost, (IPBValue)(object) a_com, (IPBValue)(object) a_out, (IPBValue)(object) a_esc, (IPBValue)(object) a_type, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function});
-			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{(IPBValue)(object) a_vol, (IPBValue)(object) a_ref, (IPBValue)(object) a_enq, (IPBValue)(object) a_ost, (IPBValue)(object) a_com, (IPBValue)(object) a_out, (IPBValue)(object) a_esc, (IPBValue)(object) a_type, (IPBValue)(object) a_datetime, (IPBValue)(object) a_service, (IPBValue)(object) a_request, (IPBValue)(object) a_function}, c__traveller.GetCurrentApplication().sqlca);
+				new IPBValue[]{a_vol, a_ref, a_enq, a_ost, a_com, a_out, a_esc, a_type, a_datetime, a_service, a_request, a_function});
+			PBSQL.Update(SQLCA, _lsNewSQLUpdate , new IPBValue[]{a_vol, a_ref, a_enq, a_ost, a_com, a_out, a_esc, a_type, a_datetime, a_service, a_request, a_function}, c__traveller.GetCurrentApplication().sqlca);
 			r = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			if((bool)(r == new PBLong(0))) {

@@ -25,8 +25,8 @@ ls_request_flag = new PBString("Y");
 //get the necessary 'other' fields from the request row
 IPBValue[] la_request = uf_select_into(
 	new string[] { "select request_date,service_code,request_code,provider_no,address_id,   name_id,responsible_code,received_code,received_by,finalised_ind,   function_code,centre_code,location_id,count_only,in_time_ind,   escalated_ind,div_code,dep_code     from sr_requests    where request_id = ", " " },
-	new IPBValue[] { (IPBValue)(object)ll_request_id },
-	new IPBValue[] { (IPBValue)(object)ldtm_request_date, (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_provider_no, (IPBValue)(object)ll_address_id, (IPBValue)(object)ll_name_id, (IPBValue)(object)ls_responsible_code, (IPBValue)(object)ls_received_code, (IPBValue)(object)ls_received_by, (IPBValue)(object)ls_finalised_ind, (IPBValue)(object)ls_function_code, (IPBValue)(object)ls_centre_code, (IPBValue)(object)ll_location_id, (IPBValue)(object)ls_count_only, (IPBValue)(object)ls_in_time_ind, (IPBValue)(object)ls_escalated, (IPBValue)(object)ls_division_code, (IPBValue)(object)ls_department_code },
+	new IPBValue[] { ll_request_id },
+	new IPBValue[] { ldtm_request_date, ls_service_code, ls_request_code, ls_provider_no, ll_address_id, ll_name_id, ls_responsible_code, ls_received_code, ls_received_by, ls_finalised_ind, ls_function_code, ls_centre_code, ll_location_id, ls_count_only, ls_in_time_ind, ls_escalated, ls_division_code, ls_department_code },
 	new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String });
 ldtm_request_date = (PBDateTime)(object)la_request[0];
 ls_service_code = (PBString)(object)la_request[1];
@@ -62,7 +62,7 @@ ll_return = (PBLong)new PBInt(1);
 //Update by elrilin [1], provider_no, escalated_ind and request_Code
 ll_sqlcode = uf_select_sums(
 	new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_provider    WHERE (provider_no = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")" },
-	new IPBValue[] { (IPBValue)(object)ls_provider_no, (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code, (IPBValue)(object)ldtm_request_date },
+	new IPBValue[] { ls_provider_no, ls_service_code, ls_request_code, ls_function_code, ldtm_request_date },
 	ref ll_call_no, ref ll_refer_no, ref ll_count_no, ref ll_open_no, ref ll_closed_no, ref ll_out_of_time_no, ref ll_escalated_no);
 
 // The row is updated only when this select found it (SQLCode 0); a missing summary row is never
@@ -79,7 +79,7 @@ if ((bool)(ll_sqlcode == (PBLong)new PBInt(0)))
 //Update by elrilin [3], service_code, escalated_ind and request_Code
 ll_sqlcode = uf_select_sums(
 	new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_service    WHERE (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")" },
-	new IPBValue[] { (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code, (IPBValue)(object)ldtm_request_date },
+	new IPBValue[] { ls_service_code, ls_request_code, ls_function_code, ldtm_request_date },
 	ref ll_call_no, ref ll_refer_no, ref ll_count_no, ref ll_open_no, ref ll_closed_no, ref ll_out_of_time_no, ref ll_escalated_no);
 
 // Every uf_select_sums call overwrites the shared counters, so each update must use the values
@@ -94,7 +94,7 @@ if ((bool)(ll_sqlcode == (PBLong)new PBInt(0)))
 //Update by elrilin [5], centre_code, escalated_ind and request_Code
 ll_sqlcode = uf_select_sums(
 	new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_centre    WHERE (centre_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")" },
-	new IPBValue[] { (IPBValue)(object)ls_centre_code, (IPBValue)(object)ldtm_request_date, (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code },
+	new IPBValue[] { ls_centre_code, ldtm_request_date, ls_service_code, ls_request_code, ls_function_code },
 	ref ll_call_no, ref ll_refer_no, ref ll_count_no, ref ll_open_no, ref ll_closed_no, ref ll_out_of_time_no, ref ll_escalated_no);
 
 if ((bool)(ll_sqlcode == (PBLong)new PBInt(0)))
@@ -107,7 +107,7 @@ if ((bool)(ll_sqlcode == (PBLong)new PBInt(0)))
 //Update by elrilin [9], division, department, escalated_ind and request_Code
 ll_sqlcode = uf_select_sums(
 	new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_structure    WHERE (div_code = ", ")AND    (dep_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")" },
-	new IPBValue[] { (IPBValue)(object)ls_division_code, (IPBValue)(object)ls_department_code, (IPBValue)(object)ldtm_request_date, (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code },
+	new IPBValue[] { ls_division_code, ls_department_code, ldtm_request_date, ls_service_code, ls_request_code, ls_function_code },
 	ref ll_call_no, ref ll_refer_no, ref ll_count_no, ref ll_open_no, ref ll_closed_no, ref ll_out_of_time_no, ref ll_escalated_no);
 
 if ((bool)(ll_sqlcode == (PBLong)new PBInt(0)))
@@ -124,8 +124,8 @@ if (!(bool)(PBSystemFunctions.IsNull((PBAny)ll_name_id) | ll_name_id == (PBLong)
 		// name_id this step is skipped.
 		IPBValue[] la_name = uf_select_into(
 			new string[] { "select name_type     from sr_name    where name_id = ", " " },
-			new IPBValue[] { (IPBValue)(object)ll_name_id },
-			new IPBValue[] { (IPBValue)(object)ls_name_type },
+			new IPBValue[] { ll_name_id },
+			new IPBValue[] { ls_name_type },
 			new PBDataType[] { PBDataType.String });
 		ls_name_type = (PBString)(object)la_name[0];
 		if ((bool)PBSystemFunctions.IsNull((PBAny)ls_name_type))
@@ -139,7 +139,7 @@ if (!(bool)(PBSystemFunctions.IsNull((PBAny)ll_name_id) | ll_name_id == (PBLong)
 //Update by elrilin [10], name_type, escalated_ind and request_Code
 	ll_sqlcode = uf_select_sums(
 		new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_client    WHERE (name_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")" },
-		new IPBValue[] { (IPBValue)(object)ls_name_type, (IPBValue)(object)ldtm_request_date, (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code },
+		new IPBValue[] { ls_name_type, ldtm_request_date, ls_service_code, ls_request_code, ls_function_code },
 		ref ll_call_no, ref ll_refer_no, ref ll_count_no, ref ll_open_no, ref ll_closed_no, ref ll_out_of_time_no, ref ll_escalated_no);
 
 	if ((bool)(ll_sqlcode == (PBLong)new PBInt(0)))
@@ -174,8 +174,8 @@ if (!(bool)(ll_search_address_id == (PBLong)new PBInt(0)))
 	{
 	IPBValue[] la_street = uf_select_into(
 		new string[] { "select street_id     from sr_address    where address_id = ", " " },
-		new IPBValue[] { (IPBValue)(object)ll_search_address_id },
-		new IPBValue[] { (IPBValue)(object)ll_street_id },
+		new IPBValue[] { ll_search_address_id },
+		new IPBValue[] { ll_street_id },
 		new PBDataType[] { PBDataType.Long });
 	ll_street_id = (PBLong)(object)la_street[0];
 	// Each lookup depends on the one before: street, then locality, then postcode; a null or zero
@@ -185,8 +185,8 @@ if (!(bool)(ll_search_address_id == (PBLong)new PBInt(0)))
 	//[7.2]	
 		IPBValue[] la_locality = uf_select_into(
 			new string[] { "select locality_code     from sr_street_detail    where street_id = ", " " },
-			new IPBValue[] { (IPBValue)(object)ll_street_id },
-			new IPBValue[] { (IPBValue)(object)ls_new_locality_code },
+			new IPBValue[] { ll_street_id },
+			new IPBValue[] { ls_new_locality_code },
 			new PBDataType[] { PBDataType.String });
 		ls_new_locality_code = (PBString)(object)la_locality[0];
 			
@@ -195,8 +195,8 @@ if (!(bool)(ll_search_address_id == (PBLong)new PBInt(0)))
 			{
 			IPBValue[] la_postcode = uf_select_into(
 				new string[] { "select postcode     from sr_locality    where locality_code = ", " " },
-				new IPBValue[] { (IPBValue)(object)ls_new_locality_code },
-				new IPBValue[] { (IPBValue)(object)postcode },
+				new IPBValue[] { ls_new_locality_code },
+				new IPBValue[] { postcode },
 				new PBDataType[] { PBDataType.String });
 			postcode = (PBString)(object)la_postcode[0];
 			}
@@ -217,7 +217,7 @@ if (!(bool)(PBSystemFunctions.IsNull((PBAny)ls_new_locality_code) | ls_new_local
 //Update by elrilin [5], locality_code, escalated_ind and request_Code
 	ll_sqlcode = uf_select_sums(
 		new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_locality    WHERE (locality_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (postcode = ", ")" },
-		new IPBValue[] { (IPBValue)(object)ls_new_locality_code, (IPBValue)(object)ldtm_request_date, (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code, (IPBValue)(object)postcode },
+		new IPBValue[] { ls_new_locality_code, ldtm_request_date, ls_service_code, ls_request_code, ls_function_code, postcode },
 		ref ll_call_no, ref ll_refer_no, ref ll_count_no, ref ll_open_no, ref ll_closed_no, ref ll_out_of_time_no, ref ll_escalated_no);
 
 	if ((bool)(ll_sqlcode == (PBLong)new PBInt(0)))
@@ -236,7 +236,7 @@ ls_action_code = new PBString("INPUT");
 //Update by elrilin [6], officer_code and escalated_ind and request_Code
 ll_sqlcode = uf_select_sums(
 	new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")" },
-	new IPBValue[] { (IPBValue)(object)ls_received_by, (IPBValue)(object)ls_offence_code, (IPBValue)(object)ldtm_request_date, (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code, (IPBValue)(object)ls_action_code },
+	new IPBValue[] { ls_received_by, ls_offence_code, ldtm_request_date, ls_service_code, ls_request_code, ls_function_code, ls_action_code },
 	ref ll_call_no, ref ll_refer_no, ref ll_count_no, ref ll_open_no, ref ll_closed_no, ref ll_out_of_time_no, ref ll_escalated_no);
 
 if ((bool)(ll_sqlcode == (PBLong)new PBInt(0)))
@@ -252,7 +252,7 @@ ls_action_code = new PBString("RESPONSE");
 //Update by elrilin [7], officer_code and escalated_ind and request_Code
 ll_sqlcode = uf_select_sums(
 	new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")" },
-	new IPBValue[] { (IPBValue)(object)ls_responsible_code, (IPBValue)(object)ls_offence_code, (IPBValue)(object)ldtm_request_date, (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code, (IPBValue)(object)ls_action_code },
+	new IPBValue[] { ls_responsible_code, ls_offence_code, ldtm_request_date, ls_service_code, ls_request_code, ls_function_code, ls_action_code },
 	ref ll_call_no, ref ll_refer_no, ref ll_count_no, ref ll_open_no, ref ll_closed_no, ref ll_out_of_time_no, ref ll_escalated_no);
 
 if ((bool)(ll_sqlcode == (PBLong)new PBInt(0)))
@@ -295,7 +295,7 @@ return aa_into;
 		{
 // Each ref counter is copied into the array so the select can fill it; the values are copied back
 // below, and the column order of every SQL text using this helper must match this array.
-IPBValue[] la_into = new IPBValue[] { (IPBValue)(object)al_call_no, (IPBValue)(object)al_refer_no, (IPBValue)(object)al_count_no, (IPBValue)(object)al_open_no, (IPBValue)(object)al_closed_no, (IPBValue)(object)al_out_of_time_no, (IPBValue)(object)al_escalated_no };
+IPBValue[] la_into = new IPBValue[] { al_call_no, al_refer_no, al_count_no, al_open_no, al_closed_no, al_out_of_time_no, al_escalated_no };
 uf_select_into(as_sql, aa_args, la_into, new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long });
 al_call_no = (PBLong)(object)la_into[0];
 al_refer_no = (PBLong)(object)la_into[1];
