@@ -39,16 +39,16 @@ public class c__f_rs_chk_if_able : Sybase.PowerBuilder.PBFunction_Object
         // order as the ten columns in the select list; a column added to one side only would shift
         // every flag onto the wrong variable.
         Sybase.PowerBuilder.IPBValue[] ph_avail_ind = new Sybase.PowerBuilder.IPBValue[10];
-        ph_avail_ind[0] = (Sybase.PowerBuilder.IPBValue)ls_avail;
-        ph_avail_ind[1] = (Sybase.PowerBuilder.IPBValue)ls_add;
-        ph_avail_ind[2] = (Sybase.PowerBuilder.IPBValue)ls_modify;
-        ph_avail_ind[3] = (Sybase.PowerBuilder.IPBValue)ls_delete;
-        ph_avail_ind[4] = (Sybase.PowerBuilder.IPBValue)ls_other1;
-        ph_avail_ind[5] = (Sybase.PowerBuilder.IPBValue)ls_other2;
-        ph_avail_ind[6] = (Sybase.PowerBuilder.IPBValue)ls_other3;
-        ph_avail_ind[7] = (Sybase.PowerBuilder.IPBValue)ls_other4;
-        ph_avail_ind[8] = (Sybase.PowerBuilder.IPBValue)ls_other5;
-        ph_avail_ind[9] = (Sybase.PowerBuilder.IPBValue)ls_gen_code;
+        ph_avail_ind[0] = ls_avail;
+        ph_avail_ind[1] = ls_add;
+        ph_avail_ind[2] = ls_modify;
+        ph_avail_ind[3] = ls_delete;
+        ph_avail_ind[4] = ls_other1;
+        ph_avail_ind[5] = ls_other2;
+        ph_avail_ind[6] = ls_other3;
+        ph_avail_ind[7] = ls_other4;
+        ph_avail_ind[8] = ls_other5;
+        ph_avail_ind[9] = ls_gen_code;
         nint __sql_handle_var;
         __sql_handle_var = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         {
@@ -63,9 +63,9 @@ public class c__f_rs_chk_if_able : Sybase.PowerBuilder.PBFunction_Object
             __sql_stmt_var[3] = @" ";
             Sybase.PowerBuilder.IPBValue[] __sql_name_var;
             __sql_name_var = new Sybase.PowerBuilder.IPBValue[3];
-            __sql_name_var[0] = (Sybase.PowerBuilder.IPBValue)ls_group;
-            __sql_name_var[1] = (Sybase.PowerBuilder.IPBValue)ls_sys;
-            __sql_name_var[2] = (Sybase.PowerBuilder.IPBValue)ls_type;
+            __sql_name_var[0] = ls_group;
+            __sql_name_var[1] = ls_sys;
+            __sql_name_var[2] = ls_type;
             Sybase.PowerBuilder.DB.DBStatement __sql_stmt = new Sybase.PowerBuilder.DB.DBStatement(__sql_stmt_var, __sql_name_var);
             Sybase.PowerBuilder.DB.DBOutputVarInfo[] __sql_into_name_var;
             __sql_into_name_var = new Sybase.PowerBuilder.DB.DBOutputVarInfo[10];
@@ -82,9 +82,9 @@ public class c__f_rs_chk_if_able : Sybase.PowerBuilder.PBFunction_Object
             Sybase.PowerBuilder.DB.DBStatement __sql_into_decls_var = new Sybase.PowerBuilder.DB.DBStatement(__sql_stmt, __sql_into_name_var);
             Sybase.PowerBuilder.IPBValue[] __sql_use_var;
             __sql_use_var = new Sybase.PowerBuilder.IPBValue[3];
-            __sql_use_var[0] = (Sybase.PowerBuilder.IPBValue)ls_group;
-            __sql_use_var[1] = (Sybase.PowerBuilder.IPBValue)ls_sys;
-            __sql_use_var[2] = (Sybase.PowerBuilder.IPBValue)ls_type;
+            __sql_use_var[0] = ls_group;
+            __sql_use_var[1] = ls_sys;
+            __sql_use_var[2] = ls_type;
             Sybase.PowerBuilder.IPBValue[] __sql_use_extra_var = __sql_use_var;
             Sybase.PowerBuilder.IPBValue[] __sql_index_var = ph_avail_ind;
             Sybase.PowerBuilder.PBDataType[] __sql_type_var;
@@ -132,15 +132,15 @@ public class c__f_rs_chk_if_able : Sybase.PowerBuilder.PBFunction_Object
                 __sql_stmt_var[3] = @",   1,   'N',   'N',   'N',   'N',   'N',   'N',   'N',   'N',   'N',   '')";
                 Sybase.PowerBuilder.IPBValue[] __sql_name_var;
                 __sql_name_var = new Sybase.PowerBuilder.IPBValue[3];
-                __sql_name_var[0] = (Sybase.PowerBuilder.IPBValue)ls_group;
-                __sql_name_var[1] = (Sybase.PowerBuilder.IPBValue)ls_sys;
-                __sql_name_var[2] = (Sybase.PowerBuilder.IPBValue)ls_type;
+                __sql_name_var[0] = ls_group;
+                __sql_name_var[1] = ls_sys;
+                __sql_name_var[2] = ls_type;
                 Sybase.PowerBuilder.DB.DBStatement __sql_stmt = new Sybase.PowerBuilder.DB.DBStatement(__sql_stmt_var, __sql_name_var);
                 Sybase.PowerBuilder.IPBValue[] __sql_use_var;
                 __sql_use_var = new Sybase.PowerBuilder.IPBValue[3];
-                __sql_use_var[0] = (Sybase.PowerBuilder.IPBValue)ls_group;
-                __sql_use_var[1] = (Sybase.PowerBuilder.IPBValue)ls_sys;
-                __sql_use_var[2] = (Sybase.PowerBuilder.IPBValue)ls_type;
+                __sql_use_var[0] = ls_group;
+                __sql_use_var[1] = ls_sys;
+                __sql_use_var[2] = ls_type;
                 // The default row is committed at once on the shared transaction object. This also
                 // commits any other pending work on that connection.
                 Sybase.PowerBuilder.DB.PBSQL.Insert(__sql_insert_handle_var, __sql_stmt, __sql_use_var, c__traveller.GetCurrentApplication().sqlca);

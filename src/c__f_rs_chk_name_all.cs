@@ -32,16 +32,16 @@ public class c__f_rs_chk_name_all : Sybase.PowerBuilder.PBFunction_Object
             __sql_stmt_var[9] = @" and    company_name = ";
             __sql_stmt_var[10] = @" ";
             __sql_name_var = new Sybase.PowerBuilder.IPBValue[10];
-            __sql_name_var[0] = (Sybase.PowerBuilder.IPBValue)a_surname;
-            __sql_name_var[1] = (Sybase.PowerBuilder.IPBValue)a_given;
-            __sql_name_var[2] = (Sybase.PowerBuilder.IPBValue)a_initials;
-            __sql_name_var[3] = (Sybase.PowerBuilder.IPBValue)a_title;
-            __sql_name_var[4] = (Sybase.PowerBuilder.IPBValue)a_phone;
-            __sql_name_var[5] = (Sybase.PowerBuilder.IPBValue)a_work;
-            __sql_name_var[6] = (Sybase.PowerBuilder.IPBValue)a_mobile;
-            __sql_name_var[7] = (Sybase.PowerBuilder.IPBValue)a_fax;
-            __sql_name_var[8] = (Sybase.PowerBuilder.IPBValue)a_email;
-            __sql_name_var[9] = (Sybase.PowerBuilder.IPBValue)a_company;
+            __sql_name_var[0] = a_surname;
+            __sql_name_var[1] = a_given;
+            __sql_name_var[2] = a_initials;
+            __sql_name_var[3] = a_title;
+            __sql_name_var[4] = a_phone;
+            __sql_name_var[5] = a_work;
+            __sql_name_var[6] = a_mobile;
+            __sql_name_var[7] = a_fax;
+            __sql_name_var[8] = a_email;
+            __sql_name_var[9] = a_company;
             // The cursor is bound to the application's shared transaction object, so it runs on
             // the same connection as other statements in the session.
             c1 = new Sybase.PowerBuilder.DB.DBCursor(__sql_name_cursor_var, __sql_stmt_var, __sql_name_var, c__traveller.GetCurrentApplication().sqlca);
@@ -64,16 +64,16 @@ public class c__f_rs_chk_name_all : Sybase.PowerBuilder.PBFunction_Object
             __sql_stmt_var[9] = @" and    company_name = ";
             __sql_stmt_var[10] = @" ";
             __sql_name_var = new Sybase.PowerBuilder.IPBValue[10];
-            __sql_name_var[0] = (Sybase.PowerBuilder.IPBValue)a_surname;
-            __sql_name_var[1] = (Sybase.PowerBuilder.IPBValue)a_given;
-            __sql_name_var[2] = (Sybase.PowerBuilder.IPBValue)a_initials;
-            __sql_name_var[3] = (Sybase.PowerBuilder.IPBValue)a_title;
-            __sql_name_var[4] = (Sybase.PowerBuilder.IPBValue)a_phone;
-            __sql_name_var[5] = (Sybase.PowerBuilder.IPBValue)a_work;
-            __sql_name_var[6] = (Sybase.PowerBuilder.IPBValue)a_mobile;
-            __sql_name_var[7] = (Sybase.PowerBuilder.IPBValue)a_fax;
-            __sql_name_var[8] = (Sybase.PowerBuilder.IPBValue)a_email;
-            __sql_name_var[9] = (Sybase.PowerBuilder.IPBValue)a_company;
+            __sql_name_var[0] = a_surname;
+            __sql_name_var[1] = a_given;
+            __sql_name_var[2] = a_initials;
+            __sql_name_var[3] = a_title;
+            __sql_name_var[4] = a_phone;
+            __sql_name_var[5] = a_work;
+            __sql_name_var[6] = a_mobile;
+            __sql_name_var[7] = a_fax;
+            __sql_name_var[8] = a_email;
+            __sql_name_var[9] = a_company;
             c1 = new Sybase.PowerBuilder.DB.DBCursor(__sql_name_cursor_var, __sql_stmt_var, __sql_name_var, c__traveller.GetCurrentApplication().sqlca);
         }
         // The cursor must be opened before the fetch. It is closed again before returning, so
@@ -83,7 +83,7 @@ public class c__f_rs_chk_name_all : Sybase.PowerBuilder.PBFunction_Object
         ph_li_name_id_chk = new Sybase.PowerBuilder.IPBValue[1];
         // The fetch writes through this one-element array. li_name_id_chk is refreshed from the
         // array afterwards.
-        ph_li_name_id_chk[0] = (Sybase.PowerBuilder.IPBValue)li_name_id_chk;
+        ph_li_name_id_chk[0] = li_name_id_chk;
         {
             nint __sql_handle_var;
             __sql_handle_var = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;

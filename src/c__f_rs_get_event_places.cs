@@ -15,7 +15,7 @@ public class c__f_rs_get_event_places : Sybase.PowerBuilder.PBFunction_Object {
 // This name must match sr_serv_udf.udf_name exactly, because all three lookups filter on it.
 s_udf_name = new Sybase.PowerBuilder.PBString("Attendees");
 {Sybase.PowerBuilder.IPBValue[] __DBVAR_1 = new Sybase.PowerBuilder.IPBValue[1];
-__DBVAR_1[0] = (Sybase.PowerBuilder.IPBValue)l_udf_no;
+__DBVAR_1[0] = l_udf_no;
 
 nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
@@ -62,7 +62,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 else
 {
 	{Sybase.PowerBuilder.IPBValue[] __DBVAR_2 = new Sybase.PowerBuilder.IPBValue[1];
-	__DBVAR_2[0] = (Sybase.PowerBuilder.IPBValue)l_udf_no;
+	__DBVAR_2[0] = l_udf_no;
 
 	nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
@@ -110,7 +110,7 @@ else
 	else
 	{
 		{Sybase.PowerBuilder.IPBValue[] __DBVAR_3 = new Sybase.PowerBuilder.IPBValue[1];
-		__DBVAR_3[0] = (Sybase.PowerBuilder.IPBValue)l_udf_no;
+		__DBVAR_3[0] = l_udf_no;
 
 		nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
@@ -214,7 +214,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 		while ((Sybase.PowerBuilder.PBBool)((l_udf_no_2 == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt((short)(0)))))
 		{
 			{Sybase.PowerBuilder.IPBValue[] __DBVAR_5 = new Sybase.PowerBuilder.IPBValue[1];
-			__DBVAR_5[0] = (Sybase.PowerBuilder.IPBValue)s_udf_value;
+			__DBVAR_5[0] = s_udf_value;
 
 			nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
@@ -276,7 +276,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 		while ((Sybase.PowerBuilder.PBBool)((l_udf_no_2 == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt((short)(0)))))
 		{
 			{Sybase.PowerBuilder.IPBValue[] __DBVAR_7 = new Sybase.PowerBuilder.IPBValue[1];
-			__DBVAR_7[0] = (Sybase.PowerBuilder.IPBValue)s_udf_value;
+			__DBVAR_7[0] = s_udf_value;
 
 			nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 

@@ -53,16 +53,16 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		while((bool)(li_sql_error == (PBLong)new PBInt(0)))
 		{
 			IPBValue[] __tmpArray_20 = new IPBValue[10];
-			__tmpArray_20[0] = (IPBValue)(li_parcel);
-			__tmpArray_20[1] = (IPBValue)(li_house_no);
-			__tmpArray_20[2] = (IPBValue)(lstr_house_no_suffix);
-			__tmpArray_20[3] = (IPBValue)(li_house_no_end);
-			__tmpArray_20[4] = (IPBValue)(lstr_house_no_end_suffix);
-			__tmpArray_20[5] = (IPBValue)(li_unit_no);
-			__tmpArray_20[6] = (IPBValue)(lstr_street_name);
-			__tmpArray_20[7] = (IPBValue)(lstr_street_type);
-			__tmpArray_20[8] = (IPBValue)(lstr_locality);
-			__tmpArray_20[9] = (IPBValue)(lstr_postcode);
+			__tmpArray_20[0] = li_parcel;
+			__tmpArray_20[1] = li_house_no;
+			__tmpArray_20[2] = lstr_house_no_suffix;
+			__tmpArray_20[3] = li_house_no_end;
+			__tmpArray_20[4] = lstr_house_no_end_suffix;
+			__tmpArray_20[5] = li_unit_no;
+			__tmpArray_20[6] = lstr_street_name;
+			__tmpArray_20[7] = lstr_street_type;
+			__tmpArray_20[8] = lstr_locality;
+			__tmpArray_20[9] = lstr_postcode;
 			PBSQL.Fetch(PBSession.CurrentSession.rtthis, 
 				__tmp_DBCursor_1, 
 				new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), 

@@ -54,7 +54,7 @@ public partial class c__nvo_search : PBNonVisualObject {
           // negative error ends it, and forcing li_return to 1 ends it when the limit is passed.
           while(li_return == (PBLong)(new PBInt(0))) {
              IPBValue[] load_fuj_names__IPBValue_5_1__ = new IPBValue[1];
-             load_fuj_names__IPBValue_5_1__[0] = (IPBValue)(li_ctr);
+             load_fuj_names__IPBValue_5_1__[0] = li_ctr;
              PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, load_fuj_names__DBCursor3_1__, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, load_fuj_names__IPBValue_5_1__);
              li_ctr = (PBLong)(load_fuj_names__IPBValue_5_1__[0]);
              li_return = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -76,7 +76,7 @@ public partial class c__nvo_search : PBNonVisualObject {
           li_return = (PBLong)(new PBInt(0));
           while(li_return == (PBLong)(new PBInt(0))) {
              IPBValue[] load_fuj_names__IPBValue_21_1__ = new IPBValue[1];
-             load_fuj_names__IPBValue_21_1__[0] = (IPBValue)(li_ctr);
+             load_fuj_names__IPBValue_21_1__[0] = li_ctr;
              PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, load_fuj_names__DBCursor4_1__, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, load_fuj_names__IPBValue_21_1__);
              li_ctr = (PBLong)(load_fuj_names__IPBValue_21_1__[0]);
              li_return = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -97,7 +97,7 @@ public partial class c__nvo_search : PBNonVisualObject {
           li_counter = (PBLong)(li_counter + (PBLong)(new PBInt(1)));
           li_id = (PBLong)(((PBArray)lla_ctr)[li_counter]);
           IPBValue[] load_fuj_names__IPBValue_69_1__ = new IPBValue[1];
-          load_fuj_names__IPBValue_69_1__[0] = (IPBValue)(li_return);
+          load_fuj_names__IPBValue_69_1__[0] = li_return;
           // This lookup only tests whether the ID already appears as name_ctr in sr_new_name. The
           // fetched value is overwritten straight away by SQLCode.
           PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[]{((IPBValue)(li_id))}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)(li_id))}, load_fuj_names__IPBValue_69_1__, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
@@ -106,11 +106,11 @@ public partial class c__nvo_search : PBNonVisualObject {
           // Any nonzero code, meaning not found or an error, treats the name as new and adds it.
           if(li_return != (PBLong)(new PBInt(0))) {
              IPBValue[] load_fuj_names__IPBValue_333_1__ = new IPBValue[5];
-             load_fuj_names__IPBValue_333_1__[0] = (IPBValue)(ls_surname);
-             load_fuj_names__IPBValue_333_1__[1] = (IPBValue)(ls_cnames);
-             load_fuj_names__IPBValue_333_1__[2] = (IPBValue)(ls_phone_ah);
-             load_fuj_names__IPBValue_333_1__[3] = (IPBValue)(ls_phone_work);
-             load_fuj_names__IPBValue_333_1__[4] = (IPBValue)(ls_mobile);
+             load_fuj_names__IPBValue_333_1__[0] = ls_surname;
+             load_fuj_names__IPBValue_333_1__[1] = ls_cnames;
+             load_fuj_names__IPBValue_333_1__[2] = ls_phone_ah;
+             load_fuj_names__IPBValue_333_1__[3] = ls_phone_work;
+             load_fuj_names__IPBValue_333_1__[4] = ls_mobile;
              PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,cnames,phone_ah,fone_work,phone_mob2     from ut_name    where name_id = ", " "}, new IPBValue[]{((IPBValue)(li_id))}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)(li_id))}, load_fuj_names__IPBValue_333_1__, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
              ls_surname = (PBString)(load_fuj_names__IPBValue_333_1__[0]);
              ls_cnames = (PBString)(load_fuj_names__IPBValue_333_1__[1]);

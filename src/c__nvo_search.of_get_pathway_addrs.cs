@@ -75,7 +75,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 				while (ll_row == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))
 				{
 					Sybase.PowerBuilder.IPBValue[] lv_fetch = new Sybase.PowerBuilder.IPBValue[1];
-					lv_fetch[0] = (Sybase.PowerBuilder.IPBValue)ll_prop_no;
+					lv_fetch[0] = ll_prop_no;
 
 					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor_t100, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, lv_fetch);
 					ll_prop_no = (Sybase.PowerBuilder.PBLong)lv_fetch[0];
@@ -100,11 +100,11 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					ls_address2 = new Sybase.PowerBuilder.PBString(@"");
 					ls_address1 = new Sybase.PowerBuilder.PBString(@"");
 					Sybase.PowerBuilder.IPBValue[] lv_address = new Sybase.PowerBuilder.IPBValue[5];
-					lv_address[0] = (Sybase.PowerBuilder.IPBValue)ll_house;
-					lv_address[1] = (Sybase.PowerBuilder.IPBValue)li_street_no;
-					lv_address[2] = (Sybase.PowerBuilder.IPBValue)ls_street_name;
-					lv_address[3] = (Sybase.PowerBuilder.IPBValue)ls_unit;
-					lv_address[4] = (Sybase.PowerBuilder.IPBValue)ls_suburb;
+					lv_address[0] = ll_house;
+					lv_address[1] = li_street_no;
+					lv_address[2] = ls_street_name;
+					lv_address[3] = ls_unit;
+					lv_address[4] = ls_suburb;
 
 					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select a.strhousnum as house,a.strunitnum as unit,p.TPKLPAPROP,s.streetname as street,l.suburbname as suburb     from lpaaddr a    inner join lpastrt s on s.TPKLPASTRT = a.TFKLPASTRT    inner join lpasubr l on l.TPKLPASUBR = a.TFKLPASUBR    inner join lpaadpr pa on pa.TFKLPAADDR = a.TPKLPAADDR    inner join lpaprop p on p.TPKLPAPROP = pa.TFKLPAPROP and p.STATUS in ('C','P')   WHERE a.TPKLPAADDR = ", @" " }, new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }, lv_address, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, proptransobj);
 					ll_house = (Sybase.PowerBuilder.PBLong)lv_address[0];
@@ -124,7 +124,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					}
 
 					Sybase.PowerBuilder.IPBValue[] lv_new_addr = new Sybase.PowerBuilder.IPBValue[1];
-					lv_new_addr[0] = (Sybase.PowerBuilder.IPBValue)ls_state;
+					lv_new_addr[0] = ls_state;
 
 					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select property_no     from sr_new_address    where property_no = ", @"    " }, new Sybase.PowerBuilder.IPBValue[] { ls_street_name }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ls_street_name }, lv_new_addr, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ls_state = (Sybase.PowerBuilder.PBString)lv_new_addr[0];
@@ -225,7 +225,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 				while (ll_row == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))
 				{
 					Sybase.PowerBuilder.IPBValue[] lv_fetch = new Sybase.PowerBuilder.IPBValue[1];
-					lv_fetch[0] = (Sybase.PowerBuilder.IPBValue)ll_prop_no;
+					lv_fetch[0] = ll_prop_no;
 
 					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor_t300, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, lv_fetch);
 					ll_prop_no = (Sybase.PowerBuilder.PBLong)lv_fetch[0];
@@ -250,12 +250,12 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					ls_address2 = new Sybase.PowerBuilder.PBString(@"");
 					ls_address1 = new Sybase.PowerBuilder.PBString(@"");
 					Sybase.PowerBuilder.IPBValue[] lv_address = new Sybase.PowerBuilder.IPBValue[6];
-					lv_address[0] = (Sybase.PowerBuilder.IPBValue)ll_house;
-					lv_address[1] = (Sybase.PowerBuilder.IPBValue)li_street_no;
-					lv_address[2] = (Sybase.PowerBuilder.IPBValue)ls_street_name;
-					lv_address[3] = (Sybase.PowerBuilder.IPBValue)ls_unit;
-					lv_address[4] = (Sybase.PowerBuilder.IPBValue)ls_suburb;
-					lv_address[5] = (Sybase.PowerBuilder.IPBValue)ls_postcode;
+					lv_address[0] = ll_house;
+					lv_address[1] = li_street_no;
+					lv_address[2] = ls_street_name;
+					lv_address[3] = ls_unit;
+					lv_address[4] = ls_suburb;
+					lv_address[5] = ls_postcode;
 
 					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select House,Unit,TPKLPAPROP,Street,Suburb,Postcode     from Infodbo.Property    where Property_key = ", @" " }, new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ll_prop_no2 }, lv_address, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, proptransobj);
 					ll_house = (Sybase.PowerBuilder.PBLong)lv_address[0];
@@ -276,7 +276,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					}
 
 					Sybase.PowerBuilder.IPBValue[] lv_new_addr = new Sybase.PowerBuilder.IPBValue[1];
-					lv_new_addr[0] = (Sybase.PowerBuilder.IPBValue)ls_state;
+					lv_new_addr[0] = ls_state;
 
 					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select property_no     from sr_new_address    where property_no = ", @"    " }, new Sybase.PowerBuilder.IPBValue[] { ls_street_name }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { ls_street_name }, lv_new_addr, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ls_state = (Sybase.PowerBuilder.PBString)lv_new_addr[0];

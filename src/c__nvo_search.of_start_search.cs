@@ -41,8 +41,8 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 			}
 		}
 		Sybase.PowerBuilder.IPBValue[] lv_resp_into = new Sybase.PowerBuilder.IPBValue[2];
-		lv_resp_into[0] = (Sybase.PowerBuilder.IPBValue) ls_security_group;
-		lv_resp_into[1] = (Sybase.PowerBuilder.IPBValue) ls_computer;
+		lv_resp_into[0] = ls_security_group;
+		lv_resp_into[1] = ls_computer;
 		nint lp_resp_ctx = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		string[] ls_resp_sql = new string[2];
 		// The user id is matched case-insensitively, so "jsmith" and "JSMITH" find the same row.
@@ -53,14 +53,14 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		"    where upper (user_id)= upper (";
 		ls_resp_sql[1] = ")";
 		Sybase.PowerBuilder.IPBValue[] lv_resp_args = new Sybase.PowerBuilder.IPBValue[1];
-		lv_resp_args[0] = (Sybase.PowerBuilder.IPBValue) ls_responsible_code;
+		lv_resp_args[0] = ls_responsible_code;
 		Sybase.PowerBuilder.DB.DBStatement lst_resp_stmt = new Sybase.PowerBuilder.DB.DBStatement(ls_resp_sql, lv_resp_args);
 		Sybase.PowerBuilder.DB.DBOutputVarInfo[] lst_resp_out = new Sybase.PowerBuilder.DB.DBOutputVarInfo[2];
 		lst_resp_out[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
 		lst_resp_out[1] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
 		lst_resp_stmt = new Sybase.PowerBuilder.DB.DBStatement(lst_resp_stmt, lst_resp_out);
 		Sybase.PowerBuilder.IPBValue[] lv_resp_input = new Sybase.PowerBuilder.IPBValue[1];
-		lv_resp_input[0] = (Sybase.PowerBuilder.IPBValue) ls_responsible_code;
+		lv_resp_input[0] = ls_responsible_code;
 		Sybase.PowerBuilder.PBDataType[] le_resp_types = new Sybase.PowerBuilder.PBDataType[2];
 		le_resp_types[0] = Sybase.PowerBuilder.PBDataType.String;
 		le_resp_types[1] = Sybase.PowerBuilder.PBDataType.String;
@@ -68,7 +68,7 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		ls_security_group = (Sybase.PowerBuilder.PBString) lv_resp_into[0];
 		ls_computer = (Sybase.PowerBuilder.PBString) lv_resp_into[1];
 		Sybase.PowerBuilder.IPBValue[] lv_grp_into = new Sybase.PowerBuilder.IPBValue[1];
-		lv_grp_into[0] = (Sybase.PowerBuilder.IPBValue) istr_data_group;
+		lv_grp_into[0] = istr_data_group;
 		nint lp_grp_ctx = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		string[] ls_grp_sql = new string[2];
 		// The data group is the gen_code held for the user's security group under
@@ -80,13 +80,13 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		"    where security_group = ";
 		ls_grp_sql[1] = "    and sys_code = \'SECURITY\'    and function_code = \'DATAGRP\' ";
 		Sybase.PowerBuilder.IPBValue[] lv_grp_args = new Sybase.PowerBuilder.IPBValue[1];
-		lv_grp_args[0] = (Sybase.PowerBuilder.IPBValue) ls_security_group;
+		lv_grp_args[0] = ls_security_group;
 		Sybase.PowerBuilder.DB.DBStatement lst_grp_stmt = new Sybase.PowerBuilder.DB.DBStatement(ls_grp_sql, lv_grp_args);
 		Sybase.PowerBuilder.DB.DBOutputVarInfo[] lst_grp_out = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
 		lst_grp_out[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
 		lst_grp_stmt = new Sybase.PowerBuilder.DB.DBStatement(lst_grp_stmt, lst_grp_out);
 		Sybase.PowerBuilder.IPBValue[] lv_grp_input = new Sybase.PowerBuilder.IPBValue[1];
-		lv_grp_input[0] = (Sybase.PowerBuilder.IPBValue) ls_security_group;
+		lv_grp_input[0] = ls_security_group;
 		Sybase.PowerBuilder.PBDataType[] le_grp_types = new Sybase.PowerBuilder.PBDataType[1];
 		le_grp_types[0] = Sybase.PowerBuilder.PBDataType.String;
 		Sybase.PowerBuilder.DB.PBSQL.Select(lp_grp_ctx, lst_grp_stmt, lv_grp_input, lv_grp_into, le_grp_types, c__traveller.GetCurrentApplication().sqlca);
@@ -153,7 +153,7 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		}
 		ib_provider_ind = new Sybase.PowerBuilder.PBBoolean(false);
 		Sybase.PowerBuilder.IPBValue[] lv_point_into = new Sybase.PowerBuilder.IPBValue[1];
-		lv_point_into[0] = (Sybase.PowerBuilder.IPBValue) istr_provider;
+		lv_point_into[0] = istr_provider;
 		nint lp_point_ctx = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		string[] ls_point_sql = new string[2];
 		// The provider lookup uses ls_computer, which is the responsible_code read for this user,
@@ -164,13 +164,13 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		"    where responsible_code = ";
 		ls_point_sql[1] = " ";
 		Sybase.PowerBuilder.IPBValue[] lv_point_args = new Sybase.PowerBuilder.IPBValue[1];
-		lv_point_args[0] = (Sybase.PowerBuilder.IPBValue) ls_computer;
+		lv_point_args[0] = ls_computer;
 		Sybase.PowerBuilder.DB.DBStatement lst_point_stmt = new Sybase.PowerBuilder.DB.DBStatement(ls_point_sql, lv_point_args);
 		Sybase.PowerBuilder.DB.DBOutputVarInfo[] lst_point_out = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
 		lst_point_out[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
 		lst_point_stmt = new Sybase.PowerBuilder.DB.DBStatement(lst_point_stmt, lst_point_out);
 		Sybase.PowerBuilder.IPBValue[] lv_point_input = new Sybase.PowerBuilder.IPBValue[1];
-		lv_point_input[0] = (Sybase.PowerBuilder.IPBValue) ls_computer;
+		lv_point_input[0] = ls_computer;
 		Sybase.PowerBuilder.PBDataType[] le_point_types = new Sybase.PowerBuilder.PBDataType[1];
 		le_point_types[0] = Sybase.PowerBuilder.PBDataType.String;
 		Sybase.PowerBuilder.DB.PBSQL.Select(lp_point_ctx, lst_point_stmt, lv_point_input, lv_point_into, le_point_types, c__traveller.GetCurrentApplication().sqlca);
@@ -184,7 +184,7 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 		}
 		else {
 			Sybase.PowerBuilder.IPBValue[] lv_prov_into = new Sybase.PowerBuilder.IPBValue[1];
-			lv_prov_into[0] = (Sybase.PowerBuilder.IPBValue) ls_provname;
+			lv_prov_into[0] = ls_provname;
 			nint lp_prov_ctx = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] ls_prov_sql = new string[2];
 			ls_prov_sql[0] = "select provider_no" + 
@@ -192,13 +192,13 @@ public partial class c__nvo_search: Sybase.PowerBuilder.PBNonVisualObject {
 			"    where provider_no = ";
 			ls_prov_sql[1] = " ";
 			Sybase.PowerBuilder.IPBValue[] lv_prov_args = new Sybase.PowerBuilder.IPBValue[1];
-			lv_prov_args[0] = (Sybase.PowerBuilder.IPBValue) istr_provider;
+			lv_prov_args[0] = istr_provider;
 			Sybase.PowerBuilder.DB.DBStatement lst_prov_stmt = new Sybase.PowerBuilder.DB.DBStatement(ls_prov_sql, lv_prov_args);
 			Sybase.PowerBuilder.DB.DBOutputVarInfo[] lst_prov_out = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
 			lst_prov_out[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
 			lst_prov_stmt = new Sybase.PowerBuilder.DB.DBStatement(lst_prov_stmt, lst_prov_out);
 			Sybase.PowerBuilder.IPBValue[] lv_prov_input = new Sybase.PowerBuilder.IPBValue[1];
-			lv_prov_input[0] = (Sybase.PowerBuilder.IPBValue) istr_provider;
+			lv_prov_input[0] = istr_provider;
 			Sybase.PowerBuilder.PBDataType[] le_prov_types = new Sybase.PowerBuilder.PBDataType[1];
 			le_prov_types[0] = Sybase.PowerBuilder.PBDataType.String;
 			Sybase.PowerBuilder.DB.PBSQL.Select(lp_prov_ctx, lst_prov_stmt, lv_prov_input, lv_prov_into, le_prov_types, c__traveller.GetCurrentApplication().sqlca);

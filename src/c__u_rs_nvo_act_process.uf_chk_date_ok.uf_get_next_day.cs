@@ -48,7 +48,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 		// special holidays.
 		ls_date_type = new PBString("H");
 		Sybase.PowerBuilder.IPBValue[] _param1 = new Sybase.PowerBuilder.IPBValue[1];
-		_param1[0] = (Sybase.PowerBuilder.IPBValue)ls_holiday;
+		_param1[0] = ls_holiday;
 		DBStatement _stmt1 = new DBStatement(
 				new DBStatement(new string[] { "select date_type     from sr_special_dates    where special_date = ",
 										"    and date_type = ",
@@ -76,7 +76,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 		}
 		ls_date_type = new PBString("S");
 		Sybase.PowerBuilder.IPBValue[] _param2 = new Sybase.PowerBuilder.IPBValue[1];
-		_param2[0] = (Sybase.PowerBuilder.IPBValue)ls_holiday;
+		_param2[0] = ls_holiday;
 		DBStatement _stmt2 = new DBStatement(
 				new DBStatement(new string[] { "select date_type     from sr_special_dates    where special_date = ",
 										"    and date_type = ",

@@ -63,14 +63,14 @@ count_flag = a_count;
 IPBValue[] ipbvalue_PB1_1 = new IPBValue[8];
 // These variables receive the assignment row. If no row matches the action id, they keep their
 // default values, and those defaults then become the keys of the summary rows.
-ipbvalue_PB1_1[0] = (IPBValue) (req_id);
-ipbvalue_PB1_1[1] = (IPBValue) (responsible_code);
-ipbvalue_PB1_1[2] = (IPBValue) (sum_date);
-ipbvalue_PB1_1[3] = (IPBValue) (reason_assigned);
-ipbvalue_PB1_1[4] = (IPBValue) (finalised_ind);
-ipbvalue_PB1_1[5] = (IPBValue) (in_time_ind);
-ipbvalue_PB1_1[6] = (IPBValue) (esc_ind);
-ipbvalue_PB1_1[7] = (IPBValue) (outcome_code);
+ipbvalue_PB1_1[0] = req_id;
+ipbvalue_PB1_1[1] = responsible_code;
+ipbvalue_PB1_1[2] = sum_date;
+ipbvalue_PB1_1[3] = reason_assigned;
+ipbvalue_PB1_1[4] = finalised_ind;
+ipbvalue_PB1_1[5] = in_time_ind;
+ipbvalue_PB1_1[6] = esc_ind;
+ipbvalue_PB1_1[7] = outcome_code;
 IntPtr intptr_PB2 = PBSession.CurrentSession.rtthis;
 IPBValue[] ipbvalue_PB3_1, ipbvalue_PB4_1, ipbvalue_PB5_1;
 DBStatement dbstatement_PB3_1 = new DBStatement(new string[] {@"select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code     from sr_assigned_to    where action_id = ", @" "}, new IPBValue[] {act_id});
@@ -139,13 +139,13 @@ cnt_esc_ind = new PBInt(0);
 	// The output variables reuse the tally variables, so a missed lookup leaves whatever they held
 	// before. The block that follows sets them to zero when that happens.
 	ipbvalue_PB4_1 = new IPBValue[7];
-ipbvalue_PB4_1[0] = (IPBValue) (cnt_call);
-ipbvalue_PB4_1[1] = (IPBValue) (cnt_refer);
-ipbvalue_PB4_1[2] = (IPBValue) (cnt_count);
-ipbvalue_PB4_1[3] = (IPBValue) (cnt_open);
-ipbvalue_PB4_1[4] = (IPBValue) (cnt_closed);
-ipbvalue_PB4_1[5] = (IPBValue) (cnt_out_time);
-ipbvalue_PB4_1[6] = (IPBValue) (cnt_esc);
+ipbvalue_PB4_1[0] = cnt_call;
+ipbvalue_PB4_1[1] = cnt_refer;
+ipbvalue_PB4_1[2] = cnt_count;
+ipbvalue_PB4_1[3] = cnt_open;
+ipbvalue_PB4_1[4] = cnt_closed;
+ipbvalue_PB4_1[5] = cnt_out_time;
+ipbvalue_PB4_1[6] = cnt_esc;
 IntPtr intptr_PB6 = PBSession.CurrentSession.rtthis;
 // The summary date is the assignment date, so an action is tallied on the day it was assigned.
 DBStatement dbstatement_PB4_1 = new DBStatement(new string[] {@"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from SR_SUM_ACTION    WHERE (ACTION_CODE = ", @")AND    (SUM_DATE = ", @")AND    (SERVICE_CODE = ", @")AND    (REQUEST_CODE = ", @")AND    (FUNCTION_CODE = ", @")"}, new IPBValue[] {reason_assigned, sum_date, service_code, request_code, function_code});
@@ -208,13 +208,13 @@ outcome_code = new PBString("NORESPONSE");
 	// The tallies are read again here, because the values held at this point belong to the
 	// action-code row.
 	ipbvalue_PB5_1 = new IPBValue[7];
-ipbvalue_PB5_1[0] = (IPBValue) (cnt_call);
-ipbvalue_PB5_1[1] = (IPBValue) (cnt_refer);
-ipbvalue_PB5_1[2] = (IPBValue) (cnt_count);
-ipbvalue_PB5_1[3] = (IPBValue) (cnt_open);
-ipbvalue_PB5_1[4] = (IPBValue) (cnt_closed);
-ipbvalue_PB5_1[5] = (IPBValue) (cnt_out_time);
-ipbvalue_PB5_1[6] = (IPBValue) (cnt_esc);
+ipbvalue_PB5_1[0] = cnt_call;
+ipbvalue_PB5_1[1] = cnt_refer;
+ipbvalue_PB5_1[2] = cnt_count;
+ipbvalue_PB5_1[3] = cnt_open;
+ipbvalue_PB5_1[4] = cnt_closed;
+ipbvalue_PB5_1[5] = cnt_out_time;
+ipbvalue_PB5_1[6] = cnt_esc;
 IntPtr intptr_PB7 = PBSession.CurrentSession.rtthis;
 DBStatement dbstatement_PB5_1 = new DBStatement(new string[] {@"select CALL_NO,   REFER_NO,   COUNT_NO,   OPEN_NO,   CLOSED_NO,   OUT_TIME_NO,   ESCALATED_NO     from SR_SUM_OUTCOME    WHERE (OUTCOME_CODE = ", @")AND    (SUM_DATE = ", @")AND    (SERVICE_CODE = ", @")AND    (REQUEST_CODE = ", @")AND    (FUNCTION_CODE = ", @")"}, new IPBValue[] {outcome_code, sum_date, service_code, request_code, function_code});
 DBStatement sQLStatement_PB5_1_1 = new DBStatement(dbstatement_PB5_1, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
@@ -271,13 +271,13 @@ reason_req = new PBString("A");
 	// The tallies are read again here, because the values held at this point belong to the outcome
 	// row.
 	ipbvalue_PB3_1 = new IPBValue[7];
-ipbvalue_PB3_1[0] = (IPBValue) (cnt_call);
-ipbvalue_PB3_1[1] = (IPBValue) (cnt_refer);
-ipbvalue_PB3_1[2] = (IPBValue) (cnt_count);
-ipbvalue_PB3_1[3] = (IPBValue) (cnt_open);
-ipbvalue_PB3_1[4] = (IPBValue) (cnt_closed);
-ipbvalue_PB3_1[5] = (IPBValue) (cnt_out_time);
-ipbvalue_PB3_1[6] = (IPBValue) (cnt_esc);
+ipbvalue_PB3_1[0] = cnt_call;
+ipbvalue_PB3_1[1] = cnt_refer;
+ipbvalue_PB3_1[2] = cnt_count;
+ipbvalue_PB3_1[3] = cnt_open;
+ipbvalue_PB3_1[4] = cnt_closed;
+ipbvalue_PB3_1[5] = cnt_out_time;
+ipbvalue_PB3_1[6] = cnt_esc;
 IntPtr intptr_PB8 = PBSession.CurrentSession.rtthis;
 DBStatement dbstatement_PB4_1_2 = new DBStatement(new string[] {@"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ", @")AND    (officer_type = ", @")AND    (sum_date = ", @")AND    (service_code = ", @")AND    (request_code = ", @")AND    (function_code = ", @")AND    (action_code = ", @")"}, new IPBValue[] {responsible_code, reason_req, sum_date, service_code, request_code, function_code, reason_assigned});
 DBStatement sQLStatement_PB4_1_3 = new DBStatement(dbstatement_PB4_1_2, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});

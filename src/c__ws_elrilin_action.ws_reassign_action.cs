@@ -113,7 +113,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			ls_email_new_act = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("Application"), new Sybase.PowerBuilder.PBString("ReassignEmailNAct"), new Sybase.PowerBuilder.PBString("Y"));
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
-				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_user_code));
+				into_values[0] = ls_user_code;
 				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The caller's own responsible code is looked up by exact user_id match. It is
 				// used only as the sender code on notify entries, and a null result becomes an
@@ -136,8 +136,8 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[2];
-				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_old_officer));
-				into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ls_assign_code));
+				into_values[0] = ls_old_officer;
+				into_values[1] = ls_assign_code;
 				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The old officer and the assign code come from the single action_id. In the "P"
 				// reassign type the cursor below is keyed on this old officer. In the "A" type
@@ -157,7 +157,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
-				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_assign_name));
+				into_values[0] = ls_assign_name;
 				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The assign name appears only in mail text. A missing row or a null name becomes
 				// an empty string, so the text reads "Action ()".
@@ -179,10 +179,10 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[4];
-				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_service_code));
-				into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ls_request_code));
-				into_values[2] = ((Sybase.PowerBuilder.IPBValue) (ls_function_code));
-				into_values[3] = ((Sybase.PowerBuilder.IPBValue) (ls_request_responsible));
+				into_values[0] = ls_service_code;
+				into_values[1] = ls_request_code;
+				into_values[2] = ls_function_code;
+				into_values[3] = ls_request_responsible;
 				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The request's codes feed the statistics calls, and its responsible code is the
 				// recipient of the "R" mail. These are read once and shared by every action
@@ -212,7 +212,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			else if ((bool) (reassign_to_type == new Sybase.PowerBuilder.PBString("I")))
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
-				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_new_officer));
+				into_values[0] = ls_new_officer;
 				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sql_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"select received_by " + 
 					"    from sr_requests " + 
@@ -234,7 +234,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			else if ((bool) (reassign_to_type == new Sybase.PowerBuilder.PBString("P")))
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
-				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ll_action_count));
+				into_values[0] = ll_action_count;
 				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sql_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"select count (*) " + 
 					"   from sr_assigned_to " + 
@@ -258,7 +258,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 				{
 					Sybase.PowerBuilder.IPBValue[] last_values = new Sybase.PowerBuilder.IPBValue[1];
-					last_values[0] = ((Sybase.PowerBuilder.IPBValue) (ll_last_action));
+					last_values[0] = ll_last_action;
 					System.IntPtr last_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					// The "previous" officer is the one on the highest action_id of the request.
 					// For example, with actions 10, 11 and 12, the officer on 12 is used. When
@@ -277,7 +277,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 				{
 					Sybase.PowerBuilder.IPBValue[] prev_values = new Sybase.PowerBuilder.IPBValue[1];
-					prev_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_new_officer));
+					prev_values[0] = ls_new_officer;
 					System.IntPtr prev_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBStatement prev_sql = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"select responsible_code " + 
 						"    from sr_assigned_to " + 
@@ -293,8 +293,8 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[2];
-				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_status_ind));
-				into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ls_other_officer));
+				into_values[0] = ls_status_ind;
+				into_values[1] = ls_other_officer;
 				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sql_statement = new Sybase.PowerBuilder.DB.DBStatement((new System.String[]{"select status_ind,other_officer " + 
 					"    from sr_responsible " + 
@@ -320,9 +320,9 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[3];
-				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_terminate_ind));
-				into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ls_div_code));
-				into_values[2] = ((Sybase.PowerBuilder.IPBValue) (ls_dep_code));
+				into_values[0] = ls_terminate_ind;
+				into_values[1] = ls_div_code;
+				into_values[2] = ls_dep_code;
 				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The division and department are those of the final new officer. They are written
 				// onto every updated sr_assigned_to row.
@@ -383,7 +383,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				{
 					{
 						Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
-						into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ll_action));
+						into_values[0] = ll_action;
 						System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						Sybase.PowerBuilder.DB.DBCursor fetch_cursor = lc_officer_cursor;
 						Sybase.PowerBuilder.DB.DBStatement fetch_statement = new Sybase.PowerBuilder.DB.DBStatement((new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), Sybase.PowerBuilder.DB.DBFetchDirection.DBFETCH_NEXT);
@@ -435,8 +435,8 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				{
 					{
 						Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[2];
-						into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ll_action));
-						into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ls_old_officer));
+						into_values[0] = ll_action;
+						into_values[1] = ls_old_officer;
 						System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						Sybase.PowerBuilder.DB.DBCursor fetch_cursor = lc_request_cursor;
 						Sybase.PowerBuilder.DB.DBStatement fetch_statement = new Sybase.PowerBuilder.DB.DBStatement((new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -516,7 +516,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			ldt_change_time = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Now());
 			{
 				Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[1];
-				into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ls_change_officer));
+				into_values[0] = ls_change_officer;
 				System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The changing officer is matched without regard to case, unlike the sender lookup
 				// above. A user_id that differs only in case can resolve here but be empty as the
@@ -581,8 +581,8 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					{
 						Sybase.PowerBuilder.IPBValue[] into_values = new Sybase.PowerBuilder.IPBValue[2];
-						into_values[0] = ((Sybase.PowerBuilder.IPBValue) (ldt_active_date));
-						into_values[1] = ((Sybase.PowerBuilder.IPBValue) (ldt_active_time));
+						into_values[0] = ldt_active_date;
+						into_values[1] = ldt_active_time;
 						System.IntPtr session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						// This is a singleton select of the earlier active history row. If no row matches,
 						// or more than one does, SQLCode is not 0 and the deactivation below is

@@ -76,19 +76,19 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 // On a failed fetch the variables keep the previous row's values, but they are not
                 // stored because the SQLCode check below skips them.
                 IPBValue[] db_values = new IPBValue[13];
-                db_values[0] = (IPBValue)ls_provider_no;
-                db_values[1] = (IPBValue)ls_provider_name;
-                db_values[2] = (IPBValue)ls_address_line_1;
-                db_values[3] = (IPBValue)ls_address_line_2;
-                db_values[4] = (IPBValue)ls_postcode;
-                db_values[5] = (IPBValue)ls_bh_telephone;
-                db_values[6] = (IPBValue)ls_ah_telephone;
-                db_values[7] = (IPBValue)ls_fax_no;
-                db_values[8] = (IPBValue)ls_contact_name;
-                db_values[9] = (IPBValue)ls_contact_phone;
-                db_values[10] = (IPBValue)ls_contact_mobile;
-                db_values[11] = (IPBValue)ls_notify_ind;
-                db_values[12] = (IPBValue)ls_email_address;
+                db_values[0] = ls_provider_no;
+                db_values[1] = ls_provider_name;
+                db_values[2] = ls_address_line_1;
+                db_values[3] = ls_address_line_2;
+                db_values[4] = ls_postcode;
+                db_values[5] = ls_bh_telephone;
+                db_values[6] = ls_ah_telephone;
+                db_values[7] = ls_fax_no;
+                db_values[8] = ls_contact_name;
+                db_values[9] = ls_contact_phone;
+                db_values[10] = ls_contact_mobile;
+                db_values[11] = ls_notify_ind;
+                db_values[12] = ls_email_address;
                 PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)ds_providers, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, db_values);
                 ls_provider_no = (PBString)db_values[0];
                 ls_provider_name = (PBString)db_values[1];
@@ -231,36 +231,36 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             do
             {
                 IPBValue[] db_values = new IPBValue[27];
-                db_values[0] = (IPBValue)ls_service_code;
-                db_values[1] = (IPBValue)ls_request_code;
-                db_values[2] = (IPBValue)ls_function_code;
+                db_values[0] = ls_service_code;
+                db_values[1] = ls_request_code;
+                db_values[2] = ls_function_code;
                 // Slots 3, 8, 9, 10, 17, 24 and 25 are seeded from PBLong variables but fetched as
                 // DOUBLE. They are cast back to PBLong after the fetch, so the cast at each of
                 // these indexes must stay in line with the type array.
-                db_values[3] = (IPBValue)li_position_no;
-                db_values[4] = (IPBValue)ls_assign_code;
-                db_values[5] = (IPBValue)ls_responsible_code;
-                db_values[6] = (IPBValue)ls_mail_notify;
-                db_values[7] = (IPBValue)ls_priority_code;
-                db_values[8] = (IPBValue)li_response_days;
-                db_values[9] = (IPBValue)li_response_hrs;
-                db_values[10] = (IPBValue)li_response_mins;
-                db_values[11] = (IPBValue)ls_include_sat;
-                db_values[12] = (IPBValue)ls_include_sun;
-                db_values[13] = (IPBValue)ls_include_holidays;
-                db_values[14] = (IPBValue)ls_include_sholidays;
-                db_values[15] = (IPBValue)ls_action_format;
-                db_values[16] = (IPBValue)ls_notify_client;
-                db_values[17] = (IPBValue)li_after_position_no;
-                db_values[18] = (IPBValue)ls_change_due_date;
-                db_values[19] = (IPBValue)ls_change_action_reqd;
-                db_values[20] = (IPBValue)ls_change_action_officer;
-                db_values[21] = (IPBValue)ls_change_priority;
-                db_values[22] = (IPBValue)ls_skip_time_taken;
-                db_values[23] = (IPBValue)ls_trigger_priority;
-                db_values[24] = (IPBValue)li_true_position_no;
-                db_values[25] = (IPBValue)li_false_position_no;
-                db_values[26] = (IPBValue)ls_cal_code;
+                db_values[3] = li_position_no;
+                db_values[4] = ls_assign_code;
+                db_values[5] = ls_responsible_code;
+                db_values[6] = ls_mail_notify;
+                db_values[7] = ls_priority_code;
+                db_values[8] = li_response_days;
+                db_values[9] = li_response_hrs;
+                db_values[10] = li_response_mins;
+                db_values[11] = ls_include_sat;
+                db_values[12] = ls_include_sun;
+                db_values[13] = ls_include_holidays;
+                db_values[14] = ls_include_sholidays;
+                db_values[15] = ls_action_format;
+                db_values[16] = ls_notify_client;
+                db_values[17] = li_after_position_no;
+                db_values[18] = ls_change_due_date;
+                db_values[19] = ls_change_action_reqd;
+                db_values[20] = ls_change_action_officer;
+                db_values[21] = ls_change_priority;
+                db_values[22] = ls_skip_time_taken;
+                db_values[23] = ls_trigger_priority;
+                db_values[24] = li_true_position_no;
+                db_values[25] = li_false_position_no;
+                db_values[26] = ls_cal_code;
                 PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)ds_request_profile, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.DOUBLE, PBDataType.DOUBLE, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DOUBLE, PBDataType.DOUBLE, PBDataType.STRING }, db_values);
                 ls_service_code = (PBString)db_values[0];
                 ls_request_code = (PBString)db_values[1];

@@ -42,7 +42,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 		} 
 
 		IPBValue[] __PBCallObjects1 = new IPBValue[1];
-		__PBCallObjects1[0] = (IPBValue) ls_active_flag;
+		__PBCallObjects1[0] = ls_active_flag;
 		// The stored flag comes back through __PBCallObjects1 on the application's sqlca, the same
 		// transaction that the later commit and rollback act on.
 		PBSQL.Select(
@@ -87,7 +87,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt ( 0)) {
 				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				IPBValue[] __PBCallObjects2 = new IPBValue[1];
-				__PBCallObjects2[0] = (IPBValue) ls_message;
+				__PBCallObjects2[0] = ls_message;
 				PBSQL.Select(
 					Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(

@@ -61,7 +61,7 @@ using Sybase.PowerBuilder.Web.Services;
 				// once here.
 				ls_request_id = PBSystemFunctions.String(request_id);
 				IPBValue[] _sqltype_1_0_=new IPBValue[1];
-				_sqltype_1_0_[0] = (IPBValue)ls_responsible_code;
+				_sqltype_1_0_[0] = ls_responsible_code;
 				string[] _sqlstring_1_0_=new string[2];
 				// The match ignores case, so a login given as "jsmith" finds a row stored as
 				// "JSMITH".
@@ -70,7 +70,7 @@ using Sybase.PowerBuilder.Web.Services;
 "   where upper (user_id)= upper (";
 				_sqlstring_1_0_[1] = ")";
 				IPBValue[] _sqlparams_1_1_=new IPBValue[1];
-				_sqlparams_1_1_[0] = (IPBValue)user_id;
+				_sqlparams_1_1_[0] = user_id;
 				DBStatement _selectsql_1_1_ = new DBStatement(_sqlstring_1_0_,_sqlparams_1_1_);
 				DBOutputVarInfo[] _sqlstringtype_1_0_=new DBOutputVarInfo[1];
 				_sqlstringtype_1_0_[0] = new DBOutputVarInfo(false);
@@ -199,7 +199,7 @@ using Sybase.PowerBuilder.Web.Services;
 			{
 				// Check to see that request has an open action
 				IPBValue[] _sqltype_1_0_=new IPBValue[1];
-				_sqltype_1_0_[0] = (IPBValue)ll_open;
+				_sqltype_1_0_[0] = ll_open;
 				string[] _sqlstring_1_0_=new string[2];
 				_sqlstring_1_0_[0] = "select count (action_id) " + 
 "   from sr_assigned_to " + 
@@ -207,7 +207,7 @@ using Sybase.PowerBuilder.Web.Services;
 				_sqlstring_1_0_[1] = 
 "    and finalised_ind = 'N' ";
 				IPBValue[] _sqlparams_1_1_=new IPBValue[1];
-				_sqlparams_1_1_[0] = (IPBValue)request_id;
+				_sqlparams_1_1_[0] = request_id;
 				DBStatement _selectsql_1_1_ = new DBStatement(_sqlstring_1_0_,_sqlparams_1_1_);
 				DBOutputVarInfo[] _sqlstringtype_1_0_=new DBOutputVarInfo[1];
 				_sqlstringtype_1_0_[0] = new DBOutputVarInfo(false);
@@ -228,7 +228,7 @@ using Sybase.PowerBuilder.Web.Services;
 				}
 				
 				IPBValue[] _sqltype_2_0_=new IPBValue[1];
-				_sqltype_2_0_[0] = (IPBValue)ls_responsible_code;
+				_sqltype_2_0_[0] = ls_responsible_code;
 				string[] _sqlstring_2_0_=new string[2];
 				// This lookup compares user_id exactly, unlike the case-insensitive lookups in the
 				// other two operations.
@@ -237,7 +237,7 @@ using Sybase.PowerBuilder.Web.Services;
 "   where user_id = ";
 				_sqlstring_2_0_[1] = " ";
 				IPBValue[] _sqlparams_2_1_=new IPBValue[1];
-				_sqlparams_2_1_[0] = (IPBValue)user_id;
+				_sqlparams_2_1_[0] = user_id;
 				DBStatement _selectsql_2_1_ = new DBStatement(_sqlstring_2_0_,_sqlparams_2_1_);
 				DBOutputVarInfo[] _sqlstringtype_2_0_=new DBOutputVarInfo[1];
 				_sqlstringtype_2_0_[0] = new DBOutputVarInfo(false);
@@ -254,8 +254,8 @@ using Sybase.PowerBuilder.Web.Services;
 				// Read the old count_only value and the request's own responsible officer before
 				// the update. The officer is the one e-mailed and notified later, while the
 				// caller's code is recorded as the sender.
-				_sqltype_3_0_[0] = (IPBValue)ls_old_count_only;
-				_sqltype_3_0_[1] = (IPBValue)ls_resp_code;
+				_sqltype_3_0_[0] = ls_old_count_only;
+				_sqltype_3_0_[1] = ls_resp_code;
 				string[] _sqlstring_3_0_=new string[2];
 				_sqlstring_3_0_[0] = "select count_only," +
 "responsible_code " + 
@@ -263,7 +263,7 @@ using Sybase.PowerBuilder.Web.Services;
 "   where request_id = ";
 				_sqlstring_3_0_[1] = " ";
 				IPBValue[] _sqlparams_3_1_=new IPBValue[1];
-				_sqlparams_3_1_[0] = (IPBValue)request_id;
+				_sqlparams_3_1_[0] = request_id;
 				DBStatement _selectsql_3_1_ = new DBStatement(_sqlstring_3_0_,_sqlparams_3_1_);
 				DBOutputVarInfo[] _sqlstringtype_3_0_=new DBOutputVarInfo[2];
 				_sqlstringtype_3_0_[0] = new DBOutputVarInfo(false);
@@ -299,21 +299,21 @@ using Sybase.PowerBuilder.Web.Services;
 				_sqlstring_4_0_[3] = "    WHERE request_id = ";
 				_sqlstring_4_0_[4] = " ";
 				IPBValue[] _sqlparams_4_1_=new IPBValue[4];
-				_sqlparams_4_1_[0] = (IPBValue)ls_count_only;
+				_sqlparams_4_1_[0] = ls_count_only;
 				// The single "N" value is bound twice, setting count_only and finalised_ind
 				// together. The parameter order must match the four placeholders in the statement.
-				_sqlparams_4_1_[1] = (IPBValue)ls_count_only;
-				_sqlparams_4_1_[2] = (IPBValue)ls_status;
-				_sqlparams_4_1_[3] = (IPBValue)request_id;
+				_sqlparams_4_1_[1] = ls_count_only;
+				_sqlparams_4_1_[2] = ls_status;
+				_sqlparams_4_1_[3] = request_id;
 				IPBValue[] _sqlparams_4_0_=_sqlparams_4_1_;
 				DBStatement _updatesql_4_0_ = new DBStatement(_sqlstring_4_0_,_sqlparams_4_0_);
 				// PBSQL.Update is given its own array with the same values in the same order as
 				// the statement's parameters.
 				IPBValue[] _sqlparams_4_2_=new IPBValue[4];
-				_sqlparams_4_2_[0] = (IPBValue)ls_count_only;
-				_sqlparams_4_2_[1] = (IPBValue)ls_count_only;
-				_sqlparams_4_2_[2] = (IPBValue)ls_status;
-				_sqlparams_4_2_[3] = (IPBValue)request_id;
+				_sqlparams_4_2_[0] = ls_count_only;
+				_sqlparams_4_2_[1] = ls_count_only;
+				_sqlparams_4_2_[2] = ls_status;
+				_sqlparams_4_2_[3] = request_id;
 				PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _updatesql_4_0_, _sqlparams_4_2_, c__traveller.GetCurrentApplication().sqlca);
 				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(-1))
 				{
@@ -469,7 +469,7 @@ using Sybase.PowerBuilder.Web.Services;
 				// calls.
 				nv_add = (c__n_elrilin_addrequest) CreateInstance(typeof(c__n_elrilin_addrequest));
 				IPBValue[] _sqltype_1_0_=new IPBValue[1];
-				_sqltype_1_0_[0] = (IPBValue)ls_responsible_code;
+				_sqltype_1_0_[0] = ls_responsible_code;
 				string[] _sqlstring_1_0_=new string[2];
 				// Case-insensitive lookup, the same as in ws_modify_req_instruction.
 				_sqlstring_1_0_[0] = "select responsible_code " + 
@@ -477,7 +477,7 @@ using Sybase.PowerBuilder.Web.Services;
 "   WHERE Upper (user_id)= Upper (";
 				_sqlstring_1_0_[1] = ")";
 				IPBValue[] _sqlparams_1_1_=new IPBValue[1];
-				_sqlparams_1_1_[0] = (IPBValue)user_id;
+				_sqlparams_1_1_[0] = user_id;
 				DBStatement _selectsql_1_1_ = new DBStatement(_sqlstring_1_0_,_sqlparams_1_1_);
 				DBOutputVarInfo[] _sqlstringtype_1_0_=new DBOutputVarInfo[1];
 				_sqlstringtype_1_0_[0] = new DBOutputVarInfo(false);

@@ -230,7 +230,7 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 	{
 		// Extend grows lbs_field to li_field entries before the slot is bound as an output
 		// variable, so the 29 outputs map one-to-one onto field_01..field_29 in select order.
-		lv_fields[li_field - 1] = (IPBValue)lbs_field[lbs_field.Extend(li_field)];
+		lv_fields[li_field - 1] = lbs_field[lbs_field.Extend(li_field)];
 		ld_field_info[li_field - 1] = new DBOutputVarInfo(false);
 		lt_field_types[li_field - 1] = PBDataType.String;
 	}

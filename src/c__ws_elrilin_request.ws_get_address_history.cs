@@ -97,17 +97,17 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         ld_today.SetNull();
 
         IPBValue[] __DBVAR_2 = new IPBValue[2];
-        __DBVAR_2[0] = (IPBValue)ls_entity;
-        __DBVAR_2[1] = (IPBValue)ls_action;
+        __DBVAR_2[0] = ls_entity;
+        __DBVAR_2[1] = ls_action;
         // These two values are read but not used later in this method.
         DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select t_entity,t_actn     from sr_site_setup    where system_code = ", @" "}, new IPBValue[] {ls_system_type}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_system_type}, __DBVAR_2, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_entity = (PBString)__DBVAR_2[0];
         ls_action = (PBString)__DBVAR_2[1];
 
         IPBValue[] __DBVAR_1 = new IPBValue[3];
-        __DBVAR_1[0] = (IPBValue)ls_ntype;
-        __DBVAR_1[1] = (IPBValue)ls_ltype;
-        __DBVAR_1[2] = (IPBValue)ls_atype;
+        __DBVAR_1[0] = ls_ntype;
+        __DBVAR_1[1] = ls_ltype;
+        __DBVAR_1[2] = ls_atype;
         DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select wb_ntype,wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), (IPBValue[])null, __DBVAR_1, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_ntype = (PBString)__DBVAR_1[0];
         ls_ltype = (PBString)__DBVAR_1[1];
@@ -220,23 +220,23 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         do
         {
             IPBValue[] __DBVAR_0 = new IPBValue[17];
-            __DBVAR_0[0] = (IPBValue)ls_service_code_10;
-            __DBVAR_0[1] = (IPBValue)ls_request_code;
-            __DBVAR_0[2] = (IPBValue)ls_function_code;
-            __DBVAR_0[3] = (IPBValue)ll_request_id;
-            __DBVAR_0[4] = (IPBValue)ldt_request_date;
-            __DBVAR_0[5] = (IPBValue)ldt_due_date;
-            __DBVAR_0[6] = (IPBValue)ls_finalised_ind;
-            __DBVAR_0[7] = (IPBValue)ls_count_only;
-            __DBVAR_0[8] = (IPBValue)ls_house_number;
-            __DBVAR_0[9] = (IPBValue)ls_house_suffix;
-            __DBVAR_0[10] = (IPBValue)ls_street_name;
-            __DBVAR_0[11] = (IPBValue)ls_street_type;
-            __DBVAR_0[12] = (IPBValue)ls_locality;
-            __DBVAR_0[13] = (IPBValue)ls_postcode;
-            __DBVAR_0[14] = (IPBValue)ls_request_name;
-            __DBVAR_0[15] = (IPBValue)ls_function_name;
-            __DBVAR_0[16] = (IPBValue)ll_address_id;
+            __DBVAR_0[0] = ls_service_code_10;
+            __DBVAR_0[1] = ls_request_code;
+            __DBVAR_0[2] = ls_function_code;
+            __DBVAR_0[3] = ll_request_id;
+            __DBVAR_0[4] = ldt_request_date;
+            __DBVAR_0[5] = ldt_due_date;
+            __DBVAR_0[6] = ls_finalised_ind;
+            __DBVAR_0[7] = ls_count_only;
+            __DBVAR_0[8] = ls_house_number;
+            __DBVAR_0[9] = ls_house_suffix;
+            __DBVAR_0[10] = ls_street_name;
+            __DBVAR_0[11] = ls_street_type;
+            __DBVAR_0[12] = ls_locality;
+            __DBVAR_0[13] = ls_postcode;
+            __DBVAR_0[14] = ls_request_name;
+            __DBVAR_0[15] = ls_function_name;
+            __DBVAR_0[16] = ll_address_id;
             DB.PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, c1, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.NEXT), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, __DBVAR_0);
             ls_service_code_10 = (PBString)__DBVAR_0[0];
             ls_request_code = (PBString)__DBVAR_0[1];
@@ -287,7 +287,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                 ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).postcode = ls_postcode;
 
                 IPBValue[] __DBVAR_3 = new IPBValue[1];
-                __DBVAR_3[0] = (IPBValue)ls_rows;
+                __DBVAR_3[0] = ls_rows;
                 // The service name is looked up once per row through sqlca2, so the open cursor on
                 // the application transaction is not disturbed.
                 DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select service_name     from sr_service_types    where service_code = ", @" "}, new IPBValue[] {ls_service_code_10}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code_10}, __DBVAR_3, new PBDataType[] {PBDataType.String}, sqlca2);

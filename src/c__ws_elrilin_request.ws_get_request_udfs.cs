@@ -86,9 +86,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			// copied back into the locals afterwards. Reading the locals before that copy-back
 			// would give their old values.
 			Sybase.PowerBuilder.IPBValue[] usingArray_0 = new Sybase.PowerBuilder.IPBValue[3];
-			usingArray_0[0] = (Sybase.PowerBuilder.IPBValue)service_code;
-			usingArray_0[1] = (Sybase.PowerBuilder.IPBValue)request_code;
-			usingArray_0[2] = (Sybase.PowerBuilder.IPBValue)function_code;
+			usingArray_0[0] = service_code;
+			usingArray_0[1] = request_code;
+			usingArray_0[2] = function_code;
 			nint __nativethis_0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			Sybase.PowerBuilder.DB.DBStatement sqlca_getCodesStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] {
 				"select service_code,request_code,function_code     from sr_requests    where request_id = ",
@@ -131,7 +131,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)function_code) || function_code == new Sybase.PowerBuilder.PBString("")) {
 				useRequestUDFs = new Sybase.PowerBuilder.PBBoolean(false);
 				Sybase.PowerBuilder.IPBValue[] usingArray_1 = new Sybase.PowerBuilder.IPBValue[1];
-				usingArray_1[0] = (Sybase.PowerBuilder.IPBValue)count_ind;
+				usingArray_1[0] = count_ind;
 				nint __nativethis_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_loadTypeStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[3] {
 					"select count_ind     from sr_request_types    Where service_code = ",
@@ -156,8 +156,8 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				// With a function code, the override flag and count_ind come from the function
 				// row. A null oride_ind counts as "N".
 				Sybase.PowerBuilder.IPBValue[] usingArray_2 = new Sybase.PowerBuilder.IPBValue[2];
-				usingArray_2[0] = (Sybase.PowerBuilder.IPBValue)oride_ind;
-				usingArray_2[1] = (Sybase.PowerBuilder.IPBValue)count_ind;
+				usingArray_2[0] = oride_ind;
+				usingArray_2[1] = count_ind;
 				nint __nativethis_2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_loadOverridesStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[4] {
 					"select oride_ind,count_ind     from sr_request_fncts    where service_code = ",
@@ -218,16 +218,16 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 				Sybase.PowerBuilder.IPBValue[] usingArray_3 = new Sybase.PowerBuilder.IPBValue[10];
-				usingArray_3[0] = (Sybase.PowerBuilder.IPBValue)s_key;
-				usingArray_3[1] = (Sybase.PowerBuilder.IPBValue)s_order;
-				usingArray_3[2] = (Sybase.PowerBuilder.IPBValue)udf_name;
-				usingArray_3[3] = (Sybase.PowerBuilder.IPBValue)udf_type;
-				usingArray_3[4] = (Sybase.PowerBuilder.IPBValue)mandatory_ind;
-				usingArray_3[5] = (Sybase.PowerBuilder.IPBValue)s_depends;
-				usingArray_3[6] = (Sybase.PowerBuilder.IPBValue)op_code;
-				usingArray_3[7] = (Sybase.PowerBuilder.IPBValue)udf_value;
-				usingArray_3[8] = (Sybase.PowerBuilder.IPBValue)look_type;
-				usingArray_3[9] = (Sybase.PowerBuilder.IPBValue)field_size;
+				usingArray_3[0] = s_key;
+				usingArray_3[1] = s_order;
+				usingArray_3[2] = udf_name;
+				usingArray_3[3] = udf_type;
+				usingArray_3[4] = mandatory_ind;
+				usingArray_3[5] = s_depends;
+				usingArray_3[6] = op_code;
+				usingArray_3[7] = udf_value;
+				usingArray_3[8] = look_type;
+				usingArray_3[9] = field_size;
 				nint __nativethis_3 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getUDFDetsCursor = cur_counts;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[10] {
@@ -341,16 +341,16 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 				Sybase.PowerBuilder.IPBValue[] usingArray_4 = new Sybase.PowerBuilder.IPBValue[10];
-				usingArray_4[0] = (Sybase.PowerBuilder.IPBValue)s_key;
-				usingArray_4[1] = (Sybase.PowerBuilder.IPBValue)s_order;
-				usingArray_4[2] = (Sybase.PowerBuilder.IPBValue)udf_name;
-				usingArray_4[3] = (Sybase.PowerBuilder.IPBValue)udf_type;
-				usingArray_4[4] = (Sybase.PowerBuilder.IPBValue)mandatory_ind;
-				usingArray_4[5] = (Sybase.PowerBuilder.IPBValue)s_depends;
-				usingArray_4[6] = (Sybase.PowerBuilder.IPBValue)op_code;
-				usingArray_4[7] = (Sybase.PowerBuilder.IPBValue)udf_value;
-				usingArray_4[8] = (Sybase.PowerBuilder.IPBValue)look_type;
-				usingArray_4[9] = (Sybase.PowerBuilder.IPBValue)field_size;
+				usingArray_4[0] = s_key;
+				usingArray_4[1] = s_order;
+				usingArray_4[2] = udf_name;
+				usingArray_4[3] = udf_type;
+				usingArray_4[4] = mandatory_ind;
+				usingArray_4[5] = s_depends;
+				usingArray_4[6] = op_code;
+				usingArray_4[7] = udf_value;
+				usingArray_4[8] = look_type;
+				usingArray_4[9] = field_size;
 				nint __nativethis_4 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getUDFDetsCursor = cur_udfs;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[10] {
@@ -457,16 +457,16 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 				Sybase.PowerBuilder.IPBValue[] usingArray_5 = new Sybase.PowerBuilder.IPBValue[10];
-				usingArray_5[0] = (Sybase.PowerBuilder.IPBValue)s_key;
-				usingArray_5[1] = (Sybase.PowerBuilder.IPBValue)s_order;
-				usingArray_5[2] = (Sybase.PowerBuilder.IPBValue)udf_name;
-				usingArray_5[3] = (Sybase.PowerBuilder.IPBValue)udf_type;
-				usingArray_5[4] = (Sybase.PowerBuilder.IPBValue)mandatory_ind;
-				usingArray_5[5] = (Sybase.PowerBuilder.IPBValue)s_depends;
-				usingArray_5[6] = (Sybase.PowerBuilder.IPBValue)op_code;
-				usingArray_5[7] = (Sybase.PowerBuilder.IPBValue)udf_value;
-				usingArray_5[8] = (Sybase.PowerBuilder.IPBValue)look_type;
-				usingArray_5[9] = (Sybase.PowerBuilder.IPBValue)field_size;
+				usingArray_5[0] = s_key;
+				usingArray_5[1] = s_order;
+				usingArray_5[2] = udf_name;
+				usingArray_5[3] = udf_type;
+				usingArray_5[4] = mandatory_ind;
+				usingArray_5[5] = s_depends;
+				usingArray_5[6] = op_code;
+				usingArray_5[7] = udf_value;
+				usingArray_5[8] = look_type;
+				usingArray_5[9] = field_size;
 				nint __nativethis_5 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getUDFDetsCursor = cur_fnct_udfs;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[10] {
@@ -561,7 +561,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			for (; row <= maxCount; row++) {
 				if ((Sybase.PowerBuilder.PBString)udf_data[row] == new Sybase.PowerBuilder.PBString("") & (Sybase.PowerBuilder.PBString)udf_act_level[row] == new Sybase.PowerBuilder.PBString("N")) {
 					Sybase.PowerBuilder.IPBValue[] usingArray_6 = new Sybase.PowerBuilder.IPBValue[1];
-					usingArray_6[0] = (Sybase.PowerBuilder.IPBValue)data_value;
+					usingArray_6[0] = data_value;
 					nint __nativethis_6 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					// The saved value is matched on request, order number, field number, level
 					// letter and type. Changing order_no or udf_no in the setup after values are
@@ -619,9 +619,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 				Sybase.PowerBuilder.IPBValue[] usingArray_7 = new Sybase.PowerBuilder.IPBValue[3];
-				usingArray_7[0] = (Sybase.PowerBuilder.IPBValue)action_id;
-				usingArray_7[1] = (Sybase.PowerBuilder.IPBValue)reason_assigned;
-				usingArray_7[2] = (Sybase.PowerBuilder.IPBValue)outcome_code;
+				usingArray_7[0] = action_id;
+				usingArray_7[1] = reason_assigned;
+				usingArray_7[2] = outcome_code;
 				nint __nativethis_7 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getActionsCursor = cur_actions;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getActionsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[3] {
@@ -683,18 +683,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 					Sybase.PowerBuilder.IPBValue[] usingArray_8 = new Sybase.PowerBuilder.IPBValue[12];
-					usingArray_8[0] = (Sybase.PowerBuilder.IPBValue)s_key;
-					usingArray_8[1] = (Sybase.PowerBuilder.IPBValue)s_order;
-					usingArray_8[2] = (Sybase.PowerBuilder.IPBValue)udf_name;
-					usingArray_8[3] = (Sybase.PowerBuilder.IPBValue)udf_type;
-					usingArray_8[4] = (Sybase.PowerBuilder.IPBValue)mandatory_ind;
-					usingArray_8[5] = (Sybase.PowerBuilder.IPBValue)s_depends;
-					usingArray_8[6] = (Sybase.PowerBuilder.IPBValue)op_code;
-					usingArray_8[7] = (Sybase.PowerBuilder.IPBValue)udf_value;
-					usingArray_8[8] = (Sybase.PowerBuilder.IPBValue)look_type;
-					usingArray_8[9] = (Sybase.PowerBuilder.IPBValue)field_size;
-					usingArray_8[10] = (Sybase.PowerBuilder.IPBValue)act_reqd_code;
-					usingArray_8[11] = (Sybase.PowerBuilder.IPBValue)act_comp_code;
+					usingArray_8[0] = s_key;
+					usingArray_8[1] = s_order;
+					usingArray_8[2] = udf_name;
+					usingArray_8[3] = udf_type;
+					usingArray_8[4] = mandatory_ind;
+					usingArray_8[5] = s_depends;
+					usingArray_8[6] = op_code;
+					usingArray_8[7] = udf_value;
+					usingArray_8[8] = look_type;
+					usingArray_8[9] = field_size;
+					usingArray_8[10] = act_reqd_code;
+					usingArray_8[11] = act_comp_code;
 					nint __nativethis_8 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBCursor sqlca_getActUDFDetsCursor = cur_action_udfs;
 					Sybase.PowerBuilder.DB.DBStatement sqlca_getActUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[12] {
@@ -811,18 +811,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 					Sybase.PowerBuilder.IPBValue[] usingArray_9 = new Sybase.PowerBuilder.IPBValue[12];
-					usingArray_9[0] = (Sybase.PowerBuilder.IPBValue)s_key;
-					usingArray_9[1] = (Sybase.PowerBuilder.IPBValue)s_order;
-					usingArray_9[2] = (Sybase.PowerBuilder.IPBValue)udf_name;
-					usingArray_9[3] = (Sybase.PowerBuilder.IPBValue)udf_type;
-					usingArray_9[4] = (Sybase.PowerBuilder.IPBValue)mandatory_ind;
-					usingArray_9[5] = (Sybase.PowerBuilder.IPBValue)s_depends;
-					usingArray_9[6] = (Sybase.PowerBuilder.IPBValue)op_code;
-					usingArray_9[7] = (Sybase.PowerBuilder.IPBValue)udf_value;
-					usingArray_9[8] = (Sybase.PowerBuilder.IPBValue)look_type;
-					usingArray_9[9] = (Sybase.PowerBuilder.IPBValue)field_size;
-					usingArray_9[10] = (Sybase.PowerBuilder.IPBValue)act_reqd_code;
-					usingArray_9[11] = (Sybase.PowerBuilder.IPBValue)act_comp_code;
+					usingArray_9[0] = s_key;
+					usingArray_9[1] = s_order;
+					usingArray_9[2] = udf_name;
+					usingArray_9[3] = udf_type;
+					usingArray_9[4] = mandatory_ind;
+					usingArray_9[5] = s_depends;
+					usingArray_9[6] = op_code;
+					usingArray_9[7] = udf_value;
+					usingArray_9[8] = look_type;
+					usingArray_9[9] = field_size;
+					usingArray_9[10] = act_reqd_code;
+					usingArray_9[11] = act_comp_code;
 					nint __nativethis_9 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBCursor sqlca_getActUDFDetsCursor = cur_req_action_udfs;
 					Sybase.PowerBuilder.DB.DBStatement sqlca_getActUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[12] {
@@ -934,18 +934,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
 					Sybase.PowerBuilder.IPBValue[] usingArray_10 = new Sybase.PowerBuilder.IPBValue[12];
-					usingArray_10[0] = (Sybase.PowerBuilder.IPBValue)s_key;
-					usingArray_10[1] = (Sybase.PowerBuilder.IPBValue)s_order;
-					usingArray_10[2] = (Sybase.PowerBuilder.IPBValue)udf_name;
-					usingArray_10[3] = (Sybase.PowerBuilder.IPBValue)udf_type;
-					usingArray_10[4] = (Sybase.PowerBuilder.IPBValue)mandatory_ind;
-					usingArray_10[5] = (Sybase.PowerBuilder.IPBValue)s_depends;
-					usingArray_10[6] = (Sybase.PowerBuilder.IPBValue)op_code;
-					usingArray_10[7] = (Sybase.PowerBuilder.IPBValue)udf_value;
-					usingArray_10[8] = (Sybase.PowerBuilder.IPBValue)look_type;
-					usingArray_10[9] = (Sybase.PowerBuilder.IPBValue)field_size;
-					usingArray_10[10] = (Sybase.PowerBuilder.IPBValue)act_reqd_code;
-					usingArray_10[11] = (Sybase.PowerBuilder.IPBValue)act_comp_code;
+					usingArray_10[0] = s_key;
+					usingArray_10[1] = s_order;
+					usingArray_10[2] = udf_name;
+					usingArray_10[3] = udf_type;
+					usingArray_10[4] = mandatory_ind;
+					usingArray_10[5] = s_depends;
+					usingArray_10[6] = op_code;
+					usingArray_10[7] = udf_value;
+					usingArray_10[8] = look_type;
+					usingArray_10[9] = field_size;
+					usingArray_10[10] = act_reqd_code;
+					usingArray_10[11] = act_comp_code;
 					nint __nativethis_10 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBCursor sqlca_getActUDFDetsCursor = cur_fnct_action_udfs;
 					Sybase.PowerBuilder.DB.DBStatement sqlca_getActUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[12] {
@@ -1052,7 +1052,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					// already filled in above.
 					if ((Sybase.PowerBuilder.PBString)udf_data[k] == new Sybase.PowerBuilder.PBString("") & (Sybase.PowerBuilder.PBString)udf_act_level[k] == new Sybase.PowerBuilder.PBString("Y")) {
 						Sybase.PowerBuilder.IPBValue[] usingArray_11 = new Sybase.PowerBuilder.IPBValue[1];
-						usingArray_11[0] = (Sybase.PowerBuilder.IPBValue)data_value;
+						usingArray_11[0] = data_value;
 						nint __nativethis_11 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						// Action values are keyed by action_id rather than request_id. The level
 						// letter is matched against the act_level_ind column.

@@ -121,7 +121,7 @@ public partial class c__ws_traveller : PBNonVisualObject
     vl__filename = new PBString("c:\\visiondb.ini");
     // get the property system to connect to
     IPBValue[] vl__selectValues = new IPBValue[1];
-    vl__selectValues[0] = (IPBValue)vl__propertySys;
+    vl__selectValues[0] = vl__propertySys;
     DBStatement vl__selectStatement = new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null);
     DBOutputVarInfo[] vl__outputInfo = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
     PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(vl__selectStatement, vl__outputInfo), (IPBValue[])null, vl__selectValues, new PBDataType[] { PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);

@@ -71,12 +71,12 @@ public virtual Sybase.PowerBuilder.PBString
 		var_ls_ret_addr_text = (Sybase.PowerBuilder.PBString) "";
 
 		Sybase.PowerBuilder.IPBValue[] addr_values = new Sybase.PowerBuilder.IPBValue[6];
-		addr_values[0] = (Sybase.PowerBuilder.IPBValue) (var_li_street_no);
-		addr_values[1] = (Sybase.PowerBuilder.IPBValue) (var_li_house_no);
-		addr_values[2] = (Sybase.PowerBuilder.IPBValue) (var_ls_house_no_suffix);
-		addr_values[3] = (Sybase.PowerBuilder.IPBValue) (var_ls_unit_desc);
-		addr_values[4] = (Sybase.PowerBuilder.IPBValue) (var_li_unit_no);
-		addr_values[5] = (Sybase.PowerBuilder.IPBValue) (var_ls_unit_no_suffix);
+		addr_values[0] = var_li_street_no;
+		addr_values[1] = var_li_house_no;
+		addr_values[2] = var_ls_house_no_suffix;
+		addr_values[3] = var_ls_unit_desc;
+		addr_values[4] = var_li_unit_no;
+		addr_values[5] = var_ls_unit_no_suffix;
 		
 		nint addr_rt = PBSession.CurrentSession.rtthis;
 
@@ -152,8 +152,8 @@ Sybase.PowerBuilder.PBDataType.String}, proptransobj);
 		// This read runs only after the address row was read, because street_no comes from that
 		// row.
 		Sybase.PowerBuilder.IPBValue[] street_values = new Sybase.PowerBuilder.IPBValue[2];
-		street_values[0] = (Sybase.PowerBuilder.IPBValue) (var_ls_street_name);
-		street_values[1] = (Sybase.PowerBuilder.IPBValue) (var_li_locality_ctr);
+		street_values[0] = var_ls_street_name;
+		street_values[1] = var_li_locality_ctr;
 		
 		nint street_rt = PBSession.CurrentSession.rtthis;
 
@@ -203,8 +203,8 @@ Sybase.PowerBuilder.PBDataType.Long}, proptransobj);
 		// locality_ctr comes from the street row, so this third read depends on both earlier reads
 		// succeeding.
 		Sybase.PowerBuilder.IPBValue[] locality_values = new Sybase.PowerBuilder.IPBValue[2];
-		locality_values[0] = (Sybase.PowerBuilder.IPBValue) (var_ls_locality_name);
-		locality_values[1] = (Sybase.PowerBuilder.IPBValue) (var_ls_postcode);
+		locality_values[0] = var_ls_locality_name;
+		locality_values[1] = var_ls_postcode;
 		
 		nint locality_rt = PBSession.CurrentSession.rtthis;
 
@@ -428,8 +428,8 @@ public virtual c__alias_sum_list
 		    var_lt_local_trans, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 		    Sybase.PowerBuilder.IPBValue[] resp_values = new Sybase.PowerBuilder.IPBValue[2];
-		    resp_values[0] = (Sybase.PowerBuilder.IPBValue) (var_ls_security_group);
-		    resp_values[1] = (Sybase.PowerBuilder.IPBValue) (var_ls_responsible_code);
+		    resp_values[0] = var_ls_security_group;
+		    resp_values[1] = var_ls_responsible_code;
 		    
 		    nint resp_rt = PBSession.CurrentSession.rtthis;
 
@@ -479,8 +479,8 @@ Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sql
 		    if ( (bool) ((var_lb_able_to_access) == (Sybase.PowerBuilder.PBBoolean) (true)))
 		    {
 		        Sybase.PowerBuilder.IPBValue[] prop_values = new Sybase.PowerBuilder.IPBValue[2];
-		        prop_values[0] = (Sybase.PowerBuilder.IPBValue) (var_ls_property_no);
-		        prop_values[1] = (Sybase.PowerBuilder.IPBValue) (var_li_address_id);
+		        prop_values[0] = var_ls_property_no;
+		        prop_values[1] = var_li_address_id;
 		        
 		        nint prop_rt = PBSession.CurrentSession.rtthis;
 
@@ -565,9 +565,9 @@ Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca
 
 		                {
 		                    Sybase.PowerBuilder.IPBValue[] fetch_values = new Sybase.PowerBuilder.IPBValue[3];
-		                    fetch_values[0] = (Sybase.PowerBuilder.IPBValue) (var_ls_type_txt);
-		                    fetch_values[1] = (Sybase.PowerBuilder.IPBValue) (var_ls_type_desc);
-		                    fetch_values[2] = (Sybase.PowerBuilder.IPBValue) (var_li_type_cnt);
+		                    fetch_values[0] = var_ls_type_txt;
+		                    fetch_values[1] = var_ls_type_desc;
+		                    fetch_values[2] = var_li_type_cnt;
 		                    
 		                    nint fetch_rt = PBSession.CurrentSession.rtthis;
 		                    
