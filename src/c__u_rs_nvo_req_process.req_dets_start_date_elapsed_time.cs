@@ -9,135 +9,135 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         PBLong li_sqlcode = PBLong.DefaultValue;
         PBString ls_function = PBString.DefaultValue;
         PBString ls_ood_decl = PBString.DefaultValue;
-        IPBValue[] or_0733_1 = new IPBValue[] {                 idt_assign,                 idt_due,                 idt_ocome,                 istr_service,                 istr_request,                 istr_function };
-        IntPtr pboSessionId_0733 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
-        string[] or_0733_2 = new string[2];
-        or_0733_2[0] = @"select request_time,booked_time,status_time,service_code,request_code,function_code     from sr_requests    where request_id = ";
-        or_0733_2[1] = @" ";
-        IPBValue[] or_0733_3 = new IPBValue[1];
-        or_0733_3[0] = (IPBValue)il_req_id;
-        DBStatement or_0733_4 = new DBStatement(or_0733_2, or_0733_3);
-        DBOutputVarInfo[] or_0733_5 = new DBOutputVarInfo[6];
-        or_0733_5[0] = new DBOutputVarInfo(false);
-        or_0733_5[1] = new DBOutputVarInfo(false);
-        or_0733_5[2] = new DBOutputVarInfo(false);
-        or_0733_5[3] = new DBOutputVarInfo(false);
-        or_0733_5[4] = new DBOutputVarInfo(false);
-        or_0733_5[5] = new DBOutputVarInfo(false);
-        DBStatement or_0733_6 = new DBStatement(or_0733_4, or_0733_5);
-        IPBValue[] or_0733_7 = new IPBValue[] {                 il_req_id };
-        IPBValue[] or_0733_8 = or_0733_1;
-        PBDataType[] or_0733_9 = new PBDataType[] {                 PBDataType.Datetime,                 PBDataType.Datetime,                 PBDataType.Datetime,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String };
-        PBSQL.Select(pboSessionId_0733, or_0733_6, or_0733_7, or_0733_8, or_0733_9, c__traveller.GetCurrentApplication().sqlca);
-        idt_assign = (PBDateTime)or_0733_1[0];
-        idt_due = (PBDateTime)or_0733_1[1];
-        idt_ocome = (PBDateTime)or_0733_1[2];
-        istr_service = (PBString)or_0733_1[3];
-        istr_request = (PBString)or_0733_1[4];
-        istr_function = (PBString)or_0733_1[5];
+        IPBValue[] request_values = new IPBValue[] {                 idt_assign,                 idt_due,                 idt_ocome,                 istr_service,                 istr_request,                 istr_function };
+        IntPtr request_session_handle = PBSession.CurrentSession.rtthis;
+        string[] request_sql = new string[2];
+        request_sql[0] = @"select request_time,booked_time,status_time,service_code,request_code,function_code     from sr_requests    where request_id = ";
+        request_sql[1] = @" ";
+        IPBValue[] request_sql_args = new IPBValue[1];
+        request_sql_args[0] = il_req_id;
+        DBStatement request_statement = new DBStatement(request_sql, request_sql_args);
+        DBOutputVarInfo[] request_output_info = new DBOutputVarInfo[6];
+        request_output_info[0] = new DBOutputVarInfo(false);
+        request_output_info[1] = new DBOutputVarInfo(false);
+        request_output_info[2] = new DBOutputVarInfo(false);
+        request_output_info[3] = new DBOutputVarInfo(false);
+        request_output_info[4] = new DBOutputVarInfo(false);
+        request_output_info[5] = new DBOutputVarInfo(false);
+        DBStatement request_select_statement = new DBStatement(request_statement, request_output_info);
+        IPBValue[] request_inputs = new IPBValue[] {                 il_req_id };
+        IPBValue[] request_outputs = request_values;
+        PBDataType[] request_select_types = new PBDataType[] {                 PBDataType.Datetime,                 PBDataType.Datetime,                 PBDataType.Datetime,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String };
+        PBSQL.Select(request_session_handle, request_select_statement, request_inputs, request_outputs, request_select_types, c__traveller.GetCurrentApplication().sqlca);
+        idt_assign = (PBDateTime)request_values[0];
+        idt_due = (PBDateTime)request_values[1];
+        idt_ocome = (PBDateTime)request_values[2];
+        istr_service = (PBString)request_values[3];
+        istr_request = (PBString)request_values[4];
+        istr_function = (PBString)request_values[5];
         li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        IPBValue[] or_0734_1 = new IPBValue[] {                 istr_inc_sat,                 istr_inc_sun,                 istr_inc_hol,                 istr_inc_shol,                 istr_cal_code };
-        IntPtr pboSessionId_0734 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
-        string[] or_0734_2 = new string[3];
-        or_0734_2[0] = @"select include_sat,include_sun,include_hols,include_shols,cal_code     from sr_request_types    where service_code = ";
-        or_0734_2[1] = @"    and request_code = ";
-        or_0734_2[2] = @" ";
-        IPBValue[] or_0734_3 = new IPBValue[2];
-        or_0734_3[0] = (IPBValue)istr_service;
-        or_0734_3[1] = (IPBValue)istr_request;
-        DBStatement or_0734_4 = new DBStatement(or_0734_2, or_0734_3);
-        DBOutputVarInfo[] or_0734_5 = new DBOutputVarInfo[5];
-        or_0734_5[0] = new DBOutputVarInfo(false);
-        or_0734_5[1] = new DBOutputVarInfo(false);
-        or_0734_5[2] = new DBOutputVarInfo(false);
-        or_0734_5[3] = new DBOutputVarInfo(false);
-        or_0734_5[4] = new DBOutputVarInfo(false);
-        DBStatement or_0734_6 = new DBStatement(or_0734_4, or_0734_5);
-        IPBValue[] or_0734_7 = new IPBValue[] {                 istr_service,                 istr_request };
-        IPBValue[] or_0734_8 = or_0734_1;
-        PBDataType[] or_0734_9 = new PBDataType[] {                 PBDataType.String,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String };
-        PBSQL.Select(pboSessionId_0734, or_0734_6, or_0734_7, or_0734_8, or_0734_9, c__traveller.GetCurrentApplication().sqlca);
-        istr_inc_sat = (PBString)or_0734_1[0];
-        istr_inc_sun = (PBString)or_0734_1[1];
-        istr_inc_hol = (PBString)or_0734_1[2];
-        istr_inc_shol = (PBString)or_0734_1[3];
-        istr_cal_code = (PBString)or_0734_1[4];
+        IPBValue[] request_type_values = new IPBValue[] {                 istr_inc_sat,                 istr_inc_sun,                 istr_inc_hol,                 istr_inc_shol,                 istr_cal_code };
+        IntPtr request_type_session_handle = PBSession.CurrentSession.rtthis;
+        string[] request_type_sql = new string[3];
+        request_type_sql[0] = @"select include_sat,include_sun,include_hols,include_shols,cal_code     from sr_request_types    where service_code = ";
+        request_type_sql[1] = @"    and request_code = ";
+        request_type_sql[2] = @" ";
+        IPBValue[] request_type_sql_args = new IPBValue[2];
+        request_type_sql_args[0] = istr_service;
+        request_type_sql_args[1] = istr_request;
+        DBStatement request_type_statement = new DBStatement(request_type_sql, request_type_sql_args);
+        DBOutputVarInfo[] request_type_output_info = new DBOutputVarInfo[5];
+        request_type_output_info[0] = new DBOutputVarInfo(false);
+        request_type_output_info[1] = new DBOutputVarInfo(false);
+        request_type_output_info[2] = new DBOutputVarInfo(false);
+        request_type_output_info[3] = new DBOutputVarInfo(false);
+        request_type_output_info[4] = new DBOutputVarInfo(false);
+        DBStatement request_type_select_statement = new DBStatement(request_type_statement, request_type_output_info);
+        IPBValue[] request_type_inputs = new IPBValue[] {                 istr_service,                 istr_request };
+        IPBValue[] request_type_outputs = request_type_values;
+        PBDataType[] request_type_select_types = new PBDataType[] {                 PBDataType.String,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String,                 PBDataType.String };
+        PBSQL.Select(request_type_session_handle, request_type_select_statement, request_type_inputs, request_type_outputs, request_type_select_types, c__traveller.GetCurrentApplication().sqlca);
+        istr_inc_sat = (PBString)request_type_values[0];
+        istr_inc_sun = (PBString)request_type_values[1];
+        istr_inc_hol = (PBString)request_type_values[2];
+        istr_inc_shol = (PBString)request_type_values[3];
+        istr_cal_code = (PBString)request_type_values[4];
         li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // A request with no function code never uses function rules.
-        if (PBSystemFunctions.IsNull(istr_function) | (PBString)istr_function == "") {
+        if (PBSystemFunctions.IsNull(istr_function) | istr_function == "") {
             ls_ood_decl = "N";
         } else {
-            IPBValue[] or_0735_1 = new IPBValue[] {                     ls_ood_decl };
-            IntPtr pboSessionId_0735 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
-            string[] or_0735_2 = new string[4];
-            or_0735_2[0] = @"select oride_ind     from sr_request_fncts    where service_code = ";
-            or_0735_2[1] = @"    and request_code = ";
-            or_0735_2[2] = @"    and function_code = ";
-            or_0735_2[3] = @" ";
-            IPBValue[] or_0735_3 = new IPBValue[3];
-            or_0735_3[0] = (IPBValue)istr_service;
-            or_0735_3[1] = (IPBValue)istr_request;
-            or_0735_3[2] = (IPBValue)istr_function;
-            DBStatement or_0735_4 = new DBStatement(or_0735_2, or_0735_3);
-            DBOutputVarInfo[] or_0735_5 = new DBOutputVarInfo[1];
-            or_0735_5[0] = new DBOutputVarInfo(false);
-            DBStatement or_0735_6 = new DBStatement(or_0735_4, or_0735_5);
-            IPBValue[] or_0735_7 = new IPBValue[] {                     istr_service,                     istr_request,                     istr_function };
-            IPBValue[] or_0735_8 = or_0735_1;
-            PBDataType[] or_0735_9 = new PBDataType[] {                     PBDataType.String };
-            PBSQL.Select(pboSessionId_0735, or_0735_6, or_0735_7, or_0735_8, or_0735_9, c__traveller.GetCurrentApplication().sqlca);
-            ls_ood_decl = (PBString)or_0735_1[0];
+            IPBValue[] override_values = new IPBValue[] {                     ls_ood_decl };
+            IntPtr override_session_handle = PBSession.CurrentSession.rtthis;
+            string[] override_sql = new string[4];
+            override_sql[0] = @"select oride_ind     from sr_request_fncts    where service_code = ";
+            override_sql[1] = @"    and request_code = ";
+            override_sql[2] = @"    and function_code = ";
+            override_sql[3] = @" ";
+            IPBValue[] override_sql_args = new IPBValue[3];
+            override_sql_args[0] = istr_service;
+            override_sql_args[1] = istr_request;
+            override_sql_args[2] = istr_function;
+            DBStatement override_statement = new DBStatement(override_sql, override_sql_args);
+            DBOutputVarInfo[] override_output_info = new DBOutputVarInfo[1];
+            override_output_info[0] = new DBOutputVarInfo(false);
+            DBStatement override_select_statement = new DBStatement(override_statement, override_output_info);
+            IPBValue[] override_inputs = new IPBValue[] {                     istr_service,                     istr_request,                     istr_function };
+            IPBValue[] override_outputs = override_values;
+            PBDataType[] override_select_types = new PBDataType[] {                     PBDataType.String };
+            PBSQL.Select(override_session_handle, override_select_statement, override_inputs, override_outputs, override_select_types, c__traveller.GetCurrentApplication().sqlca);
+            ls_ood_decl = (PBString)override_values[0];
             li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             // A failed lookup, a missing row or a blank flag is treated as "N", so the type rules
             // stay in force.
-            if (li_sqlcode != (PBInt)0 | PBSystemFunctions.IsNull(ls_ood_decl) | (PBString)ls_ood_decl == "") {
+            if (li_sqlcode != (PBInt)0 | PBSystemFunctions.IsNull(ls_ood_decl) | ls_ood_decl == "") {
                 ls_ood_decl = "N";
             }
         }
-        if ((PBString)ls_ood_decl == "Y") {
+        if (ls_ood_decl == "Y") {
             ls_function = istr_function;
-            IPBValue[] or_0736_1 = new IPBValue[] {                     istr_inc_sat,                     istr_inc_sun,                     istr_inc_hol,                     istr_inc_shol,                     istr_cal_code };
-            IntPtr pboSessionId_0736 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
-            string[] or_0736_2 = new string[4];
-            or_0736_2[0] = @"select include_sat,include_sun,include_hols,include_shols,cal_code     from sr_request_fncts    where service_code = ";
-            or_0736_2[1] = @"    and request_code = ";
-            or_0736_2[2] = @"    and function_code = ";
-            or_0736_2[3] = @" ";
-            IPBValue[] or_0736_3 = new IPBValue[3];
-            or_0736_3[0] = (IPBValue)istr_service;
-            or_0736_3[1] = (IPBValue)istr_request;
-            or_0736_3[2] = (IPBValue)ls_function;
-            DBStatement or_0736_4 = new DBStatement(or_0736_2, or_0736_3);
-            DBOutputVarInfo[] or_0736_5 = new DBOutputVarInfo[5];
-            or_0736_5[0] = new DBOutputVarInfo(false);
-            or_0736_5[1] = new DBOutputVarInfo(false);
-            or_0736_5[2] = new DBOutputVarInfo(false);
-            or_0736_5[3] = new DBOutputVarInfo(false);
-            or_0736_5[4] = new DBOutputVarInfo(false);
-            DBStatement or_0736_6 = new DBStatement(or_0736_4, or_0736_5);
-            IPBValue[] or_0736_7 = new IPBValue[] {                     istr_service,                     istr_request,                     ls_function };
-            IPBValue[] or_0736_8 = or_0736_1;
-            PBDataType[] or_0736_9 = new PBDataType[] {                     PBDataType.String,                     PBDataType.String,                     PBDataType.String,                     PBDataType.String,                     PBDataType.String };
-            PBSQL.Select(pboSessionId_0736, or_0736_6, or_0736_7, or_0736_8, or_0736_9, c__traveller.GetCurrentApplication().sqlca);
-            istr_inc_sat = (PBString)or_0736_1[0];
-            istr_inc_sun = (PBString)or_0736_1[1];
-            istr_inc_hol = (PBString)or_0736_1[2];
-            istr_inc_shol = (PBString)or_0736_1[3];
-            istr_cal_code = (PBString)or_0736_1[4];
+            IPBValue[] request_function_values = new IPBValue[] {                     istr_inc_sat,                     istr_inc_sun,                     istr_inc_hol,                     istr_inc_shol,                     istr_cal_code };
+            IntPtr request_function_session_handle = PBSession.CurrentSession.rtthis;
+            string[] request_function_sql = new string[4];
+            request_function_sql[0] = @"select include_sat,include_sun,include_hols,include_shols,cal_code     from sr_request_fncts    where service_code = ";
+            request_function_sql[1] = @"    and request_code = ";
+            request_function_sql[2] = @"    and function_code = ";
+            request_function_sql[3] = @" ";
+            IPBValue[] request_function_sql_args = new IPBValue[3];
+            request_function_sql_args[0] = istr_service;
+            request_function_sql_args[1] = istr_request;
+            request_function_sql_args[2] = ls_function;
+            DBStatement request_function_statement = new DBStatement(request_function_sql, request_function_sql_args);
+            DBOutputVarInfo[] request_function_output_info = new DBOutputVarInfo[5];
+            request_function_output_info[0] = new DBOutputVarInfo(false);
+            request_function_output_info[1] = new DBOutputVarInfo(false);
+            request_function_output_info[2] = new DBOutputVarInfo(false);
+            request_function_output_info[3] = new DBOutputVarInfo(false);
+            request_function_output_info[4] = new DBOutputVarInfo(false);
+            DBStatement request_function_select_statement = new DBStatement(request_function_statement, request_function_output_info);
+            IPBValue[] request_function_inputs = new IPBValue[] {                     istr_service,                     istr_request,                     ls_function };
+            IPBValue[] request_function_outputs = request_function_values;
+            PBDataType[] request_function_select_types = new PBDataType[] {                     PBDataType.String,                     PBDataType.String,                     PBDataType.String,                     PBDataType.String,                     PBDataType.String };
+            PBSQL.Select(request_function_session_handle, request_function_select_statement, request_function_inputs, request_function_outputs, request_function_select_types, c__traveller.GetCurrentApplication().sqlca);
+            istr_inc_sat = (PBString)request_function_values[0];
+            istr_inc_sun = (PBString)request_function_values[1];
+            istr_inc_hol = (PBString)request_function_values[2];
+            istr_inc_shol = (PBString)request_function_values[3];
+            istr_cal_code = (PBString)request_function_values[4];
             li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         }
         // A blank or null include flag is set to "N", so that kind of day is skipped unless the
         // rules say to count it.
-        if (PBSystemFunctions.IsNull(istr_inc_sat) | (PBString)istr_inc_sat == "") {
+        if (PBSystemFunctions.IsNull(istr_inc_sat) | istr_inc_sat == "") {
             istr_inc_sat = "N";
         }
-        if (PBSystemFunctions.IsNull(istr_inc_sun) | (PBString)istr_inc_sun == "") {
+        if (PBSystemFunctions.IsNull(istr_inc_sun) | istr_inc_sun == "") {
             istr_inc_sun = "N";
         }
-        if (PBSystemFunctions.IsNull(istr_inc_hol) | (PBString)istr_inc_hol == "") {
+        if (PBSystemFunctions.IsNull(istr_inc_hol) | istr_inc_hol == "") {
             istr_inc_hol = "N";
         }
-        if (PBSystemFunctions.IsNull(istr_inc_shol) | (PBString)istr_inc_shol == "") {
+        if (PBSystemFunctions.IsNull(istr_inc_shol) | istr_inc_shol == "") {
             istr_inc_shol = "N";
         }
         // A null calendar code becomes empty, because the date search uses an empty code to mean
@@ -266,24 +266,24 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
                 }
             } else {
                 ldt_cal_dt_to_check = PBSystemFunctions.DateTime(ld_date_to_check);
-                IPBValue[] or_0738_1 = new IPBValue[] {                         ls_cal_code_exists };
-                IntPtr pboSessionId_0738 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
-                string[] or_0738_2 = new string[3];
-                or_0738_2[0] = @"select cal_code     from sr_cal_dates    where cal_code = ";
-                or_0738_2[1] = @"    and cal_date = ";
-                or_0738_2[2] = @" ";
-                IPBValue[] or_0738_3 = new IPBValue[2];
-                or_0738_3[0] = (IPBValue)istr_cal_code;
-                or_0738_3[1] = (IPBValue)ldt_cal_dt_to_check;
-                DBStatement or_0738_4 = new DBStatement(or_0738_2, or_0738_3);
-                DBOutputVarInfo[] or_0738_5 = new DBOutputVarInfo[1];
-                or_0738_5[0] = new DBOutputVarInfo(false);
-                DBStatement or_0738_6 = new DBStatement(or_0738_4, or_0738_5);
-                IPBValue[] or_0738_7 = new IPBValue[] {                         istr_cal_code,                         ldt_cal_dt_to_check };
-                IPBValue[] or_0738_8 = or_0738_1;
-                PBDataType[] or_0738_9 = new PBDataType[] {                         PBDataType.String };
-                PBSQL.Select(pboSessionId_0738, or_0738_6, or_0738_7, or_0738_8, or_0738_9, c__traveller.GetCurrentApplication().sqlca);
-                ls_cal_code_exists = (PBString)or_0738_1[0];
+                IPBValue[] cal_date_values = new IPBValue[] {                         ls_cal_code_exists };
+                IntPtr cal_date_session_handle = PBSession.CurrentSession.rtthis;
+                string[] cal_date_sql = new string[3];
+                cal_date_sql[0] = @"select cal_code     from sr_cal_dates    where cal_code = ";
+                cal_date_sql[1] = @"    and cal_date = ";
+                cal_date_sql[2] = @" ";
+                IPBValue[] cal_date_sql_args = new IPBValue[2];
+                cal_date_sql_args[0] = istr_cal_code;
+                cal_date_sql_args[1] = ldt_cal_dt_to_check;
+                DBStatement cal_date_statement = new DBStatement(cal_date_sql, cal_date_sql_args);
+                DBOutputVarInfo[] cal_date_output_info = new DBOutputVarInfo[1];
+                cal_date_output_info[0] = new DBOutputVarInfo(false);
+                DBStatement cal_date_select_statement = new DBStatement(cal_date_statement, cal_date_output_info);
+                IPBValue[] cal_date_inputs = new IPBValue[] {                         istr_cal_code,                         ldt_cal_dt_to_check };
+                IPBValue[] cal_date_outputs = cal_date_values;
+                PBDataType[] cal_date_select_types = new PBDataType[] {                         PBDataType.String };
+                PBSQL.Select(cal_date_session_handle, cal_date_select_statement, cal_date_inputs, cal_date_outputs, cal_date_select_types, c__traveller.GetCurrentApplication().sqlca);
+                ls_cal_code_exists = (PBString)cal_date_values[0];
                 li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 // SQLCode 0 means this date has a row for the calendar.
                 if (li_sqlcode == 0) {
