@@ -24,9 +24,9 @@ public partial class c__ws_elrilin_action : PBNonVisualObject{
 		PBBoolean v_validated = PBBoolean.DefaultValue;
 		PBDateTime v_timestamp1 = PBDateTime.DefaultValue;
 
-		c__login_result v_login = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		c__ws_result v_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
-		c__st_rs_event_ret event_params = (c__st_rs_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_event_ret));
+		c__login_result v_login = (c__login_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
+		c__ws_result v_result = (c__ws_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__ws_result));
+		c__st_rs_event_ret event_params = (c__st_rs_event_ret)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_event_ret));
 
 		// The login result is cloned so later reads do not depend on the object returned by the
 		// check.
@@ -46,12 +46,12 @@ public partial class c__ws_elrilin_action : PBNonVisualObject{
 			v_result.ws_message = new PBString("Error -  please provide a resubmit date and time");
 		} else {
 			//Find requesting officer
-			IPBValue[] refValue193216 = new IPBValue[]{v_assigned_comments};
+			IPBValue[] officer_values = new IPBValue[]{v_assigned_comments};
 			// The requesting officer's responsible_code is matched on user_id without regard to
 			// case; it is held in v_assigned_comments and later recorded as the officer on the
 			// event and the comment.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, (new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (",")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)})), new IPBValue[]{user_id}, refValue193216, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-			v_assigned_comments = (PBString)refValue193216[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis, (new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (",")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)})), new IPBValue[]{user_id}, officer_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			v_assigned_comments = (PBString)officer_values[0];
 
 			// AutoCommit is turned off so the timer insert is committed or rolled back explicitly
 			// below according to its SQLCode.
@@ -61,7 +61,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject{
 			// The scheduled row stores midnight of the requested day as timer_date and the full
 			// requested date-time as timer_time; for 15-03-2024 14:30 that is timer_date
 			// 15-03-2024 00:00 and timer_time 15-03-2024 14:30.
-			PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, (new DBStatement(new string[]{"insert into sr_timer_tasks (timer_date,timer_time,request_id,action_id,process_type)   Values (",",",",",",",",'N')"}, new IPBValue[]{v_timestamp1, resubmit_datetime, request_id, action_id})), new IPBValue[]{v_timestamp1, resubmit_datetime, request_id, action_id}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Insert(PBSession.CurrentSession.rtthis, (new DBStatement(new string[]{"insert into sr_timer_tasks (timer_date,timer_time,request_id,action_id,process_type)   Values (",",",",",",",",'N')"}, new IPBValue[]{v_timestamp1, resubmit_datetime, request_id, action_id})), new IPBValue[]{v_timestamp1, resubmit_datetime, request_id, action_id}, c__traveller.GetCurrentApplication().sqlca);
 			a_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 			// Only a zero SQLCode counts as success; any other value, including the not-found
@@ -69,7 +69,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject{
 			if((bool)(a_error == new PBInt(0))){
 				// The commit happens before the audit, event and comment writes, so the schedule
 				// stays in place even if those later steps fail.
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				v_result.ws_status = new PBInt(0);
 				v_result.ws_message = new PBString("Success - Action ") + PBSystemFunctions.String(action_id) + new PBString(" will be resubmitted on ") + PBSystemFunctions.String(resubmit_datetime, new PBString("dd-mm-yyyy hh:mm"));
 
@@ -79,16 +79,16 @@ public partial class c__ws_elrilin_action : PBNonVisualObject{
 				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("ACTION"), new PBString("RESUBMIT"), new PBString("RESUBMIT"), new PBString("A"), s_action_code, s_msg, s_resubmit_on);
 
 				//Find action code
-				IPBValue[] refValue192816 = new IPBValue[]{v_code};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, (new DBStatement(new DBStatement(new string[]{"select reason_assigned     from sr_assigned_to    where action_id = "," "}, new IPBValue[]{action_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)})), new IPBValue[]{action_id}, refValue192816, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-				v_code = (PBString)refValue192816[0];
+				IPBValue[] reason_values = new IPBValue[]{v_code};
+				PBSQL.Select(PBSession.CurrentSession.rtthis, (new DBStatement(new DBStatement(new string[]{"select reason_assigned     from sr_assigned_to    where action_id = "," "}, new IPBValue[]{action_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)})), new IPBValue[]{action_id}, reason_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				v_code = (PBString)reason_values[0];
 
 				// The action name lookup runs only when the action has a non-empty reason code;
 				// otherwise v_action_code keeps its default.
 				if((bool)!(PBSystemFunctions.IsNull(v_code) | v_code == new PBString(""))){
-					IPBValue[] refValue192516 = new IPBValue[]{v_action_code};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, (new DBStatement(new DBStatement(new string[]{"select assign_name     from view_sr_actn_reqd    where assign_code = "," "}, new IPBValue[]{v_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)})), new IPBValue[]{v_code}, refValue192516, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-					v_action_code = (PBString)refValue192516[0];
+					IPBValue[] action_name_values = new IPBValue[]{v_action_code};
+					PBSQL.Select(PBSession.CurrentSession.rtthis, (new DBStatement(new DBStatement(new string[]{"select assign_name     from view_sr_actn_reqd    where assign_code = "," "}, new IPBValue[]{v_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)})), new IPBValue[]{v_code}, action_name_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					v_action_code = (PBString)action_name_values[0];
 				}
 
 				// Null is replaced with an empty string so the event description below is not made
@@ -120,7 +120,7 @@ public partial class c__ws_elrilin_action : PBNonVisualObject{
 				// The error text is read before Rollback, because the rollback resets the SQLCA
 				// fields.
 				c__ws_elrilin_action_a_error_text = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				v_result.ws_status = new PBInt(-1);
 				v_result.ws_message = new PBString("Error - ") + c__ws_elrilin_action_a_error_text;
 			}
