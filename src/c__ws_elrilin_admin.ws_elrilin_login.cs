@@ -45,8 +45,8 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
         PBDateTime ldtavailable_from = PBDateTime.DefaultValue;
         PBDateTime ldtavailable_to = PBDateTime.DefaultValue;
         PBBoolean lbnterminated = PBBoolean.DefaultValue;
-        c__login_result luservalidation = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-        c__login_result lnvo_external = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+        c__login_result luservalidation = (c__login_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
+        c__login_result lnvo_external = (c__login_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
         // Works on a copy of the f_check_login result, so the fields read below belong to this
         // call only.
         lnvo_external = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.@f_check_login(user_id, password));
@@ -66,29 +66,29 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     lilogin
                 };
-                nint __ref2 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                nint __ref2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // Counts rows rather than selecting the value, so a user with no counter row yet
                 // can be told apart from one whose counter is stored.
-                string[] __val3 = new string[]
+                string[] attempts_count_sql = new string[]
                 {
                     "select count (*)    from sr_elrilin_ini    where upper (ini_group)= upper (",
                     ")   and upper (ini_name)= 'TRAVELLERLOGINATTEMPTS' "
                 };
-                IPBValue[] __val4 = new IPBValue[]
+                IPBValue[] attempts_count_sql_inputs = new IPBValue[]
                 {
                     user_id
                 };
-                DBStatement __val5 = new DBStatement(new DBStatement(__val3, __val4), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                DBStatement attempts_count_statement = new DBStatement(new DBStatement(attempts_count_sql, attempts_count_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                 IPBValue[] __args6 = new IPBValue[]
                 {
                     user_id
                 };
                 IPBValue[] __args7 = __args1;
-                PBDataType[] __val8 = new PBDataType[]
+                PBDataType[] attempts_count_types = new PBDataType[]
                 {
                     PBDataType.DT_LONG
                 };
-                PBSQL.Select(__ref2, __val5, __args6, __args7, __val8, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(__ref2, attempts_count_statement, __args6, __args7, attempts_count_types, c__traveller.GetCurrentApplication().sqlca);
                 lilogin = (PBLong)__args1[0];
                 // No counter row yet: this is the first failure, so the row is created with 1 and
                 // no read or increment is needed.
@@ -96,25 +96,25 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     {
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                        nint __ref9 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
-                        string[] __val10 = new string[]
+                        nint __ref9 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        string[] attempts_insert_sql = new string[]
                         {
                             "insert into sr_elrilin_ini (ini_group,ini_name,ini_data)   values (",
                             ",'TRAVELLERLOGINATTEMPTS','1')"
                         };
-                        IPBValue[] __val11 = new IPBValue[]
+                        IPBValue[] attempts_insert_sql_inputs = new IPBValue[]
                         {
                             user_id
                         };
-                        DBStatement __val12 = new DBStatement(__val10, __val11);
-                        IPBValue[] __val13 = new IPBValue[]
+                        DBStatement attempts_insert_statement = new DBStatement(attempts_insert_sql, attempts_insert_sql_inputs);
+                        IPBValue[] attempts_insert_inputs = new IPBValue[]
                         {
                             user_id
                         };
-                        PBSQL.Insert(__ref9, __val12, __val13, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Insert(__ref9, attempts_insert_statement, attempts_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
                         // AutoCommit is off, so the insert has to be committed explicitly; on a
                         // SQL error it is rolled back.
-                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         // Set by hand because no value was read back from the table; the lockout
                         // test below relies on it.
                         lilogin = (PBLong)(new PBInt(1));
@@ -130,27 +130,27 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         {
                             lsattempts
                         };
-                        nint __ref15 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
-                        string[] __val16 = new string[]
+                        nint __ref15 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        string[] attempts_select_sql = new string[]
                         {
                             "select ini_data     from sr_elrilin_ini    where upper (ini_group)= upper (",
                             ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' "
                         };
-                        IPBValue[] __val17 = new IPBValue[]
+                        IPBValue[] attempts_select_sql_inputs = new IPBValue[]
                         {
                             user_id
                         };
-                        DBStatement __val18 = new DBStatement(new DBStatement(__val16, __val17), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                        DBStatement attempts_select_statement = new DBStatement(new DBStatement(attempts_select_sql, attempts_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                         IPBValue[] __args19 = new IPBValue[]
                         {
                             user_id
                         };
                         IPBValue[] __args20 = __args14;
-                        PBDataType[] __val21 = new PBDataType[]
+                        PBDataType[] attempts_select_types = new PBDataType[]
                         {
                             PBDataType.DT_STRING
                         };
-                        PBSQL.Select(__ref15, __val18, __args19, __args20, __val21, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Select(__ref15, attempts_select_statement, __args19, __args20, attempts_select_types, c__traveller.GetCurrentApplication().sqlca);
                         lsattempts = (PBString)__args14[0];
                         // Integer() converts the stored text to a number before the increment, so
                         // the column has to hold digits.
@@ -158,28 +158,28 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         lilogin++;
                         lsattempts = PBSystemFunctions.String((PBAny)(lilogin));
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                        nint __ref22 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
-                        string[] __val23 = new string[]
+                        nint __ref22 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        string[] attempts_update_sql = new string[]
                         {
                             "update sr_elrilin_ini    set ini_data = ",
                             "    where upper (ini_group)= upper (",
                             ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' "
                         };
-                        IPBValue[] __val24 = new IPBValue[]
+                        IPBValue[] attempts_update_sql_inputs = new IPBValue[]
                         {
                             lsattempts,
                             user_id
                         };
-                        DBStatement __val25 = new DBStatement(__val23, __val24);
-                        IPBValue[] __val26 = new IPBValue[]
+                        DBStatement attempts_update_statement = new DBStatement(attempts_update_sql, attempts_update_sql_inputs);
+                        IPBValue[] attempts_update_inputs = new IPBValue[]
                         {
                             lsattempts,
                             user_id
                         };
                         // Two concurrent failed logins can read the same value, and each then
                         // writes the same incremented count.
-                        PBSQL.Update(__ref22, __val25, __val26, c__traveller.GetCurrentApplication().sqlca);
-                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Update(__ref22, attempts_update_statement, attempts_update_inputs, c__traveller.GetCurrentApplication().sqlca);
+                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 // Lockout threshold. The test is >= rather than ==, so every failure after the
@@ -189,80 +189,80 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     {
                         // The login is disabled in pb_user first. The sr_responsible row is
                         // changed only if this update succeeds.
-                        nint __ref27 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
-                        string[] __val28 = new string[]
+                        nint __ref27 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        string[] user_deactivate_sql = new string[]
                         {
                             "update pb_user    set active_flag = 'I'    where upper (login_id)= upper (",
                             ")"
                         };
-                        IPBValue[] __val29 = new IPBValue[]
+                        IPBValue[] user_deactivate_sql_inputs = new IPBValue[]
                         {
                             user_id
                         };
-                        DBStatement __val30 = new DBStatement(__val28, __val29);
-                        IPBValue[] __val31 = new IPBValue[]
+                        DBStatement user_deactivate_statement = new DBStatement(user_deactivate_sql, user_deactivate_sql_inputs);
+                        IPBValue[] user_deactivate_inputs = new IPBValue[]
                         {
                             user_id
                         };
-                        PBSQL.Update(__ref27, __val30, __val31, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Update(__ref27, user_deactivate_statement, user_deactivate_inputs, c__traveller.GetCurrentApplication().sqlca);
                         if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0)))))
                         {
                             {
                                 // The pb_user change is committed on its own, so it stays in place
                                 // even if the sr_responsible update that follows is rolled back.
-                                PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                 IPBValue[] __args32 = new IPBValue[]
                                 {
                                     lsusercode
                                 };
                                 // Looks up the responsible_code for this login, because
                                 // sr_responsible is updated by that code and not by user_id.
-                                nint __ref33 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
-                                string[] __val34 = new string[]
+                                nint __ref33 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                                string[] responsible_code_select_sql = new string[]
                                 {
                                     "select responsible_code     from sr_responsible    where upper (user_id)= upper (",
                                     ")"
                                 };
-                                IPBValue[] __val35 = new IPBValue[]
+                                IPBValue[] responsible_code_select_sql_inputs = new IPBValue[]
                                 {
                                     user_id
                                 };
-                                DBStatement __val36 = new DBStatement(new DBStatement(__val34, __val35), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                                DBStatement responsible_code_select_statement = new DBStatement(new DBStatement(responsible_code_select_sql, responsible_code_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                                 IPBValue[] __args37 = new IPBValue[]
                                 {
                                     user_id
                                 };
                                 IPBValue[] __args38 = __args32;
-                                PBDataType[] __val39 = new PBDataType[]
+                                PBDataType[] responsible_code_select_types = new PBDataType[]
                                 {
                                     PBDataType.DT_STRING
                                 };
-                                PBSQL.Select(__ref33, __val36, __args37, __args38, __val39, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Select(__ref33, responsible_code_select_statement, __args37, __args38, responsible_code_select_types, c__traveller.GetCurrentApplication().sqlca);
                                 lsusercode = (PBString)__args32[0];
-                                nint __ref40 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
-                                string[] __val41 = new string[]
+                                nint __ref40 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                                string[] responsible_terminate_sql = new string[]
                                 {
                                     "update sr_responsible    set terminate_ind = 'Y',   status_ind = 'N'    where responsible_code = ",
                                     " "
                                 };
-                                IPBValue[] __val42 = new IPBValue[]
+                                IPBValue[] responsible_terminate_sql_inputs = new IPBValue[]
                                 {
                                     lsusercode
                                 };
-                                DBStatement __val43 = new DBStatement(__val41, __val42);
-                                IPBValue[] __val44 = new IPBValue[]
+                                DBStatement responsible_terminate_statement = new DBStatement(responsible_terminate_sql, responsible_terminate_sql_inputs);
+                                IPBValue[] responsible_terminate_inputs = new IPBValue[]
                                 {
                                     lsusercode
                                 };
-                                PBSQL.Update(__ref40, __val43, __val44, c__traveller.GetCurrentApplication().sqlca);
-                                if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Update(__ref40, responsible_terminate_statement, responsible_terminate_inputs, c__traveller.GetCurrentApplication().sqlca);
+                                if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             }
                         }
                         else
                         {
                             // The pb_user update failed, so it is undone and the sr_responsible
                             // row is left unchanged.
-                            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                 }
@@ -287,23 +287,23 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     ldtavailable_to,
                     lsalternateofficer
                 };
-                nint __ref46 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
-                string[] __val47 = new string[]
+                nint __ref46 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                string[] officer_select_sql = new string[]
                 {
                     "select responsible_code,surname,given_names,responsible_code,class_code,security_group,status_ind,unavail_from,unavail_to,other_officer     from sr_responsible    WHERE Upper (user_id)= Upper (",
                     ")"
                 };
-                IPBValue[] __val48 = new IPBValue[]
+                IPBValue[] officer_select_sql_inputs = new IPBValue[]
                 {
                     user_id
                 };
-                DBStatement __val49 = new DBStatement(new DBStatement(__val47, __val48), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
+                DBStatement officer_select_statement = new DBStatement(new DBStatement(officer_select_sql, officer_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
                 IPBValue[] __args50 = new IPBValue[]
                 {
                     user_id
                 };
                 IPBValue[] __args51 = __args45;
-                PBDataType[] __val52 = new PBDataType[]
+                PBDataType[] officer_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING,
                     PBDataType.DT_STRING,
@@ -316,7 +316,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     PBDataType.DT_DATETIME,
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref46, __val49, __args50, __args51, __val52, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(__ref46, officer_select_statement, __args50, __args51, officer_select_types, c__traveller.GetCurrentApplication().sqlca);
                 lsusercode = (PBString)__args45[0];
                 lssurname = (PBString)__args45[1];
                 lsdecodedname = (PBString)__args45[2];
@@ -364,29 +364,29 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     lsdatagroup
                 };
-                nint __ref54 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                nint __ref54 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // The data group is found through the user's security group in the
                 // SECURITY/DATAGRP rows. A missing row leaves it empty.
-                string[] __val55 = new string[]
+                string[] data_group_select_sql = new string[]
                 {
                     "select gen_code     from sr_sys_funct_data    where security_group = ",
                     "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "
                 };
-                IPBValue[] __val56 = new IPBValue[]
+                IPBValue[] data_group_select_sql_inputs = new IPBValue[]
                 {
                     lssecuritygrpfrompb
                 };
-                DBStatement __val57 = new DBStatement(new DBStatement(__val55, __val56), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                DBStatement data_group_select_statement = new DBStatement(new DBStatement(data_group_select_sql, data_group_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                 IPBValue[] __args58 = new IPBValue[]
                 {
                     lssecuritygrpfrompb
                 };
                 IPBValue[] __args59 = __args53;
-                PBDataType[] __val60 = new PBDataType[]
+                PBDataType[] data_group_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref54, __val57, __args58, __args59, __val60, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(__ref54, data_group_select_statement, __args58, __args59, data_group_select_types, c__traveller.GetCurrentApplication().sqlca);
                 lsdatagroup = (PBString)__args53[0];
                 if (((bool)(PBSystemFunctions.IsNull((PBAny)(lsdatagroup)))))
                 {
@@ -396,29 +396,29 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     lsstartwindow
                 };
-                nint __ref62 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                nint __ref62 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // Unlike the other lookups, sr_user_options is matched on user_id without upper(),
                 // so the case has to match the stored value.
-                string[] __val63 = new string[]
+                string[] start_window_select_sql = new string[]
                 {
                     "select start_window     from sr_user_options    where user_id = ",
                     " "
                 };
-                IPBValue[] __val64 = new IPBValue[]
+                IPBValue[] start_window_select_sql_inputs = new IPBValue[]
                 {
                     user_id
                 };
-                DBStatement __val65 = new DBStatement(new DBStatement(__val63, __val64), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                DBStatement start_window_select_statement = new DBStatement(new DBStatement(start_window_select_sql, start_window_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                 IPBValue[] __args66 = new IPBValue[]
                 {
                     user_id
                 };
                 IPBValue[] __args67 = __args61;
-                PBDataType[] __val68 = new PBDataType[]
+                PBDataType[] start_window_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref62, __val65, __args66, __args67, __val68, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(__ref62, start_window_select_statement, __args66, __args67, start_window_select_types, c__traveller.GetCurrentApplication().sqlca);
                 lsstartwindow = (PBString)__args61[0];
                 if (((bool)(PBSystemFunctions.IsNull((PBAny)lsstartwindow) == new PBBoolean(true))))
                 {
@@ -467,30 +467,30 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     lsfacsvehcenter,
                     lshowreceived
                 };
-                nint __ref70 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                nint __ref70 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // The centre and how-received codes come from the same sr_user_options row as
                 // start_window, and are not null-checked.
-                string[] __val71 = new string[]
+                string[] centre_received_select_sql = new string[]
                 {
                     "select centre_code,received_code     from sr_user_options    where user_id = ",
                     " "
                 };
-                IPBValue[] __val72 = new IPBValue[]
+                IPBValue[] centre_received_select_sql_inputs = new IPBValue[]
                 {
                     user_id
                 };
-                DBStatement __val73 = new DBStatement(new DBStatement(__val71, __val72), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
+                DBStatement centre_received_select_statement = new DBStatement(new DBStatement(centre_received_select_sql, centre_received_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
                 IPBValue[] __args74 = new IPBValue[]
                 {
                     user_id
                 };
                 IPBValue[] __args75 = __args69;
-                PBDataType[] __val76 = new PBDataType[]
+                PBDataType[] centre_received_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING,
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref70, __val73, __args74, __args75, __val76, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(__ref70, centre_received_select_statement, __args74, __args75, centre_received_select_types, c__traveller.GetCurrentApplication().sqlca);
                 lsfacsvehcenter = (PBString)__args69[0];
                 lshowreceived = (PBString)__args69[1];
                 luservalidation.surname = lssurname;
@@ -519,21 +519,21 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     lsdivision,
                     lsdepartment
                 };
-                nint __ref78 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                nint __ref78 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // Site-wide labels are read from the system 'S' row in sr_site_setup and are the
                 // same for every user.
-                string[] __val79 = new string[]
+                string[] site_labels_select_sql = new string[]
                 {
                     "select t_div,t_dep     from sr_site_setup    where system_code = 'S' "
                 };
-                DBStatement __val80 = new DBStatement(new DBStatement(__val79, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
+                DBStatement site_labels_select_statement = new DBStatement(new DBStatement(site_labels_select_sql, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
                 IPBValue[] __args81 = __args77;
-                PBDataType[] __val82 = new PBDataType[]
+                PBDataType[] site_labels_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING,
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref78, __val80, (IPBValue[])null, __args81, __val82, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(__ref78, site_labels_select_statement, null, __args81, site_labels_select_types, c__traveller.GetCurrentApplication().sqlca);
                 lsdivision = (PBString)__args77[0];
                 lsdepartment = (PBString)__args77[1];
                 // A null or empty label falls back to the generic word, so the client always has
@@ -546,20 +546,20 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     lsinsure
                 };
-                nint __ref84 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                nint __ref84 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // Reads sr_parameters with no filter, so the table is expected to hold a single
                 // row.
-                string[] __val85 = new string[]
+                string[] insurance_select_sql = new string[]
                 {
                     "select insurance_officer     from sr_parameters "
                 };
-                DBStatement __val86 = new DBStatement(new DBStatement(__val85, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                IPBValue[] __val87 = __args83;
-                PBDataType[] __val88 = new PBDataType[]
+                DBStatement insurance_select_statement = new DBStatement(new DBStatement(insurance_select_sql, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                IPBValue[] insurance_select_values = __args83;
+                PBDataType[] insurance_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref84, __val86, (IPBValue[])null, __val87, __val88, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(__ref84, insurance_select_statement, null, insurance_select_values, insurance_select_types, c__traveller.GetCurrentApplication().sqlca);
                 lsinsure = (PBString)__args83[0];
                 // notify_insurance is "Y" when any insurance officer is configured and "N"
                 // otherwise.
@@ -575,74 +575,74 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     lilogin
                 };
-                nint __ref90 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                nint __ref90 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // Resets the failed-attempt counter after a success, again creating the row if it
                 // does not exist yet, so later failures start counting from zero.
-                string[] __val91 = new string[]
+                string[] attempts_reset_count_sql = new string[]
                 {
                     "select count (*)    from sr_elrilin_ini    where upper (ini_group)= upper (",
                     ")   and upper (ini_name)= 'TRAVELLERLOGINATTEMPTS' "
                 };
-                IPBValue[] __val92 = new IPBValue[]
+                IPBValue[] attempts_reset_count_sql_inputs = new IPBValue[]
                 {
                     user_id
                 };
-                DBStatement __val93 = new DBStatement(new DBStatement(__val91, __val92), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                DBStatement attempts_reset_count_statement = new DBStatement(new DBStatement(attempts_reset_count_sql, attempts_reset_count_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                 IPBValue[] __args94 = new IPBValue[]
                 {
                     user_id
                 };
                 IPBValue[] __args95 = __args89;
-                PBDataType[] __val96 = new PBDataType[]
+                PBDataType[] attempts_reset_count_types = new PBDataType[]
                 {
                     PBDataType.DT_LONG
                 };
-                PBSQL.Select(__ref90, __val93, __args94, __args95, __val96, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(__ref90, attempts_reset_count_statement, __args94, __args95, attempts_reset_count_types, c__traveller.GetCurrentApplication().sqlca);
                 lilogin = (PBLong)__args89[0];
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                 // The row is created with "0" here, not "1", because this call was a success.
                 if (((bool)(lilogin == (PBLong)(new PBInt(0)))))
                 {
                     {
-                        nint __ref97 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
-                        string[] __val98 = new string[]
+                        nint __ref97 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        string[] attempts_reset_insert_sql = new string[]
                         {
                             "insert into sr_elrilin_ini (ini_group,ini_name,ini_data)   values (",
                             ",'TRAVELLERLOGINATTEMPTS','0')"
                         };
-                        IPBValue[] __val99 = new IPBValue[]
+                        IPBValue[] attempts_reset_insert_sql_inputs = new IPBValue[]
                         {
                             user_id
                         };
-                        DBStatement __val100 = new DBStatement(__val98, __val99);
-                        IPBValue[] __val101 = new IPBValue[]
+                        DBStatement attempts_reset_insert_statement = new DBStatement(attempts_reset_insert_sql, attempts_reset_insert_sql_inputs);
+                        IPBValue[] attempts_reset_insert_inputs = new IPBValue[]
                         {
                             user_id
                         };
-                        PBSQL.Insert(__ref97, __val100, __val101, c__traveller.GetCurrentApplication().sqlca);
-                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Insert(__ref97, attempts_reset_insert_statement, attempts_reset_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
+                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 else
                 {
                     {
-                        nint __ref102 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
-                        string[] __val103 = new string[]
+                        nint __ref102 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        string[] attempts_reset_update_sql = new string[]
                         {
                             "update sr_elrilin_ini    set ini_data = '0'    where upper (ini_group)= upper (",
                             ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' "
                         };
-                        IPBValue[] __val104 = new IPBValue[]
+                        IPBValue[] attempts_reset_update_sql_inputs = new IPBValue[]
                         {
                             user_id
                         };
-                        DBStatement __val105 = new DBStatement(__val103, __val104);
-                        IPBValue[] __val106 = new IPBValue[]
+                        DBStatement attempts_reset_update_statement = new DBStatement(attempts_reset_update_sql, attempts_reset_update_sql_inputs);
+                        IPBValue[] attempts_reset_update_inputs = new IPBValue[]
                         {
                             user_id
                         };
-                        PBSQL.Update(__ref102, __val105, __val106, c__traveller.GetCurrentApplication().sqlca);
-                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Update(__ref102, attempts_reset_update_statement, attempts_reset_update_inputs, c__traveller.GetCurrentApplication().sqlca);
+                        if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 // The log entry is written only on success, after the counter reset.
