@@ -62,17 +62,17 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 			{
 				wt_code = "A";
 				IPBValue[]outputValues = new IPBValue[]{filter_dummy};
-				nint handle___ws_elrilin_admin_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+				nint handle___ws_elrilin_admin_rtthis = PBSession.CurrentSession.rtthis;
 				// The singleton select only proves that the row exists. The fetched value lands in
 				// filter_dummy and is never used.
-				DBStatement statement_57521789 = new DBStatement(new string[]{"select filter_no " + 
+				DBStatement action_filter_statement = new DBStatement(new string[]{"select filter_no " + 
 					"    from sr_filters " + 
 					"   where filter_no = " , 
 					" and filter_type = 'ACTION' "},new IPBValue[]{filter_no});
-				statement_57521789 = new DBStatement(statement_57521789,new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
+				action_filter_statement = new DBStatement(action_filter_statement,new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 				IPBValue[] __inputValues_57521789 = new IPBValue[]{filter_no};
 				IPBValue[] __outputValues_57521789 = outputValues;
-				PBSQL.Select(handle___ws_elrilin_admin_rtthis,statement_57521789,__inputValues_57521789,__outputValues_57521789,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(handle___ws_elrilin_admin_rtthis,action_filter_statement,__inputValues_57521789,__outputValues_57521789,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 				filter_dummy = (PBString)outputValues[0];
 				// SQLCode 0 means a row was found. No row or an error leaves wt_exists false.
 				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
@@ -91,15 +91,15 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 				{
 					wt_code = "C";
 					IPBValue[]outputValues = new IPBValue[]{filter_dummy};
-					nint handle___ws_elrilin_admin_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
-					DBStatement statement_133137299 = new DBStatement(new string[]{"select filter_no " + 
+					nint handle___ws_elrilin_admin_rtthis = PBSession.CurrentSession.rtthis;
+					DBStatement complaint_filter_statement = new DBStatement(new string[]{"select filter_no " + 
 						"    from sr_filters " + 
 						"   where filter_no = " , 
 						" and filter_type = 'COMPLAINT' "},new IPBValue[]{filter_no});
-					statement_133137299 = new DBStatement(statement_133137299,new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
+					complaint_filter_statement = new DBStatement(complaint_filter_statement,new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 					IPBValue[] __inputValues_133137299 = new IPBValue[]{filter_no};
 					IPBValue[] __outputValues_133137299 = outputValues;
-					PBSQL.Select(handle___ws_elrilin_admin_rtthis,statement_133137299,__inputValues_133137299,__outputValues_133137299,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(handle___ws_elrilin_admin_rtthis,complaint_filter_statement,__inputValues_133137299,__outputValues_133137299,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 					filter_dummy = (PBString)outputValues[0];
 					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 					{
@@ -129,16 +129,16 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 			}
 			//  ④ New default filter number for wt_type set
 			//  Update to set new filter type for user
-			nint update_handle = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			nint update_handle = PBSession.CurrentSession.rtthis;
 			// filter_no, user_id and wt_code fill the three placeholders in that order. The
 			// window_type column is matched against the single letter 'A' or 'C'.
-			DBStatement statement_239381421 = new DBStatement(new string[]{"update sr_user_display " + 
+			DBStatement default_filter_statement = new DBStatement(new string[]{"update sr_user_display " + 
 				"set init_filter_no = " , 
 				"    where user_id = " , 
 				" and window_type = " , 
 				" "},new IPBValue[]{filter_no,user_id,wt_code});
 			IPBValue[] __inputValues_239381421 = new IPBValue[]{filter_no,user_id,wt_code};
-			PBSQL.Update(update_handle,statement_239381421,__inputValues_239381421,c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(update_handle,default_filter_statement,__inputValues_239381421,c__traveller.GetCurrentApplication().sqlca);
 			// The change is committed only when the update reports SQLCode 0. Any other code rolls
 			// it back, so a partial change is never kept.
 			if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
@@ -146,7 +146,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 				ws_output.ws_status = 0;
 				ws_output.ws_message = "";
 				//  Release the changed settings when succesfully completed.
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
@@ -154,7 +154,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 				ws_output.ws_status = -1;
 				ws_output.ws_message = "Update failed, SQL Error: " + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				//  Reset the database update if any error exists in the web-service.
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		//  Check for database connection errors
@@ -164,7 +164,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 		if(sql_pos == 0)
 		{
 			//  If potential database error msg, reset connection
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 		}
 		//  -----------------------------------------------------------------
 		return ws_output;
@@ -212,48 +212,48 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 		else
 		{
 			//  ② Fetch the required information and return it overall SOAP.
-			if((object)req_type_curs == null)
+			if(req_type_curs == null)
 			{
 				// A cursor is built only when none exists yet. Here it is always null on entry, so
 				// it is created once per call.
 				req_type_curs = new DBCursor("__DBVARPrefix_c1",new string[]{"select language_code," + 
 					"language_name " + 
 					"from sr_language " + 
-					"order by language_name "},(IPBValue[])null,c__traveller.GetCurrentApplication().sqlca);
+					"order by language_name "},null,c__traveller.GetCurrentApplication().sqlca);
 			}
-			if((object)req_type_curs == null)
+			if(req_type_curs == null)
 			{
 				req_type_curs = new DBCursor("__DBVARPrefix_c1",new string[]{"select language_code," + 
 					"language_name " + 
 					"from sr_language " + 
-					"order by language_name "},(IPBValue[])null,c__traveller.GetCurrentApplication().sqlca);
+					"order by language_name "},null,c__traveller.GetCurrentApplication().sqlca);
 			}
 			// The cursor is opened only for a validated caller and is closed after the loop on the
 			// same path.
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,req_type_curs);
+			PBSQL.Open(PBSession.CurrentSession.rtthis,req_type_curs);
 			// The loop keeps fetching while SQLCode is 0. End of data (100) or an error (-1) ends
 			// it, and the row from that last fetch is not added.
 			do
 			{
 				{
 					IPBValue[] outputValues = new IPBValue[]{req_code,req_name};
-					nint handle___ws_elrilin_admin_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
-					DBStatement statement_137045705 = new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)},DBFetchDirection.Next);
+					nint handle___ws_elrilin_admin_rtthis = PBSession.CurrentSession.rtthis;
+					DBStatement fetch_statement = new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)},DBFetchDirection.Next);
 					PBDataType[]outputValueTypes = new PBDataType[]{PBDataType.String,PBDataType.String};
-					PBSQL.Fetch(handle___ws_elrilin_admin_rtthis,req_type_curs,statement_137045705,outputValueTypes,outputValues);
+					PBSQL.Fetch(handle___ws_elrilin_admin_rtthis,req_type_curs,fetch_statement,outputValueTypes,outputValues);
 					req_code = (PBString)outputValues[0];
 					req_name = (PBString)outputValues[1];
 					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 					{
 						// The counter advances only on a successful fetch. For example, three rows
 						// give entries 1, 2 and 3, and an empty table leaves the list empty.
-						i = (PBLong)i + 1;
+						i = i + 1;
 						((c__req_type_details)ws_output.req_type_dets[ws_output.req_type_dets.Extend((int)i)]).req_type_code = req_code;
 						((c__req_type_details)ws_output.req_type_dets[ws_output.req_type_dets.Extend((int)i)]).req_type_name = req_name;
 					}
 				}
 			} while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0));
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis,req_type_curs);
+			PBSQL.Close(PBSession.CurrentSession.rtthis,req_type_curs);
 		}
 		//  Check for database connection errors
 		sql_pos = PBSystemFunctions.Pos(req_msg,"database");
@@ -262,7 +262,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 		if(sql_pos == 0)
 		{
 			//  If potential database error msg, reset connection
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ws_output;
 	}
@@ -309,42 +309,42 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 		else
 		{
 			//  ② Fetch the required information and return it overall SOAP.
-			if((object)win_type_curs == null)
+			if(win_type_curs == null)
 			{
 				// This select has no order by, so the order of the entries is whatever the
 				// database produces.
 				win_type_curs = new DBCursor("__DBVARPrefix_c1",new string[]{"select window_type," + 
 					"description " + 
-					"from sr_window_type "},(IPBValue[])null,c__traveller.GetCurrentApplication().sqlca);
+					"from sr_window_type "},null,c__traveller.GetCurrentApplication().sqlca);
 			}
-			if((object)win_type_curs == null)
+			if(win_type_curs == null)
 			{
 				win_type_curs = new DBCursor("__DBVARPrefix_c1",new string[]{"select window_type," + 
 					"description " + 
-					"from sr_window_type "},(IPBValue[])null,c__traveller.GetCurrentApplication().sqlca);
+					"from sr_window_type "},null,c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,win_type_curs);
+			PBSQL.Open(PBSession.CurrentSession.rtthis,win_type_curs);
 			do
 			{
 				{
 					IPBValue[] outputValues = new IPBValue[]{window_type,window_desc};
-					nint handle___ws_elrilin_admin_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
-					DBStatement statement_136931968 = new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)},DBFetchDirection.Next);
+					nint handle___ws_elrilin_admin_rtthis = PBSession.CurrentSession.rtthis;
+					DBStatement fetch_statement = new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)},DBFetchDirection.Next);
 					PBDataType[]outputValueTypes = new PBDataType[]{PBDataType.String,PBDataType.String};
-					PBSQL.Fetch(handle___ws_elrilin_admin_rtthis,win_type_curs,statement_136931968,outputValueTypes,outputValues);
+					PBSQL.Fetch(handle___ws_elrilin_admin_rtthis,win_type_curs,fetch_statement,outputValueTypes,outputValues);
 					window_type = (PBString)outputValues[0];
 					window_desc = (PBString)outputValues[1];
 					// Entries are numbered only from rows that fetched successfully, so no gaps
 					// appear between them.
 					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 					{
-						i = (PBLong)i + 1;
+						i = i + 1;
 						((c__window_types_details)ws_output.window_types_dets[ws_output.window_types_dets.Extend((int)i)]).window_type = window_type;
 						((c__window_types_details)ws_output.window_types_dets[ws_output.window_types_dets.Extend((int)i)]).description = window_desc;
 					}
 				}
 			} while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0));
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis,win_type_curs);
+			PBSQL.Close(PBSession.CurrentSession.rtthis,win_type_curs);
 		}
 		// This method does not run the connection-stop check that the other two methods perform.
 		return ws_output;
