@@ -28,7 +28,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 	[PBFunction(@"of_name_search", PBModifier.Default, PBFunctionType.Function)]
 	public virtual c__name_search_result of_name_search(c__name_search a_name_search)
 	{
-		c__name_search_result ds_result = (c__name_search_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search_result));
+		c__name_search_result ds_result = (c__name_search_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__name_search_result));
 		/************************************************************************************
 		// Function		:	of_name_search
 		// Accepts		:	a_name_search	- Name Search Criteria
@@ -39,7 +39,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		//	Initialise some instance variables.
 
 		c__db_connection_result lvar_connection;
-		lvar_connection = (c__db_connection_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
+		lvar_connection = (c__db_connection_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__db_connection_result));
 
 		// The instance created just above is discarded; this clone of the connection result is
 		// what the rest of the search reads.
@@ -58,11 +58,11 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		// application's default transaction. The select assumes sr_parameters returns a single
 		// row.
 		IPBValue[] sel_values = new IPBValue[] { istr_addr_type, istr_prop_type };
-		DBStatement push10767_1 = new DBStatement(new string[]{"select wb_atype,sys_property     " +
+		DBStatement addr_prop_type_query = new DBStatement(new string[]{"select wb_atype,sys_property     " +
 			"from sr_parameters "}, null);
-		DBStatement pop10767_1 = new DBStatement(push10767_1, new DBOutputVarInfo[]{new DBOutputVarInfo(false),
+		DBStatement addr_prop_type_statement = new DBStatement(addr_prop_type_query, new DBOutputVarInfo[]{new DBOutputVarInfo(false),
 			new DBOutputVarInfo(false)});
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, pop10767_1, null, sel_values, new PBDataType[] { PBDataType.Char, PBDataType.Char}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, addr_prop_type_statement, null, sel_values, new PBDataType[] { PBDataType.Char, PBDataType.Char}, c__traveller.GetCurrentApplication().sqlca);
 		istr_addr_type = (PBString)sel_values[0];
 		istr_prop_type = (PBString)sel_values[1];
 
@@ -121,7 +121,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		istr_showcustadd_only = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("NameMatchingShowCustomerAddOnly"), new PBString("N"));
 
 		ds_result = (c__name_search_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_retrieve(a_name_search));
-		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, proptransobj);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, proptransobj);
 
 		return ds_result;
 	}
@@ -178,7 +178,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			}
 			arg_lstr_default = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("COUNCIL MANAGER"), arg_lstr_item, new PBString(""));
 			arg_indx++;
-			((PBArray)arg_l_str)[((PBUnboundedArray)arg_l_str).Extend((int)arg_indx)] = (object)arg_lstr_default;
+			((PBArray)arg_l_str)[arg_l_str.Extend((int)arg_indx)] = arg_lstr_default;
 		}
 		arg_ll_id = (PBLong)0;
 		arg_j = (PBLong)0;
@@ -195,14 +195,14 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				// A prefix match, not case-sensitive: an INI value of "mob" matches a type named
 				// "Mobile". When several types match, the single-row select is given more than one
 				// row.
-				DBStatement push10768_1 = new DBStatement(new string[]{"select NA_CommunicationType.CommunicationTypeID     " +
+				DBStatement com_type_query = new DBStatement(new string[]{"select NA_CommunicationType.CommunicationTypeID     " +
 					"from NA_CommunicationType    " +
 					"Where Upper (NA_CommunicationType.Name)like Upper (",
 					")+ '%' "}, new IPBValue[] { arg_lstr_default});
-				DBStatement pop10768_1 = new DBStatement(push10768_1, new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, pop10768_1, new IPBValue[] { arg_lstr_default}, sel_ids, new PBDataType[] { PBDataType.Long}, proptransobj);
+				DBStatement com_type_statement = new DBStatement(com_type_query, new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
+				PBSQL.Select(PBSession.CurrentSession.rtthis, com_type_statement, new IPBValue[] { arg_lstr_default}, sel_ids, new PBDataType[] { PBDataType.Long}, proptransobj);
 				// If no row or more than one row matches, the id stays 0.
-				if( (PBLong)proptransobj.SQLCode == (PBLong)0 )
+				if( proptransobj.SQLCode == (PBLong)0 )
 				{
 					arg_ll_id = (PBLong)sel_ids[0];
 				}
@@ -210,7 +210,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				// il_com_type_id gets one entry for every non-empty INI value, including zero ids,
 				// so its positions follow the configured entries that were not empty.
 				arg_j++;
-				((PBArray)il_com_type_id)[((PBUnboundedArray)il_com_type_id).Extend((int)arg_j)] = (object)arg_ll_id;
+				((PBArray)il_com_type_id)[il_com_type_id.Extend((int)arg_j)] = arg_ll_id;
 				// Zero ids are left out of the comma list, so the list can be shorter than
 				// il_com_type_id.
 				if( (arg_ll_id != (PBLong)0) )
@@ -238,7 +238,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
 		c__vl_cst_encryptor anv_encryptor = null;
 
-		c__db_connection_result lst_result = (c__db_connection_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
+		c__db_connection_result lst_result = (c__db_connection_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__db_connection_result));
 		/************************************************************************************
 		// Function		:	of_connect_prop_sys
 		// Accepts		:	None
@@ -263,10 +263,10 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		// before it runs its own select, so istr_prop_type would otherwise still hold its previous
 		// value.
 		IPBValue[] sel_values = new IPBValue[] { istr_prop_type };
-		DBStatement push10769_1 = new DBStatement(new string[]{"select sys_property     " +
+		DBStatement prop_type_query = new DBStatement(new string[]{"select sys_property     " +
 			"from sr_parameters "}, null);
-		DBStatement pop10769_1 = new DBStatement(push10769_1, new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, pop10769_1, null, sel_values, new PBDataType[] { PBDataType.Char}, c__traveller.GetCurrentApplication().sqlca);
+		DBStatement prop_type_statement = new DBStatement(prop_type_query, new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
+		PBSQL.Select(PBSession.CurrentSession.rtthis, prop_type_statement, null, sel_values, new PBDataType[] { PBDataType.Char}, c__traveller.GetCurrentApplication().sqlca);
 		istr_prop_type = (PBString)sel_values[0];
 
 		arg_ls_file = new PBString("c:\\visiondb.ini");
@@ -387,11 +387,11 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
 		((IPBSession) PBSession.CurrentSession).DestroyObject(anv_encryptor);
 
-		PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 		// A SQLCode other than 0 after connecting overwrites any earlier status with -1 and adds
 		// the driver's error text to the message.
-		arg_ll_sql_code = (PBLong)proptransobj.SQLCode;
+		arg_ll_sql_code = proptransobj.SQLCode;
 		if( (arg_ll_sql_code != (PBLong)0) )
 		{
 			lst_result.ws_status = 
