@@ -200,13 +200,13 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 		Sybase.PowerBuilder.PBTransaction otrans_action = null;
 
 		// c__action_intray_list
-		c__action_intray_list ai_actions = (c__action_intray_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__action_intray_list));
+		c__action_intray_list ai_actions = (c__action_intray_list)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__action_intray_list));
 
 		// c__action_intray_details
-		c__action_intray_details ai_action_details = (c__action_intray_details)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__action_intray_details));
+		c__action_intray_details ai_action_details = (c__action_intray_details)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__action_intray_details));
 
 		// c__login_result
-		c__login_result ai_login_result = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+		c__login_result ai_login_result = (c__login_result)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
 
 		Sybase.PowerBuilder.DB.DBCursor tmp__DBVARPrefix_c1_cursor = null;
 
@@ -224,7 +224,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 		// On a failed login, only the status and message are returned with an empty action list,
 		// and no database work is done.
-		if ((bool)(validated == new Sybase.PowerBuilder.PBBoolean(false)))
+		if (validated == new Sybase.PowerBuilder.PBBoolean(false))
 		{
 			ai_actions.ws_status = ws_status;
 
@@ -239,62 +239,62 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			otrans_action.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			otrans_action.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			otrans_action.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, otrans_action, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, otrans_action, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 			//select dbms_type into :dbms_type from sr_parameters ;
 
 			{
-				Sybase.PowerBuilder.IPBValue[] temp_RetVal_162 = new Sybase.PowerBuilder.IPBValue[1];
+				Sybase.PowerBuilder.IPBValue[] dbms_type_select_values = new Sybase.PowerBuilder.IPBValue[1];
 
-				temp_RetVal_162[0] = (Sybase.PowerBuilder.IPBValue)dbms_type;
+				dbms_type_select_values[0] = dbms_type;
 
 				// dbms_type decides the date literal syntax used later. Only "O" gets the TO_DATE
 				// form.
-				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select dbms_type     from sr_parameters " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, temp_RetVal_162, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select dbms_type     from sr_parameters " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, dbms_type_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 
-				dbms_type = (Sybase.PowerBuilder.PBString)temp_RetVal_162[0];
+				dbms_type = (Sybase.PowerBuilder.PBString)dbms_type_select_values[0];
 
 			}
 
 			//select responsible_code, level_no, computer_point into :responsible_code, :level_no, :computer_point from sr_responsible where upper (user_id)= upper (:user_id) ;
 
 			{
-				Sybase.PowerBuilder.IPBValue[] temp_RetVal_163 = new Sybase.PowerBuilder.IPBValue[3];
+				Sybase.PowerBuilder.IPBValue[] officer_select_values = new Sybase.PowerBuilder.IPBValue[3];
 
-				temp_RetVal_163[0] = (Sybase.PowerBuilder.IPBValue)responsible_code;
+				officer_select_values[0] = responsible_code;
 
-				temp_RetVal_163[1] = (Sybase.PowerBuilder.IPBValue)level_no;
+				officer_select_values[1] = level_no;
 
-				temp_RetVal_163[2] = (Sybase.PowerBuilder.IPBValue)computer_point;
+				officer_select_values[2] = computer_point;
 
 				// The user id is matched case-insensitively. responsible_code from here drives the
 				// preset clauses and the "*rstew*" substitution.
-				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select responsible_code,level_no,computer_point     from sr_responsible    where upper (user_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { user_id }, temp_RetVal_163, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select responsible_code,level_no,computer_point     from sr_responsible    where upper (user_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { user_id }, officer_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 
-				responsible_code = (Sybase.PowerBuilder.PBString)temp_RetVal_163[0];
+				responsible_code = (Sybase.PowerBuilder.PBString)officer_select_values[0];
 
-				level_no = (Sybase.PowerBuilder.PBString)temp_RetVal_163[1];
+				level_no = (Sybase.PowerBuilder.PBString)officer_select_values[1];
 
-				computer_point = (Sybase.PowerBuilder.PBString)temp_RetVal_163[2];
+				computer_point = (Sybase.PowerBuilder.PBString)officer_select_values[2];
 
 			}
 
 			//select ini_data into :system_type from sr_elrilin_ini where upper (ini_group)='APPLICATION'  and upper (ini_name)='SYSTEMTYPE' ;
 
 			{
-				Sybase.PowerBuilder.IPBValue[] temp_RetVal_164 = new Sybase.PowerBuilder.IPBValue[1];
+				Sybase.PowerBuilder.IPBValue[] system_type_select_values = new Sybase.PowerBuilder.IPBValue[1];
 
-				temp_RetVal_164[0] = (Sybase.PowerBuilder.IPBValue)system_type;
+				system_type_select_values[0] = system_type;
 
-				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select ini_data     from sr_elrilin_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, temp_RetVal_164, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select ini_data     from sr_elrilin_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, system_type_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 
-				system_type = (Sybase.PowerBuilder.PBString)temp_RetVal_164[0];
+				system_type = (Sybase.PowerBuilder.PBString)system_type_select_values[0];
 
 			}
 
 			// A null or empty SYSTEMTYPE setting falls back to "S", which then picks the
 			// sr_site_setup row.
-			if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)system_type) | system_type == new Sybase.PowerBuilder.PBString("")))
+			if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)system_type) | system_type == new Sybase.PowerBuilder.PBString(""))
 			{
 				system_type = new Sybase.PowerBuilder.PBString("S");
 			}
@@ -302,19 +302,19 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			//select t_entity into :system_name from sr_site_setup where system_code = :system_type ;
 
 			{
-				Sybase.PowerBuilder.IPBValue[] temp_RetVal_165 = new Sybase.PowerBuilder.IPBValue[1];
+				Sybase.PowerBuilder.IPBValue[] system_name_select_values = new Sybase.PowerBuilder.IPBValue[1];
 
-				temp_RetVal_165[0] = (Sybase.PowerBuilder.IPBValue)system_name;
+				system_name_select_values[0] = system_name;
 
-				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select t_entity     from sr_site_setup    where system_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { system_type }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { system_type }, temp_RetVal_165, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select t_entity     from sr_site_setup    where system_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { system_type }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { system_type }, system_name_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 
-				system_name = (Sybase.PowerBuilder.PBString)temp_RetVal_165[0];
+				system_name = (Sybase.PowerBuilder.PBString)system_name_select_values[0];
 
 			}
 
 			// A missing entity name falls back to "REQUEST". The date_field "... TYPE" option is
 			// built from this name.
-			if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)system_name) | system_name == new Sybase.PowerBuilder.PBString("")))
+			if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)system_name) | system_name == new Sybase.PowerBuilder.PBString(""))
 			{
 				system_name = new Sybase.PowerBuilder.PBString("REQUEST");
 			}
@@ -322,20 +322,20 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			//select ini_data into :show_last_comment from sr_elrilin_ini where upper (ini_group)='APPLICATION'  and upper (ini_name)='SHOWLASTACTIONCOMMENT' ;
 
 			{
-				Sybase.PowerBuilder.IPBValue[] temp_RetVal_166 = new Sybase.PowerBuilder.IPBValue[1];
+				Sybase.PowerBuilder.IPBValue[] show_last_comment_select_values = new Sybase.PowerBuilder.IPBValue[1];
 
-				temp_RetVal_166[0] = (Sybase.PowerBuilder.IPBValue)show_last_comment;
+				show_last_comment_select_values[0] = show_last_comment;
 
-				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select ini_data     from sr_elrilin_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SHOWLASTACTIONCOMMENT' " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, temp_RetVal_166, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select ini_data     from sr_elrilin_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SHOWLASTACTIONCOMMENT' " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, show_last_comment_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 
 				// This setting is passed unchanged to f_get_first_actn_note for every row.
-				show_last_comment = (Sybase.PowerBuilder.PBString)temp_RetVal_166[0];
+				show_last_comment = (Sybase.PowerBuilder.PBString)show_last_comment_select_values[0];
 
 			}
 
 			// A filter_no of 0 selects the named presets. Any other value loads a saved filter
 			// from sr_filters.
-			if ((bool)(filter_no == (Sybase.PowerBuilder.PBLong)0))
+			if (filter_no == (Sybase.PowerBuilder.PBLong)0)
 			{
 				// Today's date is rendered as "yyyy-mm-dd 00:00:00" and compared as a string
 				// literal. Equality matches only columns stored at exactly midnight.
@@ -350,42 +350,42 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 				// "MY UNFINISHED" and any name not listed below keep only the base clause: this
 				// officer's unfinalised actions.
-				if (!(bool)(upper_filter_name == new Sybase.PowerBuilder.PBString("MY UNFINISHED")))
+				if (!(upper_filter_name == new Sybase.PowerBuilder.PBString("MY UNFINISHED")))
 				{
-					if ((bool)(upper_filter_name == new Sybase.PowerBuilder.PBString("OVER DUE")))
+					if (upper_filter_name == new Sybase.PowerBuilder.PBString("OVER DUE"))
 					{
 						// The comparison uses the database server's clock through GetDate(), not
 						// the web server's date.
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and sr_assigned_to.booked_time <= GetDate() ");
 					}
-					else if ((bool)(upper_filter_name == new Sybase.PowerBuilder.PBString("ESCALATED")))
+					else if (upper_filter_name == new Sybase.PowerBuilder.PBString("ESCALATED"))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and sr_assigned_to.escalated_ind = 'Y' ");
 					}
-					else if ((bool)(upper_filter_name == new Sybase.PowerBuilder.PBString("DUE TODAY")))
+					else if (upper_filter_name == new Sybase.PowerBuilder.PBString("DUE TODAY"))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and sr_assigned_to.booked_date = '") + today_string + new Sybase.PowerBuilder.PBString("' ");
 					}
-					else if ((bool)(upper_filter_name == new Sybase.PowerBuilder.PBString("DUE 1-5 DAYS")))
+					else if (upper_filter_name == new Sybase.PowerBuilder.PBString("DUE 1-5 DAYS"))
 					{
 						// The window runs from today plus 1 day to today plus 5 days, both
 						// inclusive, measured from midnight today.
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and sr_assigned_to.booked_date >= DateAdd(day,1,'") + today_string + new Sybase.PowerBuilder.PBString("') ") + new Sybase.PowerBuilder.PBString(" and sr_assigned_to.booked_date <= DateAdd(day,5,'") + today_string + new Sybase.PowerBuilder.PBString("') ");
 					}
-					else if ((bool)(upper_filter_name == new Sybase.PowerBuilder.PBString("DUE 6+ DAYS")))
+					else if (upper_filter_name == new Sybase.PowerBuilder.PBString("DUE 6+ DAYS"))
 					{
 						// This preset takes dates from today plus 6 days on, so a booking
 						// exactly six days out matches this preset.
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and sr_assigned_to.booked_date >= DateAdd(day,6, '") + today_string + new Sybase.PowerBuilder.PBString("')");
 					}
-					else if ((bool)(upper_filter_name == new Sybase.PowerBuilder.PBString("COMPLETED")))
+					else if (upper_filter_name == new Sybase.PowerBuilder.PBString("COMPLETED"))
 					{
 						// COMPLETED replaces the open-items clause built above instead of adding
 						// to it. It selects this officer's finalised actions whose outcome_date
 						// equals today at midnight.
 						where_string = new Sybase.PowerBuilder.PBString(" and sr_assigned_to.responsible_code ='") + sql_text(responsible_code) + new Sybase.PowerBuilder.PBString("' and sr_assigned_to.finalised_ind = 'Y' and sr_assigned_to.outcome_date = '") + today_string + new Sybase.PowerBuilder.PBString("' ");
 					}
-					else if ((bool)(upper_filter_name == new Sybase.PowerBuilder.PBString("CREATED")))
+					else if (upper_filter_name == new Sybase.PowerBuilder.PBString("CREATED"))
 					{
 						// CREATED also replaces the clause, so it has no responsible or finalised
 						// restriction and matches any action assigned today at midnight.
@@ -404,27 +404,27 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				//select filter_data, filter_share, group_code into :filter_data, :filter_share, :group_code from sr_filters where filter_no = :filter_no ;
 
 				{
-					Sybase.PowerBuilder.IPBValue[] temp_RetVal_168 = new Sybase.PowerBuilder.IPBValue[3];
+					Sybase.PowerBuilder.IPBValue[] filter_select_values = new Sybase.PowerBuilder.IPBValue[3];
 
-					temp_RetVal_168[0] = (Sybase.PowerBuilder.IPBValue)filter_data;
+					filter_select_values[0] = filter_data;
 
-					temp_RetVal_168[1] = (Sybase.PowerBuilder.IPBValue)filter_share;
+					filter_select_values[1] = filter_share;
 
-					temp_RetVal_168[2] = (Sybase.PowerBuilder.IPBValue)group_code;
+					filter_select_values[2] = group_code;
 
-					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select filter_data,filter_share,group_code     from sr_filters    where filter_no = ", " " }, new Sybase.PowerBuilder.IPBValue[] { filter_no }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { filter_no }, temp_RetVal_168, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select filter_data,filter_share,group_code     from sr_filters    where filter_no = ", " " }, new Sybase.PowerBuilder.IPBValue[] { filter_no }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { filter_no }, filter_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 
-					filter_data = (Sybase.PowerBuilder.PBString)temp_RetVal_168[0];
+					filter_data = (Sybase.PowerBuilder.PBString)filter_select_values[0];
 
-					filter_share = (Sybase.PowerBuilder.PBString)temp_RetVal_168[1];
+					filter_share = (Sybase.PowerBuilder.PBString)filter_select_values[1];
 
-					group_code = (Sybase.PowerBuilder.PBString)temp_RetVal_168[2];
+					group_code = (Sybase.PowerBuilder.PBString)filter_select_values[2];
 
 				}
 
 				// Decoding only happens when the saved filter row was read. Otherwise where_string
 				// keeps its initial empty value.
-				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0))
+				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)
 				{
 					// filter_data is split into a positional array. The slots read below are
 					// fixed: 1 division, 2 department, 3 responsible, 4 finalised, 5 time, 6 text
@@ -435,18 +435,18 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					c__f_decode_parameter_string.f_decode_parameter_string(ref filter_values, filter_data);
 
 					// The slots are read only when decoding produced at least one value.
-					if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)filter_values) > (Sybase.PowerBuilder.PBLong)0))
+					if (Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)filter_values) > (Sybase.PowerBuilder.PBLong)0)
 					{
 						//select ini_data into :work_order_ind from sr_elrilin_ini where upper (ini_group)='APPLICATION'  and upper (ini_name)='INCLUDEWORKORDERS' ;
 
 						{
-							Sybase.PowerBuilder.IPBValue[] temp_RetVal_169 = new Sybase.PowerBuilder.IPBValue[1];
+							Sybase.PowerBuilder.IPBValue[] work_order_select_values = new Sybase.PowerBuilder.IPBValue[1];
 
-							temp_RetVal_169[0] = (Sybase.PowerBuilder.IPBValue)work_order_ind;
+							work_order_select_values[0] = work_order_ind;
 
-							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select ini_data     from sr_elrilin_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'INCLUDEWORKORDERS' " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, temp_RetVal_169, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select ini_data     from sr_elrilin_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'INCLUDEWORKORDERS' " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, work_order_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 
-							work_order_ind = (Sybase.PowerBuilder.PBString)temp_RetVal_169[0];
+							work_order_ind = (Sybase.PowerBuilder.PBString)work_order_select_values[0];
 
 						}
 
@@ -466,7 +466,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 						// "*rstew*" in the responsible slot stands for the caller, so it is
 						// replaced with the caller's own responsible_code.
-						if ((bool)(filter_responsible == new Sybase.PowerBuilder.PBString("*rstew*")))
+						if (filter_responsible == new Sybase.PowerBuilder.PBString("*rstew*"))
 						{
 							filter_responsible = responsible_code;
 						}
@@ -487,7 +487,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 						inc_to_date = Sybase.PowerBuilder.PBSystemFunctions.Date((Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)filter_values)[(Sybase.PowerBuilder.PBLong)11]);
 
-						if ((bool)(level_no == new Sybase.PowerBuilder.PBString("8")))
+						if (level_no == new Sybase.PowerBuilder.PBString("8"))
 						{
 							provider = computer_point;
 						}
@@ -501,7 +501,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 						text_responsible = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)filter_values)[(Sybase.PowerBuilder.PBLong)14];
 
 						// The same "*rstew*" substitution applies to the text-responsible slot.
-						if ((bool)(text_responsible == new Sybase.PowerBuilder.PBString("*rstew*")))
+						if (text_responsible == new Sybase.PowerBuilder.PBString("*rstew*"))
 						{
 							text_responsible = responsible_code;
 						}
@@ -533,17 +533,17 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 						// For share type "R", the all-officers marker "******" expands to every
 						// officer in the filter's group. Any other share type with a concrete
 						// responsible code instead copies it into text_responsible.
-						if ((bool)(filter_share == new Sybase.PowerBuilder.PBString("R")))
+						if (filter_share == new Sybase.PowerBuilder.PBString("R"))
 						{
 							// Only the all-officers marker triggers the group expansion. A
 							// concrete code is used as a single equality further down.
-							if ((bool)(filter_responsible == new Sybase.PowerBuilder.PBString("******")))
+							if (filter_responsible == new Sybase.PowerBuilder.PBString("******"))
 							{
 								// if criteria for section is ****** then get all users in group.
 								//select officer_code from sr_serv_offs where group_code = :group_code ;
 								tmp__DBVARPrefix_c1_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { "select officer_code from sr_serv_offs where group_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { group_code }, c__traveller.GetCurrentApplication().sqlca);
 
-								if ((object)tmp__DBVARPrefix_c1_cursor == null)
+								if (tmp__DBVARPrefix_c1_cursor == null)
 								{
 									tmp__DBVARPrefix_c1_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { "select officer_code from sr_serv_offs where group_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { group_code }, c__traveller.GetCurrentApplication().sqlca);
 
@@ -560,28 +560,28 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 										//fetch __DBVARPrefix_c1 into :lookup_value ;
 
 										{
-											Sybase.PowerBuilder.IPBValue[] temp_RetVal_170 = new Sybase.PowerBuilder.IPBValue[1];
+											Sybase.PowerBuilder.IPBValue[] group_officer_fetch_values = new Sybase.PowerBuilder.IPBValue[1];
 
-											temp_RetVal_170[0] = (Sybase.PowerBuilder.IPBValue)lookup_value;
+											group_officer_fetch_values[0] = lookup_value;
 
-											Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tmp__DBVARPrefix_c1_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, temp_RetVal_170);
+											Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tmp__DBVARPrefix_c1_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, group_officer_fetch_values);
 
-											lookup_value = (Sybase.PowerBuilder.PBString)temp_RetVal_170[0];
+											lookup_value = (Sybase.PowerBuilder.PBString)group_officer_fetch_values[0];
 
 										}
 
-										if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0))
+										if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)
 										{
 											// officer_count is a running 1-based index, so each
 											// officer extends the array by one slot.
 											officer_count++;
 
-											((Sybase.PowerBuilder.PBArray)group_officers)[((Sybase.PowerBuilder.PBUnboundedArray)group_officers).Extend((int)officer_count)] = lookup_value;
+											((Sybase.PowerBuilder.PBArray)group_officers)[group_officers.Extend((int)officer_count)] = lookup_value;
 
 										}
 										// Any non-zero code ends the loop, so officers already
 										// read are kept even if a later fetch fails.
-										if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)0))
+										if (c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)0)
 										{
 											break;
 
@@ -604,7 +604,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 						{
 							// A null, empty, wildcard or "*rstew*" responsible value is not copied
 							// into text_responsible.
-							if ((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)filter_responsible) | filter_responsible == new Sybase.PowerBuilder.PBString("") | filter_responsible == new Sybase.PowerBuilder.PBString("******") | filter_responsible == new Sybase.PowerBuilder.PBString("*rstew*")))
+							if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)filter_responsible) | filter_responsible == new Sybase.PowerBuilder.PBString("") | filter_responsible == new Sybase.PowerBuilder.PBString("******") | filter_responsible == new Sybase.PowerBuilder.PBString("*rstew*")))
 							{
 								text_responsible = filter_responsible;
 							}
@@ -613,18 +613,18 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 						// In this branch the saved date type is "R", and the caller's from_date
 						// and to_date are used. A null date or 1900-01-01 on either end switches
 						// date filtering off by setting the type to "N".
-						if ((bool)(date_type == new Sybase.PowerBuilder.PBString("R")))
+						if (date_type == new Sybase.PowerBuilder.PBString("R"))
 						{
-							if ((bool)(date_type != new Sybase.PowerBuilder.PBString("N")))
+							if (date_type != new Sybase.PowerBuilder.PBString("N"))
 							{
 								// 1900-01-01 is treated the same as a null date, meaning no date
 								// was supplied.
-								if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)from_date) | from_date == Sybase.PowerBuilder.PBSystemFunctions.Date(new Sybase.PowerBuilder.PBString("1900-01-01"))))
+								if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)from_date) | from_date == Sybase.PowerBuilder.PBSystemFunctions.Date(new Sybase.PowerBuilder.PBString("1900-01-01")))
 								{
 									date_type = new Sybase.PowerBuilder.PBString("N");
 								}
 
-								if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)to_date) | to_date == Sybase.PowerBuilder.PBSystemFunctions.Date(new Sybase.PowerBuilder.PBString("1900-01-01"))))
+								if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)to_date) | to_date == Sybase.PowerBuilder.PBSystemFunctions.Date(new Sybase.PowerBuilder.PBString("1900-01-01")))
 								{
 									date_type = new Sybase.PowerBuilder.PBString("N");
 								}
@@ -636,7 +636,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 							// Any other date type except "N" lets f_get_dates overwrite from_date
 							// and to_date through their ref arguments. Whatever the caller passed
 							// in is replaced.
-							if ((bool)(date_type != new Sybase.PowerBuilder.PBString("N")))
+							if (date_type != new Sybase.PowerBuilder.PBString("N"))
 							{
 								c__f_get_dates.f_get_dates(date_type, ref from_date, ref to_date);
 
@@ -651,15 +651,15 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 					// "I" keeps in-time actions, "O" keeps late ones, and "E" keeps escalated
 					// ones. Anything else leaves both indicators empty, which means no clause.
-					if ((bool)(time_filter == new Sybase.PowerBuilder.PBString("I")))
+					if (time_filter == new Sybase.PowerBuilder.PBString("I"))
 					{
 						in_time_ind = new Sybase.PowerBuilder.PBString("Y");
 					}
-					else if ((bool)(time_filter == new Sybase.PowerBuilder.PBString("O")))
+					else if (time_filter == new Sybase.PowerBuilder.PBString("O"))
 					{
 						in_time_ind = new Sybase.PowerBuilder.PBString("N");
 					}
-					else if ((bool)(time_filter == new Sybase.PowerBuilder.PBString("E")))
+					else if (time_filter == new Sybase.PowerBuilder.PBString("E"))
 					{
 						escalated_ind = new Sybase.PowerBuilder.PBString("Y");
 					}
@@ -672,11 +672,11 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 					// Only "Y" or "N" filter on finalised_ind. Any other value, including null,
 					// means both finalised and open actions.
-					if ((bool)(finalised_filter == new Sybase.PowerBuilder.PBString("Y")))
+					if (finalised_filter == new Sybase.PowerBuilder.PBString("Y"))
 					{
 						finalised_ind = new Sybase.PowerBuilder.PBString("Y");
 					}
-					else if ((bool)(finalised_filter == new Sybase.PowerBuilder.PBString("N")))
+					else if (finalised_filter == new Sybase.PowerBuilder.PBString("N"))
 					{
 						finalised_ind = new Sybase.PowerBuilder.PBString("N");
 					}
@@ -688,7 +688,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					// A null or "******" responsible becomes empty, which adds no responsible
 					// clause. At this point "******" can remain only when the group expansion did
 					// not run.
-					if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)filter_responsible) | filter_responsible == new Sybase.PowerBuilder.PBString("******")))
+					if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)filter_responsible) | filter_responsible == new Sybase.PowerBuilder.PBString("******"))
 					{
 						filter_responsible = new Sybase.PowerBuilder.PBString("");
 
@@ -697,16 +697,16 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					{
 						// The IN list is built only when the group marker is set and at least one
 						// officer was found. For officers A and B it becomes 'A', 'B'.
-						if ((bool)(filter_responsible == new Sybase.PowerBuilder.PBString("*group*") & Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)group_officers) > (Sybase.PowerBuilder.PBLong)0))
+						if (filter_responsible == new Sybase.PowerBuilder.PBString("*group*") & Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)group_officers) > (Sybase.PowerBuilder.PBLong)0)
 						{
 							// officer_count is reused here as a 1-based index into group_officers.
 							officer_count = (Sybase.PowerBuilder.PBLong)1;
 
-							while ((bool)(officer_count <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)group_officers)))
+							while (officer_count <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)group_officers))
 							{
 								lookup_value = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)group_officers)[officer_count];
 
-								if ((bool)(officer_count == (Sybase.PowerBuilder.PBLong)1))
+								if (officer_count == (Sybase.PowerBuilder.PBLong)1)
 								{
 									// The first entry has no leading comma, and every later entry
 									// is prefixed with ", ". Each code is quoted and escaped.
@@ -805,39 +805,39 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 					// Each non-empty value adds one equality clause. Values go through sql_text so
 					// an embedded quote becomes two quotes inside the literal.
-					if ((bool)(service != new Sybase.PowerBuilder.PBString("")))
+					if (service != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_requests.service_code ='") + sql_text(service) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(request_type != new Sybase.PowerBuilder.PBString("")))
+					if (request_type != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_requests.request_code = '") + sql_text(request_type) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(function_type != new Sybase.PowerBuilder.PBString("")))
+					if (function_type != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_requests.function_code = '") + sql_text(function_type) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(provider != new Sybase.PowerBuilder.PBString("")))
+					if (provider != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_requests.provider_no = '") + sql_text(provider) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(notified_filter != new Sybase.PowerBuilder.PBString("")))
+					if (notified_filter != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_requests.provider_notified = '") + sql_text(notified_filter) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(status != new Sybase.PowerBuilder.PBString("")))
+					if (status != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.status_code = '") + sql_text(status) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(filter_responsible != new Sybase.PowerBuilder.PBString("")))
+					if (filter_responsible != new Sybase.PowerBuilder.PBString(""))
 					{
-						if ((bool)(filter_responsible == new Sybase.PowerBuilder.PBString("*group*")))
+						if (filter_responsible == new Sybase.PowerBuilder.PBString("*group*"))
 						{
 							// select_responsible is already quoted and escaped per entry, so it is
 							// inserted as is.
@@ -852,63 +852,63 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 					// This adds the work-order exclusion only when INCLUDEWORKORDERS resolved to
 					// "N".
-					if ((bool)(work_order_ind == new Sybase.PowerBuilder.PBString("N")))
+					if (work_order_ind == new Sybase.PowerBuilder.PBString("N"))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.action_format <> 'W' )");
 					}
 
-					if ((bool)(reason_filter != new Sybase.PowerBuilder.PBString("")))
+					if (reason_filter != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.reason_assigned = '") + sql_text(reason_filter) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(outcome_filter != new Sybase.PowerBuilder.PBString("")))
+					if (outcome_filter != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.outcome_code = '") + sql_text(outcome_filter) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(priority != new Sybase.PowerBuilder.PBString("")))
+					if (priority != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.priority = '") + sql_text(priority) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(division != new Sybase.PowerBuilder.PBString("")))
+					if (division != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.div_code = '") + sql_text(division) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(department != new Sybase.PowerBuilder.PBString("")))
+					if (department != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.dep_code ='") + sql_text(department) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(in_time_ind != new Sybase.PowerBuilder.PBString("")))
+					if (in_time_ind != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.in_time_ind='") + sql_text(in_time_ind) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(escalated_ind != new Sybase.PowerBuilder.PBString("")))
+					if (escalated_ind != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.escalated_ind ='") + sql_text(escalated_ind) + new Sybase.PowerBuilder.PBString("')");
 					}
 
-					if ((bool)(finalised_ind != new Sybase.PowerBuilder.PBString("")))
+					if (finalised_ind != new Sybase.PowerBuilder.PBString(""))
 					{
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.finalised_ind ='") + sql_text(finalised_ind) + new Sybase.PowerBuilder.PBString("')");
 					}
 
 					// Date type "N" means no date clause. Otherwise date_field picks which column
 					// the range applies to.
-					if ((bool)(date_type != new Sybase.PowerBuilder.PBString("N")))
+					if (date_type != new Sybase.PowerBuilder.PBString("N"))
 					{
 						// A dbms_type of "O" uses TO_DATE with a DD-MM-YYYY HH24:MI:SS mask on
 						// String(date) in its default format. Other types compare against
 						// "yyyy-mm-dd" literals. The default String() format must match that mask.
-						if ((bool)(dbms_type == new Sybase.PowerBuilder.PBString("O")))
+						if (dbms_type == new Sybase.PowerBuilder.PBString("O"))
 						{
 							Sybase.PowerBuilder.PBString upper_date_field = Sybase.PowerBuilder.PBSystemFunctions.Upper(date_field);
 
-							if ((bool)(upper_date_field == new Sybase.PowerBuilder.PBString("INPUT")))
+							if (upper_date_field == new Sybase.PowerBuilder.PBString("INPUT"))
 							{
 								// The upper bound is to_date at 00:00:00, so rows later on the
 								// last day are only included when their stored time is midnight.
@@ -916,19 +916,19 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.assign_date <= TO_DATE ('") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)to_date) + new Sybase.PowerBuilder.PBString(" 00:00:00',") + new Sybase.PowerBuilder.PBString("'DD-MM-YYYY HH24:MI:SS'))");
 							}
-							else if ((bool)(upper_date_field == new Sybase.PowerBuilder.PBString("DUE")))
+							else if (upper_date_field == new Sybase.PowerBuilder.PBString("DUE"))
 							{
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.booked_date >= TO_DATE('") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)from_date) + new Sybase.PowerBuilder.PBString(" 00:00:00',") + new Sybase.PowerBuilder.PBString("'DD-MM-YYYY HH24:MI:SS'))");
 
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.booked_date <= TO_DATE ('") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)to_date) + new Sybase.PowerBuilder.PBString(" 00:00:00',") + new Sybase.PowerBuilder.PBString("'DD-MM-YYYY HH24:MI:SS'))");
 							}
-							else if ((bool)(upper_date_field == new Sybase.PowerBuilder.PBString("STAGE")))
+							else if (upper_date_field == new Sybase.PowerBuilder.PBString("STAGE"))
 							{
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.outcome_date >= TO_DATE('") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)from_date) + new Sybase.PowerBuilder.PBString(" 00:00:00',") + new Sybase.PowerBuilder.PBString("'DD-MM-YYYY HH24:MI:SS'))");
 
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.outcome_date <= TO_DATE ('") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)to_date) + new Sybase.PowerBuilder.PBString(" 00:00:00',") + new Sybase.PowerBuilder.PBString("'DD-MM-YYYY HH24:MI:SS'))");
 							}
-							else if ((bool)(upper_date_field == Sybase.PowerBuilder.PBSystemFunctions.Upper(system_name) + new Sybase.PowerBuilder.PBString(" TYPE")))
+							else if (upper_date_field == Sybase.PowerBuilder.PBSystemFunctions.Upper(system_name) + new Sybase.PowerBuilder.PBString(" TYPE"))
 							{
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.date_notified >= TO_DATE('") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)from_date) + new Sybase.PowerBuilder.PBString(" 00:00:00',") + new Sybase.PowerBuilder.PBString("'DD-MM-YYYY HH24:MI:SS'))");
 
@@ -940,7 +940,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 						{
 							Sybase.PowerBuilder.PBString upper_date_field = Sybase.PowerBuilder.PBSystemFunctions.Upper(date_field);
 
-							if ((bool)(upper_date_field == new Sybase.PowerBuilder.PBString("INPUT")))
+							if (upper_date_field == new Sybase.PowerBuilder.PBString("INPUT"))
 							{
 								// The bounds are date-only literals, so the upper bound is the
 								// start of to_date.
@@ -948,19 +948,19 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.assign_date <= '") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)to_date, new Sybase.PowerBuilder.PBString("yyyy-mm-dd")) + new Sybase.PowerBuilder.PBString("')");
 							}
-							else if ((bool)(upper_date_field == new Sybase.PowerBuilder.PBString("DUE")))
+							else if (upper_date_field == new Sybase.PowerBuilder.PBString("DUE"))
 							{
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.booked_date >= '") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)from_date, new Sybase.PowerBuilder.PBString("yyyy-mm-dd")) + new Sybase.PowerBuilder.PBString("')");
 
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.booked_date <= '") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)to_date, new Sybase.PowerBuilder.PBString("yyyy-mm-dd")) + new Sybase.PowerBuilder.PBString("')");
 							}
-							else if ((bool)(upper_date_field == new Sybase.PowerBuilder.PBString("STAGE")))
+							else if (upper_date_field == new Sybase.PowerBuilder.PBString("STAGE"))
 							{
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.outcome_date >= '") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)from_date, new Sybase.PowerBuilder.PBString("yyyy-mm-dd")) + new Sybase.PowerBuilder.PBString("')");
 
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.outcome_date <= '") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)to_date, new Sybase.PowerBuilder.PBString("yyyy-mm-dd")) + new Sybase.PowerBuilder.PBString("')");
 							}
-							else if ((bool)(upper_date_field == Sybase.PowerBuilder.PBSystemFunctions.Upper(system_name) + new Sybase.PowerBuilder.PBString(" TYPE")))
+							else if (upper_date_field == Sybase.PowerBuilder.PBSystemFunctions.Upper(system_name) + new Sybase.PowerBuilder.PBString(" TYPE"))
 							{
 								where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.date_notified >= '") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)from_date, new Sybase.PowerBuilder.PBString("yyyy-mm-dd")) + new Sybase.PowerBuilder.PBString("')");
 
@@ -970,13 +970,13 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 						}
 					}
 
-					if ((bool)(request_id != (Sybase.PowerBuilder.PBLong)0))
+					if (request_id != (Sybase.PowerBuilder.PBLong)0)
 					{
 						// The request id is numeric and is inserted without quotes.
 						where_string = where_string + new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.request_id = ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)request_id) + new Sybase.PowerBuilder.PBString(")");
 
 					}
-					if ((bool)(lang_code != new Sybase.PowerBuilder.PBString("")))
+					if (lang_code != new Sybase.PowerBuilder.PBString(""))
 					{
 						// Language filtering uses sr_req_ufields, which the main query
 						// inner-joins. Requests without a ufields row never appear.
@@ -990,7 +990,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			// Select action details...
 			select_string = new Sybase.PowerBuilder.PBString("SELECT sr_assigned_to.request_id, " + " sr_assigned_to.action_id, " + " sr_assigned_to.assign_date, " + " sr_assigned_to.assign_time, " + " sr_assigned_to.booked_date, " + " sr_assigned_to.booked_time,  " + " sr_assigned_to.priority_code,  " + " sr_assigned_to.responsible_code, " + " view_sr_actn_reqd.assign_name,  " + " sr_new_name.surname, " + " sr_new_name.given_names,  " + " sr_requests.service_code, " + " sr_request_types.request_name, " + " sr_request_fncts.function_name,  " + " sr_requests.request_date, " + " sr_requests.request_time, " + " sr_requests.provider_no, " + " sr_requests.provider_notified, " + " sr_requests.received_code, " + " sr_assigned_to.finalised_ind,  " + " sr_responsible.surname, " + " sr_responsible.given_names,  " + " sr_dep_codes.div_code, " + " sr_dep_codes.dep_name,  " + " sr_requests.address_id, " + " sr_requests.location_id,  " + " sr_requests.refer_no, " + " sr_responsible.user_id, " + " sr_assigned_to.in_time_ind, " + " sr_assigned_to.escalated_ind, " + " sr_assigned_to.outcome_time, " + " sr_assigned_to.posted_ind, " + " sr_assigned_to.outcome_code, " + " sr_assigned_to.reason_assigned, " + " sr_new_address_a.house_number, " + " sr_new_address_a.street_name, " + " sr_new_address_a.type_name, " + " sr_new_address_a.locality_name, " + " sr_new_address_b.house_number, " + " sr_new_address_b.street_name, " + " sr_new_address_b.type_name, " + " sr_new_address_b.locality_name, " + " sr_assigned_to.status_code, " + " sr_req_det_texts.part_text, " + " sr_new_address_b.house_no_suffix, " + " sr_new_address_a.gis_x_coord, " + " sr_new_address_a.gis_y_coord, " + " sr_new_address_b.gis_x_coord, " + " sr_new_address_b.gis_y_coord " + " FROM sr_assigned_to inner join sr_requests " + " on sr_assigned_to.request_id = sr_requests.request_id " + " left outer join sr_request_types " + " on sr_requests.service_code = sr_request_types.service_code " + " and sr_requests.request_code = sr_request_types.request_code " + " left outer join sr_request_fncts " + " on sr_requests.service_code = sr_request_fncts.service_code " + " and sr_requests.request_code = sr_request_fncts.request_code " + " and sr_requests.function_code = sr_request_fncts.function_code " + " left outer join sr_new_name " + " on sr_requests.name_id = sr_new_name.name_id " + " left outer join sr_new_address sr_new_address_a " + " on sr_requests.address_id = sr_new_address_a.address_id " + " left outer join sr_new_address sr_new_address_b " + " on sr_requests.location_id = sr_new_address_b.address_id " + " left outer join sr_dep_codes " + " on sr_requests.div_code = sr_dep_codes.div_code " + " and sr_requests.dep_code = sr_dep_codes.dep_code " + " left outer join sr_req_det_texts " + " on sr_assigned_to.request_id = sr_req_det_texts.request_id " + " inner join sr_req_ufields " + " on sr_requests.request_id = sr_req_ufields.request_id " + " inner join sr_responsible " + " on sr_assigned_to.responsible_code = sr_responsible.responsible_code " + " inner join view_sr_actn_reqd " + " on sr_assigned_to.reason_assigned = view_sr_actn_reqd.assign_code ");
 
-			if ((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)data_group) | data_group == new Sybase.PowerBuilder.PBString("")))
+			if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)data_group) | data_group == new Sybase.PowerBuilder.PBString("")))
 			{
 				// Every row must match a sr_data_service entry for the request's service and
 				// request code. This join is added only when a data group is given, so it must
@@ -1005,7 +1005,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 			// When no clause was built, for example when the saved filter row was not found, the
 			// statement has no WHERE at all and returns every joined row.
-			if ((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)where_string) | where_string == new Sybase.PowerBuilder.PBString("")))
+			if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)where_string) | where_string == new Sybase.PowerBuilder.PBString("")))
 			{
 				// The clause list always begins with " and" because every piece is appended with a
 				// leading " and". Pos finds the first lowercase "and" and Mid drops those three
@@ -1014,7 +1014,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 				// containing "and", so a new clause must keep the leading " and " form.
 				and_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(where_string, new Sybase.PowerBuilder.PBString("and"), (Sybase.PowerBuilder.PBLong)1);
 
-				if ((bool)(and_pos > (Sybase.PowerBuilder.PBLong)0))
+				if (and_pos > (Sybase.PowerBuilder.PBLong)0)
 				{
 					where_string = Sybase.PowerBuilder.PBSystemFunctions.Mid(where_string, and_pos + (Sybase.PowerBuilder.PBLong)3);
 
@@ -1040,13 +1040,13 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 			// be escaped with sql_text or be numeric.
 			Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, select_string.Value, c__traveller.GetCurrentApplication().sqlca);
 
-			if ((object)my_cursor == null)
+			if (my_cursor == null)
 			{
 				my_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
 
 			}
 
-			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), (Sybase.PowerBuilder.IPBValue[])null);
+			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), null);
 
 			for (; ; )
 			{
@@ -1057,105 +1057,105 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 						// The 49 output slots must match the SELECT column list one to one, in
 						// order and type. Adding a column means changing the SQL, this array, the
 						// type list and the copy-back together.
-						Sybase.PowerBuilder.IPBValue[] temp_RetVal_178 = new Sybase.PowerBuilder.IPBValue[49];
+						Sybase.PowerBuilder.IPBValue[] action_row_fetch_values = new Sybase.PowerBuilder.IPBValue[49];
 
-						temp_RetVal_178[0] = (Sybase.PowerBuilder.IPBValue)request_id;
+						action_row_fetch_values[0] = request_id;
 
-						temp_RetVal_178[1] = (Sybase.PowerBuilder.IPBValue)action_id;
+						action_row_fetch_values[1] = action_id;
 
-						temp_RetVal_178[2] = (Sybase.PowerBuilder.IPBValue)assign_date;
+						action_row_fetch_values[2] = assign_date;
 
-						temp_RetVal_178[3] = (Sybase.PowerBuilder.IPBValue)assign_time;
+						action_row_fetch_values[3] = assign_time;
 
-						temp_RetVal_178[4] = (Sybase.PowerBuilder.IPBValue)due_date;
+						action_row_fetch_values[4] = due_date;
 
-						temp_RetVal_178[5] = (Sybase.PowerBuilder.IPBValue)due_time;
+						action_row_fetch_values[5] = due_time;
 
-						temp_RetVal_178[6] = (Sybase.PowerBuilder.IPBValue)priority;
+						action_row_fetch_values[6] = priority;
 
-						temp_RetVal_178[7] = (Sybase.PowerBuilder.IPBValue)officer_code;
+						action_row_fetch_values[7] = officer_code;
 
-						temp_RetVal_178[8] = (Sybase.PowerBuilder.IPBValue)assign_name;
+						action_row_fetch_values[8] = assign_name;
 
-						temp_RetVal_178[9] = (Sybase.PowerBuilder.IPBValue)customer_surname;
+						action_row_fetch_values[9] = customer_surname;
 
-						temp_RetVal_178[10] = (Sybase.PowerBuilder.IPBValue)customer_given_name;
+						action_row_fetch_values[10] = customer_given_name;
 
-						temp_RetVal_178[11] = (Sybase.PowerBuilder.IPBValue)service_code;
+						action_row_fetch_values[11] = service_code;
 
-						temp_RetVal_178[12] = (Sybase.PowerBuilder.IPBValue)request_type;
+						action_row_fetch_values[12] = request_type;
 
-						temp_RetVal_178[13] = (Sybase.PowerBuilder.IPBValue)function_type;
+						action_row_fetch_values[13] = function_type;
 
-						temp_RetVal_178[14] = (Sybase.PowerBuilder.IPBValue)request_date;
+						action_row_fetch_values[14] = request_date;
 
-						temp_RetVal_178[15] = (Sybase.PowerBuilder.IPBValue)request_time;
+						action_row_fetch_values[15] = request_time;
 
-						temp_RetVal_178[16] = (Sybase.PowerBuilder.IPBValue)provider_no;
+						action_row_fetch_values[16] = provider_no;
 
-						temp_RetVal_178[17] = (Sybase.PowerBuilder.IPBValue)provider_notified;
+						action_row_fetch_values[17] = provider_notified;
 
-						temp_RetVal_178[18] = (Sybase.PowerBuilder.IPBValue)received_code;
+						action_row_fetch_values[18] = received_code;
 
-						temp_RetVal_178[19] = (Sybase.PowerBuilder.IPBValue)finalised_ind;
+						action_row_fetch_values[19] = finalised_ind;
 
-						temp_RetVal_178[20] = (Sybase.PowerBuilder.IPBValue)officer_surname;
+						action_row_fetch_values[20] = officer_surname;
 
-						temp_RetVal_178[21] = (Sybase.PowerBuilder.IPBValue)officer_given_name;
+						action_row_fetch_values[21] = officer_given_name;
 
-						temp_RetVal_178[22] = (Sybase.PowerBuilder.IPBValue)division_code;
+						action_row_fetch_values[22] = division_code;
 
-						temp_RetVal_178[23] = (Sybase.PowerBuilder.IPBValue)department;
+						action_row_fetch_values[23] = department;
 
-						temp_RetVal_178[24] = (Sybase.PowerBuilder.IPBValue)address_id;
+						action_row_fetch_values[24] = address_id;
 
-						temp_RetVal_178[25] = (Sybase.PowerBuilder.IPBValue)location_id;
+						action_row_fetch_values[25] = location_id;
 
-						temp_RetVal_178[26] = (Sybase.PowerBuilder.IPBValue)refer_no;
+						action_row_fetch_values[26] = refer_no;
 
-						temp_RetVal_178[27] = (Sybase.PowerBuilder.IPBValue)officer_user_id;
+						action_row_fetch_values[27] = officer_user_id;
 
-						temp_RetVal_178[28] = (Sybase.PowerBuilder.IPBValue)in_time_ind;
+						action_row_fetch_values[28] = in_time_ind;
 
-						temp_RetVal_178[29] = (Sybase.PowerBuilder.IPBValue)escalated_ind;
+						action_row_fetch_values[29] = escalated_ind;
 
-						temp_RetVal_178[30] = (Sybase.PowerBuilder.IPBValue)outcome_time;
+						action_row_fetch_values[30] = outcome_time;
 
-						temp_RetVal_178[31] = (Sybase.PowerBuilder.IPBValue)posted_ind;
+						action_row_fetch_values[31] = posted_ind;
 
-						temp_RetVal_178[32] = (Sybase.PowerBuilder.IPBValue)outcome_code;
+						action_row_fetch_values[32] = outcome_code;
 
-						temp_RetVal_178[33] = (Sybase.PowerBuilder.IPBValue)reason_assigned;
+						action_row_fetch_values[33] = reason_assigned;
 
-						temp_RetVal_178[34] = (Sybase.PowerBuilder.IPBValue)customer_house_no;
+						action_row_fetch_values[34] = customer_house_no;
 
-						temp_RetVal_178[35] = (Sybase.PowerBuilder.IPBValue)customer_street_name;
+						action_row_fetch_values[35] = customer_street_name;
 
-						temp_RetVal_178[36] = (Sybase.PowerBuilder.IPBValue)customer_street_type;
+						action_row_fetch_values[36] = customer_street_type;
 
-						temp_RetVal_178[37] = (Sybase.PowerBuilder.IPBValue)customer_locality_name;
+						action_row_fetch_values[37] = customer_locality_name;
 
-						temp_RetVal_178[38] = (Sybase.PowerBuilder.IPBValue)location_house_no;
+						action_row_fetch_values[38] = location_house_no;
 
-						temp_RetVal_178[39] = (Sybase.PowerBuilder.IPBValue)location_street_name;
+						action_row_fetch_values[39] = location_street_name;
 
-						temp_RetVal_178[40] = (Sybase.PowerBuilder.IPBValue)location_street_type;
+						action_row_fetch_values[40] = location_street_type;
 
-						temp_RetVal_178[41] = (Sybase.PowerBuilder.IPBValue)location_locality_name;
+						action_row_fetch_values[41] = location_locality_name;
 
-						temp_RetVal_178[42] = (Sybase.PowerBuilder.IPBValue)status_code;
+						action_row_fetch_values[42] = status_code;
 
-						temp_RetVal_178[43] = (Sybase.PowerBuilder.IPBValue)request_description;
+						action_row_fetch_values[43] = request_description;
 
-						temp_RetVal_178[44] = (Sybase.PowerBuilder.IPBValue)location_house_suffix;
+						action_row_fetch_values[44] = location_house_suffix;
 
-						temp_RetVal_178[45] = (Sybase.PowerBuilder.IPBValue)customer_gis_x_coord;
+						action_row_fetch_values[45] = customer_gis_x_coord;
 
-						temp_RetVal_178[46] = (Sybase.PowerBuilder.IPBValue)customer_gis_y_coord;
+						action_row_fetch_values[46] = customer_gis_y_coord;
 
-						temp_RetVal_178[47] = (Sybase.PowerBuilder.IPBValue)location_gis_x_coord;
+						action_row_fetch_values[47] = location_gis_x_coord;
 
-						temp_RetVal_178[48] = (Sybase.PowerBuilder.IPBValue)location_gis_y_coord;
+						action_row_fetch_values[48] = location_gis_y_coord;
 
 						Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 							new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -1177,105 +1177,105 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 							Sybase.PowerBuilder.PBDataType.DATETIME,
 							Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING,
 							Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING,
-							Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING }, temp_RetVal_178);
+							Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING }, action_row_fetch_values);
 
-						request_id = (Sybase.PowerBuilder.PBLong)temp_RetVal_178[0];
+						request_id = (Sybase.PowerBuilder.PBLong)action_row_fetch_values[0];
 
-						action_id = (Sybase.PowerBuilder.PBLong)temp_RetVal_178[1];
+						action_id = (Sybase.PowerBuilder.PBLong)action_row_fetch_values[1];
 
-						assign_date = (Sybase.PowerBuilder.PBDateTime)temp_RetVal_178[2];
+						assign_date = (Sybase.PowerBuilder.PBDateTime)action_row_fetch_values[2];
 
-						assign_time = (Sybase.PowerBuilder.PBDateTime)temp_RetVal_178[3];
+						assign_time = (Sybase.PowerBuilder.PBDateTime)action_row_fetch_values[3];
 
-						due_date = (Sybase.PowerBuilder.PBDateTime)temp_RetVal_178[4];
+						due_date = (Sybase.PowerBuilder.PBDateTime)action_row_fetch_values[4];
 
-						due_time = (Sybase.PowerBuilder.PBDateTime)temp_RetVal_178[5];
+						due_time = (Sybase.PowerBuilder.PBDateTime)action_row_fetch_values[5];
 
-						priority = (Sybase.PowerBuilder.PBString)temp_RetVal_178[6];
+						priority = (Sybase.PowerBuilder.PBString)action_row_fetch_values[6];
 
-						officer_code = (Sybase.PowerBuilder.PBString)temp_RetVal_178[7];
+						officer_code = (Sybase.PowerBuilder.PBString)action_row_fetch_values[7];
 
-						assign_name = (Sybase.PowerBuilder.PBString)temp_RetVal_178[8];
+						assign_name = (Sybase.PowerBuilder.PBString)action_row_fetch_values[8];
 
-						customer_surname = (Sybase.PowerBuilder.PBString)temp_RetVal_178[9];
+						customer_surname = (Sybase.PowerBuilder.PBString)action_row_fetch_values[9];
 
-						customer_given_name = (Sybase.PowerBuilder.PBString)temp_RetVal_178[10];
+						customer_given_name = (Sybase.PowerBuilder.PBString)action_row_fetch_values[10];
 
-						service_code = (Sybase.PowerBuilder.PBString)temp_RetVal_178[11];
+						service_code = (Sybase.PowerBuilder.PBString)action_row_fetch_values[11];
 
-						request_type = (Sybase.PowerBuilder.PBString)temp_RetVal_178[12];
+						request_type = (Sybase.PowerBuilder.PBString)action_row_fetch_values[12];
 
-						function_type = (Sybase.PowerBuilder.PBString)temp_RetVal_178[13];
+						function_type = (Sybase.PowerBuilder.PBString)action_row_fetch_values[13];
 
-						request_date = (Sybase.PowerBuilder.PBDateTime)temp_RetVal_178[14];
+						request_date = (Sybase.PowerBuilder.PBDateTime)action_row_fetch_values[14];
 
-						request_time = (Sybase.PowerBuilder.PBDateTime)temp_RetVal_178[15];
+						request_time = (Sybase.PowerBuilder.PBDateTime)action_row_fetch_values[15];
 
-						provider_no = (Sybase.PowerBuilder.PBString)temp_RetVal_178[16];
+						provider_no = (Sybase.PowerBuilder.PBString)action_row_fetch_values[16];
 
-						provider_notified = (Sybase.PowerBuilder.PBString)temp_RetVal_178[17];
+						provider_notified = (Sybase.PowerBuilder.PBString)action_row_fetch_values[17];
 
-						received_code = (Sybase.PowerBuilder.PBString)temp_RetVal_178[18];
+						received_code = (Sybase.PowerBuilder.PBString)action_row_fetch_values[18];
 
-						finalised_ind = (Sybase.PowerBuilder.PBString)temp_RetVal_178[19];
+						finalised_ind = (Sybase.PowerBuilder.PBString)action_row_fetch_values[19];
 
-						officer_surname = (Sybase.PowerBuilder.PBString)temp_RetVal_178[20];
+						officer_surname = (Sybase.PowerBuilder.PBString)action_row_fetch_values[20];
 
-						officer_given_name = (Sybase.PowerBuilder.PBString)temp_RetVal_178[21];
+						officer_given_name = (Sybase.PowerBuilder.PBString)action_row_fetch_values[21];
 
-						division_code = (Sybase.PowerBuilder.PBString)temp_RetVal_178[22];
+						division_code = (Sybase.PowerBuilder.PBString)action_row_fetch_values[22];
 
-						department = (Sybase.PowerBuilder.PBString)temp_RetVal_178[23];
+						department = (Sybase.PowerBuilder.PBString)action_row_fetch_values[23];
 
-						address_id = (Sybase.PowerBuilder.PBLong)temp_RetVal_178[24];
+						address_id = (Sybase.PowerBuilder.PBLong)action_row_fetch_values[24];
 
-						location_id = (Sybase.PowerBuilder.PBLong)temp_RetVal_178[25];
+						location_id = (Sybase.PowerBuilder.PBLong)action_row_fetch_values[25];
 
-						refer_no = (Sybase.PowerBuilder.PBString)temp_RetVal_178[26];
+						refer_no = (Sybase.PowerBuilder.PBString)action_row_fetch_values[26];
 
-						officer_user_id = (Sybase.PowerBuilder.PBString)temp_RetVal_178[27];
+						officer_user_id = (Sybase.PowerBuilder.PBString)action_row_fetch_values[27];
 
-						in_time_ind = (Sybase.PowerBuilder.PBString)temp_RetVal_178[28];
+						in_time_ind = (Sybase.PowerBuilder.PBString)action_row_fetch_values[28];
 
-						escalated_ind = (Sybase.PowerBuilder.PBString)temp_RetVal_178[29];
+						escalated_ind = (Sybase.PowerBuilder.PBString)action_row_fetch_values[29];
 
-						outcome_time = (Sybase.PowerBuilder.PBDateTime)temp_RetVal_178[30];
+						outcome_time = (Sybase.PowerBuilder.PBDateTime)action_row_fetch_values[30];
 
-						posted_ind = (Sybase.PowerBuilder.PBString)temp_RetVal_178[31];
+						posted_ind = (Sybase.PowerBuilder.PBString)action_row_fetch_values[31];
 
-						outcome_code = (Sybase.PowerBuilder.PBString)temp_RetVal_178[32];
+						outcome_code = (Sybase.PowerBuilder.PBString)action_row_fetch_values[32];
 
-						reason_assigned = (Sybase.PowerBuilder.PBString)temp_RetVal_178[33];
+						reason_assigned = (Sybase.PowerBuilder.PBString)action_row_fetch_values[33];
 
-						customer_house_no = (Sybase.PowerBuilder.PBString)temp_RetVal_178[34];
+						customer_house_no = (Sybase.PowerBuilder.PBString)action_row_fetch_values[34];
 
-						customer_street_name = (Sybase.PowerBuilder.PBString)temp_RetVal_178[35];
+						customer_street_name = (Sybase.PowerBuilder.PBString)action_row_fetch_values[35];
 
-						customer_street_type = (Sybase.PowerBuilder.PBString)temp_RetVal_178[36];
+						customer_street_type = (Sybase.PowerBuilder.PBString)action_row_fetch_values[36];
 
-						customer_locality_name = (Sybase.PowerBuilder.PBString)temp_RetVal_178[37];
+						customer_locality_name = (Sybase.PowerBuilder.PBString)action_row_fetch_values[37];
 
-						location_house_no = (Sybase.PowerBuilder.PBString)temp_RetVal_178[38];
+						location_house_no = (Sybase.PowerBuilder.PBString)action_row_fetch_values[38];
 
-						location_street_name = (Sybase.PowerBuilder.PBString)temp_RetVal_178[39];
+						location_street_name = (Sybase.PowerBuilder.PBString)action_row_fetch_values[39];
 
-						location_street_type = (Sybase.PowerBuilder.PBString)temp_RetVal_178[40];
+						location_street_type = (Sybase.PowerBuilder.PBString)action_row_fetch_values[40];
 
-						location_locality_name = (Sybase.PowerBuilder.PBString)temp_RetVal_178[41];
+						location_locality_name = (Sybase.PowerBuilder.PBString)action_row_fetch_values[41];
 
-						status_code = (Sybase.PowerBuilder.PBString)temp_RetVal_178[42];
+						status_code = (Sybase.PowerBuilder.PBString)action_row_fetch_values[42];
 
-						request_description = (Sybase.PowerBuilder.PBString)temp_RetVal_178[43];
+						request_description = (Sybase.PowerBuilder.PBString)action_row_fetch_values[43];
 
-						location_house_suffix = (Sybase.PowerBuilder.PBString)temp_RetVal_178[44];
+						location_house_suffix = (Sybase.PowerBuilder.PBString)action_row_fetch_values[44];
 
-						customer_gis_x_coord = (Sybase.PowerBuilder.PBString)temp_RetVal_178[45];
+						customer_gis_x_coord = (Sybase.PowerBuilder.PBString)action_row_fetch_values[45];
 
-						customer_gis_y_coord = (Sybase.PowerBuilder.PBString)temp_RetVal_178[46];
+						customer_gis_y_coord = (Sybase.PowerBuilder.PBString)action_row_fetch_values[46];
 
-						location_gis_x_coord = (Sybase.PowerBuilder.PBString)temp_RetVal_178[47];
+						location_gis_x_coord = (Sybase.PowerBuilder.PBString)action_row_fetch_values[47];
 
-						location_gis_y_coord = (Sybase.PowerBuilder.PBString)temp_RetVal_178[48];
+						location_gis_y_coord = (Sybase.PowerBuilder.PBString)action_row_fetch_values[48];
 
 					}
 
@@ -1285,7 +1285,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 					// A non-zero code means end of data or a fetch error. Either way, no detail is
 					// added for that fetch.
-					if ((bool)(sqlcode == (Sybase.PowerBuilder.PBLong)0))
+					if (sqlcode == (Sybase.PowerBuilder.PBLong)0)
 					{
 						ai_action_details.request_id = request_id;
 
@@ -1311,21 +1311,21 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 						//select service_name into :lookup_value from sr_service_types where service_code = :service_code ;
 						{
-							Sybase.PowerBuilder.IPBValue[] temp_RetVal_179 = new Sybase.PowerBuilder.IPBValue[1];
+							Sybase.PowerBuilder.IPBValue[] service_name_select_values = new Sybase.PowerBuilder.IPBValue[1];
 
-							temp_RetVal_179[0] = (Sybase.PowerBuilder.IPBValue)lookup_value;
+							service_name_select_values[0] = lookup_value;
 
 							// This lookup and the ones after it run on otrans_action, not sqlca,
 							// so they do not disturb the open cursor's connection.
-							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select service_name     from sr_service_types    where service_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { service_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { service_code }, temp_RetVal_179, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, otrans_action);
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select service_name     from sr_service_types    where service_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { service_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { service_code }, service_name_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, otrans_action);
 
-							lookup_value = (Sybase.PowerBuilder.PBString)temp_RetVal_179[0];
+							lookup_value = (Sybase.PowerBuilder.PBString)service_name_select_values[0];
 
 						}
 
 						// A failed or empty lookup gives an empty service name rather than keeping
 						// the code or a previous row's name.
-						if ((bool)(otrans_action.SQLCode == (Sybase.PowerBuilder.PBLong)0))
+						if (otrans_action.SQLCode == (Sybase.PowerBuilder.PBLong)0)
 						{
 							// service is reused here for the looked-up name. It no longer holds
 							// the filter value.
@@ -1352,17 +1352,17 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 						//select provider_name into :lookup_value from sr_providers where provider_no = :provider_no ;
 						{
-							Sybase.PowerBuilder.IPBValue[] temp_RetVal_180 = new Sybase.PowerBuilder.IPBValue[1];
+							Sybase.PowerBuilder.IPBValue[] provider_name_select_values = new Sybase.PowerBuilder.IPBValue[1];
 
-							temp_RetVal_180[0] = (Sybase.PowerBuilder.IPBValue)lookup_value;
+							provider_name_select_values[0] = lookup_value;
 
-							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select provider_name     from sr_providers    where provider_no = ", " " }, new Sybase.PowerBuilder.IPBValue[] { provider_no }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { provider_no }, temp_RetVal_180, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, otrans_action);
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select provider_name     from sr_providers    where provider_no = ", " " }, new Sybase.PowerBuilder.IPBValue[] { provider_no }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { provider_no }, provider_name_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, otrans_action);
 
-							lookup_value = (Sybase.PowerBuilder.PBString)temp_RetVal_180[0];
+							lookup_value = (Sybase.PowerBuilder.PBString)provider_name_select_values[0];
 
 						}
 
-						if ((bool)(otrans_action.SQLCode == (Sybase.PowerBuilder.PBLong)0))
+						if (otrans_action.SQLCode == (Sybase.PowerBuilder.PBLong)0)
 						{
 							provider = lookup_value;
 
@@ -1385,17 +1385,17 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 						//select div_name into :lookup_value from sr_div_codes where div_code = :division_code ;
 						{
-							Sybase.PowerBuilder.IPBValue[] temp_RetVal_181 = new Sybase.PowerBuilder.IPBValue[1];
+							Sybase.PowerBuilder.IPBValue[] division_name_select_values = new Sybase.PowerBuilder.IPBValue[1];
 
-							temp_RetVal_181[0] = (Sybase.PowerBuilder.IPBValue)lookup_value;
+							division_name_select_values[0] = lookup_value;
 
-							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select div_name     from sr_div_codes    where div_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { division_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { division_code }, temp_RetVal_181, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, otrans_action);
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select div_name     from sr_div_codes    where div_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { division_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { division_code }, division_name_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, otrans_action);
 
-							lookup_value = (Sybase.PowerBuilder.PBString)temp_RetVal_181[0];
+							lookup_value = (Sybase.PowerBuilder.PBString)division_name_select_values[0];
 
 						}
 
-						if ((bool)(otrans_action.SQLCode == (Sybase.PowerBuilder.PBLong)0))
+						if (otrans_action.SQLCode == (Sybase.PowerBuilder.PBLong)0)
 						{
 							division = lookup_value;
 
@@ -1453,17 +1453,17 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 						//select status_name into :lookup_value from sr_status_types where status_code = :status_code ;
 						{
-							Sybase.PowerBuilder.IPBValue[] temp_RetVal_182 = new Sybase.PowerBuilder.IPBValue[1];
+							Sybase.PowerBuilder.IPBValue[] status_name_select_values = new Sybase.PowerBuilder.IPBValue[1];
 
-							temp_RetVal_182[0] = (Sybase.PowerBuilder.IPBValue)lookup_value;
+							status_name_select_values[0] = lookup_value;
 
-							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { status_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { status_code }, temp_RetVal_182, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, otrans_action);
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { status_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { status_code }, status_name_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, otrans_action);
 
-							lookup_value = (Sybase.PowerBuilder.PBString)temp_RetVal_182[0];
+							lookup_value = (Sybase.PowerBuilder.PBString)status_name_select_values[0];
 
 						}
 
-						if ((bool)(otrans_action.SQLCode == (Sybase.PowerBuilder.PBLong)0))
+						if (otrans_action.SQLCode == (Sybase.PowerBuilder.PBLong)0)
 						{
 							status = lookup_value;
 
@@ -1499,17 +1499,17 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 
 						//select received_name into :received_name from sr_how_received where received_code = :received_code ;
 						{
-							Sybase.PowerBuilder.IPBValue[] temp_RetVal_183 = new Sybase.PowerBuilder.IPBValue[1];
+							Sybase.PowerBuilder.IPBValue[] received_name_select_values = new Sybase.PowerBuilder.IPBValue[1];
 
-							temp_RetVal_183[0] = (Sybase.PowerBuilder.IPBValue)received_name;
+							received_name_select_values[0] = received_name;
 
-							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select received_name     from sr_how_received    where received_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { received_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { received_code }, temp_RetVal_183, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, otrans_action);
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select received_name     from sr_how_received    where received_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { received_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { received_code }, received_name_select_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING }, otrans_action);
 
-							received_name = (Sybase.PowerBuilder.PBString)temp_RetVal_183[0];
+							received_name = (Sybase.PowerBuilder.PBString)received_name_select_values[0];
 
 						}
 
-						if ((bool)(otrans_action.SQLCode != (Sybase.PowerBuilder.PBLong)0))
+						if (otrans_action.SQLCode != (Sybase.PowerBuilder.PBLong)0)
 						{
 							received_name = new Sybase.PowerBuilder.PBString("");
 						}
@@ -1527,7 +1527,7 @@ public partial class c__ws_elrilin_action : Sybase.PowerBuilder.PBNonVisualObjec
 					}
 					// The loop ends on the first non-zero fetch code, after any row fetched
 					// successfully has been stored.
-					if ((bool)(sqlcode != (Sybase.PowerBuilder.PBLong)0))
+					if (sqlcode != (Sybase.PowerBuilder.PBLong)0)
 					{
 						break;
 					}
