@@ -62,11 +62,11 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
             {
                 luservalidation.ws_status = lserrorcode;
                 luservalidation.ws_message = lsstatus;
-                IPBValue[] __args1 = new IPBValue[]
+                IPBValue[] attempts_count_values = new IPBValue[]
                 {
                     lilogin
                 };
-                nint __ref2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                nint attempts_count_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // Counts rows rather than selecting the value, so a user with no counter row yet
                 // can be told apart from one whose counter is stored.
                 string[] attempts_count_sql = new string[]
@@ -79,24 +79,24 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     user_id
                 };
                 DBStatement attempts_count_statement = new DBStatement(new DBStatement(attempts_count_sql, attempts_count_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                IPBValue[] __args6 = new IPBValue[]
+                IPBValue[] attempts_count_inputs = new IPBValue[]
                 {
                     user_id
                 };
-                IPBValue[] __args7 = __args1;
+                IPBValue[] attempts_count_outputs = attempts_count_values;
                 PBDataType[] attempts_count_types = new PBDataType[]
                 {
                     PBDataType.DT_LONG
                 };
-                PBSQL.Select(__ref2, attempts_count_statement, __args6, __args7, attempts_count_types, c__traveller.GetCurrentApplication().sqlca);
-                lilogin = (PBLong)__args1[0];
+                PBSQL.Select(attempts_count_session_handle, attempts_count_statement, attempts_count_inputs, attempts_count_outputs, attempts_count_types, c__traveller.GetCurrentApplication().sqlca);
+                lilogin = (PBLong)attempts_count_values[0];
                 // No counter row yet: this is the first failure, so the row is created with 1 and
                 // no read or increment is needed.
                 if (((bool)(lilogin == (PBLong)(new PBInt(0)))))
                 {
                     {
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                        nint __ref9 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        nint attempts_insert_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                         string[] attempts_insert_sql = new string[]
                         {
                             "insert into sr_elrilin_ini (ini_group,ini_name,ini_data)   values (",
@@ -111,7 +111,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         {
                             user_id
                         };
-                        PBSQL.Insert(__ref9, attempts_insert_statement, attempts_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Insert(attempts_insert_session_handle, attempts_insert_statement, attempts_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
                         // AutoCommit is off, so the insert has to be committed explicitly; on a
                         // SQL error it is rolled back.
                         if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -126,11 +126,11 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         // A counter row exists: read the stored text, add one and write it back.
                         // For example, a stored "2" becomes 3, is saved as "3", and leads to the
                         // lockout below.
-                        IPBValue[] __args14 = new IPBValue[]
+                        IPBValue[] attempts_select_values = new IPBValue[]
                         {
                             lsattempts
                         };
-                        nint __ref15 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        nint attempts_select_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                         string[] attempts_select_sql = new string[]
                         {
                             "select ini_data     from sr_elrilin_ini    where upper (ini_group)= upper (",
@@ -141,24 +141,24 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                             user_id
                         };
                         DBStatement attempts_select_statement = new DBStatement(new DBStatement(attempts_select_sql, attempts_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                        IPBValue[] __args19 = new IPBValue[]
+                        IPBValue[] attempts_select_inputs = new IPBValue[]
                         {
                             user_id
                         };
-                        IPBValue[] __args20 = __args14;
+                        IPBValue[] attempts_select_outputs = attempts_select_values;
                         PBDataType[] attempts_select_types = new PBDataType[]
                         {
                             PBDataType.DT_STRING
                         };
-                        PBSQL.Select(__ref15, attempts_select_statement, __args19, __args20, attempts_select_types, c__traveller.GetCurrentApplication().sqlca);
-                        lsattempts = (PBString)__args14[0];
+                        PBSQL.Select(attempts_select_session_handle, attempts_select_statement, attempts_select_inputs, attempts_select_outputs, attempts_select_types, c__traveller.GetCurrentApplication().sqlca);
+                        lsattempts = (PBString)attempts_select_values[0];
                         // Integer() converts the stored text to a number before the increment, so
                         // the column has to hold digits.
                         lilogin = (PBLong)PBSystemFunctions.Integer((PBAny)(lsattempts));
                         lilogin++;
                         lsattempts = PBSystemFunctions.String((PBAny)(lilogin));
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                        nint __ref22 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        nint attempts_update_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                         string[] attempts_update_sql = new string[]
                         {
                             "update sr_elrilin_ini    set ini_data = ",
@@ -178,7 +178,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         };
                         // Two concurrent failed logins can read the same value, and each then
                         // writes the same incremented count.
-                        PBSQL.Update(__ref22, attempts_update_statement, attempts_update_inputs, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Update(attempts_update_session_handle, attempts_update_statement, attempts_update_inputs, c__traveller.GetCurrentApplication().sqlca);
                         if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
@@ -189,7 +189,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     {
                         // The login is disabled in pb_user first. The sr_responsible row is
                         // changed only if this update succeeds.
-                        nint __ref27 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        nint user_deactivate_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                         string[] user_deactivate_sql = new string[]
                         {
                             "update pb_user    set active_flag = 'I'    where upper (login_id)= upper (",
@@ -204,20 +204,20 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         {
                             user_id
                         };
-                        PBSQL.Update(__ref27, user_deactivate_statement, user_deactivate_inputs, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Update(user_deactivate_session_handle, user_deactivate_statement, user_deactivate_inputs, c__traveller.GetCurrentApplication().sqlca);
                         if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0)))))
                         {
                             {
                                 // The pb_user change is committed on its own, so it stays in place
                                 // even if the sr_responsible update that follows is rolled back.
                                 PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-                                IPBValue[] __args32 = new IPBValue[]
+                                IPBValue[] responsible_code_select_values = new IPBValue[]
                                 {
                                     lsusercode
                                 };
                                 // Looks up the responsible_code for this login, because
                                 // sr_responsible is updated by that code and not by user_id.
-                                nint __ref33 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                                nint responsible_code_select_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                                 string[] responsible_code_select_sql = new string[]
                                 {
                                     "select responsible_code     from sr_responsible    where upper (user_id)= upper (",
@@ -228,18 +228,18 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                                     user_id
                                 };
                                 DBStatement responsible_code_select_statement = new DBStatement(new DBStatement(responsible_code_select_sql, responsible_code_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                                IPBValue[] __args37 = new IPBValue[]
+                                IPBValue[] responsible_code_select_inputs = new IPBValue[]
                                 {
                                     user_id
                                 };
-                                IPBValue[] __args38 = __args32;
+                                IPBValue[] responsible_code_select_outputs = responsible_code_select_values;
                                 PBDataType[] responsible_code_select_types = new PBDataType[]
                                 {
                                     PBDataType.DT_STRING
                                 };
-                                PBSQL.Select(__ref33, responsible_code_select_statement, __args37, __args38, responsible_code_select_types, c__traveller.GetCurrentApplication().sqlca);
-                                lsusercode = (PBString)__args32[0];
-                                nint __ref40 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                                PBSQL.Select(responsible_code_select_session_handle, responsible_code_select_statement, responsible_code_select_inputs, responsible_code_select_outputs, responsible_code_select_types, c__traveller.GetCurrentApplication().sqlca);
+                                lsusercode = (PBString)responsible_code_select_values[0];
+                                nint responsible_terminate_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                                 string[] responsible_terminate_sql = new string[]
                                 {
                                     "update sr_responsible    set terminate_ind = 'Y',   status_ind = 'N'    where responsible_code = ",
@@ -254,7 +254,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                                 {
                                     lsusercode
                                 };
-                                PBSQL.Update(__ref40, responsible_terminate_statement, responsible_terminate_inputs, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Update(responsible_terminate_session_handle, responsible_terminate_statement, responsible_terminate_inputs, c__traveller.GetCurrentApplication().sqlca);
                                 if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             }
                         }
@@ -274,7 +274,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 // Success path. One select fills ten outputs in column order. responsible_code
                 // appears twice, once for lsusercode and once for lsresponsiblecode, so the order
                 // of the array has to match the column list exactly.
-                IPBValue[] __args45 = new IPBValue[]
+                IPBValue[] officer_select_values = new IPBValue[]
                 {
                     lsusercode,
                     lssurname,
@@ -287,7 +287,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     ldtavailable_to,
                     lsalternateofficer
                 };
-                nint __ref46 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                nint officer_select_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 string[] officer_select_sql = new string[]
                 {
                     "select responsible_code,surname,given_names,responsible_code,class_code,security_group,status_ind,unavail_from,unavail_to,other_officer     from sr_responsible    WHERE Upper (user_id)= Upper (",
@@ -298,11 +298,11 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     user_id
                 };
                 DBStatement officer_select_statement = new DBStatement(new DBStatement(officer_select_sql, officer_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-                IPBValue[] __args50 = new IPBValue[]
+                IPBValue[] officer_select_inputs = new IPBValue[]
                 {
                     user_id
                 };
-                IPBValue[] __args51 = __args45;
+                IPBValue[] officer_select_outputs = officer_select_values;
                 PBDataType[] officer_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING,
@@ -316,17 +316,17 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     PBDataType.DT_DATETIME,
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref46, officer_select_statement, __args50, __args51, officer_select_types, c__traveller.GetCurrentApplication().sqlca);
-                lsusercode = (PBString)__args45[0];
-                lssurname = (PBString)__args45[1];
-                lsdecodedname = (PBString)__args45[2];
-                lsresponsiblecode = (PBString)__args45[3];
-                lsclasscode = (PBString)__args45[4];
-                lssecuritygrpfrompb = (PBString)__args45[5];
-                lsavailableind = (PBString)__args45[6];
-                ldtavailable_from = (PBDateTime)__args45[7];
-                ldtavailable_to = (PBDateTime)__args45[8];
-                lsalternateofficer = (PBString)__args45[9];
+                PBSQL.Select(officer_select_session_handle, officer_select_statement, officer_select_inputs, officer_select_outputs, officer_select_types, c__traveller.GetCurrentApplication().sqlca);
+                lsusercode = (PBString)officer_select_values[0];
+                lssurname = (PBString)officer_select_values[1];
+                lsdecodedname = (PBString)officer_select_values[2];
+                lsresponsiblecode = (PBString)officer_select_values[3];
+                lsclasscode = (PBString)officer_select_values[4];
+                lssecuritygrpfrompb = (PBString)officer_select_values[5];
+                lsavailableind = (PBString)officer_select_values[6];
+                ldtavailable_from = (PBDateTime)officer_select_values[7];
+                ldtavailable_to = (PBDateTime)officer_select_values[8];
+                lsalternateofficer = (PBString)officer_select_values[9];
                 // Null text columns become empty strings so the result object never carries nulls
                 // in these fields.
                 if (((bool)(PBSystemFunctions.IsNull((PBAny)(lssurname)))))
@@ -360,11 +360,11 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         lsclasscode = new PBString("");
                     }
                 }
-                IPBValue[] __args53 = new IPBValue[]
+                IPBValue[] data_group_select_values = new IPBValue[]
                 {
                     lsdatagroup
                 };
-                nint __ref54 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                nint data_group_select_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // The data group is found through the user's security group in the
                 // SECURITY/DATAGRP rows. A missing row leaves it empty.
                 string[] data_group_select_sql = new string[]
@@ -377,26 +377,26 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     lssecuritygrpfrompb
                 };
                 DBStatement data_group_select_statement = new DBStatement(new DBStatement(data_group_select_sql, data_group_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                IPBValue[] __args58 = new IPBValue[]
+                IPBValue[] data_group_select_inputs = new IPBValue[]
                 {
                     lssecuritygrpfrompb
                 };
-                IPBValue[] __args59 = __args53;
+                IPBValue[] data_group_select_outputs = data_group_select_values;
                 PBDataType[] data_group_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref54, data_group_select_statement, __args58, __args59, data_group_select_types, c__traveller.GetCurrentApplication().sqlca);
-                lsdatagroup = (PBString)__args53[0];
+                PBSQL.Select(data_group_select_session_handle, data_group_select_statement, data_group_select_inputs, data_group_select_outputs, data_group_select_types, c__traveller.GetCurrentApplication().sqlca);
+                lsdatagroup = (PBString)data_group_select_values[0];
                 if (((bool)(PBSystemFunctions.IsNull((PBAny)(lsdatagroup)))))
                 {
                     lsdatagroup = new PBString("");
                 }
-                IPBValue[] __args61 = new IPBValue[]
+                IPBValue[] start_window_select_values = new IPBValue[]
                 {
                     lsstartwindow
                 };
-                nint __ref62 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                nint start_window_select_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // Unlike the other lookups, sr_user_options is matched on user_id without upper(),
                 // so the case has to match the stored value.
                 string[] start_window_select_sql = new string[]
@@ -409,17 +409,17 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     user_id
                 };
                 DBStatement start_window_select_statement = new DBStatement(new DBStatement(start_window_select_sql, start_window_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                IPBValue[] __args66 = new IPBValue[]
+                IPBValue[] start_window_select_inputs = new IPBValue[]
                 {
                     user_id
                 };
-                IPBValue[] __args67 = __args61;
+                IPBValue[] start_window_select_outputs = start_window_select_values;
                 PBDataType[] start_window_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref62, start_window_select_statement, __args66, __args67, start_window_select_types, c__traveller.GetCurrentApplication().sqlca);
-                lsstartwindow = (PBString)__args61[0];
+                PBSQL.Select(start_window_select_session_handle, start_window_select_statement, start_window_select_inputs, start_window_select_outputs, start_window_select_types, c__traveller.GetCurrentApplication().sqlca);
+                lsstartwindow = (PBString)start_window_select_values[0];
                 if (((bool)(PBSystemFunctions.IsNull((PBAny)lsstartwindow) == new PBBoolean(true))))
                 {
                     {
@@ -462,12 +462,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         return luservalidation;
                     }
                 }
-                IPBValue[] __args69 = new IPBValue[]
+                IPBValue[] centre_received_select_values = new IPBValue[]
                 {
                     lsfacsvehcenter,
                     lshowreceived
                 };
-                nint __ref70 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                nint centre_received_select_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // The centre and how-received codes come from the same sr_user_options row as
                 // start_window, and are not null-checked.
                 string[] centre_received_select_sql = new string[]
@@ -480,19 +480,19 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     user_id
                 };
                 DBStatement centre_received_select_statement = new DBStatement(new DBStatement(centre_received_select_sql, centre_received_select_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-                IPBValue[] __args74 = new IPBValue[]
+                IPBValue[] centre_received_select_inputs = new IPBValue[]
                 {
                     user_id
                 };
-                IPBValue[] __args75 = __args69;
+                IPBValue[] centre_received_select_outputs = centre_received_select_values;
                 PBDataType[] centre_received_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING,
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref70, centre_received_select_statement, __args74, __args75, centre_received_select_types, c__traveller.GetCurrentApplication().sqlca);
-                lsfacsvehcenter = (PBString)__args69[0];
-                lshowreceived = (PBString)__args69[1];
+                PBSQL.Select(centre_received_select_session_handle, centre_received_select_statement, centre_received_select_inputs, centre_received_select_outputs, centre_received_select_types, c__traveller.GetCurrentApplication().sqlca);
+                lsfacsvehcenter = (PBString)centre_received_select_values[0];
+                lshowreceived = (PBString)centre_received_select_values[1];
                 luservalidation.surname = lssurname;
                 luservalidation.given_name = lsdecodedname;
                 luservalidation.@class = lsclasscode;
@@ -514,12 +514,12 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 luservalidation.ws_message = new PBString("");
                 luservalidation.ws_status = (PBLong)(new PBInt(0));
                 luservalidation.validated = (PBBoolean)(new PBBoolean(true));
-                IPBValue[] __args77 = new IPBValue[]
+                IPBValue[] site_labels_select_values = new IPBValue[]
                 {
                     lsdivision,
                     lsdepartment
                 };
-                nint __ref78 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                nint site_labels_select_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // Site-wide labels are read from the system 'S' row in sr_site_setup and are the
                 // same for every user.
                 string[] site_labels_select_sql = new string[]
@@ -527,26 +527,26 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     "select t_div,t_dep     from sr_site_setup    where system_code = 'S' "
                 };
                 DBStatement site_labels_select_statement = new DBStatement(new DBStatement(site_labels_select_sql, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-                IPBValue[] __args81 = __args77;
+                IPBValue[] site_labels_select_outputs = site_labels_select_values;
                 PBDataType[] site_labels_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING,
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref78, site_labels_select_statement, null, __args81, site_labels_select_types, c__traveller.GetCurrentApplication().sqlca);
-                lsdivision = (PBString)__args77[0];
-                lsdepartment = (PBString)__args77[1];
+                PBSQL.Select(site_labels_select_session_handle, site_labels_select_statement, null, site_labels_select_outputs, site_labels_select_types, c__traveller.GetCurrentApplication().sqlca);
+                lsdivision = (PBString)site_labels_select_values[0];
+                lsdepartment = (PBString)site_labels_select_values[1];
                 // A null or empty label falls back to the generic word, so the client always has
                 // text to show.
                 if (((bool)((bool)(PBSystemFunctions.IsNull((PBAny)lsdivision)) | (bool)(lsdivision == (PBString)(new PBString("")))))) lsdivision = new PBString("Division");
                 if (((bool)((bool)(PBSystemFunctions.IsNull((PBAny)lsdepartment)) | (bool)(lsdepartment == (PBString)(new PBString("")))))) lsdepartment = new PBString("Department");
                 luservalidation.div_name = lsdivision;
                 luservalidation.dept_name = lsdepartment;
-                IPBValue[] __args83 = new IPBValue[]
+                IPBValue[] insurance_select_values = new IPBValue[]
                 {
                     lsinsure
                 };
-                nint __ref84 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                nint insurance_select_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // Reads sr_parameters with no filter, so the table is expected to hold a single
                 // row.
                 string[] insurance_select_sql = new string[]
@@ -554,13 +554,13 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     "select insurance_officer     from sr_parameters "
                 };
                 DBStatement insurance_select_statement = new DBStatement(new DBStatement(insurance_select_sql, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                IPBValue[] insurance_select_values = __args83;
+                IPBValue[] insurance_select_outputs = insurance_select_values;
                 PBDataType[] insurance_select_types = new PBDataType[]
                 {
                     PBDataType.DT_STRING
                 };
-                PBSQL.Select(__ref84, insurance_select_statement, null, insurance_select_values, insurance_select_types, c__traveller.GetCurrentApplication().sqlca);
-                lsinsure = (PBString)__args83[0];
+                PBSQL.Select(insurance_select_session_handle, insurance_select_statement, null, insurance_select_outputs, insurance_select_types, c__traveller.GetCurrentApplication().sqlca);
+                lsinsure = (PBString)insurance_select_values[0];
                 // notify_insurance is "Y" when any insurance officer is configured and "N"
                 // otherwise.
                 if (((bool)((bool)(PBSystemFunctions.IsNull((PBAny)lsinsure)) | (bool)(lsinsure == (PBString)(new PBString(""))))))
@@ -571,11 +571,11 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                 {
                     luservalidation.notify_insurance = new PBString("Y");
                 }
-                IPBValue[] __args89 = new IPBValue[]
+                IPBValue[] attempts_reset_count_values = new IPBValue[]
                 {
                     lilogin
                 };
-                nint __ref90 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                nint attempts_reset_count_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // Resets the failed-attempt counter after a success, again creating the row if it
                 // does not exist yet, so later failures start counting from zero.
                 string[] attempts_reset_count_sql = new string[]
@@ -588,23 +588,23 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                     user_id
                 };
                 DBStatement attempts_reset_count_statement = new DBStatement(new DBStatement(attempts_reset_count_sql, attempts_reset_count_sql_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                IPBValue[] __args94 = new IPBValue[]
+                IPBValue[] attempts_reset_count_inputs = new IPBValue[]
                 {
                     user_id
                 };
-                IPBValue[] __args95 = __args89;
+                IPBValue[] attempts_reset_count_outputs = attempts_reset_count_values;
                 PBDataType[] attempts_reset_count_types = new PBDataType[]
                 {
                     PBDataType.DT_LONG
                 };
-                PBSQL.Select(__ref90, attempts_reset_count_statement, __args94, __args95, attempts_reset_count_types, c__traveller.GetCurrentApplication().sqlca);
-                lilogin = (PBLong)__args89[0];
+                PBSQL.Select(attempts_reset_count_session_handle, attempts_reset_count_statement, attempts_reset_count_inputs, attempts_reset_count_outputs, attempts_reset_count_types, c__traveller.GetCurrentApplication().sqlca);
+                lilogin = (PBLong)attempts_reset_count_values[0];
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                 // The row is created with "0" here, not "1", because this call was a success.
                 if (((bool)(lilogin == (PBLong)(new PBInt(0)))))
                 {
                     {
-                        nint __ref97 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        nint attempts_reset_insert_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                         string[] attempts_reset_insert_sql = new string[]
                         {
                             "insert into sr_elrilin_ini (ini_group,ini_name,ini_data)   values (",
@@ -619,14 +619,14 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         {
                             user_id
                         };
-                        PBSQL.Insert(__ref97, attempts_reset_insert_statement, attempts_reset_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Insert(attempts_reset_insert_session_handle, attempts_reset_insert_statement, attempts_reset_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
                         if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 else
                 {
                     {
-                        nint __ref102 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+                        nint attempts_reset_update_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                         string[] attempts_reset_update_sql = new string[]
                         {
                             "update sr_elrilin_ini    set ini_data = '0'    where upper (ini_group)= upper (",
@@ -641,7 +641,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
                         {
                             user_id
                         };
-                        PBSQL.Update(__ref102, attempts_reset_update_statement, attempts_reset_update_inputs, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Update(attempts_reset_update_session_handle, attempts_reset_update_statement, attempts_reset_update_inputs, c__traveller.GetCurrentApplication().sqlca);
                         if (((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))))) PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); else PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
