@@ -28,15 +28,15 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
 
 			var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-			IntPtr __pbthisptr_tempPBSession_0 = tempPBSession.rtthis;
-			// The literal pieces alternate with the fourteen values in tempObject_3, so each value
-			// fills the gap after its piece: the seven counters in SET order, then officer, type,
-			// date, service, request, function and action in WHERE order. Adding or moving a
-			// column means changing both arrays together.
-			String[] tempString_5 = { "update sr_sum_officer    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (officer_code = ", ")"+"AND    (officer_type = ", ")"+"AND    (sum_date = ", ")"+"AND    (service_code = ", ")"+"AND    (request_code = ", ")"+"AND    (function_code = ", ")"+"AND    (action_code = ", ")" };
-			// The order must match the gaps in tempString_5 exactly; swapping two counters here
+			IntPtr sum_officer_update_session_handle = tempPBSession.rtthis;
+			// The literal pieces alternate with the fourteen values in
+			// sum_officer_update_sql_inputs, so each value fills the gap after its piece: the seven
+			// counters in SET order, then officer, type, date, service, request, function and
+			// action in WHERE order. Adding or moving a column means changing both arrays together.
+			String[] sum_officer_update_sql = { "update sr_sum_officer    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (officer_code = ", ")"+"AND    (officer_type = ", ")"+"AND    (sum_date = ", ")"+"AND    (service_code = ", ")"+"AND    (request_code = ", ")"+"AND    (function_code = ", ")"+"AND    (action_code = ", ")" };
+			// The order must match the gaps in sum_officer_update_sql exactly; swapping two counters here
 			// would write, for example, the referral count into call_no without any error.
-			Sybase.PowerBuilder.IPBValue[] tempObject_3 = new Sybase.PowerBuilder.IPBValue[14]
+			Sybase.PowerBuilder.IPBValue[] sum_officer_update_sql_inputs = new Sybase.PowerBuilder.IPBValue[14]
 			{
 				  a_call
 				, a_refer
@@ -53,10 +53,10 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				, a_function
 				, a_action
 			};
-			DBStatement tempDbStatement_11 = new Sybase.PowerBuilder.DB.DBStatement(tempString_5, tempObject_3);
+			DBStatement sum_officer_update_statement = new Sybase.PowerBuilder.DB.DBStatement(sum_officer_update_sql, sum_officer_update_sql_inputs);
 			// This is the same list passed a second time to the Update call, and it has to stay
-			// identical to tempObject_3.
-			Sybase.PowerBuilder.IPBValue[] tempObject_4 = new Sybase.PowerBuilder.IPBValue[14]
+			// identical to sum_officer_update_sql_inputs.
+			Sybase.PowerBuilder.IPBValue[] sum_officer_update_inputs = new Sybase.PowerBuilder.IPBValue[14]
 			{
 				  a_call
 				, a_refer
@@ -76,7 +76,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			// The UPDATE sets absolute values rather than adding to them, so callers pass in the
 			// final totals. If no row matches the seven key columns, nothing is written; the
 			// matching uf_ins_ function has to create the row first.
-			Sybase.PowerBuilder.DB.PBSQL.Update(__pbthisptr_tempPBSession_0, tempDbStatement_11, tempObject_4, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Update(sum_officer_update_session_handle, sum_officer_update_statement, sum_officer_update_inputs, c__traveller.GetCurrentApplication().sqlca);
 			// SQLCode is captured here; it is replaced by the commit's status below only when the
 			// UPDATE did not fail with -1, so a failed UPDATE reaches the caller.
 			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
@@ -113,12 +113,12 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
 
 			var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-			IntPtr __pbthisptr_tempPBSession_1 = tempPBSession.rtthis;
+			IntPtr sum_outcome_insert_session_handle = tempPBSession.rtthis;
 			// The five values fill the key columns in order, and the seven trailing zeros match
 			// the seven counter columns listed. Inserting a key that already exists depends on the
 			// table's constraints; a failed insert's SQLCode is kept rather than the commit's.
-			String[] tempString_8 = { "insert INTO sr_sum_outcome    (outcome_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   0,   0,   0,   0,   0,   0,   0)" };
-			Sybase.PowerBuilder.IPBValue[] tempObject_5 = new Sybase.PowerBuilder.IPBValue[5]
+			String[] sum_outcome_insert_sql = { "insert INTO sr_sum_outcome    (outcome_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   0,   0,   0,   0,   0,   0,   0)" };
+			Sybase.PowerBuilder.IPBValue[] sum_outcome_insert_sql_inputs = new Sybase.PowerBuilder.IPBValue[5]
 			{
 				  a_outcome
 				, a_datetime
@@ -126,8 +126,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				, a_request
 				, a_function
 			};
-			DBStatement tempDbStatement_12 = new Sybase.PowerBuilder.DB.DBStatement(tempString_8, tempObject_5);
-			Sybase.PowerBuilder.IPBValue[] tempObject_6 = new Sybase.PowerBuilder.IPBValue[5]
+			DBStatement sum_outcome_insert_statement = new Sybase.PowerBuilder.DB.DBStatement(sum_outcome_insert_sql, sum_outcome_insert_sql_inputs);
+			Sybase.PowerBuilder.IPBValue[] sum_outcome_insert_inputs = new Sybase.PowerBuilder.IPBValue[5]
 			{
 				  a_outcome
 				, a_datetime
@@ -135,7 +135,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				, a_request
 				, a_function
 			};
-			Sybase.PowerBuilder.DB.PBSQL.Insert(__pbthisptr_tempPBSession_1, tempDbStatement_12, tempObject_6, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Insert(sum_outcome_insert_session_handle, sum_outcome_insert_statement, sum_outcome_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
 			// This value is replaced after the commit unless the insert failed with -1.
 			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
@@ -168,11 +168,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
 
 			var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-			IntPtr __pbthisptr_tempPBSession_2 = tempPBSession.rtthis;
-			// The twelve values in tempObject_7 line up with these gaps: seven counters, then
-			// outcome, date, service, request and function.
-			String[] tempString_10 = { "update sr_sum_outcome    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (outcome_code = ", ")"+"AND    (sum_date = ", ")"+"AND    (service_code = ", ")"+"AND    (request_code = ", ")"+"AND    (function_code = ", ")" };
-			Sybase.PowerBuilder.IPBValue[] tempObject_7 = new Sybase.PowerBuilder.IPBValue[12]
+			IntPtr sum_outcome_update_session_handle = tempPBSession.rtthis;
+			// The twelve values in sum_outcome_update_sql_inputs line up with these gaps: seven
+			// counters, then outcome, date, service, request and function.
+			String[] sum_outcome_update_sql = { "update sr_sum_outcome    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (outcome_code = ", ")"+"AND    (sum_date = ", ")"+"AND    (service_code = ", ")"+"AND    (request_code = ", ")"+"AND    (function_code = ", ")" };
+			Sybase.PowerBuilder.IPBValue[] sum_outcome_update_sql_inputs = new Sybase.PowerBuilder.IPBValue[12]
 			{
 				  a_call
 				, a_refer
@@ -187,8 +187,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				, a_request
 				, a_function
 			};
-			DBStatement tempDbStatement_13 = new Sybase.PowerBuilder.DB.DBStatement(tempString_10, tempObject_7);
-			Sybase.PowerBuilder.IPBValue[] tempObject_8 = new Sybase.PowerBuilder.IPBValue[12]
+			DBStatement sum_outcome_update_statement = new Sybase.PowerBuilder.DB.DBStatement(sum_outcome_update_sql, sum_outcome_update_sql_inputs);
+			Sybase.PowerBuilder.IPBValue[] sum_outcome_update_inputs = new Sybase.PowerBuilder.IPBValue[12]
 			{
 				  a_call
 				, a_refer
@@ -205,7 +205,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			};
 			// If the key matches no row, nothing changes, and the commit's SQLCode is what the
 			// caller receives.
-			Sybase.PowerBuilder.DB.PBSQL.Update(__pbthisptr_tempPBSession_2, tempDbStatement_13, tempObject_8, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Update(sum_outcome_update_session_handle, sum_outcome_update_statement, sum_outcome_update_inputs, c__traveller.GetCurrentApplication().sqlca);
 			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
@@ -235,12 +235,12 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
 
 			var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-			IntPtr __pbthisptr_tempPBSession_3 = tempPBSession.rtthis;
+			IntPtr sum_action_insert_session_handle = tempPBSession.rtthis;
 			// The column list puts count_no before refer_no, unlike the outcome insert. The values
 			// are all zero, so the order has no effect here, but it would matter if nonzero
 			// defaults were ever passed.
-			String[] tempString_12 = { "insert INTO sr_sum_action    (action_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   count_no,   refer_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   0,   0,   0,   0,   0,   0,   0)" };
-			Sybase.PowerBuilder.IPBValue[] tempObject_9 = new Sybase.PowerBuilder.IPBValue[5]
+			String[] sum_action_insert_sql = { "insert INTO sr_sum_action    (action_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   count_no,   refer_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   0,   0,   0,   0,   0,   0,   0)" };
+			Sybase.PowerBuilder.IPBValue[] sum_action_insert_sql_inputs = new Sybase.PowerBuilder.IPBValue[5]
 			{
 				  a_action
 				, a_datetime
@@ -248,8 +248,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				, a_request
 				, a_function
 			};
-			DBStatement tempDbStatement_14 = new Sybase.PowerBuilder.DB.DBStatement(tempString_12, tempObject_9);
-			Sybase.PowerBuilder.IPBValue[] tempObject_10 = new Sybase.PowerBuilder.IPBValue[5]
+			DBStatement sum_action_insert_statement = new Sybase.PowerBuilder.DB.DBStatement(sum_action_insert_sql, sum_action_insert_sql_inputs);
+			Sybase.PowerBuilder.IPBValue[] sum_action_insert_inputs = new Sybase.PowerBuilder.IPBValue[5]
 			{
 				  a_action
 				, a_datetime
@@ -257,7 +257,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				, a_request
 				, a_function
 			};
-			Sybase.PowerBuilder.DB.PBSQL.Insert(__pbthisptr_tempPBSession_3, tempDbStatement_14, tempObject_10, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Insert(sum_action_insert_session_handle, sum_action_insert_statement, sum_action_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
 			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
@@ -290,11 +290,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
 
 			var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-			IntPtr __pbthisptr_tempPBSession_4 = tempPBSession.rtthis;
-			String[] tempString_14 = { "update sr_sum_action    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (action_code = ", ")"+"AND    (sum_date = ", ")"+"AND    (service_code = ", ")"+"AND    (request_code = ", ")"+"AND    (function_code = ", ")" };
-			// This is the positional mapping onto tempString_14; the parameter names do not match
+			IntPtr sum_action_update_session_handle = tempPBSession.rtthis;
+			String[] sum_action_update_sql = { "update sr_sum_action    SET call_no = ", ",   refer_no = ", ",   count_no = ", ",   open_no = ", ",   closed_no = ", ",   out_time_no = ", ",   escalated_no = ", "    WHERE (action_code = ", ")"+"AND    (sum_date = ", ")"+"AND    (service_code = ", ")"+"AND    (request_code = ", ")"+"AND    (function_code = ", ")" };
+			// This is the positional mapping onto sum_action_update_sql; the parameter names do not match
 			// the column names, so keep the order when editing.
-			Sybase.PowerBuilder.IPBValue[] tempObject_11 = new Sybase.PowerBuilder.IPBValue[12]
+			Sybase.PowerBuilder.IPBValue[] sum_action_update_sql_inputs = new Sybase.PowerBuilder.IPBValue[12]
 			{
 				  a_vol
 				, a_ref
@@ -309,8 +309,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				, a_request
 				, a_function
 			};
-			DBStatement tempDbStatement_15 = new Sybase.PowerBuilder.DB.DBStatement(tempString_14, tempObject_11);
-			Sybase.PowerBuilder.IPBValue[] tempObject_12 = new Sybase.PowerBuilder.IPBValue[12]
+			DBStatement sum_action_update_statement = new Sybase.PowerBuilder.DB.DBStatement(sum_action_update_sql, sum_action_update_sql_inputs);
+			Sybase.PowerBuilder.IPBValue[] sum_action_update_inputs = new Sybase.PowerBuilder.IPBValue[12]
 			{
 				  a_vol
 				, a_ref
@@ -325,7 +325,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				, a_request
 				, a_function
 			};
-			Sybase.PowerBuilder.DB.PBSQL.Update(__pbthisptr_tempPBSession_4, tempDbStatement_15, tempObject_12, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Update(sum_action_update_session_handle, sum_action_update_statement, sum_action_update_inputs, c__traveller.GetCurrentApplication().sqlca);
 			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
@@ -355,20 +355,20 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
 
 		var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-		IntPtr __pbthisptr_tempPBSession_5 = tempPBSession.rtthis;
+		IntPtr action_text_delete_session_handle = tempPBSession.rtthis;
 		// The action id is the only filter, so all text rows belonging to that action are removed
 		// together.
-		String[] tempString_16 = { "delete from sr_action_text WHERE (action_id = ", ")" };
-		Sybase.PowerBuilder.IPBValue[] tempObject_13 = new Sybase.PowerBuilder.IPBValue[1]
+		String[] action_text_delete_sql = { "delete from sr_action_text WHERE (action_id = ", ")" };
+		Sybase.PowerBuilder.IPBValue[] action_text_delete_sql_inputs = new Sybase.PowerBuilder.IPBValue[1]
 		{
 			  ll_action
 		};
-		DBStatement tempDbStatement_16 = new Sybase.PowerBuilder.DB.DBStatement(tempString_16, tempObject_13);
-		Sybase.PowerBuilder.IPBValue[] tempObject_14 = new Sybase.PowerBuilder.IPBValue[1]
+		DBStatement action_text_delete_statement = new Sybase.PowerBuilder.DB.DBStatement(action_text_delete_sql, action_text_delete_sql_inputs);
+		Sybase.PowerBuilder.IPBValue[] action_text_delete_inputs = new Sybase.PowerBuilder.IPBValue[1]
 		{
 			  ll_action
 		};
-		Sybase.PowerBuilder.DB.PBSQL.Delete(__pbthisptr_tempPBSession_5, tempDbStatement_16, tempObject_14, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Delete(action_text_delete_session_handle, action_text_delete_statement, action_text_delete_inputs, c__traveller.GetCurrentApplication().sqlca);
 		ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		// The commit's SQLCode replaces the DELETE's unless the DELETE failed with -1.
@@ -393,19 +393,19 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
 
 		var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-		IntPtr __pbthisptr_tempPBSession_6 = tempPBSession.rtthis;
+		IntPtr assigned_to_delete_session_handle = tempPBSession.rtthis;
 		// There is no filter other than action_id, so every assignee of the action is deleted.
-		String[] tempString_18 = { "delete from sr_assigned_to WHERE action_id = ", " " };
-		Sybase.PowerBuilder.IPBValue[] tempObject_15 = new Sybase.PowerBuilder.IPBValue[1]
+		String[] assigned_to_delete_sql = { "delete from sr_assigned_to WHERE action_id = ", " " };
+		Sybase.PowerBuilder.IPBValue[] assigned_to_delete_sql_inputs = new Sybase.PowerBuilder.IPBValue[1]
 		{
 			  a_act_id
 		};
-		DBStatement tempDbStatement_17 = new Sybase.PowerBuilder.DB.DBStatement(tempString_18, tempObject_15);
-		Sybase.PowerBuilder.IPBValue[] tempObject_16 = new Sybase.PowerBuilder.IPBValue[1]
+		DBStatement assigned_to_delete_statement = new Sybase.PowerBuilder.DB.DBStatement(assigned_to_delete_sql, assigned_to_delete_sql_inputs);
+		Sybase.PowerBuilder.IPBValue[] assigned_to_delete_inputs = new Sybase.PowerBuilder.IPBValue[1]
 		{
 			  a_act_id
 		};
-		Sybase.PowerBuilder.DB.PBSQL.Delete(__pbthisptr_tempPBSession_6, tempDbStatement_17, tempObject_16, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Delete(assigned_to_delete_session_handle, assigned_to_delete_statement, assigned_to_delete_inputs, c__traveller.GetCurrentApplication().sqlca);
 		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
@@ -429,23 +429,23 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
 
 		var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
-		IntPtr __pbthisptr_tempPBSession_7 = tempPBSession.rtthis;
+		IntPtr escalated_update_session_handle = tempPBSession.rtthis;
 		// Values bind in order: a_yes fills the SET gap, and a_act_id fills the WHERE gap.
-		String[] tempString_20 = { "update sr_assigned_to    SET escalated_ind = ", "    WHERE action_id = ", " " };
-		Sybase.PowerBuilder.IPBValue[] tempObject_17 = new Sybase.PowerBuilder.IPBValue[2]
+		String[] escalated_update_sql = { "update sr_assigned_to    SET escalated_ind = ", "    WHERE action_id = ", " " };
+		Sybase.PowerBuilder.IPBValue[] escalated_update_sql_inputs = new Sybase.PowerBuilder.IPBValue[2]
 		{
 			  a_yes
 			, a_act_id
 		};
-		DBStatement tempDbStatement_18 = new Sybase.PowerBuilder.DB.DBStatement(tempString_20, tempObject_17);
-		Sybase.PowerBuilder.IPBValue[] tempObject_18 = new Sybase.PowerBuilder.IPBValue[2]
+		DBStatement escalated_update_statement = new Sybase.PowerBuilder.DB.DBStatement(escalated_update_sql, escalated_update_sql_inputs);
+		Sybase.PowerBuilder.IPBValue[] escalated_update_inputs = new Sybase.PowerBuilder.IPBValue[2]
 		{
 			  a_yes
 			, a_act_id
 		};
 		// When the action has no assignments, no rows change; the commit's SQLCode is what gets
 		// returned.
-		Sybase.PowerBuilder.DB.PBSQL.Update(__pbthisptr_tempPBSession_7, tempDbStatement_18, tempObject_18, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Update(escalated_update_session_handle, escalated_update_statement, escalated_update_inputs, c__traveller.GetCurrentApplication().sqlca);
 		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
