@@ -36,29 +36,29 @@ public partial class c__u_rs_nvo_req_process:
             // Here 5 values (type, date, service, request, function) sit between 6 fragments, in
             // the column order of the insert. Adding a column means adding both a fragment and a
             // value at the same position.
-            string[] statementArray_5 = new string[] {
+            string[] sum_client_insert_sql = new string[] {
                                                          "insert INTO sr_sum_client    (name_type,   sum_date,   service_code,   request_code,   function_code,   call_no,   count_no,   refer_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",
                                                          ",   ",
                                                          ",   ",
                                                          ",   ",
                                                          ",   ",
                                                          ",   0,   0,   0,   0,   0,   0,      0)"};
-            // This array must list the same values in the same order as values_5 below. Otherwise
-            // the statement text and the bound data drift apart.
-            Sybase.PowerBuilder.IPBValue[] statementParams_5 = new Sybase.PowerBuilder.IPBValue[] {
+            // This array must list the same values in the same order as sum_client_insert_inputs
+            // below. Otherwise the statement text and the bound data drift apart.
+            Sybase.PowerBuilder.IPBValue[] sum_client_insert_sql_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                                       a_type,
                                                                                                       a_datetime,
                                                                                                       a_service,
                                                                                                       a_request,
                                                                                                       a_function};
-            Sybase.PowerBuilder.DB.DBStatement dbstatement_5 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_5, statementParams_5);
-            Sybase.PowerBuilder.IPBValue[] values_5 = new Sybase.PowerBuilder.IPBValue[] {
+            Sybase.PowerBuilder.DB.DBStatement sum_client_insert_statement = new Sybase.PowerBuilder.DB.DBStatement(sum_client_insert_sql, sum_client_insert_sql_inputs);
+            Sybase.PowerBuilder.IPBValue[] sum_client_insert_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                               a_type,
                                                                                               a_datetime,
                                                                                               a_service,
                                                                                               a_request,
                                                                                               a_function};
-            Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, dbstatement_5, values_5, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, sum_client_insert_statement, sum_client_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
             // This SQLCode is replaced by the commit's only when it is 0 (success); an error (-1)
             // reaches the caller.
             ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -97,7 +97,7 @@ public partial class c__u_rs_nvo_req_process:
             // There are 6 bound values between 7 fragments. The order is locality, date, service,
             // request, function, postcode, matching the column list. The counters follow postcode
             // in a different order from the client table, and all of them are zero.
-            string[] statementArray_7 = new string[] {
+            string[] sum_locality_insert_sql = new string[] {
                                                          "insert INTO sr_sum_locality    (locality_code,   sum_date,   service_code,   request_code,   function_code,   postcode,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",
                                                          ",   ",
                                                          ",   ",
@@ -105,23 +105,23 @@ public partial class c__u_rs_nvo_req_process:
                                                          ",   ",
                                                          ",   ",
                                                          ",   0,   0,   0,   0,   0,   0,   0)"};
-            // This array must stay in step with values_7 in both order and count.
-            Sybase.PowerBuilder.IPBValue[] statementParams_7 = new Sybase.PowerBuilder.IPBValue[] {
+            // This array must stay in step with sum_locality_insert_inputs in both order and count.
+            Sybase.PowerBuilder.IPBValue[] sum_locality_insert_sql_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                                       a_type,
                                                                                                       a_datetime,
                                                                                                       a_service,
                                                                                                       a_request,
                                                                                                       a_function,
                                                                                                       a_pcode};
-            Sybase.PowerBuilder.DB.DBStatement dbstatement_7 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_7, statementParams_7);
-            Sybase.PowerBuilder.IPBValue[] values_7 = new Sybase.PowerBuilder.IPBValue[] {
+            Sybase.PowerBuilder.DB.DBStatement sum_locality_insert_statement = new Sybase.PowerBuilder.DB.DBStatement(sum_locality_insert_sql, sum_locality_insert_sql_inputs);
+            Sybase.PowerBuilder.IPBValue[] sum_locality_insert_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                               a_type,
                                                                                               a_datetime,
                                                                                               a_service,
                                                                                               a_request,
                                                                                               a_function,
                                                                                               a_pcode};
-            Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, dbstatement_7, values_7, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, sum_locality_insert_statement, sum_locality_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
             ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             if (ll_rows == new PBLong(0))
@@ -153,27 +153,27 @@ public partial class c__u_rs_nvo_req_process:
         nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // 5 values sit between 6 fragments: code, name, finalised flag, letter code and log
         // letter.
-        string[] statementArray_9 = new string[] {
+        string[] status_type_insert_sql = new string[] {
                                                      "insert INTO sr_status_types    (status_code,   status_name,   finalised_ind,   letter_code,   log_letter)   VALUES (",
                                                      ",   ",
                                                      ",   ",
                                                      ",   ",
                                                      ",   ",
                                                      ")"};
-        Sybase.PowerBuilder.IPBValue[] statementParams_9 = new Sybase.PowerBuilder.IPBValue[] {
+        Sybase.PowerBuilder.IPBValue[] status_type_insert_sql_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                                   a_status_code,
                                                                                                   a_status_name,
                                                                                                   a_finalised,
                                                                                                   ls_lettercode,
                                                                                                   ls_lettercode};
-        Sybase.PowerBuilder.DB.DBStatement dbstatement_9 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_9, statementParams_9);
-        Sybase.PowerBuilder.IPBValue[] values_9 = new Sybase.PowerBuilder.IPBValue[] {
+        Sybase.PowerBuilder.DB.DBStatement status_type_insert_statement = new Sybase.PowerBuilder.DB.DBStatement(status_type_insert_sql, status_type_insert_sql_inputs);
+        Sybase.PowerBuilder.IPBValue[] status_type_insert_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                           a_status_code,
                                                                                           a_status_name,
                                                                                           a_finalised,
                                                                                           ls_lettercode,
                                                                                           ls_lettercode};
-        Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, dbstatement_9, values_9, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Insert(rtthis_obj, status_type_insert_statement, status_type_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         // The caller sees the commit's SQLCode only when the insert succeeded, so a duplicate
@@ -199,18 +199,18 @@ public partial class c__u_rs_nvo_req_process:
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
         nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // 2 values between 3 fragments: the flag first, then the request id for the WHERE clause.
-        string[] statementArray_19 = new string[] {
+        string[] escalated_update_sql = new string[] {
                                                       "update sr_requests    SET escalated_ind = ",
                                                       "    WHERE request_id = ",
                                                       " "};
-        Sybase.PowerBuilder.IPBValue[] statementParams_19 = new Sybase.PowerBuilder.IPBValue[] {
+        Sybase.PowerBuilder.IPBValue[] escalated_update_sql_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                                    a_yes,
                                                                                                    a_req_id};
-        Sybase.PowerBuilder.DB.DBStatement dbstatement_19 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_19, statementParams_19);
-        Sybase.PowerBuilder.IPBValue[] values_19 = new Sybase.PowerBuilder.IPBValue[] {
+        Sybase.PowerBuilder.DB.DBStatement escalated_update_statement = new Sybase.PowerBuilder.DB.DBStatement(escalated_update_sql, escalated_update_sql_inputs);
+        Sybase.PowerBuilder.IPBValue[] escalated_update_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                            a_yes,
                                                                                            a_req_id};
-        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_19, values_19, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, escalated_update_statement, escalated_update_inputs, c__traveller.GetCurrentApplication().sqlca);
         // An id that matches no row gives SQLCode 100 here, and the commit below does not replace
         // it, so a missing request is reported to the caller.
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -236,18 +236,18 @@ public partial class c__u_rs_nvo_req_process:
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
         nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // The flag comes first and the request id last, matching the fragment order.
-        string[] statementArray_20 = new string[] {
+        string[] in_time_update_sql = new string[] {
                                                       "update sr_requests    SET in_time_ind = ",
                                                       "    WHERE request_id = ",
                                                       " "};
-        Sybase.PowerBuilder.IPBValue[] statementParams_20 = new Sybase.PowerBuilder.IPBValue[] {
+        Sybase.PowerBuilder.IPBValue[] in_time_update_sql_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                                    a_no,
                                                                                                    a_req_id};
-        Sybase.PowerBuilder.DB.DBStatement dbstatement_20 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_20, statementParams_20);
-        Sybase.PowerBuilder.IPBValue[] values_20 = new Sybase.PowerBuilder.IPBValue[] {
+        Sybase.PowerBuilder.DB.DBStatement in_time_update_statement = new Sybase.PowerBuilder.DB.DBStatement(in_time_update_sql, in_time_update_sql_inputs);
+        Sybase.PowerBuilder.IPBValue[] in_time_update_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                            a_no,
                                                                                            a_req_id};
-        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_20, values_20, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, in_time_update_statement, in_time_update_inputs, c__traveller.GetCurrentApplication().sqlca);
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         if (ll_rows == new PBLong(0))
@@ -282,7 +282,7 @@ public partial class c__u_rs_nvo_req_process:
         nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // 11 values between 12 fragments. The ten SET values come in the listed column order, and
         // request_id comes last for the WHERE clause.
-        string[] statementArray_21 = new string[] {
+        string[] status_update_sql = new string[] {
                                                       "update sr_requests    SET status_code = ",
                                                       ",   finalised_ind = ",
                                                       ",   count_only = ",
@@ -297,7 +297,7 @@ public partial class c__u_rs_nvo_req_process:
                                                       ")"};
         // The position of each value must match its fragment. Swapping, for example, over_hrs and
         // under_hrs here would silently store each in the other's column.
-        Sybase.PowerBuilder.IPBValue[] statementParams_21 = new Sybase.PowerBuilder.IPBValue[] {
+        Sybase.PowerBuilder.IPBValue[] status_update_sql_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                                    a_status_code,
                                                                                                    a_finalised_ind,
                                                                                                    a_count_only,
@@ -309,8 +309,8 @@ public partial class c__u_rs_nvo_req_process:
                                                                                                    a_over_hrs,
                                                                                                    a_under_hrs,
                                                                                                    a_req_id};
-        Sybase.PowerBuilder.DB.DBStatement dbstatement_21 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_21, statementParams_21);
-        Sybase.PowerBuilder.IPBValue[] values_21 = new Sybase.PowerBuilder.IPBValue[] {
+        Sybase.PowerBuilder.DB.DBStatement status_update_statement = new Sybase.PowerBuilder.DB.DBStatement(status_update_sql, status_update_sql_inputs);
+        Sybase.PowerBuilder.IPBValue[] status_update_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                            a_status_code,
                                                                                            a_finalised_ind,
                                                                                            a_count_only,
@@ -322,7 +322,7 @@ public partial class c__u_rs_nvo_req_process:
                                                                                            a_over_hrs,
                                                                                            a_under_hrs,
                                                                                            a_req_id};
-        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_21, values_21, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, status_update_statement, status_update_inputs, c__traveller.GetCurrentApplication().sqlca);
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         // The commit's SQLCode is returned to the caller only when the update succeeded.
@@ -356,7 +356,7 @@ public partial class c__u_rs_nvo_req_process:
         nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // 10 values between 11 fragments: status, date, time, escalated, in-time, finalised,
         // taken, over, under, then request id.
-        string[] statementArray_22 = new string[] {
+        string[] status_update_sql = new string[] {
                                                       "update sr_requests    SET status_code = ",
                                                       ",   status_date = ",
                                                       ",   status_time = ",
@@ -370,7 +370,7 @@ public partial class c__u_rs_nvo_req_process:
                                                       " "};
         // These values must follow the SET order above. Here the finalised flag is sixth, unlike
         // in uf_upd_sr_requests_8.
-        Sybase.PowerBuilder.IPBValue[] statementParams_22 = new Sybase.PowerBuilder.IPBValue[] {
+        Sybase.PowerBuilder.IPBValue[] status_update_sql_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                                    a_status,
                                                                                                    a_dt_ocome_date,
                                                                                                    a_dt_ocome_time,
@@ -381,8 +381,8 @@ public partial class c__u_rs_nvo_req_process:
                                                                                                    a_over,
                                                                                                    a_under,
                                                                                                    a_req_id};
-        Sybase.PowerBuilder.DB.DBStatement dbstatement_22 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_22, statementParams_22);
-        Sybase.PowerBuilder.IPBValue[] values_22 = new Sybase.PowerBuilder.IPBValue[] {
+        Sybase.PowerBuilder.DB.DBStatement status_update_statement = new Sybase.PowerBuilder.DB.DBStatement(status_update_sql, status_update_sql_inputs);
+        Sybase.PowerBuilder.IPBValue[] status_update_inputs = new Sybase.PowerBuilder.IPBValue[] {
                                                                                            a_status,
                                                                                            a_dt_ocome_date,
                                                                                            a_dt_ocome_time,
@@ -393,7 +393,7 @@ public partial class c__u_rs_nvo_req_process:
                                                                                            a_over,
                                                                                            a_under,
                                                                                            a_req_id};
-        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_22, values_22, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, status_update_statement, status_update_inputs, c__traveller.GetCurrentApplication().sqlca);
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         if (ll_rows == new PBLong(0))
@@ -416,13 +416,13 @@ public partial class c__u_rs_nvo_req_process:
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
         nint rtthis_obj = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // 1 value between 2 fragments.
-        string[] statementArray_23 = new string[] {
+        string[] next_action_id_update_sql = new string[] {
                                                       "update sr_parameters    SET next_action_id = ",
                                                       " "};
-        Sybase.PowerBuilder.IPBValue[] statementParams_23 = new Sybase.PowerBuilder.IPBValue[] {a_next_id};
-        Sybase.PowerBuilder.DB.DBStatement dbstatement_23 = new Sybase.PowerBuilder.DB.DBStatement(statementArray_23, statementParams_23);
-        Sybase.PowerBuilder.IPBValue[] values_23 = new Sybase.PowerBuilder.IPBValue[] {a_next_id};
-        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, dbstatement_23, values_23, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.IPBValue[] next_action_id_update_sql_inputs = new Sybase.PowerBuilder.IPBValue[] {a_next_id};
+        Sybase.PowerBuilder.DB.DBStatement next_action_id_update_statement = new Sybase.PowerBuilder.DB.DBStatement(next_action_id_update_sql, next_action_id_update_sql_inputs);
+        Sybase.PowerBuilder.IPBValue[] next_action_id_update_inputs = new Sybase.PowerBuilder.IPBValue[] {a_next_id};
+        Sybase.PowerBuilder.DB.PBSQL.Update(rtthis_obj, next_action_id_update_statement, next_action_id_update_inputs, c__traveller.GetCurrentApplication().sqlca);
         ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         // As in the other methods, the caller receives the commit's SQLCode only when the update
