@@ -55,17 +55,17 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		// Update statistics - delete trigger not working on actions
 		lu_act_process = (c__u_rs_nvo_act_process)CreateInstance(typeof(c__u_rs_nvo_act_process));
 		// Get service code and request code for request for notification later
-		IPBValue[] __temp1 = {
+		IPBValue[] request_codes_values = {
 			ls_service,
 			ls_request,
 			ls_fnct
 		};
 		// If the request row is missing, ls_service, ls_request and ls_fnct stay at their
 		// defaults. The later lookups then run with those empty or null keys.
-		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {a_request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {a_request_id}, __temp1, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-		ls_service = (PBString)__temp1[0];
-		ls_request = (PBString)__temp1[1];
-		ls_fnct = (PBString)__temp1[2];
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {a_request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {a_request_id}, request_codes_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		ls_service = (PBString)request_codes_values[0];
+		ls_request = (PBString)request_codes_values[1];
+		ls_fnct = (PBString)request_codes_values[2];
 		sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		// Work out if one order process or per function order process
 		if ((bool)(PBSystemFunctions.IsNull(ls_fnct) | ls_fnct == new PBString("")))
@@ -74,11 +74,11 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		}
 		else
 		{
-			IPBValue[] __temp2 = {
+			IPBValue[] override_ind_values = {
 				ls_oride
 			};
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service, ls_request, ls_fnct}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service, ls_request, ls_fnct}, __temp2, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-			ls_oride = (PBString)__temp2[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service, ls_request, ls_fnct}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service, ls_request, ls_fnct}, override_ind_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			ls_oride = (PBString)override_ind_values[0];
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// Only an override indicator other than null, empty or "N" makes key3 the function
 			// code. So "Y" on function F1 makes key3 = "F1", while "N" makes key3 = "".
@@ -101,11 +101,11 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		// then runs zero times.
 		while ((bool)(sqlcode == (PBLong)new PBInt(0)))
 		{
-			IPBValue[] __temp3 = {
+			IPBValue[] action_id_values = {
 				j
 			};
-			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, __temp3);
-			j = (PBLong)__temp3[0];
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, action_id_values);
+			j = (PBLong)action_id_values[0];
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((bool)(sqlcode == (PBLong)new PBInt(0)))
 			{
@@ -124,17 +124,17 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		{
 			nbr_tasks = nbr_tasks + (PBLong)new PBInt(1);
 			j = (PBLong)task_list[(int)nbr_tasks];
-			IPBValue[] __temp4 = {
+			IPBValue[] assignment_values = {
 				ls_reason_assigned,
 				ls_outcome_code,
 				ls_responsible_code,
 				ls_finalised_ind
 			};
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select reason_assigned,outcome_code,responsible_code,finalised_ind     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {j}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {j}, __temp4, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-			ls_reason_assigned = (PBString)__temp4[0];
-			ls_outcome_code = (PBString)__temp4[1];
-			ls_responsible_code = (PBString)__temp4[2];
-			ls_finalised_ind = (PBString)__temp4[3];
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select reason_assigned,outcome_code,responsible_code,finalised_ind     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {j}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {j}, assignment_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			ls_reason_assigned = (PBString)assignment_values[0];
+			ls_outcome_code = (PBString)assignment_values[1];
+			ls_responsible_code = (PBString)assignment_values[2];
+			ls_finalised_ind = (PBString)assignment_values[3];
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// Update statistics - deletion trigger not working
 			lu_act_process.uf_stats_act_rem(j, ls_service, ls_request, ls_fnct, new PBString("N"));
@@ -194,17 +194,17 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			PBSQL.Open(PBSession.CurrentSession.rtthis, c3);
 			do
 			{
-				IPBValue[] __temp5 = {
+				IPBValue[] action_udf_values = {
 					uf_order_no,
 					uf_ind_val,
 					uf_nbr,
 					uf_value
 				};
-				PBSQL.Fetch(PBSession.CurrentSession.rtthis, c3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String}, __temp5);
-				uf_order_no = (PBLong)__temp5[0];
-				uf_ind_val = (PBString)__temp5[1];
-				uf_nbr = (PBLong)__temp5[2];
-				uf_value = (PBString)__temp5[3];
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, c3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String}, action_udf_values);
+				uf_order_no = (PBLong)action_udf_values[0];
+				uf_ind_val = (PBString)action_udf_values[1];
+				uf_nbr = (PBLong)action_udf_values[2];
+				uf_value = (PBString)action_udf_values[3];
 				// Only successful fetches are stored. The loop exits on the first nonzero SQLCode,
 				// whether that is end of data or an error.
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
@@ -232,27 +232,27 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				// the values read from sr_requests.
 				if ((bool)(uf_ind_val == new PBString("S")))
 				{
-					IPBValue[] __temp6 = {
+					IPBValue[] service_udf_name_values = {
 						uf_name
 					};
-					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = '*ALL*'    and function_code = '*ALL*'    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, uf_order_no, uf_nbr}, __temp6, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-					uf_name = (PBString)__temp6[0];
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = '*ALL*'    and function_code = '*ALL*'    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, uf_order_no, uf_nbr}, service_udf_name_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					uf_name = (PBString)service_udf_name_values[0];
 				}
 				else if ((bool)(uf_ind_val == new PBString("R")))
 				{
-					IPBValue[] __temp7 = {
+					IPBValue[] request_udf_name_values = {
 						uf_name
 					};
-					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, request_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, uf_order_no, uf_nbr}, __temp7, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-					uf_name = (PBString)__temp7[0];
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, request_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, uf_order_no, uf_nbr}, request_udf_name_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					uf_name = (PBString)request_udf_name_values[0];
 				}
 				else if ((bool)(uf_ind_val == new PBString("F")))
 				{
-					IPBValue[] __temp8 = {
+					IPBValue[] function_udf_name_values = {
 						uf_name
 					};
-					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, request_code, function_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, uf_order_no, uf_nbr}, __temp8, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-					uf_name = (PBString)__temp8[0];
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, request_code, function_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, uf_order_no, uf_nbr}, function_udf_name_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					uf_name = (PBString)function_udf_name_values[0];
 				}
 				// For any indicator other than S, R or F no select runs, so this test reads the
 				// SQLCode left by the previous statement, and uf_name keeps its previous value. A
