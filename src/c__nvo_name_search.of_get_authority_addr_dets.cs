@@ -34,17 +34,17 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		PBString lstr_house_no_end_suffix = PBString.DefaultValue;
 		PBString lstr_house_no_suffix = PBString.DefaultValue;
 		PBString lstr_conf_flag = PBString.DefaultValue;
-		DBCursor __tmp_DBCursor_1;
+		DBCursor property_cursor;
 
 
 		// distinct works on the whole selected row, so a parcel shows up more than once if its
 		// other columns differ. The owner is matched against il_name_ctr through proptransobj.
-		__tmp_DBCursor_1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   select distinct (parcel_number),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " " }, new IPBValue[] { il_name_ctr }, proptransobj);
-		if (__tmp_DBCursor_1 == null)
+		property_cursor = new DBCursor("__DBVARPrefix_c1", new string[] { "   select distinct (parcel_number),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " " }, new IPBValue[] { il_name_ctr }, proptransobj);
+		if (property_cursor == null)
 		{
-			__tmp_DBCursor_1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   select distinct (parcel_number),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " " }, new IPBValue[] { il_name_ctr }, proptransobj);
+			property_cursor = new DBCursor("__DBVARPrefix_c1", new string[] { "   select distinct (parcel_number),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " " }, new IPBValue[] { il_name_ctr }, proptransobj);
 		}
-		PBSQL.Open(PBSession.CurrentSession.rtthis, __tmp_DBCursor_1);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, property_cursor);
 
 		// The loop is seeded with 0 so that the first fetch runs. If the cursor returns no rows,
 		// nothing is added to dw_addr_list.
@@ -52,32 +52,32 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
 		while((bool)(li_sql_error == (PBLong)new PBInt(0)))
 		{
-			IPBValue[] __tmpArray_20 = new IPBValue[10];
-			__tmpArray_20[0] = li_parcel;
-			__tmpArray_20[1] = li_house_no;
-			__tmpArray_20[2] = lstr_house_no_suffix;
-			__tmpArray_20[3] = li_house_no_end;
-			__tmpArray_20[4] = lstr_house_no_end_suffix;
-			__tmpArray_20[5] = li_unit_no;
-			__tmpArray_20[6] = lstr_street_name;
-			__tmpArray_20[7] = lstr_street_type;
-			__tmpArray_20[8] = lstr_locality;
-			__tmpArray_20[9] = lstr_postcode;
+			IPBValue[] property_values = new IPBValue[10];
+			property_values[0] = li_parcel;
+			property_values[1] = li_house_no;
+			property_values[2] = lstr_house_no_suffix;
+			property_values[3] = li_house_no_end;
+			property_values[4] = lstr_house_no_end_suffix;
+			property_values[5] = li_unit_no;
+			property_values[6] = lstr_street_name;
+			property_values[7] = lstr_street_type;
+			property_values[8] = lstr_locality;
+			property_values[9] = lstr_postcode;
 			PBSQL.Fetch(PBSession.CurrentSession.rtthis, 
-				__tmp_DBCursor_1, 
+				property_cursor, 
 				new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), 
 				new PBDataType[] { PBDataType.Get(typeof(int)), PBDataType.Get(typeof(int)), PBDataType.Get(typeof(string)), PBDataType.Get(typeof(int)), PBDataType.Get(typeof(string)), PBDataType.Get(typeof(int)), PBDataType.Get(typeof(string)), PBDataType.Get(typeof(string)), PBDataType.Get(typeof(string)), PBDataType.Get(typeof(string)) },
-				__tmpArray_20);
-			li_parcel = (PBLong)__tmpArray_20[0];
-			li_house_no = (PBLong)__tmpArray_20[1];
-			lstr_house_no_suffix = (PBString)__tmpArray_20[2];
-			li_house_no_end = (PBLong)__tmpArray_20[3];
-			lstr_house_no_end_suffix = (PBString)__tmpArray_20[4];
-			li_unit_no = (PBLong)__tmpArray_20[5];
-			lstr_street_name = (PBString)__tmpArray_20[6];
-			lstr_street_type = (PBString)__tmpArray_20[7];
-			lstr_locality = (PBString)__tmpArray_20[8];
-			lstr_postcode = (PBString)__tmpArray_20[9];
+				property_values);
+			li_parcel = (PBLong)property_values[0];
+			li_house_no = (PBLong)property_values[1];
+			lstr_house_no_suffix = (PBString)property_values[2];
+			li_house_no_end = (PBLong)property_values[3];
+			lstr_house_no_end_suffix = (PBString)property_values[4];
+			li_unit_no = (PBLong)property_values[5];
+			lstr_street_name = (PBString)property_values[6];
+			lstr_street_type = (PBString)property_values[7];
+			lstr_locality = (PBString)property_values[8];
+			lstr_postcode = (PBString)property_values[9];
 			// The loop keeps going while SQLCode is 0. A value of 100 means there are no more
 			// rows, and a negative value means an error. Either one ends the loop without adding a
 			// row, so a failed fetch just stops quietly.
@@ -155,6 +155,6 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			}
 		}
 		// The cursor is closed after the loop whatever SQLCode ended it.
-		PBSQL.Close(PBSession.CurrentSession.rtthis, __tmp_DBCursor_1);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, property_cursor);
 	}
 }
