@@ -28,14 +28,14 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		}
 		/*  archive actions and update request       */
 		{
-			IPBValue[] __temp1 = { vo_serv_old, vo_req_old, vo_func_old };
+			IPBValue[] request_codes_values = { vo_serv_old, vo_req_old, vo_func_old };
 
-		nint __temp2 = (nint) PBSession.CurrentSession.rtthis;
+		nint request_codes_session_handle = PBSession.CurrentSession.rtthis;
 		// The old service, request and function codes are read before archiving because
 		// of_delete_actions needs them; updating the request first would lose them.
-		string[] __temp3 = {@"select service_code,request_code,function_code
-    from sr_requests   where request_id = "," "};IPBValue[] __temp4 = { a_request_id};DBStatement __temp5 =	new DBStatement(__temp3, __temp4); DBOutputVarInfo[] __temp6 = {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}; DBStatement __temp7 = new DBStatement(__temp5, __temp6);IPBValue[] __temp8 =	{ a_request_id}; IPBValue[] __temp9 = __temp1; PBDataType[] __temp10 = {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}; IDBTransaction __temp11 = c__traveller.GetCurrentApplication().sqlca;
- PBSQL.Select(__temp2, __temp7, __temp8, __temp9, __temp10, __temp11); vo_serv_old = (PBString)(__temp1[0]); vo_req_old = (PBString)(__temp1[1]); vo_func_old = (PBString)(__temp1[2]);
+		string[] request_codes_sql = {@"select service_code,request_code,function_code
+    from sr_requests   where request_id = "," "};IPBValue[] request_codes_sql_inputs = { a_request_id};DBStatement request_codes_sql_statement =	new DBStatement(request_codes_sql, request_codes_sql_inputs); DBOutputVarInfo[] request_codes_output_info = {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}; DBStatement request_codes_statement = new DBStatement(request_codes_sql_statement, request_codes_output_info);IPBValue[] request_codes_inputs =	{ a_request_id}; IPBValue[] request_codes_outputs = request_codes_values; PBDataType[] request_codes_types = {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}; IDBTransaction request_codes_transaction = c__traveller.GetCurrentApplication().sqlca;
+ PBSQL.Select(request_codes_session_handle, request_codes_statement, request_codes_inputs, request_codes_outputs, request_codes_types, request_codes_transaction); vo_serv_old = (PBString)(request_codes_values[0]); vo_req_old = (PBString)(request_codes_values[1]); vo_func_old = (PBString)(request_codes_values[2]);
 
 		}
 		// Recategorising happens only when archiving returns exactly 0. Any other value, positive
@@ -177,15 +177,15 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			ll_addr_id = (PBLong) (of_create_address(ll_addr_id, ll_street_id, ls_ho_new, ls_so_new, ls_st_new, ls_gt_new, ls_lo_new, ls_pc_new, ls_prop_no_new, ls_road_type_new, ls_x_coord, ls_y_coord, ll_address_ctr));
 		} else {
 			{
-				IPBValue[] __temp12 = { ls_ho_old, ls_so_old, ll_sqlcode, ls_st_old, ls_gt_old, ls_lo_old, ls_pc_old, ls_prop_no_old, ls_road_type_old};
+				IPBValue[] old_address_values = { ls_ho_old, ls_so_old, ll_sqlcode, ls_st_old, ls_gt_old, ls_lo_old, ls_pc_old, ls_prop_no_old, ls_road_type_old};
 
-			nint __temp13 = (nint) PBSession.CurrentSession.rtthis;
-			string[] __temp14 = {@"select house_number,house_no_suffix,street_id,street_name,type_name,
+			nint old_address_session_handle = PBSession.CurrentSession.rtthis;
+			string[] old_address_sql = {@"select house_number,house_no_suffix,street_id,street_name,type_name,
    locality_name,postcode,property_no,road_type_code
-   from sr_new_address  where address_id = "," "};IPBValue[] __temp15 = { ll_addr_id};DBStatement __temp16 =	new DBStatement(__temp14, __temp15); DBOutputVarInfo[] __temp17 = {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}; DBStatement __temp18 = new DBStatement(__temp16, __temp17);IPBValue[] __temp19 =	{ ll_addr_id}; IPBValue[] __temp20 = __temp12; PBDataType[] __temp21 = {PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}; IDBTransaction __temp22 = c__traveller.GetCurrentApplication().sqlca;
+   from sr_new_address  where address_id = "," "};IPBValue[] old_address_sql_inputs = { ll_addr_id};DBStatement old_address_sql_statement =	new DBStatement(old_address_sql, old_address_sql_inputs); DBOutputVarInfo[] old_address_output_info = {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}; DBStatement old_address_statement = new DBStatement(old_address_sql_statement, old_address_output_info);IPBValue[] old_address_inputs =	{ ll_addr_id}; IPBValue[] old_address_outputs = old_address_values; PBDataType[] old_address_types = {PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}; IDBTransaction old_address_transaction = c__traveller.GetCurrentApplication().sqlca;
  // The SELECT reads street_id into ll_sqlcode, so ll_street_id keeps the caller's value; the
  // stored street id is never used below.
- PBSQL.Select(__temp13, __temp18, __temp19, __temp20, __temp21, __temp22); ls_ho_old = (PBString)(__temp12[0]); ls_so_old = (PBString)(__temp12[1]); ll_sqlcode = (PBLong)(__temp12[2]); ls_st_old = (PBString)(__temp12[3]); ls_gt_old = (PBString)(__temp12[4]); ls_lo_old = (PBString)(__temp12[5]); ls_pc_old = (PBString)(__temp12[6]); ls_prop_no_old = (PBString)(__temp12[7]); ls_road_type_old = (PBString)(__temp12[8]);
+ PBSQL.Select(old_address_session_handle, old_address_statement, old_address_inputs, old_address_outputs, old_address_types, old_address_transaction); ls_ho_old = (PBString)(old_address_values[0]); ls_so_old = (PBString)(old_address_values[1]); ll_sqlcode = (PBLong)(old_address_values[2]); ls_st_old = (PBString)(old_address_values[3]); ls_gt_old = (PBString)(old_address_values[4]); ls_lo_old = (PBString)(old_address_values[5]); ls_pc_old = (PBString)(old_address_values[6]); ls_prop_no_old = (PBString)(old_address_values[7]); ls_road_type_old = (PBString)(old_address_values[8]);
 
 			}
 			// Street name, type and locality are normalised before comparing, so input that
@@ -252,15 +252,15 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					/* update postcode, property and road type only        */
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 					{
-						IPBValue[] __temp23 = 					{ ls_pc_new, ls_prop_no_new, ls_road_type_new, ll_addr_id}; IPBValue[] __temp24 = { ls_pc_new, ls_prop_no_new, ls_road_type_new, ll_addr_id};
+						IPBValue[] address_update_sql_inputs = 					{ ls_pc_new, ls_prop_no_new, ls_road_type_new, ll_addr_id}; IPBValue[] address_update_inputs = { ls_pc_new, ls_prop_no_new, ls_road_type_new, ll_addr_id};
 
-						nint __temp25 = (nint) PBSession.CurrentSession.rtthis;
-						string[] __temp26 = {@"update sr_new_address
+						nint address_update_session_handle = PBSession.CurrentSession.rtthis;
+						string[] address_update_sql = {@"update sr_new_address
     SET postcode = ",@" ,
    property_no = ",@" ,
    road_type_code = ",@"
-    WHERE (address_id = ",@")"};DBStatement __temp27 =	new DBStatement(__temp26, __temp23);
- PBSQL.Update(__temp25, __temp27, __temp24, c__traveller.GetCurrentApplication().sqlca);
+    WHERE (address_id = ",@")"};DBStatement address_update_statement =	new DBStatement(address_update_sql, address_update_sql_inputs);
+ PBSQL.Update(address_update_session_handle, address_update_statement, address_update_inputs, c__traveller.GetCurrentApplication().sqlca);
 
 					}
 					// A failed update only clears ib_db_save; the method still returns the address
