@@ -21,39 +21,39 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         // 14:30 becomes "05/03/24" and matches every usage on that day. The year has only two
         // digits, so dates a century apart compare equal.
         local_error = Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)Sybase.PowerBuilder.PBSystemFunctions.Date(allowance_date), new Sybase.PowerBuilder.PBString("dd/mm/yy"));
-        string @__DBVARPrefix_c1 = "__DBVARPrefix_c1";
-        Sybase.PowerBuilder.IPBValue[] _c1;
+        string allowance_cursor_name = "__DBVARPrefix_c1";
+        Sybase.PowerBuilder.IPBValue[] allowance_fetch_values;
         // Ordering by date_used descending makes the single fetch below return the latest usage on
         // the requested day.
-        string[] @__stmt_c1 = new string[] { "select date_used    from sr_addr_allow    where service_code = ", "    and request_code = ", "    and function_code = ", "    and address_id = ", "    and convert (char (8),date_used,3)= ", "    order by date_used desc " };
-        Sybase.PowerBuilder.IPBValue[] @__args_c1 = new Sybase.PowerBuilder.IPBValue[5];
-        @__args_c1[0] = service_code;
-        @__args_c1[1] = request_code;
-        @__args_c1[2] = function_code;
-        @__args_c1[3] = address_id;
-        @__args_c1[4] = local_error;
-        allowance_cursor = new Sybase.PowerBuilder.DB.DBCursor(@__DBVARPrefix_c1, @__stmt_c1, @__args_c1, c__traveller.GetCurrentApplication().sqlca);
+        string[] allowance_cursor_sql = new string[] { "select date_used    from sr_addr_allow    where service_code = ", "    and request_code = ", "    and function_code = ", "    and address_id = ", "    and convert (char (8),date_used,3)= ", "    order by date_used desc " };
+        Sybase.PowerBuilder.IPBValue[] allowance_cursor_args = new Sybase.PowerBuilder.IPBValue[5];
+        allowance_cursor_args[0] = service_code;
+        allowance_cursor_args[1] = request_code;
+        allowance_cursor_args[2] = function_code;
+        allowance_cursor_args[3] = address_id;
+        allowance_cursor_args[4] = local_error;
+        allowance_cursor = new Sybase.PowerBuilder.DB.DBCursor(allowance_cursor_name, allowance_cursor_sql, allowance_cursor_args, c__traveller.GetCurrentApplication().sqlca);
         // If the cursor object is null, it is built again from identical statement text and
         // arguments before it is opened.
         if (allowance_cursor == null)
         {
-            @__DBVARPrefix_c1 = "__DBVARPrefix_c1";
-            @__stmt_c1 = new string[] { "select date_used    from sr_addr_allow    where service_code = ", "    and request_code = ", "    and function_code = ", "    and address_id = ", "    and convert (char (8),date_used,3)= ", "    order by date_used desc " };
-            @__args_c1 = new Sybase.PowerBuilder.IPBValue[5];
-            @__args_c1[0] = service_code;
-            @__args_c1[1] = request_code;
-            @__args_c1[2] = function_code;
-            @__args_c1[3] = address_id;
-            @__args_c1[4] = local_error;
-            allowance_cursor = new Sybase.PowerBuilder.DB.DBCursor(@__DBVARPrefix_c1, @__stmt_c1, @__args_c1, c__traveller.GetCurrentApplication().sqlca);
+            allowance_cursor_name = "__DBVARPrefix_c1";
+            allowance_cursor_sql = new string[] { "select date_used    from sr_addr_allow    where service_code = ", "    and request_code = ", "    and function_code = ", "    and address_id = ", "    and convert (char (8),date_used,3)= ", "    order by date_used desc " };
+            allowance_cursor_args = new Sybase.PowerBuilder.IPBValue[5];
+            allowance_cursor_args[0] = service_code;
+            allowance_cursor_args[1] = request_code;
+            allowance_cursor_args[2] = function_code;
+            allowance_cursor_args[3] = address_id;
+            allowance_cursor_args[4] = local_error;
+            allowance_cursor = new Sybase.PowerBuilder.DB.DBCursor(allowance_cursor_name, allowance_cursor_sql, allowance_cursor_args, c__traveller.GetCurrentApplication().sqlca);
         }
         Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allowance_cursor);
-        _c1 = new Sybase.PowerBuilder.IPBValue[1];
-        _c1[0] = le_date;
+        allowance_fetch_values = new Sybase.PowerBuilder.IPBValue[1];
+        allowance_fetch_values[0] = le_date;
         // Only one row is fetched. Any earlier usages on the same day are left in place, so each
         // call removes at most one usage time.
-        Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allowance_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTimeType }, _c1);
-        le_date = (Sybase.PowerBuilder.PBDateTime)_c1[0];
+        Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allowance_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTimeType }, allowance_fetch_values);
+        le_date = (Sybase.PowerBuilder.PBDateTime)allowance_fetch_values[0];
         Sybase.PowerBuilder.PBLong ll_fetch_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allowance_cursor);
         // SQLCode is saved from the fetch before the cursor is closed. Only a zero code leads to the delete.
@@ -67,8 +67,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             // This delete matches date_used exactly, including the time, using the value just
             // fetched. Several rows that share that exact timestamp and the same keys are all
             // removed together.
-            Sybase.PowerBuilder.DB.DBStatement @__stmt_delete = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_addr_allow where service_code = ", "    and request_code = ", "    and function_code = ", "    and address_id = ", "    and date_used = ", " " }, new Sybase.PowerBuilder.IPBValue[]{service_code, request_code, function_code, address_id, le_date});
-            Sybase.PowerBuilder.DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, @__stmt_delete, new Sybase.PowerBuilder.IPBValue[]{service_code, request_code, function_code, address_id, le_date}, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.DBStatement allowance_delete_statement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_addr_allow where service_code = ", "    and request_code = ", "    and function_code = ", "    and address_id = ", "    and date_used = ", " " }, new Sybase.PowerBuilder.IPBValue[]{service_code, request_code, function_code, address_id, le_date});
+            Sybase.PowerBuilder.DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allowance_delete_statement, new Sybase.PowerBuilder.IPBValue[]{service_code, request_code, function_code, address_id, le_date}, c__traveller.GetCurrentApplication().sqlca);
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))
             {
                 Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
