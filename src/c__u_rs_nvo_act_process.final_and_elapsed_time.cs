@@ -24,9 +24,9 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		Sybase.PowerBuilder.PBDateTime ldt_special_to = Sybase.PowerBuilder.PBDateTime.DefaultValue;
 		Sybase.PowerBuilder.DB.DBCursor c_cal = null;
 		Sybase.PowerBuilder.DB.DBCursor c_special = null;
-		Sybase.PowerBuilder.IPBValue[] __lparms__;
-		Sybase.PowerBuilder.IPBValue[] __lparms__2;
-		Sybase.PowerBuilder.IPBValue[] __lparms__9;
+		Sybase.PowerBuilder.IPBValue[] row_values;
+		Sybase.PowerBuilder.IPBValue[] cal_cursor_args;
+		Sybase.PowerBuilder.IPBValue[] cal_date_values;
 		if (istr_cal_code == new Sybase.PowerBuilder.PBString(""))
 		{
 			ld_dt_inp = Sybase.PowerBuilder.PBSystemFunctions.Date(idt_assign);
@@ -54,8 +54,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			ld_dt_inp = Sybase.PowerBuilder.PBSystemFunctions.Date(idt_ocome);
 			ldt_cal_end = Sybase.PowerBuilder.PBSystemFunctions.DateTime(ld_dt_inp);
 			ll_cycle = ((Sybase.PowerBuilder.PBLong)(0));
-			__lparms__ = new Sybase.PowerBuilder.IPBValue[1];
-			__lparms__[0] = ll_cycle;
+			row_values = new Sybase.PowerBuilder.IPBValue[1];
+			row_values[0] = ll_cycle;
 			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 				"select Count (*)    from sr_cal_dates    where cal_code = ",
 				"    and cal_date >= ",
@@ -71,20 +71,20 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				istr_cal_code,
 				ldt_cal_start,
 				ldt_cal_end
-			}, __lparms__, new Sybase.PowerBuilder.PBDataType[] {
+			}, row_values, new Sybase.PowerBuilder.PBDataType[] {
 				Sybase.PowerBuilder.PBDataType.Long
 			}, c__traveller.GetCurrentApplication().sqlca);
-			ll_cycle = ((Sybase.PowerBuilder.PBLong)(__lparms__[0]));
-			__lparms__2 = new Sybase.PowerBuilder.IPBValue[3];
-			__lparms__2[0] = istr_cal_code;
-			__lparms__2[1] = ldt_cal_start;
-			__lparms__2[2] = ldt_cal_end;
+			ll_cycle = ((Sybase.PowerBuilder.PBLong)(row_values[0]));
+			cal_cursor_args = new Sybase.PowerBuilder.IPBValue[3];
+			cal_cursor_args[0] = istr_cal_code;
+			cal_cursor_args[1] = ldt_cal_start;
+			cal_cursor_args[2] = ldt_cal_end;
 			c_cal = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c6", new string[] {
 				"   select cal_date    from sr_cal_dates    where cal_code = ",
 				"    and cal_date >= ",
 				"    and cal_date <= ",
 				"    order by cal_date asc "
-			}, __lparms__2, c__traveller.GetCurrentApplication().sqlca);
+			}, cal_cursor_args, c__traveller.GetCurrentApplication().sqlca);
 			if (c_cal == null)
 			{
 				c_cal = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c6", new string[] {
@@ -102,14 +102,14 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			ll_cnt = ((Sybase.PowerBuilder.PBLong)(0));
 			while (ll_cnt < ll_cycle)
 			{
-				__lparms__9 = new Sybase.PowerBuilder.IPBValue[1];
-				__lparms__9[0] = ldt_cal_start;
+				cal_date_values = new Sybase.PowerBuilder.IPBValue[1];
+				cal_date_values[0] = ldt_cal_start;
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_cal, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.AutoDetect), new Sybase.PowerBuilder.PBDataType[] {
 					Sybase.PowerBuilder.PBDataType.DateTime
-				}, __lparms__9);
-				ldt_cal_start = ((Sybase.PowerBuilder.PBDateTime)(__lparms__9[0]));
+				}, cal_date_values);
+				ldt_cal_start = ((Sybase.PowerBuilder.PBDateTime)(cal_date_values[0]));
 				ll_row_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (ll_row_count != ((Sybase.PowerBuilder.PBLong)(0)))
 				{
@@ -160,11 +160,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			ll_row_count = ((Sybase.PowerBuilder.PBLong)(0));
 			while (ll_row_count == ((Sybase.PowerBuilder.PBLong)(0)))
 			{
-				__lparms__ = new Sybase.PowerBuilder.IPBValue[4];
-				__lparms__[0] = ldt_special_date;
-				__lparms__[1] = ls_special_type;
-				__lparms__[2] = ldt_special_from;
-				__lparms__[3] = ldt_special_to;
+				row_values = new Sybase.PowerBuilder.IPBValue[4];
+				row_values[0] = ldt_special_date;
+				row_values[1] = ls_special_type;
+				row_values[2] = ldt_special_from;
+				row_values[3] = ldt_special_to;
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_special, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -175,11 +175,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.DateTime,
 					Sybase.PowerBuilder.PBDataType.DateTime
-				}, __lparms__);
-				ldt_special_date = ((Sybase.PowerBuilder.PBDateTime)(__lparms__[0]));
-				ls_special_type = ((Sybase.PowerBuilder.PBString)(__lparms__[1]));
-				ldt_special_from = ((Sybase.PowerBuilder.PBDateTime)(__lparms__[2]));
-				ldt_special_to = ((Sybase.PowerBuilder.PBDateTime)(__lparms__[3]));
+				}, row_values);
+				ldt_special_date = ((Sybase.PowerBuilder.PBDateTime)(row_values[0]));
+				ls_special_type = ((Sybase.PowerBuilder.PBString)(row_values[1]));
+				ldt_special_from = ((Sybase.PowerBuilder.PBDateTime)(row_values[2]));
+				ldt_special_to = ((Sybase.PowerBuilder.PBDateTime)(row_values[3]));
 				ll_row_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (ll_row_count == ((Sybase.PowerBuilder.PBLong)(0)))
 				{
