@@ -27,7 +27,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
         global::Sybase.PowerBuilder.PBString finalised_ind = global::Sybase.PowerBuilder.PBString.DefaultValue;
         global::Sybase.PowerBuilder.PBString action_text = global::Sybase.PowerBuilder.PBString.DefaultValue;
         global::Sybase.PowerBuilder.PBString ws_message = global::Sybase.PowerBuilder.PBString.DefaultValue;
-        global::Sybase.PowerBuilder.PBString stringAnyVar = global::Sybase.PowerBuilder.PBString.DefaultValue;
+        global::Sybase.PowerBuilder.PBString caller_responsible_code = global::Sybase.PowerBuilder.PBString.DefaultValue;
         global::Sybase.PowerBuilder.PBDateTime created_on = global::Sybase.PowerBuilder.PBDateTime.DefaultValue;
         global::Sybase.PowerBuilder.PBDateTime trigger_date = global::Sybase.PowerBuilder.PBDateTime.DefaultValue;
         global::Sybase.PowerBuilder.PBDateTime response_date = global::Sybase.PowerBuilder.PBDateTime.DefaultValue;
@@ -60,13 +60,13 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             // shared sqlca transaction.
             response_time.SetNull();
             global::Sybase.PowerBuilder.IPBValue[] caller_values = new global::Sybase.PowerBuilder.IPBValue[1];
-            caller_values[0] = stringAnyVar;
+            caller_values[0] = caller_responsible_code;
             global::System.IntPtr caller_session_handle = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-            // This looks up the caller's responsible_code. The result stays in stringAnyVar and is
-            // used several times later: as action_text in the insert, as s_officer on both event
-            // entries, and as the creating officer passed to of_create_action. If the user has no
-            // sr_responsible row, every one of those places receives whatever the select leaves in
-            // the variable.
+            // This looks up the caller's responsible_code. The result stays in
+            // caller_responsible_code and is used several times later: as action_text in the
+            // insert, as s_officer on both event entries, and as the creating officer passed to
+            // of_create_action. If the user has no sr_responsible row, every one of those places
+            // receives whatever the select leaves in the variable.
             string[] caller_sql = {"select responsible_code     from sr_responsible    where user_id = "," "};
             global::Sybase.PowerBuilder.IPBValue[] caller_sql_args = new global::Sybase.PowerBuilder.IPBValue[1];
             caller_sql_args[0] = user_id;
@@ -81,7 +81,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             global::Sybase.PowerBuilder.PBDataType[] caller_select_types = new global::Sybase.PowerBuilder.PBDataType[1];
             caller_select_types[0] = global::Sybase.PowerBuilder.PBDataType.String;
             global::Sybase.PowerBuilder.DB.PBSQL.Select(caller_session_handle, caller_select_statement, caller_inputs, caller_outputs, caller_select_types, global::c__traveller.GetCurrentApplication().sqlca);
-            stringAnyVar = (global::Sybase.PowerBuilder.PBString)caller_values[0];
+            caller_responsible_code = (global::Sybase.PowerBuilder.PBString)caller_values[0];
             global::Sybase.PowerBuilder.IPBValue[] request_values = new global::Sybase.PowerBuilder.IPBValue[3];
             request_values[0] = service_code;
             request_values[1] = request_code;
@@ -361,7 +361,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
                 global::Sybase.PowerBuilder.DB.PBSQL.Commit(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, global::c__traveller.GetCurrentApplication().sqlca);
             }
             // action_text takes the caller's responsible_code that was read at the start.
-            action_text = stringAnyVar;
+            action_text = caller_responsible_code;
             // created_on is the server's current date and time.
             created_on = global::Sybase.PowerBuilder.PBSystemFunctions.DateTime(global::Sybase.PowerBuilder.PBSystemFunctions.Today(), global::Sybase.PowerBuilder.PBSystemFunctions.Now());
             // trigger_date is the due date at midnight.
@@ -414,24 +414,24 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             l_st_event_ret.s_key_id.AssignFrom((global::Sybase.PowerBuilder.PBDecimal)request_id);
             l_st_event_ret.s_class = new global::Sybase.PowerBuilder.PBString("R");
             l_st_event_ret.s_type = new global::Sybase.PowerBuilder.PBString("New Manual Action");
-            l_st_event_ret.s_officer = stringAnyVar;
+            l_st_event_ret.s_officer = caller_responsible_code;
             // oride_ind is reused once more, this time to build the event description. For
             // example, action 1234 gives "Created Action ID 1234".
             oride_ind = new global::Sybase.PowerBuilder.PBString("Created Action ID ") + global::Sybase.PowerBuilder.PBSystemFunctions.String((global::Sybase.PowerBuilder.PBAny)action_id);
             l_st_event_ret.s_desc = oride_ind;
-            l_st_event_ret.s_officer = stringAnyVar;
+            l_st_event_ret.s_officer = caller_responsible_code;
             global::c__f_rs_set_event_entry.f_rs_set_event_entry(l_st_event_ret);
             // The second event entry reuses the same structure with class "A" and the action id as
             // key. s_type and s_desc carry over unchanged from the first entry.
             l_st_event_ret.s_key_id.AssignFrom((global::Sybase.PowerBuilder.PBDecimal)action_id);
             l_st_event_ret.s_class = new global::Sybase.PowerBuilder.PBString("A");
             l_st_event_ret.s_desc = oride_ind;
-            l_st_event_ret.s_officer = stringAnyVar;
+            l_st_event_ret.s_officer = caller_responsible_code;
             global::c__f_rs_set_event_entry.f_rs_set_event_entry(l_st_event_ret);
             // of_create_action completes the workflow set-up. It receives the same position, the
             // finalised flag and elrilin_function_code used above, so it works from the same profile
             // choice.
-            ws_message = of_create_action(action_id, request_id, service_code, request_code, elrilin_function_code, action_required, finalised_ind, officer_assigned, stringAnyVar, email_officer, comment_text, position_no_2, reopen);
+            ws_message = of_create_action(action_id, request_id, service_code, request_code, elrilin_function_code, action_required, finalised_ind, officer_assigned, caller_responsible_code, email_officer, comment_text, position_no_2, reopen);
             // Success is any casing of "SUCCESS". Anything else is returned to the caller as the
             // error message with status -1, although the row and event entries written above are
             // not removed here.
