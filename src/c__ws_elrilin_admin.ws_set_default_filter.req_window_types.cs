@@ -62,7 +62,7 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 			{
 				wt_code = "A";
 				IPBValue[]outputValues = new IPBValue[]{filter_dummy};
-				nint handle___ws_elrilin_admin_rtthis = PBSession.CurrentSession.rtthis;
+				nint session_handle = PBSession.CurrentSession.rtthis;
 				// The singleton select only proves that the row exists. The fetched value lands in
 				// filter_dummy and is never used.
 				DBStatement action_filter_statement = new DBStatement(new string[]{"select filter_no " + 
@@ -70,9 +70,9 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 					"   where filter_no = " , 
 					" and filter_type = 'ACTION' "},new IPBValue[]{filter_no});
 				action_filter_statement = new DBStatement(action_filter_statement,new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-				IPBValue[] __inputValues_57521789 = new IPBValue[]{filter_no};
-				IPBValue[] __outputValues_57521789 = outputValues;
-				PBSQL.Select(handle___ws_elrilin_admin_rtthis,action_filter_statement,__inputValues_57521789,__outputValues_57521789,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+				IPBValue[] action_filter_inputs = new IPBValue[]{filter_no};
+				IPBValue[] action_filter_outputs = outputValues;
+				PBSQL.Select(session_handle,action_filter_statement,action_filter_inputs,action_filter_outputs,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 				filter_dummy = (PBString)outputValues[0];
 				// SQLCode 0 means a row was found. No row or an error leaves wt_exists false.
 				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
@@ -91,15 +91,15 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 				{
 					wt_code = "C";
 					IPBValue[]outputValues = new IPBValue[]{filter_dummy};
-					nint handle___ws_elrilin_admin_rtthis = PBSession.CurrentSession.rtthis;
+					nint session_handle = PBSession.CurrentSession.rtthis;
 					DBStatement complaint_filter_statement = new DBStatement(new string[]{"select filter_no " + 
 						"    from sr_filters " + 
 						"   where filter_no = " , 
 						" and filter_type = 'COMPLAINT' "},new IPBValue[]{filter_no});
 					complaint_filter_statement = new DBStatement(complaint_filter_statement,new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-					IPBValue[] __inputValues_133137299 = new IPBValue[]{filter_no};
-					IPBValue[] __outputValues_133137299 = outputValues;
-					PBSQL.Select(handle___ws_elrilin_admin_rtthis,complaint_filter_statement,__inputValues_133137299,__outputValues_133137299,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+					IPBValue[] complaint_filter_inputs = new IPBValue[]{filter_no};
+					IPBValue[] complaint_filter_outputs = outputValues;
+					PBSQL.Select(session_handle,complaint_filter_statement,complaint_filter_inputs,complaint_filter_outputs,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 					filter_dummy = (PBString)outputValues[0];
 					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 					{
@@ -137,8 +137,8 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 				"    where user_id = " , 
 				" and window_type = " , 
 				" "},new IPBValue[]{filter_no,user_id,wt_code});
-			IPBValue[] __inputValues_239381421 = new IPBValue[]{filter_no,user_id,wt_code};
-			PBSQL.Update(update_handle,default_filter_statement,__inputValues_239381421,c__traveller.GetCurrentApplication().sqlca);
+			IPBValue[] default_filter_inputs = new IPBValue[]{filter_no,user_id,wt_code};
+			PBSQL.Update(update_handle,default_filter_statement,default_filter_inputs,c__traveller.GetCurrentApplication().sqlca);
 			// The change is committed only when the update reports SQLCode 0. Any other code rolls
 			// it back, so a partial change is never kept.
 			if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
@@ -237,10 +237,10 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 			{
 				{
 					IPBValue[] outputValues = new IPBValue[]{req_code,req_name};
-					nint handle___ws_elrilin_admin_rtthis = PBSession.CurrentSession.rtthis;
+					nint session_handle = PBSession.CurrentSession.rtthis;
 					DBStatement fetch_statement = new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)},DBFetchDirection.Next);
 					PBDataType[]outputValueTypes = new PBDataType[]{PBDataType.String,PBDataType.String};
-					PBSQL.Fetch(handle___ws_elrilin_admin_rtthis,req_type_curs,fetch_statement,outputValueTypes,outputValues);
+					PBSQL.Fetch(session_handle,req_type_curs,fetch_statement,outputValueTypes,outputValues);
 					req_code = (PBString)outputValues[0];
 					req_name = (PBString)outputValues[1];
 					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
@@ -328,10 +328,10 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject{
 			{
 				{
 					IPBValue[] outputValues = new IPBValue[]{window_type,window_desc};
-					nint handle___ws_elrilin_admin_rtthis = PBSession.CurrentSession.rtthis;
+					nint session_handle = PBSession.CurrentSession.rtthis;
 					DBStatement fetch_statement = new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)},DBFetchDirection.Next);
 					PBDataType[]outputValueTypes = new PBDataType[]{PBDataType.String,PBDataType.String};
-					PBSQL.Fetch(handle___ws_elrilin_admin_rtthis,win_type_curs,fetch_statement,outputValueTypes,outputValues);
+					PBSQL.Fetch(session_handle,win_type_curs,fetch_statement,outputValueTypes,outputValues);
 					window_type = (PBString)outputValues[0];
 					window_desc = (PBString)outputValues[1];
 					// Entries are numbered only from rows that fetched successfully, so no gaps
