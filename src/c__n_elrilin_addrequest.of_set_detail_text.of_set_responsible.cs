@@ -50,7 +50,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
             // li_pos moves to the first character of the next part.
             li_pos = li_pos + li_len;
 
-            { DBStatement __stmt_0 = new DBStatement(new string[]{"insert INTO sr_req_det_texts    (request_id,   part_no,   part_text)   VALUES (",",   ",",   ",")"}, new IPBValue[]{ll_req_id, li_num, ls_block}); PBSQL.Insert(PBSession.CurrentSession.rtthis, __stmt_0, new IPBValue[]{ll_req_id, li_num, ls_block}, c__traveller.GetCurrentApplication().sqlca);}
+            { DBStatement detail_text_insert_statement = new DBStatement(new string[]{"insert INTO sr_req_det_texts    (request_id,   part_no,   part_text)   VALUES (",",   ",",   ",")"}, new IPBValue[]{ll_req_id, li_num, ls_block}); PBSQL.Insert(PBSession.CurrentSession.rtthis, detail_text_insert_statement, new IPBValue[]{ll_req_id, li_num, ls_block}, c__traveller.GetCurrentApplication().sqlca);}
             ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             // A failed insert only clears ib_db_save. The loop still goes on to insert the
             // remaining parts.
@@ -80,15 +80,15 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
 
         ls_code = a_officer;
 
-        { IPBValue[] __out_1 = new IPBValue[]{ls_officer}; DBStatement __stmt_1 = new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_parameters "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, __stmt_1, null, __out_1, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_officer = (PBString)__out_1[0];}
+        { IPBValue[] default_officer_values = new IPBValue[]{ls_officer}; DBStatement default_officer_statement = new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_parameters "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, default_officer_statement, null, default_officer_values, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_officer = (PBString)default_officer_values[0];}
 
-        { IPBValue[] __out_2 = new IPBValue[]{ls_area}; DBStatement __stmt_2 = new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_serv_a_prov    where service_code = ","    and area_code = ","    and provider_no = "," "}, new IPBValue[]{a_service,a_area,a_prov}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, __stmt_2, new IPBValue[]{a_service,a_area,a_prov}, __out_2, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_area = (PBString)__out_2[0];}
+        { IPBValue[] area_officer_values = new IPBValue[]{ls_area}; DBStatement area_officer_statement = new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_serv_a_prov    where service_code = ","    and area_code = ","    and provider_no = "," "}, new IPBValue[]{a_service,a_area,a_prov}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, area_officer_statement, new IPBValue[]{a_service,a_area,a_prov}, area_officer_values, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_area = (PBString)area_officer_values[0];}
         // No matching row means this level gives no responsible code.
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) {
             ls_area = "";
         }
 
-        { IPBValue[] __out_3 = new IPBValue[]{ls_subarea}; DBStatement __stmt_3 = new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_serv_provis    where service_code = ","    and area_code = ","    and subarea_code = "," "}, new IPBValue[]{a_service,a_area,a_subarea}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, __stmt_3, new IPBValue[]{a_service,a_area,a_subarea}, __out_3, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_subarea = (PBString)__out_3[0];}
+        { IPBValue[] subarea_officer_values = new IPBValue[]{ls_subarea}; DBStatement subarea_officer_statement = new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_serv_provis    where service_code = ","    and area_code = ","    and subarea_code = "," "}, new IPBValue[]{a_service,a_area,a_subarea}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, subarea_officer_statement, new IPBValue[]{a_service,a_area,a_subarea}, subarea_officer_values, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_subarea = (PBString)subarea_officer_values[0];}
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) {
             ls_subarea = "";
         }
@@ -96,7 +96,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
         // These defaults stand when sr_request_fncts has no matching row.
         ls_oride = "N";
 
-        { IPBValue[] __out_4 = new IPBValue[]{ls_prov, ls_internalind, ls_oride}; DBStatement __stmt_4 = new DBStatement(new DBStatement(new string[]{"select responsible_code,internal_ind,oride_ind     from sr_request_fncts    where service_code = ","    and request_code = ","    and function_code = "," "}, new IPBValue[]{a_service,a_request,a_function}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, __stmt_4, new IPBValue[]{a_service,a_request,a_function}, __out_4, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_prov = (PBString)__out_4[0]; ls_internalind = (PBString)__out_4[1]; ls_oride = (PBString)__out_4[2];}
+        { IPBValue[] function_officer_values = new IPBValue[]{ls_prov, ls_internalind, ls_oride}; DBStatement function_officer_statement = new DBStatement(new DBStatement(new string[]{"select responsible_code,internal_ind,oride_ind     from sr_request_fncts    where service_code = ","    and request_code = ","    and function_code = "," "}, new IPBValue[]{a_service,a_request,a_function}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, function_officer_statement, new IPBValue[]{a_service,a_request,a_function}, function_officer_values, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_prov = (PBString)function_officer_values[0]; ls_internalind = (PBString)function_officer_values[1]; ls_oride = (PBString)function_officer_values[2];}
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) {
             ls_prov = "";
             ls_internalind = "N";
@@ -106,7 +106,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
         // function-level row was found.
         if (PBSystemFunctions.IsNull(ls_oride) || ls_oride == "N" || ls_oride == "") {
 
-            { IPBValue[] __out_5 = new IPBValue[]{ls_prov, ls_internalind}; DBStatement __stmt_5 = new DBStatement(new DBStatement(new string[]{"select responsible_code,internal_ind     from sr_request_types    where service_code = ","    and request_code = "," "}, new IPBValue[]{a_service,a_request}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, __stmt_5, new IPBValue[]{a_service,a_request}, __out_5, new PBDataType[]{PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_prov = (PBString)__out_5[0]; ls_internalind = (PBString)__out_5[1];}
+            { IPBValue[] request_type_officer_values = new IPBValue[]{ls_prov, ls_internalind}; DBStatement request_type_officer_statement = new DBStatement(new DBStatement(new string[]{"select responsible_code,internal_ind     from sr_request_types    where service_code = ","    and request_code = "," "}, new IPBValue[]{a_service,a_request}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, request_type_officer_statement, new IPBValue[]{a_service,a_request}, request_type_officer_values, new PBDataType[]{PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_prov = (PBString)request_type_officer_values[0]; ls_internalind = (PBString)request_type_officer_values[1];}
             if (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) {
                 ls_prov = "";
                 ls_internalind = "N";
@@ -138,7 +138,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
             ls_res_off = ls_prov;
         }
 
-        { IPBValue[] __out_6 = new IPBValue[]{ls_termind, ls_other_officer, ls_statind}; DBStatement __stmt_6 = new DBStatement(new DBStatement(new string[]{"select terminate_ind,other_officer,status_ind     from sr_responsible    where responsible_code = "," "}, new IPBValue[]{ls_res_off}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, __stmt_6, new IPBValue[]{ls_res_off}, __out_6, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_termind = (PBString)__out_6[0]; ls_other_officer = (PBString)__out_6[1]; ls_statind = (PBString)__out_6[2];}
+        { IPBValue[] chosen_officer_status_values = new IPBValue[]{ls_termind, ls_other_officer, ls_statind}; DBStatement chosen_officer_status_statement = new DBStatement(new DBStatement(new string[]{"select terminate_ind,other_officer,status_ind     from sr_responsible    where responsible_code = "," "}, new IPBValue[]{ls_res_off}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, chosen_officer_status_statement, new IPBValue[]{ls_res_off}, chosen_officer_status_values, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_termind = (PBString)chosen_officer_status_values[0]; ls_other_officer = (PBString)chosen_officer_status_values[1]; ls_statind = (PBString)chosen_officer_status_values[2];}
         ls_enough_level = "Y";
         // A code with no sr_responsible row falls back to a_officer.
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) {
@@ -162,7 +162,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
 
             while (ls_blocked == "Y") {
 
-        { IPBValue[] __out_7 = new IPBValue[]{ls_termind, ls_other_officer, ls_statind}; DBStatement __stmt_7 = new DBStatement(new DBStatement(new string[]{"select terminate_ind,other_officer,status_ind     from sr_responsible    where responsible_code = "," "}, new IPBValue[]{ls_res_off}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, __stmt_7, new IPBValue[]{ls_res_off}, __out_7, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_termind = (PBString)__out_7[0]; ls_other_officer = (PBString)__out_7[1]; ls_statind = (PBString)__out_7[2];}
+        { IPBValue[] chain_officer_status_values = new IPBValue[]{ls_termind, ls_other_officer, ls_statind}; DBStatement chain_officer_status_statement = new DBStatement(new DBStatement(new string[]{"select terminate_ind,other_officer,status_ind     from sr_responsible    where responsible_code = "," "}, new IPBValue[]{ls_res_off}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}); PBSQL.Select(PBSession.CurrentSession.rtthis, chain_officer_status_statement, new IPBValue[]{ls_res_off}, chain_officer_status_values, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca); ls_termind = (PBString)chain_officer_status_values[0]; ls_other_officer = (PBString)chain_officer_status_values[1]; ls_statind = (PBString)chain_officer_status_values[2];}
                 ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 ll_tpd = ll_tpd + 1;
                 if (ll_sqlcode != 0 || ll_tpd > 9) {
