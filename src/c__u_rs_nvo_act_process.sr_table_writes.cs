@@ -16,7 +16,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 
 		// this function sets the data in the SR_SUM_OFFICER table
 		// pass in the values you need to update in the registers
-		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>((Sybase.PowerBuilder.PBString)c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
+		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>(c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
 		// Statistics are written unless the CalculateStats setting is "N" in any case, since the
 		// value is upper-cased first; a missing setting falls back to "Y", so an empty or absent
 		// entry still writes the row.
@@ -79,11 +79,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			Sybase.PowerBuilder.DB.PBSQL.Update(sum_officer_update_session_handle, sum_officer_update_statement, sum_officer_update_inputs, c__traveller.GetCurrentApplication().sqlca);
 			// SQLCode is captured here; it is replaced by the commit's status below only when the
 			// UPDATE did not fail with -1, so a failed UPDATE reaches the caller.
-			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
-				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			if (ll_error != new Sybase.PowerBuilder.PBLong(-1))
+				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			// AutoCommit is only restored inside this branch because it was only switched off
 			// inside it; when statistics are disabled the connection is never touched.
@@ -107,7 +107,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		Sybase.PowerBuilder.PBString ls_setting = Sybase.PowerBuilder.PBString.DefaultValue; 
 
 
-		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>((Sybase.PowerBuilder.PBString)c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
+		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>(c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
 		if (Sybase.PowerBuilder.PBBoolean.op_inequality(Sybase.PowerBuilder.PBString.Assign(Sybase.PowerBuilder.PBSystemFunctions.Upper(Sybase.PowerBuilder.PBString.Assign(ls_setting))), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"N")))) 
 		{
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
@@ -137,11 +137,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Insert(sum_outcome_insert_session_handle, sum_outcome_insert_statement, sum_outcome_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
 			// This value is replaced after the commit unless the insert failed with -1.
-			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
-				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			if (ll_error != new Sybase.PowerBuilder.PBLong(-1))
+				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		}
@@ -162,7 +162,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 
 		// this function updates the data in the SR_SUM_OUTCOME table
 		// pass in the values you need to update in the registers
-		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>((Sybase.PowerBuilder.PBString)c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
+		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>(c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
 		if (Sybase.PowerBuilder.PBBoolean.op_inequality(Sybase.PowerBuilder.PBString.Assign(Sybase.PowerBuilder.PBSystemFunctions.Upper(Sybase.PowerBuilder.PBString.Assign(ls_setting))), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"N")))) 
 		{
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
@@ -206,11 +206,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			// If the key matches no row, nothing changes, and the commit's SQLCode is what the
 			// caller receives.
 			Sybase.PowerBuilder.DB.PBSQL.Update(sum_outcome_update_session_handle, sum_outcome_update_statement, sum_outcome_update_inputs, c__traveller.GetCurrentApplication().sqlca);
-			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
-				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			if (ll_error != new Sybase.PowerBuilder.PBLong(-1))
+				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		}
@@ -229,7 +229,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		Sybase.PowerBuilder.PBString ls_setting = Sybase.PowerBuilder.PBString.DefaultValue; 
 
 
-		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>((Sybase.PowerBuilder.PBString)c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
+		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>(c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
 		if (Sybase.PowerBuilder.PBBoolean.op_inequality(Sybase.PowerBuilder.PBString.Assign(Sybase.PowerBuilder.PBSystemFunctions.Upper(Sybase.PowerBuilder.PBString.Assign(ls_setting))), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"N")))) 
 		{
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
@@ -258,11 +258,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				, a_function
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Insert(sum_action_insert_session_handle, sum_action_insert_statement, sum_action_insert_inputs, c__traveller.GetCurrentApplication().sqlca);
-			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
-				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			if (ll_error != new Sybase.PowerBuilder.PBLong(-1))
+				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		}
@@ -284,7 +284,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 
 		// this function sets the data into the SR_SUM_ACTION table
 		// pass in the values you need to update in the registers
-		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>((Sybase.PowerBuilder.PBString)c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
+		ls_setting = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBString>(c__f_rs_get_ini_value.f_rs_get_ini_value(Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Application")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"CalculateStats")), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"Y"))));
 		if (Sybase.PowerBuilder.PBBoolean.op_inequality(Sybase.PowerBuilder.PBString.Assign(Sybase.PowerBuilder.PBSystemFunctions.Upper(Sybase.PowerBuilder.PBString.Assign(ls_setting))), Sybase.PowerBuilder.PBString.Assign(new Sybase.PowerBuilder.PBString(@"N")))) 
 		{
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
@@ -326,11 +326,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 				, a_function
 			};
 			Sybase.PowerBuilder.DB.PBSQL.Update(sum_action_update_session_handle, sum_action_update_statement, sum_action_update_inputs, c__traveller.GetCurrentApplication().sqlca);
-			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
-				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+			if (ll_error != new Sybase.PowerBuilder.PBLong(-1))
+				ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 			Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		}
@@ -351,7 +351,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 
 		// The parameter is copied into a local variable, and that local is what gets bound into
 		// the DELETE.
-		ll_action = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)a_act_id);
+		ll_action = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(a_act_id);
 		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(false)));
 
 		var tempPBSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
@@ -369,12 +369,12 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			  ll_action
 		};
 		Sybase.PowerBuilder.DB.PBSQL.Delete(action_text_delete_session_handle, action_text_delete_statement, action_text_delete_inputs, c__traveller.GetCurrentApplication().sqlca);
-		ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+		ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		// The commit's SQLCode replaces the DELETE's unless the DELETE failed with -1.
 		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-		if ((bool)(ll_error != new Sybase.PowerBuilder.PBLong(-1)))
-			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+		if (ll_error != new Sybase.PowerBuilder.PBLong(-1))
+			ll_error = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		return Sybase.PowerBuilder.PBLong.Assign(ll_error);
@@ -406,11 +406,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			  a_act_id
 		};
 		Sybase.PowerBuilder.DB.PBSQL.Delete(assigned_to_delete_session_handle, assigned_to_delete_statement, assigned_to_delete_inputs, c__traveller.GetCurrentApplication().sqlca);
-		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-		if ((bool)(ll_result != new Sybase.PowerBuilder.PBLong(-1)))
-			ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+		if (ll_result != new Sybase.PowerBuilder.PBLong(-1))
+			ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		return Sybase.PowerBuilder.PBLong.Assign(ll_result);
@@ -446,11 +446,11 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		// When the action has no assignments, no rows change; the commit's SQLCode is what gets
 		// returned.
 		Sybase.PowerBuilder.DB.PBSQL.Update(escalated_update_session_handle, escalated_update_statement, escalated_update_inputs, c__traveller.GetCurrentApplication().sqlca);
-		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+		ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
-		if ((bool)(ll_result != new Sybase.PowerBuilder.PBLong(-1)))
-			ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode);
+		if (ll_result != new Sybase.PowerBuilder.PBLong(-1))
+			ll_result = Sybase.PowerBuilder.PBSystemFunctions.Assign<Sybase.PowerBuilder.PBLong>(c__traveller.GetCurrentApplication().sqlca.SQLCode);
 
 		Sybase.PowerBuilder.PBSystemFunctions.AssignVariable(ref c__traveller.GetCurrentApplication().sqlca.AutoCommit,  Sybase.PowerBuilder.PBBoolean.Assign(new Sybase.PowerBuilder.PBBoolean(true)));
 		return Sybase.PowerBuilder.PBLong.Assign(ll_result);
