@@ -47,8 +47,8 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		PBString uf_ind_val = PBString.DefaultValue;
 		PBString uf_value = PBString.DefaultValue;
 		PBString uf_name = PBString.DefaultValue;
-		c__st_rs_code_ret getcd = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
-		c__st_rs_event_ret evt = (c__st_rs_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_event_ret));
+		c__st_rs_code_ret getcd = (c__st_rs_code_ret)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_code_ret));
+		c__st_rs_event_ret evt = (c__st_rs_event_ret)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_event_ret));
 		c__u_rs_nvo_act_process lu_act_process = null;
 		DBCursor c2 = null;
 		DBCursor c3 = null;
@@ -68,7 +68,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		ls_fnct = (PBString)request_codes_values[2];
 		sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		// Work out if one order process or per function order process
-		if ((bool)(PBSystemFunctions.IsNull(ls_fnct) | ls_fnct == new PBString("")))
+		if (PBSystemFunctions.IsNull(ls_fnct) | ls_fnct == new PBString(""))
 		{
 			ls_one_complete = new PBString("");
 		}
@@ -82,7 +82,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// Only an override indicator other than null, empty or "N" makes key3 the function
 			// code. So "Y" on function F1 makes key3 = "F1", while "N" makes key3 = "".
-			if ((bool)(PBSystemFunctions.IsNull(ls_oride) | ls_oride == new PBString("") | ls_oride == new PBString("N")))
+			if (PBSystemFunctions.IsNull(ls_oride) | ls_oride == new PBString("") | ls_oride == new PBString("N"))
 			{
 				ls_one_complete = new PBString("");
 			}
@@ -99,7 +99,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		// The loop stops on the first nonzero SQLCode, so end of data (100) and an error both end
 		// collection. A request with no actions gives an empty list, and the processing loop below
 		// then runs zero times.
-		while ((bool)(sqlcode == (PBLong)new PBInt(0)))
+		while (sqlcode == (PBLong)new PBInt(0))
 		{
 			IPBValue[] action_id_values = {
 				j
@@ -107,7 +107,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, action_id_values);
 			j = (PBLong)action_id_values[0];
 			sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			if ((bool)(sqlcode == (PBLong)new PBInt(0)))
+			if (sqlcode == (PBLong)new PBInt(0))
 			{
 				nbr_tasks = nbr_tasks + (PBLong)new PBInt(1);
 				// Extend grows the array to nbr_tasks elements, making the list 1-based in fetch
@@ -120,10 +120,10 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		nbr_tasks = (PBLong)new PBInt(0);
 		// The loop is driven by the buffered count and not by sqlcode. That sqlcode is overwritten
 		// by every statement inside the loop.
-		while ((bool)(nbr_tasks < ll_nbr_actions))
+		while (nbr_tasks < ll_nbr_actions)
 		{
 			nbr_tasks = nbr_tasks + (PBLong)new PBInt(1);
-			j = (PBLong)task_list[(int)nbr_tasks];
+			j = task_list[(int)nbr_tasks];
 			IPBValue[] assignment_values = {
 				ls_reason_assigned,
 				ls_outcome_code,
@@ -156,7 +156,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			// Any finalised_ind other than "Y", including null, is reported as still open. No
 			// space is inserted between "Deleted Action" and the id, so action 57 gives "Deleted
 			// Action57".
-			if ((bool)(ls_finalised_ind == new PBString("Y")))
+			if (ls_finalised_ind == new PBString("Y"))
 			{
 				ls_action_text = (((((new PBString("Deleted Action") + PBSystemFunctions.String(j)) + new PBString("  ")) + ls_ret) + new PBString(" for ")) + ls_officer_name) + new PBString(" was completed.");
 			}
@@ -167,7 +167,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			evt.s_desc = ls_action_text;
 			evt.s_officer = officer_code;
 			c__f_rs_set_event_entry.f_rs_set_event_entry(evt);
-			if ((bool)(email_act_officer == new PBString("Y")))
+			if (email_act_officer == new PBString("Y"))
 			{
 				// Notification and comment archiving run while the assignment row still exists,
 				// which lets them read the action's data.
@@ -207,7 +207,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				uf_value = (PBString)action_udf_values[3];
 				// Only successful fetches are stored. The loop exits on the first nonzero SQLCode,
 				// whether that is end of data or an error.
-				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
+				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
 				{
 					nbr_act_udf++;
 					act_udf[act_udf.Extend((int)nbr_act_udf)] = uf_order_no;
@@ -215,22 +215,22 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					uf_order[uf_order.Extend((int)nbr_act_udf)] = uf_nbr;
 					act_udf_val[act_udf_val.Extend((int)nbr_act_udf)] = uf_value;
 				}
-			} while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
+			} while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
 			PBSQL.Close(PBSession.CurrentSession.rtthis, c3);
 			// The index is reset to 1 so it can walk the four parallel arrays, which all share the
 			// same index.
 			nbr_act_udf = (PBLong)new PBInt(1);
-			while ((bool)(nbr_act_udf <= PBSystemFunctions.UpperBound(act_udf)))
+			while (nbr_act_udf <= PBSystemFunctions.UpperBound(act_udf))
 			{
-				uf_order_no = (PBLong)act_udf[(int)nbr_act_udf];
-				uf_ind_val = (PBString)uf_ind[(int)nbr_act_udf];
-				uf_nbr = (PBLong)uf_order[(int)nbr_act_udf];
-				uf_value = (PBString)act_udf_val[(int)nbr_act_udf];
+				uf_order_no = act_udf[(int)nbr_act_udf];
+				uf_ind_val = uf_ind[(int)nbr_act_udf];
+				uf_nbr = uf_order[(int)nbr_act_udf];
+				uf_value = act_udf_val[(int)nbr_act_udf];
 				// act_level_ind picks the scope of the UDF definition. "S" is service-wide (*ALL*
 				// request and function), "R" is request-level, and "F" is function-level. These
 				// lookups use the service_code, request_code and function_code parameters and not
 				// the values read from sr_requests.
-				if ((bool)(uf_ind_val == new PBString("S")))
+				if (uf_ind_val == new PBString("S"))
 				{
 					IPBValue[] service_udf_name_values = {
 						uf_name
@@ -238,7 +238,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = '*ALL*'    and function_code = '*ALL*'    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, uf_order_no, uf_nbr}, service_udf_name_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					uf_name = (PBString)service_udf_name_values[0];
 				}
-				else if ((bool)(uf_ind_val == new PBString("R")))
+				else if (uf_ind_val == new PBString("R"))
 				{
 					IPBValue[] request_udf_name_values = {
 						uf_name
@@ -246,7 +246,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select udf_name     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and order_no = ", "    and udf_no = ", "    and act_level_ind = 'Y' "}, new IPBValue[] {service_code, request_code, uf_order_no, uf_nbr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, uf_order_no, uf_nbr}, request_udf_name_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					uf_name = (PBString)request_udf_name_values[0];
 				}
-				else if ((bool)(uf_ind_val == new PBString("F")))
+				else if (uf_ind_val == new PBString("F"))
 				{
 					IPBValue[] function_udf_name_values = {
 						uf_name
@@ -257,7 +257,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				// For any indicator other than S, R or F no select runs, so this test reads the
 				// SQLCode left by the previous statement, and uf_name keeps its previous value. A
 				// missing definition (SQLCode 100) means no comment is written for that UDF.
-				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
+				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
 				{
 					// A null name would make the concatenation null, so it is replaced with an
 					// empty string. For example, the comment then reads "Action UDF - : 42".
