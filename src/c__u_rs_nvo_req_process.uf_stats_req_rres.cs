@@ -149,7 +149,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     li_call_inc = (PBLong)new PBInt(-1);
     // Only the exact value "Y" counts as finalised. Any other value takes the open path. Exactly
     // one of open and closed gets -1, and the other gets 0.
-    if ((bool)(ls_finalised == new PBString("Y")))
+    if (ls_finalised == new PBString("Y"))
     {
       li_closed_inc = (PBLong)new PBInt(-1);
       li_open_inc = (PBLong)new PBInt(0);
@@ -161,7 +161,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     }
     // This test is inverted compared with the others. A request that was in time changes nothing,
     // and any other value reverses one out-of-time count.
-    if ((bool)(ls_in_time == new PBString("Y")))
+    if (ls_in_time == new PBString("Y"))
     {
       li_out_time_inc = (PBLong)new PBInt(0);
     }
@@ -171,7 +171,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     }
     // An escalated request reverses one escalated count. Any other value leaves the escalated
     // total as it is.
-    if ((bool)(ls_escalated == new PBString("Y")))
+    if (ls_escalated == new PBString("Y"))
     {
       li_escalated_inc = (PBLong)new PBInt(-1);
     }
@@ -181,7 +181,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     }
     // Count-only requests reverse count_no, and all others reverse refer_no. Exactly one of the
     // two gets -1.
-    if ((bool)(ls_count_only == new PBString("Y")))
+    if (ls_count_only == new PBString("Y"))
     {
       li_count_inc = (PBLong)new PBInt(-1);
       li_refer_inc = (PBLong)new PBInt(0);
@@ -250,7 +250,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     // Any nonzero SQLCode takes this branch, so an error on the select is handled the same way as
     // "no row". The day's summary row is inserted under the same seven key values and the counters
     // then start from zero.
-    if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
+    if (ll_sqlcode != (PBLong)new PBInt(0))
     {
       ///* not found */
       this.uf_ins_sr_sum_officer(ls_resp, ls_type, ldtm_date, ls_service_code, ls_request_code, ls_function, ls_action);
