@@ -50,7 +50,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		// nothing is added to dw_addr_list.
 		li_sql_error = (PBLong)new PBInt(0);
 
-		while((bool)(li_sql_error == (PBLong)new PBInt(0)))
+		while(li_sql_error == (PBLong)new PBInt(0))
 		{
 			IPBValue[] property_values = new IPBValue[10];
 			property_values[0] = li_parcel;
@@ -82,63 +82,63 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			// rows, and a negative value means an error. Either one ends the loop without adding a
 			// row, so a failed fetch just stops quietly.
 			li_sql_error = proptransobj.SQLCode;
-			if((bool)(li_sql_error == (PBLong)new PBInt(0)))
+			if(li_sql_error == (PBLong)new PBInt(0))
 			{
-				lstr_conf_ind = (PBString)(new PBString(""));
-				lstr_house_no_end_ind = (PBString)(new PBString(""));
+				lstr_conf_ind = new PBString("");
+				lstr_house_no_end_ind = new PBString("");
 				// A null house number becomes an empty string so that the joins below never take a
 				// null. Note that house_alpha is fetched into lstr_house_no_suffix but is never
 				// joined onto the number.
 				if(((bool)PBSystemFunctions.IsNull(li_house_no)))
-				{lstr_house_no = (PBString)(new PBString(""));}
+				{lstr_house_no = new PBString("");}
 				else
-				{lstr_house_no = (PBString)(PBSystemFunctions.String(li_house_no));}
+				{lstr_house_no = PBSystemFunctions.String(li_house_no);}
 				// A null end number leaves the end part empty, so no range is shown for that row.
-				if((bool)(!((bool)PBSystemFunctions.IsNull(li_house_no_end))))
-				{lstr_house_no_end_ind = (PBString)(PBSystemFunctions.String(li_house_no_end));}
+				if(!((bool)PBSystemFunctions.IsNull(li_house_no_end)))
+				{lstr_house_no_end_ind = PBSystemFunctions.String(li_house_no_end);}
 				// The end suffix is added only when it is present and not empty, so an end number
 				// of 107 with suffix A gives "107A". A suffix can also stand alone when the end
 				// number is null.
-				if((bool)(!((bool)(PBSystemFunctions.IsNull(lstr_house_no_end_suffix) | lstr_house_no_end_suffix == new PBString("")))))
+				if(!(PBSystemFunctions.IsNull(lstr_house_no_end_suffix) | lstr_house_no_end_suffix == new PBString("")))
 				{lstr_house_no_end_ind = lstr_house_no_end_ind + lstr_house_no_end_suffix;}
 				// With a unit, the prefix restarts as unit/house, for example unit 12 at number
 				// 105 gives "12/105". Without a unit it stays empty, and an end of range then
 				// follows the house number, giving "105-107A".
-				if((bool)(!((bool)PBSystemFunctions.IsNull(li_unit_no))))
-				{lstr_conf_ind = (PBString)(PBSystemFunctions.String(li_unit_no) + new PBString("/") + lstr_house_no);}
-				if((bool)(!((bool)(PBSystemFunctions.IsNull(lstr_house_no_end_ind) | lstr_house_no_end_ind == new PBString("")))))
-				{if((bool)(lstr_conf_ind == new PBString(""))) {lstr_conf_ind = (PBString)(lstr_house_no);}
+				if(!((bool)PBSystemFunctions.IsNull(li_unit_no)))
+				{lstr_conf_ind = PBSystemFunctions.String(li_unit_no) + new PBString("/") + lstr_house_no;}
+				if(!(PBSystemFunctions.IsNull(lstr_house_no_end_ind) | lstr_house_no_end_ind == new PBString("")))
+				{if(lstr_conf_ind == new PBString("")) {lstr_conf_ind = lstr_house_no;}
 				lstr_conf_ind = lstr_conf_ind + new PBString("-") + lstr_house_no_end_ind;}
 				// The prefix is empty only when there is no unit and no end of range, and then the
 				// plain house number is used. Otherwise it is cut to its first 25 characters, so
 				// 12/105-107A becomes "12/105-107A" and anything longer loses its tail.
-				if((bool)(PBSystemFunctions.IsNull(lstr_conf_ind) | lstr_conf_ind == new PBString("")))
-				{lstr_conf_ind = (PBString)(lstr_house_no);}
+				if(PBSystemFunctions.IsNull(lstr_conf_ind) | lstr_conf_ind == new PBString(""))
+				{lstr_conf_ind = lstr_house_no;}
 				else
-				{lstr_conf_ind = (PBString)(PBSystemFunctions.Mid(lstr_conf_ind, (PBLong)new PBInt(1), (PBLong)new PBInt(25)));}
+				{lstr_conf_ind = PBSystemFunctions.Mid(lstr_conf_ind, (PBLong)new PBInt(1), (PBLong)new PBInt(25));}
 				// Null text columns become empty strings before Trim and WordCap, so every column
 				// written below holds a string and never a null.
 				if((bool)(PBSystemFunctions.IsNull(lstr_street_name)))
-				{lstr_street_name = (PBString)(new PBString(""));}
+				{lstr_street_name = new PBString("");}
 				if((bool)(PBSystemFunctions.IsNull(lstr_street_type)))
-				{lstr_street_type = (PBString)(new PBString(""));}
+				{lstr_street_type = new PBString("");}
 				if((bool)(PBSystemFunctions.IsNull(lstr_locality)))
-				{lstr_locality = (PBString)(new PBString(""));}
+				{lstr_locality = new PBString("");}
 				// The postcode is trimmed but its case is left as it is, unlike street, type and
 				// suburb.
 				if((bool)(PBSystemFunctions.IsNull(lstr_postcode)))
-				{lstr_postcode = (PBString)(new PBString(""));}
-				lstr_street_name = (PBString)(PBSystemFunctions.Trim(lstr_street_name));
-				lstr_street_type = (PBString)(PBSystemFunctions.Trim(lstr_street_type));
-				lstr_locality = (PBString)(PBSystemFunctions.Trim(lstr_locality));
-				lstr_postcode = (PBString)(PBSystemFunctions.Trim(lstr_postcode));
-				lstr_prop_number = (PBString)(PBSystemFunctions.String(li_parcel));
-				lstr_street_name = (PBString)(PBSystemFunctions.WordCap(lstr_street_name));
-				lstr_street_type = (PBString)(PBSystemFunctions.WordCap(lstr_street_type));
-				lstr_locality = (PBString)(PBSystemFunctions.WordCap(lstr_locality));
+				{lstr_postcode = new PBString("");}
+				lstr_street_name = PBSystemFunctions.Trim(lstr_street_name);
+				lstr_street_type = PBSystemFunctions.Trim(lstr_street_type);
+				lstr_locality = PBSystemFunctions.Trim(lstr_locality);
+				lstr_postcode = PBSystemFunctions.Trim(lstr_postcode);
+				lstr_prop_number = PBSystemFunctions.String(li_parcel);
+				lstr_street_name = PBSystemFunctions.WordCap(lstr_street_name);
+				lstr_street_type = PBSystemFunctions.WordCap(lstr_street_type);
+				lstr_locality = PBSystemFunctions.WordCap(lstr_locality);
 				// Each property is added after the rows already in dw_addr_list, so earlier rows
 				// from other sources are kept.
-				li_next_row = (PBLong)(dw_addr_list.RowCount() + (PBLong)new PBInt(1));
+				li_next_row = dw_addr_list.RowCount() + (PBLong)new PBInt(1);
 				(dw_addr_list.Object)[new PBString("house_number"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(lstr_house_no);
 				(dw_addr_list.Object)[new PBString("house_no_suffix"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(lstr_conf_ind);
 				(dw_addr_list.Object)[new PBString("street_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_next_row })] = (PBAny)(lstr_street_name);
