@@ -13,14 +13,14 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		PBString vo_serv_old = PBString.DefaultValue;
 		PBString vo_req_old = PBString.DefaultValue;
 		PBString vo_func_old = PBString.DefaultValue;
-		c__request_recategorise lstr_status = (c__request_recategorise)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_recategorise));
+		c__request_recategorise lstr_status = (c__request_recategorise)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__request_recategorise));
 		{
 			PBString vo_do_not_archive_comment = PBString.DefaultValue;
 			
 			vo_do_not_archive_comment = of_check_input(a_request_id, new_service, new_request, new_function, comment_text);
 			// Any non-empty text from of_check_input is a validation message; it is returned as
 			// the status message and nothing is archived or updated.
-			if ((bool) (vo_do_not_archive_comment != new PBString(""))) {
+			if (vo_do_not_archive_comment != new PBString("")) {
 				lstr_status.ws_status = new PBLong(-1);
 				lstr_status.ws_message = vo_do_not_archive_comment;
 				return lstr_status;
@@ -41,11 +41,11 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		// Recategorising happens only when archiving returns exactly 0. Any other value, positive
 		// or negative, is reported as an archiving failure and the request keeps its category.
 		ll_count = (PBLong) (of_delete_actions(a_request_id, email_act_officers, officer_code, vo_serv_old, vo_req_old, vo_func_old, comment_text));
-		if ((bool) (ll_count == new PBInt(0))) {
+		if (ll_count == new PBInt(0)) {
 			ll_count = (PBLong) (of_update_request(a_request_id, new_service, new_request, new_function, officer_code, comment_text, email_resp_officer));
 			// Only a negative result counts as failure; zero or positive leaves the status as
 			// created.
-			if ((bool) (ll_count < new PBInt(0))) {
+			if (ll_count < new PBInt(0)) {
 				lstr_status.ws_status = new PBLong(-1);
 				lstr_status.ws_message = new PBString("Error recategorising Request");
 			}
@@ -61,46 +61,46 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		PBLong ll_new_index = PBLong.DefaultValue;
 		// A row with every text field empty and no facility is dropped. Address type, coordinates,
 		// address id and counter are not tested, so a row carrying only those is still skipped.
-		if ((bool) (a_house_no == new PBString("") & a_house_suffix == new PBString("") & a_street_name == new PBString("") & a_street_type == new PBString("") & a_locality == new PBString("") & a_postcode == new PBString("") & a_addr_desc == new PBString("") & a_facility == new PBInt(0))) {
+		if (a_house_no == new PBString("") & a_house_suffix == new PBString("") & a_street_name == new PBString("") & a_street_type == new PBString("") & a_locality == new PBString("") & a_postcode == new PBString("") & a_addr_desc == new PBString("") & a_facility == new PBInt(0)) {
 			return;
 		}
 		// All parallel arrays are filled at the same index, one past the current upper bound of
 		// istr_house_no, so they stay aligned only if every entry point appends to all of them
 		// together.
-		ll_new_index = (PBLong) (PBSystemFunctions.UpperBound((PBAny) istr_house_no) + new PBInt(1));
+		ll_new_index = PBSystemFunctions.UpperBound((PBAny) istr_house_no) + new PBInt(1);
 		// A non-numeric house number is reduced by of_get_house_number before storing; numeric
 		// input is stored as given.
-		if ((bool) (!PBSystemFunctions.IsNumber(a_house_no))) {
-			((PBArray)(istr_house_no))[(int) ((PBUnboundedArray)(istr_house_no)).Extend((int) ll_new_index)] = of_get_house_number(a_house_no);
+		if (!PBSystemFunctions.IsNumber(a_house_no)) {
+			((PBArray)(istr_house_no))[istr_house_no.Extend((int) ll_new_index)] = of_get_house_number(a_house_no);
 		} else {
-			((PBArray)(istr_house_no))[(int) ((PBUnboundedArray)(istr_house_no)).Extend((int) ll_new_index)] = a_house_no;
+			((PBArray)(istr_house_no))[istr_house_no.Extend((int) ll_new_index)] = a_house_no;
 		}
-		((PBArray)(istr_house_suff))[(int) ((PBUnboundedArray)(istr_house_suff)).Extend((int) ll_new_index)] = a_house_suffix;
-		((PBArray)(istr_street))[(int) ((PBUnboundedArray)(istr_street)).Extend((int) ll_new_index)] = a_street_name;
-		((PBArray)(istr_street_type))[(int) ((PBUnboundedArray)(istr_street_type)).Extend((int) ll_new_index)] = a_street_type;
-		((PBArray)(istr_locality))[(int) ((PBUnboundedArray)(istr_locality)).Extend((int) ll_new_index)] = a_locality;
-		((PBArray)(istr_pcode))[(int) ((PBUnboundedArray)(istr_pcode)).Extend((int) ll_new_index)] = a_postcode;
-		((PBArray)(istr_addr_desc))[(int) ((PBUnboundedArray)(istr_addr_desc)).Extend((int) ll_new_index)] = a_addr_desc;
-		((PBArray)(istr_addr_type))[(int) ((PBUnboundedArray)(istr_addr_type)).Extend((int) ll_new_index)] = a_addr_type;
+		((PBArray)(istr_house_suff))[istr_house_suff.Extend((int) ll_new_index)] = a_house_suffix;
+		((PBArray)(istr_street))[istr_street.Extend((int) ll_new_index)] = a_street_name;
+		((PBArray)(istr_street_type))[istr_street_type.Extend((int) ll_new_index)] = a_street_type;
+		((PBArray)(istr_locality))[istr_locality.Extend((int) ll_new_index)] = a_locality;
+		((PBArray)(istr_pcode))[istr_pcode.Extend((int) ll_new_index)] = a_postcode;
+		((PBArray)(istr_addr_desc))[istr_addr_desc.Extend((int) ll_new_index)] = a_addr_desc;
+		((PBArray)(istr_addr_type))[istr_addr_type.Extend((int) ll_new_index)] = a_addr_type;
 		// "Customer" and "Location" are placeholders replaced by the configured default types; any
 		// other type is kept as passed.
-		if ((bool) (a_addr_type == new PBString("Customer"))) {
-			((PBArray)(istr_addr_type))[(int) ((PBUnboundedArray)(istr_addr_type)).Extend((int) ll_new_index)] = istr_def_atype;
+		if (a_addr_type == new PBString("Customer")) {
+			((PBArray)(istr_addr_type))[istr_addr_type.Extend((int) ll_new_index)] = istr_def_atype;
 		}
-		if ((bool) (a_addr_type == new PBString("Location"))) {
-			((PBArray)(istr_addr_type))[(int) ((PBUnboundedArray)(istr_addr_type)).Extend((int) ll_new_index)] = istr_def_ltype;
+		if (a_addr_type == new PBString("Location")) {
+			((PBArray)(istr_addr_type))[istr_addr_type.Extend((int) ll_new_index)] = istr_def_ltype;
 		}
-		((PBArray)(istr_x))[(int) ((PBUnboundedArray)(istr_x)).Extend((int) ll_new_index)] = a_x_coord;
-		((PBArray)(istr_y))[(int) ((PBUnboundedArray)(istr_y)).Extend((int) ll_new_index)] = a_y_coord;
-		((PBArray)(il_facility_id))[(int) ((PBUnboundedArray)(il_facility_id)).Extend((int) ll_new_index)] = a_facility;
+		((PBArray)(istr_x))[istr_x.Extend((int) ll_new_index)] = a_x_coord;
+		((PBArray)(istr_y))[istr_y.Extend((int) ll_new_index)] = a_y_coord;
+		((PBArray)(il_facility_id))[il_facility_id.Extend((int) ll_new_index)] = a_facility;
 		// Both branches store a zero for a zero id, so the slot is always set explicitly.
-		if ((bool) (a_address_id != new PBInt(0))) {
-			((PBArray)(il_address_id))[(int) ((PBUnboundedArray)(il_address_id)).Extend((int) ll_new_index)] = a_address_id;
+		if (a_address_id != new PBInt(0)) {
+			((PBArray)(il_address_id))[il_address_id.Extend((int) ll_new_index)] = a_address_id;
 		} else {
-			((PBArray)(il_address_id))[(int) ((PBUnboundedArray)(il_address_id)).Extend((int) ll_new_index)] = new PBLong(0);
+			((PBArray)(il_address_id))[il_address_id.Extend((int) ll_new_index)] = new PBLong(0);
 		}
-		((PBArray)(il_street_id))[(int) ((PBUnboundedArray)(il_street_id)).Extend((int) ll_new_index)] = new PBLong(0);
-		((PBArray)(il_address_ctr))[(int) ((PBUnboundedArray)(il_address_ctr)).Extend((int) ll_new_index)] = a_address_ctr;
+		((PBArray)(il_street_id))[il_street_id.Extend((int) ll_new_index)] = new PBLong(0);
+		((PBArray)(il_address_ctr))[il_address_ctr.Extend((int) ll_new_index)] = a_address_ctr;
 	}
 
 	/// <summary>
@@ -141,9 +141,9 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		PBString ls_new_val = PBString.DefaultValue;
 		PBString ls_preval = PBString.DefaultValue;
 		PBBoolean vo_new_addrflag = PBBoolean.DefaultValue;
-		c__st_rs_code_ret lst_code = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
-		c__st_rs_addr_help lst_ahelp = (c__st_rs_addr_help)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_addr_help));
-		c__st_rs_prop_retn lst_prop_retn = (c__st_rs_prop_retn)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_prop_retn));
+		c__st_rs_code_ret lst_code = (c__st_rs_code_ret)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_code_ret));
+		c__st_rs_addr_help lst_ahelp = (c__st_rs_addr_help)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_addr_help));
+		c__st_rs_prop_retn lst_prop_retn = (c__st_rs_prop_retn)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_prop_retn));
 		ll_addr_id = a_addr_id;
 		ll_street_id = a_street_id;
 		ls_ho_new = a_house_no;
@@ -160,7 +160,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 		// A zero id means a new address. Its property number is looked up from house number,
 		// street, type and locality; only an unambiguous single match (s_count = 1) is kept,
 		// otherwise it is stored empty.
-		if ((bool) (ll_addr_id == new PBInt(0))) {
+		if (ll_addr_id == new PBInt(0)) {
 			lst_ahelp.s_l_house_no = new PBInt(0);
 			// Integer() of a non-numeric house number such as "12A" yields 0 for the lookup.
 			lst_ahelp.s_house_no = PBSystemFunctions.Integer((PBAny) ls_ho_new);
@@ -168,13 +168,13 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			lst_ahelp.s_type = ls_gt_new;
 			lst_ahelp.s_locality = ls_lo_new;
 			// The lookup result is cloned so lst_prop_retn does not share the returned object.
-			lst_prop_retn = (c__st_rs_prop_retn) (PBSystemFunctions.PBClone((PBPowerObject)of_get_property_no(lst_ahelp, istr_prop_sys)));
-			if ((bool) (lst_prop_retn.s_count == new PBInt(1))) {
+			lst_prop_retn = (c__st_rs_prop_retn) (PBSystemFunctions.PBClone(of_get_property_no(lst_ahelp, istr_prop_sys)));
+			if (lst_prop_retn.s_count == new PBInt(1)) {
 				ls_prop_no_new = lst_prop_retn.s_ass_id;
 			} else {
 				ls_prop_no_new = new PBString("");
 			}
-			ll_addr_id = (PBLong) (of_create_address(ll_addr_id, ll_street_id, ls_ho_new, ls_so_new, ls_st_new, ls_gt_new, ls_lo_new, ls_pc_new, ls_prop_no_new, ls_road_type_new, ls_x_coord, ls_y_coord, ll_address_ctr));
+			ll_addr_id = of_create_address(ll_addr_id, ll_street_id, ls_ho_new, ls_so_new, ls_st_new, ls_gt_new, ls_lo_new, ls_pc_new, ls_prop_no_new, ls_road_type_new, ls_x_coord, ls_y_coord, ll_address_ctr);
 		} else {
 			{
 				IPBValue[] old_address_values = { ls_ho_old, ls_so_old, ll_sqlcode, ls_st_old, ls_gt_old, ls_lo_old, ls_pc_old, ls_prop_no_old, ls_road_type_old};
@@ -197,8 +197,8 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 			// Any change to house number, suffix, street, type or locality goes through
 			// of_create_address with the existing id; only when all five match are postcode,
 			// property number and road type handled by the in-place update below.
-			if ((bool) (ls_ho_new != ls_ho_old | ls_so_new != ls_so_old | ls_st_new != ls_st_old | ls_gt_new != ls_gt_old | ls_lo_new != ls_lo_old)) {
-				ll_addr_id = (PBLong) (of_create_address(ll_addr_id, ll_street_id, ls_ho_new, ls_so_new, ls_st_new, ls_gt_new, ls_lo_new, ls_pc_new, ls_prop_no_new, ls_road_type_new, ls_x_coord, ls_y_coord, ll_address_ctr));
+			if (ls_ho_new != ls_ho_old | ls_so_new != ls_so_old | ls_st_new != ls_st_old | ls_gt_new != ls_gt_old | ls_lo_new != ls_lo_old) {
+				ll_addr_id = of_create_address(ll_addr_id, ll_street_id, ls_ho_new, ls_so_new, ls_st_new, ls_gt_new, ls_lo_new, ls_pc_new, ls_prop_no_new, ls_road_type_new, ls_x_coord, ls_y_coord, ll_address_ctr);
 			} else {
 				ls_inp_officer = istr_inp_officer;
 				ls_key = PBSystemFunctions.String((PBAny) ll_addr_id);
@@ -207,9 +207,9 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 				ls_optype = new PBString("DETAIL");
 				vo_new_addrflag = new PBBoolean(false);
 				/* POSTCODE changes */
-				if ((bool) (ls_pc_new == new PBString(""))) {
+				if (ls_pc_new == new PBString("")) {
 					ls_pc_new = ls_pc_old;
-				} else if ((bool) (PBSystemFunctions.Upper(ls_pc_new) != PBSystemFunctions.Upper(ls_pc_old))) {
+				} else if (PBSystemFunctions.Upper(ls_pc_new) != PBSystemFunctions.Upper(ls_pc_old)) {
 					vo_new_addrflag = new PBBoolean(true);
 					ls_col_name = new PBString("POSTCODE");
 					// In the audit call the old value goes in ls_new_val and the new value in
@@ -219,9 +219,9 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_inp_officer, ls_tablename, ls_optype, ls_col_name, ls_event, ls_key, ls_new_val, ls_col_desc);
 				}
 				/* PROPERTY changes */
-				if ((bool) (ls_prop_no_new == new PBString(""))) {
+				if (ls_prop_no_new == new PBString("")) {
 					ls_prop_no_new = ls_prop_no_old;
-				} else if ((bool) (PBSystemFunctions.Upper(ls_prop_no_new) != PBSystemFunctions.Upper(ls_prop_no_old))) {
+				} else if (PBSystemFunctions.Upper(ls_prop_no_new) != PBSystemFunctions.Upper(ls_prop_no_old)) {
 					vo_new_addrflag = new PBBoolean(true);
 					ls_col_name = new PBString("PROPERTY NO");
 					ls_new_val = ls_prop_no_old;
@@ -229,26 +229,26 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_inp_officer, ls_tablename, ls_optype, ls_col_name, ls_event, ls_key, ls_new_val, ls_col_desc);
 				}
 				/* ROAD TYPE changes */
-				if ((bool) (ls_road_type_new == new PBString(""))) {
+				if (ls_road_type_new == new PBString("")) {
 					ls_road_type_new = ls_road_type_old;
-				} else if ((bool) (PBSystemFunctions.Upper(ls_road_type_new) != PBSystemFunctions.Upper(ls_road_type_old))) {
+				} else if (PBSystemFunctions.Upper(ls_road_type_new) != PBSystemFunctions.Upper(ls_road_type_old)) {
 					vo_new_addrflag = new PBBoolean(true);
 					ls_col_name = new PBString("ROAD TYPE");
 					// Road types are audited by their code descriptions, not raw codes; both
 					// lookups use code table 14 with the road type code as key1.
 					lst_code.s_code_no = new PBInt(14);
 					lst_code.s_key1 = ls_road_type_old;
-					ls_preval = (PBString) (c__f_rs_get_code_desc.f_rs_get_code_desc(lst_code));
+					ls_preval = c__f_rs_get_code_desc.f_rs_get_code_desc(lst_code);
 					ls_new_val = ls_preval;
 					lst_code.s_code_no = new PBInt(14);
 					lst_code.s_key1 = ls_road_type_new;
-					ls_preval = (PBString) (c__f_rs_get_code_desc.f_rs_get_code_desc(lst_code));
+					ls_preval = c__f_rs_get_code_desc.f_rs_get_code_desc(lst_code);
 					ls_col_desc = ls_preval;
 					c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_inp_officer, ls_tablename, ls_optype, ls_col_name, ls_event, ls_key, ls_new_val, ls_col_desc);
 				}
 				// The UPDATE runs only when at least one of the three fields really changed, so an
 				// unchanged address costs no database write.
-				if ((bool) (vo_new_addrflag == new PBBoolean(true))) {
+				if (vo_new_addrflag == new PBBoolean(true)) {
 					/* update postcode, property and road type only        */
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 					{
@@ -265,7 +265,7 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject
 					}
 					// A failed update only clears ib_db_save; the method still returns the address
 					// id, so callers must check ib_db_save before treating the save as done.
-					if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))) {
+					if (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)) {
 						ib_db_save = new PBBoolean(false);
 					}
 				}
