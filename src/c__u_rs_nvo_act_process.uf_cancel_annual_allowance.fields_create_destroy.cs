@@ -58,7 +58,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allowance_cursor);
         // SQLCode is saved from the fetch before the cursor is closed. Only a zero code leads to the delete.
         // Any other code skips it, and the method returns an empty string with no error text.
-        if ((bool)(ll_fetch_code == (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))
+        if (ll_fetch_code == (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)))
         {
             // AutoCommit is turned off so the delete is held open until the explicit Commit or
             // Rollback below. The method does not turn AutoCommit back on, so the shared
@@ -69,7 +69,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             // removed together.
             Sybase.PowerBuilder.DB.DBStatement allowance_delete_statement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_addr_allow where service_code = ", "    and request_code = ", "    and function_code = ", "    and address_id = ", "    and date_used = ", " " }, new Sybase.PowerBuilder.IPBValue[]{service_code, request_code, function_code, address_id, le_date});
             Sybase.PowerBuilder.DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allowance_delete_statement, new Sybase.PowerBuilder.IPBValue[]{service_code, request_code, function_code, address_id, le_date}, c__traveller.GetCurrentApplication().sqlca);
-            if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0))))
+            if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)))
             {
                 Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 // The audit text is the address description, then "/ Date Used: ", then the full
