@@ -126,7 +126,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 						{
 							continue;
 						}
-						il_day_cnt[li_day_nbr] = ((Sybase.PowerBuilder.PBLong)(il_day_cnt[li_day_nbr]) + ((Sybase.PowerBuilder.PBInt)(1)));
+						il_day_cnt[li_day_nbr] = (il_day_cnt[li_day_nbr] + ((Sybase.PowerBuilder.PBInt)(1)));
 					}
 					ll_cnt += 1;
 				}
@@ -187,7 +187,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 					li_day_nbr = Sybase.PowerBuilder.PBSystemFunctions.DayNumber(ld_dt_inp);
 					if (!Sybase.PowerBuilder.PBSystemFunctions.IsNull(li_day_nbr) && (ls_special_type == new Sybase.PowerBuilder.PBString("H") && istr_inc_hol == new Sybase.PowerBuilder.PBString("N") || ls_special_type == new Sybase.PowerBuilder.PBString("S") && istr_inc_shol == new Sybase.PowerBuilder.PBString("N")))
 					{
-						il_day_cnt[li_day_nbr] = ((Sybase.PowerBuilder.PBLong)(il_day_cnt[li_day_nbr]) - ((Sybase.PowerBuilder.PBInt)(1)));
+						il_day_cnt[li_day_nbr] = (il_day_cnt[li_day_nbr] - ((Sybase.PowerBuilder.PBInt)(1)));
 					}
 				}
 			}
@@ -201,7 +201,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		Sybase.PowerBuilder.PBLong ll_under = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong ll_over = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong ll_suspend = Sybase.PowerBuilder.PBLong.DefaultValue;
-		c__st_rs_taken st_rs_taken = (c__st_rs_taken)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_taken));
+		c__st_rs_taken st_rs_taken = (c__st_rs_taken)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_taken));
 		il_act_id = a_act_id;
 		st_rs_taken = (c__st_rs_taken)Sybase.PowerBuilder.PBSystemFunctions.PBClone(uf_calc_time_taken(il_act_id));
 		ll_ret = st_rs_taken.s_taken_hrs;
@@ -230,7 +230,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		Sybase.PowerBuilder.PBDate ld_du = Sybase.PowerBuilder.PBDate.DefaultValue;
 		Sybase.PowerBuilder.PBDate ld_oc = Sybase.PowerBuilder.PBDate.DefaultValue;
 		Sybase.PowerBuilder.PBBoolean lb_ltd = Sybase.PowerBuilder.PBBoolean.DefaultValue;
-		c__st_rs_taken st_rs_taken = (c__st_rs_taken)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_taken));
+		c__st_rs_taken st_rs_taken = (c__st_rs_taken)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_taken));
 		il_day_tot.AssignFrom(l_find);
 		il_day_cnt.AssignFrom(l_find);
 		if (idt_due >= idt_ocome)
@@ -263,10 +263,10 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			while ((li_d < ((Sybase.PowerBuilder.PBInt)(7))))
 			{
 				li_d += 1;
-				ll_khours = (Sybase.PowerBuilder.PBLong)(il_day_cnt[li_d]);
-				ll_tot30 = (Sybase.PowerBuilder.PBLong)(il_dwork_secs[li_d]);
+				ll_khours = il_day_cnt[li_d];
+				ll_tot30 = il_dwork_secs[li_d];
 				ll_day_tot = ll_khours * ll_tot30;
-				il_day_tot[li_d] = ((Sybase.PowerBuilder.PBLong)(il_day_tot[li_d]) + ll_day_tot);
+				il_day_tot[li_d] = (il_day_tot[li_d] + ll_day_tot);
 			}
 		}
 		ll_khours = ((Sybase.PowerBuilder.PBLong)(0));
@@ -274,7 +274,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		while ((li_d < ((Sybase.PowerBuilder.PBInt)(7))))
 		{
 			li_d += 1;
-			ll_khours += (Sybase.PowerBuilder.PBLong)(il_day_tot[li_d]);
+			ll_khours += il_day_tot[li_d];
 		}
 		if (ll_khours == ((Sybase.PowerBuilder.PBLong)(0)))
 		{
@@ -340,10 +340,10 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			while ((li_d < ((Sybase.PowerBuilder.PBInt)(7))))
 			{
 				li_d += 1;
-				ll_khours = (Sybase.PowerBuilder.PBLong)(il_day_cnt[li_d]);
-				ll_tot30 = (Sybase.PowerBuilder.PBLong)(il_dwork_secs[li_d]);
+				ll_khours = il_day_cnt[li_d];
+				ll_tot30 = il_dwork_secs[li_d];
 				ll_day_tot = ll_khours * ll_tot30;
-				il_day_tot[li_d] = ((Sybase.PowerBuilder.PBLong)(il_day_tot[li_d]) + ll_day_tot);
+				il_day_tot[li_d] = (il_day_tot[li_d] + ll_day_tot);
 			}
 		}
 		ll_khours = ((Sybase.PowerBuilder.PBLong)(0));
@@ -351,7 +351,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		while ((li_d < ((Sybase.PowerBuilder.PBInt)(7))))
 		{
 			li_d += 1;
-			ll_khours += (Sybase.PowerBuilder.PBLong)(il_day_tot[li_d]);
+			ll_khours += il_day_tot[li_d];
 		}
 		if (ll_khours == ((Sybase.PowerBuilder.PBLong)(0)))
 		{
