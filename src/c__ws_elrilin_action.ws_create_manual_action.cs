@@ -49,7 +49,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
         ws_message = l_login_result.ws_message;
         // A failed login stops all further work. The caller gets status -1 together with the login
         // check's own message, and no database access happens.
-        if((bool)(validated == new global::Sybase.PowerBuilder.PBBoolean(false)))
+        if(validated == new global::Sybase.PowerBuilder.PBBoolean(false))
         {
             ds_action_details.ws_status = (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(-1);
             ds_action_details.ws_message = ws_message;
@@ -112,7 +112,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             function_code = (global::Sybase.PowerBuilder.PBString)request_values[2];
             // An override flag is looked up only when the request carries a function code. A null
             // or empty function code goes straight to finalised_ind "N".
-            if((bool)(!(global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((global::Sybase.PowerBuilder.PBAny)function_code) | function_code == new global::Sybase.PowerBuilder.PBString(""))))
+            if(!(global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((global::Sybase.PowerBuilder.PBAny)function_code) | function_code == new global::Sybase.PowerBuilder.PBString("")))
             {
                 global::Sybase.PowerBuilder.IPBValue[] override_values = new global::Sybase.PowerBuilder.IPBValue[1];
                 override_values[0] = oride_ind;
@@ -139,7 +139,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
                 // A null or empty override flag falls back to "N". Any other value, including
                 // values other than "Y", is copied into finalised_ind unchanged and later passed
                 // to of_create_action.
-                if((bool)(!(global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((global::Sybase.PowerBuilder.PBAny)oride_ind) | oride_ind == new global::Sybase.PowerBuilder.PBString(""))))
+                if(!(global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((global::Sybase.PowerBuilder.PBAny)oride_ind) | oride_ind == new global::Sybase.PowerBuilder.PBString("")))
                 {
                     finalised_ind = oride_ind;
                 }
@@ -156,7 +156,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             // empty function code. Otherwise the request's own function code is used. As a result,
             // the action-code count and the position profile below read either the generic rows or
             // the function-specific rows, never both.
-            if((bool)(finalised_ind == new global::Sybase.PowerBuilder.PBString("N")))
+            if(finalised_ind == new global::Sybase.PowerBuilder.PBString("N"))
             {
                 elrilin_function_code = new global::Sybase.PowerBuilder.PBString("");
             }
@@ -190,7 +190,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             action_count_select_types[0] = global::Sybase.PowerBuilder.PBDataType.Long;
             global::Sybase.PowerBuilder.DB.PBSQL.Select(action_count_session_handle, action_count_select_statement, action_count_inputs, action_count_outputs, action_count_select_types, global::c__traveller.GetCurrentApplication().sqlca);
             cnt = (global::Sybase.PowerBuilder.PBLong)action_count_values[0];
-            if((bool)(cnt == (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(0)))
+            if(cnt == (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(0))
             {
                 ds_action_details.ws_status = (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(-1);
                 ds_action_details.ws_message = new global::Sybase.PowerBuilder.PBString("Action Required not found");
@@ -221,7 +221,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             global::Sybase.PowerBuilder.DB.PBSQL.Select(officer_session_handle, officer_select_statement, officer_inputs, officer_outputs, officer_select_types, global::c__traveller.GetCurrentApplication().sqlca);
             status_ind = (global::Sybase.PowerBuilder.PBString)officer_values[0];
             terminate_ind = (global::Sybase.PowerBuilder.PBString)officer_values[1];
-            if((bool)(status_ind == new global::Sybase.PowerBuilder.PBString("N") | terminate_ind == new global::Sybase.PowerBuilder.PBString("Y")))
+            if(status_ind == new global::Sybase.PowerBuilder.PBString("N") | terminate_ind == new global::Sybase.PowerBuilder.PBString("Y"))
             {
                 ds_action_details.ws_status = (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(-1);
                 ds_action_details.ws_message = new global::Sybase.PowerBuilder.PBString("Officer not available");
@@ -229,7 +229,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             }
             // In a non-reopen call, a request that is already finalised cannot take a new manual
             // action. A reopen call skips this check entirely.
-            if((bool)(reopen == new global::Sybase.PowerBuilder.PBBoolean(false)))
+            if(reopen == new global::Sybase.PowerBuilder.PBBoolean(false))
             {
                 // oride_ind is reused here to hold the request's finalised_ind. The earlier
                 // override value is not needed again, because finalised_ind already holds the
@@ -254,7 +254,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
                 oride_ind = (global::Sybase.PowerBuilder.PBString)finalised_values[0];
                 // Only the exact value "Y" blocks the call. Null or any other value lets it
                 // continue.
-                if((bool)(oride_ind == new global::Sybase.PowerBuilder.PBString("Y")))
+                if(oride_ind == new global::Sybase.PowerBuilder.PBString("Y"))
                 {
                     ds_action_details.ws_status = (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(-1);
                     ds_action_details.ws_message = new global::Sybase.PowerBuilder.PBString("Cannot add manual action to finalised requests");
@@ -264,7 +264,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             // The new position is the highest existing position plus 10. For example, a maximum of
             // 40 gives 50. A non-reopen call takes the maximum from the request type's profile in
             // sr_req_profile.
-            if((bool)(reopen == new global::Sybase.PowerBuilder.PBBoolean(false)))
+            if(reopen == new global::Sybase.PowerBuilder.PBBoolean(false))
             {
                 global::Sybase.PowerBuilder.IPBValue[] profile_position_values = new global::Sybase.PowerBuilder.IPBValue[1];
                 profile_position_values[0] = position_no;
@@ -346,7 +346,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             // row is inserted. Repeating the call for the same request therefore replaces the
             // earlier manual action instead of adding a second one. The commit happens here,
             // before the insert, so the deletion stands even if a later step fails.
-            if((bool)(cnt > (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(0)))
+            if(cnt > (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(0))
             {
                 global::System.IntPtr delete_session_handle = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 string[] delete_sql = {"delete from sr_req_manual_act where request_id = ","    and position_no = "," "};
@@ -403,7 +403,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             // The insert is not committed in this method. Whether it persists depends on
             // of_create_action or a later commit on the same transaction.
             global::Sybase.PowerBuilder.DB.PBSQL.Insert(insert_session_handle, insert_statement, insert_inputs, global::c__traveller.GetCurrentApplication().sqlca);
-            if((bool)(global::c__traveller.GetCurrentApplication().sqlca.SQLCode < (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(0)))
+            if(global::c__traveller.GetCurrentApplication().sqlca.SQLCode < (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(0))
             {
                 ds_action_details.ws_status = (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(-1);
                 ds_action_details.ws_message = new global::Sybase.PowerBuilder.PBString("Action could not be created");
@@ -435,7 +435,7 @@ public partial class c__ws_elrilin_action : global::Sybase.PowerBuilder.PBNonVis
             // Success is any casing of "SUCCESS". Anything else is returned to the caller as the
             // error message with status -1, although the row and event entries written above are
             // not removed here.
-            if((bool)(global::Sybase.PowerBuilder.PBSystemFunctions.Upper(ws_message) == new global::Sybase.PowerBuilder.PBString("SUCCESS")))
+            if(global::Sybase.PowerBuilder.PBSystemFunctions.Upper(ws_message) == new global::Sybase.PowerBuilder.PBString("SUCCESS"))
             {
                 // On success only action_id is set. ws_status and ws_message keep the values the
                 // new instance was created with.
