@@ -78,16 +78,16 @@ using Sybase.PowerBuilder.DB;
 
 			PBBoolean validated = PBBoolean.DefaultValue;
 
-			c__officers_list officers_list_obj = (c__officers_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__officers_list));
+			c__officers_list officers_list_obj = (c__officers_list)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__officers_list));
 
-			c__officer_details officer_details_obj = (c__officer_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__officer_details));
+			c__officer_details officer_details_obj = (c__officer_details)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__officer_details));
 
-			c__login_result login_result_obj = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+			c__login_result login_result_obj = (c__login_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
 
 			// Declare a local variable to store a cursor.
-			Sybase.PowerBuilder.DB.DBCursor v_local_cursor_0 = null;
+			Sybase.PowerBuilder.DB.DBCursor officer_cursor = null;
 
-			login_result_obj = (c__login_result)PBSystemFunctions.PBClone((PBPowerObject)c__f_check_login.f_check_login(user_id, password));
+			login_result_obj = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
 			validated = login_result_obj.validated;
 			status = login_result_obj.ws_status;
@@ -100,43 +100,43 @@ using Sybase.PowerBuilder.DB;
 			}
 			else
 			{
-				v_local_cursor_0 = new DBCursor("__DBVARPrefix_c1",	new string[]{ "select responsible_code,surname,given_names,telephone,supervisor_code,user_id, " + "  mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no, " + "  level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type, " + "  computer_point,comments,profile_name,profile_password,mail_client_type, " + "  calendar_code,user_profile,security_group,case_mgr    from sr_responsible where responsible_code = " , " " },	new IPBValue[]{ responsible_code	}, c__traveller.GetCurrentApplication().sqlca);
+				officer_cursor = new DBCursor("__DBVARPrefix_c1",	new string[]{ "select responsible_code,surname,given_names,telephone,supervisor_code,user_id, " + "  mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no, " + "  level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type, " + "  computer_point,comments,profile_name,profile_password,mail_client_type, " + "  calendar_code,user_profile,security_group,case_mgr    from sr_responsible where responsible_code = " , " " },	new IPBValue[]{ responsible_code	}, c__traveller.GetCurrentApplication().sqlca);
 
-				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, v_local_cursor_0);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, officer_cursor);
 
 				do
 				{
 					// Fetch all columns into local variables.
-					IPBValue[] __inputOutputs1 = new IPBValue[]{ responsible_code_t, surname, given_names, telephone, supervisor_code, user_id_t, mail_id, group_code, status_ind, other_officer, terminate_ind, fax_no, level_no, div_code, dep_code, def_printer, mobile_no, location, officer_type, computer_point, comments, profile_name, profile_password, mail_client_type, calendar_code, user_profile, security_group, case_mgr	};
-					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, v_local_cursor_0, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String	}, __inputOutputs1);
-					responsible_code_t = (PBString)__inputOutputs1[0];
-					surname = (PBString)__inputOutputs1[1];
-					given_names = (PBString)__inputOutputs1[2];
-					telephone = (PBString)__inputOutputs1[3];
-					supervisor_code = (PBString)__inputOutputs1[4];
-					user_id_t = (PBString)__inputOutputs1[5];
-					mail_id = (PBString)__inputOutputs1[6];
-					group_code = (PBString)__inputOutputs1[7];
-					status_ind = (PBString)__inputOutputs1[8];
-					other_officer = (PBString)__inputOutputs1[9];
-					terminate_ind = (PBString)__inputOutputs1[10];
-					fax_no = (PBString)__inputOutputs1[11];
-					level_no = (PBString)__inputOutputs1[12];
-					div_code = (PBString)__inputOutputs1[13];
-					dep_code = (PBString)__inputOutputs1[14];
-					def_printer = (PBString)__inputOutputs1[15];
-					mobile_no = (PBString)__inputOutputs1[16];
-					location = (PBString)__inputOutputs1[17];
-					officer_type = (PBString)__inputOutputs1[18];
-					computer_point = (PBString)__inputOutputs1[19];
-					comments = (PBString)__inputOutputs1[20];
-					profile_name = (PBString)__inputOutputs1[21];
-					profile_password = (PBString)__inputOutputs1[22];
-					mail_client_type = (PBString)__inputOutputs1[23];
-					calendar_code = (PBString)__inputOutputs1[24];
-					user_profile = (PBString)__inputOutputs1[25];
-					security_group = (PBString)__inputOutputs1[26];
-					case_mgr = (PBString)__inputOutputs1[27];
+					IPBValue[] officer_values = new IPBValue[]{ responsible_code_t, surname, given_names, telephone, supervisor_code, user_id_t, mail_id, group_code, status_ind, other_officer, terminate_ind, fax_no, level_no, div_code, dep_code, def_printer, mobile_no, location, officer_type, computer_point, comments, profile_name, profile_password, mail_client_type, calendar_code, user_profile, security_group, case_mgr	};
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, officer_cursor, new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String	}, officer_values);
+					responsible_code_t = (PBString)officer_values[0];
+					surname = (PBString)officer_values[1];
+					given_names = (PBString)officer_values[2];
+					telephone = (PBString)officer_values[3];
+					supervisor_code = (PBString)officer_values[4];
+					user_id_t = (PBString)officer_values[5];
+					mail_id = (PBString)officer_values[6];
+					group_code = (PBString)officer_values[7];
+					status_ind = (PBString)officer_values[8];
+					other_officer = (PBString)officer_values[9];
+					terminate_ind = (PBString)officer_values[10];
+					fax_no = (PBString)officer_values[11];
+					level_no = (PBString)officer_values[12];
+					div_code = (PBString)officer_values[13];
+					dep_code = (PBString)officer_values[14];
+					def_printer = (PBString)officer_values[15];
+					mobile_no = (PBString)officer_values[16];
+					location = (PBString)officer_values[17];
+					officer_type = (PBString)officer_values[18];
+					computer_point = (PBString)officer_values[19];
+					comments = (PBString)officer_values[20];
+					profile_name = (PBString)officer_values[21];
+					profile_password = (PBString)officer_values[22];
+					mail_client_type = (PBString)officer_values[23];
+					calendar_code = (PBString)officer_values[24];
+					user_profile = (PBString)officer_values[25];
+					security_group = (PBString)officer_values[26];
+					case_mgr = (PBString)officer_values[27];
 					if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBInt)0)
 					{
 						count++;
@@ -168,12 +168,12 @@ using Sybase.PowerBuilder.DB;
 						officer_details_obj.user_profile = user_profile;
 						officer_details_obj.security_group = security_group;
 						officer_details_obj.case_mgr = case_mgr;
-						((PBArray)officers_list_obj.elrilin_officer_details)[officers_list_obj.elrilin_officer_details.Extend((int)count)] = (c__officer_details)PBSystemFunctions.PBClone((PBPowerObject)officer_details_obj);
+						((PBArray)officers_list_obj.elrilin_officer_details)[officers_list_obj.elrilin_officer_details.Extend((int)count)] = (c__officer_details)PBSystemFunctions.PBClone(officer_details_obj);
 					}
 				}
 				while(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBInt)0);
 
-				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, v_local_cursor_0);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, officer_cursor);
 			}
 			l_pos = PBSystemFunctions.Pos(message, "database");
 
@@ -197,11 +197,11 @@ using Sybase.PowerBuilder.DB;
 
 			PBBoolean validated = PBBoolean.DefaultValue;
 
-			c__srf_override srf_override_obj = (c__srf_override)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__srf_override));
+			c__srf_override srf_override_obj = (c__srf_override)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__srf_override));
 
-			c__login_result login_result_obj = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+			c__login_result login_result_obj = (c__login_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
 
-			login_result_obj = (c__login_result)PBSystemFunctions.PBClone((PBPowerObject)c__f_check_login.f_check_login(user_id, password));
+			login_result_obj = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
 			validated = login_result_obj.validated;
 			count = login_result_obj.ws_status;
@@ -215,9 +215,9 @@ using Sybase.PowerBuilder.DB;
 			else
 			{
 				// Select into statements
-				IPBValue[] __inputOutputs0 = new IPBValue[]{ override_ind	};
-				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{ "select oride_ind " + "    from sr_request_fncts " + "   where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[]{ service, request, func }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false) }), new IPBValue[]{ service, request, func }, __inputOutputs0, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-				override_ind = (PBString)__inputOutputs0[0];
+				IPBValue[] override_values = new IPBValue[]{ override_ind	};
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{ "select oride_ind " + "    from sr_request_fncts " + "   where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[]{ service, request, func }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false) }), new IPBValue[]{ service, request, func }, override_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				override_ind = (PBString)override_values[0];
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBInt)0)
 				{
 					if (PBSystemFunctions.IsNull(override_ind) || override_ind == "")
