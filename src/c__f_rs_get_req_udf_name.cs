@@ -38,10 +38,10 @@ using Sybase.PowerBuilder.DB;
             wLocalUdfNo = a_udf_no;
             wLocalUdfType = a_udf_type;
             /* FIND SERVICE LEVEL UDF NAME */
-            IPBValue[] __temp1;
+            IPBValue[] udf_name_values;
             // The output array is seeded with the current name. A SELECT that finds no row may
             // leave the slot unchanged, so the name carried in from before is what comes back.
-            __temp1 = new IPBValue[] {((PBValue)(wUdfName))};
+            udf_name_values = new IPBValue[] {wUdfName};
             // At service level, request_code and function_code must both be '*ALL*', so only
             // service-wide definitions match. The five bound values fill the five gaps between the
             // text fragments, in order.
@@ -59,19 +59,19 @@ using Sybase.PowerBuilder.DB;
                     " and    sr_req_udf.udf_no = ",
                     " and    sr_req_udf.udf_type = ",
                     " and    sr_req_udf.request_id = ",
-                    " "}, new IPBValue[] {((PBValue)(wLocalService))
-                    ,((PBValue)(wLocalOrderNo)),((PBValue)(wLocalUdfNo)),((PBValue)(wLocalUdfType))
-                    ,((PBValue)(wLocalRequestId))}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {((PBValue)(wLocalService))
-                    ,((PBValue)(wLocalOrderNo)),((PBValue)(wLocalUdfNo)),((PBValue)(wLocalUdfType))
-                    ,((PBValue)(wLocalRequestId))}, __temp1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-            wUdfName = ((PBString)(__temp1[0]));
+                    " "}, new IPBValue[] {wLocalService
+                    ,wLocalOrderNo,wLocalUdfNo,wLocalUdfType
+                    ,wLocalRequestId}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {wLocalService
+                    ,wLocalOrderNo,wLocalUdfNo,wLocalUdfType
+                    ,wLocalRequestId}, udf_name_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            wUdfName = ((PBString)(udf_name_values[0]));
             // A nonzero SQLCode means the service-level lookup found nothing or failed. Either way
             // it falls through to the request-level query, so a database error is not reported
             // separately.
-            if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)))
+            if (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))
             {
                 /* FIND SERVICE/REQUEST LEVEL UDF NAME */
-                __temp1 = new IPBValue[] {((PBValue)(wUdfName))};
+                udf_name_values = new IPBValue[] {wUdfName};
                 // Request-level rows match on service and request codes, with function_code
                 // '*ALL*'. That gives six bound values, and the request code sits second, matching
                 // its placeholder.
@@ -89,18 +89,18 @@ using Sybase.PowerBuilder.DB;
                         " and    sr_req_udf.udf_no = ",
                         " and    sr_req_udf.udf_type = ",
                         " and    sr_req_udf.request_id = ",
-                        " "}, new IPBValue[] {((PBValue)(wLocalService))
-                        ,((PBValue)(wLocalRequest)),((PBValue)(wLocalOrderNo)),((PBValue)(wLocalUdfNo))
-                        ,((PBValue)(wLocalUdfType)),((PBValue)(wLocalRequestId))}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {((PBValue)(wLocalService))
-                        ,((PBValue)(wLocalRequest)),((PBValue)(wLocalOrderNo)),((PBValue)(wLocalUdfNo))
-                        ,((PBValue)(wLocalUdfType)),((PBValue)(wLocalRequestId))}, __temp1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-                wUdfName = ((PBString)(__temp1[0]));
+                        " "}, new IPBValue[] {wLocalService
+                        ,wLocalRequest,wLocalOrderNo,wLocalUdfNo
+                        ,wLocalUdfType,wLocalRequestId}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {wLocalService
+                        ,wLocalRequest,wLocalOrderNo,wLocalUdfNo
+                        ,wLocalUdfType,wLocalRequestId}, udf_name_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                wUdfName = ((PBString)(udf_name_values[0]));
                 // Only a miss at request level goes on to the most specific lookup, so
                 // function-level names are consulted last, not first.
-                if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)))
+                if (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))
                 {
                     /* FIND SERVICE/REQUEST/FUNCTION LEVEL UDF NAME */
-                    __temp1 = new IPBValue[] {((PBValue)(wUdfName))};
+                    udf_name_values = new IPBValue[] {wUdfName};
                     // All three codes are matched here, giving seven bound values. If this lookup
                     // also fails, no further level is tried and the earlier name is returned
                     // unchanged.
@@ -118,12 +118,12 @@ using Sybase.PowerBuilder.DB;
                             " and    sr_req_udf.udf_no = ",
                             " and    sr_req_udf.udf_type = ",
                             " and    sr_req_udf.request_id = ",
-                            " "}, new IPBValue[] {((PBValue)(wLocalService))
-                            ,((PBValue)(wLocalRequest)),((PBValue)(wLocalFunction)),((PBValue)(wLocalOrderNo))
-                            ,((PBValue)(wLocalUdfNo)),((PBValue)(wLocalUdfType)),((PBValue)(wLocalRequestId))}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {((PBValue)(wLocalService))
-                            ,((PBValue)(wLocalRequest)),((PBValue)(wLocalFunction)),((PBValue)(wLocalOrderNo))
-                            ,((PBValue)(wLocalUdfNo)),((PBValue)(wLocalUdfType)),((PBValue)(wLocalRequestId))}, __temp1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-                    wUdfName = ((PBString)(__temp1[0]));
+                            " "}, new IPBValue[] {wLocalService
+                            ,wLocalRequest,wLocalFunction,wLocalOrderNo
+                            ,wLocalUdfNo,wLocalUdfType,wLocalRequestId}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {wLocalService
+                            ,wLocalRequest,wLocalFunction,wLocalOrderNo
+                            ,wLocalUdfNo,wLocalUdfType,wLocalRequestId}, udf_name_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                    wUdfName = ((PBString)(udf_name_values[0]));
                 }
             }
             // The caller cannot tell a found name from a fallback value. Checking the SQLCA
