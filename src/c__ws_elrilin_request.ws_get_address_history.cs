@@ -13,7 +13,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
     public virtual c__address_history_list ws_get_address_history(PBString user_id, PBString password, PBString house_no, PBString house_suffix, PBString street_name, PBString street_type, PBString locality)
     {
         // Result variable
-        c__address_history_list _1__11__local_ws_get_address_history = null;
+        c__address_history_list history_list = null;
 
         // Declared variables
         PBLong li_count = PBLong.DefaultValue;
@@ -53,7 +53,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         PBTransaction sqlca2 = null;
 
         // Assignments
-        _1__11__local_ws_get_address_history = ((c__address_history_list)CreateInstance(typeof(c__address_history_list)));
+        history_list = ((c__address_history_list)CreateInstance(typeof(c__address_history_list)));
         c__login_result lnv_login = ((c__login_result)CreateInstance(typeof(c__login_result)));
 
         DB.DBCursor c1 = null;
@@ -70,9 +70,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         {
             // Return Failure
             ls_message = lnv_login.ws_message;
-            _1__11__local_ws_get_address_history.ws_status = li_count;
-            _1__11__local_ws_get_address_history.ws_message = ls_message;
-            return _1__11__local_ws_get_address_history;
+            history_list.ws_status = li_count;
+            history_list.ws_message = ls_message;
+            return history_list;
         }
 
         // A second transaction is opened with the application's connection settings, so the
@@ -96,22 +96,22 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
         ld_new_date.SetNull();
         ld_today.SetNull();
 
-        IPBValue[] __DBVAR_2 = new IPBValue[2];
-        __DBVAR_2[0] = ls_entity;
-        __DBVAR_2[1] = ls_action;
+        IPBValue[] site_setup_values = new IPBValue[2];
+        site_setup_values[0] = ls_entity;
+        site_setup_values[1] = ls_action;
         // These two values are read but not used later in this method.
-        DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select t_entity,t_actn     from sr_site_setup    where system_code = ", @" "}, new IPBValue[] {ls_system_type}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_system_type}, __DBVAR_2, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-        ls_entity = (PBString)__DBVAR_2[0];
-        ls_action = (PBString)__DBVAR_2[1];
+        DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select t_entity,t_actn     from sr_site_setup    where system_code = ", @" "}, new IPBValue[] {ls_system_type}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_system_type}, site_setup_values, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        ls_entity = (PBString)site_setup_values[0];
+        ls_action = (PBString)site_setup_values[1];
 
-        IPBValue[] __DBVAR_1 = new IPBValue[3];
-        __DBVAR_1[0] = ls_ntype;
-        __DBVAR_1[1] = ls_ltype;
-        __DBVAR_1[2] = ls_atype;
-        DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select wb_ntype,wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), (IPBValue[])null, __DBVAR_1, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-        ls_ntype = (PBString)__DBVAR_1[0];
-        ls_ltype = (PBString)__DBVAR_1[1];
-        ls_atype = (PBString)__DBVAR_1[2];
+        IPBValue[] parameter_values = new IPBValue[3];
+        parameter_values[0] = ls_ntype;
+        parameter_values[1] = ls_ltype;
+        parameter_values[2] = ls_atype;
+        DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select wb_ntype,wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}), null, parameter_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        ls_ntype = (PBString)parameter_values[0];
+        ls_ltype = (PBString)parameter_values[1];
+        ls_atype = (PBString)parameter_values[2];
 
         ls_history_only = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString(@"application"), new PBString(@"HistorySearchOpenClosed"), new PBString(@"0"));
         ls_history_address = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString(@"Application"), new PBString(@"HistoryAddrType"), new PBString(@"B"));
@@ -212,49 +212,49 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
             c1 = new DB.DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
         }
 
-        DB.PBSQL.OpenDynamically3(Web.PBSession.CurrentSession.rtthis, c1, new DB.DBStatement(@"__DBVARPrefix_c1"), (IPBValue[])null);
+        DB.PBSQL.OpenDynamically3(Web.PBSession.CurrentSession.rtthis, c1, new DB.DBStatement(@"__DBVARPrefix_c1"), null);
 
         // The loop runs at least once, and a row is handled only when the fetch succeeded. The
         // loop ends on the first non-zero SQLCode, so the end of the rows and a fetch error both
         // end it the same way.
         do
         {
-            IPBValue[] __DBVAR_0 = new IPBValue[17];
-            __DBVAR_0[0] = ls_service_code_10;
-            __DBVAR_0[1] = ls_request_code;
-            __DBVAR_0[2] = ls_function_code;
-            __DBVAR_0[3] = ll_request_id;
-            __DBVAR_0[4] = ldt_request_date;
-            __DBVAR_0[5] = ldt_due_date;
-            __DBVAR_0[6] = ls_finalised_ind;
-            __DBVAR_0[7] = ls_count_only;
-            __DBVAR_0[8] = ls_house_number;
-            __DBVAR_0[9] = ls_house_suffix;
-            __DBVAR_0[10] = ls_street_name;
-            __DBVAR_0[11] = ls_street_type;
-            __DBVAR_0[12] = ls_locality;
-            __DBVAR_0[13] = ls_postcode;
-            __DBVAR_0[14] = ls_request_name;
-            __DBVAR_0[15] = ls_function_name;
-            __DBVAR_0[16] = ll_address_id;
-            DB.PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, c1, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.NEXT), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, __DBVAR_0);
-            ls_service_code_10 = (PBString)__DBVAR_0[0];
-            ls_request_code = (PBString)__DBVAR_0[1];
-            ls_function_code = (PBString)__DBVAR_0[2];
-            ll_request_id = (PBLong)__DBVAR_0[3];
-            ldt_request_date = (PBDateTime)__DBVAR_0[4];
-            ldt_due_date = (PBDateTime)__DBVAR_0[5];
-            ls_finalised_ind = (PBString)__DBVAR_0[6];
-            ls_count_only = (PBString)__DBVAR_0[7];
-            ls_house_number = (PBString)__DBVAR_0[8];
-            ls_house_suffix = (PBString)__DBVAR_0[9];
-            ls_street_name = (PBString)__DBVAR_0[10];
-            ls_street_type = (PBString)__DBVAR_0[11];
-            ls_locality = (PBString)__DBVAR_0[12];
-            ls_postcode = (PBString)__DBVAR_0[13];
-            ls_request_name = (PBString)__DBVAR_0[14];
-            ls_function_name = (PBString)__DBVAR_0[15];
-            ll_address_id = (PBLong)__DBVAR_0[16];
+            IPBValue[] history_values = new IPBValue[17];
+            history_values[0] = ls_service_code_10;
+            history_values[1] = ls_request_code;
+            history_values[2] = ls_function_code;
+            history_values[3] = ll_request_id;
+            history_values[4] = ldt_request_date;
+            history_values[5] = ldt_due_date;
+            history_values[6] = ls_finalised_ind;
+            history_values[7] = ls_count_only;
+            history_values[8] = ls_house_number;
+            history_values[9] = ls_house_suffix;
+            history_values[10] = ls_street_name;
+            history_values[11] = ls_street_type;
+            history_values[12] = ls_locality;
+            history_values[13] = ls_postcode;
+            history_values[14] = ls_request_name;
+            history_values[15] = ls_function_name;
+            history_values[16] = ll_address_id;
+            DB.PBSQL.Fetch(Web.PBSession.CurrentSession.rtthis, c1, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.NEXT), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, history_values);
+            ls_service_code_10 = (PBString)history_values[0];
+            ls_request_code = (PBString)history_values[1];
+            ls_function_code = (PBString)history_values[2];
+            ll_request_id = (PBLong)history_values[3];
+            ldt_request_date = (PBDateTime)history_values[4];
+            ldt_due_date = (PBDateTime)history_values[5];
+            ls_finalised_ind = (PBString)history_values[6];
+            ls_count_only = (PBString)history_values[7];
+            ls_house_number = (PBString)history_values[8];
+            ls_house_suffix = (PBString)history_values[9];
+            ls_street_name = (PBString)history_values[10];
+            ls_street_type = (PBString)history_values[11];
+            ls_locality = (PBString)history_values[12];
+            ls_postcode = (PBString)history_values[13];
+            ls_request_name = (PBString)history_values[14];
+            ls_function_name = (PBString)history_values[15];
+            ll_address_id = (PBLong)history_values[16];
 
             // This check has to come before the sub-select further down, because it reads the
             // application transaction's SQLCode; the sub-select runs on sqlca2, so the check at
@@ -270,28 +270,28 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 
                 // Extend grows the array to li_total_records, so each fetched row fills the next
                 // 1-based slot in the order the query returns the rows, newest request date first.
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).request_id = ll_request_id;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).request_id = ll_request_id;
                 // Date keeps only the date part of the fetched datetime; the time of day is
                 // dropped.
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).request_date = PBSystemFunctions.Date(ldt_request_date);
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).due_date = PBSystemFunctions.Date(ldt_due_date);
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).count_only = ls_count_only;
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).finalised_ind = ls_finalised_ind;
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).function_name = ls_function_name;
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).request_name = ls_request_name;
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).house_number = ls_house_number;
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).house_suffix = ls_house_suffix;
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).street_name = ls_street_name;
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).street_type = ls_street_type;
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).locality_name = ls_locality;
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).postcode = ls_postcode;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).request_date = PBSystemFunctions.Date(ldt_request_date);
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).due_date = PBSystemFunctions.Date(ldt_due_date);
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).count_only = ls_count_only;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).finalised_ind = ls_finalised_ind;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).function_name = ls_function_name;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).request_name = ls_request_name;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).house_number = ls_house_number;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).house_suffix = ls_house_suffix;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).street_name = ls_street_name;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).street_type = ls_street_type;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).locality_name = ls_locality;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).postcode = ls_postcode;
 
-                IPBValue[] __DBVAR_3 = new IPBValue[1];
-                __DBVAR_3[0] = ls_rows;
+                IPBValue[] service_name_values = new IPBValue[1];
+                service_name_values[0] = ls_rows;
                 // The service name is looked up once per row through sqlca2, so the open cursor on
                 // the application transaction is not disturbed.
-                DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select service_name     from sr_service_types    where service_code = ", @" "}, new IPBValue[] {ls_service_code_10}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code_10}, __DBVAR_3, new PBDataType[] {PBDataType.String}, sqlca2);
-                ls_rows = (PBString)__DBVAR_3[0];
+                DB.PBSQL.Select(Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new DB.DBStatement(new string[] {@"select service_name     from sr_service_types    where service_code = ", @" "}, new IPBValue[] {ls_service_code_10}), new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code_10}, service_name_values, new PBDataType[] {PBDataType.String}, sqlca2);
+                ls_rows = (PBString)service_name_values[0];
 
                 // When no service type matches, the service name is returned as an empty string
                 // instead of null.
@@ -300,7 +300,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
                     ls_rows = new PBString(@"");
                 }
 
-                ((c__address_history_details)_1__11__local_ws_get_address_history.address_history_dets[_1__11__local_ws_get_address_history.address_history_dets.Extend((int)li_total_records)]).service_name = ls_rows;
+                ((c__address_history_details)history_list.address_history_dets[history_list.address_history_dets.Extend((int)li_total_records)]).service_name = ls_rows;
             }
 
         } while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0));
@@ -310,7 +310,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 
         DB.PBSQL.Stop(Web.PBSession.CurrentSession.rtthis, sqlca2);
 
-        return _1__11__local_ws_get_address_history;
+        return history_list;
     }
     #endregion	// ws_get_address_history
 
