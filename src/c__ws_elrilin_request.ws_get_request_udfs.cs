@@ -85,11 +85,11 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			// array, the runtime writes the fetched columns into that array, and the values are
 			// copied back into the locals afterwards. Reading the locals before that copy-back
 			// would give their old values.
-			Sybase.PowerBuilder.IPBValue[] usingArray_0 = new Sybase.PowerBuilder.IPBValue[3];
-			usingArray_0[0] = service_code;
-			usingArray_0[1] = request_code;
-			usingArray_0[2] = function_code;
-			nint __nativethis_0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+			Sybase.PowerBuilder.IPBValue[] request_codes_values = new Sybase.PowerBuilder.IPBValue[3];
+			request_codes_values[0] = service_code;
+			request_codes_values[1] = request_code;
+			request_codes_values[2] = function_code;
+			nint request_codes_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			Sybase.PowerBuilder.DB.DBStatement sqlca_getCodesStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] {
 				"select service_code,request_code,function_code     from sr_requests    where request_id = ",
 				" "
@@ -100,18 +100,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			});
-			Sybase.PowerBuilder.IPBValue[] param_get_codesAnon_0 = new Sybase.PowerBuilder.IPBValue[1] {
+			Sybase.PowerBuilder.IPBValue[] request_codes_inputs = new Sybase.PowerBuilder.IPBValue[1] {
 				request_id
 			};
-			Sybase.PowerBuilder.IPBValue[] param_get_codesResultAnon_0 = usingArray_0;
-			Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_0, sqlca_getCodesStatement, param_get_codesAnon_0, param_get_codesResultAnon_0, new Sybase.PowerBuilder.PBDataType[3] {
+			Sybase.PowerBuilder.IPBValue[] request_codes_outputs = request_codes_values;
+			Sybase.PowerBuilder.DB.PBSQL.Select(request_codes_session_handle, sqlca_getCodesStatement, request_codes_inputs, request_codes_outputs, new Sybase.PowerBuilder.PBDataType[3] {
 				Sybase.PowerBuilder.PBDataType.String,
 				Sybase.PowerBuilder.PBDataType.String,
 				Sybase.PowerBuilder.PBDataType.String
 			}, c__traveller.GetCurrentApplication().sqlca);
-			service_code = (Sybase.PowerBuilder.PBString)usingArray_0[0];
-			request_code = (Sybase.PowerBuilder.PBString)usingArray_0[1];
-			function_code = (Sybase.PowerBuilder.PBString)usingArray_0[2];
+			service_code = (Sybase.PowerBuilder.PBString)request_codes_values[0];
+			request_code = (Sybase.PowerBuilder.PBString)request_codes_values[1];
+			function_code = (Sybase.PowerBuilder.PBString)request_codes_values[2];
 			// A failed select leaves the codes null. They are turned into empty strings below, so
 			// the later cursors still run and simply match no rows.
 			sqlresult = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -130,9 +130,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			// empty-string test is the one that decides.
 			if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)function_code) || function_code == new Sybase.PowerBuilder.PBString("")) {
 				useRequestUDFs = new Sybase.PowerBuilder.PBBoolean(false);
-				Sybase.PowerBuilder.IPBValue[] usingArray_1 = new Sybase.PowerBuilder.IPBValue[1];
-				usingArray_1[0] = count_ind;
-				nint __nativethis_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+				Sybase.PowerBuilder.IPBValue[] request_type_values = new Sybase.PowerBuilder.IPBValue[1];
+				request_type_values[0] = count_ind;
+				nint request_type_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_loadTypeStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[3] {
 					"select count_ind     from sr_request_types    Where service_code = ",
 					"    and request_code = ",
@@ -143,22 +143,22 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				});
-				Sybase.PowerBuilder.IPBValue[] param_load_typeAnon_0 = new Sybase.PowerBuilder.IPBValue[2] {
+				Sybase.PowerBuilder.IPBValue[] request_type_inputs = new Sybase.PowerBuilder.IPBValue[2] {
 					service_code,
 					request_code
 				};
-				Sybase.PowerBuilder.IPBValue[] param_load_typeResultAnon_0 = usingArray_1;
-				Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_1, sqlca_loadTypeStatement, param_load_typeAnon_0, param_load_typeResultAnon_0, new Sybase.PowerBuilder.PBDataType[1] {
+				Sybase.PowerBuilder.IPBValue[] request_type_outputs = request_type_values;
+				Sybase.PowerBuilder.DB.PBSQL.Select(request_type_session_handle, sqlca_loadTypeStatement, request_type_inputs, request_type_outputs, new Sybase.PowerBuilder.PBDataType[1] {
 					Sybase.PowerBuilder.PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
-				count_ind = (Sybase.PowerBuilder.PBString)usingArray_1[0];
+				count_ind = (Sybase.PowerBuilder.PBString)request_type_values[0];
 			} else {
 				// With a function code, the override flag and count_ind come from the function
 				// row. A null oride_ind counts as "N".
-				Sybase.PowerBuilder.IPBValue[] usingArray_2 = new Sybase.PowerBuilder.IPBValue[2];
-				usingArray_2[0] = oride_ind;
-				usingArray_2[1] = count_ind;
-				nint __nativethis_2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+				Sybase.PowerBuilder.IPBValue[] override_values = new Sybase.PowerBuilder.IPBValue[2];
+				override_values[0] = oride_ind;
+				override_values[1] = count_ind;
+				nint override_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_loadOverridesStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[4] {
 					"select oride_ind,count_ind     from sr_request_fncts    where service_code = ",
 					"    and request_code = ",
@@ -172,18 +172,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				});
-				Sybase.PowerBuilder.IPBValue[] param_load_overridesAnon_0 = new Sybase.PowerBuilder.IPBValue[3] {
+				Sybase.PowerBuilder.IPBValue[] override_inputs = new Sybase.PowerBuilder.IPBValue[3] {
 					service_code,
 					request_code,
 					function_code
 				};
-				Sybase.PowerBuilder.IPBValue[] param_load_overridesResultAnon_0 = usingArray_2;
-				Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_2, sqlca_loadOverridesStatement, param_load_overridesAnon_0, param_load_overridesResultAnon_0, new Sybase.PowerBuilder.PBDataType[2] {
+				Sybase.PowerBuilder.IPBValue[] override_outputs = override_values;
+				Sybase.PowerBuilder.DB.PBSQL.Select(override_session_handle, sqlca_loadOverridesStatement, override_inputs, override_outputs, new Sybase.PowerBuilder.PBDataType[2] {
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
-				oride_ind = (Sybase.PowerBuilder.PBString)usingArray_2[0];
-				count_ind = (Sybase.PowerBuilder.PBString)usingArray_2[1];
+				oride_ind = (Sybase.PowerBuilder.PBString)override_values[0];
+				count_ind = (Sybase.PowerBuilder.PBString)override_values[1];
 				sqlresult = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)oride_ind)) {
 					oride_ind = new Sybase.PowerBuilder.PBString("N");
@@ -217,18 +217,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			// the loop, and that row is not stored.
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
-				Sybase.PowerBuilder.IPBValue[] usingArray_3 = new Sybase.PowerBuilder.IPBValue[10];
-				usingArray_3[0] = s_key;
-				usingArray_3[1] = s_order;
-				usingArray_3[2] = udf_name;
-				usingArray_3[3] = udf_type;
-				usingArray_3[4] = mandatory_ind;
-				usingArray_3[5] = s_depends;
-				usingArray_3[6] = op_code;
-				usingArray_3[7] = udf_value;
-				usingArray_3[8] = look_type;
-				usingArray_3[9] = field_size;
-				nint __nativethis_3 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+				Sybase.PowerBuilder.IPBValue[] service_udf_values = new Sybase.PowerBuilder.IPBValue[10];
+				service_udf_values[0] = s_key;
+				service_udf_values[1] = s_order;
+				service_udf_values[2] = udf_name;
+				service_udf_values[3] = udf_type;
+				service_udf_values[4] = mandatory_ind;
+				service_udf_values[5] = s_depends;
+				service_udf_values[6] = op_code;
+				service_udf_values[7] = udf_value;
+				service_udf_values[8] = look_type;
+				service_udf_values[9] = field_size;
+				nint service_udf_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getUDFDetsCursor = cur_counts;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[10] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -242,8 +242,8 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
-				Sybase.PowerBuilder.IPBValue[] param_getUDFDetsResultAnon_0 = usingArray_3;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_3, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
+				Sybase.PowerBuilder.IPBValue[] service_udf_outputs = service_udf_values;
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(service_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.String,
@@ -254,17 +254,17 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.Long
-				}, param_getUDFDetsResultAnon_0);
-				s_key = (Sybase.PowerBuilder.PBInt)usingArray_3[0];
-				s_order = (Sybase.PowerBuilder.PBInt)usingArray_3[1];
-				udf_name = (Sybase.PowerBuilder.PBString)usingArray_3[2];
-				udf_type = (Sybase.PowerBuilder.PBString)usingArray_3[3];
-				mandatory_ind = (Sybase.PowerBuilder.PBString)usingArray_3[4];
-				s_depends = (Sybase.PowerBuilder.PBInt)usingArray_3[5];
-				op_code = (Sybase.PowerBuilder.PBString)usingArray_3[6];
-				udf_value = (Sybase.PowerBuilder.PBString)usingArray_3[7];
-				look_type = (Sybase.PowerBuilder.PBString)usingArray_3[8];
-				field_size = (Sybase.PowerBuilder.PBLong)usingArray_3[9];
+				}, service_udf_outputs);
+				s_key = (Sybase.PowerBuilder.PBInt)service_udf_values[0];
+				s_order = (Sybase.PowerBuilder.PBInt)service_udf_values[1];
+				udf_name = (Sybase.PowerBuilder.PBString)service_udf_values[2];
+				udf_type = (Sybase.PowerBuilder.PBString)service_udf_values[3];
+				mandatory_ind = (Sybase.PowerBuilder.PBString)service_udf_values[4];
+				s_depends = (Sybase.PowerBuilder.PBInt)service_udf_values[5];
+				op_code = (Sybase.PowerBuilder.PBString)service_udf_values[6];
+				udf_value = (Sybase.PowerBuilder.PBString)service_udf_values[7];
+				look_type = (Sybase.PowerBuilder.PBString)service_udf_values[8];
+				field_size = (Sybase.PowerBuilder.PBLong)service_udf_values[9];
 				sqlresult = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				// All the udf_* arrays are parallel and share the index maxCount. Every stored row
 				// must extend every one of these arrays at the same index, or later reads by row
@@ -340,18 +340,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_udfs);
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
-				Sybase.PowerBuilder.IPBValue[] usingArray_4 = new Sybase.PowerBuilder.IPBValue[10];
-				usingArray_4[0] = s_key;
-				usingArray_4[1] = s_order;
-				usingArray_4[2] = udf_name;
-				usingArray_4[3] = udf_type;
-				usingArray_4[4] = mandatory_ind;
-				usingArray_4[5] = s_depends;
-				usingArray_4[6] = op_code;
-				usingArray_4[7] = udf_value;
-				usingArray_4[8] = look_type;
-				usingArray_4[9] = field_size;
-				nint __nativethis_4 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+				Sybase.PowerBuilder.IPBValue[] request_udf_values = new Sybase.PowerBuilder.IPBValue[10];
+				request_udf_values[0] = s_key;
+				request_udf_values[1] = s_order;
+				request_udf_values[2] = udf_name;
+				request_udf_values[3] = udf_type;
+				request_udf_values[4] = mandatory_ind;
+				request_udf_values[5] = s_depends;
+				request_udf_values[6] = op_code;
+				request_udf_values[7] = udf_value;
+				request_udf_values[8] = look_type;
+				request_udf_values[9] = field_size;
+				nint request_udf_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getUDFDetsCursor = cur_udfs;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[10] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -365,8 +365,8 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
-				Sybase.PowerBuilder.IPBValue[] param_getUDFDetsResultAnon_1 = usingArray_4;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_4, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
+				Sybase.PowerBuilder.IPBValue[] request_udf_outputs = request_udf_values;
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(request_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.String,
@@ -377,17 +377,17 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.Long
-				}, param_getUDFDetsResultAnon_1);
-				s_key = (Sybase.PowerBuilder.PBInt)usingArray_4[0];
-				s_order = (Sybase.PowerBuilder.PBInt)usingArray_4[1];
-				udf_name = (Sybase.PowerBuilder.PBString)usingArray_4[2];
-				udf_type = (Sybase.PowerBuilder.PBString)usingArray_4[3];
-				mandatory_ind = (Sybase.PowerBuilder.PBString)usingArray_4[4];
-				s_depends = (Sybase.PowerBuilder.PBInt)usingArray_4[5];
-				op_code = (Sybase.PowerBuilder.PBString)usingArray_4[6];
-				udf_value = (Sybase.PowerBuilder.PBString)usingArray_4[7];
-				look_type = (Sybase.PowerBuilder.PBString)usingArray_4[8];
-				field_size = (Sybase.PowerBuilder.PBLong)usingArray_4[9];
+				}, request_udf_outputs);
+				s_key = (Sybase.PowerBuilder.PBInt)request_udf_values[0];
+				s_order = (Sybase.PowerBuilder.PBInt)request_udf_values[1];
+				udf_name = (Sybase.PowerBuilder.PBString)request_udf_values[2];
+				udf_type = (Sybase.PowerBuilder.PBString)request_udf_values[3];
+				mandatory_ind = (Sybase.PowerBuilder.PBString)request_udf_values[4];
+				s_depends = (Sybase.PowerBuilder.PBInt)request_udf_values[5];
+				op_code = (Sybase.PowerBuilder.PBString)request_udf_values[6];
+				udf_value = (Sybase.PowerBuilder.PBString)request_udf_values[7];
+				look_type = (Sybase.PowerBuilder.PBString)request_udf_values[8];
+				field_size = (Sybase.PowerBuilder.PBLong)request_udf_values[9];
 				sqlresult = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {
 					maxCount++;
@@ -456,18 +456,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_fnct_udfs);
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
-				Sybase.PowerBuilder.IPBValue[] usingArray_5 = new Sybase.PowerBuilder.IPBValue[10];
-				usingArray_5[0] = s_key;
-				usingArray_5[1] = s_order;
-				usingArray_5[2] = udf_name;
-				usingArray_5[3] = udf_type;
-				usingArray_5[4] = mandatory_ind;
-				usingArray_5[5] = s_depends;
-				usingArray_5[6] = op_code;
-				usingArray_5[7] = udf_value;
-				usingArray_5[8] = look_type;
-				usingArray_5[9] = field_size;
-				nint __nativethis_5 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+				Sybase.PowerBuilder.IPBValue[] function_udf_values = new Sybase.PowerBuilder.IPBValue[10];
+				function_udf_values[0] = s_key;
+				function_udf_values[1] = s_order;
+				function_udf_values[2] = udf_name;
+				function_udf_values[3] = udf_type;
+				function_udf_values[4] = mandatory_ind;
+				function_udf_values[5] = s_depends;
+				function_udf_values[6] = op_code;
+				function_udf_values[7] = udf_value;
+				function_udf_values[8] = look_type;
+				function_udf_values[9] = field_size;
+				nint function_udf_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getUDFDetsCursor = cur_fnct_udfs;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[10] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -481,8 +481,8 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
-				Sybase.PowerBuilder.IPBValue[] param_getUDFDetsResultAnon_2 = usingArray_5;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_5, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
+				Sybase.PowerBuilder.IPBValue[] function_udf_outputs = function_udf_values;
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(function_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.String,
@@ -493,17 +493,17 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.Long
-				}, param_getUDFDetsResultAnon_2);
-				s_key = (Sybase.PowerBuilder.PBInt)usingArray_5[0];
-				s_order = (Sybase.PowerBuilder.PBInt)usingArray_5[1];
-				udf_name = (Sybase.PowerBuilder.PBString)usingArray_5[2];
-				udf_type = (Sybase.PowerBuilder.PBString)usingArray_5[3];
-				mandatory_ind = (Sybase.PowerBuilder.PBString)usingArray_5[4];
-				s_depends = (Sybase.PowerBuilder.PBInt)usingArray_5[5];
-				op_code = (Sybase.PowerBuilder.PBString)usingArray_5[6];
-				udf_value = (Sybase.PowerBuilder.PBString)usingArray_5[7];
-				look_type = (Sybase.PowerBuilder.PBString)usingArray_5[8];
-				field_size = (Sybase.PowerBuilder.PBLong)usingArray_5[9];
+				}, function_udf_outputs);
+				s_key = (Sybase.PowerBuilder.PBInt)function_udf_values[0];
+				s_order = (Sybase.PowerBuilder.PBInt)function_udf_values[1];
+				udf_name = (Sybase.PowerBuilder.PBString)function_udf_values[2];
+				udf_type = (Sybase.PowerBuilder.PBString)function_udf_values[3];
+				mandatory_ind = (Sybase.PowerBuilder.PBString)function_udf_values[4];
+				s_depends = (Sybase.PowerBuilder.PBInt)function_udf_values[5];
+				op_code = (Sybase.PowerBuilder.PBString)function_udf_values[6];
+				udf_value = (Sybase.PowerBuilder.PBString)function_udf_values[7];
+				look_type = (Sybase.PowerBuilder.PBString)function_udf_values[8];
+				field_size = (Sybase.PowerBuilder.PBLong)function_udf_values[9];
 				sqlresult = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {
 					maxCount++;
@@ -560,9 +560,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			row = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
 			for (; row <= maxCount; row++) {
 				if ((Sybase.PowerBuilder.PBString)udf_data[row] == new Sybase.PowerBuilder.PBString("") & (Sybase.PowerBuilder.PBString)udf_act_level[row] == new Sybase.PowerBuilder.PBString("N")) {
-					Sybase.PowerBuilder.IPBValue[] usingArray_6 = new Sybase.PowerBuilder.IPBValue[1];
-					usingArray_6[0] = data_value;
-					nint __nativethis_6 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+					Sybase.PowerBuilder.IPBValue[] req_udf_data_values = new Sybase.PowerBuilder.IPBValue[1];
+					req_udf_data_values[0] = data_value;
+					nint req_udf_data_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					// The saved value is matched on request, order number, field number, level
 					// letter and type. Changing order_no or udf_no in the setup after values are
 					// saved means those values are no longer found.
@@ -582,18 +582,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] {
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					});
-					Sybase.PowerBuilder.IPBValue[] param_load_sr_udf_dataAnon_0 = new Sybase.PowerBuilder.IPBValue[5] {
+					Sybase.PowerBuilder.IPBValue[] req_udf_data_inputs = new Sybase.PowerBuilder.IPBValue[5] {
 						request_id,
 						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_order[row],
 						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_no[row],
 						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_level[row],
 						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_types[row]
 					};
-					Sybase.PowerBuilder.IPBValue[] param_load_sr_udf_dataResultAnon_0 = usingArray_6;
-					Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_6, sqlca_loadSRUDFDataStatement, param_load_sr_udf_dataAnon_0, param_load_sr_udf_dataResultAnon_0, new Sybase.PowerBuilder.PBDataType[1] {
+					Sybase.PowerBuilder.IPBValue[] req_udf_data_outputs = req_udf_data_values;
+					Sybase.PowerBuilder.DB.PBSQL.Select(req_udf_data_session_handle, sqlca_loadSRUDFDataStatement, req_udf_data_inputs, req_udf_data_outputs, new Sybase.PowerBuilder.PBDataType[1] {
 						Sybase.PowerBuilder.PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
-					data_value = (Sybase.PowerBuilder.PBString)usingArray_6[0];
+					data_value = (Sybase.PowerBuilder.PBString)req_udf_data_values[0];
 					// If no saved row exists, the SQLCode is not 0 and udf_data stays empty. A
 					// saved null is also shown as empty.
 					if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {
@@ -618,26 +618,26 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_actions);
 			sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
-				Sybase.PowerBuilder.IPBValue[] usingArray_7 = new Sybase.PowerBuilder.IPBValue[3];
-				usingArray_7[0] = action_id;
-				usingArray_7[1] = reason_assigned;
-				usingArray_7[2] = outcome_code;
-				nint __nativethis_7 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+				Sybase.PowerBuilder.IPBValue[] action_values = new Sybase.PowerBuilder.IPBValue[3];
+				action_values[0] = action_id;
+				action_values[1] = reason_assigned;
+				action_values[2] = outcome_code;
+				nint action_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBCursor sqlca_getActionsCursor = cur_actions;
 				Sybase.PowerBuilder.DB.DBStatement sqlca_getActionsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[3] {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
-				Sybase.PowerBuilder.IPBValue[] param_getActionsResultAnon_0 = usingArray_7;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_7, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActionsCursor, sqlca_getActionsStatement, new Sybase.PowerBuilder.PBDataType[3] {
+				Sybase.PowerBuilder.IPBValue[] action_outputs = action_values;
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(action_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActionsCursor, sqlca_getActionsStatement, new Sybase.PowerBuilder.PBDataType[3] {
 					Sybase.PowerBuilder.PBDataType.Long,
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.String
-				}, param_getActionsResultAnon_0);
-				action_id = (Sybase.PowerBuilder.PBLong)usingArray_7[0];
-				reason_assigned = (Sybase.PowerBuilder.PBString)usingArray_7[1];
-				outcome_code = (Sybase.PowerBuilder.PBString)usingArray_7[2];
+				}, action_outputs);
+				action_id = (Sybase.PowerBuilder.PBLong)action_values[0];
+				reason_assigned = (Sybase.PowerBuilder.PBString)action_values[1];
+				outcome_code = (Sybase.PowerBuilder.PBString)action_values[2];
 				sqlresult = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {
 					row++;
@@ -682,20 +682,20 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_action_udfs);
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
-					Sybase.PowerBuilder.IPBValue[] usingArray_8 = new Sybase.PowerBuilder.IPBValue[12];
-					usingArray_8[0] = s_key;
-					usingArray_8[1] = s_order;
-					usingArray_8[2] = udf_name;
-					usingArray_8[3] = udf_type;
-					usingArray_8[4] = mandatory_ind;
-					usingArray_8[5] = s_depends;
-					usingArray_8[6] = op_code;
-					usingArray_8[7] = udf_value;
-					usingArray_8[8] = look_type;
-					usingArray_8[9] = field_size;
-					usingArray_8[10] = act_reqd_code;
-					usingArray_8[11] = act_comp_code;
-					nint __nativethis_8 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+					Sybase.PowerBuilder.IPBValue[] service_action_udf_values = new Sybase.PowerBuilder.IPBValue[12];
+					service_action_udf_values[0] = s_key;
+					service_action_udf_values[1] = s_order;
+					service_action_udf_values[2] = udf_name;
+					service_action_udf_values[3] = udf_type;
+					service_action_udf_values[4] = mandatory_ind;
+					service_action_udf_values[5] = s_depends;
+					service_action_udf_values[6] = op_code;
+					service_action_udf_values[7] = udf_value;
+					service_action_udf_values[8] = look_type;
+					service_action_udf_values[9] = field_size;
+					service_action_udf_values[10] = act_reqd_code;
+					service_action_udf_values[11] = act_comp_code;
+					nint service_action_udf_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBCursor sqlca_getActUDFDetsCursor = cur_action_udfs;
 					Sybase.PowerBuilder.DB.DBStatement sqlca_getActUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[12] {
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -711,8 +711,8 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
-					Sybase.PowerBuilder.IPBValue[] param_getActUDFDetsResultAnon_0 = usingArray_8;
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_8, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
+					Sybase.PowerBuilder.IPBValue[] service_action_udf_outputs = service_action_udf_values;
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(service_action_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.String,
@@ -725,19 +725,19 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						Sybase.PowerBuilder.PBDataType.Long,
 						Sybase.PowerBuilder.PBDataType.String,
 						Sybase.PowerBuilder.PBDataType.String
-					}, param_getActUDFDetsResultAnon_0);
-					s_key = (Sybase.PowerBuilder.PBInt)usingArray_8[0];
-					s_order = (Sybase.PowerBuilder.PBInt)usingArray_8[1];
-					udf_name = (Sybase.PowerBuilder.PBString)usingArray_8[2];
-					udf_type = (Sybase.PowerBuilder.PBString)usingArray_8[3];
-					mandatory_ind = (Sybase.PowerBuilder.PBString)usingArray_8[4];
-					s_depends = (Sybase.PowerBuilder.PBInt)usingArray_8[5];
-					op_code = (Sybase.PowerBuilder.PBString)usingArray_8[6];
-					udf_value = (Sybase.PowerBuilder.PBString)usingArray_8[7];
-					look_type = (Sybase.PowerBuilder.PBString)usingArray_8[8];
-					field_size = (Sybase.PowerBuilder.PBLong)usingArray_8[9];
-					act_reqd_code = (Sybase.PowerBuilder.PBString)usingArray_8[10];
-					act_comp_code = (Sybase.PowerBuilder.PBString)usingArray_8[11];
+					}, service_action_udf_outputs);
+					s_key = (Sybase.PowerBuilder.PBInt)service_action_udf_values[0];
+					s_order = (Sybase.PowerBuilder.PBInt)service_action_udf_values[1];
+					udf_name = (Sybase.PowerBuilder.PBString)service_action_udf_values[2];
+					udf_type = (Sybase.PowerBuilder.PBString)service_action_udf_values[3];
+					mandatory_ind = (Sybase.PowerBuilder.PBString)service_action_udf_values[4];
+					s_depends = (Sybase.PowerBuilder.PBInt)service_action_udf_values[5];
+					op_code = (Sybase.PowerBuilder.PBString)service_action_udf_values[6];
+					udf_value = (Sybase.PowerBuilder.PBString)service_action_udf_values[7];
+					look_type = (Sybase.PowerBuilder.PBString)service_action_udf_values[8];
+					field_size = (Sybase.PowerBuilder.PBLong)service_action_udf_values[9];
+					act_reqd_code = (Sybase.PowerBuilder.PBString)service_action_udf_values[10];
+					act_comp_code = (Sybase.PowerBuilder.PBString)service_action_udf_values[11];
 					sqlresult = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if (sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0) && (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)act_reqd_code) || act_reqd_code == new Sybase.PowerBuilder.PBString("") || act_reqd_code == reason_assigned)) {
 						maxCount++;
@@ -810,20 +810,20 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_req_action_udfs);
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
-					Sybase.PowerBuilder.IPBValue[] usingArray_9 = new Sybase.PowerBuilder.IPBValue[12];
-					usingArray_9[0] = s_key;
-					usingArray_9[1] = s_order;
-					usingArray_9[2] = udf_name;
-					usingArray_9[3] = udf_type;
-					usingArray_9[4] = mandatory_ind;
-					usingArray_9[5] = s_depends;
-					usingArray_9[6] = op_code;
-					usingArray_9[7] = udf_value;
-					usingArray_9[8] = look_type;
-					usingArray_9[9] = field_size;
-					usingArray_9[10] = act_reqd_code;
-					usingArray_9[11] = act_comp_code;
-					nint __nativethis_9 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+					Sybase.PowerBuilder.IPBValue[] request_action_udf_values = new Sybase.PowerBuilder.IPBValue[12];
+					request_action_udf_values[0] = s_key;
+					request_action_udf_values[1] = s_order;
+					request_action_udf_values[2] = udf_name;
+					request_action_udf_values[3] = udf_type;
+					request_action_udf_values[4] = mandatory_ind;
+					request_action_udf_values[5] = s_depends;
+					request_action_udf_values[6] = op_code;
+					request_action_udf_values[7] = udf_value;
+					request_action_udf_values[8] = look_type;
+					request_action_udf_values[9] = field_size;
+					request_action_udf_values[10] = act_reqd_code;
+					request_action_udf_values[11] = act_comp_code;
+					nint request_action_udf_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBCursor sqlca_getActUDFDetsCursor = cur_req_action_udfs;
 					Sybase.PowerBuilder.DB.DBStatement sqlca_getActUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[12] {
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -839,8 +839,8 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
-					Sybase.PowerBuilder.IPBValue[] param_getActUDFDetsResultAnon_1 = usingArray_9;
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_9, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
+					Sybase.PowerBuilder.IPBValue[] request_action_udf_outputs = request_action_udf_values;
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(request_action_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.String,
@@ -853,19 +853,19 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						Sybase.PowerBuilder.PBDataType.Long,
 						Sybase.PowerBuilder.PBDataType.String,
 						Sybase.PowerBuilder.PBDataType.String
-					}, param_getActUDFDetsResultAnon_1);
-					s_key = (Sybase.PowerBuilder.PBInt)usingArray_9[0];
-					s_order = (Sybase.PowerBuilder.PBInt)usingArray_9[1];
-					udf_name = (Sybase.PowerBuilder.PBString)usingArray_9[2];
-					udf_type = (Sybase.PowerBuilder.PBString)usingArray_9[3];
-					mandatory_ind = (Sybase.PowerBuilder.PBString)usingArray_9[4];
-					s_depends = (Sybase.PowerBuilder.PBInt)usingArray_9[5];
-					op_code = (Sybase.PowerBuilder.PBString)usingArray_9[6];
-					udf_value = (Sybase.PowerBuilder.PBString)usingArray_9[7];
-					look_type = (Sybase.PowerBuilder.PBString)usingArray_9[8];
-					field_size = (Sybase.PowerBuilder.PBLong)usingArray_9[9];
-					act_reqd_code = (Sybase.PowerBuilder.PBString)usingArray_9[10];
-					act_comp_code = (Sybase.PowerBuilder.PBString)usingArray_9[11];
+					}, request_action_udf_outputs);
+					s_key = (Sybase.PowerBuilder.PBInt)request_action_udf_values[0];
+					s_order = (Sybase.PowerBuilder.PBInt)request_action_udf_values[1];
+					udf_name = (Sybase.PowerBuilder.PBString)request_action_udf_values[2];
+					udf_type = (Sybase.PowerBuilder.PBString)request_action_udf_values[3];
+					mandatory_ind = (Sybase.PowerBuilder.PBString)request_action_udf_values[4];
+					s_depends = (Sybase.PowerBuilder.PBInt)request_action_udf_values[5];
+					op_code = (Sybase.PowerBuilder.PBString)request_action_udf_values[6];
+					udf_value = (Sybase.PowerBuilder.PBString)request_action_udf_values[7];
+					look_type = (Sybase.PowerBuilder.PBString)request_action_udf_values[8];
+					field_size = (Sybase.PowerBuilder.PBLong)request_action_udf_values[9];
+					act_reqd_code = (Sybase.PowerBuilder.PBString)request_action_udf_values[10];
+					act_comp_code = (Sybase.PowerBuilder.PBString)request_action_udf_values[11];
 					sqlresult = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if (sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0) && (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)act_reqd_code) || act_reqd_code == new Sybase.PowerBuilder.PBString("") || act_reqd_code == reason_assigned)) {
 						maxCount++;
@@ -933,20 +933,20 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_fnct_action_udfs);
 				sqlresult = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				for (; sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0); ) {
-					Sybase.PowerBuilder.IPBValue[] usingArray_10 = new Sybase.PowerBuilder.IPBValue[12];
-					usingArray_10[0] = s_key;
-					usingArray_10[1] = s_order;
-					usingArray_10[2] = udf_name;
-					usingArray_10[3] = udf_type;
-					usingArray_10[4] = mandatory_ind;
-					usingArray_10[5] = s_depends;
-					usingArray_10[6] = op_code;
-					usingArray_10[7] = udf_value;
-					usingArray_10[8] = look_type;
-					usingArray_10[9] = field_size;
-					usingArray_10[10] = act_reqd_code;
-					usingArray_10[11] = act_comp_code;
-					nint __nativethis_10 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+					Sybase.PowerBuilder.IPBValue[] function_action_udf_values = new Sybase.PowerBuilder.IPBValue[12];
+					function_action_udf_values[0] = s_key;
+					function_action_udf_values[1] = s_order;
+					function_action_udf_values[2] = udf_name;
+					function_action_udf_values[3] = udf_type;
+					function_action_udf_values[4] = mandatory_ind;
+					function_action_udf_values[5] = s_depends;
+					function_action_udf_values[6] = op_code;
+					function_action_udf_values[7] = udf_value;
+					function_action_udf_values[8] = look_type;
+					function_action_udf_values[9] = field_size;
+					function_action_udf_values[10] = act_reqd_code;
+					function_action_udf_values[11] = act_comp_code;
+					nint function_action_udf_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBCursor sqlca_getActUDFDetsCursor = cur_fnct_action_udfs;
 					Sybase.PowerBuilder.DB.DBStatement sqlca_getActUDFDetsStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[12] {
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -962,8 +962,8 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
-					Sybase.PowerBuilder.IPBValue[] param_getActUDFDetsResultAnon_2 = usingArray_10;
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(__nativethis_10, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
+					Sybase.PowerBuilder.IPBValue[] function_action_udf_outputs = function_action_udf_values;
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(function_action_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.String,
@@ -976,19 +976,19 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						Sybase.PowerBuilder.PBDataType.Long,
 						Sybase.PowerBuilder.PBDataType.String,
 						Sybase.PowerBuilder.PBDataType.String
-					}, param_getActUDFDetsResultAnon_2);
-					s_key = (Sybase.PowerBuilder.PBInt)usingArray_10[0];
-					s_order = (Sybase.PowerBuilder.PBInt)usingArray_10[1];
-					udf_name = (Sybase.PowerBuilder.PBString)usingArray_10[2];
-					udf_type = (Sybase.PowerBuilder.PBString)usingArray_10[3];
-					mandatory_ind = (Sybase.PowerBuilder.PBString)usingArray_10[4];
-					s_depends = (Sybase.PowerBuilder.PBInt)usingArray_10[5];
-					op_code = (Sybase.PowerBuilder.PBString)usingArray_10[6];
-					udf_value = (Sybase.PowerBuilder.PBString)usingArray_10[7];
-					look_type = (Sybase.PowerBuilder.PBString)usingArray_10[8];
-					field_size = (Sybase.PowerBuilder.PBLong)usingArray_10[9];
-					act_reqd_code = (Sybase.PowerBuilder.PBString)usingArray_10[10];
-					act_comp_code = (Sybase.PowerBuilder.PBString)usingArray_10[11];
+					}, function_action_udf_outputs);
+					s_key = (Sybase.PowerBuilder.PBInt)function_action_udf_values[0];
+					s_order = (Sybase.PowerBuilder.PBInt)function_action_udf_values[1];
+					udf_name = (Sybase.PowerBuilder.PBString)function_action_udf_values[2];
+					udf_type = (Sybase.PowerBuilder.PBString)function_action_udf_values[3];
+					mandatory_ind = (Sybase.PowerBuilder.PBString)function_action_udf_values[4];
+					s_depends = (Sybase.PowerBuilder.PBInt)function_action_udf_values[5];
+					op_code = (Sybase.PowerBuilder.PBString)function_action_udf_values[6];
+					udf_value = (Sybase.PowerBuilder.PBString)function_action_udf_values[7];
+					look_type = (Sybase.PowerBuilder.PBString)function_action_udf_values[8];
+					field_size = (Sybase.PowerBuilder.PBLong)function_action_udf_values[9];
+					act_reqd_code = (Sybase.PowerBuilder.PBString)function_action_udf_values[10];
+					act_comp_code = (Sybase.PowerBuilder.PBString)function_action_udf_values[11];
 					sqlresult = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if (sqlresult == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0) && (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)act_reqd_code) || act_reqd_code == new Sybase.PowerBuilder.PBString("") || act_reqd_code == reason_assigned)) {
 						maxCount++;
@@ -1051,9 +1051,9 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					// Only empty, action-level rows are looked up here. Request-level rows were
 					// already filled in above.
 					if ((Sybase.PowerBuilder.PBString)udf_data[k] == new Sybase.PowerBuilder.PBString("") & (Sybase.PowerBuilder.PBString)udf_act_level[k] == new Sybase.PowerBuilder.PBString("Y")) {
-						Sybase.PowerBuilder.IPBValue[] usingArray_11 = new Sybase.PowerBuilder.IPBValue[1];
-						usingArray_11[0] = data_value;
-						nint __nativethis_11 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+						Sybase.PowerBuilder.IPBValue[] act_udf_data_values = new Sybase.PowerBuilder.IPBValue[1];
+						act_udf_data_values[0] = data_value;
+						nint act_udf_data_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						// Action values are keyed by action_id rather than request_id. The level
 						// letter is matched against the act_level_ind column.
 						Sybase.PowerBuilder.DB.DBStatement sqlca_loadActUDFDataStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[6] {
@@ -1072,18 +1072,18 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] {
 							new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 						});
-						Sybase.PowerBuilder.IPBValue[] param_load_act_udf_dataAnon_0 = new Sybase.PowerBuilder.IPBValue[5] {
+						Sybase.PowerBuilder.IPBValue[] act_udf_data_inputs = new Sybase.PowerBuilder.IPBValue[5] {
 							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_action_id[k],
 							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_order[k],
 							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_no[k],
 							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_level[k],
 							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_types[k]
 						};
-						Sybase.PowerBuilder.IPBValue[] param_load_act_udf_dataResultAnon_0 = usingArray_11;
-						Sybase.PowerBuilder.DB.PBSQL.Select(__nativethis_11, sqlca_loadActUDFDataStatement, param_load_act_udf_dataAnon_0, param_load_act_udf_dataResultAnon_0, new Sybase.PowerBuilder.PBDataType[1] {
+						Sybase.PowerBuilder.IPBValue[] act_udf_data_outputs = act_udf_data_values;
+						Sybase.PowerBuilder.DB.PBSQL.Select(act_udf_data_session_handle, sqlca_loadActUDFDataStatement, act_udf_data_inputs, act_udf_data_outputs, new Sybase.PowerBuilder.PBDataType[1] {
 							Sybase.PowerBuilder.PBDataType.String
 						}, c__traveller.GetCurrentApplication().sqlca);
-						data_value = (Sybase.PowerBuilder.PBString)usingArray_11[0];
+						data_value = (Sybase.PowerBuilder.PBString)act_udf_data_values[0];
 						if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {
 							if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)data_value) == new Sybase.PowerBuilder.PBBoolean(true)) {
 								data_value = new Sybase.PowerBuilder.PBString("");
