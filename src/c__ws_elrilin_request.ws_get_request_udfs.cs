@@ -63,15 +63,15 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 		Sybase.PowerBuilder.PBString action_required = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBUnboundedStringArray udf_action_comp = new Sybase.PowerBuilder.PBUnboundedStringArray();
 		Sybase.PowerBuilder.PBUnboundedStringArray action_outcomes = new Sybase.PowerBuilder.PBUnboundedStringArray();
-		c__st_rs_code_ret stRSCode = (c__st_rs_code_ret)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
-		c__login_result loginResult = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		c__request_udf_list udfList = (c__request_udf_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_udf_list));
+		c__st_rs_code_ret stRSCode = (c__st_rs_code_ret)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_code_ret));
+		c__login_result loginResult = (c__login_result)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
+		c__request_udf_list udfList = (c__request_udf_list)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__request_udf_list));
 		Sybase.PowerBuilder.PBUnboundedArray wsToUDF = new Sybase.PowerBuilder.PBUnboundedArray(typeof(c__udf_details));
 		#endregion
 		
 		// The login result is cloned before its fields are read, so this method never works on the
 		// object returned by f_check_login.
-		loginResult = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)c__f_check_login.f_check_login(user_id, password));
+		loginResult = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = loginResult.validated;
 		wsLLogin = loginResult.ws_status;
 		// On a failed login the status and message from the login check are passed straight back
@@ -243,7 +243,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 				Sybase.PowerBuilder.IPBValue[] service_udf_outputs = service_udf_values;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(service_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(service_udf_session_handle, sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.String,
@@ -326,7 +326,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					udf_action_required[udf_action_required.Extend((int)maxCount)] = new Sybase.PowerBuilder.PBString("");
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_counts);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_counts);
 			// Pass 2 reads fields for this service and request type across all functions. These
 			// rows are tagged "R".
 			Sybase.PowerBuilder.DB.DBCursor cur_udfs = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", new string[3] {
@@ -366,7 +366,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 				Sybase.PowerBuilder.IPBValue[] request_udf_outputs = request_udf_values;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(request_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(request_udf_session_handle, sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.String,
@@ -439,7 +439,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					udf_action_required[udf_action_required.Extend((int)maxCount)] = new Sybase.PowerBuilder.PBString("");
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_udfs);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_udfs);
 			// Pass 3 reads fields for the exact service, request and function. These rows are
 			// tagged "F". If function_code is empty, this cursor matches only rows whose
 			// function_code is empty.
@@ -482,7 +482,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 				Sybase.PowerBuilder.IPBValue[] function_udf_outputs = function_udf_values;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(function_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(function_udf_session_handle, sqlca_getUDFDetsCursor, sqlca_getUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[10] {
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.Int,
 					Sybase.PowerBuilder.PBDataType.String,
@@ -553,13 +553,13 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					udf_action_required[udf_action_required.Extend((int)maxCount)] = new Sybase.PowerBuilder.PBString("");
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_fnct_udfs);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_fnct_udfs);
 			// This fills in saved values for request-level fields only. It skips rows whose data
 			// is already set (types "C" and "E") and skips action-level rows. At this point every
 			// row is still request-level, since actions have not been added yet.
 			row = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
 			for (; row <= maxCount; row++) {
-				if ((Sybase.PowerBuilder.PBString)udf_data[row] == new Sybase.PowerBuilder.PBString("") & (Sybase.PowerBuilder.PBString)udf_act_level[row] == new Sybase.PowerBuilder.PBString("N")) {
+				if (udf_data[row] == new Sybase.PowerBuilder.PBString("") & udf_act_level[row] == new Sybase.PowerBuilder.PBString("N")) {
 					Sybase.PowerBuilder.IPBValue[] req_udf_data_values = new Sybase.PowerBuilder.IPBValue[1];
 					req_udf_data_values[0] = data_value;
 					nint req_udf_data_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
@@ -575,19 +575,19 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						" "
 					}, new Sybase.PowerBuilder.IPBValue[5] {
 						request_id,
-						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_order[row],
-						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_no[row],
-						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_level[row],
-						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_types[row]
+						udf_order[row],
+						udf_no[row],
+						udf_level[row],
+						udf_types[row]
 					}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] {
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					});
 					Sybase.PowerBuilder.IPBValue[] req_udf_data_inputs = new Sybase.PowerBuilder.IPBValue[5] {
 						request_id,
-						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_order[row],
-						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_no[row],
-						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_level[row],
-						(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_types[row]
+						udf_order[row],
+						udf_no[row],
+						udf_level[row],
+						udf_types[row]
 					};
 					Sybase.PowerBuilder.IPBValue[] req_udf_data_outputs = req_udf_data_values;
 					Sybase.PowerBuilder.DB.PBSQL.Select(req_udf_data_session_handle, sqlca_loadSRUDFDataStatement, req_udf_data_inputs, req_udf_data_outputs, new Sybase.PowerBuilder.PBDataType[1] {
@@ -630,7 +630,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 				Sybase.PowerBuilder.IPBValue[] action_outputs = action_values;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(action_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActionsCursor, sqlca_getActionsStatement, new Sybase.PowerBuilder.PBDataType[3] {
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(action_session_handle, sqlca_getActionsCursor, sqlca_getActionsStatement, new Sybase.PowerBuilder.PBDataType[3] {
 					Sybase.PowerBuilder.PBDataType.Long,
 					Sybase.PowerBuilder.PBDataType.String,
 					Sybase.PowerBuilder.PBDataType.String
@@ -646,13 +646,13 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					action_outcomes[action_outcomes.Extend((int)row)] = outcome_code;
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_actions);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_actions);
 			// Each action's reason code is turned into a description using code table 32, keyed by
 			// service, request, function (or empty) and reason. action_descs[k] lines up with
 			// action_ids[k].
-			if (Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)action_reasons) > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {
+			if (Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)action_reasons) > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {
 				k = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-				for (; k <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)action_reasons); k++) {
+				for (; k <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)action_reasons); k++) {
 					stRSCode.s_code_no = new Sybase.PowerBuilder.PBInt(32);
 					stRSCode.s_key1 = service_code;
 					stRSCode.s_key2 = request_code;
@@ -661,7 +661,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 					} else {
 						stRSCode.s_key3 = new Sybase.PowerBuilder.PBString("");
 					}
-					stRSCode.s_key4 = (Sybase.PowerBuilder.PBString)action_reasons[k];
+					stRSCode.s_key4 = action_reasons[k];
 					action_descs[action_descs.Extend((int)k)] = c__f_rs_get_code_desc.f_rs_get_code_desc(stRSCode);
 				}
 			}
@@ -669,10 +669,10 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			// 'Y'. The same field definition can therefore appear once per action, each copy
 			// carrying its own action_id.
 			k = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-			for (; k <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)action_ids); k++) {
+			for (; k <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)action_ids); k++) {
 				// A field with an empty or null act_reqd_code applies to every action. Otherwise
 				// it is kept only when the code equals this action's reason.
-				reason_assigned = (Sybase.PowerBuilder.PBString)action_reasons[k];
+				reason_assigned = action_reasons[k];
 				Sybase.PowerBuilder.DB.DBCursor cur_action_udfs = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c7", new string[2] {
 					"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size,act_reqd_code,act_comp_code    from sr_serv_udf    where service_code = ",
 					"    and request_code = '*ALL*'    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'Y'    order by order_no asc "
@@ -712,7 +712,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 					Sybase.PowerBuilder.IPBValue[] service_action_udf_outputs = service_action_udf_values;
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(service_action_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(service_action_udf_session_handle, sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.String,
@@ -753,7 +753,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						// rows. udf_act_level "Y" is what separates them, and udf_action_id ties
 						// each one to its action.
 						udf_act_level[udf_act_level.Extend((int)maxCount)] = new Sybase.PowerBuilder.PBString("Y");
-						udf_action_id[udf_action_id.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBLong)action_ids[k];
+						udf_action_id[udf_action_id.Extend((int)maxCount)] = action_ids[k];
 						if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)s_depends)) {
 							s_depends = new Sybase.PowerBuilder.PBInt(0);
 						}
@@ -794,11 +794,11 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						noUDFs = new Sybase.PowerBuilder.PBBoolean(false);
 						// The description and reason code both come from index k, so they always
 						// belong to the action this row was created for.
-						udf_action_required[udf_action_required.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBString)action_descs[k];
-						udf_action_req_code[udf_action_req_code.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBString)action_reasons[k];
+						udf_action_required[udf_action_required.Extend((int)maxCount)] = action_descs[k];
+						udf_action_req_code[udf_action_req_code.Extend((int)maxCount)] = action_reasons[k];
 					}
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_action_udfs);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_action_udfs);
 				Sybase.PowerBuilder.DB.DBCursor cur_req_action_udfs = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c8", new string[3] {
 					"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size,act_reqd_code,act_comp_code    from sr_serv_udf    where service_code = ",
 					"    and request_code = ",
@@ -840,7 +840,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 					Sybase.PowerBuilder.IPBValue[] request_action_udf_outputs = request_action_udf_values;
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(request_action_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(request_action_udf_session_handle, sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.String,
@@ -878,7 +878,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						udf_level[udf_level.Extend((int)maxCount)] = new Sybase.PowerBuilder.PBString("R");
 						udf_id[udf_id.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 						udf_act_level[udf_act_level.Extend((int)maxCount)] = new Sybase.PowerBuilder.PBString("Y");
-						udf_action_id[udf_action_id.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBLong)action_ids[k];
+						udf_action_id[udf_action_id.Extend((int)maxCount)] = action_ids[k];
 						if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)s_depends)) {
 							s_depends = new Sybase.PowerBuilder.PBInt(0);
 						}
@@ -915,11 +915,11 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						udf_op_code[udf_op_code.Extend((int)maxCount)] = op_code;
 						udf_dep_value[udf_dep_value.Extend((int)maxCount)] = udf_value;
 						noUDFs = new Sybase.PowerBuilder.PBBoolean(false);
-						udf_action_required[udf_action_required.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBString)action_descs[k];
-						udf_action_req_code[udf_action_req_code.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBString)action_reasons[k];
+						udf_action_required[udf_action_required.Extend((int)maxCount)] = action_descs[k];
+						udf_action_req_code[udf_action_req_code.Extend((int)maxCount)] = action_reasons[k];
 					}
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_req_action_udfs);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_req_action_udfs);
 				Sybase.PowerBuilder.DB.DBCursor cur_fnct_action_udfs = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c9", new string[4] {
 					"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size,act_reqd_code,act_comp_code    from sr_serv_udf    where service_code = ",
 					"    and request_code = ",
@@ -963,7 +963,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 					Sybase.PowerBuilder.IPBValue[] function_action_udf_outputs = function_action_udf_values;
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(function_action_udf_session_handle, (Sybase.PowerBuilder.DB.DBDeclaration)sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(function_action_udf_session_handle, sqlca_getActUDFDetsCursor, sqlca_getActUDFDetsStatement, new Sybase.PowerBuilder.PBDataType[12] {
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.Int,
 						Sybase.PowerBuilder.PBDataType.String,
@@ -1001,7 +1001,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						udf_level[udf_level.Extend((int)maxCount)] = new Sybase.PowerBuilder.PBString("F");
 						udf_id[udf_id.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 						udf_act_level[udf_act_level.Extend((int)maxCount)] = new Sybase.PowerBuilder.PBString("Y");
-						udf_action_id[udf_action_id.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBLong)action_ids[k];
+						udf_action_id[udf_action_id.Extend((int)maxCount)] = action_ids[k];
 						if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)s_depends)) {
 							s_depends = new Sybase.PowerBuilder.PBInt(0);
 						}
@@ -1038,11 +1038,11 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 						udf_op_code[udf_op_code.Extend((int)maxCount)] = op_code;
 						udf_dep_value[udf_dep_value.Extend((int)maxCount)] = udf_value;
 						noUDFs = new Sybase.PowerBuilder.PBBoolean(false);
-						udf_action_required[udf_action_required.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBString)action_descs[k];
-						udf_action_req_code[udf_action_req_code.Extend((int)maxCount)] = (Sybase.PowerBuilder.PBString)action_reasons[k];
+						udf_action_required[udf_action_required.Extend((int)maxCount)] = action_descs[k];
+						udf_action_req_code[udf_action_req_code.Extend((int)maxCount)] = action_reasons[k];
 					}
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cur_fnct_action_udfs);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_fnct_action_udfs);
 			}
 			// noUDFs is never set to true in this method, so this block always runs.
 			if (noUDFs == new Sybase.PowerBuilder.PBBoolean(false)) {
@@ -1050,7 +1050,7 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 				for (; k <= maxCount; k++) {
 					// Only empty, action-level rows are looked up here. Request-level rows were
 					// already filled in above.
-					if ((Sybase.PowerBuilder.PBString)udf_data[k] == new Sybase.PowerBuilder.PBString("") & (Sybase.PowerBuilder.PBString)udf_act_level[k] == new Sybase.PowerBuilder.PBString("Y")) {
+					if (udf_data[k] == new Sybase.PowerBuilder.PBString("") & udf_act_level[k] == new Sybase.PowerBuilder.PBString("Y")) {
 						Sybase.PowerBuilder.IPBValue[] act_udf_data_values = new Sybase.PowerBuilder.IPBValue[1];
 						act_udf_data_values[0] = data_value;
 						nint act_udf_data_session_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
@@ -1064,20 +1064,20 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 							" and    udf_type = ",
 							" "
 						}, new Sybase.PowerBuilder.IPBValue[5] {
-							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_action_id[k],
-							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_order[k],
-							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_no[k],
-							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_level[k],
-							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_types[k]
+							udf_action_id[k],
+							udf_order[k],
+							udf_no[k],
+							udf_level[k],
+							udf_types[k]
 						}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] {
 							new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 						});
 						Sybase.PowerBuilder.IPBValue[] act_udf_data_inputs = new Sybase.PowerBuilder.IPBValue[5] {
-							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_action_id[k],
-							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_order[k],
-							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBLong)udf_no[k],
-							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_level[k],
-							(Sybase.PowerBuilder.IPBValue)(Sybase.PowerBuilder.PBString)udf_types[k]
+							udf_action_id[k],
+							udf_order[k],
+							udf_no[k],
+							udf_level[k],
+							udf_types[k]
 						};
 						Sybase.PowerBuilder.IPBValue[] act_udf_data_outputs = act_udf_data_values;
 						Sybase.PowerBuilder.DB.PBSQL.Select(act_udf_data_session_handle, sqlca_loadActUDFDataStatement, act_udf_data_inputs, act_udf_data_outputs, new Sybase.PowerBuilder.PBDataType[1] {
@@ -1097,50 +1097,50 @@ public partial class c__ws_elrilin_request : Sybase.PowerBuilder.PBNonVisualObje
 			// to maxCount.
 			k = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
 			for (; k <= maxCount; k++) {
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_number = (Sybase.PowerBuilder.PBLong)udf_no[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_order = (Sybase.PowerBuilder.PBLong)udf_order[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_name = (Sybase.PowerBuilder.PBString)udf_list[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_type = (Sybase.PowerBuilder.PBString)udf_types[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_depends = (Sybase.PowerBuilder.PBLong)udf_depends[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_op_code = (Sybase.PowerBuilder.PBString)udf_op_code[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_dep_value = (Sybase.PowerBuilder.PBString)udf_dep_value[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_looktype = (Sybase.PowerBuilder.PBString)udf_looktype[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_fld_size = (Sybase.PowerBuilder.PBLong)udf_fld_size[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_mandatory_ind = (Sybase.PowerBuilder.PBString)udf_mandatory_ind[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_active_ind = (Sybase.PowerBuilder.PBString)udf_active_inda[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_action_reqd = (Sybase.PowerBuilder.PBString)udf_action_reqd[udf_action_reqd.Extend((int)k)];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_action_comp = (Sybase.PowerBuilder.PBString)udf_action_comp[udf_action_comp.Extend((int)k)];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_action_id = (Sybase.PowerBuilder.PBLong)udf_action_id[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).action_required = (Sybase.PowerBuilder.PBString)udf_action_required[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_data = (Sybase.PowerBuilder.PBString)udf_data[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).udf_level = (Sybase.PowerBuilder.PBString)udf_level[k];
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)k)]).action_required_code = (Sybase.PowerBuilder.PBString)udf_action_req_code[udf_action_req_code.Extend((int)k)];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_number = udf_no[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_order = udf_order[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_name = udf_list[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_type = udf_types[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_depends = udf_depends[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_op_code = udf_op_code[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_dep_value = udf_dep_value[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_looktype = udf_looktype[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_fld_size = udf_fld_size[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_mandatory_ind = udf_mandatory_ind[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_active_ind = udf_active_inda[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_action_reqd = udf_action_reqd[udf_action_reqd.Extend((int)k)];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_action_comp = udf_action_comp[udf_action_comp.Extend((int)k)];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_action_id = udf_action_id[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).action_required = udf_action_required[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_data = udf_data[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).udf_level = udf_level[k];
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)k)]).action_required_code = udf_action_req_code[udf_action_req_code.Extend((int)k)];
 			}
 			// If no fields were collected, a single placeholder with udf_number 0 and active "N"
 			// is returned, so udf_dets is never empty. Callers should rely on ws_status -1 to
 			// detect this case.
 			udfList.request_id = request_id;
 			if (maxCount == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_number = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_order = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_name = new Sybase.PowerBuilder.PBString("");
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_type = new Sybase.PowerBuilder.PBString("");
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_depends = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_op_code = new Sybase.PowerBuilder.PBString("");
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_dep_value = new Sybase.PowerBuilder.PBString("");
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_fld_size = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_mandatory_ind = new Sybase.PowerBuilder.PBString("");
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_active_ind = new Sybase.PowerBuilder.PBString("N");
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_action_reqd = new Sybase.PowerBuilder.PBString("");
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_action_comp = new Sybase.PowerBuilder.PBString("");
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_action_id = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).action_required = new Sybase.PowerBuilder.PBString("");
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_data = new Sybase.PowerBuilder.PBString("");
-				((c__udf_details)(object)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_level = new Sybase.PowerBuilder.PBString("");
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_number = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_order = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_name = new Sybase.PowerBuilder.PBString("");
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_type = new Sybase.PowerBuilder.PBString("");
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_depends = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_op_code = new Sybase.PowerBuilder.PBString("");
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_dep_value = new Sybase.PowerBuilder.PBString("");
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_fld_size = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_mandatory_ind = new Sybase.PowerBuilder.PBString("");
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_active_ind = new Sybase.PowerBuilder.PBString("N");
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_action_reqd = new Sybase.PowerBuilder.PBString("");
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_action_comp = new Sybase.PowerBuilder.PBString("");
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_action_id = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).action_required = new Sybase.PowerBuilder.PBString("");
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_data = new Sybase.PowerBuilder.PBString("");
+				((c__udf_details)wsToUDF[wsToUDF.Extend((int)new Sybase.PowerBuilder.PBInt(1))]).udf_level = new Sybase.PowerBuilder.PBString("");
 				udfList.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);
 				udfList.ws_message = new Sybase.PowerBuilder.PBString("No Defined Fields");
 			}
-			((Sybase.PowerBuilder.PBArray)udfList.udf_dets).AssignFrom((Sybase.PowerBuilder.PBArray)wsToUDF);
+			udfList.udf_dets.AssignFrom(wsToUDF);
 		} else {
 			// A caller who logged in but lacks data-group access gets the login status with this
 			// message, and no field list.
