@@ -48,7 +48,7 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 	
 	// The result structure is created before the login check so the same object can carry either
 	// the login error or the field requirements.
-	lstr_request_mandatory_fields = (c__request_mandatory_fields)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_mandatory_fields));
+	lstr_request_mandatory_fields = (c__request_mandatory_fields)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__request_mandatory_fields));
 	// The login result is cloned so the fields read below come from a private copy.
 	lnv_security = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 	lb_commit_transaction = lnv_security.validated;
@@ -66,7 +66,7 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 	lv_parameters = new IPBValue[] { ls_highligt_01, ls_highligt_02, ls_highligt_03 };
 	// These parameter values are read and two are defaulted to "" but are not used further in this
 	// method.
-	PBSQL.Select(lp_rtthis, new DBStatement(new DBStatement(new string[] { "select wb_ntype,wb_atype,wb_ltype     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), (IPBValue[])null, lv_parameters, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(lp_rtthis, new DBStatement(new DBStatement(new string[] { "select wb_ntype,wb_atype,wb_ltype     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), null, lv_parameters, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 	ls_highligt_01 = (PBString)lv_parameters[0];
 	ls_highligt_02 = (PBString)lv_parameters[1];
 	ls_highligt_03 = (PBString)lv_parameters[2];
@@ -247,7 +247,7 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		// Entry 21 of the sr_req_fields row decides refer_no. "M" forces it on and "N" forces it
 		// off. Any other value, including null when no row was found, falls back to position 21 of
 		// the highlights string. The same three-step rule is repeated for every field below.
-		ls_need_provider = (PBString)lbs_field[21];
+		ls_need_provider = lbs_field[21];
 		if (ls_need_provider == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.refer_no = new PBString("Y");
@@ -256,7 +256,7 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.refer_no = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[21] == new PBString("M"))
+		else if (lbs_highlights[21] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.refer_no = new PBString("Y");
 		}
@@ -264,7 +264,7 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.refer_no = new PBString("N");
 		}
-		ls_need_provider = (PBString)lbs_field[28];
+		ls_need_provider = lbs_field[28];
 		if (ls_need_provider == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.request_type = new PBString("Y");
@@ -273,7 +273,7 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.request_type = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[28] == new PBString("M"))
+		else if (lbs_highlights[28] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.request_type = new PBString("Y");
 		}
@@ -281,7 +281,7 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.request_type = new PBString("N");
 		}
-		ls_need_provider = (PBString)lbs_field[13];
+		ls_need_provider = lbs_field[13];
 		if (ls_need_provider == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.request_description = new PBString("Y");
@@ -290,7 +290,7 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.request_description = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[13] == new PBString("M"))
+		else if (lbs_highlights[13] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.request_description = new PBString("Y");
 		}
@@ -298,15 +298,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.request_description = new PBString("N");
 		}
-		if ((PBString)lbs_field[1] == new PBString("M"))
+		if (lbs_field[1] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.surname = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[1] == new PBString("N"))
+		else if (lbs_field[1] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.surname = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[1] == new PBString("M"))
+		else if (lbs_highlights[1] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.surname = new PBString("Y");
 		}
@@ -314,15 +314,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.surname = new PBString("N");
 		}
-		if ((PBString)lbs_field[2] == new PBString("M"))
+		if (lbs_field[2] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.given_name = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[2] == new PBString("N"))
+		else if (lbs_field[2] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.given_name = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[2] == new PBString("M"))
+		else if (lbs_highlights[2] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.given_name = new PBString("Y");
 		}
@@ -330,15 +330,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.given_name = new PBString("N");
 		}
-		if ((PBString)lbs_field[4] == new PBString("M"))
+		if (lbs_field[4] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.pref_title = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[4] == new PBString("N"))
+		else if (lbs_field[4] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.pref_title = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[4] == new PBString("M"))
+		else if (lbs_highlights[4] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.pref_title = new PBString("Y");
 		}
@@ -346,15 +346,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.pref_title = new PBString("N");
 		}
-		if ((PBString)lbs_field[5] == new PBString("M"))
+		if (lbs_field[5] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.telephone = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[5] == new PBString("N"))
+		else if (lbs_field[5] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.telephone = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[5] == new PBString("M"))
+		else if (lbs_highlights[5] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.telephone = new PBString("Y");
 		}
@@ -362,15 +362,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.telephone = new PBString("N");
 		}
-		if ((PBString)lbs_field[6] == new PBString("M"))
+		if (lbs_field[6] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.name_type = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[6] == new PBString("N"))
+		else if (lbs_field[6] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.name_type = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[6] == new PBString("M"))
+		else if (lbs_highlights[6] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.name_type = new PBString("Y");
 		}
@@ -378,15 +378,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.name_type = new PBString("N");
 		}
-		if ((PBString)lbs_field[22] == new PBString("M"))
+		if (lbs_field[22] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.work_phone = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[22] == new PBString("N"))
+		else if (lbs_field[22] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.work_phone = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[22] == new PBString("M"))
+		else if (lbs_highlights[22] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.work_phone = new PBString("Y");
 		}
@@ -394,15 +394,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.work_phone = new PBString("N");
 		}
-		if ((PBString)lbs_field[23] == new PBString("M"))
+		if (lbs_field[23] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.mobile_no = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[23] == new PBString("N"))
+		else if (lbs_field[23] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.mobile_no = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[23] == new PBString("M"))
+		else if (lbs_highlights[23] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.mobile_no = new PBString("Y");
 		}
@@ -410,15 +410,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.mobile_no = new PBString("N");
 		}
-		if ((PBString)lbs_field[24] == new PBString("M"))
+		if (lbs_field[24] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.fax = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[24] == new PBString("N"))
+		else if (lbs_field[24] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.fax = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[24] == new PBString("M"))
+		else if (lbs_highlights[24] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.fax = new PBString("Y");
 		}
@@ -426,15 +426,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.fax = new PBString("N");
 		}
-		if ((PBString)lbs_field[25] == new PBString("M"))
+		if (lbs_field[25] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.email_address = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[25] == new PBString("N"))
+		else if (lbs_field[25] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.email_address = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[25] == new PBString("M"))
+		else if (lbs_highlights[25] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.email_address = new PBString("Y");
 		}
@@ -442,15 +442,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.email_address = new PBString("N");
 		}
-		if ((PBString)lbs_field[26] == new PBString("M"))
+		if (lbs_field[26] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.company_name = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[26] == new PBString("N"))
+		else if (lbs_field[26] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.company_name = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[26] == new PBString("M"))
+		else if (lbs_highlights[26] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.company_name = new PBString("Y");
 		}
@@ -458,15 +458,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.company_name = new PBString("N");
 		}
-		if ((PBString)lbs_field[7] == new PBString("M"))
+		if (lbs_field[7] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.house_no = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[7] == new PBString("N"))
+		else if (lbs_field[7] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.house_no = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[7] == new PBString("M"))
+		else if (lbs_highlights[7] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.house_no = new PBString("Y");
 		}
@@ -474,15 +474,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.house_no = new PBString("N");
 		}
-		if ((PBString)lbs_field[8] == new PBString("M"))
+		if (lbs_field[8] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.house_suffix = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[8] == new PBString("N"))
+		else if (lbs_field[8] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.house_suffix = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[8] == new PBString("M"))
+		else if (lbs_highlights[8] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.house_suffix = new PBString("Y");
 		}
@@ -490,15 +490,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.house_suffix = new PBString("N");
 		}
-		if ((PBString)lbs_field[9] == new PBString("M"))
+		if (lbs_field[9] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.street_name = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[9] == new PBString("N"))
+		else if (lbs_field[9] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.street_name = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[9] == new PBString("M"))
+		else if (lbs_highlights[9] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.street_name = new PBString("Y");
 		}
@@ -506,15 +506,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.street_name = new PBString("N");
 		}
-		if ((PBString)lbs_field[10] == new PBString("M"))
+		if (lbs_field[10] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.street_type = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[10] == new PBString("N"))
+		else if (lbs_field[10] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.street_type = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[10] == new PBString("M"))
+		else if (lbs_highlights[10] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.street_type = new PBString("Y");
 		}
@@ -522,15 +522,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.street_type = new PBString("N");
 		}
-		if ((PBString)lbs_field[11] == new PBString("M"))
+		if (lbs_field[11] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.locality = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[11] == new PBString("N"))
+		else if (lbs_field[11] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.locality = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[11] == new PBString("M"))
+		else if (lbs_highlights[11] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.locality = new PBString("Y");
 		}
@@ -538,15 +538,15 @@ public virtual c__request_mandatory_fields ws_check_request_mandatory_fields(PBS
 		{
 			lstr_request_mandatory_fields.locality = new PBString("N");
 		}
-		if ((PBString)lbs_field[12] == new PBString("M"))
+		if (lbs_field[12] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.address_description = new PBString("Y");
 		}
-		else if ((PBString)lbs_field[12] == new PBString("N"))
+		else if (lbs_field[12] == new PBString("N"))
 		{
 			lstr_request_mandatory_fields.address_description = new PBString("N");
 		}
-		else if ((PBString)lbs_highlights[12] == new PBString("M"))
+		else if (lbs_highlights[12] == new PBString("M"))
 		{
 			lstr_request_mandatory_fields.address_description = new PBString("Y");
 		}
