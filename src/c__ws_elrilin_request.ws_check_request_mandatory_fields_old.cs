@@ -51,8 +51,8 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		IPBValue[] variable_array;
 		// This login instance is replaced by the cloned result below, so only the result object
 		// created next is kept.
-		c__login_result ds_Login = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		c__request_mandatory_fields ds_mand = (c__request_mandatory_fields)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_mandatory_fields));
+		c__login_result ds_Login = (c__login_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
+		c__request_mandatory_fields ds_mand = (c__request_mandatory_fields)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__request_mandatory_fields));
 		// Clones the login result, so later reads do not depend on the object that f_check_login
 		// returned.
 		ds_Login = (c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)));
@@ -63,7 +63,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		// On a failed login, only the login status and message are returned, and no mandatory
 		// flags are set. The sr_req_fields read further down still runs on this path. The message
 		// is not overwritten there, because of the validated check near the end.
-		if ( (bool)(lb_validated == new PBBoolean(false)) ) {
+		if ( lb_validated == new PBBoolean(false) ) {
 			ds_mand.ws_status = ll_status;
 			ds_mand.ws_message = ls_login_message;
 		}
@@ -72,7 +72,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			// type is read but not used later in this method.
 			variable_array = new IPBValue[]{ls_name_type, ls_customer_type, ls_location_type};
 			PBSQL.Select(PBSession.CurrentSession.rtthis, 
-				new DBStatement(new DBStatement(new string[]{"select wb_ntype,wb_atype,wb_ltype     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), (IPBValue[])null, variable_array, new PBDataType[]{(PBDataType.String), (PBDataType.String), (PBDataType.String)}, 
+				new DBStatement(new DBStatement(new string[]{"select wb_ntype,wb_atype,wb_ltype     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), null, variable_array, new PBDataType[]{(PBDataType.String), (PBDataType.String), (PBDataType.String)}, 
 				c__traveller.GetCurrentApplication().sqlca);
 			ls_name_type = (PBString)(variable_array[0]);
 			ls_customer_type = (PBString)(variable_array[1]);
@@ -99,7 +99,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			ls_mandatory = new PBString("");
 			// A missing service and an unknown service each add "Service; ". So one bad service
 			// can appear twice in the message.
-			if ( (bool)(PBSystemFunctions.IsNull((PBAny)ls_service) | ls_service == new PBString("")) ) {
+			if ( PBSystemFunctions.IsNull((PBAny)ls_service) | ls_service == new PBString("") ) {
 				ls_mandatory += new PBString("Service; ");
 			}
 			variable_array = new IPBValue[]{ll_count};
@@ -109,10 +109,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				new DBStatement(new DBStatement(new string[]{"select count (service_code)    from sr_service_types    where service_code = ", " "}, new IPBValue[]{ls_service}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service}, variable_array, new PBDataType[]{(PBDataType.Long)}, 
 				c__traveller.GetCurrentApplication().sqlca);
 			ll_count = (PBLong)(variable_array[0]);
-			if ( (bool)(ll_count == (PBLong)new PBInt(0)) ) {
+			if ( ll_count == (PBLong)new PBInt(0) ) {
 				ls_mandatory += new PBString("Service; ");
 			}
-			if ( (bool)(PBSystemFunctions.IsNull((PBAny)ls_request) | ls_request == new PBString("")) ) {
+			if ( PBSystemFunctions.IsNull((PBAny)ls_request) | ls_request == new PBString("") ) {
 				ls_mandatory += new PBString("Request; ");
 			}
 			variable_array = new IPBValue[]{ls_work, ls_need_function};
@@ -123,27 +123,27 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				c__traveller.GetCurrentApplication().sqlca);
 			ls_work = (PBString)(variable_array[0]);
 			ls_need_function = (PBString)(variable_array[1]);
-			if ( (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)) ) {
+			if ( c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0) ) {
 				ls_mandatory += new PBString("Request; ");
 			}
 			// A function is only reported missing when the request type sets need_function to "Y".
-			if ( (bool)(PBSystemFunctions.IsNull((PBAny)ls_function) | ls_function == new PBString("")) && (bool)(ls_need_function == new PBString("Y")) ) {
+			if ( (PBSystemFunctions.IsNull((PBAny)ls_function) | ls_function == new PBString("")) && ls_need_function == new PBString("Y") ) {
 				ls_mandatory += new PBString("Function; ");
 			}
 			// Checks that the supplied function exists for this service and request pair.
-			if ( (bool)(ls_function != new PBString("")) ) {
+			if ( ls_function != new PBString("") ) {
 				variable_array = new IPBValue[]{ll_count};
 				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(new string[]{"select count (function_code)    from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service, ls_request, ls_function}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request, ls_function}, variable_array, new PBDataType[]{(PBDataType.Long)}, 
 					c__traveller.GetCurrentApplication().sqlca);
 				ll_count = (PBLong)(variable_array[0]);
-				if ( (bool)(ll_count == (PBLong)new PBInt(0)) ) {
+				if ( ll_count == (PBLong)new PBInt(0) ) {
 					ls_mandatory += new PBString("Function; ");
 				}
 			}
 			// With a function, override, count_only and mail_notify come from the function row.
 			// Without one, override is forced to "N" and the values come from the request type.
-			if ( (bool)(ls_function != new PBString("")) ) {
+			if ( ls_function != new PBString("") ) {
 				variable_array = new IPBValue[]{ls_override, ls_work, ls_mail_notify};
 				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(new string[]{"select oride_ind,count_only,mail_notify     from sr_request_fncts    Where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service, ls_request, ls_function}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request, ls_function}, variable_array, new PBDataType[]{(PBDataType.String), (PBDataType.String), (PBDataType.String)}, 
@@ -164,7 +164,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			// When override is "N", the request-level settings apply. ls_function_code is cleared,
 			// so the sr_req_fields rules are read for the request with a blank function code, not
 			// for the function.
-			if ( (bool)(ls_override == new PBString("N")) ) {
+			if ( ls_override == new PBString("N") ) {
 				variable_array = new IPBValue[]{ls_count_only, ls_mail_notify};
 				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(new string[]{"select count_only,mail_notify     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{ls_service, ls_request}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request}, variable_array, new PBDataType[]{(PBDataType.String), (PBDataType.String)}, 
@@ -180,7 +180,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 			// Treats a single blank as no function as well. Provider rules then come only from the
 			// request type.
-			if ( (bool)(PBSystemFunctions.IsNull((PBAny)ls_function) | ls_function == new PBString("") | ls_function == new PBString(" ")) ) {
+			if ( PBSystemFunctions.IsNull((PBAny)ls_function) | ls_function == new PBString("") | ls_function == new PBString(" ") ) {
 				ls_provider_override = new PBString("N");
 				ls_function_provider = new PBString("N");
 			}
@@ -195,13 +195,13 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				ls_provider_override = (PBString)(variable_array[1]);
 				// If the function row is not found, ls_function_provider keeps its default. It is
 				// then not "N", so the request-level need_provider read below is skipped as well.
-				if ( (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)) ) {
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)ls_provider_override) | ls_provider_override == new PBString("")) ) {
+				if ( c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)ls_provider_override) | ls_provider_override == new PBString("") ) {
 						ls_provider_override = new PBString("N");
 					}
 					// Only an override of "Y" keeps the function's need_provider. Anything else
 					// falls back to the request type's value.
-					if ( (bool)(ls_provider_override == new PBString("Y")) ) {
+					if ( ls_provider_override == new PBString("Y") ) {
 						ls_function_provider = new PBString("Y");
 					}
 					else {
@@ -211,7 +211,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 			// Replaces ls_work with the request type's need_provider, so the code tested next is
 			// the request-level one.
-			if ( (bool)(ls_function_provider == new PBString("N")) ) {
+			if ( ls_function_provider == new PBString("N") ) {
 				variable_array = new IPBValue[]{ls_work};
 				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(new DBStatement(new string[]{"select need_provider     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{ls_service, ls_request}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request}, variable_array, new PBDataType[]{(PBDataType.String)}, 
@@ -222,45 +222,45 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			// facility. Y = location only. C = customer only. E = facility only. B = location and
 			// customer. Any other code, or null, matches none of these branches. The need flags
 			// then stay unset, and all three checks pass as not required.
-			if ( (bool)(ls_work == new PBString("D")) ) {
+			if ( ls_work == new PBString("D") ) {
 				ls_need_location = new PBString("Y");
 				ls_need_customer = new PBString("Y");
 				ls_need_facility = new PBString("Y");
 			}
-			else if ( (bool)(ls_work == new PBString("Y")) ) {
+			else if ( ls_work == new PBString("Y") ) {
 				ls_need_location = new PBString("Y");
 				ls_need_customer = new PBString("N");
 				ls_need_facility = new PBString("N");
 			}
-			else if ( (bool)(ls_work == new PBString("C")) ) {
+			else if ( ls_work == new PBString("C") ) {
 				ls_need_location = new PBString("N");
 				ls_need_customer = new PBString("Y");
 				ls_need_facility = new PBString("N");
 			}
-			else if ( (bool)(ls_work == new PBString("E")) ) {
+			else if ( ls_work == new PBString("E") ) {
 				ls_need_location = new PBString("N");
 				ls_need_customer = new PBString("N");
 				ls_need_facility = new PBString("Y");
 			}
-			else if ( (bool)(ls_work == new PBString("B")) ) {
+			else if ( ls_work == new PBString("B") ) {
 				ls_need_location = new PBString("Y");
 				ls_need_customer = new PBString("Y");
 				ls_need_facility = new PBString("N");
 			}
 			// Location passes when any address in address_det resolves to the location type code
 			// from sr_parameters. No addresses means it fails.
-			if ( (bool)(ls_need_location == new PBString("Y")) ) {
+			if ( ls_need_location == new PBString("Y") ) {
 				ds_mand.location_address = new PBString("Y");
 				lb_location_ok = new PBBoolean(false);
 				// address_det is 1-based, so an upper bound of 0 means no addresses were sent.
-				if ( (bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)web.address_det) > (PBLong)new PBInt(0)) ) {
+				if ( PBSystemFunctions.UpperBound((PBAny)web.address_det) > (PBLong)new PBInt(0) ) {
 					ll_index = (PBLong)new PBInt(1);
-					for ( ; (bool)(ll_index <= PBSystemFunctions.UpperBound((PBAny)(PBArray)web.address_det)) ; ll_index += (PBLong)1) {
+					for ( ; ll_index <= PBSystemFunctions.UpperBound((PBAny)web.address_det) ; ll_index += (PBLong)1) {
 						ls_address_type_code = ((c__address_details)((PBArray)web.address_det)[ll_index]).address_type_code;
 						// When an address has no type code, its type description is looked up in
 						// sr_common_codes without regard to case. If that lookup finds nothing,
 						// the code stays null or empty and cannot match.
-						if ( (bool)(PBSystemFunctions.IsNull((PBAny)ls_address_type_code) | ls_address_type_code == new PBString("")) ) {
+						if ( PBSystemFunctions.IsNull((PBAny)ls_address_type_code) | ls_address_type_code == new PBString("") ) {
 							ls_work = ((c__address_details)((PBArray)web.address_det)[ll_index]).address_type;
 							variable_array = new IPBValue[]{ls_address_type_code};
 							PBSQL.Select(PBSession.CurrentSession.rtthis, 
@@ -270,7 +270,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 						}
 						// Stops at the first matching address, so later addresses are not looked
 						// up.
-						if ( (bool)(ls_address_type_code == ls_location_type) ) {
+						if ( ls_address_type_code == ls_location_type ) {
 							lb_location_ok = new PBBoolean(true);
 							break;
 						}
@@ -282,15 +282,15 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				lb_location_ok = new PBBoolean(true);
 			}
 			// Same matching as for location, but against the customer type code.
-			if ( (bool)(ls_need_customer == new PBString("Y")) ) {
+			if ( ls_need_customer == new PBString("Y") ) {
 				// The flag is set to "" here, not "Y", on the required path.
 				ds_mand.customer_address = new PBString("");
 				lb_customer_ok = new PBBoolean(false);
-				if ( (bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)web.address_det) > (PBLong)new PBInt(0)) ) {
+				if ( PBSystemFunctions.UpperBound((PBAny)web.address_det) > (PBLong)new PBInt(0) ) {
 					ll_index = (PBLong)new PBInt(1);
-					for ( ; (bool)(ll_index <= PBSystemFunctions.UpperBound((PBAny)(PBArray)web.address_det)) ; ll_index += (PBLong)1) {
+					for ( ; ll_index <= PBSystemFunctions.UpperBound((PBAny)web.address_det) ; ll_index += (PBLong)1) {
 						ls_address_type_code = ((c__address_details)((PBArray)web.address_det)[ll_index]).address_type_code;
-						if ( (bool)(PBSystemFunctions.IsNull((PBAny)ls_address_type_code) | ls_address_type_code == new PBString("")) ) {
+						if ( PBSystemFunctions.IsNull((PBAny)ls_address_type_code) | ls_address_type_code == new PBString("") ) {
 							ls_work = ((c__address_details)((PBArray)web.address_det)[ll_index]).address_type;
 							variable_array = new IPBValue[]{ls_address_type_code};
 							PBSQL.Select(PBSession.CurrentSession.rtthis, 
@@ -298,7 +298,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 								c__traveller.GetCurrentApplication().sqlca);
 							ls_address_type_code = (PBString)(variable_array[0]);
 						}
-						if ( (bool)(ls_address_type_code == ls_customer_type) ) {
+						if ( ls_address_type_code == ls_customer_type ) {
 							lb_customer_ok = new PBBoolean(true);
 							break;
 						}
@@ -311,14 +311,14 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 			// Facility passes if any address has facility_id greater than 0. Address type plays no
 			// part here.
-			if ( (bool)(ls_need_facility == new PBString("Y")) ) {
+			if ( ls_need_facility == new PBString("Y") ) {
 				ds_mand.facility = new PBString("Y");
 				lb_facility_ok = new PBBoolean(false);
-				if ( (bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)web.address_det) > (PBLong)new PBInt(0)) ) {
+				if ( PBSystemFunctions.UpperBound((PBAny)web.address_det) > (PBLong)new PBInt(0) ) {
 					ll_index = (PBLong)new PBInt(1);
-					for ( ; (bool)(ll_index <= PBSystemFunctions.UpperBound((PBAny)(PBArray)web.address_det)) ; ll_index += (PBLong)1) {
+					for ( ; ll_index <= PBSystemFunctions.UpperBound((PBAny)web.address_det) ; ll_index += (PBLong)1) {
 						li_facility_id = (PBInt)(((c__address_details)((PBArray)web.address_det)[ll_index]).facility_id);
-						if ( (bool)((PBLong)li_facility_id > (PBLong)new PBInt(0)) ) {
+						if ( (PBLong)li_facility_id > (PBLong)new PBInt(0) ) {
 							lb_facility_ok = new PBBoolean(true);
 							break;
 						}
@@ -331,14 +331,14 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 			// Adds a message entry for each failed address or facility check. Checks that were not
 			// required were set to true above, so they add nothing.
-			if ( !(bool)(lb_location_ok == new PBBoolean(true) & lb_customer_ok == new PBBoolean(true) & lb_facility_ok == new PBBoolean(true)) ) {
-				if ( (bool)(lb_location_ok == new PBBoolean(false)) ) {
+			if ( !(lb_location_ok == new PBBoolean(true) & lb_customer_ok == new PBBoolean(true) & lb_facility_ok == new PBBoolean(true)) ) {
+				if ( lb_location_ok == new PBBoolean(false) ) {
 					ls_mandatory += new PBString("Location Address; ");
 				}
-				if ( (bool)(lb_customer_ok == new PBBoolean(false)) ) {
+				if ( lb_customer_ok == new PBBoolean(false) ) {
 					ls_mandatory += new PBString("Customer Address; ");
 				}
-				if ( (bool)(lb_facility_ok == new PBBoolean(false)) ) {
+				if ( lb_facility_ok == new PBBoolean(false) ) {
 					ls_mandatory += new PBString("Facility; ");
 				}
 			}
@@ -398,13 +398,13 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		((PBArray)ls_fields)[ls_fields.Extend(29)] = (PBString)(variable_array[28]);
 		// After Extend(29), the upper bound is always 29, so this block always runs, including
 		// after a failed login.
-		if ( (bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_fields) > (PBLong)new PBInt(0)) ) {
+		if ( PBSystemFunctions.UpperBound((PBAny)ls_fields) > (PBLong)new PBInt(0) ) {
 			// Slot 21 is the reference number rule. Its message entry ends in ";" without the
 			// trailing space that the other entries have.
 			ls_work = (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(21)];
-			if ( (bool)(ls_work == new PBString("M")) ) {
+			if ( ls_work == new PBString("M") ) {
 				ds_mand.refer_no = new PBString("Y");
-				if ( (bool)(PBSystemFunctions.IsNull((PBAny)web.refer_no) | web.refer_no == new PBString("")) ) {
+				if ( PBSystemFunctions.IsNull((PBAny)web.refer_no) | web.refer_no == new PBString("") ) {
 					ls_mandatory += new PBString("Reference No;");
 				}
 			}
@@ -413,9 +413,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 			// Slot 28 governs the request type flag, checked against web.issue_type.
 			ls_work = (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(28)];
-			if ( (bool)(ls_work == new PBString("M")) ) {
+			if ( ls_work == new PBString("M") ) {
 				ds_mand.request_type = new PBString("Y");
-				if ( (bool)(PBSystemFunctions.IsNull((PBAny)web.issue_type) | web.issue_type == new PBString("")) ) {
+				if ( PBSystemFunctions.IsNull((PBAny)web.issue_type) | web.issue_type == new PBString("") ) {
 					ls_mandatory += new PBString("Request Type; ");
 				}
 			}
@@ -424,9 +424,9 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 			// Slot 13 governs the request description.
 			ls_work = (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(13)];
-			if ( (bool)(ls_work == new PBString("M")) ) {
+			if ( ls_work == new PBString("M") ) {
 				ds_mand.request_description = new PBString("Y");
-				if ( (bool)(PBSystemFunctions.IsNull((PBAny)web.request_description) | web.request_description == new PBString("")) ) {
+				if ( PBSystemFunctions.IsNull((PBAny)web.request_description) | web.request_description == new PBString("") ) {
 					ls_mandatory += new PBString("Request Description; ");
 				}
 			}
@@ -436,91 +436,91 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			// Only the first customer name entry is checked. Extra entries are ignored. Slot
 			// mapping: 1 surname, 2 given names, 4 title, 5 telephone, 6 name type, 22 work phone,
 			// 23 mobile, 24 fax, 25 email, 26 company.
-			if ( (bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)web.customer_name_det) > (PBLong)new PBInt(0)) ) {
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(1)] == new PBString("M")) ) {
+			if ( PBSystemFunctions.UpperBound((PBAny)web.customer_name_det) > (PBLong)new PBInt(0) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(1)] == new PBString("M") ) {
 					ds_mand.surname = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).surname) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).surname == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).surname) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).surname == new PBString("") ) {
 						ls_mandatory += new PBString("Customer Surname; ");
 					}
 				}
 				else {
 					ds_mand.surname = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(2)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(2)] == new PBString("M") ) {
 					ds_mand.given_name = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).given_names) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).given_names == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).given_names) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).given_names == new PBString("") ) {
 						ls_mandatory += new PBString("Customer Given Name; ");
 					}
 				}
 				else {
 					ds_mand.given_name = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(4)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(4)] == new PBString("M") ) {
 					ds_mand.pref_title = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).pref_title) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).pref_title == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).pref_title) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).pref_title == new PBString("") ) {
 						ls_mandatory += new PBString("Customer Title; ");
 					}
 				}
 				else {
 					ds_mand.pref_title = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(5)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(5)] == new PBString("M") ) {
 					ds_mand.telephone = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).telephone) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).telephone == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).telephone) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).telephone == new PBString("") ) {
 						ls_mandatory += new PBString("Telephone number; ");
 					}
 				}
 				else {
 					ds_mand.telephone = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(6)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(6)] == new PBString("M") ) {
 					ds_mand.name_type = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).name_type) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).name_type == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).name_type) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).name_type == new PBString("") ) {
 						ls_mandatory += new PBString("Customer Type; ");
 					}
 				}
 				else {
 					ds_mand.name_type = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(22)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(22)] == new PBString("M") ) {
 					ds_mand.work_phone = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).work_phone) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).work_phone == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).work_phone) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).work_phone == new PBString("") ) {
 						ls_mandatory += new PBString("Customer Work phone number; ");
 					}
 				}
 				else {
 					ds_mand.work_phone = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(23)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(23)] == new PBString("M") ) {
 					ds_mand.mobile_no = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).mobile_no) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).mobile_no == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).mobile_no) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).mobile_no == new PBString("") ) {
 						ls_mandatory += new PBString("Customer Mobile number; ");
 					}
 				}
 				else {
 					ds_mand.mobile_no = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(24)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(24)] == new PBString("M") ) {
 					ds_mand.fax = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).fax_no) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).fax_no == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).fax_no) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).fax_no == new PBString("") ) {
 						ls_mandatory += new PBString("Customer Fax number; ");
 					}
 				}
 				else {
 					ds_mand.fax = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(25)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(25)] == new PBString("M") ) {
 					ds_mand.email_address = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).email_address) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).email_address == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).email_address) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).email_address == new PBString("") ) {
 						ls_mandatory += new PBString("Customer Email; ");
 					}
 				}
 				else {
 					ds_mand.email_address = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(26)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(26)] == new PBString("M") ) {
 					ds_mand.company_name = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).company_name) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).company_name == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).company_name) | ((c__customer_name_details)((PBArray)web.customer_name_det)[(PBLong)new PBInt(1)]).company_name == new PBString("") ) {
 						ls_mandatory += new PBString("Customer Company; ");
 					}
 				}
@@ -528,7 +528,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					ds_mand.company_name = new PBString("N");
 				}
 			}
-			else if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(1)] == new PBString("M")
+			else if ( ((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(1)] == new PBString("M")
 					| (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(2)] == new PBString("M")
 					| (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(4)] == new PBString("M")
 					| (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(5)] == new PBString("M")
@@ -538,61 +538,61 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					| (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(25)] == new PBString("M")
 					| (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(26)] == new PBString("M")) ) {
 				ls_mandatory += new PBString("Customer Name; ");
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(1)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(1)] == new PBString("M") ) {
 					ds_mand.surname = new PBString("Y");
 				}
 				else {
 					ds_mand.surname = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(2)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(2)] == new PBString("M") ) {
 					ds_mand.given_name = new PBString("Y");
 				}
 				else {
 					ds_mand.given_name = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(3)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(3)] == new PBString("M") ) {
 					ds_mand.initials = new PBString("Y");
 				}
 				else {
 					ds_mand.initials = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(4)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(4)] == new PBString("M") ) {
 					ds_mand.pref_title = new PBString("Y");
 				}
 				else {
 					ds_mand.pref_title = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(5)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(5)] == new PBString("M") ) {
 					ds_mand.telephone = new PBString("Y");
 				}
 				else {
 					ds_mand.telephone = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(22)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(22)] == new PBString("M") ) {
 					ds_mand.work_phone = new PBString("Y");
 				}
 				else {
 					ds_mand.work_phone = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(23)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(23)] == new PBString("M") ) {
 					ds_mand.mobile_no = new PBString("Y");
 				}
 				else {
 					ds_mand.mobile_no = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(24)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(24)] == new PBString("M") ) {
 					ds_mand.fax = new PBString("Y");
 				}
 				else {
 					ds_mand.fax = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(25)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(25)] == new PBString("M") ) {
 					ds_mand.email_address = new PBString("Y");
 				}
 				else {
 					ds_mand.email_address = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(26)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(26)] == new PBString("M") ) {
 					ds_mand.company_name = new PBString("Y");
 				}
 				else {
@@ -615,55 +615,55 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 			// Only the first address is checked. Slot mapping: 7 house number, 8 suffix, 9 street
 			// name, 10 street type, 11 locality, 12 address description.
-			if ( (bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)web.address_det) > (PBLong)new PBInt(0)) ) {
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(7)] == new PBString("M")) ) {
+			if ( PBSystemFunctions.UpperBound((PBAny)web.address_det) > (PBLong)new PBInt(0) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(7)] == new PBString("M") ) {
 					ds_mand.house_no = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).house_number) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).house_number == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).house_number) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).house_number == new PBString("") ) {
 						ls_mandatory += new PBString("House number; ");
 					}
 				}
 				else {
 					ds_mand.house_no = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(8)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(8)] == new PBString("M") ) {
 					ds_mand.house_suffix = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).house_suffix) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).house_suffix == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).house_suffix) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).house_suffix == new PBString("") ) {
 						ls_mandatory += new PBString("House suffix; ");
 					}
 				}
 				else {
 					ds_mand.house_suffix = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(9)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(9)] == new PBString("M") ) {
 					ds_mand.street_name = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).street_name) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).street_name == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).street_name) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).street_name == new PBString("") ) {
 						ls_mandatory += new PBString("Street name; ");
 					}
 				}
 				else {
 					ds_mand.street_name = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(10)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(10)] == new PBString("M") ) {
 					ds_mand.street_type = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).street_type) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).street_type == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).street_type) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).street_type == new PBString("") ) {
 						ls_mandatory += new PBString("Street Type; ");
 					}
 				}
 				else {
 					ds_mand.street_type = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(11)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(11)] == new PBString("M") ) {
 					ds_mand.locality = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).locality) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).locality == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).locality) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).locality == new PBString("") ) {
 						ls_mandatory += new PBString("Locality; ");
 					}
 				}
 				else {
 					ds_mand.locality = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(12)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(12)] == new PBString("M") ) {
 					ds_mand.address_description = new PBString("Y");
-					if ( (bool)(PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).address_desc) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).address_desc == new PBString("")) ) {
+					if ( PBSystemFunctions.IsNull((PBAny)((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).address_desc) | ((c__address_details)((PBArray)web.address_det)[(PBLong)new PBInt(1)]).address_desc == new PBString("") ) {
 						ls_mandatory += new PBString("Address description; ");
 					}
 				}
@@ -671,37 +671,37 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 					ds_mand.address_description = new PBString("N");
 				}
 			}
-			else if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(7)] == new PBString("M")
+			else if ( ((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(7)] == new PBString("M")
 					| (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(8)] == new PBString("M")
 					| (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(9)] == new PBString("M")
 					| (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(10)] == new PBString("M")
 					| (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(11)] == new PBString("M")) ) {
 				ls_mandatory += new PBString("Address; ");
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(7)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(7)] == new PBString("M") ) {
 					ds_mand.house_no = new PBString("Y");
 				}
 				else {
 					ds_mand.house_no = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(8)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(8)] == new PBString("M") ) {
 					ds_mand.house_suffix = new PBString("Y");
 				}
 				else {
 					ds_mand.house_suffix = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(9)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(9)] == new PBString("M") ) {
 					ds_mand.street_name = new PBString("Y");
 				}
 				else {
 					ds_mand.street_name = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(10)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(10)] == new PBString("M") ) {
 					ds_mand.street_type = new PBString("Y");
 				}
 				else {
 					ds_mand.street_type = new PBString("N");
 				}
-				if ( (bool)((PBString)((PBArray)ls_fields)[(PBLong)new PBInt(11)] == new PBString("M")) ) {
+				if ( (PBString)((PBArray)ls_fields)[(PBLong)new PBInt(11)] == new PBString("M") ) {
 					ds_mand.locality = new PBString("Y");
 				}
 				else {
@@ -716,11 +716,11 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				ds_mand.locality = new PBString("N");
 			}
 			// The result stays "SUCCESS" unless at least one entry was added to the message.
-			if ( (bool)(ls_mandatory != new PBString("")) ) {
+			if ( ls_mandatory != new PBString("") ) {
 				ls_result = ls_mandatory;
 			}
 			// Keeps the login failure message from being replaced by the field-check result.
-			if ( !(bool)(lb_validated == new PBBoolean(false)) ) {
+			if ( !(lb_validated == new PBBoolean(false)) ) {
 				ds_mand.ws_message = ls_result;
 			}
 		}
