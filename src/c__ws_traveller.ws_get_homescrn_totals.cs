@@ -22,8 +22,8 @@ public partial class c__ws_traveller : PBNonVisualObject {
 		//</local variable>
 
 
-		c__homescrn_totals lstruc_homescrn_totals = (c__homescrn_totals) (((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__homescrn_totals)));
-		c__login_result lstruc_login_result = (c__login_result) (((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result)));
+		c__homescrn_totals lstruc_homescrn_totals = (c__homescrn_totals) (PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__homescrn_totals)));
+		c__login_result lstruc_login_result = (c__login_result) (PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result)));
 		lstruc_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login ( user_id, password ));
 		lb_validated = lstruc_login_result.validated;
 		// The login's ws_status and message are kept in these locals so that both the failure
@@ -31,37 +31,37 @@ public partial class c__ws_traveller : PBNonVisualObject {
 		ll_man_resp_code = lstruc_login_result.ws_status;
 		lstr_array = lstruc_login_result.ws_message;
 		// Only an explicit false skips the queries; every other value of validated runs them.
-		if ( (bool)(lb_validated == new PBBoolean(false)) ) {
+		if ( lb_validated == new PBBoolean(false) ) {
 			lstruc_homescrn_totals.ws_status = ll_man_resp_code;
 			lstruc_homescrn_totals.ws_message = lstr_array;
 		} else {
 			
-			IPBValue[] v_0 = new IPBValue[] {ls_man_resp_code};
+			IPBValue[] resp_code_values = new IPBValue[] {ls_man_resp_code};
 			// The responsible code is found by comparing user_id case-insensitively on both sides,
 			// so "Abc" and "ABC" match the same row.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    WHERE Upper (user_id)= Upper (",")"},new IPBValue[] {user_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {user_id},v_0,new PBDataType[] { PBDataType.String }  , c__traveller.GetCurrentApplication().sqlca);
-			// The select writes its result into v_0, so the value has to be read back from the
-			// array; the local ls_man_resp_code does not change until this line.
-			ls_man_resp_code = (PBString)v_0[0];
-			IPBValue[] v_1 = new IPBValue[] {ll_tot};
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_1,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_1[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    WHERE Upper (user_id)= Upper (",")"},new IPBValue[] {user_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {user_id},resp_code_values,new PBDataType[] { PBDataType.String }  , c__traveller.GetCurrentApplication().sqlca);
+			// The select writes its result into resp_code_values, so the value has to be read back
+			// from the array; the local ls_man_resp_code does not change until this line.
+			ls_man_resp_code = (PBString)resp_code_values[0];
+			IPBValue[] unfin_act_values = new IPBValue[] {ll_tot};
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},unfin_act_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)unfin_act_values[0];
 			lstruc_homescrn_totals.unfin_act_tot = ll_tot;
 			// overall_act_tot is the sum of the category counts, not a distinct count; an open
 			// activity that is also overdue and escalated adds 3 to it.
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
 
-			IPBValue[] v_2 = new IPBValue[] {ll_tot};
+			IPBValue[] overdue_act_values = new IPBValue[] {ll_tot};
 			// Overdue is measured against the database server clock (GetDate), while the
 			// date-based counts below use Today() from the host running this service.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and in_time_ind = 'N' and booked_time <= GetDate ()"},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_2,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_2[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and in_time_ind = 'N' and booked_time <= GetDate ()"},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},overdue_act_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)overdue_act_values[0];
 			lstruc_homescrn_totals.overdue_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
 
-			IPBValue[] v_3 = new IPBValue[] {ll_tot};
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and escalated_ind = 'Y' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_3,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_3[0];
+			IPBValue[] esc_act_values = new IPBValue[] {ll_tot};
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and escalated_ind = 'Y' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},esc_act_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)esc_act_values[0];
 			lstruc_homescrn_totals.esc_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
 			// ldt_date is midnight at the start of today, for example 00:00:00 on the current date
@@ -69,111 +69,111 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			// exactly midnight.
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
-			IPBValue[] v_4 = new IPBValue[] {ll_tot};
+			IPBValue[] due_today_act_values = new IPBValue[] {ll_tot};
 			// Counts open activities whose booked_date equals today's midnight value.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and booked_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_4,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_4[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and booked_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},due_today_act_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)due_today_act_values[0];
 			lstruc_homescrn_totals.due_today_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
-			IPBValue[] v_5 = new IPBValue[] {ll_tot};
+			IPBValue[] due_1_5_act_values = new IPBValue[] {ll_tot};
 			// The window runs from midnight tomorrow to midnight five days ahead, both ends
 			// included. If today is the 10th, that is 11th 00:00:00 to 15th 00:00:00.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,1,",")and    booked_date <= DateAdd (DAY,5,",")"},new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date},v_5,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_5[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,1,",")and    booked_date <= DateAdd (DAY,5,",")"},new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date},due_1_5_act_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)due_1_5_act_values[0];
 			lstruc_homescrn_totals.due_1_5_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
-			IPBValue[] v_6 = new IPBValue[] {ll_tot};
+			IPBValue[] due_6_plus_act_values = new IPBValue[] {ll_tot};
 			// Counts open activities whose booked_date is at or after midnight six days ahead. If today
 			// is the 10th, that means from 16th 00:00:00 on.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_6,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_6[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},due_6_plus_act_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)due_6_plus_act_values[0];
 			lstruc_homescrn_totals.due_6_plus_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
-			IPBValue[] v_7 = new IPBValue[] {ll_tot};
+			IPBValue[] fin_act_values = new IPBValue[] {ll_tot};
 			// Finished activities are those with finalised_ind 'Y' whose outcome_date is today's
 			// midnight value.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'Y' and outcome_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_7,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_7[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'Y' and outcome_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},fin_act_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)fin_act_values[0];
 			lstruc_homescrn_totals.fin_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
-			IPBValue[] v_8 = new IPBValue[] {ll_tot};
+			IPBValue[] created_act_values = new IPBValue[] {ll_tot};
 			// Created activities are limited to open ones assigned today. The request counterpart
 			// below does not filter on finalised_ind.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and assign_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_8,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_8[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_assigned_to    where responsible_code = "," and finalised_ind = 'N' and assign_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},created_act_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)created_act_values[0];
 			lstruc_homescrn_totals.created_act_tot = ll_tot;
 			lstruc_homescrn_totals.overall_act_tot += ll_tot;
 			
-			IPBValue[] v_9 = new IPBValue[] {ll_tot};
+			IPBValue[] unfin_req_values = new IPBValue[] {ll_tot};
 			// Request counts use sr_requests and add to overall_req_tot, kept separate from the
 			// activity total.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_9,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_9[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},unfin_req_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)unfin_req_values[0];
 			lstruc_homescrn_totals.unfin_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
 			
-			IPBValue[] v_10 = new IPBValue[] {ll_tot};
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and in_time_ind = 'N' and booked_time <= GetDate ()"},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_10,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_10[0];
+			IPBValue[] overdue_req_values = new IPBValue[] {ll_tot};
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and in_time_ind = 'N' and booked_time <= GetDate ()"},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},overdue_req_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)overdue_req_values[0];
 			lstruc_homescrn_totals.overdue_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
-			IPBValue[] v_11 = new IPBValue[] {ll_tot};
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and booked_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_11,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_11[0];
+			IPBValue[] due_today_req_values = new IPBValue[] {ll_tot};
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and booked_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},due_today_req_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)due_today_req_values[0];
 			lstruc_homescrn_totals.due_today_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
-			IPBValue[] v_12 = new IPBValue[] {ll_tot};
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,1,",")and    booked_date <= DateAdd (DAY,5,",")"},new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date},v_12,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_12[0];
+			IPBValue[] due_1_5_req_values = new IPBValue[] {ll_tot};
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,1,",")and    booked_date <= DateAdd (DAY,5,",")"},new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date,ldt_date},due_1_5_req_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)due_1_5_req_values[0];
 			lstruc_homescrn_totals.due_1_5_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
-			IPBValue[] v_13 = new IPBValue[] {ll_tot};
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_13,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_13[0];
+			IPBValue[] due_6_plus_req_values = new IPBValue[] {ll_tot};
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'N' and    booked_date >= Dateadd (day,6,",")"},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},due_6_plus_req_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)due_6_plus_req_values[0];
 			lstruc_homescrn_totals.due_6_plus_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
-			IPBValue[] v_14 = new IPBValue[] {ll_tot};
+			IPBValue[] fin_req_values = new IPBValue[] {ll_tot};
 			// For requests, finished today is tested on status_date rather than outcome_date.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'Y' and status_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_14,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_14[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and finalised_ind = 'Y' and status_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},fin_req_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)fin_req_values[0];
 			lstruc_homescrn_totals.fin_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
 			ldt_date = PBSystemFunctions.DateTime( PBSystemFunctions.Today(), PBSystemFunctions.Time (new PBString("00:00:00")));
 			
-			IPBValue[] v_15 = new IPBValue[] {ll_tot};
+			IPBValue[] created_req_values = new IPBValue[] {ll_tot};
 			// Counts every request dated today for this code, whether it is finalised or not.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and request_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},v_15,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_15[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where responsible_code = "," and request_date = "," "},new IPBValue[] {ls_man_resp_code,ldt_date}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code,ldt_date},created_req_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)created_req_values[0];
 			lstruc_homescrn_totals.created_req_tot = ll_tot;
 			lstruc_homescrn_totals.overall_req_tot += ll_tot;
 			
-			IPBValue[] v_16 = new IPBValue[] {ll_tot};
+			IPBValue[] all_unalloc_req_values = new IPBValue[] {ll_tot};
 			// Counts all rows in sr_web_input, with no filter on responsible code. Neither
 			// unallocated total is added to overall_req_tot.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_web_input "},(IPBValue[])null),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),(IPBValue[])null,v_16,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_16[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_web_input "},(IPBValue[])null),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),null,all_unalloc_req_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)all_unalloc_req_values[0];
 			lstruc_homescrn_totals.all_unalloc_req_tot = ll_tot;
 			
-			IPBValue[] v_17 = new IPBValue[] {ll_tot};
+			IPBValue[] my_unalloc_req_values = new IPBValue[] {ll_tot};
 			// This counts only the sr_web_input rows that carry this user's responsible code.
-			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_web_input    where responsible_code = "," "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},v_17,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
-			ll_tot = (PBLong)v_17[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_web_input    where responsible_code = "," "},new IPBValue[] {ls_man_resp_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[] {ls_man_resp_code},my_unalloc_req_values,new PBDataType[] { PBDataType.Long }  , c__traveller.GetCurrentApplication().sqlca);
+			ll_tot = (PBLong)my_unalloc_req_values[0];
 			lstruc_homescrn_totals.my_unalloc_req_tot = ll_tot;
 		}
 		// Pos returns 0 when "database" does not occur in the message. On the success path
@@ -181,7 +181,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 		ll_bm_length = PBSystemFunctions.Pos(lstr_array,new PBString("database"));
 		// The transaction is stopped on sqlca only when the message does not mention "database";
 		// when it does, the transaction is left as it is.
-		if ( (bool)(ll_bm_length == new PBLong(0)) ) {
+		if ( ll_bm_length == new PBLong(0) ) {
 			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return lstruc_homescrn_totals;
