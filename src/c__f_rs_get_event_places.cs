@@ -14,13 +14,13 @@ public class c__f_rs_get_event_places : Sybase.PowerBuilder.PBFunction_Object {
 	{Sybase.PowerBuilder.PBInt i_ret = Sybase.PowerBuilder.PBInt.DefaultValue; Sybase.PowerBuilder.PBLong l_udf_no_2 = Sybase.PowerBuilder.PBLong.DefaultValue; Sybase.PowerBuilder.PBLong l_udf_no = Sybase.PowerBuilder.PBLong.DefaultValue; Sybase.PowerBuilder.PBString s_udf_value = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString s_udf_name = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString s_level = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString s_l_service = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString s_l_request = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString s_l_function = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.DB.DBCursor dbc_profiles_all_req = null; Sybase.PowerBuilder.DB.DBCursor dbc_profiles_all_req_func = null; 
 // This name must match sr_serv_udf.udf_name exactly, because all three lookups filter on it.
 s_udf_name = new Sybase.PowerBuilder.PBString("Attendees");
-{Sybase.PowerBuilder.IPBValue[] __DBVAR_1 = new Sybase.PowerBuilder.IPBValue[1];
-__DBVAR_1[0] = l_udf_no;
+{Sybase.PowerBuilder.IPBValue[] service_udf_values = new Sybase.PowerBuilder.IPBValue[1];
+service_udf_values[0] = l_udf_no;
 
 nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 /* SELECT INTO */
-string[] spSelect_1 =  {
+string[] service_udf_sql =  {
 	"select udf_no" + Sybase.PowerBuilder.Common.PBConstants.NL + 
 	"    from sr_serv_udf" + Sybase.PowerBuilder.Common.PBConstants.NL + 
 	"   where service_code = ",
@@ -31,24 +31,25 @@ string[] spSelect_1 =  {
 	" "};
 // The order of the parameters follows the order of the placeholders between the SQL fragments:
 // service code first, then udf_name.
-Sybase.PowerBuilder.IPBValue[] spParm_1 = new Sybase.PowerBuilder.IPBValue[2];
-spParm_1[0] = a_service_code;
-spParm_1[1] = s_udf_name;
-Sybase.PowerBuilder.DB.DBStatement spDBStmt_1 = new Sybase.PowerBuilder.DB.DBStatement(spSelect_1,spParm_1);
-Sybase.PowerBuilder.DB.DBOutputVarInfo[] spOutVarInfo_1 = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
-spOutVarInfo_1[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
-Sybase.PowerBuilder.DB.DBStatement spDBStmt_Sql_1 = new Sybase.PowerBuilder.DB.DBStatement(spDBStmt_1,spOutVarInfo_1);
-Sybase.PowerBuilder.IPBValue[] spInVarArray_1 = new Sybase.PowerBuilder.IPBValue[2];
-spInVarArray_1[0] = a_service_code;
-spInVarArray_1[1] = s_udf_name;
-Sybase.PowerBuilder.IPBValue[] spInVars_1 = spInVarArray_1;
-Sybase.PowerBuilder.IPBValue[] spOutVars_1 = __DBVAR_1;
-Sybase.PowerBuilder.PBDataType[] spOutTypes_1 = new Sybase.PowerBuilder.PBDataType[1];
-// The single output column, udf_no, is read into l_udf_no through __DBVAR_1. If no row matches,
-// l_udf_no keeps its default and the check below then falls through to the request-level lookup.
-spOutTypes_1[0] = Sybase.PowerBuilder.PBDataType.Long;
-Sybase.PowerBuilder.DB.PBSQL.Select(rtthis, spDBStmt_Sql_1, spInVars_1, spOutVars_1, spOutTypes_1, c__traveller.GetCurrentApplication().sqlca);
-l_udf_no = (Sybase.PowerBuilder.PBLong)(__DBVAR_1[0]);}
+Sybase.PowerBuilder.IPBValue[] service_udf_sql_args = new Sybase.PowerBuilder.IPBValue[2];
+service_udf_sql_args[0] = a_service_code;
+service_udf_sql_args[1] = s_udf_name;
+Sybase.PowerBuilder.DB.DBStatement service_udf_statement = new Sybase.PowerBuilder.DB.DBStatement(service_udf_sql,service_udf_sql_args);
+Sybase.PowerBuilder.DB.DBOutputVarInfo[] service_udf_output_info = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
+service_udf_output_info[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
+Sybase.PowerBuilder.DB.DBStatement service_udf_select_statement = new Sybase.PowerBuilder.DB.DBStatement(service_udf_statement,service_udf_output_info);
+Sybase.PowerBuilder.IPBValue[] service_udf_input_array = new Sybase.PowerBuilder.IPBValue[2];
+service_udf_input_array[0] = a_service_code;
+service_udf_input_array[1] = s_udf_name;
+Sybase.PowerBuilder.IPBValue[] service_udf_inputs = service_udf_input_array;
+Sybase.PowerBuilder.IPBValue[] service_udf_outputs = service_udf_values;
+Sybase.PowerBuilder.PBDataType[] service_udf_types = new Sybase.PowerBuilder.PBDataType[1];
+// The single output column, udf_no, is read into l_udf_no through service_udf_values. If no row
+// matches, l_udf_no keeps its default and the check below then falls through to the request-level
+// lookup.
+service_udf_types[0] = Sybase.PowerBuilder.PBDataType.Long;
+Sybase.PowerBuilder.DB.PBSQL.Select(rtthis, service_udf_select_statement, service_udf_inputs, service_udf_outputs, service_udf_types, c__traveller.GetCurrentApplication().sqlca);
+l_udf_no = (Sybase.PowerBuilder.PBLong)(service_udf_values[0]);}
 
 // A udf_no above zero means the field is defined for every request and function of this service.
 // The level is recorded as "S", and the function code is set to empty so that the cursor chosen
@@ -61,13 +62,13 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 	s_l_function = new Sybase.PowerBuilder.PBString("");}
 else
 {
-	{Sybase.PowerBuilder.IPBValue[] __DBVAR_2 = new Sybase.PowerBuilder.IPBValue[1];
-	__DBVAR_2[0] = l_udf_no;
+	{Sybase.PowerBuilder.IPBValue[] request_udf_values = new Sybase.PowerBuilder.IPBValue[1];
+	request_udf_values[0] = l_udf_no;
 
 	nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 	/* SELECT INTO */
-	string[] spSelect_2 =  {
+	string[] request_udf_sql =  {
 		"select udf_no" + Sybase.PowerBuilder.Common.PBConstants.NL + 
 		"    from sr_serv_udf" + Sybase.PowerBuilder.Common.PBConstants.NL + 
 		"   where service_code = ",
@@ -80,24 +81,24 @@ else
 	// This is the request-level lookup, reached only when the service-level lookup gave no udf_no
 	// above zero. The request code now has to match, while the function code still has to be
 	// '*ALL*'.
-	Sybase.PowerBuilder.IPBValue[] spParm_2 = new Sybase.PowerBuilder.IPBValue[3];
-	spParm_2[0] = a_service_code;
-	spParm_2[1] = a_request_code;
-	spParm_2[2] = s_udf_name;
-	Sybase.PowerBuilder.DB.DBStatement spDBStmt_2 = new Sybase.PowerBuilder.DB.DBStatement(spSelect_2,spParm_2);
-	Sybase.PowerBuilder.DB.DBOutputVarInfo[] spOutVarInfo_2 = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
-	spOutVarInfo_2[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
-	Sybase.PowerBuilder.DB.DBStatement spDBStmt_Sql_2 = new Sybase.PowerBuilder.DB.DBStatement(spDBStmt_2,spOutVarInfo_2);
-	Sybase.PowerBuilder.IPBValue[] spInVarArray_2 = new Sybase.PowerBuilder.IPBValue[3];
-	spInVarArray_2[0] = a_service_code;
-	spInVarArray_2[1] = a_request_code;
-	spInVarArray_2[2] = s_udf_name;
-	Sybase.PowerBuilder.IPBValue[] spInVars_2 = spInVarArray_2;
-	Sybase.PowerBuilder.IPBValue[] spOutVars_2 = __DBVAR_2;
-	Sybase.PowerBuilder.PBDataType[] spOutTypes_2 = new Sybase.PowerBuilder.PBDataType[1];
-	spOutTypes_2[0] = Sybase.PowerBuilder.PBDataType.Long;
-	Sybase.PowerBuilder.DB.PBSQL.Select(rtthis, spDBStmt_Sql_2, spInVars_2, spOutVars_2, spOutTypes_2, c__traveller.GetCurrentApplication().sqlca);
-	l_udf_no = (Sybase.PowerBuilder.PBLong)(__DBVAR_2[0]);}
+	Sybase.PowerBuilder.IPBValue[] request_udf_sql_args = new Sybase.PowerBuilder.IPBValue[3];
+	request_udf_sql_args[0] = a_service_code;
+	request_udf_sql_args[1] = a_request_code;
+	request_udf_sql_args[2] = s_udf_name;
+	Sybase.PowerBuilder.DB.DBStatement request_udf_statement = new Sybase.PowerBuilder.DB.DBStatement(request_udf_sql,request_udf_sql_args);
+	Sybase.PowerBuilder.DB.DBOutputVarInfo[] request_udf_output_info = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
+	request_udf_output_info[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
+	Sybase.PowerBuilder.DB.DBStatement request_udf_select_statement = new Sybase.PowerBuilder.DB.DBStatement(request_udf_statement,request_udf_output_info);
+	Sybase.PowerBuilder.IPBValue[] request_udf_input_array = new Sybase.PowerBuilder.IPBValue[3];
+	request_udf_input_array[0] = a_service_code;
+	request_udf_input_array[1] = a_request_code;
+	request_udf_input_array[2] = s_udf_name;
+	Sybase.PowerBuilder.IPBValue[] request_udf_inputs = request_udf_input_array;
+	Sybase.PowerBuilder.IPBValue[] request_udf_outputs = request_udf_values;
+	Sybase.PowerBuilder.PBDataType[] request_udf_types = new Sybase.PowerBuilder.PBDataType[1];
+	request_udf_types[0] = Sybase.PowerBuilder.PBDataType.Long;
+	Sybase.PowerBuilder.DB.PBSQL.Select(rtthis, request_udf_select_statement, request_udf_inputs, request_udf_outputs, request_udf_types, c__traveller.GetCurrentApplication().sqlca);
+	l_udf_no = (Sybase.PowerBuilder.PBLong)(request_udf_values[0]);}
 
 	// At the request level the level is "R" and the function code again stays empty, so the same
 	// cursor is used as for level "S".
@@ -109,13 +110,13 @@ else
 		s_l_function = new Sybase.PowerBuilder.PBString("");}
 	else
 	{
-		{Sybase.PowerBuilder.IPBValue[] __DBVAR_3 = new Sybase.PowerBuilder.IPBValue[1];
-		__DBVAR_3[0] = l_udf_no;
+		{Sybase.PowerBuilder.IPBValue[] function_udf_values = new Sybase.PowerBuilder.IPBValue[1];
+		function_udf_values[0] = l_udf_no;
 
 		nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 		/* SELECT INTO */
-		string[] spSelect_3 =  {
+		string[] function_udf_sql =  {
 			"select udf_no" + Sybase.PowerBuilder.Common.PBConstants.NL + 
 			"    from sr_serv_udf" + Sybase.PowerBuilder.Common.PBConstants.NL + 
 			"   where service_code = ",
@@ -127,26 +128,26 @@ else
 			"         udf_name = ",
 			" "};
 		// This is the narrowest lookup, where all three codes have to match the row exactly.
-		Sybase.PowerBuilder.IPBValue[] spParm_3 = new Sybase.PowerBuilder.IPBValue[4];
-		spParm_3[0] = a_service_code;
-		spParm_3[1] = a_request_code;
-		spParm_3[2] = a_function_code;
-		spParm_3[3] = s_udf_name;
-		Sybase.PowerBuilder.DB.DBStatement spDBStmt_3 = new Sybase.PowerBuilder.DB.DBStatement(spSelect_3,spParm_3);
-		Sybase.PowerBuilder.DB.DBOutputVarInfo[] spOutVarInfo_3 = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
-		spOutVarInfo_3[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
-		Sybase.PowerBuilder.DB.DBStatement spDBStmt_Sql_3 = new Sybase.PowerBuilder.DB.DBStatement(spDBStmt_3,spOutVarInfo_3);
-		Sybase.PowerBuilder.IPBValue[] spInVarArray_3 = new Sybase.PowerBuilder.IPBValue[4];
-		spInVarArray_3[0] = a_service_code;
-		spInVarArray_3[1] = a_request_code;
-		spInVarArray_3[2] = a_function_code;
-		spInVarArray_3[3] = s_udf_name;
-		Sybase.PowerBuilder.IPBValue[] spInVars_3 = spInVarArray_3;
-		Sybase.PowerBuilder.IPBValue[] spOutVars_3 = __DBVAR_3;
-		Sybase.PowerBuilder.PBDataType[] spOutTypes_3 = new Sybase.PowerBuilder.PBDataType[1];
-		spOutTypes_3[0] = Sybase.PowerBuilder.PBDataType.Long;
-		Sybase.PowerBuilder.DB.PBSQL.Select(rtthis, spDBStmt_Sql_3, spInVars_3, spOutVars_3, spOutTypes_3, c__traveller.GetCurrentApplication().sqlca);
-		l_udf_no = (Sybase.PowerBuilder.PBLong)(__DBVAR_3[0]);}
+		Sybase.PowerBuilder.IPBValue[] function_udf_sql_args = new Sybase.PowerBuilder.IPBValue[4];
+		function_udf_sql_args[0] = a_service_code;
+		function_udf_sql_args[1] = a_request_code;
+		function_udf_sql_args[2] = a_function_code;
+		function_udf_sql_args[3] = s_udf_name;
+		Sybase.PowerBuilder.DB.DBStatement function_udf_statement = new Sybase.PowerBuilder.DB.DBStatement(function_udf_sql,function_udf_sql_args);
+		Sybase.PowerBuilder.DB.DBOutputVarInfo[] function_udf_output_info = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
+		function_udf_output_info[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
+		Sybase.PowerBuilder.DB.DBStatement function_udf_select_statement = new Sybase.PowerBuilder.DB.DBStatement(function_udf_statement,function_udf_output_info);
+		Sybase.PowerBuilder.IPBValue[] function_udf_input_array = new Sybase.PowerBuilder.IPBValue[4];
+		function_udf_input_array[0] = a_service_code;
+		function_udf_input_array[1] = a_request_code;
+		function_udf_input_array[2] = a_function_code;
+		function_udf_input_array[3] = s_udf_name;
+		Sybase.PowerBuilder.IPBValue[] function_udf_inputs = function_udf_input_array;
+		Sybase.PowerBuilder.IPBValue[] function_udf_outputs = function_udf_values;
+		Sybase.PowerBuilder.PBDataType[] function_udf_types = new Sybase.PowerBuilder.PBDataType[1];
+		function_udf_types[0] = Sybase.PowerBuilder.PBDataType.Long;
+		Sybase.PowerBuilder.DB.PBSQL.Select(rtthis, function_udf_select_statement, function_udf_inputs, function_udf_outputs, function_udf_types, c__traveller.GetCurrentApplication().sqlca);
+		l_udf_no = (Sybase.PowerBuilder.PBLong)(function_udf_values[0]);}
 
 		// When this lookup also fails, s_level and the s_l_* variables keep their defaults. The
 		// test on l_udf_no after this block then skips the summing, so these unset values are
@@ -213,16 +214,16 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 		l_udf_no_2 = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt((short)(0));
 		while ((Sybase.PowerBuilder.PBBool)((l_udf_no_2 == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt((short)(0)))))
 		{
-			{Sybase.PowerBuilder.IPBValue[] __DBVAR_5 = new Sybase.PowerBuilder.IPBValue[1];
-			__DBVAR_5[0] = s_udf_value;
+			{Sybase.PowerBuilder.IPBValue[] all_req_data_values = new Sybase.PowerBuilder.IPBValue[1];
+			all_req_data_values[0] = s_udf_value;
 
 			nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 			// data_value is fetched as a string, so non-numeric text can be skipped instead of
 			// making the fetch fail.
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(rtthis, dbc_profiles_all_req, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, __DBVAR_5);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(rtthis, dbc_profiles_all_req, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, all_req_data_values);
 
-			s_udf_value = (Sybase.PowerBuilder.PBString)(__DBVAR_5[0]);}
+			s_udf_value = (Sybase.PowerBuilder.PBString)(all_req_data_values[0]);}
 			l_udf_no_2 = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// Only rows that fetched successfully and whose text passes IsNumber are added. For
 			// example, values "3", "x" and "2" give 5. The total is built in a long and cast back
@@ -231,7 +232,7 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 			{
 				i_ret = (Sybase.PowerBuilder.PBInt)((Sybase.PowerBuilder.PBLong)i_ret + (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBSystemFunctions.Integer((Sybase.PowerBuilder.PBAny)s_udf_value));}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)dbc_profiles_all_req);}
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_profiles_all_req);}
 	else
 	{
 		// This is the function-level cursor: function_code must equal s_l_function, so requests
@@ -275,21 +276,21 @@ if ((Sybase.PowerBuilder.PBBool)((l_udf_no > (Sybase.PowerBuilder.PBLong)new Syb
 		l_udf_no_2 = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt((short)(0));
 		while ((Sybase.PowerBuilder.PBBool)((l_udf_no_2 == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt((short)(0)))))
 		{
-			{Sybase.PowerBuilder.IPBValue[] __DBVAR_7 = new Sybase.PowerBuilder.IPBValue[1];
-			__DBVAR_7[0] = s_udf_value;
+			{Sybase.PowerBuilder.IPBValue[] all_req_func_data_values = new Sybase.PowerBuilder.IPBValue[1];
+			all_req_func_data_values[0] = s_udf_value;
 
 			nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(rtthis, dbc_profiles_all_req_func, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, __DBVAR_7);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(rtthis, dbc_profiles_all_req_func, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, all_req_func_data_values);
 
-			s_udf_value = (Sybase.PowerBuilder.PBString)(__DBVAR_7[0]);}
+			s_udf_value = (Sybase.PowerBuilder.PBString)(all_req_func_data_values[0]);}
 
 			l_udf_no_2 = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((Sybase.PowerBuilder.PBBool)((l_udf_no_2 == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt((short)(0))) && (Sybase.PowerBuilder.PBBool)(Sybase.PowerBuilder.PBSystemFunctions.IsNumber((Sybase.PowerBuilder.PBAny)s_udf_value))))//THEN
 			{
 				i_ret = (Sybase.PowerBuilder.PBInt)((Sybase.PowerBuilder.PBLong)i_ret + (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBSystemFunctions.Integer((Sybase.PowerBuilder.PBAny)s_udf_value));}
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)dbc_profiles_all_req_func);}}
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_profiles_all_req_func);}}
 // If the sum turns out null, 0 is returned instead, so callers always get a number.
 if ((Sybase.PowerBuilder.PBBool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)i_ret)))//THEN
 {
