@@ -43,7 +43,7 @@ public class c__f_create_new_address : PBFunction_Object
         PBString v_y_coord = PBString.DefaultValue;
         PBString v_old_prop_no = PBString.DefaultValue;
         PBString v_sys_property = PBString.DefaultValue;
-        c__ws_result l_ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
+        c__ws_result l_ws_result = (c__ws_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__ws_result));
         DBCursor cursor = null;
         v_houseno = a_house_no;
         v_suffix = a_suffix;
@@ -57,86 +57,86 @@ public class c__f_create_new_address : PBFunction_Object
         v_y_coord = a_y_coord;
         // A null or blank house number becomes "0". Under system property Z or S, "0" sends the
         // street lookup down the cursor path below, and the same "0" is what gets stored.
-        if ((bool)(PBSystemFunctions.IsNull((PBAny)v_houseno) | v_houseno == (PBString)""))
+        if (PBSystemFunctions.IsNull((PBAny)v_houseno) | v_houseno == (PBString)"")
         {
             v_houseno = (PBString)"0";
         }
-        IPBValue[] __params = new IPBValue[] { v_sys_property };
+        IPBValue[] sys_property_values = new IPBValue[] { v_sys_property };
         // sys_property is read as a single value. "Z" and "S" change how the street is found, and
         // "S" also changes whether an existing address may be reused.
         PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), 
-            null, __params, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-        v_sys_property = (PBString) __params[0];
+            null, sys_property_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        v_sys_property = (PBString) sys_property_values[0];
         // The display names are resolved here, before v_strname, v_strtype and v_strlocality are
         // overwritten with codes below. They must stay ahead of those lookups, because they are
         // the values matched against existing addresses and written to the new row.
         v_streetname = c__f_rs_get_str_name.f_rs_get_str_name(v_strname);
         v_typename = c__f_rs_get_str_type.f_rs_get_str_type(v_strtype);
         v_localityname = c__f_rs_get_str_locality.f_rs_get_str_locality(v_strlocality);
-        IPBValue[] __params1 = new IPBValue[] { v_typecode };
+        IPBValue[] street_code_values = new IPBValue[] { v_typecode };
         // When the street name is found, v_strname is replaced by its trimmed code. When it is not
         // found, SQLCode is non-zero and the raw text is kept, so later lookups receive the name
         // as given.
-        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select street_code     from sr_unique_street    WHERE street_name = ", " " }, new IPBValue[] { v_strname }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strname }, __params1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-        v_typecode = (PBString) __params1[0];
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select street_code     from sr_unique_street    WHERE street_name = ", " " }, new IPBValue[] { v_strname }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strname }, street_code_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        v_typecode = (PBString) street_code_values[0];
         v_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        if ((bool)(v_cnt == (PBLong)(PBInt)0))
+        if (v_cnt == (PBLong)(PBInt)0)
         {
             v_strname = PBSystemFunctions.Trim(v_typecode);
         }
-        IPBValue[] __params2 = new IPBValue[] { v_typecode };
+        IPBValue[] type_code_values = new IPBValue[] { v_typecode };
         // The type lookup follows the same rule: the code replaces the name only when a row is
         // found.
-        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select type_code     from sr_street_type    WHERE type_name = ", " " }, new IPBValue[] { v_strtype }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strtype }, __params2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-        v_typecode = (PBString) __params2[0];
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select type_code     from sr_street_type    WHERE type_name = ", " " }, new IPBValue[] { v_strtype }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strtype }, type_code_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        v_typecode = (PBString) type_code_values[0];
         v_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        if ((bool)(v_cnt == (PBLong)(PBInt)0))
+        if (v_cnt == (PBLong)(PBInt)0)
         {
             v_strtype = PBSystemFunctions.Trim(v_typecode);
         }
-        IPBValue[] __params3 = new IPBValue[] { v_typecode };
-        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select locality_code     from sr_locality    WHERE locality_name = ", " " }, new IPBValue[] { v_strlocality }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strlocality }, __params3, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-        v_typecode = (PBString) __params3[0];
+        IPBValue[] locality_code_values = new IPBValue[] { v_typecode };
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select locality_code     from sr_locality    WHERE locality_name = ", " " }, new IPBValue[] { v_strlocality }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_strlocality }, locality_code_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        v_typecode = (PBString) locality_code_values[0];
         v_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        if ((bool)(v_cnt == (PBLong)(PBInt)0))
+        if (v_cnt == (PBLong)(PBInt)0)
         {
             v_strlocality = PBSystemFunctions.Trim(v_typecode);
         }
         // With system property Z or S and no real house number, the street is chosen on street
         // code alone. An empty type or locality code matches any value in that column.
-        if ((bool)((v_sys_property == (PBString)"Z" | v_sys_property == (PBString)"S") & v_houseno == (PBString)"0"))
+        if ((v_sys_property == (PBString)"Z" | v_sys_property == (PBString)"S") & v_houseno == (PBString)"0")
         {
             // If any of the three values is empty, no street is looked up and the street id stays
             // 0.
-            if ((bool)!(v_strname == (PBString)"" | v_strtype == (PBString)"" | v_strlocality == (PBString)""))
+            if (!(v_strname == (PBString)"" | v_strtype == (PBString)"" | v_strlocality == (PBString)""))
             {
-                string __VarPrefix = "__DBVARPrefix_c1";
-                string[] __stmts = new string[] {
+                string street_cursor_name = "__DBVARPrefix_c1";
+                string[] street_sql = new string[] {
                     "   select street_id    from sr_street_detail w    where w.street_code = ", "    and ((w.type_code = ", ")OR (", " = ''))   and ((w.locality_code = ", ")OR (", 
                     " = ''))"};
-                IPBValue[] __inps = new IPBValue[] { v_strname, v_strtype, v_strtype, v_strlocality, v_strlocality };
-                cursor = new DBCursor(__VarPrefix, __stmts, __inps, c__traveller.GetCurrentApplication().sqlca);
+                IPBValue[] street_sql_args = new IPBValue[] { v_strname, v_strtype, v_strtype, v_strlocality, v_strlocality };
+                cursor = new DBCursor(street_cursor_name, street_sql, street_sql_args, c__traveller.GetCurrentApplication().sqlca);
                 if (cursor == null)
                 {
-                    string __VarPrefix1 = "__DBVARPrefix_c1";
-                    string[] __statements = new string[] {
+                    string street_retry_cursor_name = "__DBVARPrefix_c1";
+                    string[] street_retry_sql = new string[] {
                         "   select street_id    from sr_street_detail w    where w.street_code = ", "    and ((w.type_code = ", ")OR (", " = ''))   and ((w.locality_code = ", ")OR (", 
                         " = ''))"};
-                    IPBValue[] __inputs = new IPBValue[] { v_strname, v_strtype, v_strtype, v_strlocality, v_strlocality };
-                    cursor = new DBCursor(__VarPrefix1, __statements, __inputs, c__traveller.GetCurrentApplication().sqlca);
+                    IPBValue[] street_retry_sql_args = new IPBValue[] { v_strname, v_strtype, v_strtype, v_strlocality, v_strlocality };
+                    cursor = new DBCursor(street_retry_cursor_name, street_retry_sql, street_retry_sql_args, c__traveller.GetCurrentApplication().sqlca);
                 }
                 PBSQL.Open(PBSession.CurrentSession.rtthis, cursor);
-                IPBValue[] __params4 = new IPBValue[] { v_long_street_id };
+                IPBValue[] street_id_values = new IPBValue[] { v_long_street_id };
                 // Only the first matching street row is taken. Further matches are ignored.
-                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, __params4);
-                v_long_street_id = (PBLong) __params4[0];
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, street_id_values);
+                v_long_street_id = (PBLong) street_id_values[0];
                 // When no row is fetched, the street id is 0, which is read as "no street" from
                 // here on.
-                if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)(PBInt)0))
+                if (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)(PBInt)0)
                 {
                     v_long_street_id = (PBLong)(PBInt)0;
                 }
-                PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)cursor);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, cursor);
             }
             else
             {
@@ -149,14 +149,14 @@ public class c__f_create_new_address : PBFunction_Object
             // as well.
             v_long_street_id = c__f_rs_get_street_id.f_rs_get_street_id(v_strname, v_strtype, v_strlocality, (PBString)"", v_houseno);
             PBSystemFunctions.Integer((PBAny)v_houseno);
-            if ((bool)(v_houseno == (PBString)""))
+            if (v_houseno == (PBString)"")
             {
                 v_houseno = (PBString)"0";
             }
         }
         // Any result that is zero or negative is treated as "no street", so the street id stored
         // is either a real id or 0.
-        if ((bool)(v_long_street_id > (PBLong)(PBInt)0))
+        if (v_long_street_id > (PBLong)(PBInt)0)
         {
             v_street_id = v_long_street_id;
         }
@@ -166,7 +166,7 @@ public class c__f_create_new_address : PBFunction_Object
         }
         // Under system property S, an address that arrives with an x coordinate is never matched
         // against existing addresses. A new address is always created for it.
-        if ((bool)(v_sys_property == (PBString)"S" & v_x_coord != (PBString)""))
+        if (v_sys_property == (PBString)"S" & v_x_coord != (PBString)"")
         {
             v_add_id_old = (PBLong)(PBInt)0;
         }
@@ -176,23 +176,23 @@ public class c__f_create_new_address : PBFunction_Object
             // number and suffix.
             v_add_id_old = c__f_rs_chk_addr_all.f_rs_chk_addr_all(v_houseno, v_suffix, v_streetname, v_typename, v_localityname);
         }
-        if ((bool)(v_add_id_old > (PBLong)(PBInt)0))
+        if (v_add_id_old > (PBLong)(PBInt)0)
         {
             v_add_id = v_add_id_old;
             // An existing address only gains a property number. One that is already set is never
             // overwritten, and a blank input changes nothing.
-            if ((bool)!(PBSystemFunctions.IsNull((PBAny)v_prop_no) | v_prop_no == (PBString)""))
+            if (!(PBSystemFunctions.IsNull((PBAny)v_prop_no) | v_prop_no == (PBString)""))
             {
-                IPBValue[] __params5 = new IPBValue[] { v_old_prop_no };
-                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select property_no     from sr_new_address    where address_id = ", " " }, new IPBValue[] { v_add_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_add_id }, __params5, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-                v_old_prop_no = (PBString) __params5[0];
-                if ((bool)(PBSystemFunctions.IsNull((PBAny)v_old_prop_no) | v_old_prop_no == (PBString)""))
+                IPBValue[] old_prop_no_values = new IPBValue[] { v_old_prop_no };
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select property_no     from sr_new_address    where address_id = ", " " }, new IPBValue[] { v_add_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { v_add_id }, old_prop_no_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                v_old_prop_no = (PBString) old_prop_no_values[0];
+                if (PBSystemFunctions.IsNull((PBAny)v_old_prop_no) | v_old_prop_no == (PBString)"")
                 {
                     // Auto-commit is switched off so the update can be committed or rolled back
                     // explicitly, depending on SQLCode.
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                     PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_new_address    set property_no = ", "    where address_id = ", " " }, new IPBValue[] { v_prop_no, v_add_id }), new IPBValue[] { v_prop_no, v_add_id }, c__traveller.GetCurrentApplication().sqlca);
-                    if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(PBInt)0))
+                    if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(PBInt)0)
                     {
                         PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
@@ -211,18 +211,18 @@ public class c__f_create_new_address : PBFunction_Object
         // A new address id is allocated only once it is known that no existing address will be
         // reused.
         v_add_id = c__f_rs_set_addr_no.f_rs_set_addr_no();
-        if ((bool)(v_street_id > (PBLong)(PBInt)0))
+        if (v_street_id > (PBLong)(PBInt)0)
         {
             // Map and road details come from the street record only when a street was found. In
             // that case the road type passed in is replaced by the street's own value. With no
             // street, the caller's road type is kept and the other fields stay at their defaults.
-            IPBValue[] __params6 = new IPBValue[] { v_muncode, v_melwayref, v_melwaymap, v_roadtypecode, v_roadrespcode };
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select municip_code,melway_ref,melway_map,road_type_code,road_resp_code     from sr_street_detail    where street_id = ", " " }, new IPBValue[] { v_street_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { v_street_id }, __params6, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
-            v_muncode = (PBString) __params6[0];
-            v_melwayref = (PBString) __params6[1];
-            v_melwaymap = (PBString) __params6[2];
-            v_roadtypecode = (PBString) __params6[3];
-            v_roadrespcode = (PBString) __params6[4];
+            IPBValue[] street_detail_values = new IPBValue[] { v_muncode, v_melwayref, v_melwaymap, v_roadtypecode, v_roadrespcode };
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select municip_code,melway_ref,melway_map,road_type_code,road_resp_code     from sr_street_detail    where street_id = ", " " }, new IPBValue[] { v_street_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { v_street_id }, street_detail_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            v_muncode = (PBString) street_detail_values[0];
+            v_melwayref = (PBString) street_detail_values[1];
+            v_melwaymap = (PBString) street_detail_values[2];
+            v_roadtypecode = (PBString) street_detail_values[3];
+            v_roadrespcode = (PBString) street_detail_values[4];
         }
         // Names are word-capitalised before storing, so "HIGH STREET" becomes "High Street".
         v_streetname = PBSystemFunctions.WordCap(v_streetname);
@@ -238,7 +238,7 @@ public class c__f_create_new_address : PBFunction_Object
             v_melwayref, v_roadtypecode, v_roadrespcode, v_muncode, v_x_coord, v_y_coord }), new IPBValue[] { v_add_id, v_houseno, v_suffix, v_street_id, v_streetname, v_typename, v_localityname, 
             v_pcode, v_prop_no, v_muncode, v_melwaymap, v_melwayref, v_roadtypecode, v_roadrespcode, v_muncode, 
             v_x_coord, v_y_coord }, c__traveller.GetCurrentApplication().sqlca);
-        if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(PBInt)0))
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(PBInt)0)
         {
             PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             l_ws_result.ws_status = v_add_id;
