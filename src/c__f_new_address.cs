@@ -53,10 +53,10 @@ public class c__f_new_address : Sybase.PowerBuilder.PBFunction_Object {
         Sybase.PowerBuilder.PBString ls_old_value = default(Sybase.PowerBuilder.PBString);
         Sybase.PowerBuilder.PBString ls_new_value = default(Sybase.PowerBuilder.PBString);
         Sybase.PowerBuilder.PBBoolean lb_address_changed = default(Sybase.PowerBuilder.PBBoolean);
-        c__ws_result _return = ((c__ws_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result)));
-        c__st_rs_code_ret lst_rs_code_ret = ((c__st_rs_code_ret) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret)));
-        c__st_rs_addr_help lst_rs_addr_help = ((c__st_rs_addr_help) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_addr_help)));
-        c__st_rs_prop_retn lst_rs_prop_retn = ((c__st_rs_prop_retn) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_prop_retn)));
+        c__ws_result _return = ((c__ws_result) PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__ws_result)));
+        c__st_rs_code_ret lst_rs_code_ret = ((c__st_rs_code_ret) PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_code_ret)));
+        c__st_rs_addr_help lst_rs_addr_help = ((c__st_rs_addr_help) PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_addr_help)));
+        c__st_rs_prop_retn lst_rs_prop_retn = ((c__st_rs_prop_retn) PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_prop_retn)));
         l_rtn = a_street_id;
         ls_house_no = a_house_no;
         ls_suffix = a_suffix;
@@ -93,20 +93,20 @@ public class c__f_new_address : Sybase.PowerBuilder.PBFunction_Object {
                 ls_x_coord,
                 ls_y_coord));
         } else {
-            Sybase.PowerBuilder.IPBValue[] tmp_param_value__ = null;
-            tmp_param_value__ = new Sybase.PowerBuilder.IPBValue[]{ls_db_house_no, ls_db_suffix, l_db_street_id, ls_db_street_name, ls_db_type, ls_db_locality, ls_db_pcode, ls_db_prop_no, ls_db_road_type};
+            Sybase.PowerBuilder.IPBValue[] address_values = null;
+            address_values = new Sybase.PowerBuilder.IPBValue[]{ls_db_house_no, ls_db_suffix, l_db_street_id, ls_db_street_name, ls_db_type, ls_db_locality, ls_db_pcode, ls_db_prop_no, ls_db_road_type};
             // Loads the stored address so the incoming values can be compared field by field.
-            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_id,street_name,type_name,   locality_name,postcode,property_no,road_type_code     from sr_new_address    where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{a_addr_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{a_addr_id}, tmp_param_value__, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.LONG, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
-            ls_db_house_no = (Sybase.PowerBuilder.PBString) tmp_param_value__[0];
-            ls_db_suffix = (Sybase.PowerBuilder.PBString) tmp_param_value__[1];
-            l_db_street_id = (Sybase.PowerBuilder.PBLong) tmp_param_value__[2];
-            ls_db_street_name = (Sybase.PowerBuilder.PBString) tmp_param_value__[3];
-            ls_db_type = (Sybase.PowerBuilder.PBString) tmp_param_value__[4];
-            ls_db_locality = (Sybase.PowerBuilder.PBString) tmp_param_value__[5];
-            ls_db_pcode = (Sybase.PowerBuilder.PBString) tmp_param_value__[6];
-            ls_db_prop_no = (Sybase.PowerBuilder.PBString) tmp_param_value__[7];
-            ls_db_road_type = (Sybase.PowerBuilder.PBString) tmp_param_value__[8];
-            tmp_param_value__ = null;
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_id,street_name,type_name,   locality_name,postcode,property_no,road_type_code     from sr_new_address    where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{a_addr_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{a_addr_id}, address_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.LONG, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING, Sybase.PowerBuilder.PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            ls_db_house_no = (Sybase.PowerBuilder.PBString) address_values[0];
+            ls_db_suffix = (Sybase.PowerBuilder.PBString) address_values[1];
+            l_db_street_id = (Sybase.PowerBuilder.PBLong) address_values[2];
+            ls_db_street_name = (Sybase.PowerBuilder.PBString) address_values[3];
+            ls_db_type = (Sybase.PowerBuilder.PBString) address_values[4];
+            ls_db_locality = (Sybase.PowerBuilder.PBString) address_values[5];
+            ls_db_pcode = (Sybase.PowerBuilder.PBString) address_values[6];
+            ls_db_prop_no = (Sybase.PowerBuilder.PBString) address_values[7];
+            ls_db_road_type = (Sybase.PowerBuilder.PBString) address_values[8];
+            address_values = null;
             // Street name, type and locality are normalised before comparison, so input that
             // differs from the stored form only in representation is not treated as a change.
             ls_street_name = c__f_rs_get_str_name.f_rs_get_str_name(ls_street_name);
@@ -210,13 +210,13 @@ public class c__f_new_address : Sybase.PowerBuilder.PBFunction_Object {
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
                     // All three columns are written together, and any field left empty has already
                     // been replaced by its stored value.
-                    tmp_param_value__ = new Sybase.PowerBuilder.IPBValue[]{l_pcode, ls_code_number, ls_road_type, a_addr_id};
+                    address_values = new Sybase.PowerBuilder.IPBValue[]{l_pcode, ls_code_number, ls_road_type, a_addr_id};
                     PBSQL.Update(
                         Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
                         new DBStatement(new string[]{"update sr_new_address    SET postcode = ", ",   property_no = ", ",   road_type_code = ", "    WHERE (address_id = ", ")"}, new Sybase.PowerBuilder.IPBValue[]{l_pcode, ls_code_number, ls_road_type, a_addr_id}), 
-                        tmp_param_value__, 
+                        address_values, 
                         c__traveller.GetCurrentApplication().sqlca);
-                    tmp_param_value__ = null;
+                    address_values = null;
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) {
                         PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         // On success the status is the address id. On failure it is -1 with the
