@@ -254,11 +254,9 @@ using Sybase.PowerBuilder.Web;
 							ls_t_processed = new PBString("");
 						}
 					}
-					// Settings fields are filled from the locals by name, except the first two.
-					// t_request_id receives the entity label and t_req_id receives the request-id
-					// label. Clients that read these fields depend on this exact pairing.
-					lstr_elrilin_settings.t_request_id = ls_t_entity;
-					lstr_elrilin_settings.t_req_id = ls_t_request_id;
+					// Settings fields are filled from the locals by name.
+					lstr_elrilin_settings.t_request_id = ls_t_request_id;
+					lstr_elrilin_settings.t_req_id = ls_t_req_id;
 					lstr_elrilin_settings.t_service = ls_t_service;
 					lstr_elrilin_settings.t_request = ls_t_request;
 					lstr_elrilin_settings.t_function = ls_t_function;

@@ -217,9 +217,10 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 			// whether end of data or error.
 			do
 			{
-				// The order of these variables must match the SELECT column order. The
-				// service_regular column lands in l_svc_reg and the request auto-help column in
-				// l_req_reg, with the names shifting from there on.
+				// The order of these variables must match the SELECT column order. The request and
+				// function count_only columns land in l_svc_reg and l_req_reg, so an excluded group
+				// loses count-only hits as in ws_get_wb_request_types, and service_regular is the
+				// service's auto-help flag, as ws_get_wb_service_types returns it.
 				lv_fetch = new IPBValue[] {l_kw, 
 											l_svc, 
 											l_req, 
@@ -344,8 +345,8 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 					// A hit is skipped if any of these hold: a service code is present but its
 					// active flag is not "Y"; a request code is present but its flag is not "Y"; a
 					// function code is present and its flag is exactly "N", so a blank function
-					// flag still passes; the caller's group is excluded and the service or request
-					// is marked regular; or the request needs a function but the function code is
+					// flag still passes; the caller's group is excluded and the request or function
+					// is count-only; or the request needs a function but the function code is
 					// blank after trimming. Because the joins are outer, a code with no matching
 					// type row has a blank active flag and is therefore skipped.
 					if ((bool)!((l_svc != new PBString("") & l_svc_act_ind != new PBString("Y")) |

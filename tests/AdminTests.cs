@@ -562,8 +562,9 @@ namespace Traveller.Tests
 			var r = Call("ws_get_elrilin_settings");
 			Assert.Equal("0", F(r, "ws_status"));
 			Assert.Equal((string)Db.Scalar("select responsible_code from sr_parameters") ?? "", F(r, "system_admin_code"));
-			Assert.Equal("Request", F(r, "t_request_id"));
-			Assert.Equal("Request ID", F(r, "t_req_id"));
+			Assert.Equal("Request ID", F(r, "t_request_id"));
+			Assert.Equal("Req ID", F(r, "t_req_id"));
+			Assert.Equal("Request", F(r, "t_entity"));
 			Assert.Equal("Service", F(r, "t_service"));
 		}
 
