@@ -283,8 +283,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 			}
 			// Same matching as for location, but against the customer type code.
 			if ( ls_need_customer == new PBString("Y") ) {
-				// The flag is set to "" here, not "Y", on the required path.
-				ds_mand.customer_address = new PBString("");
+				ds_mand.customer_address = new PBString("Y");
 				lb_customer_ok = new PBBoolean(false);
 				if ( PBSystemFunctions.UpperBound((PBAny)web.address_det) > (PBLong)new PBInt(0) ) {
 					ll_index = (PBLong)new PBInt(1);

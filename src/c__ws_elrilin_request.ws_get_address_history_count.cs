@@ -308,9 +308,9 @@ public partial class c__ws_elrilin_request: Sybase.PowerBuilder.PBNonVisualObjec
 					ll_total=(PBLong)(ipbvalueModifiedArg3[0]);
 				}
 				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor);
-				// The per-service count below runs only when this value is above zero. It is then
-				// reset so that a failed fetch does not leave the earlier value behind.
-				if((bool)(ll_limit > new Sybase.PowerBuilder.PBInt(0)))
+				// The per-service count below runs only when the total is above zero. The auto show
+				// count is reset first so that a failed fetch does not leave an earlier value behind.
+				if((bool)(ll_total > new Sybase.PowerBuilder.PBInt(0)))
 				{
 					ll_limit=new Sybase.PowerBuilder.PBInt(0);
 					// These values are quoted through of_sql_literal because they come from the

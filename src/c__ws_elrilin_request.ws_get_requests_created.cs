@@ -186,6 +186,10 @@ using Sybase.PowerBuilder.Web;
 								locality_name = (PBString)address_values[4];
 								// Null parts become "" before concatenation. Without this, one
 								// null part would make the whole address null.
+								if( PBSystemFunctions.IsNull(house_number) )
+								{
+									house_number = "";
+								}
 								if( PBSystemFunctions.IsNull(house_no_suffix) )
 								{
 									house_no_suffix = "";

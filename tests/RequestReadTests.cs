@@ -399,6 +399,22 @@ namespace Traveller.Tests
 			finally { clean(); }
 		}
 
+		[Fact]
+		public void Requests_created_give_the_location_of_an_address_without_a_house_number()
+		{
+			Action clean = () => { Clear("request_id", "sr_requests"); Clear("address_id", "sr_new_address"); };
+			clean();
+			var q = Login("rqa_hn");
+			Db.Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (920281, null, 'RQA Low', 'Rd', 'RQA Town')");
+			Db.Sql("insert into sr_requests (request_id, received_by, request_date, service_code, request_code, location_id) values (920281, 'RQA_HN', current_date, 'RQAS', 'RQAR', 920281)");
+			try
+			{
+				var row = Assert.Single(Get("ws_get_requests_created", q).Descendants(Tns + "requests_created_details"));
+				Assert.Equal(" RQA Low Rd RQA Town", F(row, "location_address"));
+			}
+			finally { clean(); }
+		}
+
 		/// <summary>Facility 920044 on the request, its officer RQA_FO (Fay Facer), another officer than the request's.</summary>
 		static void AddFacility(int requestId)
 		{
@@ -654,8 +670,8 @@ namespace Traveller.Tests
 			{
 				var r = Get("ws_get_address_history_count", q);
 				Assert.Equal("1", F(r, "total_count"));
-				// auto_show_count is only recounted when it is already above 0, which it never is, so it stays 0.
-				Assert.Equal("0", F(r, "auto_show_count"));
+				// The open requests of the caller's service, request and function at the address.
+				Assert.Equal("1", F(r, "auto_show_count"));
 			}
 			finally { ClearAddressHistory(); }
 		}

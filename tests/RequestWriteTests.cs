@@ -726,6 +726,20 @@ namespace Traveller.Tests
 			}
 			finally { CleanCodes(); Db.Sql("delete from sr_req_fields where service_code = 'RQBS'"); }
 		}
+
+		[Fact]
+		public void Check_request_mandatory_fields_old_flags_each_address_the_provider_code_requires()
+		{
+			MandatoryFieldSetup("D", "N");
+			try
+			{
+				var r = Soap("ws_check_request_mandatory_fields_old", "<web><service_type>RQBS</service_type><request_type>RQBR</request_type><function_type></function_type>" +
+					"<refer_no>R1</refer_no><request_description>a hole</request_description><issue_type></issue_type></web>");
+				Assert.Equal("Location Address; Customer Address; Facility; ", Db.Field(r, "ws_message"));
+				Assert.Equal("Y/Y/Y", Db.Field(r, "location_address") + "/" + Db.Field(r, "customer_address") + "/" + Db.Field(r, "facility"));
+			}
+			finally { CleanCodes(); Db.Sql("delete from sr_req_fields where service_code = 'RQBS'"); }
+		}
 		[Fact]
 		public void Add_req_comment_mails_the_responsible_officer_and_logs_the_notification()
 		{
