@@ -59,18 +59,19 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			l_status_date = PBSystemFunctions.DateTime((PBAny)PBSystemFunctions.Today());
 			l_status_time = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
 		}else{
-			// When not closing, the stored finalised flag, status date and status time are read
-			// back and written again unchanged.
-			IPBValue[] l_into = new IPBValue[] { l_fin_ind, l_status_date, l_status_time };
+			// When not closing, the stored finalised flag, status code, status date and status time
+			// are read back and written again unchanged.
+			IPBValue[] l_into = new IPBValue[] { l_fin_ind, l_status_code, l_status_date, l_status_time };
 			DBStatement l_stmt = new DBStatement(
 				new DBStatement(
 					new string[] { "select finalised_ind,status_code,status_date,status_time     from sr_requests    where request_id = ", " " },
 					new IPBValue[] { l_req_id }),
-				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-			PBSQL.Select(PB_Session.CurrentSession.rtthis, l_stmt, new IPBValue[] { l_req_id }, l_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
+				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
+			PBSQL.Select(PB_Session.CurrentSession.rtthis, l_stmt, new IPBValue[] { l_req_id }, l_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
 			l_fin_ind = (PBString)(object)l_into[0];
-			l_status_date = (PBDateTime)(object)l_into[1];
-			l_status_time = (PBDateTime)(object)l_into[2];
+			l_status_code = (PBString)(object)l_into[1];
+			l_status_date = (PBDateTime)(object)l_into[2];
+			l_status_time = (PBDateTime)(object)l_into[3];
 		}
 		uf_upd_sr_requests_8(l_req_id, l_status_code, l_fin_ind, l_rev_ind, l_status_date, l_status_time, l_escalate, l_in_time, l_taken_hrs, l_over_hrs, l_under_hrs);
 		// This must run after the update so the statistics are built from the saved values.

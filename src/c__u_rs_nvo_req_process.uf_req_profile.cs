@@ -806,9 +806,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
                 {
                     ldt_book_dt = c__f_rs_calc_resp_day.f_rs_calc_resp_day(ldt_timestamp, li_resp_days, li_resp_hrs, ls_inc_sat, ls_inc_sun, ls_inc_hols, ls_inc_shols, ls_cal_code, ls_weekend);
                 }
-                // For prompt modes "D", "A" and "C", the values set on lstr_book are replaced by a
-                // clone of message.PowerObjectParm. Days, hours, the due datetime and the status
-                // name are then taken from that returned structure.
+                // For prompt modes "D", "A" and "C", the values are set on lstr_book for the time
+                // prompt. A web service shows no prompt, so days, hours, the due datetime and the
+                // status name are taken from a clone of lstr_book as set.
                 if ((bool)(istr_prompt_for_time == new PBString("D") | istr_prompt_for_time == new PBString("A") | istr_prompt_for_time == new PBString("C")))
                 {
                     lstr_book.s_prompt_for_time = istr_prompt_for_time;
@@ -822,7 +822,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
                     lstr_book.s_inc_shols = ls_inc_shols;
                     lstr_book.s_cal_code = ls_cal_code;
                     lstr_book.s_weekend = ls_weekend;
-                    lstr_book = (c__st_rs_book_dt)(PBPowerObject)(object)PBSystemFunctions.PBClone(c__traveller.GetCurrentApplication().message.PowerObjectParm);
+                    lstr_book = (c__st_rs_book_dt)(PBPowerObject)(object)PBSystemFunctions.PBClone(lstr_book);
                     li_resp_days = (PBInt)lstr_book.s_resp_days;
                     li_resp_hrs = (PBInt)lstr_book.s_resp_hrs;
                     ldt_book_dt = lstr_book.s_book_dt;

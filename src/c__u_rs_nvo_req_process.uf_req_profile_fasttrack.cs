@@ -712,8 +712,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				// Due time counts li_rd days and li_rh hours from the assign time, honouring the
 				// include flags, calendar and weekend rule.
 				ldt_book_time = c__f_rs_calc_resp_day.f_rs_calc_resp_day(ldt_time_taken, li_rd, li_rh, ls_inc_sat, ls_inc_sun, ls_inc_hols, ls_inc_shols, ls_cal_code, ls_wkend);
-				// Prompt modes "D", "A" and "C" take days, hours and due time back from a cloned
-				// message PowerObjectParm instead.
+				// Prompt modes "D", "A" and "C" set these on lstr_book_dt for the time prompt; a web
+				// service shows none, so days, hours and due time come back from a clone of it as set.
 				if ((bool)(istr_prompt_for_time == new PBString("D") | istr_prompt_for_time == new PBString("A") | istr_prompt_for_time == new PBString("C")))
 				{
 					lstr_book_dt.s_prompt_for_time = istr_prompt_for_time;
@@ -727,7 +727,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 					lstr_book_dt.s_inc_shols = ls_inc_shols;
 					lstr_book_dt.s_cal_code = ls_cal_code;
 					lstr_book_dt.s_weekend = ls_wkend;
-					lstr_book_dt = (c__st_rs_book_dt)PBSystemFunctions.PBClone(c__traveller.GetCurrentApplication().message.PowerObjectParm);
+					lstr_book_dt = (c__st_rs_book_dt)PBSystemFunctions.PBClone(lstr_book_dt);
 					li_rd = (PBInt)lstr_book_dt.s_resp_days;
 					li_rh = (PBInt)lstr_book_dt.s_resp_hrs;
 					ldt_book_time = lstr_book_dt.s_book_dt;

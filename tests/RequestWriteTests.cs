@@ -837,5 +837,31 @@ namespace Traveller.Tests
 				Db.Sql("delete from sr_timer_tasks where request_id = 930095");
 			}
 		}
+
+		[Fact]
+		public void Recategorise_request_to_a_type_whose_step_prompts_for_the_time_books_the_action_by_its_profile_days()
+		{
+			Clean(930096);
+			Db.Sql("delete from sr_comments where key_code = 930096 and key_class = 'R'");
+			Db.Sql("delete from sr_timer_tasks where request_id = 930096");
+			MandatoryFieldSetup("N", "N");
+			Db.Sql("delete from sr_req_fields where service_code = 'RQBS'");
+			try
+			{
+				Db.Sql("insert into sr_request_types (service_code, request_code, request_name, need_provider, need_function) values ('RQBS', 'RQB3', 'Kerb', 'N', 'N')");
+				Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days, response_hrs, include_sat, include_sun, include_hols, include_shols, prompt_for_time) values ('RQBS', 'RQB3', '', 1, 0, 'RQBA', ?, 3, 0, 'Y', 'Y', 'Y', 'Y', 'D')", Code);
+				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, finalised_ind, request_date, request_time) values (930096, 'RQBS', 'RQBR', '', ?, 'N', current_date, now())", Code);
+				var r = Get("ws_recategorise_request", "request_id", "930096", "new_service", "RQBS", "new_request", "RQB3", "new_function", "", "email_act_officer", "N", "email_resp_officer", "N", "comment_text", "wrong type");
+				Assert.True("0" == Db.Field(r, "ws_status"), r.ToString());
+				Assert.Equal("RQBA/" + Code + "/3", Db.Scalar("select string_agg(reason_assigned || '/' || responsible_code || '/' || extract(day from booked_date - assign_date), ',') from sr_assigned_to where request_id = 930096"));
+			}
+			finally
+			{
+				Clean(930096);
+				CleanCodes();
+				Db.Sql("delete from sr_comments where key_code = 930096 and key_class = 'R'");
+				Db.Sql("delete from sr_timer_tasks where request_id = 930096");
+			}
+		}
 	}
 }
