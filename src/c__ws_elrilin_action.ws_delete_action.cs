@@ -80,96 +80,74 @@ public partial class c__ws_elrilin_action : PBNonVisualObject {
         lnvoActionProc.uf_stats_act_rem((PBLong)(action_id),((PBString)(lsServiceCode)),((PBString)(lsRequestCode)),((PBString)(lsFunctionCode)),(PBString)("N"));
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
         DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_assigned_to WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)(0))	{
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
+        }
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_act_udf WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(-1))	{
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
+        }
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_new_attach WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(-1))	{
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
+        }
+        lsText = (PBString)(PBSystemFunctions.String((PBAny)action_id));
+        lsEntity = (PBString)("ACTION");
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from pb_audit WHERE record_key = ","    and entity = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(-1))	{
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
+        }
+        lsText = (PBString)(PBSystemFunctions.String((PBAny)action_id));
+        lsEntity = (PBString)("A");
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_comments WHERE key_code = ","    and key_class = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(-1))	{
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
+        }
+        lsEntity = (PBString)("A");
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_event_det WHERE key_id = ","    and key_class = "," " }, new IPBValue[]{(PBLong)action_id,lsEntity}), new IPBValue[]{(PBLong)action_id,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(-1))	{
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
+        }
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_action_text WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(-1))	{
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
+        }
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_escalate_log WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(-1))	{
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
+        }
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_new_reassign WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(-1))	{
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
+        }
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_suspend_det WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(-1))	{
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
+        }
+        lsText = (PBString)(PBSystemFunctions.String((PBAny)action_id));
+        lsEntity = (PBString)("ACTION");
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_request_look WHERE record_key = ","    and entity = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(-1))	{
+            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
+            return (PBString)("Error deleting action");
+        }
+        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_req_manual_act WHERE request_id = ","    and (after_action_id = "," or action_id = ",")" }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)(-1))	{
             DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         else	{
             DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
             return (PBString)("Error deleting action");
-        }
-        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_act_udf WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        else	{
-            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_new_attach WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        else	{
-            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        lsText = (PBString)(PBSystemFunctions.String((PBAny)action_id));
-        lsEntity = (PBString)("ACTION");
-        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from pb_audit WHERE record_key = ","    and entity = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        else	{
-            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        lsText = (PBString)(PBSystemFunctions.String((PBAny)action_id));
-        lsEntity = (PBString)("A");
-        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_comments WHERE key_code = ","    and key_class = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        else	{
-            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        lsEntity = (PBString)("A");
-        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_event_det WHERE key_id = ","    and key_class = "," " }, new IPBValue[]{(PBLong)action_id,lsEntity}), new IPBValue[]{(PBLong)action_id,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        else	{
-            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_action_text WHERE action_id = "," " }, new IPBValue[]{(PBLong)action_id}),  new IPBValue[]{(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        else	{
-            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_escalate_log WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        else	{
-            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_new_reassign WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        else	{
-            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_suspend_det WHERE request_id = ","    and action_id = "," " }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        else	{
-            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        lsText = (PBString)(PBSystemFunctions.String((PBAny)action_id));
-        lsEntity = (PBString)("ACTION");
-        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_request_look WHERE record_key = ","    and entity = "," " }, new IPBValue[]{lsText,lsEntity}), new IPBValue[]{lsText,lsEntity}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        else	{
-            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB.DBStatement(new string[]{ "delete from sr_req_manual_act WHERE request_id = ","    and (after_action_id = "," or action_id = ",")" }, new IPBValue[]{(PBLong)request_id,(PBLong)action_id,(PBLong)action_id}),  new IPBValue[]{(PBLong)request_id,(PBLong)action_id,(PBLong)action_id}, c__traveller.GetCurrentApplication().sqlca); 
-        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))	{
-            DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
-        }
-        else	{
-            DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
         }
         lsRecordKey = (PBString)(PBSystemFunctions.String((PBAny)request_id));
         lsAuditType = (PBString)("D");
