@@ -434,6 +434,7 @@ using DB = Sybase.PowerBuilder.DB;
 							name_rec.given_names = es_name_given_names;
 							name_rec.initials = es_name_initials;
 							name_rec.pref_title = es_name_pref_title;
+							name_rec.company_name = es_name_company;
 							name_rec.mobile_no = es_name_mobile_no;
 							name_rec.telephone = es_name_telephone;
 							name_rec.work_phone = es_name_work_phone;
@@ -658,38 +659,41 @@ using DB = Sybase.PowerBuilder.DB;
 				}
 				/* fetch facilities at address */
 				el_audit_ctr = new PBInt(0);
-				#region DBCursor dbcursor_6
-				fac_cursor = new DB.DBCursor("__DBVARPrefix_c6", new string[]{"select facility_no,facility_id,facility_name,c.code_desc,facility_desc " +
-							"    from sr_new_facility f left outer join sr_common_codes c on f.facility_type = c.code_code and c.code_type = '37' " +
-							"    where address_id = ", " "}, new IPBValue[]{address_id}, c__traveller.GetCurrentApplication().sqlca);
-				#endregion
-				PB.DB.PBSQL.Open(PB.Web.PBSession.CurrentSession.rtthis, fac_cursor);
-				#region FETCH FOR dbcursor_6
-				do
+				if ((bool)(ok_access == new PBBoolean(true)))
 				{
-					sql_out = new IPBValue[]{es_facility_no, el_facility_id, es_facility_name, es_facility_type, es_facility_desc};
-					PB.DB.PBSQL.Fetch(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)fac_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
-					es_facility_no = (PBString)sql_out[0];
-					el_facility_id = (PBLong)sql_out[1];
-					es_facility_name = (PBString)sql_out[2];
-					es_facility_type = (PBString)sql_out[3];
-					es_facility_desc = (PBString)sql_out[4];
-					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
+					#region DBCursor dbcursor_6
+					fac_cursor = new DB.DBCursor("__DBVARPrefix_c6", new string[]{"select facility_no,facility_id,facility_name,c.code_desc,facility_desc " +
+								"    from sr_new_facility f left outer join sr_common_codes c on f.facility_type = c.code_code and c.code_type = '37' " +
+								"    where address_id = ", " "}, new IPBValue[]{address_id}, c__traveller.GetCurrentApplication().sqlca);
+					#endregion
+					PB.DB.PBSQL.Open(PB.Web.PBSession.CurrentSession.rtthis, fac_cursor);
+					#region FETCH FOR dbcursor_6
+					do
 					{
-						el_audit_ctr++;
-						fac_rec.facility_id = el_facility_id;
-						fac_rec.facility_no = es_facility_no;
-						fac_rec.facility_name = es_facility_name;
-						fac_rec.facility_type = es_facility_type;
-						fac_rec.facility_desc = es_facility_desc;
-						address_rec.fac_dets[address_rec.fac_dets.Extend((int)el_audit_ctr)] = (c__facility_details)PBSystemFunctions.PBClone(fac_rec);
-					}
-				} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
-				#endregion
-				PB.DB.PBSQL.Close(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)fac_cursor);
+						sql_out = new IPBValue[]{es_facility_no, el_facility_id, es_facility_name, es_facility_type, es_facility_desc};
+						PB.DB.PBSQL.Fetch(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)fac_cursor, new DB.DBStatement(new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false)}, DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
+						es_facility_no = (PBString)sql_out[0];
+						el_facility_id = (PBLong)sql_out[1];
+						es_facility_name = (PBString)sql_out[2];
+						es_facility_type = (PBString)sql_out[3];
+						es_facility_desc = (PBString)sql_out[4];
+						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
+						{
+							el_audit_ctr++;
+							fac_rec.facility_id = el_facility_id;
+							fac_rec.facility_no = es_facility_no;
+							fac_rec.facility_name = es_facility_name;
+							fac_rec.facility_type = es_facility_type;
+							fac_rec.facility_desc = es_facility_desc;
+							address_rec.fac_dets[address_rec.fac_dets.Extend((int)el_audit_ctr)] = (c__facility_details)PBSystemFunctions.PBClone(fac_rec);
+						}
+					} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
+					#endregion
+					PB.DB.PBSQL.Close(PB.Web.PBSession.CurrentSession.rtthis, (DB.DBDeclaration)fac_cursor);
+				}
 				conn_rec = (c__db_connection_result)PBSystemFunctions.PBClone(ws_connect_prop_sys());
 				el_ret_code = conn_rec.ws_status;
-				if ((bool)(istr_property_sys == new PBString("P")))
+				if ((bool)(ok_access == new PBBoolean(true)) && (bool)(istr_property_sys == new PBString("P")))
 				{
 					ok_access = c__f_rs_chk_if_able.f_rs_chk_if_able(new PBString("TRAVELLER"), new PBString("VIEW"), new PBString("PROP"), 
 						es_privileges);

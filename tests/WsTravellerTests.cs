@@ -567,9 +567,12 @@ namespace Traveller.Tests
 			Sql("insert into sr_comments (key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (960172, 'R', '2021-08-02', '2021-08-02 14:30', 'TRVT', 'Seen')");
 			Prop("insert into animaster (animal_ctr, animal_type, animal_name) values (960173, 'DOG', 'Rex')");
 			Prop("insert into nucassociation (association_type, key1, key2) values ('AniProp', 960173, 960171)");
+			Sql("insert into sr_new_name (name_id, surname, company_name) values (960174, '', 'Trv Traders')"); // a company named at the address
+			Sql("insert into sr_name_addrs (name_id, address_id) values (960174, 960171)");
 			try
 			{
 				var r = Call("ws_get_address_details", "address_id", "960171");
+				Assert.Equal("Trv Traders", Field(Assert.Single(Items(r, "name_details")), "company_name"));
 				Assert.Equal("960171", Field(r, "address_id"));
 				Assert.Equal("7", Field(r, "house_number"));
 				Assert.Equal("A", Field(r, "house_suffix"));
@@ -591,6 +594,29 @@ namespace Traveller.Tests
 				ClearAddresses();
 				ClearAddressRequest();
 				Sql("delete from sr_sys_funct_data where security_group = 'TRVGA'");
+			}
+		}
+
+		[Fact]
+		public void Address_details_give_the_facilities_only_to_a_user_allowed_to_view_the_address()
+		{
+			AddUserWithRights("TRVGX", "TRAVELLER/VIEW");
+			Sql("update sr_sys_funct_data set delete_ind = 'N' where security_group = 'TRVGX'"); // the address view right is off
+			ClearAddresses();
+			Sql("delete from sr_new_facility where facility_id = 960176");
+			Sql("insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (960176, '3', 'Trvl', 'ST', 'Trvtown')");
+			Sql("insert into sr_new_facility (facility_id, address_id, facility_no, facility_name) values (960176, 960176, 'TF1', 'Trv Pool')");
+			try
+			{
+				Assert.Empty(Items(Call("ws_get_address_details", "address_id", "960176"), "facility_details"));
+				Sql("update sr_sys_funct_data set delete_ind = 'Y' where security_group = 'TRVGX'");
+				Assert.Equal("Trv Pool", Field(Assert.Single(Items(Call("ws_get_address_details", "address_id", "960176"), "facility_details")), "facility_name"));
+			}
+			finally
+			{
+				ClearAddresses();
+				Sql("delete from sr_new_facility where facility_id = 960176");
+				Sql("delete from sr_sys_funct_data where security_group = 'TRVGX'");
 			}
 		}
 
@@ -627,6 +653,7 @@ namespace Traveller.Tests
 			Sql("delete from sr_data_service where data_group = 'TRVDG'");
 			foreach (var t in new[] { "sr_requests", "sr_req_addrs", "sr_req_det_texts" }) Sql("delete from " + t + " where request_id = 960172");
 			Sql("delete from sr_comments where key_code = 960172");
+			Sql("delete from sr_new_name where name_id = 960174");
 			Prop("delete from animaster where animal_ctr = 960173");
 			Prop("delete from nucassociation where key1 = 960173");
 		}
