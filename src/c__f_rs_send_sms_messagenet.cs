@@ -13,7 +13,7 @@ public class c__f_rs_send_sms_messagenet : PBFunction_Object
 
 		message_txt = PBSystemFunctions.Left( message_txt,new PBInt(160));
 
-		ls_url = new PBString("http://www.messagenet.com.au/dotnet/lodge.asmx/LodgeSMSMessageWithReply");
+		ls_url = new PBString("https://www.messagenet.com.au/dotnet/lodge.asmx/LodgeSMSMessageWithReply");
 
 
 		ls_plist = new PBString("?Username=YOUR_USERNAME&Pwd=YOUR_PASSWORD&PhoneNumber=") + phone_no + new PBString("&PhoneMessage=") + message_txt + new PBString("&ReplyType=EMAIL&ReplyPath=") + reply_to;

@@ -199,6 +199,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                 } else {
                     lstr_addr = lstr_prop_sfrom;
                 }
+                lstr_num_str = lstr_prop_sfrom;
                 if ((bool)(lstr_prop_sto != new PBString(""))) {
                     lstr_addr = lstr_addr + new PBString("-") + lstr_prop_sto;
                 }

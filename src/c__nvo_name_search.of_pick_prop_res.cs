@@ -845,8 +845,9 @@ public virtual c__property_list of_pick_prop_res ( // property_list of_pick_prop
 	else
 	{
 		// Only if no database connection
+		l_counter++;
 		((c__property_details)l_prop_list.property_dets[l_prop_list.property_dets.Extend((int)l_counter)]).house_number = PBSystemFunctions.String(li_house_no);
-		((c__property_details)l_prop_list.property_dets[l_prop_list.property_dets.Extend((int)l_counter)]).street_name  = ls_store_street;
+		((c__property_details)l_prop_list.property_dets[l_prop_list.property_dets.Extend((int)l_counter)]).street_name  = ls_street;
 		((c__property_details)l_prop_list.property_dets[l_prop_list.property_dets.Extend((int)l_counter)]).street_type  = ls_street_type;
 		((c__property_details)l_prop_list.property_dets[l_prop_list.property_dets.Extend((int)l_counter)]).locality  = ls_locality;
 	}

@@ -219,7 +219,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 					{
 						// The container's uri is kept here because the non-attachment path below
 						// re-fetches the container by this number before setting it as the
-						// document's container.
+						// document's container; a new container's uri is read again once saved.
 						ll_containernum = (PBLong)of_ole_get( lole_container, "uri" );
 						lole_safedocument = (PBOleObject)(PBPowerObject)of_ole_invoke( gobj_trim, "getrecord", (PBAny)ll_docnum );
 						ls_title = (PBString)of_ole_get( lole_safedocument, "title" );
@@ -284,6 +284,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 								if((PBBoolean)of_ole_invoke( lole_container, "verify" ) == true)
 								{
 									of_ole_invoke( lole_container, "save" );
+									ll_containernum = (PBLong)of_ole_get( lole_container, "uri" );
 								}
 								else
 								{

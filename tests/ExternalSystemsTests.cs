@@ -58,6 +58,25 @@ namespace Traveller.Tests
 			}
 			finally { RemoveProperty(); }
 		}
+
+		[Fact]
+		public void Property_search_without_a_connected_property_system_answers_the_address_asked_for()
+		{
+			Db.AddUser("ext_pnc", "pw1", "EXTPNC");
+			var restore = Settings.SetParameter("sys_property", "L"); // Lynx: no section in c:\visiondb.ini, so no connection
+			try
+			{
+				var r = Db.Get("ws_traveller", "ws_get_property", new NameValueCollection {
+					{ "user_id", "ext_pnc" }, { "password", "pw1" }, { "address_id", "0" }, { "house_no", "12" },
+					{ "street_name", "EXTON" }, { "street_type", "Street" }, { "locality_name", "extville" } });
+				var found = r.Descendants(Db.Tns + "property_details").Single();
+				Assert.Equal("12", Db.Field(found, "house_number"));
+				Assert.Equal("EXTON", Db.Field(found, "street_name"));
+				Assert.Equal("Street", Db.Field(found, "street_type"));
+				Assert.Equal("extville", Db.Field(found, "locality"));
+			}
+			finally { restore(); }
+		}
 	
 		[Fact]
 		public void Animal_details_answer_the_animal_its_owner_and_its_address()

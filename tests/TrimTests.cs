@@ -133,6 +133,26 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Edms_link_document_with_Trim_files_a_crm_titled_record_in_its_new_container_when_not_set_as_alternate()
+		{
+			Db.AddUser("trm_li", "pw3", "TRMLI");
+			WithTrim(store =>
+			{
+				var restore = Settings.SetIni("DOCMGMT", "TRIMSETASALTERNATECONTAINER", "N");
+				try
+				{
+					store.Add(985013, "TRM/985013", "Elrilin CRM scan of the letter", "pdf");
+					var r = Db.Get("ws_traveller", "ws_edms_link_document", Login("trm_li", "pw3", "request_id", "985023", "doc_id", "985013"));
+					Assert.Equal("0", Db.Field(r, "ws_status"));
+					Assert.Equal("Elrilin Request: 985023", store.Find(985014).Title);
+					Assert.Equal(985014, store.Find(985013).Container);
+					Assert.Empty(store.Find(985013).Relations);
+				}
+				finally { restore(); }
+			});
+		}
+
+		[Fact]
 		public void Edms_links_with_Trim_answer_the_records_in_the_requests_container()
 		{
 			Db.AddUser("trm_ln", "pw4", "TRMLN");
