@@ -13,8 +13,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
     /// <summary>
     /// Adds one newly logged request to every daily summary table. Each view reads the existing row
     /// for its key, creates the row with zero counts if the read finds nothing, adds this request's
-    /// 0/1 indicators and writes the totals back. Running it twice for the same request counts that
-    /// request twice.
+    /// 0/1 indicators and writes the totals back. A view whose read fails is left as stored.
+    /// Running it twice for the same request counts that request twice.
     /// </summary>
     [PBFunction("uf_stats_req_new", PBModifier.Public, PBFunctionType.Function)]
     virtual public void uf_stats_req_new ( PBLong a_req_id ) {
@@ -191,11 +191,12 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_out_time_no = (PBLong)l_values[5];
         l_escalated_no = (PBLong)l_values[6];
         
-        // SQLCode 0 means a row was read. Any other code takes the insert branch, whether no row
-        // was found or the select failed.
+        // SQLCode 0 means a row was read and 100 that none was found, which takes the insert
+        // branch. A failed select (-1) inserts nothing and skips the update, so the stored totals
+        // are not overwritten.
         l_rowcount = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         
-        if (l_rowcount != (PBLong)0) {
+        if (l_rowcount == (PBLong)100) {
             
             // Selected row doesn't exist insert a new one 
             uf_ins_sr_sum_provider(ls_provider_no, ls_service_code, ls_request_code, ls_function_code, ldt_req_date);
@@ -226,7 +227,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         
         // The update writes absolute totals, not increments. The new values are correct only if no
         // other writer changed the row between the select and this update.
-        uf_upd_sr_sum_provider(ls_provider_no, ls_service_code, ls_request_code, ls_function_code, ldt_req_date, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
+        if (l_rowcount != (PBLong)(-1))
+            uf_upd_sr_sum_provider(ls_provider_no, ls_service_code, ls_request_code, ls_function_code, ldt_req_date, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
         
         /******************************** S E R V I C E ************************************/
         // Select exiting rows from summary table 
@@ -257,10 +259,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_out_time_no = (PBLong)l_values[5];
         l_escalated_no = (PBLong)l_values[6];
         
-        // As in the provider view, any nonzero code means a fresh row with zero counts.
+        // As in the provider view, code 100 means a fresh row with zero counts and -1 no update.
         l_rowcount_serv = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         
-        if (l_rowcount_serv != (PBLong)0) {
+        if (l_rowcount_serv == (PBLong)100) {
             
             // Selected row doesn't exist insert a new one 
             uf_ins_sr_sum_service(ls_service_code, ls_request_code, ls_function_code, ldt_req_date);
@@ -288,7 +290,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         
         // The totals are written back for the service key, and the same read-then-write rule
         // applies.
-        uf_upd_sr_sum_service(ls_service_code, ls_request_code, ls_function_code, ldt_req_date, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
+        if (l_rowcount_serv != (PBLong)(-1))
+            uf_upd_sr_sum_service(ls_service_code, ls_request_code, ls_function_code, ldt_req_date, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
         
         /******************************** C E N T R E ************************************/
         // Select exiting rows from summary table 
@@ -324,7 +327,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         // after each select matters.
         l_rowcount_serv_cent = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         
-        if (l_rowcount_serv_cent != (PBLong)0) {
+        if (l_rowcount_serv_cent == (PBLong)100) {
             
             // Selected row doesn't exist insert a new one 
             uf_ins_sr_sum_centre(ls_centre_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code);
@@ -350,7 +353,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_escalated_no = l_escalated_no + ll_escalated_ind;
         
         // The centre row is written with absolute totals, in the same key order as the select.
-        uf_upd_sr_sum_centre(ls_centre_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
+        if (l_rowcount_serv_cent != (PBLong)(-1))
+            uf_upd_sr_sum_centre(ls_centre_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
         
         /******************************** S T R U C T U R E ************************************/
         // Select exiting rows from summary table 
@@ -384,10 +388,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_out_time_no = (PBLong)l_values[5];
         l_escalated_no = (PBLong)l_values[6];
         
-        // A nonzero status creates the structure row.
+        // Status 100 creates the structure row.
         l_rowcount_cent = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         
-        if (l_rowcount_cent != (PBLong)0) {
+        if (l_rowcount_cent == (PBLong)100) {
             
             // Selected row doesn't exist insert a new one 
             uf_ins_sr_sum_structure(ls_divcode, ls_depcode, ldt_req_date, ls_service_code, ls_request_code, ls_function_code);
@@ -413,7 +417,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_escalated_no = l_escalated_no + ll_escalated_ind;
         
         // The division and department totals are written back.
-        uf_upd_sr_sum_structure(ls_divcode, ls_depcode, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
+        if (l_rowcount_cent != (PBLong)(-1))
+            uf_upd_sr_sum_structure(ls_divcode, ls_depcode, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
         }
         
         /******************************** N A M E  T Y P E ************************************/
@@ -472,7 +477,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             // The status is read straight after the client select.
             l_rowcount_serv_cent = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             
-            if (l_rowcount_serv_cent != (PBLong)0) {
+            if (l_rowcount_serv_cent == (PBLong)100) {
                 
                 // Selected row doesn't exist insert a new one 
                 uf_ins_sr_sum_client(ls_name_type, ldt_req_date, ls_service_code, ls_request_code, ls_function_code);
@@ -498,7 +503,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             l_escalated_no = l_escalated_no + ll_escalated_ind;
             
             // The client-type totals are written back.
-            uf_upd_sr_sum_client(ls_name_type, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
+            if (l_rowcount_serv_cent != (PBLong)(-1))
+                uf_upd_sr_sum_client(ls_name_type, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
         }
         
         /******************************** L O C A L I T Y ************************************/
@@ -616,7 +622,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             // The status is taken straight after the locality select.
             l_rowcount_serv_cent = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             
-            if (l_rowcount_serv_cent != (PBLong)0) {
+            if (l_rowcount_serv_cent == (PBLong)100) {
                 
                 // Selected row doesn't exist insert a new one 
                 uf_ins_sr_sum_locality(ls_locality_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, ls_postcode);
@@ -642,7 +648,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             l_escalated_no = l_escalated_no + ll_escalated_ind;
             
             // The locality totals are written back with the postcode as part of the key.
-            uf_upd_sr_sum_locality(ls_locality_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, ls_postcode, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
+            if (l_rowcount_serv_cent != (PBLong)(-1))
+                uf_upd_sr_sum_locality(ls_locality_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, ls_postcode, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
         }
         
         /************************************ Input ******************************************/
@@ -683,10 +690,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_out_time_no = (PBLong)l_values[5];
         l_escalated_no = (PBLong)l_values[6];
         
-        // A nonzero status creates the input-officer row.
+        // Status 100 creates the input-officer row.
         l_rowcount_serv_cent = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         
-        if (l_rowcount_serv_cent != (PBLong)0) {
+        if (l_rowcount_serv_cent == (PBLong)100) {
             
             // Selected row doesn't exist insert a new one 
             uf_ins_sr_sum_officer(ls_received_by, ls_action_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, ls_action_desc);
@@ -712,7 +719,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_escalated_no = l_escalated_no + ll_escalated_ind;
         
         // The receiving officer's totals are written back.
-        uf_upd_sr_sum_officer(ls_received_by, ls_action_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, ls_action_desc, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
+        if (l_rowcount_serv_cent != (PBLong)(-1))
+            uf_upd_sr_sum_officer(ls_received_by, ls_action_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, ls_action_desc, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
         
         ls_action_code = "R";
         // The response pass uses the same table with the responsible officer. When the same
@@ -750,10 +758,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_out_time_no = (PBLong)l_values[5];
         l_escalated_no = (PBLong)l_values[6];
         
-        // A nonzero status creates the response-officer row.
+        // Status 100 creates the response-officer row.
         l_rowcount_serv_cent = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         
-        if (l_rowcount_serv_cent != (PBLong)0) {
+        if (l_rowcount_serv_cent == (PBLong)100) {
             
             // Selected row doesn't exist insert a new one 
             uf_ins_sr_sum_officer(ls_responsible_code, ls_action_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, ls_action_desc);
@@ -780,7 +788,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         
         // The responsible officer's totals are written back. This is the last summary changed for
         // the request.
-        uf_upd_sr_sum_officer(ls_responsible_code, ls_action_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, ls_action_desc, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
+        if (l_rowcount_serv_cent != (PBLong)(-1))
+            uf_upd_sr_sum_officer(ls_responsible_code, ls_action_code, ldt_req_date, ls_service_code, ls_request_code, ls_function_code, ls_action_desc, l_call_no, l_refer_no, l_count_no, l_open_no, l_closed_no, l_out_time_no, l_escalated_no);
     }
     #endregion
 }

@@ -113,10 +113,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_out_time_no.Value = sqlStorageArray[6].Value;
         l_escalated_no.Value = sqlStorageArray[7].Value;
         #endregion
-        // Any non-zero SQLCode, not only "not found", is treated as a missing row, so a failed
-        // lookup also leads to an insert and counters restarting from zero.
+        // Only "not found" (100) is treated as a missing row. A failed lookup (-1) inserts nothing
+        // and skips the update, so the stored totals are not overwritten.
         l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        if ((l_sqlcode != new PBInt(0))) {
+        if ((l_sqlcode == new PBInt(100))) {
             this.uf_ins_sr_sum_officer(l_responsible_code, l_action_code, l_request_date, l_service_code, l_request_code, l_function_code, l_wtc_action_code);
             // The new row's counters are taken as zero here, so the added deltas become the first
             // totals; for example, an open, in-time, referred request gives call 1, refer 1, open
@@ -140,6 +140,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         l_new_escalated_no = l_escalated_no + l_new_escalated_no;
         // Running this again for the same request adds its counters a second time; the row keeps
         // no record of which requests were counted.
-        this.uf_upd_sr_sum_officer(l_responsible_code, l_action_code, l_request_date, l_service_code, l_request_code, l_function_code, l_wtc_action_code, l_new_call_no, l_new_refer_no, l_new_count_no, l_new_open_no, l_new_closed_no, l_new_out_time_no, l_new_escalated_no);
+        if ((l_sqlcode != new PBInt(-1)))
+            this.uf_upd_sr_sum_officer(l_responsible_code, l_action_code, l_request_date, l_service_code, l_request_code, l_function_code, l_wtc_action_code, l_new_call_no, l_new_refer_no, l_new_count_no, l_new_open_no, l_new_closed_no, l_new_out_time_no, l_new_escalated_no);
     }
 }

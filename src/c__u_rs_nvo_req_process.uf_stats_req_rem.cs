@@ -7,9 +7,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 {
 	/// <summary>
 	/// Removes one withdrawn request from every daily summary table. Each table is read, its row is
-	/// created at zero if missing, and the request's deltas are added and written back. Running
-	/// this twice for the same request subtracts it twice, because nothing here checks whether it
-	/// was already removed.
+	/// created at zero if missing, and the request's deltas are added and written back. A table
+	/// whose read fails is left as stored. Running this twice for the same request subtracts it
+	/// twice, because nothing here checks whether it was already removed.
 	/// </summary>
 	[PBFunction("uf_stats_req_rem", PBModifier.Public, PBFunctionType.Event)]
 	public virtual void uf_stats_req_rem(PBLong a_req_id)
@@ -219,11 +219,11 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ll_provider_closed_no = (PBLong)@params[4];
 		ll_provider_out_time_no = (PBLong)@params[5];
 		ll_provider_escalated_no = (PBLong)@params[6];
-		// Any nonzero SQLCode, meaning not found (100) or a database error (-1), is treated as
-		// "row missing". A zeroed row is inserted and the counters restart at 0. After an error
-		// that is not "not found", the insert may then clash with an existing row.
+		// Not found (100) means "row missing": a zeroed row is inserted and the counters restart
+		// at 0. A database error (-1) inserts nothing and skips the update, so the stored totals
+		// are not overwritten.
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
+		if ((bool)(ll_sqlcode == (PBLong)new PBInt(100)))
 		{
 			// The row must exist before uf_upd_sr_sum_provider runs, since the update is assumed
 			// to change an existing row rather than create one. Starting from zero means a row
@@ -246,7 +246,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ll_closed_no = ll_provider_closed_no + ll_r_closed_no;
 		ll_out_time_no = ll_provider_out_time_no + ll_r_out_time_no;
 		ll_escalated_no = ll_provider_escalated_no + ll_r_escalated_no;
-		uf_upd_sr_sum_provider(ls_provider_no, ls_service_code, ls_request_code, ls_function_code, ld_request_date, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
+		if ((bool)(ll_sqlcode != (PBLong)new PBInt(-1)))
+			uf_upd_sr_sum_provider(ls_provider_no, ls_service_code, ls_request_code, ls_function_code, ld_request_date, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
 		@params = new IPBValue[7];
 		@params[0] = ll_service_call_no;
 		@params[1] = ll_service_refer_no;
@@ -267,7 +268,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ll_service_out_time_no = (PBLong)@params[5];
 		ll_service_escalated_no = (PBLong)@params[6];
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
+		if ((bool)(ll_sqlcode == (PBLong)new PBInt(100)))
 		{
 			uf_ins_sr_sum_service(ls_service_code, ls_request_code, ls_function_code, ld_request_date);
 			ll_service_call_no = (PBLong)new PBInt(0);
@@ -285,7 +286,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ll_closed_no = ll_service_closed_no + ll_r_closed_no;
 		ll_out_time_no = ll_service_out_time_no + ll_r_out_time_no;
 		ll_escalated_no = ll_service_escalated_no + ll_r_escalated_no;
-		uf_upd_sr_sum_service(ls_service_code, ls_request_code, ls_function_code, ld_request_date, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
+		if ((bool)(ll_sqlcode != (PBLong)new PBInt(-1)))
+			uf_upd_sr_sum_service(ls_service_code, ls_request_code, ls_function_code, ld_request_date, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
 		@params = new IPBValue[7];
 		@params[0] = ll_centre_call_no;
 		@params[1] = ll_centre_refer_no;
@@ -306,7 +308,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ll_centre_out_time_no = (PBLong)@params[5];
 		ll_centre_escalated_no = (PBLong)@params[6];
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
+		if ((bool)(ll_sqlcode == (PBLong)new PBInt(100)))
 		{
 			uf_ins_sr_sum_centre(ls_centre_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code);
 			ll_centre_call_no = (PBLong)new PBInt(0);
@@ -324,7 +326,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ll_closed_no = ll_centre_closed_no + ll_r_closed_no;
 		ll_out_time_no = ll_centre_out_time_no + ll_r_out_time_no;
 		ll_escalated_no = ll_centre_escalated_no + ll_r_escalated_no;
-		uf_upd_sr_sum_centre(ls_centre_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
+		if ((bool)(ll_sqlcode != (PBLong)new PBInt(-1)))
+			uf_upd_sr_sum_centre(ls_centre_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
 		// The division and department summary is updated only when both codes are present. A null
 		// key would make the "=" lookup miss, so a new row would be inserted each time.
 		if (!(bool)(PBSystemFunctions.IsNull((PBAny)ls_div_code) | PBSystemFunctions.IsNull((PBAny)ls_dep_code)))
@@ -347,7 +350,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			ll_structure_out_time_no = (PBLong)@params[5];
 			ll_structure_escalated_no = (PBLong)@params[6];
 			ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
+			if ((bool)(ll_sqlcode == (PBLong)new PBInt(100)))
 			{
 				uf_ins_sr_sum_structure(ls_div_code, ls_dep_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code);
 				ll_structure_call_no = (PBLong)new PBInt(0);
@@ -365,7 +368,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			ll_closed_no = ll_structure_closed_no + ll_r_closed_no;
 			ll_out_time_no = ll_structure_out_time_no + ll_r_out_time_no;
 			ll_escalated_no = ll_structure_escalated_no + ll_r_escalated_no;
-			uf_upd_sr_sum_structure(ls_div_code, ls_dep_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
+			if ((bool)(ll_sqlcode != (PBLong)new PBInt(-1)))
+				uf_upd_sr_sum_structure(ls_div_code, ls_dep_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
 		}
 		// The client-type summary is skipped when there is no name. A null or 0 name_id leaves
 		// sr_sum_client untouched.
@@ -400,7 +404,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			ll_client_out_time_no = (PBLong)@params[5];
 			ll_client_escalated_no = (PBLong)@params[6];
 			ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
+			if ((bool)(ll_sqlcode == (PBLong)new PBInt(100)))
 			{
 				uf_ins_sr_sum_client(ls_name_type, ld_request_date, ls_service_code, ls_request_code, ls_function_code);
 				ll_client_call_no = (PBLong)new PBInt(0);
@@ -418,7 +422,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			ll_closed_no = ll_client_closed_no + ll_r_closed_no;
 			ll_out_time_no = ll_client_out_time_no + ll_r_out_time_no;
 			ll_escalated_no = ll_client_escalated_no + ll_r_escalated_no;
-			uf_upd_sr_sum_client(ls_name_type, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
+			if ((bool)(ll_sqlcode != (PBLong)new PBInt(-1)))
+				uf_upd_sr_sum_client(ls_name_type, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
 		}
 		// These values are reset so the locality block below runs only when this lookup chain
 		// actually finds a locality.
@@ -496,7 +501,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			ll_loc_out_time_no = (PBLong)@params[5];
 			ll_loc_escalated_no = (PBLong)@params[6];
 			ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
+			if ((bool)(ll_sqlcode == (PBLong)new PBInt(100)))
 			{
 				uf_ins_sr_sum_locality(ls_locality_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ls_postcode);
 				ll_loc_call_no = (PBLong)new PBInt(0);
@@ -514,7 +519,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			ll_closed_no = ll_loc_closed_no + ll_r_closed_no;
 			ll_out_time_no = ll_loc_out_time_no + ll_r_out_time_no;
 			ll_escalated_no = ll_loc_escalated_no + ll_r_escalated_no;
-			uf_upd_sr_sum_locality(ls_locality_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ls_postcode, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
+			if ((bool)(ll_sqlcode != (PBLong)new PBInt(-1)))
+				uf_upd_sr_sum_locality(ls_locality_code, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ls_postcode, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
 		}
 		// The officer summary holds two rows per request in the same table. Type "I" with action
 		// "INPUT" is keyed on received_by, and type "R" with action "RESPONSE" is keyed on
@@ -542,7 +548,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ll_officer_out_time_no = (PBLong)@params[5];
 		ll_officer_escalated_no = (PBLong)@params[6];
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
+		if ((bool)(ll_sqlcode == (PBLong)new PBInt(100)))
 		{
 			uf_ins_sr_sum_officer(ls_received_by, ls_officer_type, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ls_sr_sum_officer);
 			ll_officer_call_no = (PBLong)new PBInt(0);
@@ -560,7 +566,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ll_closed_no = ll_officer_closed_no + ll_r_closed_no;
 		ll_out_time_no = ll_officer_out_time_no + ll_r_out_time_no;
 		ll_escalated_no = ll_officer_escalated_no + ll_r_escalated_no;
-		uf_upd_sr_sum_officer(ls_received_by, ls_officer_type, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ls_sr_sum_officer, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
+		if ((bool)(ll_sqlcode != (PBLong)new PBInt(-1)))
+			uf_upd_sr_sum_officer(ls_received_by, ls_officer_type, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ls_sr_sum_officer, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
 		// The responsible officer is updated separately, even when it is the same person as the
 		// input officer. The type and action codes keep the two rows apart, so one request changes
 		// both rows.
@@ -588,7 +595,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ll_officer_out_time_no = (PBLong)@params[5];
 		ll_officer_escalated_no = (PBLong)@params[6];
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if ((bool)(ll_sqlcode != (PBLong)new PBInt(0)))
+		if ((bool)(ll_sqlcode == (PBLong)new PBInt(100)))
 		{
 			uf_ins_sr_sum_officer(ls_responsible_code, ls_officer_type, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ls_sr_sum_officer);
 			ll_officer_call_no = (PBLong)new PBInt(0);
@@ -606,6 +613,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ll_closed_no = ll_officer_closed_no + ll_r_closed_no;
 		ll_out_time_no = ll_officer_out_time_no + ll_r_out_time_no;
 		ll_escalated_no = ll_officer_escalated_no + ll_r_escalated_no;
-		uf_upd_sr_sum_officer(ls_responsible_code, ls_officer_type, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ls_sr_sum_officer, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
+		if ((bool)(ll_sqlcode != (PBLong)new PBInt(-1)))
+			uf_upd_sr_sum_officer(ls_responsible_code, ls_officer_type, ld_request_date, ls_service_code, ls_request_code, ls_function_code, ls_sr_sum_officer, ll_call_no, ll_refer_no, ll_count_no, ll_open_no, ll_closed_no, ll_out_time_no, ll_escalated_no);
 	}
 }

@@ -8,7 +8,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
   /// <summary>
   /// Reverses one request's effect on the officer response summary for the request date. The method
   /// reads the request, derives a change of 0 or -1 per counter, makes sure the summary row exists,
-  /// and stores the adjusted totals.
+  /// and stores the adjusted totals. A failed read of the summary row leaves it as stored.
   /// </summary>
   [PBFunction("uf_stats_req_rres", PBModifier.Public, PBFunctionType.Subroutine)]
   public virtual void uf_stats_req_rres(PBLong a_req_id)
@@ -247,10 +247,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     // SQLCode is read straight after the summary select. It reflects only that statement, so it
     // decides whether a summary row already exists.
     ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-    // Any nonzero SQLCode takes this branch, so an error on the select is handled the same way as
-    // "no row". The day's summary row is inserted under the same seven key values and the counters
-    // then start from zero.
-    if (ll_sqlcode != (PBLong)new PBInt(0))
+    // "No row" (100) takes this branch: the day's summary row is inserted under the same seven key
+    // values and the counters then start from zero. An error on the select (-1) inserts nothing
+    // and skips the update below, so the stored totals are not overwritten.
+    if (ll_sqlcode == (PBLong)new PBInt(100))
     {
       ///* not found */
       this.uf_ins_sr_sum_officer(ls_resp, ls_type, ldtm_date, ls_service_code, ls_request_code, ls_function, ls_action);
@@ -275,6 +275,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     li_escalated_add = li_escalated_no + li_escalated_inc;
     // All seven totals are written back, including those whose change was 0. The key values must
     // be the same ones used in the select and the insert.
-    this.uf_upd_sr_sum_officer(ls_resp, ls_type, ldtm_date, ls_service_code, ls_request_code, ls_function, ls_action, li_call_add, li_refer_add, li_count_add, li_open_add, li_closed_add, li_out_time_add, li_escalated_add);
+    if (ll_sqlcode != (PBLong)new PBInt(-1))
+      this.uf_upd_sr_sum_officer(ls_resp, ls_type, ldtm_date, ls_service_code, ls_request_code, ls_function, ls_action, li_call_add, li_refer_add, li_count_add, li_open_add, li_closed_add, li_out_time_add, li_escalated_add);
   }
 }
