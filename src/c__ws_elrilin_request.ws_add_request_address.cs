@@ -146,7 +146,7 @@ using Sybase.PowerBuilder.Web;
 					}
 					else
 					{
-						ls_property_no_s = "";
+						ls_property_no_s = address_dets.property_no;
 					}
 					PBTRY_RETVAL = (c__ws_result)PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(street_id_ll, ls_house_no_s, ls_house_no_suffix, ls_street_name_s, ls_road_type_s, ls_district_s, ls_postcode_s, ls_property_no_s, ls_road_type_code_s, ls_gis_x_s, ls_gis_y_s));
 					// The create call returns the new address handle in ws_status, so a value of

@@ -119,14 +119,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				
 				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_comments Where key_code = ","    and key_class = "," "}, new IPBValue[]{ls_action_id, ls_entity}), new IPBValue[]{ls_action_id, ls_entity}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if (ll_sql_code == new PBInt(0))
-				{
-					PBSQL.Commit(rtthis, SQLCA);
-					SQLCA.AutoCommit = new PBBoolean(true);
-				}
-				else
+				if (ll_sql_code == new PBInt(-1))
 				{
 					PBSQL.Rollback(rtthis, SQLCA);
+					return new PBString("Error deleting request");
 				}
 				ls_entity = new PBString("ACTION");
 				// delete audit entries for the action
@@ -134,13 +130,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				
 				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from pb_audit WHERE record_key = ","    and entity = "," "}, new IPBValue[]{ls_action_id, ls_entity}), new IPBValue[]{ls_action_id, ls_entity}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if (ll_sql_code == new PBInt(0))
-				{
-					PBSQL.Commit(rtthis, SQLCA);
-				}
-				else
+				if (ll_sql_code == new PBInt(-1))
 				{
 					PBSQL.Rollback(rtthis, SQLCA);
+					return new PBString("Error deleting request");
 				}
 				ls_entity = new PBString("A");
 				// delete event log for the action
@@ -148,58 +141,43 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				
 				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_event_det WHERE key_id = ","    and key_class = "," "}, new IPBValue[]{ll_action, ls_entity}), new IPBValue[]{ll_action, ls_entity}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if (ll_sql_code == new PBInt(0))
-				{
-					PBSQL.Commit(rtthis, SQLCA);
-				}
-				else
+				if (ll_sql_code == new PBInt(-1))
 				{
 					PBSQL.Rollback(rtthis, SQLCA);
+					return new PBString("Error deleting request");
 				}
 				// delete the action
 				SQLCA.AutoCommit = new PBBoolean(false);
 				
 				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_assigned_to WHERE action_id = "," "}, new IPBValue[]{ll_action}), new IPBValue[]{ll_action}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if (ll_sql_code == new PBInt(0))
-				{
-					PBSQL.Commit(rtthis, SQLCA);
-				}
-				else
+				if (ll_sql_code == new PBInt(-1))
 				{
 					PBSQL.Rollback(rtthis, SQLCA);
+					return new PBString("Error deleting request");
 				}
 				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_action_text WHERE action_id = "," "}, new IPBValue[]{ll_action}), new IPBValue[]{ll_action}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if (ll_sql_code == new PBInt(0))
-				{
-					PBSQL.Commit(rtthis, SQLCA);
-				}
-				else
+				if (ll_sql_code == new PBInt(-1))
 				{
 					PBSQL.Rollback(rtthis, SQLCA);
+					return new PBString("Error deleting request");
 				}
 				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_act_udf WHERE action_id = "," "}, new IPBValue[]{ll_action}), new IPBValue[]{ll_action}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if (ll_sql_code == new PBInt(0))
-				{
-					PBSQL.Commit(rtthis, SQLCA);
-				}
-				else
+				if (ll_sql_code == new PBInt(-1))
 				{
 					PBSQL.Rollback(rtthis, SQLCA);
+					return new PBString("Error deleting request");
 				}
 				ls_entity = new PBString("ACTION");
 				
 				PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_request_look WHERE record_key = ","    and entity = "," "}, new IPBValue[]{ls_action_id, ls_entity}), new IPBValue[]{ls_action_id, ls_entity}, SQLCA);
 				ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if (ll_sql_code == new PBInt(0))
-				{
-					PBSQL.Commit(rtthis, SQLCA);
-				}
-				else
+				if (ll_sql_code == new PBInt(-1))
 				{
 					PBSQL.Rollback(rtthis, SQLCA);
+					return new PBString("Error deleting request");
 				}
 				// email other action officers
 				if ((email_act_officers == new PBString("Y")))
@@ -227,64 +205,46 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_new_attach WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		// delete request texts and references
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_new_note_text WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_escalate_log WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_names WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_addrs WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_facilities WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		// audit log
 		ls_entity = PBSystemFunctions.String(request_id);
@@ -293,45 +253,33 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from pb_audit WHERE record_key = ","    and entity = "," "}, new IPBValue[]{ls_entity, ls_action_id}), new IPBValue[]{ls_entity, ls_action_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_wor_batch WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_request_link WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		ls_action_id = new PBString("REQUEST");
 		
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_request_look WHERE record_key = ","    and entity = "," "}, new IPBValue[]{ls_entity, ls_action_id}), new IPBValue[]{ls_entity, ls_action_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		// delete event log
 		SQLCA.AutoCommit = new PBBoolean(false);
@@ -340,13 +288,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_event_det WHERE key_id = ","    and key_class = "," "}, new IPBValue[]{request_id, ls_action_id}), new IPBValue[]{request_id, ls_action_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		// build email body for the request
 		ls_message = new PBString("");
@@ -358,13 +303,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_comments WHERE key_code = ","    and key_class = "," "}, new IPBValue[]{request_id, ls_action_id}), new IPBValue[]{request_id, ls_action_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		// suspension reasons
 		ll_ctr = new PBInt(0);
@@ -391,13 +333,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		PBSQL.Close(rtthis, lc_suspensions);
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_suspend_det WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		if ((PBSystemFunctions.UpperBound(al_sus_txt_ids) > new PBInt(0)))
 		{
@@ -409,13 +348,10 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 				{
 					PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_suspend_txt WHERE txt_id = "," "}, new IPBValue[]{ll_idx}), new IPBValue[]{ll_idx}, SQLCA);
 					ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-					if (ll_sql_code == new PBInt(0))
-					{
-						PBSQL.Commit(rtthis, SQLCA);
-					}
-					else
+					if (ll_sql_code == new PBInt(-1))
 					{
 						PBSQL.Rollback(rtthis, SQLCA);
+						return new PBString("Error deleting request");
 					}
 				}
 				ll_ctr++;
@@ -423,29 +359,58 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		}
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_new_reassign WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		// Manual Advice
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_manual_act WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
+		if (ll_sql_code == new PBInt(-1))
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
 		}
 		// delete the main request
 		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_requests WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
+		if (ll_sql_code != new PBInt(0))
+		{
+			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
+		}
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_inst_texts WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
+		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (ll_sql_code == new PBInt(-1))
+		{
+			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
+		}
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_det_texts WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
+		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (ll_sql_code == new PBInt(-1))
+		{
+			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
+		}
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_ufields WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
+		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (ll_sql_code == new PBInt(-1))
+		{
+			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
+		}
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_udf WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
+		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (ll_sql_code == new PBInt(-1))
+		{
+			PBSQL.Rollback(rtthis, SQLCA);
+			return new PBString("Error deleting request");
+		}
+		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_timer_tasks WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
+		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (ll_sql_code != new PBInt(-1))
 		{
 			PBSQL.Commit(rtthis, SQLCA);
 		}
@@ -453,56 +418,6 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		{
 			PBSQL.Rollback(rtthis, SQLCA);
 			return new PBString("Error deleting request");
-		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_inst_texts WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
-		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
-		{
-			PBSQL.Rollback(rtthis, SQLCA);
-		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_det_texts WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
-		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
-		{
-			PBSQL.Rollback(rtthis, SQLCA);
-		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_ufields WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
-		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
-		{
-			PBSQL.Rollback(rtthis, SQLCA);
-		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_req_udf WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
-		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
-		{
-			PBSQL.Rollback(rtthis, SQLCA);
-		}
-		PBSQL.Delete(rtthis, new DBStatement(new string[]{"delete from sr_timer_tasks WHERE request_id = "," "}, new IPBValue[]{request_id}), new IPBValue[]{request_id}, SQLCA);
-		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		if (ll_sql_code == new PBInt(0))
-		{
-			PBSQL.Commit(rtthis, SQLCA);
-		}
-		else
-		{
-			PBSQL.Rollback(rtthis, SQLCA);
 		}
 		// get code descriptions for all keys
 		lstr_code.s_code_no = new PBInt(3);
