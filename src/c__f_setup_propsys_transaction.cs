@@ -23,7 +23,7 @@ public class c__f_setup_propsys_transaction : PBFunction_Object
         local_vl_cst_encryptor = (c__vl_cst_encryptor)((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(c__vl_cst_encryptor));
 
         // This is a new transaction object, kept apart from the application's sqlca. It is a local
-        // variable, so the connection is not handed back to the caller.
+        // variable, so only the connect result is handed back and it is disconnected before the return.
         local_ll_sqlca = (PBTransaction)((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(PBTransaction));
 
         // Decode validation
@@ -146,6 +146,7 @@ public class c__f_setup_propsys_transaction : PBFunction_Object
         PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, local_ll_sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
         // The connect result is returned as PBInt, so a Long SQLCode is narrowed.
         local_ll_code = local_ll_sqlca.SQLCode;
+        PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, local_ll_sqlca);
 
         return (PBInt)local_ll_code;
     }

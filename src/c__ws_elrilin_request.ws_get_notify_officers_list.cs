@@ -147,7 +147,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 						((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_code	=	PBSystemFunctions.String(out_name_code);
 						((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type		=	new PBString("D");
 						((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type_name	=	new PBString("Customer");
-						select_values = new IPBValue[]{surname,given_names,mail_id,mobile_no};
+						select_values = new IPBValue[]{PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue};
 						// Customer details come from sr_new_name, and the mail column there is
 						// email_address rather than mail_id.
 						PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = "," "},new IPBValue[]{out_name_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_name_code},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},ld_tran);
@@ -203,7 +203,7 @@ public partial class c__ws_elrilin_request : PBNonVisualObject
 		((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_code		=	out_code;
 		((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type		=	new PBString("R");
 		((c__officer_notify_details)((PBArray)_officer_notify_list.officer_notify_dets)[_officer_notify_list.officer_notify_dets.Extend((int)idx)]).officer_type_name	=	new PBString("Request");
-		select_values = new IPBValue[]{surname,given_names,mail_id,mobile_no};
+		select_values = new IPBValue[]{PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue,PBString.DefaultValue};
 		PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select surname,given_names,mail_id,mobile_no     from sr_responsible    where responsible_code = "," "},new IPBValue[]{out_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{out_code},select_values,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 		surname = (PBString)select_values[0];
 		given_names = (PBString)select_values[1];

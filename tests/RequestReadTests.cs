@@ -231,6 +231,27 @@ namespace Traveller.Tests
 			}
 			finally { clean(); }
 		}
+
+		[Fact]
+		public void Notify_officers_list_gives_empty_entries_for_a_customer_not_on_file_and_a_request_without_an_officer()
+		{
+			Action clean = () => { Clear("request_id", "sr_requests", "sr_assigned_to", "sr_req_names"); Clear("name_id", "sr_new_name"); };
+			clean();
+			var q = Login("rqa_h3nc", "request_id", "920310", "action_id", "0");
+			Db.Sql("update sr_responsible set mail_id = 'h3nc@x.test', mobile_no = '0499' where responsible_code = 'RQA_H3NC'");
+			Db.Sql("insert into sr_requests (request_id, responsible_code, received_by) values (920310, null, 'RQA_H3NC')");
+			Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code) values (920311, 920310, 'RQA_H3NC')");
+			Db.Sql("insert into sr_req_names (request_id, name_id) values (920310, 920312)");
+			try
+			{
+				var rows = Get("ws_get_notify_officers_list", q).Descendants(Tns + "officer_notify_details").ToList();
+				Assert.Equal(new[] { "A", "D", "I", "R" }, rows.Select(x => F(x, "officer_type")));
+				// Neither the action officer's details nor the input officer's carry over.
+				foreach (var row in new[] { rows[1], rows[3] })
+					Assert.Equal(("", "", ""), (F(row, "officer_name"), F(row, "officer_email"), F(row, "officer_mobile")));
+			}
+			finally { clean(); }
+		}
 			[Fact]
 		public void Storyboard_lists_request_attachments_then_actions_then_request_comments()
 		{
