@@ -154,6 +154,23 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		// Each embedded SELECT fills an IPBValue array whose element order must match both the
 		// column list and the type array passed to PBSQL.Select. Adding or moving a column means
 		// changing all three in step, and also the index-based copy-back that follows.
+		// The single sr_parameters row gives the default officer and priority that a step leaving
+		// them blank falls back to below.
+		Sybase.PowerBuilder.IPBValue[] l_default_into = new Sybase.PowerBuilder.IPBValue[]{
+			l_default_officer, 
+			l_default_resp
+		};
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+			"select responsible_code,priority_code     from sr_parameters "
+		}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
+			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
+		}), (Sybase.PowerBuilder.IPBValue[])null, l_default_into, new Sybase.PowerBuilder.PBDataType[]{
+			type_string, 
+			type_string
+		}, c__traveller.GetCurrentApplication().sqlca);
+		l_default_officer = (Sybase.PowerBuilder.PBString)l_default_into[0];
+		l_default_resp = (Sybase.PowerBuilder.PBString)l_default_into[1];
 		Sybase.PowerBuilder.IPBValue[] l_area_into = new Sybase.PowerBuilder.IPBValue[]{
 			l_action_officer, 
 			l_norm_days, 
@@ -635,8 +652,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			l_notify_oth_sys = (Sybase.PowerBuilder.PBString)l_reject_into[27];
 			l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		}
-		// A blank priority from the step definition is replaced with the default response value
-		// before the insert.
+		// A blank priority from the step definition is replaced with the default priority from
+		// sr_parameters before the insert.
 		if ((bool)(l_priority_code == new Sybase.PowerBuilder.PBString("") | Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)l_priority_code)))
 		{
 			l_priority_code = l_default_resp;

@@ -9,8 +9,8 @@ using Sybase.PowerBuilder.DB;
 public partial class c__ws_elrilin_admin : PBNonVisualObject
 {
 	/// <summary>
-	/// Login failure returns the login's status and message; every other path returns the result
-	/// instance created below, unchanged.
+	/// Login failure returns the login's status and message; a failed update returns status -1
+	/// with the SQL error; every other path returns the result instance created below, unchanged.
 	/// </summary>
 	[PBFunctionAttribute("ws_set_officer_status", PBModifier.Public, PBFunctionType.PBFUNCTION)]
 	public virtual c__ws_result ws_set_officer_status (PBString user_id, PBString password, PBString active_flag) {
@@ -114,12 +114,16 @@ public partial class c__ws_elrilin_admin : PBNonVisualObject
 				ls_message = (PBString) __PBCallObjects2[0];
 				c__f_rs_write_audit_entry.f_rs_write_audit_entry (ref user_id, new PBString ( "OFFICER"), new PBString ( "AVAILABILITY"), new PBString ( "STATUS_IND"), new PBString ( "M"), ls_message, ls_active_flag, active_flag);
 			} else {
+				// A failed update answers status -1 with the SQL error, read before the rollback
+				// resets it.
+				lstr_result.ws_status = new PBLong ( -1);
+				lstr_result.ws_message = new PBString ( "Update failed, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		
 		} 
 
-		// The same result is returned whether the update committed, rolled back or was skipped.
+		// The same result is returned whether the update committed or was skipped.
 		return lstr_result;
 	}
 

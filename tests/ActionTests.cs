@@ -564,11 +564,18 @@ namespace Traveller.Tests
 			{
 				RequestWithAction(940160, 940161);
 				Db.Sql("insert into sr_req_manual_act (request_id, position_no, assign_code, responsible_code, mail_notify, priority_code, response_days, response_hrs, include_sat, include_sun, include_hols, include_shols, action_format, weekend_ind, after_pos_no) values (940160, 2, 'ACTR2', 'ACTU', 'N', '', 1, 0, 'N', 'N', 'N', 'N', 'D', 'N', 1)");
-				var r = Db.Soap(Svc, "ws_triggerdependant_action", "<user_id>act_u</user_id><password>pw</password><request_id>940160</request_id><action_id>940161</action_id>" +
-					"<resp_officer>ACTU</resp_officer><bypass>N</bypass><position_no_arr/><action_type_arr/>" +
-					"<act_type>M</act_type><position_no>2</position_no><officer_type>K</officer_type><due_datetime>2094-03-10T12:00:00</due_datetime>");
+				// the step's blank priority takes the default priority of sr_parameters
+				var restore = Settings.SetParameter("priority_code", "ACTP");
+				XElement r;
+				try
+				{
+					r = Db.Soap(Svc, "ws_triggerdependant_action", "<user_id>act_u</user_id><password>pw</password><request_id>940160</request_id><action_id>940161</action_id>" +
+						"<resp_officer>ACTU</resp_officer><bypass>N</bypass><position_no_arr/><action_type_arr/>" +
+						"<act_type>M</act_type><position_no>2</position_no><officer_type>K</officer_type><due_datetime>2094-03-10T12:00:00</due_datetime>");
+				}
+				finally { restore(); }
 				Assert.Equal("0", Db.Field(r, "ws_status"));
-				Assert.Equal("ACTU|N|2|1|OPEN|NORESPONSE|2094-03-10 12:00", Db.Scalar("select string_agg(responsible_code || '|' || finalised_ind || '|' || position_no || '|' || after_pos_no || '|' || status_code || '|' || outcome_code || '|' || to_char(booked_time, 'YYYY-MM-DD HH24:MI'), ';') from sr_assigned_to where request_id = 940160 and reason_assigned = 'ACTR2'"));
+				Assert.Equal("ACTU|N|2|1|OPEN|NORESPONSE|2094-03-10 12:00|ACTP", Db.Scalar("select string_agg(responsible_code || '|' || finalised_ind || '|' || position_no || '|' || after_pos_no || '|' || status_code || '|' || outcome_code || '|' || to_char(booked_time, 'YYYY-MM-DD HH24:MI') || '|' || priority_code, ';') from sr_assigned_to where request_id = 940160 and reason_assigned = 'ACTR2'"));
 			}
 			finally { Clean(); }
 		}
