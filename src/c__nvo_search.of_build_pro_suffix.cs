@@ -167,20 +167,22 @@ public partial class c__nvo_search : PBNonVisualObject
 			{
 				ls_build_prop_suffix += ls_floor_suffix;
 			}
-			// The closing floor number is added only when there is a "to" floor description.
+			// A nonzero closing floor number makes a range; its "to" floor description, when there
+			// is one, comes before it. For example, floor 1 to 3 gives "Floor 1 to 3 ".
 			if ((PBBool)(li_floor_no_to != 0))
 			{
 				ls_build_prop_suffix += new PBString(" to ");
 				if ((PBBool)(ls_floor_to_desc != (PBString)""))
 				{
 					ls_build_prop_suffix = ls_build_prop_suffix + ls_floor_to_desc + new PBString(" ");
-					ls_build_prop_suffix += PBSystemFunctions.String((PBAny)li_floor_no_to);
-					if ((PBBool)(ls_floor_suffix_to != (PBString)""))
-					{
-						ls_build_prop_suffix += ls_floor_suffix_to;
-					}
+				}
+				ls_build_prop_suffix += PBSystemFunctions.String((PBAny)li_floor_no_to);
+				if ((PBBool)(ls_floor_suffix_to != (PBString)""))
+				{
+					ls_build_prop_suffix += ls_floor_suffix_to;
 				}
 			}
+			ls_build_prop_suffix += ((PBString)" ");
 		}
 		// A unit part appears when there is a unit number or only a unit suffix. The default word
 		// "Unit " is used only when the unit number is positive and there is no stored unit
@@ -212,8 +214,8 @@ public partial class c__nvo_search : PBNonVisualObject
 			if ((PBBool)(ls_h_no_to_suffix != new PBString(""))) ls_build_prop_suffix += ls_h_no_to_suffix;
 			ls_build_prop_suffix += ((PBString)" ");
 		}
-		// This trims the trailing space left by the unit and house parts, and leaves an empty
-		// string when no part was added.
+		// This trims the trailing space left by the floor, unit and house parts, and leaves an
+		// empty string when no part was added.
 		ls_build_prop_suffix = PBSystemFunctions.Trim(ls_build_prop_suffix);
 		return ls_build_prop_suffix;
 	}

@@ -84,6 +84,7 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
                     , new Sybase.PowerBuilder.PBFileLockValue(Sybase.PowerBuilder.PBFileLock.LockWrite)
                     , new Sybase.PowerBuilder.PBWriteModeValue(Sybase.PowerBuilder.PBWriteMode.Replace));
             li_byte = Sybase.PowerBuilder.PBSystemFunctions.FileWrite(file_index, data);
+            Sybase.PowerBuilder.PBSystemFunctions.FileClose(file_index);
             // FileOpen returns -1 on failure, and a write to that handle returns below 1. Either
             // case, or a null handle, is reported as "File not found".
             if(li_byte < new Sybase.PowerBuilder.PBInt(1) || Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(file_index)))
@@ -342,7 +343,8 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
                                 }
                                 create_doc = (Sybase.PowerBuilder.PBOleObject)(this.CreateInstance(typeof(Sybase.PowerBuilder.PBOleObject)));
                                 // connectToNewObject returns 0 on success. Any other value skips
-                                // setasfile, setdocument and save, so no record is written.
+                                // setasfile, setdocument and save, so no record is written, and
+                                // the call answers -1.
                                 li_start_pos = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBOmObject)create_doc).connectToNewObject(new Sybase.PowerBuilder.PBString("TRIMSDK.InputDocument"));
                                 if (li_start_pos == new Sybase.PowerBuilder.PBLong(0))
                                 {
@@ -364,12 +366,18 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
                                     ((Sybase.PowerBuilder.PBExtObject)document).__invoke_method(new Sybase.PowerBuilder.PBString("save"),new Sybase.PowerBuilder.PBUInt(0), new Sybase.PowerBuilder.PBUnboundedAnyArray(new Sybase.PowerBuilder.PBAny[] { }),Sybase.PowerBuilder.PBBoolean.True);
                                     // li_start_pos is reused here for the uri of the saved record.
                                     // Only a positive uri leads to of_link_document, which
-                                    // receives the request id and the uri as strings.
+                                    // receives the request id and the uri as strings; its result
+                                    // is the answer.
                                     li_start_pos = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBExtObject)document)[new Sybase.PowerBuilder.PBString("uri"),Sybase.PowerBuilder.PBBoolean.True];
                                     if (li_start_pos > new Sybase.PowerBuilder.PBLong(0))
                                     {
-                                        ls_result = (c__ws_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)(this.of_link_document(user_id,Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)(request_id)),Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)(li_start_pos)))));
+                                        result = (c__ws_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)(this.of_link_document(user_id,Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)(request_id)),Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)(li_start_pos)))));
                                     }
+                                }
+                                else
+                                {
+                                    result.ws_status = new Sybase.PowerBuilder.PBLong(-1);
+                                    result.ws_message = new Sybase.PowerBuilder.PBString("Error - Trim Document Save Error. Unable to create the Trim input document, the document was not saved");
                                 }
                             }
                             catch (System.DivideByZeroException )

@@ -183,6 +183,9 @@ namespace Traveller.Tests
 				var r = Db.Get("ws_traveller", "ws_edms_link_new_document", Login("trm_nd", "pw5", "request_id", "985030",
 					"base64_document", Convert.ToBase64String(Encoding.UTF8.GetBytes("TRM pothole report")), "file_name", @"C:\scans\trmreport.pdf"));
 				Assert.Equal("0", Db.Field(r, "ws_status"));
+				Assert.Equal("Success - Trim Document Registration. Linked Document REC/985011 to Request 985030", Db.Field(r, "ws_message"));
+				// the file handed to TRIM is closed once written: it opens with no sharing
+				using (File.Open(Directory.GetFiles(PBSystemFunctions.MapPath(@"c:\"), "trmreport*.pdf").Single(), FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
 				var doc = store.Find(985011);
 				Assert.Equal(@"C:\scans\trmreport.pdf for Elrilin CRM Request: 985030", doc.Title); // the name as given; the file is trmreport<n>.pdf
 				Assert.Equal("pdf", doc.Extension);
@@ -194,6 +197,29 @@ namespace Traveller.Tests
 				Assert.Equal("985030", store.Find(985012).UserFields[Link]);
 				Assert.Equal("Linked Document REC/985011 to Request 985030",
 					Db.Scalar("select event_desc from sr_event_det where key_id = 985030"));
+			});
+		}
+
+		[Fact]
+		public void Edms_link_new_document_with_Trim_answers_the_link_error_when_no_container_can_be_made_for_the_request()
+		{
+			Db.AddUser("trm_nd", "pw5", "TRMND");
+			WithTrim(store =>
+			{
+				var restore = Settings.SetIni("DOCMGMT", "TRIMDEFAULTCONTAINER", "");
+				try
+				{
+					store.Add(985015, "TRM/985015", "Parks correspondence", recordType: "File Folder");
+					AddRequest("985015");
+					var r = Db.Get("ws_traveller", "ws_edms_link_new_document", Login("trm_nd", "pw5", "request_id", "985030",
+						"base64_document", Convert.ToBase64String(Encoding.UTF8.GetBytes("TRM minutes")), "file_name", "trmminutes.txt"));
+					Assert.Equal("-1", Db.Field(r, "ws_status"));
+					Assert.StartsWith("Error - Trim Document Link Error. Unable to locate the default container - ''.", Db.Field(r, "ws_message"));
+					Assert.Equal(985015, store.Find(985016).Container); // the record is saved, but not linked to the request
+					Assert.Empty(store.Find(985016).Relations);
+					Assert.Null(Db.Scalar("select event_desc from sr_event_det where key_id = 985030"));
+				}
+				finally { restore(); }
 			});
 		}
 
