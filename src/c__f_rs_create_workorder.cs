@@ -853,14 +853,15 @@ public class c__f_rs_create_workorder : Sybase.PowerBuilder.PBFunction_Object
 			location_text, date_created, (Sybase.PowerBuilder.PBInt)conquest_request_type, 
 			(Sybase.PowerBuilder.PBInt)ret_value, (Sybase.PowerBuilder.PBInt)conquest_priority, (Sybase.PowerBuilder.PBByte)out_val_qry_cnt, person_title, 
 			default_date_from, ref no_pending);
-			// The Conquest connection is stopped on both paths. Only a successful insert goes on
-			// to record the work order number.
+			// The Conquest connection is stopped on both paths. A failed call returns -1 with no
+			// audit events, and only a successful insert goes on to record the work order number.
 			if ((bool)(asset_trans_obj.SQLCode != (Sybase.PowerBuilder.PBLong)new 
 			Sybase.PowerBuilder.PBInt(0)) )
 			{
 				Sybase.PowerBuilder.DB.PBSQL.Stop(global::Sybase.PowerBuilder.Web
 				.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.PBTransaction)
 				asset_trans_obj);
+				return new Sybase.PowerBuilder.PBInt(-1);
 			}
 			else
 			{

@@ -451,7 +451,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                     s_more_data = (PBString) "%" + s_street_name + (PBString) " " + PBSystemFunctions.Mid(s_type, (PBLong) (1), (PBLong) (1)) + (PBString) "%";
                 }
                 s_street_desc = PBSystemFunctions.Upper(s_locality_name);
-                s_syntax = "SELECT assess_property_address, assess_property_locality, assess_property_postcode, assess_number FROM assessment WHERE ";
+                s_syntax = "SELECT assess_property_address, assess_property_locality, assess_property_postcode, assess_number, assessment_id FROM assessment WHERE ";
                 if (l_house != 0)
                 {
                     // These are the same number patterns as for system C, except the A/B suffix
@@ -479,6 +479,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                 if (l_test == 1)
                 {
                     d_prop_no.AssignFrom((PBDecimal) ds_prop.GetItemNumber((PBLong) (1), "assess_number"));
+                    l_pk_property = (PBLong) (ds_prop.GetItemNumber((PBLong) (1), "assessment_id"));
                     s_more_data = ds_prop.GetItemString((PBLong) (1), "assess_property_address");
                     if (l_house != 0)
                     {
@@ -490,6 +491,7 @@ public partial class c__n_elrilin_addrequest : Sybase.PowerBuilder.PBNonVisualOb
                 else if (l_test > 1)
                 {
                     d_prop_no.AssignFrom((PBDecimal) ds_prop.GetItemNumber((PBLong) (1), "assess_number"));
+                    l_pk_property = (PBLong) (ds_prop.GetItemNumber((PBLong) (1), "assessment_id"));
                 }
                 // How the id is returned depends on the Customer value in the APPLICATION section
                 // of the settings.

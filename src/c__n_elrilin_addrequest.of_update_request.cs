@@ -154,8 +154,9 @@ public partial class c__n_elrilin_addrequest : PBNonVisualObject {
 		ls_div_code = (PBString) lv_out[0] ;
 		ls_dep_code = (PBString) lv_out[1] ;
 
-		// ls_provider is likewise never assigned before this test, so the provider always becomes
-		// the default from sr_parameters, not the request's old provider.
+		// The request keeps its old provider; only a request without one gets the default from
+		// sr_parameters.
+		ls_provider = ls_old_provider ;
 		if ((bool) (PBSystemFunctions.IsNull((PBAny)ls_provider) | ls_provider == new PBString(""))) {
 			lv_out = new IPBValue[] { ls_default_prov } ;
 			PBSQL.Select(PBSession.CurrentSession.rtthis,

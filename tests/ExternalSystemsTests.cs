@@ -175,6 +175,26 @@ namespace Traveller.Tests
 			finally { restore(); RemoveProperty(); Prop("delete from nucassociationcontrol where association_type = 'EXTOWN'"); }
 		}
 	
+		[Fact]
+		public void Search_labels_a_property_address_on_a_floor_range_with_both_floor_numbers()
+		{
+			Db.AddUser("ext_flr", "pw5", "EXTFLR", "EXTFLR");
+			Db.Sql("delete from sr_sys_funct_data where security_group = 'EXTFLR'");
+			Db.Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, order_no, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind, other4_ind, other5_ind, gen_code) " +
+				"values ('EXTFLR', 'ENQUIRY', 'QUICK', 1, 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', '')");
+			RemoveProperty();
+			Prop("insert into nuclocality (locality_ctr, locality_name, postcode) values (950061, 'EXTFLOORVILLE', '3990')");
+			Prop("insert into nucstreet (street_no, street_name, locality_ctr) values (950061, 'EXTFLOORST', 950061)");
+			Prop("insert into nucaddress (address_ctr, property_no, street_no, house_no, floor_no, floor_no_to) values (950061, 950061, 950061, 12, 1, 3), (950062, 950062, 950061, 14, 2, 0)");
+			try
+			{
+				var r = Db.Get("ws_traveller", "ws_search", new NameValueCollection { { "user_id", "ext_flr" }, { "password", "pw5" }, { "search_param", "EXTFLOORST" }, { "search_limit", "0" } });
+				var hits = r.Descendants(Db.Tns + "key_id").Select(e => e.Value + ": " + Db.Field(e.Parent, "description"));
+				Assert.Equal(new[] { "950061: Floor 1 to 3 12 EXTFLOORST EXTFLOORVILLE", "950062: Floor 2 14 EXTFLOORST EXTFLOORVILLE" }, hits.OrderBy(h => h));
+			}
+			finally { RemoveProperty(); Db.Sql("delete from sr_sys_funct_data where security_group = 'EXTFLR'"); }
+		}
+
 		/// <summary>The first column of the first row in the asset database, or null.</summary>
 		static object AssetScalar(string sql)
 		{
@@ -207,14 +227,14 @@ namespace Traveller.Tests
 
 		/// <summary>Completes action 975011 (position 1 of request 975010, service WOTS / type WOTT) through the host with
 		/// AssetType set: the request type's next step (position 2, after 1) has action format W, so the completion
-		/// triggers it and its new action raises a work order. Gives that new action's id.</summary>
-		static long CompleteIntoWorkOrder(string assetType)
+		/// triggers it and its new action raises a work order. Gives that new action's id. addressId: the request's address.</summary>
+		static long CompleteIntoWorkOrder(string assetType, object addressId = null)
 		{
 			Db.AddUser("wot_u", "pw", "WOTU");
 			RemoveWorkOrderRows();
 			Db.Sql("insert into sr_service_types (service_code, service_name, other_code) values ('WOTS', 'Wot Roads', 'RD-WOT')");
 			Db.Sql("insert into sr_request_types (service_code, request_code, request_name, other_code) values ('WOTS', 'WOTT', 'Wot Pothole', 'PH-WOT')");
-			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, finalised_ind, request_date, request_time) values (975010, 'WOTS', 'WOTT', '', 'WOTU', 'N', current_date, current_timestamp)");
+			Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, finalised_ind, request_date, request_time, address_id) values (975010, 'WOTS', 'WOTT', '', 'WOTU', 'N', current_date, current_timestamp, ?)", addressId);
 			Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, reason_assigned, position_no, finalised_ind, status_code, action_format, assign_date, assign_time, booked_date, booked_time) " +
 				"values (975011, 975010, 'WOTU', 'WOTR', 1, 'N', 'OPEN', 'D', current_date, current_timestamp, current_date + 2, current_timestamp + interval '2 days')");
 			Db.Sql("insert into sr_actn_comp_code (service_code, request_code, function_code, assign_code, action_code, action_name, status_code, active_ind) values ('WOTS', 'WOTT', '', 'WOTR', 'WOTDONE', 'Done', 'WOTS1', 'Y')");
@@ -284,6 +304,25 @@ namespace Traveller.Tests
 				Assert.Equal(Convert.ToInt64(reference), Convert.ToInt64(Db.Scalar("select wko_id from sr_wor_batch where request_id = 975010 and action_id = ?", action)));
 			}
 			finally { RemoveWorkOrderRows(); }
+		}
+
+		[Fact]
+		public void Completing_an_action_into_a_work_order_step_records_no_work_order_event_when_the_Conquest_call_fails()
+		{
+			try
+			{
+				Db.Sql("delete from sr_new_address where address_id = 975021");
+				// The street name is longer than the procedure's column for it takes (30 characters), so the call fails.
+				Db.Sql("insert into sr_new_address (address_id, house_number, house_no_suffix, street_name, type_name, locality_name) values (975021, '7', '', 'Princes Highway Eastbound Service', 'Rd', 'Wottown')");
+				var action = CompleteIntoWorkOrder("Conquest", 975021);
+				Assert.Null(AssetScalar("select referenceid from conquest_request where docref = '975010'"));
+				Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from sr_event_det where event_type = 'New Workorder' and (key_id = 975010 or key_id = ?)", action)));
+			}
+			finally
+			{
+				RemoveWorkOrderRows();
+				Db.Sql("delete from sr_new_address where address_id = 975021");
+			}
 		}
 
 		[Fact]

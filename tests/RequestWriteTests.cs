@@ -204,9 +204,10 @@ namespace Traveller.Tests
 			try
 			{
 				Db.Sql("insert into sr_gen_udf (active_ind, class_code, order_no, udf_name, udf_no, udf_type) values ('Y', 'A', 1, 'Rqb colour', 930601, 'T'), ('Y', 'N', 2, 'Rqb size', 930602, 'T')");
-				var r = Soap("ws_add_request_address", "<request_id>930014</request_id><address_dets>" + Addr(0, "7", "", "Rqbnewstreet", "Rd", "Rqbtown", "3000", "", "RQB") + "</address_dets>");
+				var r = Soap("ws_add_request_address", "<request_id>930014</request_id><address_dets>" + Addr(0, "7", "", "Rqbnewstreet", "Rd", "Rqbtown", "3000", "RQBP14", "RQB") + "</address_dets>");
 				Assert.Equal("0", Db.Field(r, "ws_status"));
 				id = Db.Scalar("select address_id from sr_req_addrs where request_id = 930014");
+				Assert.Equal("RQBP14", Db.Scalar("select property_no from sr_new_address where address_id = ?", id));
 				Assert.Equal("930601", Db.Scalar("select string_agg(udf_no::text, ',') from sr_data_udf where key_id = ? and class_code = 'A' and udf_no in (930601, 930602)", id));
 			}
 			finally
@@ -391,6 +392,22 @@ namespace Traveller.Tests
 				Assert.Equal(0L, Count("select count(*) from sr_sum_structure where service_code = 'RQBX'"));
 			}
 			finally { Clean(930023); }
+		}
+		[Fact]
+		public void Reopening_a_request_whose_summary_select_fails_keeps_the_stored_totals()
+		{
+			Clean(930141);
+			try
+			{
+				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, finalised_ind, count_only, status_code, responsible_code, request_date) values (930141, 'RQBS', 'RQBT', '', 'Y', 'Y', 'CLOSED', ?, current_date)", Code);
+				Db.Sql("insert into sr_assigned_to (action_id, request_id, finalised_ind) values (930141, 930141, 'N')");
+				// Two rows under one key make the service summary select fail (more than one row).
+				for (int i = 0; i < 2; i++)
+					Db.Sql("insert into sr_sum_service (service_code, request_code, function_code, sum_date, call_no, refer_no, count_no, open_no, closed_no, out_time_no, escalated_no) values ('RQBS', 'RQBT', '', current_date, 5, 3, 2, 4, 1, 0, 0)");
+				Assert.Equal("SUCCESS", Text(Get("ws_reopen_request", "request_id", "930141", "comment_text", "", "email_resp_officer", "N")));
+				Assert.Equal("5/3/2/4/1,5/3/2/4/1", Db.Scalar("select string_agg(call_no || '/' || refer_no || '/' || count_no || '/' || open_no || '/' || closed_no, ',') from sr_sum_service where service_code = 'RQBS' and request_code = 'RQBT'"));
+			}
+			finally { Clean(930141); }
 		}
 			[Fact]
 		public void Modify_delete_comments_changes_the_comment_audits_and_logs_it()
@@ -820,11 +837,11 @@ namespace Traveller.Tests
 			{
 				Db.Sql("insert into sr_request_types (service_code, request_code, request_name, need_provider, need_function) values ('RQBS', 'RQB2', 'Footpath', 'N', 'N')");
 				Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code) values ('RQBS', 'RQB2', '', 1, 0, 'RQBA', ?)", Code);
-				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, finalised_ind, request_date, request_time) values (930095, 'RQBS', 'RQBR', '', ?, 'N', current_date, now())", Code);
+				Db.Sql("insert into sr_requests (request_id, service_code, request_code, function_code, responsible_code, provider_no, finalised_ind, request_date, request_time) values (930095, 'RQBS', 'RQBR', '', ?, 'RQBP', 'N', current_date, now())", Code);
 				Db.Sql("insert into sr_assigned_to (action_id, request_id, responsible_code, finalised_ind) values (930595, 930095, ?, 'N')", Code);
 				var r = Get("ws_recategorise_request", "request_id", "930095", "new_service", "RQBS", "new_request", "RQB2", "new_function", "", "email_act_officer", "N", "email_resp_officer", "N", "comment_text", "wrong type");
 				Assert.True("0" == Db.Field(r, "ws_status"), r.ToString());
-				Assert.Equal("RQBS/RQB2", Db.Scalar("select service_code || '/' || request_code from sr_requests where request_id = 930095"));
+				Assert.Equal("RQBS/RQB2/RQBP", Db.Scalar("select service_code || '/' || request_code || '/' || provider_no from sr_requests where request_id = 930095"));
 				Assert.Equal("N/" + Code, Db.Scalar("select string_agg(finalised_ind || '/' || responsible_code, ',') from sr_assigned_to where request_id = 930095"));
 				Assert.NotEqual(930595L, Count("select action_id from sr_assigned_to where request_id = 930095"));
 				Assert.Equal("Recategorised/wrong type/" + Code, Db.Scalar("select key_type || '/' || comment_txt || '/' || responsible_code from sr_comments where key_code = 930095 and key_class = 'R'"));
