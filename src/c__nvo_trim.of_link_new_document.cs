@@ -202,23 +202,6 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
                 // Create document and add as an attachment where the EDMS SRF Link is set.
                 if (!((Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(ls_edms_srf_link)) || ls_edms_srf_link == new Sybase.PowerBuilder.PBString(""))))
                 {
-                    // Get the document title
-                    traveller_rs_set.s_request_id.AssignFrom((Sybase.PowerBuilder.PBDecimal)(request_id));
-                    // location_id from sr_requests, held in li_pos_char, is passed as the address
-                    // id for the title formatter.
-                    traveller_rs_set.s_address_id.AssignFrom((Sybase.PowerBuilder.PBDecimal)(li_pos_char));
-                    traveller_rs_set.s_other2_ind = ls_contact_name;
-                    traveller_rs_set.s_service = ls_srv;
-                    traveller_rs_set.s_request = ls_rqst;
-                    traveller_rs_set.s_function = ls_func;
-                    traveller_rs_set.s_other1_ind = file_name;
-                    ls_document_title = c__f_rs_get_formatted_doc_title.f_rs_get_formatted_doc_title(traveller_rs_set);
-                    if (ls_document_title == new Sybase.PowerBuilder.PBString(""))
-                    {
-                        // Fallback title when the formatter returns an empty string. Example: file
-                        // "a.pdf" on request 123 gives "a.pdf for Elrilin CRM Request: 123".
-                        ls_document_title = file_name + new Sybase.PowerBuilder.PBString(" for Elrilin CRM Request: ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)(request_id));
-                    }
                     // Get the records doc class
                     ls_ws_doc_type = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("DocMgmt"), new Sybase.PowerBuilder.PBString("TrimDefaultRecordType"), new Sybase.PowerBuilder.PBString("Document"));
 
@@ -280,6 +263,23 @@ public partial class c__nvo_trim : Sybase.PowerBuilder.PBNonVisualObject
                     if (ls_ws_addressee == new Sybase.PowerBuilder.PBString(""))
                     {
                         ls_ws_addressee = ls_contact_name;
+                    }
+                    // Get the document title
+                    traveller_rs_set.s_request_id.AssignFrom((Sybase.PowerBuilder.PBDecimal)(request_id));
+                    // location_id from sr_requests, held in li_pos_char, is passed as the address
+                    // id for the title formatter.
+                    traveller_rs_set.s_address_id.AssignFrom((Sybase.PowerBuilder.PBDecimal)(li_pos_char));
+                    traveller_rs_set.s_other2_ind = ls_contact_name;
+                    traveller_rs_set.s_service = ls_srv;
+                    traveller_rs_set.s_request = ls_rqst;
+                    traveller_rs_set.s_function = ls_func;
+                    traveller_rs_set.s_other1_ind = file_name;
+                    ls_document_title = c__f_rs_get_formatted_doc_title.f_rs_get_formatted_doc_title(traveller_rs_set);
+                    if (ls_document_title == new Sybase.PowerBuilder.PBString(""))
+                    {
+                        // Fallback title when the formatter returns an empty string. Example: file
+                        // "a.pdf" on request 123 gives "a.pdf for Elrilin CRM Request: 123".
+                        ls_document_title = file_name + new Sybase.PowerBuilder.PBString(" for Elrilin CRM Request: ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)(request_id));
                     }
                     doc_classes = (Sybase.PowerBuilder.PBOleObject)(Sybase.PowerBuilder.PBPowerObject)((Sybase.PowerBuilder.PBExtObject)gobj_trim).__invoke_method(new Sybase.PowerBuilder.PBString("getrecordtype"), new Sybase.PowerBuilder.PBUInt(1), new Sybase.PowerBuilder.PBUnboundedAnyArray(new Sybase.PowerBuilder.PBAny[] { (Sybase.PowerBuilder.PBAny)ls_ws_doc_type }),Sybase.PowerBuilder.PBBoolean.True);
                     // Check against TRIM if the document doc type exists, if not return with error

@@ -201,6 +201,28 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Edms_link_new_document_with_Trim_titles_the_record_with_the_requesters_name()
+		{
+			Db.AddUser("trm_nd", "pw5", "TRMND");
+			WithTrim(store =>
+			{
+				var restore = Settings.SetIni("DOCMGMT", "EDMSDOCTITLE", "Letter from <customer name> on <request_id>");
+				try
+				{
+					store.Add(985010, "TRM/985010", "Roads correspondence", recordType: "File Folder");
+					AddRequest("985010");
+					Db.Sql("insert into sr_new_name (name_id, surname, given_names, pref_title) values (985031, 'Lee', 'Ann', 'Ms')");
+					Db.Sql("update sr_requests set name_id = 985031 where request_id = 985030");
+					var r = Db.Get("ws_traveller", "ws_edms_link_new_document", Login("trm_nd", "pw5", "request_id", "985030",
+						"base64_document", Convert.ToBase64String(Encoding.UTF8.GetBytes("TRM letter")), "file_name", "trmletter.txt"));
+					Assert.Equal("0", Db.Field(r, "ws_status"));
+					Assert.Equal("Letter from Ms Ann Lee on 985030", store.Find(985011).Title);
+				}
+				finally { restore(); Db.Sql("delete from sr_new_name where name_id = 985031"); }
+			});
+		}
+
+		[Fact]
 		public void Edms_link_new_document_with_Trim_answers_the_link_error_when_no_container_can_be_made_for_the_request()
 		{
 			Db.AddUser("trm_nd", "pw5", "TRMND");
