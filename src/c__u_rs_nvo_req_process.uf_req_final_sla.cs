@@ -8,8 +8,9 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     /// <summary>
     /// Builds the final service-level result for one request. Function settings override type
     /// settings unless the function's override flag is "N". Only response or finalising rows ("R"
-    /// or "I") on the function's profile count towards totals. Returns final, in-time and escalate
-    /// flags, hour totals and the latest finish date and time.
+    /// or "I") on the profile (the function's own, or the type's when its flag is "N") count
+    /// towards totals. Returns final, in-time and escalate flags, hour totals and the latest
+    /// finish date and time.
     /// </summary>
     [PBFunction("uf_req_final_sla", PBModifier.Public, PBFunctionType.PBFunction)]
     public virtual c__st_rs_req_final uf_req_final_sla(PBLong a_req_id)
@@ -186,6 +187,9 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             li_resp_days = (PBInt)lv_type[6];
             li_resp_hrs = (PBInt)lv_type[7];
             li_resp_mins = (PBInt)lv_type[8];
+            // The profile rows of a function that does not override are kept under an empty
+            // function code, as f_chk_final_act counts them.
+            ls_function_code = "";
         }
         DBCursor function_reqs = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c7", new string[] {@"    select a.outcome_date,a.outcome_time,a.finalised_ind,a.in_time_ind,
        a.escalated_ind,a.taken_hrs,a.over_hrs,a.under_hrs,

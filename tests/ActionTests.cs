@@ -425,6 +425,28 @@ namespace Traveller.Tests
 		}
 
 		[Fact]
+		public void Request_of_a_function_without_override_is_timed_on_the_type_profile()
+		{
+			Clean(); User();
+			try
+			{
+				foreach (var d in new[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday" })
+					Db.Sql("insert into sr_special_dates (special_date, special_name, date_type, from_time, to_time) values ('2094-12-31', ?, 'W', '2094-12-31 08:00', '2094-12-31 17:00')", d);
+				Db.Sql("insert into sr_actn_comp_code (service_code, request_code, function_code, assign_code, action_code, action_name, status_code, active_ind) values ('ACTS', 'ACTT', '', 'ACTR', 'ACTDONE', 'Done', 'ACTS1', 'Y')");
+				Db.Sql("insert into sr_status_types (status_code, status_name, finalised_ind) values ('ACTS1', 'Closed', 'Y')");
+				RequestWithAction(940140, 940141);
+				// function ACTF does not override: its profile is the type's, kept under an empty function code
+				Db.Sql("update sr_requests set function_code = 'ACTF', booked_date = '2094-03-10', booked_time = '2094-03-10 17:00' where request_id = 940140");
+				Db.Sql("insert into sr_request_fncts (service_code, request_code, function_code, function_name, oride_ind) values ('ACTS', 'ACTT', 'ACTF', 'Fn', 'N')");
+				Db.Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code, skip_time_taken, response_days, response_hrs, response_mins) values ('ACTS', 'ACTT', '', 1, 'ACTR', 'R', 0, 0, 0)");
+				Assert.Equal("0", Complete(940140, 940141, "2094-03-02T10:00:00"));
+				// done well before the request's booked time: in time, with the action's time taken
+				Assert.Equal("Y|Y|true", Db.Scalar("select r.finalised_ind || '|' || r.in_time_ind || '|' || (r.taken_hrs = a.taken_hrs and a.taken_hrs > 0) from sr_requests r join sr_assigned_to a on a.request_id = r.request_id where r.request_id = 940140"));
+			}
+			finally { Clean(); }
+		}
+
+		[Fact]
 		public void Bulk_completion_completes_each_action_and_reports_the_failures()
 		{
 			Clean(); User();
