@@ -24,7 +24,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
         // on an error.
         while ((bool) (y_row == (PBInt) 0)) {
             IPBValue[] y_out = new IPBValue[] { y_id };
-            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_p, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Other }, y_out);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_p, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, y_out);
             y_id = (PBLong) y_out[0];
             y_row = proptransobj.SQLCode; 
             if ((bool) (y_row == (PBInt) 0) && (bool) (y_id > (PBInt) 0)) {
@@ -45,7 +45,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
         y_row = (PBLong) new PBInt(0); 
         while ((bool) (y_row == (PBInt) 0)) {
             IPBValue[] y_out = new IPBValue[] { y_id };
-            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_cmad, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Other }, y_out);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_cmad, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, y_out);
             y_id = (PBLong) y_out[0];
             y_row = proptransobj.SQLCode; 
             if ((bool) (y_row == (PBInt) 0) && (bool) (y_id > (PBInt) 0)) {
